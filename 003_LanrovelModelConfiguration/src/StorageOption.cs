@@ -1,0 +1,26 @@
+namespace   Lanrovel.Model.Configuration
+{
+    /// <summary>
+    /// the storage options for the configuration entries
+    /// </summary>
+    public enum StorageOption
+    {
+        /// <summary>
+        /// This configuration value will apply to all application instances for all users
+        /// </summary>
+        GlobalAllUsers = 0,
+        /// <summary>
+        /// This configuration value will apply globally for this user.
+        /// It allows each user to have their own value for the configuration.
+        /// </summary>
+        GlobalUser = 1,
+        /// <summary>
+        /// This value will apply across all instances of this application, for all users
+        /// </summary>
+        ApplicationAllUsers = 2,
+        /// <summary>
+        /// This value applies only to this application instance and only for this user.
+        /// </summary>
+        ApplicationUser = 3
+    }
+}

@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+
+namespace Engineering.ComponentModel.FunctionStrategies
+{
+    /// <summary>
+    /// Reicht die Aufrufe an eine beliebige Anzahl von
+    /// <see cref="IFunctionStrategyProvider"/> weiter.
+    /// </summary>
+    internal class FunctionStrategyProvider
+    {
+        /// <summary>
+        /// Providers are queried in registration order, so an earlier provider wins.
+        /// </summary>
+        private readonly List<IFunctionStrategyProvider> factories = new List<IFunctionStrategyProvider>();
+
+        public void RegisterFunctionStrategyFactory(IFunctionStrategyProvider factory)
+        {
+            factories.Add(factory);
+        }
+
+        /// <summary>
+        /// Returns the first non-null strategy, or null when no provider knows the type or none is
+        /// registered.
+        /// </summary>
+        public TFunctionStrategyType GetFunctionStrategy<TFunctionStrategyType>(object context)
+            where TFunctionStrategyType : class, IFunctionContext
+        {
+            foreach (var functionStrategyFactory in factories)
+            {
+                var functionStrategy = functionStrategyFactory.GetFunctionStrategy<TFunctionStrategyType>(context);
+                if (functionStrategy != null)
+                    return functionStrategy;
+            }
+            return default(TFunctionStrategyType);
+        }
+    }
+}

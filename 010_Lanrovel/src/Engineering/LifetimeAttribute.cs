@@ -1,0 +1,28 @@
+using System;
+
+namespace Lanrovel.Engineering
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    internal sealed class LifetimeAttribute : Attribute
+    {
+        private readonly ServiceLifetime lifetime;
+
+        /// <summary>
+        /// Without an argument the lifetime is Static.
+        /// </summary>
+        public LifetimeAttribute()
+        {
+            lifetime = ServiceLifetime.Static;
+        }
+
+        public LifetimeAttribute(ServiceLifetime lifetime)
+        {
+            this.lifetime = lifetime;
+        }
+
+        public ServiceLifetime Lifetime
+        {
+            get { return lifetime; }
+        }
+    }
+}

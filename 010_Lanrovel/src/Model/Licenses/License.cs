@@ -1,0 +1,106 @@
+using System;
+
+namespace Lanrovel.Model.Licenses
+{
+    internal enum LicenseLevel
+    {
+        None,
+
+        Advanced,
+
+        Professional,
+
+        Ultimate
+    }
+
+    internal enum LicenseType
+    {
+        None,
+
+        Single,
+
+        Multiple,
+
+        Company,
+
+        Buyout,
+
+        Training,
+
+        Manufacturer,
+
+        Temporary,
+
+        Project,
+
+        Other
+    }
+
+    /// <summary>
+    /// Defines a test license.
+    /// </summary>
+    internal interface ITestLicense : ILicenseInfo2
+    {
+        /// <summary>
+        /// Gets the test period in days.
+        /// </summary>
+        /// <value>The test period.</value>
+        int TestPeriod { get; }
+
+        /// <summary>
+        /// Gets or sets the last start date of the software.
+        /// </summary>
+        /// <value>The last start date of the software.</value>
+        DateTime LastStartDate { get; set; }
+
+        /// <summary>
+        /// Gets the test license data for licensing purposes.
+        /// </summary>
+        /// <value>The encrypted value.</value>
+        string EncryptedValue { get; }
+    }
+
+    /// <summary>
+    /// Definition of a license base type.
+    /// </summary>
+    internal interface ILicenseInfo2
+    {
+        /// <summary>
+        /// Gets the installation date.
+        /// </summary>
+        /// <value>The installation date.</value>
+        DateTime InstallationDate { get; }
+
+        /// <summary>
+        /// Gets the name of the user where the license is valid.
+        /// </summary>
+        /// <value>The name of the user.</value>
+        string UserName { get; }
+
+        /// <summary>
+        /// Gets the name of the company where the license is valid.
+        /// </summary>
+        /// <value>The name of the company.</value>
+        string CompanyName { get; }
+    }
+
+    /// <summary>
+    /// Defines a license.
+    /// </summary>
+    internal interface ILicense : ILicenseInfo2
+    {
+        /// <summary>
+        /// Gets the serialnumber of the license.
+        /// </summary>
+        /// <value>The license number.</value>
+        string LicenseNumber { get; }
+
+        /// <summary>
+        /// Determines whether the license is or will be installed by Lanrovel.
+        /// </summary>
+        /// <value>
+        /// 	<c>true</c> if the license is installed by lanrovel; otherwise, <c>false</c>.
+        /// </value>
+        bool IsInstalledByLanrovelAdministration { get; }
+    }
+}

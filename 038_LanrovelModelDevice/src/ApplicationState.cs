@@ -1,0 +1,13 @@
+namespace Lanrovel.Model.Device
+{
+    public enum ApplicationState
+    {
+        /// <summary>
+        /// Zero is the default, so an uninitialised value reads as Unknown.
+        /// </summary>
+        Unknown = 0,
+        Stopped = 1,
+        Running = 2,
+        None = 3,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lanrovel.Model.Device
+{
+    public enum ApplicationStateAccess
+    {
+        /// <summary>
+        /// Zero is the default, so an uninitialised value means no access.
+        /// </summary>
+        None = 0,
+        Read = 1,
+        ReadWrite = 2,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lanrovel.Model.Device
+{
+    public enum AxisSpecifier
+    {
+        /// <summary>
+        /// Zero is the default, so an unset axis means a single-axis device.
+        /// </summary>
+        SingleAxis = 0,
+        AxisA,
+        AxisB,
+    }
+}

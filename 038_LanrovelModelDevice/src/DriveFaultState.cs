@@ -1,0 +1,17 @@
+using System;
+
+namespace Lanrovel.Model.Device
+{
+    /// <summary>
+    /// Dieser Enum-Typ legt die zulässigen Antriebsfehlerstatuszustände fest.
+    /// </summary>
+    public enum DriveFaultState
+    {
+        /// <summary>
+        /// Zero is the default, so an uninitialised value reads as Unknown.
+        /// </summary>
+        Unknown = 0,
+        Fault = 1,
+        NoFault = 2,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lanrovel.Model.Device
+{
+    public enum STOState
+    {
+        /// <summary>
+        /// Zero is the default, so an uninitialised value reads as Unknown.
+        /// </summary>
+        Unknown = 0,
+        Inactive = 1,
+        Active = 2,
+    }
+}

@@ -1,0 +1,56 @@
+namespace Lanrovel.Model.CustomTabs
+{
+    using System;
+    using System.Xml.Serialization;
+
+    /// <summary>
+    /// Element type enumeration.
+    /// </summary>
+    [Serializable()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    public enum UIElementType
+    {
+        /// <summary>
+        /// Parameter control type.
+        /// </summary>
+        [System.ComponentModel.DescriptionAttribute("Parameter control")]
+        ParameterControl,
+    
+        /// <summary>
+        /// Picture box control type.
+        /// </summary>
+        [System.ComponentModel.DescriptionAttribute("Picture control")]
+        Picture,
+
+        /// <summary>
+        /// Rich text box control type.
+        /// </summary>
+        [System.ComponentModel.DescriptionAttribute("Rich textbox control")]
+        RichTextBox,
+
+        /// <summary>
+        /// Parameter list control type.
+        /// </summary>
+        [System.ComponentModel.DescriptionAttribute("Parameter list control")]
+        ParameterList
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema = false)]
+    public enum ItemsChoiceType
+    {
+        /// <remarks/>
+        Code,
+
+        /// <remarks/>
+        Index,
+
+        /// <remarks/>
+        SubCode,
+
+        /// <remarks/>
+        SubIndex,
+    }
+}

@@ -1,0 +1,221 @@
+namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
+{
+	using System;
+	using System.Collections.Generic;
+	using System.IO;
+	using System.Xml;
+
+	using Lanrovel.Model.Parameter;
+
+	public class GciWriteHandler : WriteHandler
+	{
+		/// <summary>
+		/// File system access is split into segments at any time to limit the required
+		/// amount of RAM. Default value = 6 Kibibytes
+		/// </summary>
+		private uint segmentSize = 6 * 1024;
+
+		private readonly Dictionary<string, string> filenameReplaces = new Dictionary<string, string>();
+
+		#region FileManagement
+
+		private uint freeFileHandle = 1;
+
+		private readonly Dictionary<uint, FileStream> fileStreams = new Dictionary<uint, FileStream>();
+
+		#endregion
+
+		/// <summary>
+		/// Constructor method
+		/// </summary>
+		public GciWriteHandler()
+		{ }
+
+
+		/// <summary>
+		/// Initialize GciWriteHandler
+		/// </summary>
+		/// <param name="xmlElement">Xml element</param>
+		public override void Initialize(XmlElement xmlElement)
+		{
+			base.Initialize(xmlElement);
+
+			String segmentSize = xmlElement.GetAttribute("SegmentSize");
+			if (!String.IsNullOrEmpty(segmentSize))
+			{
+				uint.TryParse(segmentSize, out this.segmentSize);
+			}
+
+			XmlNodeList filenameReplaceNodes = xmlElement.GetElementsByTagName("FilenameReplace");
+			foreach (XmlElement filenameReplace in filenameReplaceNodes)
+			{
+				this.filenameReplaces.Add(filenameReplace.GetAttribute("Old"), filenameReplace.GetAttribute("New"));
+			}
+		}
+
+
+		/// <summary>
+		/// Performs change of the target registers before the device has set the register value. The return value specifies the new parameter value which will be eventually set.
+		/// </summary>
+		/// <param name="device">SimulatedDevice that writes parameter value</param>
+		/// <param name="parameterId">ParameterId of parameter to set</param>
+		/// <param name="newValue">Current target register value</param>
+		/// <returns>New target register value</returns>
+		/// <remarks>Only the GCI item id is processed by this handler</remarks>
+		public override object HandleWrite(SimulatedDevice device, ParameterId parameterId, object newValue)
+		{
+			if (parameterId != SimulatedDevice.GciItemId)
+			{
+				return null;
+			}
+
+			GciService gciRequest = new GciService((byte[])newValue);
+
+			// pre-create a reply package
+			GciService gciReply = gciRequest.CreateReply();
+
+			if (gciRequest.Gmq != 0)
+			{
+				throw new FormatException("Invalid GMQ!");
+			}
+
+			switch (gciRequest.Gsv)
+			{
+				case 0x9a:
+					this.FileGetSize(gciRequest, gciReply);
+					break;
+
+				case 0x8e:
+					this.FileOpen(gciRequest, gciReply);
+					break;
+
+				case 0x90:
+					this.FileRead(gciRequest, gciReply);
+					break;
+
+				case 0x8f:
+					this.FileClose(gciRequest, gciReply);
+					break;
+
+				case 0xd1:
+					this.GetSegmentSize(gciRequest, gciReply);
+					break;
+
+				default:
+					return null;
+			}
+
+			return gciReply.GetMessageBytes();
+
+		}
+
+
+		#region FileSystemEmulation
+
+		private string GetFilename(string filename)
+		{
+			foreach (KeyValuePair<string, string> entry in this.filenameReplaces)
+			{
+				filename = filename.Replace(entry.Key, entry.Value);
+			}
+
+			return filename;
+		}
+
+		/// <summary>
+		/// Returns the file size of the specified file.
+		/// </summary>
+		/// <param name="gciRequest">gci request</param>
+		/// <param name="gciReply">gci reply</param>
+		private void FileGetSize(GciService gciRequest, GciService gciReply)
+		{
+			try
+			{
+				string filename = gciRequest.GetStringFromData();
+
+				FileInfo fileInfo = new FileInfo(this.GetFilename(filename));
+
+				gciReply.P2 = Convert.ToUInt32(fileInfo.Length);
+			}
+			catch (Exception)
+			{
+				gciReply.State = 0x901D;
+			}
+		}
+
+		private void FileOpen(GciService gciRequest, GciService gciReply)
+		{
+			try
+			{
+				string filename = gciRequest.GetStringFromData();
+
+				FileInfo fileInfo = new FileInfo(this.GetFilename(filename));
+
+				FileStream fileStream = fileInfo.OpenRead();
+				uint fileHandle = this.freeFileHandle;
+				this.freeFileHandle++;
+
+				this.fileStreams.Add(fileHandle, fileStream);
+
+				gciReply.P3 = fileHandle;
+			}
+			catch (Exception)
+			{
+				gciReply.State = 0x9017;
+			}
+		}
+
+		private void FileClose(GciService gciRequest, GciService gciReply)
+		{
+			try
+			{
+				uint fileHandle = gciRequest.P1;
+
+				this.fileStreams[fileHandle].Close();
+
+				this.fileStreams.Remove(fileHandle);
+			}
+			catch (Exception)
+			{
+				gciReply.State = 0x9018;
+			}
+		}
+
+		private void FileRead(GciService gciRequest, GciService gciReply)
+		{
+			try
+			{
+				uint fileHandle = gciRequest.P1;
+
+				FileStream fileStream = this.fileStreams[fileHandle];
+
+				byte[] data = new byte[gciRequest.P3];
+
+				fileStream.Seek(gciRequest.P2, SeekOrigin.Begin);
+
+				fileStream.Read(data, 0, data.Length);
+
+				gciReply.SetData(data);
+			}
+			catch (Exception)
+			{
+				gciReply.State = 0x9019;
+			}
+		}
+
+		private void GetSegmentSize(GciService gciRequest, GciService gciReply)
+		{
+			try
+			{
+				gciReply.P3 = this.segmentSize;
+				gciReply.P4 = 0;
+			}
+			catch (Exception)
+			{
+				gciReply.State = 0x9000;
+			}
+		}
+
+		#endregion
+	}
+}

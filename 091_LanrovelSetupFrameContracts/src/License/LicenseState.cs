@@ -1,0 +1,31 @@
+using System;
+
+namespace Lanrovel.Setup.Frame.Contracts.License
+{
+    /// <summary>
+    /// Specifies the license state.
+    /// </summary>
+    [Flags]
+    public enum LicenseState
+    {
+        /// <summary>
+        /// Undefined license state.
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// Named license (ok).
+        /// </summary>
+        Named = 0x1,
+
+        /// <summary>
+        /// License is a test license.
+        /// </summary>
+        Test = 0x2,
+
+        /// <summary>
+        /// License is a keyed license (ok).
+        /// </summary>
+        Keyed = 0x4
+    }
+}

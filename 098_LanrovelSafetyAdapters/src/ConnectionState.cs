@@ -1,0 +1,12 @@
+namespace Lanrovel.Safety.Adapters
+{
+    /// <summary>
+    /// The explicit values fix each state's number, so reordering the members keeps them the same.
+    /// </summary>
+    public enum ConnectionState
+    {
+        Offline = 0,
+        Online = 1,
+        Error = 2,
+    }
+}

@@ -1,0 +1,18 @@
+namespace Lanrovel.Oscilloscope2.Contracts.Adapter
+{
+    /// <summary>
+    /// Connection states a device adapter reports through ConnectionStateChanged.
+    /// </summary>
+    public enum ConnectionState
+    {
+        /// <summary>
+        /// The adapter can reach the device.
+        /// </summary>
+        Connected,
+        Disconnected,
+        /// <summary>
+        /// Set whenever ConnectionStateEventArgs is built from an error code.
+        /// </summary>
+        Error
+    }
+}

@@ -1,0 +1,8 @@
+namespace Lanrovel.PackageManagerCmd.Commands
+{
+    public enum CommandType
+    {
+        internal_command,
+        public_command
+    }
+}

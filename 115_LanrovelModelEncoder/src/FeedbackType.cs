@@ -1,0 +1,12 @@
+namespace Lanrovel.Model.Encoder
+{
+    /// <summary>
+    /// NoFeedback is the first member and so the default value of this enum.
+    /// </summary>
+    public enum FeedbackType
+    {
+        NoFeedback,
+        Resolver,
+        Encoder
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lanrovel.Model.ConnectionManager
+{
+    /// <summary>
+    /// NotConnected is zero, so a default value of this type means not connected.
+    /// </summary>
+    public enum ConnectionState
+    {
+        NotConnected = 0,
+        Ok,
+        Error
+    }
+}

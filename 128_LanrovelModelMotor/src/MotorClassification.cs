@@ -1,0 +1,23 @@
+namespace Lanrovel.Model.Motor
+{
+    /// <summary>
+    /// Distinguishes between Lanrovel standard motors and user motors.
+    /// </summary>
+    public enum MotorClassification
+    {
+        /// <summary>
+        /// Represents the initial case that the information has not been initialized.
+        /// </summary>
+        NotInitialized = 0,
+
+        /// <summary>
+        /// Represents the case that the user has selected a Lanrovel motor.
+        /// </summary>
+        LanrovelMotor = 1,
+
+        /// <summary>
+        /// Represents the case that the user has selected a user motor.
+        /// </summary>
+        UserMotor = 2
+    }
+}

@@ -1,0 +1,117 @@
+using System;
+
+namespace Lanrovel.Model.Communication
+{
+	public static class ItemDataTypeExtensions
+	{
+		/// <summary>
+		/// Array maps to a raw byte array. Bool, Date and Empty are not mapped and throw an
+		/// ArgumentException, like any other unlisted value.
+		/// </summary>
+		public static Type GetDataType(this ItemDataType itemDataType)
+		{
+			if (itemDataType == ItemDataType.Array)
+			{
+				return typeof(byte[]);
+			}
+			else if (itemDataType == ItemDataType.Byte)
+			{
+				return typeof(byte);
+			}
+			else if (itemDataType == ItemDataType.Double)
+			{
+				return typeof(double);
+			}
+			else if (itemDataType == ItemDataType.Float)
+			{
+				return typeof(float);
+			}
+			else if (itemDataType == ItemDataType.Int16)
+			{
+				return typeof(Int16);
+			}
+			else if (itemDataType == ItemDataType.Int32)
+			{
+				return typeof(Int32);
+			}
+			else if (itemDataType == ItemDataType.Int64)
+			{
+				return typeof(Int64);
+			}
+			else if (itemDataType == ItemDataType.SByte)
+			{
+				return typeof(sbyte);
+			}
+			else if (itemDataType == ItemDataType.String)
+			{
+				return typeof(string);
+			}
+			else if (itemDataType == ItemDataType.UInt16)
+			{
+				return typeof(UInt16);
+			}
+			else if (itemDataType == ItemDataType.UInt32)
+			{
+				return typeof(UInt32);
+			}
+			else if (itemDataType == ItemDataType.UInt64)
+			{
+				return typeof(UInt64);
+			}
+			else
+			{
+				throw new ArgumentException("Unknown item data type!");
+			}
+		}
+
+		/// <summary>
+		/// Returns the width in bits, e.g. Int16 gives 16 and Bool gives 1. Returns null for
+		/// String, Array, Date and Empty, which have no fixed width.
+		/// </summary>
+		public static int? GetItemDataTypeLength(this ItemDataType itemDataType)
+		{
+			switch (itemDataType)
+			{
+				case ItemDataType.Bool: return 1;
+				case ItemDataType.SByte:
+				case ItemDataType.Byte: return 8;
+				case ItemDataType.Int16:
+				case ItemDataType.UInt16: return 16;
+				case ItemDataType.Int32:
+				case ItemDataType.Float:
+				case ItemDataType.UInt32: return 32;
+				case ItemDataType.Int64:
+				case ItemDataType.Double:
+				case ItemDataType.UInt64: return 64;
+			}
+
+			return null;
+		}
+	}
+
+	/// <summary>
+	/// The numeric values are explicit and sparse, so renumbering members changes what stored or
+	/// exchanged values mean.
+	/// </summary>
+	public enum ItemDataType
+	{
+		Empty = 0,
+		Int16 = 2,
+		Int32 = 3,
+		Float = 4,
+		Double = 5,
+		Date = 7,
+		String = 8,
+		Bool = 11,
+		SByte = 16,
+		Byte = 17,
+		UInt16 = 18,
+		UInt32 = 19,
+		Int64 = 101,
+		UInt64 = 102,
+		/// <summary>
+		/// Equals 0x2011, not the next number in sequence.
+		/// </summary>
+		Array = 0x2011,
+	}
+}

@@ -1,0 +1,14 @@
+using System.Collections.ObjectModel;
+
+namespace Lanrovel.Engineering.StrategyLibrary.Firmware
+{
+    /// <summary>
+    /// Holds the value, status and data returned from a boot-protocol exchange.
+    /// </summary>
+    public class BootProtocolCommunicationAdapter : IFtdiAdapterResultHandler
+    {
+        public uint Value { get; set; }
+        public uint Status { get; set; }
+        public ReadOnlyCollection<byte> Data { get; set; }
+    }
+}

@@ -1,0 +1,241 @@
+namespace Lanrovel.Engineering.StrategyLibrary
+{
+    using System;
+    using System.Collections.Generic;
+    using IndexMeasurementDataHandler;
+    using Microsoft.Practices.Unity;
+    using Model.Device;
+    using Model.ErrorTexts;
+    using Model.Motor;
+    using Model.VersionInfo;
+    using Services.Device;
+    using Services.ErrorTexts;
+    using Services.Parameter;
+    using Strategies.Device;
+    using Strategies.ParameterSetTransfer;
+    using SystemFacade.Device;
+    using SystemFacade.ParameterSetTransfer;
+    using SystemFacade.Password;
+    using Model.Parameter;
+
+    /// <summary>
+    ///     Class to download parameter sets into device
+    /// </summary>
+    /// <remarks>
+    ///     This sseh strategy ist used for devices which uses SD Z420 Profile 402.
+    /// </remarks>
+    [StrategyComponent]
+    [System.Diagnostics.CodeAnalysis.SuppressMessage(
+        "StyleCop.CSharp.MaintainabilityRules",
+        "SA1401:FieldsMustBePrivate",
+        Justification = "Interface implementation")]
+    public class ParameterSetDownloadi500WithFieldbusPar : IParameterSetDownload
+    {
+        /// <summary>
+        ///     Holds the number of parameter which should be read and submitted at once.
+        /// </summary>
+        private const int BlockSize = 32;
+
+        /// <summary>
+        ///     Defines the number of parameter set which can be transfered
+        /// </summary>
+        private const int TotalNumberOfParameterSets = 1;
+
+        /// <summary>
+        ///     Flag to decide if action should be aborted
+        /// </summary>
+        private bool aborted;
+
+        /// <summary>
+        ///     Gets or sets the Device Parameter Manager Service interface
+        /// </summary>
+        [Dependency]
+        public IParameterManager ParameterManager { get; set; }
+
+        /// <summary>
+        ///     Gets or sets the Device ILxdDescriptionManager Service interface
+        /// </summary>
+        [Dependency]
+        public ILxdDescriptionManager LxdDescriptionManager { get; set; }
+
+        /// <summary>
+        ///     Gets device
+        /// </summary>
+        public IDevice Device { get; set; }
+
+        /// <summary>
+        ///     Gets a value indicating whether the device has motor data set
+        /// </summary>
+        public virtual bool HasParameterSetDownload
+        {
+            // Virtual so that derived strategies can report no download support.
+            get { return true; }
+        }
+
+        /// <summary>
+        ///     Gets the number of stored parameter set in the device
+        /// </summary>
+        public int NumberOfParameterSets
+        {
+            // Fixed at one set, so the only set number accepted is 0.
+            get { return TotalNumberOfParameterSets; }
+        }
+
+        /// <summary>
+        ///     Downloads motor parameter set.
+        /// </summary>
+        /// <param name="parameterSetNumber">Number of parameter set in the device</param>
+        /// <param name="values">
+        ///     Collection of parameters which should be read from device
+        /// </param>
+        /// <param name="notification">
+        ///     Gets SystemFacade.ParameterSetTransfer.IParameterSetTransferNotification interface instance
+        /// </param>
+        /// <returns>
+        ///     true: download parameter set were successfully
+        ///     false: failed
+        /// </returns>
+        public bool DownloadParameterSet(
+            int parameterSetNumber,
+            Dictionary<int, ReadOnlyCollection<IParameterValue>> values,
+            IParameterSetTransferNotification notification)
+        {
+            // Any number of 1 or more is rejected before any write. Negative numbers get past this
+            // check and depend on the dictionary lookup instead.
+            if (parameterSetNumber >= 1)
+            {
+                // out of range
+                return false;
+            }
+
+            // Cleared at the start of each download, so an Abort call made before the download
+            // starts has no effect.
+            this.aborted = false;
+
+            // The buffer is reused for every block and is cleared after each write.
+            var valueList = new List<IParameterValue>(BlockSize);
+
+            // BuildTransferList returns null when the set number is missing from values, and
+            // iterating that null list later throws.
+            ReadOnlyCollection<IParameterValue> transferList = this.BuildTransferList(parameterSetNumber, values);
+
+            // Set the load mode (subindex 32)
+            var modeParameter = this.ParameterManager.GetParameter(
+                this.Device,
+                new IndexId(0x2022, 0x0020));
+
+            // Writing 1 to 0x2022/0x20 switches on load mode before any parameter is written; this
+            // must come first.
+            var modeParseResult = this.ParameterManager.Parse(modeParameter, "1");
+            // The result of the mode write is not checked, so the download continues even if this
+            // write fails.
+            this.ParameterManager.Write(modeParseResult.Value);
+
+            // The zero-based index of the current value, used to detect the final partial block.
+            int count = 0;
+
+            foreach (IParameterValue parameterValue in transferList)
+            {
+                // An abort stops the loop between values; any values already buffered for the
+                // unfinished block are dropped unwritten. The stop-mode write below still runs,
+                // and the method still returns true.
+                if (this.aborted)
+                {
+                    break;
+                }
+
+                valueList.Add(parameterValue);
+
+                // A block is flushed at 32 values or on the last value. For example, 70 values
+                // give writes of 32, 32 and 6.
+                if (valueList.Count >= BlockSize || count == transferList.Count - 1)
+                {
+                    foreach (
+                        IParameterResult result in this.ParameterManager.Write(valueList))
+                    {
+                        if (result.HasError)
+                        {
+                            // Errors are reported per parameter, but the download continues and
+                            // the return value stays true.
+                            notification.NotifyError(result);
+                        }
+                    }
+
+                    valueList.Clear();
+
+                    // Progress is reported as the number of values written so far out of the
+                    // total, for example 32/70, then 64/70, then 70/70.
+                    notification.NotifyProgress(count + 1, transferList.Count, string.Empty);
+                }
+
+                count++;
+            }
+
+            // Set the loadmode to off again
+            var modeParameterStop = this.ParameterManager.GetParameter(
+                this.Device,
+                new IndexId(0x2022, 0x0021));
+
+            // Writing 1 to subindex 0x21 switches load mode off; the value 1 is written here, not
+            // 0.
+            var modeParseResultStop = this.ParameterManager.Parse(modeParameterStop, "1");
+            this.ParameterManager.Write(modeParseResultStop.Value);
+
+            // Returns true whenever the loop finishes, whether by completion, abort or
+            // per-parameter errors.
+            return true;
+        }
+
+        /// <summary>
+        ///     Abort the downloding process
+        /// </summary>
+        public void Abort()
+        {
+            // Only sets the flag; it takes effect at the next value checked by a running download.
+            this.aborted = true;
+        }
+
+        /// <summary>
+        ///     Create transfer list from given values
+        /// </summary>
+        /// <param name="parameterSetNumber">Number of parameter set in the device</param>
+        /// <param name="values">
+        ///     Collection of parameters which should be loaded from device
+        ///     This is an dictionary of ReadOnlyCollection of parameter values
+        /// </param>
+        /// <returns>ReadOnlyCollection of parameter values</returns>
+        private ReadOnlyCollection<IParameterValue> BuildTransferList(
+            int parameterSetNumber,
+            Dictionary<int, ReadOnlyCollection<IParameterValue>> values)
+        {
+            // A missing key yields null rather than an empty list.
+            if (!values.ContainsKey(parameterSetNumber))
+            {
+                // out of range
+                return null;
+            }
+
+            var transferList = new List<IParameterValue>();
+
+            foreach (IParameterValue value in values[parameterSetNumber])
+            {
+                // Null entries, and entries without a parameter or Id, are skipped silently.
+                if (null != value &&
+                    null != value.Parameter &&
+                    null != value.Parameter.Id)
+                {
+                    // Only index-addressed parameters are transferred, with no index filtering in
+                    // this variant, so fieldbus parameters are included.
+                    var indexParameterId = value.Parameter.Id as IndexId;
+
+                    if (null != indexParameterId)
+                    {
+                        transferList.Add(value);
+                    }
+                }
+            }
+
+            return new ReadOnlyCollection<IParameterValue>(transferList);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lanrovel.Model.ApplicationData
+{
+    /// <summary>
+    /// PlcLicense and IdentKey appear to match the two parts of CompatibleDataPair.
+    /// </summary>
+    public enum CompatibleValue
+    {
+        PlcLicense = 0,
+        IdentKey = 1,
+        None = 2
+    }
+}

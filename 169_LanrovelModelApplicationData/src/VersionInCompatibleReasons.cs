@@ -1,0 +1,21 @@
+namespace Lanrovel.Model.ApplicationData
+{
+    ///////////////////////////////////////////////////////////////////////////////////////////////
+    /// <summary>
+    /// Reason for hardware version incompatibility
+    /// </summary>
+    ///////////////////////////////////////////////////////////////////////////////////////////////
+    public enum VersionInCompatibleReasons
+    {
+        /// <summary>
+        /// None means the download is supported by the current version.
+        /// </summary>
+        None = 0,
+        /// <summary>
+        /// The values are numbered explicitly, so changing them changes what callers compare
+        /// against.
+        /// </summary>
+        WithoutSafetyNotSupported = 1,
+        VersionIncompatible = 2
+    }
+}

@@ -1,0 +1,7 @@
+namespace AxTrView20Lib
+{
+	/// <summary>
+	/// sender is the AxTrend parent; changes to e are discarded.
+	/// </summary>
+	public delegate void _DTrendEvents_MouseDownEventHandler(object sender, _DTrendEvents_MouseDownEvent e);
+}

@@ -1,0 +1,7 @@
+namespace AxTrView20Lib
+{
+	/// <summary>
+	/// sender is the AxTrend parent; e's handle and rectangle are input only.
+	/// </summary>
+	public delegate void _DTrendEvents_PreDrawCurvesEventHandler(object sender, _DTrendEvents_PreDrawCurvesEvent e);
+}

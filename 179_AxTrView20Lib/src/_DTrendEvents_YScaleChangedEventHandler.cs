@@ -1,0 +1,7 @@
+namespace AxTrView20Lib
+{
+	/// <summary>
+	/// sender is the AxTrend parent; e's scale number is input only.
+	/// </summary>
+	public delegate void _DTrendEvents_YScaleChangedEventHandler(object sender, _DTrendEvents_YScaleChangedEvent e);
+}

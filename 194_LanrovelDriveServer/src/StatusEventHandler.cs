@@ -1,0 +1,4 @@
+namespace Lanrovel.DriveServer
+{
+    public delegate void StatusEventHandler(string message, int result);
+}

@@ -1,0 +1,10 @@
+namespace Lanrovel.Safety.Services
+{
+    /// <summary>
+    /// Password entry dialog; it can also check the default password.
+    /// </summary>
+    public interface IEnterPasswordDialog : IDialogControl
+    {
+        bool CheckDefaultPassword { get; set; }
+    }
+}

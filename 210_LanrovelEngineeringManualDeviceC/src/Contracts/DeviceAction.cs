@@ -1,0 +1,16 @@
+namespace Lanrovel.Engineering.ManualDeviceControl.Main.Services.Contracts
+{
+	/// <summary>
+	/// DeviceActions that can be applied on device level outside of a generic control instance.
+	/// </summary>
+	public enum DeviceAction
+	{
+		/// <summary>
+		/// None is the default value, 0.
+		/// </summary>
+		None = 0,
+		Reset = 1,
+		Enable = 2,
+		Inhibit = 3
+	}
+}

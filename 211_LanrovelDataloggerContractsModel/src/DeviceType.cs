@@ -1,0 +1,29 @@
+namespace Lanrovel.Datalogger.Contracts.Model
+{
+    #region Device Type Enum
+
+    /// <summary>
+    /// NonDeterminable is used when the device kind cannot be classified.
+    /// </summary>
+    public enum DeviceType
+    {
+        /// <summary>
+        /// IO Device
+        /// </summary>
+        IODevice,
+        /// <summary>
+        /// Non IO Device
+        /// </summary>
+        NonIODevice,
+        /// <summary>
+        /// Hybrid Device
+        /// </summary>
+        HybridDevice,
+        /// <summary>
+        /// Non determinable
+        /// </summary>
+        NonDeterminable
+    }
+
+    #endregion
+}

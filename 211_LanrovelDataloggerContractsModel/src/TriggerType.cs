@@ -1,0 +1,27 @@
+namespace Lanrovel.Datalogger.Contracts.Model
+{
+    #region TriggerType
+
+    /// <summary>
+    /// Represents the type of a trigger.
+    /// </summary>
+    public enum TriggerType
+    {
+        /// <summary>
+        /// ForcedTrigger
+        /// </summary>
+        ForcedTrigger = 0,
+
+        /// <summary>
+        /// VariableTrigger
+        /// </summary>
+        VariableTrigger = 1,
+
+        /// <summary>
+        /// ChannelTrigger
+        /// </summary>
+        ChannelTrigger = 2,
+    }
+
+    #endregion
+}
