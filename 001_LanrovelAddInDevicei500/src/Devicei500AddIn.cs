@@ -10,7 +10,7 @@ using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Model.AddInManagement;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.AddInManagement;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.AddIn.Devicei500
 {

@@ -3,7 +3,7 @@ using Lanrovel.Model.AddInManagement;
 using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.SliceIO;
 using System.Drawing;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.AddIn.SliceIO.Properties;
 
 namespace Lanrovel.AddIn.SliceIO

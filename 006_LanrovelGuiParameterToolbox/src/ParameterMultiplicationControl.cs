@@ -17,7 +17,7 @@ namespace Lanrovel.Gui.ParameterToolbox
     using Lanrovel.Services.Parameter;
     using Lanrovel.Services.ParameterGuiManager;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// A control for displaying ana editing a multiplication of freely selectable parameters.

@@ -16,7 +16,7 @@ using Lanrovel.Implementations.Packages;
 using Lanrovel.Model.Packages;
 using Lanrovel.Services.Packages;
 using Lanrovel.SystemManagement.Utilities;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.DownloadManagement
 {

@@ -5,7 +5,7 @@ namespace Lanrovel.Implementations.DownloadManagement
     using Lanrovel.Services.JalreRioInstallation;
     using Lanrovel.Services.Packages;
     using Lanrovel.SystemManagement.Utilities;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using System;
     using System.Collections.Generic;
     using System.IO;

@@ -16,7 +16,7 @@ using Lanrovel.SystemManagement.Utilities;
 using LanrovelPackage;
 using LanrovelPackage.Manifest;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 #endregion
 

@@ -12,7 +12,7 @@ using Lanrovel.Services.ParameterFileManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Packages;
 using Xceed.FileSystem;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorsaVo;
 
 using Lanrovel.FunctionStrategies.DeviceApplication;

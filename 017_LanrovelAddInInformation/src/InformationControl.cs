@@ -10,7 +10,7 @@ using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.HelpManager;
 
 using Lanrovel.Model.AddInManagement;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.AddInManagement;

@@ -7,7 +7,7 @@ using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Model.AddInManagement;
 
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Services.ProjectManager;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.ProjectManager;

@@ -7,7 +7,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
   using Lanrovel.Model.Device;
   using Lanrovel.Model.Parameter;
   using Lanrovel.Services.Parameter;
-  using Microsoft.Practices.Unity;
+  using Unity;
 
   /// <summary>
   /// Polls subscribed digital input settings and raises warnings when an input function value is

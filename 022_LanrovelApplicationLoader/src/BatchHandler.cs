@@ -5,7 +5,7 @@ using System.Text;
 using System.Threading;
 using System.Reflection;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Engineering;
 using Lanrovel.Engineering.OEMManagement;
 using Lanrovel.Model.DataTransferManager;

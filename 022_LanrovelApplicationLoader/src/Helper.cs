@@ -314,7 +314,7 @@ namespace Lanrovel.ApplicationLoader
         /// <summary>
         /// Provides application data file handling.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public Lanrovel.Services.ApplicationData.IApplicationDataProvider AppDataProvider
         {
             get
@@ -329,7 +329,7 @@ namespace Lanrovel.ApplicationLoader
                         // just this one.
                         SystemManager.InjectServices(this);
                     }
-                    catch (Microsoft.Practices.Unity.ResolutionFailedException)
+                    catch (Unity.ResolutionFailedException)
                     {
                         return null;
                     }
@@ -343,7 +343,7 @@ namespace Lanrovel.ApplicationLoader
             }
         }
 
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public Lanrovel.Services.ParameterFileManager.IParameterFileManager ParameterFileManager
         {
             get
@@ -363,7 +363,7 @@ namespace Lanrovel.ApplicationLoader
         /// <summary>
         /// ApplicationState
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public Lanrovel.Services.Device.IApplicationState ApplicationState
         {
             get
@@ -383,7 +383,7 @@ namespace Lanrovel.ApplicationLoader
         /// <summary>
         /// ControllerState
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public Lanrovel.Services.Device.IControllerState ControllerState
         {
             get

@@ -21,7 +21,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.DeviceApplication;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Services.Safety;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.AddIn.Device8400.FunctionExtensions
 {

@@ -14,7 +14,7 @@ using Lanrovel.Strategies.ParameterSetTransfer;
 using Lanrovel.Strategies.ServiceDataUpload;
 using Lanrovel.SystemFacade.FactorySettings;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.AddIn.Device8400.FunctionExtensions
 {

@@ -20,7 +20,7 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
   using Lanrovel.SystemFacade.FactorySettings;
   using Lanrovel.SystemFacade.ParameterSetTransfer;
 
-  using Microsoft.Practices.Unity;
+  using Unity;
 
   /// <summary>The factory settings transfer 8400.</summary>
   public class FactorySettingsTransfer8400 : IFactorySettingsTransfer, IFactorySettingsNotification,

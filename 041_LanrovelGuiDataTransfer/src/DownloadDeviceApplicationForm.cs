@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.Common;
 using Lanrovel.Gui.Common.DataGrid;

@@ -32,7 +32,7 @@ using Lanrovel.Services.Parameter;
 using Lanrovel.Services.ParameterFileManager;
 using Lanrovel.Services.ParameterSetTransfer;
 using Lanrovel.Services.ProjectManager;
-using Microsoft.Practices.Unity;
+using Unity;
 
 
 namespace Lanrovel.Gui.DataTransfer

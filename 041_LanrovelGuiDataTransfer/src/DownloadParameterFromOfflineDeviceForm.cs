@@ -14,7 +14,7 @@ using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.DataTransferManager;
 using Lanrovel.Services.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Gui.DataTransfer
 {

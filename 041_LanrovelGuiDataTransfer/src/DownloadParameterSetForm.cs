@@ -14,7 +14,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.Password;
 using Lanrovel.Services.ParameterFileManager;
 using Lanrovel.Services.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -30,7 +30,7 @@ namespace Lanrovel.Gui.DataTransfer
   using Lanrovel.Services.ServiceDataUpload;
   using Lanrovel.Services.ApplicationLogic;
   using Lanrovel.Services.Navigator;
-  using Microsoft.Practices.Unity;
+  using Unity;
   using Microsoft.WindowsAPICodePack.Dialogs;
   using Lanrovel.Services.DeviceApplication;
   using System.Text;

@@ -5,7 +5,7 @@ using Lanrovel.Gui.Common;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.ParameterFileManager;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;

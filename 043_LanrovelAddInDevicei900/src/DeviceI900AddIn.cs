@@ -13,7 +13,7 @@ using Lanrovel.Model.ParameterMenu;
 using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.AddIn.DeviceI900
 {

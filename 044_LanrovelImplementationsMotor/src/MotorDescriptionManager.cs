@@ -13,7 +13,7 @@
   using Lanrovel.Model.Packages;
   using Lanrovel.Services.Motor;
   using Lanrovel.Services.Packages;
-  using Microsoft.Practices.Unity;
+  using Unity;
 
   #endregion
 

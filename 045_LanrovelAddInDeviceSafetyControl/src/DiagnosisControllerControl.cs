@@ -11,7 +11,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Services.HelpManager;
 using Lanrovel.Services.HelpManager.Utilities;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.AddIn.DeviceSafetyController
 {

@@ -11,7 +11,7 @@ using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.ErrorTextsExportManager;
 using Lanrovel.Services.HelpManager;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.AddIn.DeviceSafetyController
 {

@@ -8,7 +8,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.ParameterFileManager;
 using Lanrovel.Services.ServiceDataUpload;
 using Lanrovel.Strategies.ServiceDataUpload;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;

@@ -11,7 +11,7 @@ using Lanrovel.Model.ServiceDataUpload;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Services.ParameterMenu;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -4,7 +4,7 @@ using Lanrovel.GUI.HelpManager;
 using Lanrovel.Model.Configuration;
 using Lanrovel.Model.Licenses;
 using Lanrovel.Services.Configuration;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Globalization;
 using System.Windows.Forms;

@@ -13,7 +13,7 @@ namespace Lanrovel.Gui.ParameterList
     using Lanrovel.Gui.ParameterList.Properties;
     using Lanrovel.Model.Parameter;
     using Lanrovel.Services.Parameter;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     #endregion using
 

@@ -6,7 +6,7 @@ using Lanrovel.Gui.Common;
 using Lanrovel.Gui.ParameterList.Properties;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Gui.ParameterList
 {

@@ -21,7 +21,7 @@ using Lanrovel.Services.Navigator;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Services.ParameterFileManager;
 using Lanrovel.Services.ParameterGuiManager;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Gui.ParameterList
 {

@@ -4,7 +4,7 @@ namespace Lanrovel.AddIn.PropertyPages
     using Lanrovel.Engineering.WpfInfrastructure;
     using Lanrovel.Model.ProjectManager;
     using Lanrovel.Services.ApplicationLogic;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     public class OfflineFolderPropertyViewModel : BindableObject
     {

@@ -4,7 +4,7 @@ namespace Lanrovel.AddIn.PropertyPages
     using Lanrovel.Model.AddInManagement;
     using Lanrovel.Model.ProjectManager;
     using Lanrovel.Services.AddInManagement;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     public class PropertyPagesAddIn : IAddIn
     {

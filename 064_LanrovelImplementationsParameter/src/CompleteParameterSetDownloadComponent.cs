@@ -4,7 +4,7 @@ using Lanrovel.Model.ParameterSetTransfer;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Services.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using Xceed.FileSystem;

@@ -6,7 +6,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Strategies.ParameterSetTransfer;
 using Lanrovel.Strategies.FactorySettings;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using Lanrovel.Engineering;

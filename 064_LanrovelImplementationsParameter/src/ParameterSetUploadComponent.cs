@@ -4,7 +4,7 @@ using Lanrovel.Model.ParameterSetTransfer;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.ParameterSetTransfer;
 using Lanrovel.Strategies.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 
 namespace Lanrovel.Implementations.ParameterSetTransfer

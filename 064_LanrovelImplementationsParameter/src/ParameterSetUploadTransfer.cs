@@ -5,7 +5,7 @@ using Lanrovel.Model.DataTransferManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Strategies.ParameterSetTransfer;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using Lanrovel.Engineering;

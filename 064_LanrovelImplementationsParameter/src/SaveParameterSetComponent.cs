@@ -5,7 +5,7 @@ using Lanrovel.Model.ParameterSetTransfer;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.ParameterSetTransfer;
 using Lanrovel.Strategies.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.ParameterSetTransfer
 {

@@ -6,7 +6,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.DataTransferManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Model.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.ParameterSetTransfer
 {

@@ -4,7 +4,7 @@ using Lanrovel.Model.CustomTabs;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.CustomTabs;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.Linq;

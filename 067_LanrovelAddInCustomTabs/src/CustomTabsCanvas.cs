@@ -7,7 +7,7 @@ using Lanrovel.Model.HelpManager;
 using Lanrovel.Services.CustomTabs;
 using Lanrovel.Services.HelpManager;
 using Lanrovel.Services.HelpManager.Utilities;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Windows.Forms;
 
 namespace Lanrovel.AddIn.CustomTabs

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Lanrovel.Engineering;
 using Lanrovel.Model.DataTransferManager;
 using Lanrovel.Services.Communication;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.DataTransferManager
 {

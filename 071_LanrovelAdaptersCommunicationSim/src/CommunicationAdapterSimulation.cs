@@ -62,7 +62,7 @@ namespace Lanrovel.Adapters.Communication.Simulation
         /// <value>
         /// The description manager.
         /// </value>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IDescriptionManager DescriptionManager
         {
             get
@@ -85,7 +85,7 @@ namespace Lanrovel.Adapters.Communication.Simulation
         /// <value>
         /// The lxd description manager.
         /// </value>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public ILxdDescriptionManager LxdDescriptionManager
         {
             get

@@ -13,7 +13,7 @@ using Lanrovel.Model.Navigator;
 using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.ApplicationLogic;
 using Lanrovel.Services.Navigator;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Gui.DeviceTree.ViewModels
 {

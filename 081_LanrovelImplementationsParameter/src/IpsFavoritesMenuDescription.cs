@@ -6,7 +6,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.ParameterMenu;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Implementations.ParameterMenu.Properties;
 
 namespace Lanrovel.Implementations.ParameterMenu

@@ -8,7 +8,7 @@ using Lanrovel.Model.ParameterMenu;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.ParameterMenu
 {

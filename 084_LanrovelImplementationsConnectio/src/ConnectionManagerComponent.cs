@@ -4,7 +4,7 @@ using System.Configuration;
 using System.Globalization;
 using System.IO;
 using System.Xml;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.ConnectionManager
 {

@@ -16,7 +16,7 @@ namespace Lanrovel.Implementations.ConnectionManager
 
 		private Engineering.IResult<Model.Device.IDevice, System.Version> onlineSoftwareVersion;
 
-		[Microsoft.Practices.Unity.Dependency]
+		[Unity.Dependency]
 		public Services.Device.IDeviceStrategyManager DeviceStrategyManager
 		{
 			get
@@ -32,7 +32,7 @@ namespace Lanrovel.Implementations.ConnectionManager
 			set { deviceStrategyManager = value; }
 		}
 
-		[Microsoft.Practices.Unity.Dependency]
+		[Unity.Dependency]
 		public Services.Parameter.IParameterManager ParameterManager
 		{
 			get

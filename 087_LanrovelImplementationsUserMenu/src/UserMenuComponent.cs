@@ -4,7 +4,7 @@ using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Services.UserMenu;
-using Microsoft.Practices.Unity;
+using Unity;
 using IUserMenuStrategy = Lanrovel.Strategies.UserMenu.IUserMenu;
 
 namespace Lanrovel.Implementations.UserMenu

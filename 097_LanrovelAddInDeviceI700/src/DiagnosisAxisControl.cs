@@ -10,7 +10,7 @@ using Lanrovel.Services.HelpManager.Utilities;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Services.ServiceDataUpload;
 using DorsaVo;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.ComponentModel;
 using System.Globalization;

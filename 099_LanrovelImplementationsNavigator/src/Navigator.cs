@@ -8,7 +8,7 @@ using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Navigator;
 using Lanrovel.Services.ProjectManager;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Navigator
 {

@@ -2,7 +2,7 @@
 
 using System.Globalization;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Lanrovel.Engineering;
 using Lanrovel.Model.Device;

@@ -16,7 +16,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Gui.Print
 {

@@ -8,7 +8,7 @@ using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.Communication;
 using Lanrovel.Services.GciManager;
 using Lanrovel.Services.ProjectManager;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.GciManager
 {

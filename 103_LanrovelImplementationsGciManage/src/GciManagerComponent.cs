@@ -2,7 +2,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Implementations.GciManager.Results;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.GciManager;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.IO;
 using System.Text;

@@ -7,7 +7,7 @@ namespace Lanrovel.Implementations.Encoder
     using global::Lanrovel.Services.Packages;
     using LanrovelDocumentPackage;
     using DorsaVo;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;

@@ -14,7 +14,7 @@ namespace Lanrovel.Gui.CommonDialogs
     using Lanrovel.Services.Device;
     using Lanrovel.Services.Parameter;
     using Lanrovel.Services.ParameterFileManager;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -6,7 +6,7 @@ using Lanrovel.Services.ApplicationLogic;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Navigator;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.AddIn.ParameterList
 {

@@ -25,7 +25,7 @@ using Lanrovel.Services.ParameterMenu;
 using Lanrovel.Services.WriteAccessProtection;
 using Lanrovel.GUI.HelpManager;
 using Lanrovel.Services.HelpManager;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Gui.PrintParameterList;
 using Lanrovel.Model.ParameterMenu;
 using Lanrovel.Common.Resources;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Lanrovel.Model.Action;
 using Lanrovel.Services.Action;
 using Lanrovel.Engineering;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Gui.Action
 {

@@ -12,7 +12,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Action;
 using Lanrovel.Services.HelpManager;
 using Lanrovel.Services.UserMenu;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.AddIn.UserMenu
 {

@@ -16,7 +16,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.HelpManager;
 using Lanrovel.Services.HelpManager.Utilities;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Windows.Forms;
 

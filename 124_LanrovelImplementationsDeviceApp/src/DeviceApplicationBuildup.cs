@@ -16,7 +16,7 @@ using Lanrovel.Services.Parameter;
 using Lanrovel.Services.ProjectManager;
 using Lanrovel.Services.Safety;
 using Lanrovel.SystemManagement.Utilities;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.Linq;

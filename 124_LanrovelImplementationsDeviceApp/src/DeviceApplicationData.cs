@@ -10,7 +10,7 @@ using Lanrovel.Model.Safety;
 using Lanrovel.Services.DeviceApplication;
 using Lanrovel.Services.Parameter;
 using Lanrovel.SystemManagement.Utilities;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using Lanrovel.Implementations.DeviceApplication.DeviceStrategies;

@@ -15,7 +15,7 @@ using Lanrovel.Services.Parameter;
 using Lanrovel.Services.ProjectManager;
 using Lanrovel.Services.Packages;
 using Lanrovel.Services.Safety;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Implementations.DeviceApplication.Properties;
 using Lanrovel.Services.Device;
 using Lanrovel.SystemManagement.Utilities;

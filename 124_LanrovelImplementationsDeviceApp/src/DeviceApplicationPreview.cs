@@ -4,7 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Engineering;
 using Lanrovel.Implementations.DeviceApplication.DeviceStrategies;
 using Lanrovel.Model.ConnectionManager;

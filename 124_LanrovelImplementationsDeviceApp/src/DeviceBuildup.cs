@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Engineering;
 using Lanrovel.Implementations.DeviceApplication.DeviceStrategies;
 using Lanrovel.Model.Device;

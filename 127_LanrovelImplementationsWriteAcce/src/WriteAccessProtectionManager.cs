@@ -2,7 +2,7 @@
 
 using System;
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;

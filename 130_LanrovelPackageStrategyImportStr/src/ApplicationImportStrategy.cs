@@ -8,7 +8,7 @@ using Lanrovel.Model.Packages;
 using Lanrovel.PackageStrategy.ImportStrategyLibrary.Properties;
 using Lanrovel.Services.Packages;
 using LanrovelDocumentPackage;
-using Microsoft.Practices.Unity;
+using Unity;
 using ImportResult = Lanrovel.Model.Packages.ImportResult;
 
 namespace Lanrovel.PackageStrategy.ImportStrategyLibrary

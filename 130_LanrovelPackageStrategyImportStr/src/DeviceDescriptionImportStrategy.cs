@@ -12,7 +12,7 @@ using Lanrovel.Services.Packages;
 using Lanrovel.SystemManagement.Utilities;
 using LanrovelDocumentPackage;
 using DorsaVo;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.PackageStrategy.ImportStrategyLibrary
 {

@@ -9,7 +9,7 @@ using Lanrovel.PackageStrategy.ImportStrategyLibrary.Properties;
 using Lanrovel.Services.Packages;
 using LanrovelDocumentPackage;
 using DorsaVo;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.PackageStrategy.ImportStrategyLibrary
 {

@@ -14,7 +14,7 @@ using MsiTableAccess.MsiTables;
 using Lanrovel.Services.Packages;
 using System.Xml.XPath;
 using Lanrovel.Services.Configuration;
-using Microsoft.Practices.Unity;
+using Unity;
 using DorsaVo;
 
 namespace Lanrovel.PackageStrategy.ImportStrategyLibrary

@@ -12,7 +12,7 @@ using MsiTableAccess.MsiTables;
 using Lanrovel.Services.Packages;
 using System.Xml.XPath;
 using Lanrovel.Services.Configuration;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.PackageStrategy.ImportStrategyLibrary
 {

@@ -7,7 +7,7 @@ using LanrovelDocumentPackage;
 using Lanrovel.Engineering;
 using System.Globalization;
 using Lanrovel.Services.Packages;
-using Microsoft.Practices.Unity;
+using Unity;
 
 // ReSharper disable once CheckNamespace
 namespace Lanrovel.PackageStrategy.ImportStrategyLibrary

@@ -15,7 +15,7 @@ namespace Lanrovel.Gui.CompareParameterSet
     {
         private readonly ITracing tracing;
 
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IParameterManager ParameterManager
         {
             // Dependencies are injected on first access when Unity has not set them already.

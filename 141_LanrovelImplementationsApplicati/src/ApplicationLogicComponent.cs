@@ -37,7 +37,7 @@ namespace Lanrovel.Implementations.ApplicationLogic
 
     using Lanrovel.Strategies.Device;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Implementation of the <see cref="IApplicationLogic"/> component namely defined in Lanrovel.Services.ApplicationLogic.

@@ -14,7 +14,7 @@ using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Configuration;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.DeviceApplication;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.ApplicationLogic
 {

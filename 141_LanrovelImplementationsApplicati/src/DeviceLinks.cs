@@ -5,7 +5,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.ApplicationLogic;
 using Lanrovel.Services.ProjectManager;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.ApplicationLogic
 {

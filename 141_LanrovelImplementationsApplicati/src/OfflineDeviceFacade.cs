@@ -4,7 +4,7 @@ using Lanrovel.Implementations.ApplicationLogic.DeviceFiles;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.ApplicationLogic;
 using Lanrovel.Services.ProjectManager;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.ApplicationLogic
 {

@@ -23,7 +23,7 @@ using Lanrovel.Services.DeviceApplication;
 using Lanrovel.Services.Licenses;
 using Lanrovel.Services.Navigator;
 using Lanrovel.Services.ProjectManager;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.ApplicationLogic
 {

@@ -4,7 +4,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.LforceFilesTransfer;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.LforceFilesTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.LforceFilesTransfer
 {

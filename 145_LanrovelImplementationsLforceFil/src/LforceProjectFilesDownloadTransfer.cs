@@ -14,7 +14,7 @@ using Lanrovel.Model.Communication;
 using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Engineering;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.LforceFilesTransfer
 {

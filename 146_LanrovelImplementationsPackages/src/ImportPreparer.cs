@@ -8,7 +8,7 @@ using Lanrovel.Model.Packages;
 using Lanrovel.Services.Packages;
 using Lanrovel.SystemManagement.Utilities;
 using Lanrovel.SystemManagement.Utilities.ProgressManagement;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Packages
 {

@@ -9,7 +9,7 @@ using Lanrovel.Model.Packages;
 using Lanrovel.Services.Packages;
 using Lanrovel.Services.Packages.Strategies;
 using Lanrovel.SystemManagement.Utilities;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Packages
 {

@@ -10,7 +10,7 @@ using Lanrovel.Services.Packages.Strategies;
 using SelleVik.Mdxf;
 using LanrovelDocumentPackage;
 using DorsaVo;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using Lanrovel.Model.Packages;
 using Lanrovel.Implementations.Packages.Model;
 using Lanrovel.Implementations.Packages.Properties;
 using Lanrovel.Services.Packages;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Packages
 {

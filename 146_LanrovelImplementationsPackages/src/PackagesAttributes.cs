@@ -4,7 +4,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.Packages;
 using Lanrovel.Implementations.Packages.Attributes;
 using Lanrovel.Services.Packages;
-using Microsoft.Practices.Unity;
+using Unity;
 using CancelEventArgs = System.ComponentModel.CancelEventArgs;
 
 namespace Lanrovel.Implementations.Packages

@@ -20,7 +20,7 @@ using Lanrovel.Services.ParameterStateManager;
 using Lanrovel.Services.Password;
 using Lanrovel.Services.ProjectManager;
 using Lanrovel.Services.WriteAccessProtection;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Engineering;
 using Lanrovel.Model.WriteAccessProtection;
 using ApplicationState = Lanrovel.Model.Device.ApplicationState;

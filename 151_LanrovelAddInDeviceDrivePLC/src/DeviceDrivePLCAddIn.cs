@@ -17,7 +17,7 @@ using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.HelpManager.Utilities;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Windows.Forms;
 using Lanrovel.Gui.DiagnosisControl;

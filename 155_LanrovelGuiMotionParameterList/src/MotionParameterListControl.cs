@@ -4,7 +4,7 @@ using Lanrovel.Gui.ParameterList;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Engineering;
 
 namespace Lanrovel.Gui.MotionParameterList

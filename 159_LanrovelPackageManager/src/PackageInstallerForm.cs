@@ -9,7 +9,7 @@ using Lanrovel.PackageManager.Properties;
 using Lanrovel.PackageManager.Utilities;
 using Lanrovel.PackageManager.Utilities.Gui;
 using Lanrovel.Services.Packages;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

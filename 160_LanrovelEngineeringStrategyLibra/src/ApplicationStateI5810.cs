@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;

@@ -1,7 +1,7 @@
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.SystemFacade.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary
 {

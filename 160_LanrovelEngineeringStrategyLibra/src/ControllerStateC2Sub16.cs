@@ -5,7 +5,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
     using Lanrovel.SystemFacade.Parameter;
     using Lanrovel.Strategies.Device;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Reads the controller state from bit 7 of C150 and sets it through C2 command 8400,

@@ -5,7 +5,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Strategies.Device;
 using Lanrovel.SystemFacade.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary
 {

@@ -4,7 +4,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Strategies.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary
 {

@@ -12,7 +12,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
     using Lanrovel.Services.Device;
     using Lanrovel.Services.Parameter;
     using Lanrovel.Strategies.Encoder;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Implements encoder commissioning for the 8400 family. Every public method returns an empty

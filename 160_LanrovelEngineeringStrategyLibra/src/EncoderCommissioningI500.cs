@@ -7,7 +7,7 @@ using System.Linq;
 using System.Resources;
 using System.Text;
 using System.Text.RegularExpressions;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;

@@ -9,7 +9,7 @@ using Lanrovel.Model.Motor;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Strategies.Encoder;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary
 {

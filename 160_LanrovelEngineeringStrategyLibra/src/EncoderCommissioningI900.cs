@@ -13,7 +13,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
   using Lanrovel.Services.Parameter;
   using Lanrovel.Strategies.Encoder;
   using DorsaVo;
-  using Microsoft.Practices.Unity;
+  using Unity;
 
   /// <summary>
   /// Encoder commissioning for i900 devices.

@@ -12,7 +12,7 @@ using DorsaVo;
 using Lanrovel.Services.GciManager;
 using Lanrovel.SystemFacade.Communication;
 using Lanrovel.Strategies.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 using Xceed.FileSystem;
 using Xceed.Zip;
 

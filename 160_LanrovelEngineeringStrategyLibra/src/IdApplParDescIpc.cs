@@ -9,7 +9,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.GciManager;
 using Lanrovel.Strategies.Device;
 using Lanrovel.SystemFacade.Communication;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary
 {

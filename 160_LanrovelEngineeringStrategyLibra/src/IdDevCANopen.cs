@@ -7,7 +7,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.SystemFacade.Communication;
 using Lanrovel.Strategies.Device;
 using DorsaVo;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary
 {

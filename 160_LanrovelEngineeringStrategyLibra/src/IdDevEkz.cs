@@ -8,7 +8,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
     using Lanrovel.SystemFacade.Communication;
     using Lanrovel.SystemFacade.Device;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     using Model.Device;
 

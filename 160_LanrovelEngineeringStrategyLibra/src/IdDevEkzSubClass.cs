@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Resources;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;

@@ -5,7 +5,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.SystemFacade.Communication;
 using Lanrovel.Strategies.Device;
 using DorsaVo;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 
 namespace Lanrovel.Engineering.StrategyLibrary

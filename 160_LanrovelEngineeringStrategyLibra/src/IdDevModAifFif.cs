@@ -4,7 +4,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
 using Lanrovel.SystemFacade.Communication;
 using Lanrovel.Strategies.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 
 namespace Lanrovel.Engineering.StrategyLibrary

@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Services.Device;
 using Lanrovel.Strategies.Device;
 using Lanrovel.SystemFacade.Communication;

@@ -5,7 +5,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
 using Lanrovel.Strategies.Device;
 using Lanrovel.SystemFacade.Communication;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Globalization;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.Device;
 using Lanrovel.Strategies.Device;

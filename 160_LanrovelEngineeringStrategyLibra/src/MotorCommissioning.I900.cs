@@ -12,7 +12,7 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Xml;
 
 

@@ -14,7 +14,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.Motor;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Strategies.Motor;
-using Microsoft.Practices.Unity;
+using Unity;
 using LXD = DorsaVo.LXD;
 using LXDMotor = DorsaVo.LXDMotor;
 using LXDMotorDataItem = DorsaVo.LXDMotorDataItem;

@@ -14,7 +14,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.Motor;
 using Lanrovel.Services.Parameter;
 using DorsaVo;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary
 {

@@ -2,7 +2,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
 {
     using System;
     using System.Collections.Generic;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Model.Device;
     using Model.Parameter;
     using Model.WriteAccessProtection;

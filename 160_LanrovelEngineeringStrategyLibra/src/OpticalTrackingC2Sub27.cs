@@ -2,7 +2,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Strategies.Device;
 using Lanrovel.SystemFacade.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary
 {

@@ -4,7 +4,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
 using Lanrovel.Strategies.Device;
 using DorsaVo;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.SystemFacade.Device;
 
 

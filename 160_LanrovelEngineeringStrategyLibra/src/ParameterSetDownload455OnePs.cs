@@ -9,7 +9,7 @@ using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.ParameterSetTransfer;
 using Lanrovel.SystemFacade.Parameter;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Engineering.StrategyLibrary.Downloads;
 
 namespace Lanrovel.Engineering.StrategyLibrary

@@ -10,7 +10,7 @@ using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.ParameterSetTransfer;
 using Lanrovel.SystemFacade.Parameter;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 
 namespace Lanrovel.Engineering.StrategyLibrary

@@ -3,7 +3,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
     using System;
     using System.Collections.Generic;
     using IndexMeasurementDataHandler;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Model.Device;
     using Model.ErrorTexts;
     using Model.Motor;

@@ -14,7 +14,7 @@ using Lanrovel.Model.GciManager;
 using Lanrovel.Model.Parameter;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
 using Lanrovel.SystemFacade.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary
 {

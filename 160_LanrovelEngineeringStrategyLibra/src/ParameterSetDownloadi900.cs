@@ -8,7 +8,7 @@ using Lanrovel.Strategies.ParameterSetTransfer;
 using Lanrovel.SystemFacade.Parameter;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
 using DorsaVo;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,7 +6,7 @@ using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.ParameterSetTransfer;
 using Lanrovel.SystemFacade.Parameter;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -7,7 +7,7 @@ using Lanrovel.Services.Parameter;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary
 {

@@ -12,7 +12,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.GciManager;
 using Lanrovel.Model.Parameter;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary
 {

@@ -5,7 +5,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.Password;
 using Lanrovel.SystemFacade.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Threading;
 
 namespace Lanrovel.Engineering.StrategyLibrary

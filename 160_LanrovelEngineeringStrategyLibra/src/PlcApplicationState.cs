@@ -15,10 +15,10 @@ public class PlcApplicationState : Lanrovel.Strategies.Device.IApplicationState
   #region Properties
   #region Public Properties
 
-  [Microsoft.Practices.Unity.Dependency]
+  [Unity.Dependency]
   public IParameterCommunication ParameterCommunication { get; set; }
 
-  [Microsoft.Practices.Unity.Dependency]
+  [Unity.Dependency]
   public IErrorTextManager ErrorTextManager { get; set; }
   #endregion // Public Properties
   #region Implemented Properties of IDeviceStrategy

@@ -14,7 +14,7 @@ public class PlcStateObservation : Lanrovel.Strategies.Device.IParameterObservat
   #region Properties
   #region Public Properties
 
-  [Microsoft.Practices.Unity.Dependency]
+  [Unity.Dependency]
   public Lanrovel.SystemFacade.Device.IApplicationStateNotification ApplicationStateNotification { get; set; }
 
   #endregion // Public Properties

@@ -5,7 +5,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
     using Lanrovel.Model.Parameter;
     using Lanrovel.Services.Parameter;
     using Lanrovel.Strategies.Device;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Single-axis variant that reports the state under AxisNone from index 0x6041, subindex 0.

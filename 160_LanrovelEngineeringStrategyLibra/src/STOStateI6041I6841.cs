@@ -5,7 +5,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
     using Lanrovel.Model.Parameter;
     using Lanrovel.Services.Parameter;
     using Lanrovel.Strategies.Device;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Reports safe torque off for two axes, A from index 0x6041 and B from 0x6841, both at

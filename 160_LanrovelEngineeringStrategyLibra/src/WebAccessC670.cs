@@ -8,7 +8,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
     using Lanrovel.Services.ConnectionManager;
     using Lanrovel.Strategies.Web;
     using Lanrovel.SystemFacade.Parameter;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     [StrategyComponent]
     public class WebAccessC670 : IWebAccess

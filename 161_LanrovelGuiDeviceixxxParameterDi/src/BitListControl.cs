@@ -9,7 +9,7 @@ using Lanrovel.Gui.Common;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Action;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
 {

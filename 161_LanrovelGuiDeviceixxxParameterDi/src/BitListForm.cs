@@ -4,7 +4,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Gui.Common;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
 {

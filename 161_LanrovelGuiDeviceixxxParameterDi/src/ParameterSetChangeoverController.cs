@@ -25,7 +25,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
         /// <summary>
         /// Gets or sets instance of ICommunication.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public ICommunication Communication
         {
             get
@@ -49,7 +49,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
         /// <summary>
         /// Gets or sets instance of IParameterManager.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IParameterManager ParameterManager
         {
             get
@@ -71,7 +71,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
         /// <summary>
         /// Gets or sets instance of IActionManager.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IActionManager ActionManager
         {
             get
@@ -93,7 +93,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
         /// <summary>
         /// Gets or sets instance of IHelpManagerParameterHints.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IHelpManagerParameterHints HelpManagerParameterHints
         {
             get
@@ -115,7 +115,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
         /// <summary>
         /// Gets or sets instance of IConnectionManager.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IConnectionManager ConnectionManager
         {
             get

@@ -18,7 +18,7 @@ using Lanrovel.Services.Packages;
 using Lanrovel.Services.ProjectManager;
 using Lanrovel.Services.Safety;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Model.ConnectionManager;
 using System.Security.Cryptography;
 using System.Xml.Serialization;

@@ -2,7 +2,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.ParameterStateManager;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

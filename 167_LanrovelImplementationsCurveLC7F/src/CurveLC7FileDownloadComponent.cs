@@ -3,7 +3,7 @@ using Lanrovel.Model.CurveLC7FileTransfer;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.CurveLC7FileTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 
 namespace Lanrovel.Implementations.CurveLC7FileTransfer

@@ -5,7 +5,7 @@ using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.SystemFacade.CurveLC7FileTransfer;
 using Lanrovel.Model.ProjectManager;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 
 namespace Lanrovel.Implementations.CurveLC7FileTransfer

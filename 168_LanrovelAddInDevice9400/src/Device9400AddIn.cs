@@ -12,7 +12,7 @@ using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Wpf.Integration;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Gui.DiagnosisControl;
 
 namespace Lanrovel.AddIn.Device9400

@@ -15,7 +15,7 @@ using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.HelpManager;
 using Lanrovel.Services.HelpManager.Utilities;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.AddIn.Device9400
 {

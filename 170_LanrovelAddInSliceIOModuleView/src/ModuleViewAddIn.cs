@@ -8,7 +8,7 @@ using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.SliceIO;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.AddIn.SliceIO.ModuleView
 {

@@ -6,7 +6,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.Password;
 using Lanrovel.Strategies.Password;
 using Lanrovel.SystemFacade.Password;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 

@@ -8,7 +8,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.SliceIO;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.AddIn.SliceIO.DeviceView
 {

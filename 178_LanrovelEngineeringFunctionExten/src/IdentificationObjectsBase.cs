@@ -2,7 +2,7 @@ using System;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Gui.FunctionExtensions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Services.Parameter;
 using Engineering.ComponentModel.FunctionStrategies;
 

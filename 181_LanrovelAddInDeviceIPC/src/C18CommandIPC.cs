@@ -33,7 +33,7 @@ namespace Lanrovel.AddIn.DeviceIPC
     /// Unity fills this through property injection; the getter asks for injection again when it is
     /// still null.
     /// </summary>
-    [Microsoft.Practices.Unity.Dependency]
+    [Unity.Dependency]
     public ICommunication Communication
     {
       get
@@ -45,7 +45,7 @@ namespace Lanrovel.AddIn.DeviceIPC
       set { communication = value; }
     }
 
-    [Microsoft.Practices.Unity.Dependency]
+    [Unity.Dependency]
     public IConnectionManager ConnectionManager
     {
       get

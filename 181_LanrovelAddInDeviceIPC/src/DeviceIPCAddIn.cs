@@ -18,7 +18,7 @@ namespace Lanrovel.AddIn.DeviceIPC
     private IDescriptionManager descriptionManager;
     private ILxdDescriptionManager lxdDescriptionManager;
 
-    [Microsoft.Practices.Unity.Dependency]
+    [Unity.Dependency]
     public IDescriptionManager DescriptionManager
     {
       get
@@ -30,7 +30,7 @@ namespace Lanrovel.AddIn.DeviceIPC
       set { descriptionManager = value; }
     }
 
-    [Microsoft.Practices.Unity.Dependency]
+    [Unity.Dependency]
     [CLSCompliant(false)]
     public ILxdDescriptionManager LxdDescriptionManager
     {

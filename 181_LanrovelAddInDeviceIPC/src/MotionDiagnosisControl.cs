@@ -10,7 +10,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.HelpManager;
 using Lanrovel.Services.HelpManager;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.ParameterList;
 using Lanrovel.GuiToolbox;

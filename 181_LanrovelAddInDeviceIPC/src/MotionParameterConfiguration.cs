@@ -9,7 +9,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.HelpManager.Utilities;
 using Lanrovel.Services.Parameter;
 using LanrovelDocumentPackage;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

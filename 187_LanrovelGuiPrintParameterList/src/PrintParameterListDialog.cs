@@ -32,7 +32,7 @@ using Lanrovel.FunctionStrategies.Device;
 using ConnectionState = Lanrovel.Model.ConnectionManager.ConnectionState;
 using ITransfer = Lanrovel.Model.DataTransferManager.ITransfer;
 using TransferState = Lanrovel.Model.DataTransferManager.TransferState;
-using Microsoft.Practices.Unity;
+using Unity;
 
 #endregion
 
@@ -191,7 +191,7 @@ namespace Lanrovel.Gui.PrintParameterList
         /// <summary>
         /// Gets or sets the device manager service.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IDeviceManager DeviceManager
         {
             // Unity property injection fills these services when the getter first finds them null.
@@ -217,7 +217,7 @@ namespace Lanrovel.Gui.PrintParameterList
         /// <summary>
         /// Gets or sets the connection manager service.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IConnectionManager ConnectionManager
         {
             get
@@ -241,13 +241,13 @@ namespace Lanrovel.Gui.PrintParameterList
         /// <summary>
         /// Gets or sets the description manager serivce.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IDescriptionManager DescriptionManager { get; set; }
 
         /// <summary>
         /// Gets or sets the parameter set upload service.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IParameterSetUpload ParameterSetUpload
         {
             get

@@ -22,13 +22,13 @@ namespace Lanrovel.EASYStarter.Commands
         /// <summary>
         /// Dependency of controller state service of the device.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IControllerState ControllerState { get; set; }
 
         /// <summary>
         /// Dependency of the application state service of the device.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IApplicationState ApplicationState { get; set; }
 
         /// <summary>

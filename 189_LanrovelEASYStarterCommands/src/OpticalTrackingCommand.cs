@@ -30,7 +30,7 @@ namespace Lanrovel.EASYStarter.Commands
 
         #region Properties
 
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IOpticalTracking OpticalTracking { get; set; }
 
         public override string Text

@@ -26,7 +26,7 @@ namespace Lanrovel.EASYStarter.Commands
         /// <value>
         /// The application logic.
         /// </value>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IApplicationLogic ApplicationLogic { get; set; }
 
         public override string Text

@@ -27,7 +27,7 @@ namespace Lanrovel.EASYStarter.Commands
 
         public ObservableCollection<Axis> AvailableAxes { get; set; }
 
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IResetError ResetErrorComponent { get; set; }
 
         public ResetErrorCommand()

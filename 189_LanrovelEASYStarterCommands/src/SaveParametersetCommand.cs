@@ -13,10 +13,10 @@ namespace Lanrovel.EASYStarter.Commands
     /// </summary>
     public class SaveParametersetCommand : CommandBase
     { 
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public ICommunication Communication { get; set; }
 
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public ISaveParameterSet SaveParameterSet { get; set; }
 
 

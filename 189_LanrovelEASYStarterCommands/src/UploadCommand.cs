@@ -10,7 +10,7 @@ namespace Lanrovel.EASYStarter.Commands
     /// </summary>
     public class UploadCommand : CommandBase
     {
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public ICommunication Communication { get; set; }
 
         public override string Text

@@ -27,7 +27,7 @@ using Lanrovel.Services.LforceFilesTransfer;
 using Lanrovel.Services.ParameterFileManager;
 using Lanrovel.Services.ParameterSetTransfer;
 using Lanrovel.Services.ProgramBinFileTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Model.DataTransferManager;
 
 namespace Lanrovel.DriveServer

@@ -23,7 +23,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.Licenses;
 using Lanrovel.DriveServer.Properties;
 using Lanrovel.DriveServer.Resources;
-using Microsoft.Practices.Unity;
+using Unity;
 using Opc.Ua;
 using Opc.Ua.Server;
 using Enumerable = System.Linq.Enumerable;

@@ -31,7 +31,7 @@ using Lanrovel.Model.ParameterMenu;
 using Lanrovel.FunctionExtensions.ParameterMenu;
 using Lanrovel.Services.ParameterMenu;
 using Lanrovel.Strategies.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 using Opc.Ua;
 using Opc.Ua.Server;
 using MonitoredItem = Opc.Ua.Server.MonitoredItem;

@@ -3,7 +3,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.DeviceApplication;
 using Lanrovel.Services.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.AddIn.DeviceI700Base
 {

@@ -9,7 +9,7 @@ using Lanrovel.Model.Communication;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services;
 using Lanrovel.Services.Communication;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Parameter
 {

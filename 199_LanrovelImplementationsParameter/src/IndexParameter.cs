@@ -8,7 +8,7 @@ using Lanrovel.Implementations.Parameter.ParameterOptions;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Communication;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Parameter
 {

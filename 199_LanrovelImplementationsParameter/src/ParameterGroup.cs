@@ -5,7 +5,7 @@ namespace Lanrovel.Implementations.Parameter
    using Lanrovel.Model.Parameter;
    using Lanrovel.Services.Device;
    using Lanrovel.Engineering;
-   using Microsoft.Practices.Unity;
+   using Unity;
 
    /// <summary>
    /// Represents a parameter group according to the definition in the lxd file. It holds a list of contained parameters or code/index ranges.

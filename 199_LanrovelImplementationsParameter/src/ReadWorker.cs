@@ -1,6 +1,6 @@
 namespace Lanrovel.Implementations.Parameter
 {
-  using Microsoft.Practices.Unity;
+  using Unity;
 
   using System.Threading;
 

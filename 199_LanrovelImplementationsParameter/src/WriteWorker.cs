@@ -4,7 +4,7 @@ namespace Lanrovel.Implementations.Parameter
   using Lanrovel.Model.Parameter;
   using Lanrovel.Services.Parameter;
 
-  using Microsoft.Practices.Unity;
+  using Unity;
 
   using System.Threading;
 

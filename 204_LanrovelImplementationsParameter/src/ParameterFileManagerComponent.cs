@@ -13,7 +13,7 @@ namespace Lanrovel.Implementations.ParameterFileManager
     using Lanrovel.Services.Device;
     using Lanrovel.Services.Parameter;
     using Lanrovel.Services.ParameterFileManager;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Implements the <see cref="IParameterFileManager"/> interface.

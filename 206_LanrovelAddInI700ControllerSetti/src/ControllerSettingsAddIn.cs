@@ -2,7 +2,7 @@ using Lanrovel.Model.AddInManagement;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Windows.Forms;
 using Lanrovel.AddIn.I700ControllerSettings.Properties;

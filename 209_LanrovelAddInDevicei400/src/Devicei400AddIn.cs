@@ -41,7 +41,7 @@ namespace Lanrovel.AddIn.Devicei400
 		/// <value>
 		/// The add-in manager.
 		/// </value>
-		[Microsoft.Practices.Unity.Dependency]
+		[Unity.Dependency]
         public IAddInManager AddInManager { get; set; }
 
 		/// <summary>

@@ -7,7 +7,7 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions
     using global::Engineering.ComponentModel.FunctionStrategies;
     using Gui.CommonDialogs;
     using Gui.ParameterList;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Model.Device;
     using Model.Parameter;
     using Services.Configuration;

@@ -15,7 +15,7 @@ using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.DeviceApplication;
 using Lanrovel.Services.Packages;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Gui.DeviceToolbox.DeviceDetails
 {

@@ -14,7 +14,7 @@ using Lanrovel.Services.ApplicationLogic;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Licenses;
 using Lanrovel.Services.ProjectManager;
-using Microsoft.Practices.Unity;
+using Unity;
 using Element = Lanrovel.Gui.DeviceToolbox.DeviceViewModel.Element;
 
 namespace Lanrovel.Gui.DeviceToolbox.DeviceSelection

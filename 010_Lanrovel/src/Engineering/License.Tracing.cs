@@ -7,7 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Engineering.AddOns;
 using Lanrovel.Engineering.Adapter;
 using Lanrovel.Engineering.ServiceHosting;
@@ -28,13 +28,13 @@ namespace Lanrovel.Engineering
 		static readonly List<IStartable> components = new List<IStartable>();
 
 		/// <summary/>
-		static Microsoft.Practices.Unity.UnityContainer serviceContainer;
+		static Unity.UnityContainer serviceContainer;
 
 		/// <summary/>
 		static readonly Dictionary<Type, Object> wcfServices = new Dictionary<Type, Object>();
 
 		/// <summary/>
-		static Microsoft.Practices.Unity.UnityContainer facadeContainer;
+		static Unity.UnityContainer facadeContainer;
 
 		/// <summary/>
 		static readonly Dictionary<string, Type> strategyComponents = new Dictionary<string, Type>();
@@ -86,8 +86,8 @@ namespace Lanrovel.Engineering
 
 			// Two separate containers: component interfaces resolve through the service container,
 			// and service interfaces and strategies through the facade container.
-			serviceContainer = new Microsoft.Practices.Unity.UnityContainer();
-			facadeContainer = new Microsoft.Practices.Unity.UnityContainer();
+			serviceContainer = new Unity.UnityContainer();
+			facadeContainer = new Unity.UnityContainer();
 
 			Main = mainSynchronize;
 
@@ -161,7 +161,7 @@ namespace Lanrovel.Engineering
 				{
 					service = serviceContainer.Resolve<TServiceType>();
 				}
-				catch (Microsoft.Practices.Unity.ResolutionFailedException e)
+				catch (Unity.ResolutionFailedException e)
 				{
 					tracing.Warn("Resolve service failed!");
 					tracing.Exception(e);
@@ -294,7 +294,7 @@ namespace Lanrovel.Engineering
 
 		//------------------------------------------------------------------------------------
 		/// <summary/>
-		static void RegisterComponent(Microsoft.Practices.Unity.IUnityContainer container, Type interfaceType, Type type, Object component)
+		static void RegisterComponent(Unity.IUnityContainer container, Type interfaceType, Type type, Object component)
 		{
 			if (component == null)
 			{
@@ -405,7 +405,7 @@ namespace Lanrovel.Engineering
 				// facade registrations.
 				component = (TStrategyType)facadeContainer.Resolve(type);
 			}
-			catch (Microsoft.Practices.Unity.ResolutionFailedException e)
+			catch (Unity.ResolutionFailedException e)
 			{
 				tracing.Warn("Resolve strategy failed!");
 				tracing.Exception(e);
@@ -522,7 +522,7 @@ namespace Lanrovel.Engineering
 		/// Creates a child container with same registrations as the service manager service registry.
 		/// </summary>
 		/// <returns></returns>
-		public static Microsoft.Practices.Unity.IUnityContainer CreateCustomSystemFacade()
+		public static Unity.IUnityContainer CreateCustomSystemFacade()
 		{
 			tracing.EnterMethod();
 

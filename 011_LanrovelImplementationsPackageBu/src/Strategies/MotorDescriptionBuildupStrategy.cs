@@ -15,7 +15,7 @@ using Lanrovel.Services.PackageBuilder;
 using Lanrovel.Implementations.PackageBuilder.Properties;
 
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.PackageBuilder.Strategies
 {

@@ -19,7 +19,7 @@ using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Services.WriteAccessProtection;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AlarmSuppression
 {

@@ -3,7 +3,7 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions.Export
     using Engineering;
     using Gui.DataTransfer;
     using Gui.FunctionExtensions;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Model.DataTransferManager;
     using Model.Device;
     using Model.LflManagement;

@@ -15,7 +15,7 @@ namespace Lanrovel.Engineering.Device.ControllerPlatform.StrategyLibrary.Identif
     using Lanrovel.Services.Packages;
     using Lanrovel.Strategies.Device;
     using Lanrovel.SystemFacade.Communication;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     [StrategyComponent]
     public abstract class ControllerPlatformIdentificationStrategy :

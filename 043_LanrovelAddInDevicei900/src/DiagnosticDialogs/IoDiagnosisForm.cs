@@ -14,7 +14,7 @@ using System.Collections.Generic;
 using Lanrovel.ParameterDialogs.Devicei900;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Model.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 #endregion
 

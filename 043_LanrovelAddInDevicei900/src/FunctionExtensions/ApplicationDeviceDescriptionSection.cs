@@ -11,7 +11,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
 using Lanrovel.SystemFacade.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
 {

@@ -22,7 +22,7 @@ using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.DeviceApplication;
 using Lanrovel.Services.PackageBuilder;
-using Microsoft.Practices.Unity;
+using Unity;
 using Xceed.FileSystem;
 using Xceed.Tar;
 using Xceed.Zip;

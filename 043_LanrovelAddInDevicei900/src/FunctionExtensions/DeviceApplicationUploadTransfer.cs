@@ -10,7 +10,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Model.ParameterSetTransfer;
 using Lanrovel.Services.GciManager;
 using Lanrovel.Services.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 using Xceed.Tar;
 
 namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions

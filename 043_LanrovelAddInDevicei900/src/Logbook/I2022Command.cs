@@ -2,7 +2,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Threading;
 using Lanrovel.Model.Communication;

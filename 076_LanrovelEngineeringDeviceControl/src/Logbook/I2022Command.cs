@@ -5,7 +5,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.Device.ControllerPlatform.Logbook
 {

@@ -8,7 +8,7 @@ using Lanrovel.Engineering.OEMManagement;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.GciManager;
 using Lanrovel.Services.GciManager;
-using Microsoft.Practices.Unity;
+using Unity;
 
 
 namespace Lanrovel.Engineering.Device.ControllerPlatform.Logbook

@@ -5,7 +5,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Model.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
 using Lanrovel.SystemFacade.Parameter;

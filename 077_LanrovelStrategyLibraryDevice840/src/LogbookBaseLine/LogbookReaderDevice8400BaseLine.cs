@@ -16,7 +16,7 @@ namespace Lanrovel.StrategyLibrary.Device8400.LogbookBaseLine
 
     using DorsaVo;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// The logbook reader.

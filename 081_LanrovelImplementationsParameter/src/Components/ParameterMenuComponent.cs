@@ -11,7 +11,7 @@ using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Services.ParameterMenu;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.FunctionExtensions.ParameterMenu;
 
 namespace Lanrovel.Implementations.ParameterMenu.Components

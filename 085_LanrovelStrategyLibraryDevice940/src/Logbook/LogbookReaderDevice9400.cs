@@ -11,7 +11,7 @@ using Lanrovel.Services.GciManager;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.ServiceDataUpload;
 using Lanrovel.SystemFacade.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.StrategyLibrary.Device9400.Logbook
 {

@@ -19,7 +19,7 @@ using Lanrovel.Services.Navigator;
 using Lanrovel.Services.Notification;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Services.WriteAccessProtection;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Gui.MonitorViewTabControl.Properties;
 
 namespace Lanrovel.Gui.MonitorViewTab

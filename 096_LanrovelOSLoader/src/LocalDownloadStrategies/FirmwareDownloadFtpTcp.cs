@@ -12,7 +12,7 @@ using Lanrovel.Model.Communication;
 using Lanrovel.OSLoader.Properties;
 using Lanrovel.Services.Firmware;
 using Lanrovel.Strategies.Firmware;
-using Microsoft.Practices.Unity;
+using Unity;
 
 #endregion
 

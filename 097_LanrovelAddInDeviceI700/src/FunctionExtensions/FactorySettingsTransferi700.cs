@@ -11,7 +11,7 @@ using Lanrovel.Model.FactorySettings;
 using Lanrovel.Model.DataTransferManager;
 using Lanrovel.SystemFacade.FactorySettings;
 using Lanrovel.AddIn.DeviceI700.Properties;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Collections.Generic;
 using System.Threading;
 using Lanrovel.SystemFacade.ParameterSetTransfer;

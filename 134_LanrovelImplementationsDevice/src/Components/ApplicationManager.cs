@@ -7,7 +7,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.ProjectManager;
 using LanrovelDocumentPackage;
 using DorsaVo;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Device.Components
 {

@@ -4,7 +4,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.Device;
 using Lanrovel.SystemFacade.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Device.Components
 {

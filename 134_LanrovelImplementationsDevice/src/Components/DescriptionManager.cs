@@ -14,7 +14,7 @@ using Lanrovel.Services.ProjectManager;
 using LanrovelDocumentPackage;
 using DorsaVo;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Device.Components
 {

@@ -11,7 +11,7 @@ using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.ProjectManager;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Strategies.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Device.Components
 {

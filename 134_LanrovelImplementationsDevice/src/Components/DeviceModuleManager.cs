@@ -4,7 +4,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.ProjectManager;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Implementations.Device.Description;
 using Lanrovel.Model.ProjectManager;
 

@@ -6,7 +6,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Strategies.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Device.Components
 {

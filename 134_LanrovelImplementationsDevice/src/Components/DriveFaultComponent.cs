@@ -4,7 +4,7 @@ using Lanrovel.FunctionStrategies.Device;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.Device;
 using Lanrovel.SystemFacade.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Collections.Generic;
 
 namespace Lanrovel.Implementations.Device.Components

@@ -8,7 +8,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.Device;
 using Lanrovel.Implementations.Device.Description;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Device.Components
 {

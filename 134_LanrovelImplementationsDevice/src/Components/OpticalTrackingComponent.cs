@@ -3,7 +3,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Device.Components
 {

@@ -6,7 +6,7 @@ using Lanrovel.Implementations.Device.Description;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Device.Components
 {

@@ -5,7 +5,7 @@ using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Device.Components
 {

@@ -6,7 +6,7 @@ namespace Lanrovel.Implementations.Device.Components
     using Lanrovel.Model.Device;
     using Lanrovel.Services.Device;
     using Lanrovel.SystemFacade.Device;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Provides methods for access to STO state.

@@ -12,7 +12,7 @@ using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 #endregion
 

@@ -8,7 +8,7 @@ using Lanrovel.Engineering.StrategyLibrary.Common;
 using Lanrovel.Model.ApplicationData;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary.Common
 {

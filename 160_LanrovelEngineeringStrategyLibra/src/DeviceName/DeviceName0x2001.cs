@@ -6,7 +6,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
 using Lanrovel.SystemFacade;
 using Lanrovel.SystemFacade.ProgramBinFileTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary.DeviceName
 {

@@ -2,7 +2,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.SystemFacade;
 using Lanrovel.SystemFacade.ProgramBinFileTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary.DeviceName
 {

@@ -4,7 +4,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
 using Lanrovel.SystemFacade;
 using Lanrovel.SystemFacade.ProgramBinFileTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary.DeviceName
 {

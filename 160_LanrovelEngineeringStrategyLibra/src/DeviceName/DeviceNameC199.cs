@@ -1,5 +1,5 @@
 using Lanrovel.Model.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Model.Device;

@@ -5,7 +5,7 @@ using Lanrovel.Strategies.CurveLC7FileTransfer;
 using Lanrovel.Strategies.Device;
 using Lanrovel.SystemFacade.CurveLC7FileTransfer;
 using Lanrovel.SystemFacade.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.IO;

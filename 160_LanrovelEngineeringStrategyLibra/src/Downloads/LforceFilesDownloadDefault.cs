@@ -14,7 +14,7 @@ using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.LforceFilesTransfer;
 using Lanrovel.SystemFacade.LforceFilesTransfer;
 using Lanrovel.SystemFacade.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using Xceed.FileSystem;
 
 namespace Lanrovel.Engineering.StrategyLibrary.Downloads

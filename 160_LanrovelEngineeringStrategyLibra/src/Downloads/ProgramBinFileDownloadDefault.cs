@@ -5,7 +5,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
 using Lanrovel.SystemFacade.ProgramBinFileTransfer;
 using Lanrovel.SystemFacade.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary.Downloads
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
 using Lanrovel.Model.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.ServiceDataUpload;
 using Lanrovel.Services.Device;

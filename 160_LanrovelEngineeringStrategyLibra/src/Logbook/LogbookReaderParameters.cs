@@ -4,7 +4,7 @@ using Lanrovel.Model.ServiceDataUpload;
 using Lanrovel.SystemFacade.Parameter;
 using Lanrovel.Strategies.ServiceDataUpload;
 using Lanrovel.Model.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary.Logbook
 {

@@ -5,7 +5,7 @@ using Lanrovel.Engineering.StrategyLibrary;
 using Lanrovel.SystemFacade.Parameter;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.Safety;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary.SafetyParameterset
 {

@@ -4,7 +4,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.SystemFacade.Parameter;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.Safety;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 
 namespace Lanrovel.Engineering.StrategyLibrary.SafetyParameterset

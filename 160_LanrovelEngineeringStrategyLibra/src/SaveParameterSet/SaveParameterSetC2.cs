@@ -6,7 +6,7 @@ using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.ParameterSetTransfer;
 using Lanrovel.SystemFacade.Parameter;
 using Lanrovel.Services.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Services.ErrorTexts;
 
 namespace Lanrovel.Engineering.StrategyLibrary.SaveParameterSet

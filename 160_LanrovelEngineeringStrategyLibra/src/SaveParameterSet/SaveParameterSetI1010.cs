@@ -7,7 +7,7 @@ using Lanrovel.Strategies.ParameterSetTransfer;
 using Lanrovel.SystemFacade.Parameter;
 using System.Threading;
 using Lanrovel.Model.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary.SaveParameterSet
 {

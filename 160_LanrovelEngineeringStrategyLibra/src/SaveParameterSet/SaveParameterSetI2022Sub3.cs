@@ -7,7 +7,7 @@ using Lanrovel.SystemFacade.ParameterSetTransfer;
 using Lanrovel.Engineering.StrategyLibrary;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary.SaveParameterSet
 {   

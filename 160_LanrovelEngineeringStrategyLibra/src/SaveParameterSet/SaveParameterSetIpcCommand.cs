@@ -5,7 +5,7 @@ using Lanrovel.Engineering.StrategyLibrary;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.ParameterSetTransfer;
 using Lanrovel.SystemFacade.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary.SaveParameterSet
 {

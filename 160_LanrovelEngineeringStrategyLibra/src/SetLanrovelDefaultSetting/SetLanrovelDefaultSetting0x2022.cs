@@ -5,7 +5,7 @@ using Lanrovel.SystemFacade.Parameter;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.FactorySettings;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Engineering.StrategyLibrary.SetLanrovelDefaultSetting
 {

@@ -4,7 +4,7 @@ using Lanrovel.SystemFacade.Parameter;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.FactorySettings;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 
 namespace Lanrovel.Engineering.StrategyLibrary.SetLanrovelDefaultSetting

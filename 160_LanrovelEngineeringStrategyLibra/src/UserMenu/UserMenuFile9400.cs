@@ -10,7 +10,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.UserMenu
     using Lanrovel.Model.Parameter;
     using Lanrovel.Services.GciManager;
     using Lanrovel.Strategies.UserMenu;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Loads the user menu from the device's application directory, preferring UserMenu.xml over

@@ -7,7 +7,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.UserMenu
     using Lanrovel.Services.Device;
     using Lanrovel.Services.Parameter;
     using Lanrovel.Strategies.UserMenu;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Builds the user menu from the array subcodes of code 517, each holding one menu entry.

@@ -13,7 +13,7 @@ using Lanrovel.Model.DeviceApplication;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
 using IO = System.IO;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Services.DeviceApplication;
 using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Services.ApplicationController;

@@ -33,10 +33,10 @@ namespace Lanrovel.AddIn.Device9400.FunctionExtensions
             }
         }
 
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IDeviceApplicationManager DeviceApplicationManager { get; set; }
         
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IDeviceApplicationBuilder DeviceApplicationBuilder { get; set; }
 
         #region Implementation of IFunctionStrategy

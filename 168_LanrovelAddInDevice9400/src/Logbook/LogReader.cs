@@ -132,7 +132,7 @@ namespace Lanrovel.AddIn.Device9400.Logbook
         /// <summary>
         /// Gets or sets the code parameter manager
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public Lanrovel.Services.Parameter.ICodeParameterManager CodeParameterManager
         {
             get
@@ -154,7 +154,7 @@ namespace Lanrovel.AddIn.Device9400.Logbook
         /// <summary>
         /// Gets or sets the connection manager
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public Lanrovel.Services.ConnectionManager.IConnectionManager ConnectionManager
         {
             get
@@ -176,7 +176,7 @@ namespace Lanrovel.AddIn.Device9400.Logbook
         /// <summary>
         /// Gets or sets the gci connection
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public Lanrovel.Model.GciManager.IGciConnection GCIConnection
         {
             get
@@ -198,7 +198,7 @@ namespace Lanrovel.AddIn.Device9400.Logbook
         /// <summary>
         /// Gets or sets the gci manager
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public Lanrovel.Services.GciManager.IGciManager GCIManager
         {
             get
@@ -220,7 +220,7 @@ namespace Lanrovel.AddIn.Device9400.Logbook
         /// <summary>
         /// Gets or sets the parameter manager
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public Lanrovel.Services.Parameter.IParameterManager ParameterManager
         {
             get

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;

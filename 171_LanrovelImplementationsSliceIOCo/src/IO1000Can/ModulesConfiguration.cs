@@ -19,7 +19,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
 
   using GUI = global::Lanrovel.GUI;
 
-  using Microsoft.Practices.Unity;
+  using Unity;
 
   /// <summary>
   /// Dialog for configuring SliceIO master.

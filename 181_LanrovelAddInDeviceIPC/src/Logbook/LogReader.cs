@@ -25,7 +25,7 @@ namespace Lanrovel.AddIn.DeviceIPC.Logbook
     using Lanrovel.Services.Device;
     using Lanrovel.Services.GciManager;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     #endregion
 

@@ -14,7 +14,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.HelpManager;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 
 namespace Lanrovel.AddIn.DeviceIPC.MotionSettings

@@ -3,7 +3,7 @@ using Lanrovel.Model.AddInManagement;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 using StringResources = Lanrovel.AddIn.DeviceIPC.MotionSettings.StringResources;
 
 

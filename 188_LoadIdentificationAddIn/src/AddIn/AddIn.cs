@@ -7,7 +7,7 @@ using Lanrovel.Services.Device;
 using LoadIdentificationAddIn.GUI;
 using LoadIdentificationAddIn.Properties;
 using LoadIdentificationAddIn.Tools;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace LoadIdentificationAddIn.AddIn
 {

@@ -12,7 +12,7 @@ using Lanrovel.Model.GciManager;
 using Lanrovel.Services.GciManager;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Model.ProjectManager;
 using System.Security.Policy;
 using System.Windows.Forms.VisualStyles;

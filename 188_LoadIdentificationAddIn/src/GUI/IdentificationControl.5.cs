@@ -18,7 +18,7 @@ using Lanrovel.Services.GciManager;
 using LoadIdentificationAddIn.ContainerClasses;
 using LoadIdentificationAddIn.GUI.NumericUpDown;
 using LoadIdentificationAddIn.Properties;
-using Microsoft.Practices.Unity;
+using Unity;
 using ZedGraph;
 using Timer = System.Windows.Forms.Timer;
 using System.Globalization;

@@ -8,7 +8,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Model.ProjectManagement;
 using DorsaVo;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Model.GciManager;
 using Lanrovel.Services.GciManager;
 using Lanrovel.Services.AddInManagement;

@@ -2,7 +2,7 @@ namespace Lanrovel.Implementations.CustomTabs.ConfigurationProcessing
 {
     using System.Collections.Generic;
     using System.Linq;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Services.ConnectionManager;
     using Services.Device;
     using Model.Communication;

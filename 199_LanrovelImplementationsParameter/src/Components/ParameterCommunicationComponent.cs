@@ -7,7 +7,7 @@ using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.SystemFacade.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Parameter.Components
 {

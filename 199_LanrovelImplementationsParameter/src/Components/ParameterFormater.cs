@@ -2,7 +2,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 namespace Lanrovel.Implementations.Parameter.Components
 {
     /// <summary>

@@ -11,7 +11,7 @@ using Lanrovel.Services.Parameter;
 using Lanrovel.SystemFacade.FactorySettings;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
 using Lanrovel.Strategies.ParameterSetTransfer;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
 {

@@ -7,7 +7,7 @@ using System.Security.Cryptography;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Licenses;
 using Lanrovel.Services.Licenses;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Licenses
 { 

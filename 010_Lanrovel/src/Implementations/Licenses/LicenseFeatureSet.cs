@@ -3,7 +3,7 @@ using System;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Licenses;
 using Lanrovel.Services.Licenses;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.Licenses
 {

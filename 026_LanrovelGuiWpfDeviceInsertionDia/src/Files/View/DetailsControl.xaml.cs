@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Runtime.CompilerServices;
 using System.Windows.Controls;
 using Lanrovel.Gui.Wpf.DeviceInsertionDialogs.Files.ViewModel;

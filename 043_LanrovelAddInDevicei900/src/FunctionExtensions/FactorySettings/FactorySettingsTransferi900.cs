@@ -16,7 +16,7 @@ namespace Lanrovel.AddIn.Devicei900.FunctionExtensions.FactorySettings
     using Lanrovel.Services.Parameter;
     using Lanrovel.SystemFacade.ParameterSetTransfer;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Lanrovel.Strategies.ParameterSetTransfer;
     using Lanrovel.Services.ParameterSetTransfer;
 

@@ -12,7 +12,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.IoTerminals
 	using Lanrovel.Model.Device;
 	using Lanrovel.Model.Parameter;
 	using Lanrovel.GuiToolbox;
-	using Microsoft.Practices.Unity;
+	using Unity;
 	using Lanrovel.ParameterDialogs.Devicei900.Common;
 
 	public partial class IoTerminalsControl : ParameterDialogBase

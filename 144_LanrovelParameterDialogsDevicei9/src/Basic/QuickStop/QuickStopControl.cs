@@ -7,7 +7,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Services.ApplicationController;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Windows.Forms;
 

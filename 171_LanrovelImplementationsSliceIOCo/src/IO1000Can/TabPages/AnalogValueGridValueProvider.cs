@@ -2,7 +2,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Action;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using Lanrovel.Model.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Engineering;
 using Lanrovel.Services.Action;

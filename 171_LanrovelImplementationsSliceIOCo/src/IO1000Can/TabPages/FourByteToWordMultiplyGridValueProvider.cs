@@ -8,7 +8,7 @@ using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Lanrovel.Model.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Engineering;
 using Lanrovel.Services.Action;

@@ -11,7 +11,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
     using Lanrovel.Services.Parameter;
     using Lanrovel.Model.Parameter;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Grid cell value provider that shows a two-byte setting, a high and a low byte, as one named

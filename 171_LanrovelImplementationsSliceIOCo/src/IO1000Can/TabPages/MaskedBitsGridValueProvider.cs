@@ -1,7 +1,7 @@
 using Lanrovel.Engineering;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Forms;

@@ -13,7 +13,7 @@ using Lanrovel.Services.Parameter;
 using Lanrovel.Services.Action;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
-using Microsoft.Practices.Unity;
+using Unity;
 using Lanrovel.Engineering;
 using Lanrovel.Implementations.SliceIO.Controls.Common;
 using Lanrovel.Model.Parameter;

@@ -4,7 +4,7 @@ using Lanrovel.Gui.Common;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Action;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using System.ComponentModel;
 using System.Drawing;

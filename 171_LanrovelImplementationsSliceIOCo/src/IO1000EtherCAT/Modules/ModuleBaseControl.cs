@@ -18,7 +18,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Modules
     using Lanrovel.Services.Device;
     using Lanrovel.Services.Parameter;
     using Microsoft.Practices.ObjectBuilder2;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Modules base class which is having implementation for statuses update and absolute monitoring

@@ -6,7 +6,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Modules
     using Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.ModuleIdentification;
     using Lanrovel.Model.Device;
     using Lanrovel.Services.Device;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// The module container to contains the appropriate module component.

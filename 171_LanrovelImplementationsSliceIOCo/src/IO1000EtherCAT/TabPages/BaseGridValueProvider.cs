@@ -8,7 +8,7 @@ using LanrovelException = Lanrovel.Engineering.LanrovelException;
 using LanrovelParameter = Lanrovel.Model.Parameter;
 using LanrovelParameterService = Lanrovel.Services.Parameter;
 using LanrovelAction = Lanrovel.Services.Action;
-using LanrovelUnity = Microsoft.Practices.Unity;
+using LanrovelUnity = Unity;
 using LanrovelServices = Lanrovel.Engineering.SystemManager;
 using LanrovelDeviceManager = Lanrovel.Services.Device;
 

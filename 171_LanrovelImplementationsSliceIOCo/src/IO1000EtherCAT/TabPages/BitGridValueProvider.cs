@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using LanrovelEngineering = Lanrovel.Engineering;
 using LanrovelParameter = Lanrovel.Model.Parameter;
 using LanrovelAction = Lanrovel.Services.Action;
-using LanrovelUnity = Microsoft.Practices.Unity;
+using LanrovelUnity = Unity;
 using LanrovelServices = Lanrovel.Engineering.SystemManager;
 using LanrovelException = Lanrovel.Engineering.LanrovelException;
 

@@ -9,7 +9,7 @@ using LanrovelParameter = Lanrovel.Model.Parameter;
 using LanrovelParameterService = Lanrovel.Services.Parameter;
 using LanrovelAction = Lanrovel.Services.Action;
 using LanrovelDevice = Lanrovel.Model.Device;
-using LanrovelUnity = Microsoft.Practices.Unity;
+using LanrovelUnity = Unity;
 using LanrovelServices = Lanrovel.Engineering.SystemManager;
 using LanrovelException = Lanrovel.Engineering.LanrovelException;
 

@@ -5,7 +5,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Action;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
 {

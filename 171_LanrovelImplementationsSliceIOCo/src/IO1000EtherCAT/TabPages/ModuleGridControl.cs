@@ -23,7 +23,7 @@ using Lanrovel.GUI.HelpManager;
 using Lanrovel.Services.Action;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.SliceIO;
-using Microsoft.Practices.Unity;
+using Unity;
 
 #endregion
 

@@ -10,7 +10,7 @@ using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.DeviceApplication;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

@@ -31,7 +31,7 @@ namespace Lanrovel.AddIn.Devicei400.FunctionExtensions.FactorySettings
         /// <summary>
         /// Gets or sets the <see cref="IControllerState"/> instance
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IControllerState ControllerState
         {
             get
@@ -55,7 +55,7 @@ namespace Lanrovel.AddIn.Devicei400.FunctionExtensions.FactorySettings
         /// <summary>
         /// Gets or sets the <see cref="IDeviceStrategyManager"/> instance
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IDeviceStrategyManager DeviceStrategyManager
         {
             get

@@ -22,7 +22,7 @@ namespace Lanrovel.Implementations.TCI
     using Lanrovel.Services.Navigator;
     using Lanrovel.Services.TCI;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     #endregion
 

@@ -6,7 +6,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.CiA402Advanced
     using Gui.GraphicsToolbox;
     using Gui.ParameterToolbox;
     using Lanrovel.ParameterDialogs.Devicei900.Motion.Basic;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Model.ConnectionManager;
     using Model.Device;
     using Model.Parameter;

@@ -6,7 +6,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.StandardTAs
 
     using Engineering;
     using GuiToolbox;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Model.ConnectionManager;
     using Model.Device;
     using Model.Motor;

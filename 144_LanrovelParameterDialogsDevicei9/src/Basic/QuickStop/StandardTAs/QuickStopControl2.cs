@@ -10,7 +10,7 @@ using Lanrovel.ParameterDialogs.Devicei900.Motion.Basic;
 using Lanrovel.Services.ApplicationController;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Parameter;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.StandardTAs
 {

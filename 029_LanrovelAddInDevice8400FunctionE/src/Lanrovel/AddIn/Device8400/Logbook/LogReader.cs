@@ -101,7 +101,7 @@ namespace Lanrovel.AddIn.Device8400.Logbook
         /// <summary>
         /// ConnectionManager.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IConnectionManager ConnectionManager
         {
             // Services are injected on first access if Unity has not set them yet.
@@ -122,7 +122,7 @@ namespace Lanrovel.AddIn.Device8400.Logbook
         /// <summary>
         /// ParameterManager.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IParameterManager ParameterManager
         {
             get
@@ -142,7 +142,7 @@ namespace Lanrovel.AddIn.Device8400.Logbook
         /// <summary>
         /// ILxdDescriptionManager.
         /// </summary>
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public ILxdDescriptionManager LxdDescriptionManager
         {
             get

@@ -104,7 +104,7 @@ namespace Lanrovel.AddIn.Device8400.LogbookBaseline
         /// The lazy getters below fill all injected services at once through SystemManager, the
         /// first time any of them is still null.
         /// </summary>
-        [Microsoft.Practices.Unity.DependencyAttribute]
+        [Unity.DependencyAttribute]
         public IParameterManager ParameterManager
         {
             get
@@ -122,7 +122,7 @@ namespace Lanrovel.AddIn.Device8400.LogbookBaseline
             }
         }
 
-        [Microsoft.Practices.Unity.DependencyAttribute]
+        [Unity.DependencyAttribute]
         public IConnectionManager ConnectionManager
         {
             get
@@ -140,7 +140,7 @@ namespace Lanrovel.AddIn.Device8400.LogbookBaseline
             }
         }
 
-        [Microsoft.Practices.Unity.DependencyAttribute]
+        [Unity.DependencyAttribute]
         public ILxdDescriptionManager LxdDescriptionManager
         {
             get
