@@ -45,7 +45,7 @@ namespace Xceed.FileSystem
         {
         }
 
-        public MemoryFolder(string driveName, string fullName) : this(NamedDrive(driveName), Store.Segments(fullName).Length == 0 ? string.Empty : string.Join("/", Store.Segments(fullName)))
+        public MemoryFolder(string driveName, string fullName) : this(NamedDrive(driveName), string.Join("/", Store.Segments(fullName)))
         {
         }
 

@@ -117,9 +117,8 @@ namespace Xceed.FileSystem
         /// <summary>Adds one folder entry; its parents are added by the caller.</summary>
         protected abstract void AddFolder(string path);
 
-        protected static bool IsChild(string folderPath, string path) =>
-            path.Length > 0 && string.Equals(folderPath, path.Substring(0, Math.Max(0, path.LastIndexOf('/'))), StringComparison.OrdinalIgnoreCase)
-            && (folderPath.Length > 0 || path.IndexOf('/') < 0);
+        protected bool IsChild(string folderPath, string path) =>
+            path.Length > 0 && string.Equals(ParentOf(path), folderPath, StringComparison.OrdinalIgnoreCase);
 
         protected static bool IsBelow(string folderPath, string path) =>
             folderPath.Length == 0 || path.StartsWith(folderPath + "/", StringComparison.OrdinalIgnoreCase);

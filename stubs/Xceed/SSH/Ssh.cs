@@ -87,23 +87,26 @@ namespace Xceed.SSH.Client
 
         internal SftpClient Sftp { get; private set; }
 
-        /// <summary>Checks that the host takes connections on the port.</summary>
+        /// <summary>Checks that the host takes connections on the port; Connected tells whether it does.</summary>
         public void Connect(string hostName, int portNumber)
         {
             if (string.IsNullOrEmpty(hostName))
             {
                 throw new InvalidOperationException("No host name given.");
             }
-            using (var client = new TcpClient())
-            {
-                if (!client.ConnectAsync(hostName, portNumber).Wait(TimeSpan.FromSeconds(Math.Max(1, TimeoutSeconds))))
-                {
-                    throw new SSHTimeoutException("Connecting to " + hostName + " timed out.", null);
-                }
-            }
             host = hostName;
             port = portNumber;
-            Connected = true;
+            using (var client = new TcpClient())
+            {
+                try
+                {
+                    Connected = client.ConnectAsync(hostName, portNumber).Wait(TimeSpan.FromSeconds(Math.Max(1, TimeoutSeconds)));
+                }
+                catch (AggregateException)
+                {
+                    Connected = false;
+                }
+            }
         }
 
         public void Authenticate(string userName, string password) =>
@@ -188,22 +191,30 @@ namespace Xceed.SSH.Client
         {
         }
 
-        public SFtpFolder(SFtpSession session, string fullName) : base(SftpStore.For(session), SftpStore.For(session).Combine(session.Client.WorkingDirectory, fullName))
+        public SFtpFolder(SFtpSession session, string fullName) : this(new SftpStore(session), fullName, session)
         {
         }
 
         internal SFtpFolder(Store store, string path) : base(store, path)
         {
         }
+
+        private SFtpFolder(SftpStore store, string fullName, SFtpSession session) : base(store, store.Combine(session.Client.WorkingDirectory, fullName))
+        {
+        }
     }
 
     public class SFtpFile : AbstractFile
     {
-        public SFtpFile(SFtpSession session, string fullName) : base(SftpStore.For(session), SftpStore.For(session).Combine(session.Client.WorkingDirectory, fullName))
+        public SFtpFile(SFtpSession session, string fullName) : this(new SftpStore(session), fullName, session)
         {
         }
 
         internal SFtpFile(Store store, string path) : base(store, path)
+        {
+        }
+
+        private SFtpFile(SftpStore store, string fullName, SFtpSession session) : base(store, store.Combine(session.Client.WorkingDirectory, fullName))
         {
         }
     }
@@ -213,12 +224,10 @@ namespace Xceed.SSH.Client
     {
         private readonly SFtpSession session;
 
-        private SftpStore(SFtpSession session)
+        internal SftpStore(SFtpSession session)
         {
             this.session = session;
         }
-
-        internal static SftpStore For(SFtpSession session) => new SftpStore(session);
 
         internal override string Combine(string folderPath, string relativeName)
         {

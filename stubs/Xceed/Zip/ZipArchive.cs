@@ -335,10 +335,10 @@ namespace Xceed.Zip
         }
 
         internal override IEnumerable<string> FileNames(string folderPath) =>
-            EntryPaths(false).Where(path => string.Equals(ParentOf(path), folderPath, StringComparison.OrdinalIgnoreCase)).Select(NameOf).ToList();
+            EntryPaths(false).Where(path => IsChild(folderPath, path)).Select(NameOf).ToList();
 
         internal override IEnumerable<string> FolderNames(string folderPath) =>
-            EntryPaths(true).Where(path => string.Equals(ParentOf(path), folderPath, StringComparison.OrdinalIgnoreCase)).Select(NameOf).ToList();
+            EntryPaths(true).Where(path => IsChild(folderPath, path)).Select(NameOf).ToList();
 
         private void Changed()
         {
