@@ -24,6 +24,12 @@ namespace JalmeNia
 			LogInfo,
 		}
 
+		// Level numbers under the names the segments log with; segment start and end markers
+		// are logged as infos, like the markers the segments write with level 3.
+		public const int ERROR = (int)Level.Error;
+		public const int WARNING = (int)Level.Warning;
+		public const int PHASE = (int)Level.Info;
+
 		public LogWriter()
 		{
 			//Create and fill Hashtable to map loglevel symbols to readable text
