@@ -17,6 +17,7 @@ namespace ElviLia.Model
         public LDACodeMonitor(LDAElement parentLdaElement)
             : base(parentLdaElement)
         {
+            ElementName = CodeMonitorElementName;
         }
 
         public LDACodeMonitor(LDAElement parentLdaElement, string name)

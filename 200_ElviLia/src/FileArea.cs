@@ -1,0 +1,13 @@
+namespace ElviLia
+{
+    /// <summary>
+    /// The areas of a package: the archive root and its Load, Safety and Description folders.
+    /// </summary>
+    public enum FileArea
+    {
+        Archive,
+        Load,
+        Safety,
+        Description
+    }
+}
