@@ -53,16 +53,13 @@ namespace Opc.Ua.Configuration
             X509Certificate2 certificate;
             try
             {
-                using (var rsa = RSA.Create(Math.Max((int)minimumKeySize, 2048)))
-                {
-                    var request = new CertificateRequest(subject, rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
-                    using (var created = request.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddYears(20)))
-                        certificate = new X509Certificate2(created.Export(X509ContentType.Pfx), (string)null, X509KeyStorageFlags.Exportable);
-                }
+                certificate = CreateSelfSignedCertificate(subject, Math.Max((int)minimumKeySize, 2048));
             }
             catch (Exception exception) when (!(exception is ServiceResultException))
             {
-                throw new ServiceResultException(new ServiceResult(exception, StatusCodes.BadConfigurationError, null, null, "The application certificate could not be created."));
+                // Mono's class library has no CertificateRequest: there the certificate must be
+                // put into the store beforehand.
+                throw new ServiceResultException(new ServiceResult(exception, StatusCodes.BadConfigurationError, null, null, "The application certificate is not in its store and could not be created."));
             }
 
             string folder = Path.Combine(identifier.StorePath, "certs");
@@ -70,6 +67,17 @@ namespace Opc.Ua.Configuration
             File.WriteAllBytes(Path.Combine(folder, certificate.Thumbprint + ".pfx"), certificate.Export(X509ContentType.Pfx));
             identifier.Certificate = certificate;
             return true;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static X509Certificate2 CreateSelfSignedCertificate(string subject, int keySize)
+        {
+            using (var rsa = RSA.Create(keySize))
+            {
+                var request = new CertificateRequest(subject, rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+                using (var created = request.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddYears(20)))
+                    return new X509Certificate2(created.Export(X509ContentType.Pfx), (string)null, X509KeyStorageFlags.Exportable);
+            }
         }
 
         public void Start(ServerBase server)

@@ -101,6 +101,8 @@ namespace Opc.Ua.Server
         {
             ServerProperties = LoadServerProperties();
             serverInternal = new ServerInternal();
+            // Index 1 is the server's own namespace, so the node managers' namespaces start at 2.
+            serverInternal.NamespaceUris.GetIndexOrAppend(configuration.ApplicationUri ?? "urn:" + configuration.ApplicationName);
             var master = CreateMasterNodeManager(serverInternal, configuration);
             if (master == null)
                 throw new ServiceResultException(StatusCodes.BadConfigurationError, "No node manager could be created.");
