@@ -16,7 +16,7 @@ namespace Lanrovel.Factories.LicenseManager
 	/// <summary>
 	/// Every factory returns null instead of throwing, so callers must check the result.
 	/// </summary>
-	public static class LicenseManagerFactory
+	internal static class LicenseManagerFactory
 	{
 		/// <summary>
 		/// Creates an instance of a LicenseManager.

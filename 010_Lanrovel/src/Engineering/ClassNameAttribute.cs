@@ -6,7 +6,7 @@ namespace Lanrovel.Engineering
     /// Kennzeichnet das eine Klasse als Komponente für das Dependancy Injection Verfahren zugänglich ist.
     /// </summary>
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
-    internal sealed class ClassNameAttribute : Attribute
+    internal class ClassNameAttribute : Attribute
     {
         /// <summary>
         /// Name stays null when none is given; only one per class and not inherited by subclasses.

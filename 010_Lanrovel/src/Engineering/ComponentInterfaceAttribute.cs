@@ -3,7 +3,7 @@ using System;
 namespace Lanrovel.Engineering
 {
     [AttributeUsage(AttributeTargets.Interface)]
-    internal sealed class ComponentInterfaceAttribute : Attribute
+    internal class ComponentInterfaceAttribute : Attribute
     {
         /// <summary>
         /// Marker attribute with no data; it only applies to interfaces.

@@ -31,8 +31,8 @@ namespace Lanrovel.Engineering
             {
                 var company = "Lanrovel";
 
-                if (BrandConfiguration.HasOEMSettings && !string.IsNullOrEmpty(BrandConfiguration.CompanyNameKey))
-                    company = BrandConfiguration.CompanyNameKey;
+                if (OEMSettings.HasOEMSettings && !string.IsNullOrEmpty(OEMSettings.CompanyNameKey))
+                    company = OEMSettings.CompanyNameKey;
 
                 return company;
             }
@@ -195,7 +195,7 @@ namespace Lanrovel.Engineering
             // The entry assembly can be null when hosted, then only a registration whose ExePath
             // is null could match.
             var executablePath = Assembly.GetEntryAssembly()?.Location;
-            var rootKey = BrandConfiguration.GetRegistryKeyFromToolRegistration();
+            var rootKey = OEMSettings.GetRegistryKeyFromToolRegistration();
             if (rootKey == null)
                 return null;
             var registryKey = SearchRegisteredVersion(rootKey, executablePath);

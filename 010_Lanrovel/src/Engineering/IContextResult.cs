@@ -5,7 +5,7 @@ namespace Lanrovel.Engineering
 	/// </summary>
 	/// <typeparam name="TContextType">The type of the context type.</typeparam>
 	/// <typeparam name="TResultType">The type of the result type.</typeparam>
-    internal interface IContextResult<out TContextType, out TResultType> : IResult<TResultType>
+    public interface IContextResult<out TContextType, out TResultType> : IResult<TResultType>
     {
 		/// <summary>
 		/// Gets the context object.

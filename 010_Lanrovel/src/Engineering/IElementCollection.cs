@@ -8,7 +8,7 @@ namespace Lanrovel.Engineering
     /// <see cref="IList&lt;T&gt;"/>, <see cref="List&lt;T&gt;"/>, <see cref="IEnumerable&lt;T&gt;"/>
     /// or <see cref="ReadOnlyCollection&lt;T&gt;"/>
     /// </summary>
-    internal interface IElementCollection<TElement> : IEnumerable<TElement>, IEnumerable
+    public interface IElementCollection<TElement> : IEnumerable<TElement>, IEnumerable
     {
         /// <summary>
         /// Copies all elements of a <see cref="IElementCollection{T}"/> to a specified array index.

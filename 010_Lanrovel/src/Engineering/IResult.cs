@@ -4,7 +4,7 @@ namespace Lanrovel.Engineering
     /// Definition of a implementation with generic result type.
     /// </summary>
     /// <typeparam name="TResultType">Type of the result object.</typeparam>
-    internal interface IResult<out TResultType>
+    public interface IResult<out TResultType>
     {
         /// <summary>
         /// Gets the result object.

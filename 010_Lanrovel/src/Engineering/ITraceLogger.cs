@@ -6,7 +6,7 @@ namespace Lanrovel.Engineering
     /// <summary>
     /// Definitions of functions that support basic tracing purposes.
     /// </summary>
-    internal interface ITraceLogger
+    public interface ITraceLogger
     {
         /// <summary>
         /// Gets a value indicating whether this instance debug is switched on.

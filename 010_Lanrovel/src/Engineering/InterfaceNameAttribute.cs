@@ -6,7 +6,7 @@ namespace Lanrovel.Engineering
     /// Kennzeichnet das eine Schnittstelle als Service über eine Schnittstelle angesprochen kann
     /// </summary>
     [AttributeUsage(AttributeTargets.Interface)]
-    internal sealed class InterfaceNameAttribute : Attribute
+    internal class InterfaceNameAttribute : Attribute
     {
         /// <summary>
         /// A null name is allowed and is what the parameterless constructor passes.

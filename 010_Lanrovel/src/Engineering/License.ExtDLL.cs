@@ -44,11 +44,11 @@ namespace Lanrovel.Engineering
 			{
 				// When none of these is set, the local application data folder is used instead.
 				string localApplicationDataPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-				path = Path.Combine(localApplicationDataPath, string.Format(CultureInfo.InvariantCulture, "{0}_Engineering", BrandConfiguration.CompanyNameKey));
+				path = Path.Combine(localApplicationDataPath, string.Format(CultureInfo.InvariantCulture, "{0}_Engineering", OEMSettings.CompanyNameKey));
 			}
 			else
 			{
-				path = Path.Combine(path, string.Format(CultureInfo.InvariantCulture, "{0}_Engineering", BrandConfiguration.CompanyNameKey));
+				path = Path.Combine(path, string.Format(CultureInfo.InvariantCulture, "{0}_Engineering", OEMSettings.CompanyNameKey));
 			}
 
 			// The GUID level gives each process its own folder, so parallel instances never share

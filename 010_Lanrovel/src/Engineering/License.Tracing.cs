@@ -28,13 +28,13 @@ namespace Lanrovel.Engineering
 		static readonly List<IStartable> components = new List<IStartable>();
 
 		/// <summary/>
-		static Unity.UnityContainer serviceContainer;
+		static Unity.IUnityContainer serviceContainer;
 
 		/// <summary/>
 		static readonly Dictionary<Type, Object> wcfServices = new Dictionary<Type, Object>();
 
 		/// <summary/>
-		static Unity.UnityContainer facadeContainer;
+		static Unity.IUnityContainer facadeContainer;
 
 		/// <summary/>
 		static readonly Dictionary<string, Type> strategyComponents = new Dictionary<string, Type>();
@@ -84,10 +84,11 @@ namespace Lanrovel.Engineering
 			if (serviceContainer != null)
 				throw new InvalidOperationException("System manager already initialized!");
 
-			// Two separate containers: component interfaces resolve through the service container,
-			// and service interfaces and strategies through the facade container.
+			// Two containers: component interfaces resolve through the service container, and
+			// service interfaces and strategies through the facade container, a child of the
+			// service container, so a strategy's [Dependency] services are found there too.
 			serviceContainer = new Unity.UnityContainer();
-			facadeContainer = new Unity.UnityContainer();
+			facadeContainer = serviceContainer.CreateChildContainer();
 
 			Main = mainSynchronize;
 
@@ -605,14 +606,14 @@ namespace Lanrovel.Engineering
 
 		//----------------------------------------------------------------------------------
 		/// <summary/>
-		public static ITraceLogger GetTracing(object sender)
+		public static ITracing GetTracing(object sender)
 		{
 			return CurrentTraceAdapter.GetTracing(sender);
 		}
 
 		//----------------------------------------------------------------------------------
 		/// <summary/>
-		public static ITraceLogger GetTracing(Type senderType)
+		public static ITracing GetTracing(Type senderType)
 		{
 			return CurrentTraceAdapter.GetTracing(senderType);
 		}

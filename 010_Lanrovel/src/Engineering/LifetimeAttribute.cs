@@ -3,7 +3,7 @@ using System;
 namespace Lanrovel.Engineering
 {
     [AttributeUsage(AttributeTargets.Class)]
-    internal sealed class LifetimeAttribute : Attribute
+    internal class LifetimeAttribute : Attribute
     {
         private readonly ServiceLifetime lifetime;
 

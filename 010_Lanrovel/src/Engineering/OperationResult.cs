@@ -7,7 +7,7 @@ namespace Lanrovel.Engineering
     /// </summary>
     /// <typeparam name="TContextType">Typ des Kontexts in dem der Vorgang stattfand</typeparam>
     /// <typeparam name="TResultType">Typ des Ergebnisses</typeparam>
-    internal class ContextualOperationResult<TContextType, TResultType> : OperationResult<TResultType>, IContextResult<TContextType, TResultType>, IResult<TResultType>
+    public class ContextualOperationResult<TContextType, TResultType> : OperationResult<TResultType>, IContextResult<TContextType, TResultType>, IResult<TResultType>
     {
         /// <summary>
         /// Holds the object the operation ran on, alongside the result and error from the base.
@@ -28,7 +28,7 @@ namespace Lanrovel.Engineering
     /// <summary>
     /// HasError depends only on a non-null error object; a null result with no error is a success.
     /// </summary>
-    internal class OperationResult<TResultType> : IResult<TResultType>
+    public class OperationResult<TResultType> : IResult<TResultType>
     {
         private readonly TResultType resultObject;
         private readonly object error;

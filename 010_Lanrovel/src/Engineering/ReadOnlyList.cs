@@ -7,7 +7,7 @@ namespace Lanrovel.Engineering
     /// <summary>
     /// Bietet einen Readonly Zugriff auf eine GeneriCic List
     /// </summary>
-    internal class ReadOnlyList<TElement> : IElementCollection<TElement>, IEnumerable<TElement>
+    public class ReadOnlyList<TElement> : IElementCollection<TElement>, IEnumerable<TElement>
     {
         private readonly List<TElement> innerList;
 

@@ -12,13 +12,13 @@ namespace Lanrovel.Engineering.Adapter
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <returns>The tracing instance.</returns>
-        ITraceLogger GetTracing(object sender);
+        ITracer GetTracing(object sender);
 
         /// <summary>
         /// Gets the tracing instance for the given sender type.
         /// </summary>
         /// <param name="senderType">The type of the sender.</param>
         /// <returns>The tracing instance.</returns>
-        ITraceLogger GetTracing(Type senderType);
+        ITracer GetTracing(Type senderType);
     }
 }

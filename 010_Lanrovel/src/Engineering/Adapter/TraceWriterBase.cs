@@ -13,7 +13,7 @@ namespace Lanrovel.Engineering.Adapter
   /// Base for plain-text trace writers; subclasses supply only WriteOutputLine, and every level
   /// starts off, so nothing is written until a flag is set.
   /// </summary>
-  internal abstract class TraceWriterBase : ITraceLogger
+  internal abstract class TraceWriterBase : ITracer
   {
     private readonly object traceLock = new object();
 

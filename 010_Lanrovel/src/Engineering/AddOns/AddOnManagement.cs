@@ -28,7 +28,7 @@ namespace Lanrovel.Engineering.AddOns {
     /// </summary>
     internal static void Initialize() {
       // Read the registry to determine the existing add-ons
-      var foundValues = BrandConfiguration.GetRegistryKeyFromToolRegistration("Customers");
+      var foundValues = OEMSettings.GetRegistryKeyFromToolRegistration("Customers");
       if (foundValues == null)
         return;
 

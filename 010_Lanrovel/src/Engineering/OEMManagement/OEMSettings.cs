@@ -210,7 +210,7 @@ namespace Lanrovel.Engineering.OEMManagement {
     }
   }
 
-  internal static class BrandConfiguration {
+  internal static class OEMSettings {
     #region "Constants..."
 
     internal const string ProductNameEASYStarter = "EASY Starter";
@@ -233,7 +233,7 @@ namespace Lanrovel.Engineering.OEMManagement {
     private static string title;
 
     public static bool Initialize() {
-      string assemblyFile = new Uri(typeof(BrandConfiguration).Assembly.CodeBase).LocalPath;
+      string assemblyFile = new Uri(typeof(OEMSettings).Assembly.CodeBase).LocalPath;
       string libraryDir = Path.GetDirectoryName(assemblyFile);
 
       if (libraryDir != null) {
@@ -324,11 +324,11 @@ namespace Lanrovel.Engineering.OEMManagement {
     public static FunctionSet Functions {
       get {
         var allFunctions = new FunctionSet();
-        allFunctions.Add(BrandConfiguration.functions);
+        allFunctions.Add(OEMSettings.functions);
         allFunctions.Add(PackageManagerSettings.Functions);
 
-        if (BrandConfiguration.customers != null) {
-          foreach (var customer in BrandConfiguration.customers) {
+        if (OEMSettings.customers != null) {
+          foreach (var customer in OEMSettings.customers) {
             // Only customers whose Id appears in the add-on registry contribute functions, so
             // AddOnRegistry.Initialize must run before this is read.
             if (!AddOns.AddOnRegistry.IsInstalled(customer.Id))
@@ -491,7 +491,7 @@ namespace Lanrovel.Engineering.OEMManagement {
         if (!string.IsNullOrEmpty(resources))
         {
           var str = string.Format(System.Globalization.CultureInfo.InvariantCulture, "Lanrovel.Engineering.OEMResources.{0}", resources);
-          resourceManager = new System.Resources.ResourceManager(str, typeof(BrandConfiguration).Assembly);
+          resourceManager = new System.Resources.ResourceManager(str, typeof(OEMSettings).Assembly);
         }
 
         Title = GetNodeContent(brandingNode, "Title");
@@ -657,7 +657,7 @@ namespace Lanrovel.Engineering.OEMManagement {
     public string Title {
       get {
         if (string.IsNullOrEmpty(title))
-          return BrandConfiguration.ProductNamePackageManager;
+          return OEMSettings.ProductNamePackageManager;
 
         return title;
       }
@@ -692,17 +692,17 @@ namespace Lanrovel.Engineering.OEMManagement {
 
       // The Title getters never return empty because they fall back to the built-in names, so
       // these checks always pass.
-      if (!string.IsNullOrEmpty(BrandConfiguration.Title))
-        result = result.Replace("{EASY_STARTER}", BrandConfiguration.Title);
+      if (!string.IsNullOrEmpty(OEMSettings.Title))
+        result = result.Replace("{EASY_STARTER}", OEMSettings.Title);
 
-      if (BrandConfiguration.PackageManagerSettings != null && !string.IsNullOrEmpty(BrandConfiguration.PackageManagerSettings.Title))
-        result = result.Replace("{PAC_MAN}", BrandConfiguration.PackageManagerSettings.Title);
+      if (OEMSettings.PackageManagerSettings != null && !string.IsNullOrEmpty(OEMSettings.PackageManagerSettings.Title))
+        result = result.Replace("{PAC_MAN}", OEMSettings.PackageManagerSettings.Title);
 
-      if (!string.IsNullOrEmpty(BrandConfiguration.ApplicationLoaderTitle))
-        result = result.Replace("{APP_LOAD}", BrandConfiguration.ApplicationLoaderTitle);
+      if (!string.IsNullOrEmpty(OEMSettings.ApplicationLoaderTitle))
+        result = result.Replace("{APP_LOAD}", OEMSettings.ApplicationLoaderTitle);
 
-      if (!string.IsNullOrEmpty(BrandConfiguration.FirmwareLoaderTitle))
-        result = result.Replace("{FIRM_LOAD}", BrandConfiguration.FirmwareLoaderTitle);
+      if (!string.IsNullOrEmpty(OEMSettings.FirmwareLoaderTitle))
+        result = result.Replace("{FIRM_LOAD}", OEMSettings.FirmwareLoaderTitle);
 
       return result;
     }
@@ -711,7 +711,7 @@ namespace Lanrovel.Engineering.OEMManagement {
       if (string.IsNullOrEmpty(value))
         return value;
 
-      var result = value.Replace("{OEM_COMPANY}", string.IsNullOrEmpty(BrandConfiguration.CompanyName) ? "Lanrovel" : BrandConfiguration.CompanyName);
+      var result = value.Replace("{OEM_COMPANY}", string.IsNullOrEmpty(OEMSettings.CompanyName) ? "Lanrovel" : OEMSettings.CompanyName);
 
       return result;
     }

@@ -22,7 +22,7 @@ namespace Lanrovel.Implementations.Licenses
     /// <see cref="ILicenseService"/>
     /// </remarks>
     [Lifetime]
-    internal class LicenseService : ILicenseService, IStartable
+    internal class LicenseService : ILicenseManager, IStartable
     {
         // Constants
 
@@ -809,7 +809,7 @@ namespace Lanrovel.Implementations.Licenses
                 FileInfo licensingTermsFile = null;
                 try
                 {
-                    var userAppDataFolder = new DirectoryInfo(BrandConfiguration.CommonApplicationDataPath);
+                    var userAppDataFolder = new DirectoryInfo(OEMSettings.CommonApplicationDataPath);
                     var softwareLicensingTermsFolder = userAppDataFolder.Parent.Combine("SoftwareLicensingTerms");
 
                     if (!softwareLicensingTermsFolder.Exists)

@@ -6,6 +6,8 @@ namespace Lanrovel.Model.Licenses
     {
         None,
 
+        Base,
+
         Advanced,
 
         Professional,

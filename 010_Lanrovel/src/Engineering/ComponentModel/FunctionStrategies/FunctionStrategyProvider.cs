@@ -4,16 +4,16 @@ namespace Engineering.ComponentModel.FunctionStrategies
 {
     /// <summary>
     /// Reicht die Aufrufe an eine beliebige Anzahl von
-    /// <see cref="IFunctionStrategyProvider"/> weiter.
+    /// <see cref="IFunctionStrategyFactory"/> weiter.
     /// </summary>
     internal class FunctionStrategyProvider
     {
         /// <summary>
         /// Providers are queried in registration order, so an earlier provider wins.
         /// </summary>
-        private readonly List<IFunctionStrategyProvider> factories = new List<IFunctionStrategyProvider>();
+        private readonly List<IFunctionStrategyFactory> factories = new List<IFunctionStrategyFactory>();
 
-        public void RegisterFunctionStrategyFactory(IFunctionStrategyProvider factory)
+        public void RegisterFunctionStrategyFactory(IFunctionStrategyFactory factory)
         {
             factories.Add(factory);
         }
@@ -23,7 +23,7 @@ namespace Engineering.ComponentModel.FunctionStrategies
         /// registered.
         /// </summary>
         public TFunctionStrategyType GetFunctionStrategy<TFunctionStrategyType>(object context)
-            where TFunctionStrategyType : class, IFunctionContext
+            where TFunctionStrategyType : class, IFunctionStrategy
         {
             foreach (var functionStrategyFactory in factories)
             {

@@ -3,7 +3,7 @@ namespace Engineering.ComponentModel.FunctionStrategies
     /// <summary>
     /// Definition of a base function strategy.
     /// </summary>
-    internal interface IFunctionContext
+    public interface IFunctionStrategy
     {
         /// <summary>
         /// Gets or sets the context object.

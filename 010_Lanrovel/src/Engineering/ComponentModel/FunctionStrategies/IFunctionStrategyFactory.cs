@@ -3,7 +3,7 @@ namespace Engineering.ComponentModel.FunctionStrategies
     /// <summary>
     /// Definition of a function strategy provider.
     /// </summary>
-    internal interface IFunctionStrategyProvider
+    public interface IFunctionStrategyFactory
     {
         /// <summary>
         /// Returns the function strategy for the given context.
@@ -11,6 +11,6 @@ namespace Engineering.ComponentModel.FunctionStrategies
         /// <typeparam name="TStrategyType">The type of the strategy type.</typeparam>
         /// <param name="context">The context object.</param>
         /// <returns>Instance of the found strategy.</returns>
-        TStrategyType GetFunctionStrategy<TStrategyType>(object context) where TStrategyType : class, IFunctionContext;
+        TStrategyType GetFunctionStrategy<TStrategyType>(object context) where TStrategyType : class, IFunctionStrategy;
     }
 }

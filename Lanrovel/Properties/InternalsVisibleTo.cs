@@ -1,0 +1,5 @@
+using System.Runtime.CompilerServices;
+
+// 010's framework is internal; the program's other assemblies use it.
+[assembly: InternalsVisibleTo("Lanrovel.Implementations")]
+[assembly: InternalsVisibleTo("Lanrovel.Tests")]

@@ -1,0 +1,9 @@
+namespace Lanrovel.Setup.Frame.Contracts
+{
+    /// <summary>
+    /// A package of the setup.
+    /// </summary>
+    public interface IPackage
+    {
+    }
+}

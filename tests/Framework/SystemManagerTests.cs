@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using Engineering.ComponentModel.FunctionStrategies;
+using Lanrovel.Engineering;
+using Lanrovel.Engineering.Settings.Contracts.Service;
+using Lanrovel.Services.Notification;
+using Unity;
+using Xunit;
+
+namespace Lanrovel.Tests.Framework
+{
+    /// <summary>
+    /// Sets the one SystemManager of the test run up as the program does: it loads the
+    /// implementations assemblies next to the test assembly.
+    /// </summary>
+    public class SystemManagerFixture
+    {
+        public SystemManagerFixture()
+        {
+            SystemManager.Initialize(null, false);
+            var folder = Path.GetDirectoryName(typeof(SystemManagerFixture).Assembly.Location);
+            SystemManager.LoadImplementations(folder, null);
+            SystemManager.Startup();
+        }
+    }
+
+    [Strategy]
+    public interface ITestStrategy
+    {
+        ICustomSettings CustomSettings { get; }
+    }
+
+    [StrategyComponent("Named")]
+    public class NamedTestStrategy : ITestStrategy
+    {
+        [Dependency]
+        public ICustomSettings CustomSettings { get; set; }
+    }
+
+    public interface IParameterListExtension : IFunctionStrategy
+    {
+    }
+
+    public class SystemManagerTests : IClassFixture<SystemManagerFixture>
+    {
+        public SystemManagerTests(SystemManagerFixture fixture)
+        {
+        }
+
+        [Fact]
+        public void ComponentFromImplementationsAssemblyIsResolvedAndInjected()
+        {
+            var notifier = SystemManager.GetService<IFavoriteChangeNotifier>();
+            Assert.Equal("Lanrovel.Implementations", notifier.GetType().Assembly.GetName().Name);
+            Assert.Same(notifier, SystemManager.GetService<IFavoriteChangeNotifier>());
+
+            var raised = 0;
+            notifier.MenuFavoritesModified += (s, e) => raised++;
+            var consumer = (Consumer)SystemManager.InjectServices(new Consumer());
+            consumer.Notifier.RaiseMenuFavoritesModified();
+            Assert.Equal(1, raised);
+            Assert.Same(SystemManager.GetService<ICustomSettings>(), consumer.Settings);
+        }
+
+        [Fact]
+        public void StrategyIsResolvedByNameWithItsDependencies()
+        {
+            SystemManager.RegisterStrategyComponents(typeof(NamedTestStrategy).Assembly);
+
+            var strategy = SystemManager.GetStrategy<ITestStrategy>("Named");
+            Assert.IsType<NamedTestStrategy>(strategy);
+            Assert.Same(SystemManager.GetService<ICustomSettings>(), strategy.CustomSettings);
+            Assert.Null(SystemManager.GetStrategy<ITestStrategy>("Unknown"));
+        }
+
+        [Fact]
+        public void ServiceThatIsNotRegisteredIsNull()
+        {
+            Assert.Null(SystemManager.GetService<IUnregisteredService>());
+            Assert.Throws<ResolutionFailedException>(() => SystemManager.InjectServices(new NeedsUnregistered()));
+        }
+
+        [Fact]
+        public void FunctionStrategyComesFromTheFirstFactoryThatKnowsIt()
+        {
+            var extension = new ParameterListExtension();
+            SystemManager.FunctionStrategyManager.RegisterFunctionStrategyFactory(new Factory(null));
+            SystemManager.FunctionStrategyManager.RegisterFunctionStrategyFactory(new Factory(extension));
+
+            Assert.Same(extension, SystemManager.FunctionStrategyManager.GetFunctionStrategy<IParameterListExtension>("device"));
+            Assert.Equal("device", extension.Context);
+        }
+
+        public class Consumer
+        {
+            [Dependency]
+            public IFavoriteChangeNotifier Notifier { get; set; }
+
+            [Dependency]
+            public ICustomSettings Settings { get; set; }
+        }
+
+        public interface IUnregisteredService
+        {
+        }
+
+        public class NeedsUnregistered
+        {
+            [Dependency]
+            public IUnregisteredService Service { get; set; }
+        }
+
+        private class ParameterListExtension : IParameterListExtension
+        {
+            public object Context { get; set; }
+        }
+
+        private class Factory : IFunctionStrategyFactory
+        {
+            private readonly IFunctionStrategy strategy;
+
+            public Factory(IFunctionStrategy strategy)
+            {
+                this.strategy = strategy;
+            }
+
+            public TStrategyType GetFunctionStrategy<TStrategyType>(object context) where TStrategyType : class, IFunctionStrategy
+            {
+                if (strategy != null)
+                    strategy.Context = context;
+                return strategy as TStrategyType;
+            }
+        }
+    }
+}
