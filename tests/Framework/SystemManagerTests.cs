@@ -20,8 +20,17 @@ namespace Lanrovel.Tests.Framework
             SystemManager.Initialize(null, false);
             var folder = Path.GetDirectoryName(typeof(SystemManagerFixture).Assembly.Location);
             SystemManager.LoadImplementations(folder, null);
+            SystemManager.RegisterComponents(typeof(SystemManagerFixture).Assembly);
             SystemManager.Startup();
         }
+    }
+
+    [Component]
+    public class StartedComponent : IComponent
+    {
+        public static int StartUpCount { get; private set; }
+
+        public void StartUp() => StartUpCount++;
     }
 
     [Strategy]
@@ -60,6 +69,7 @@ namespace Lanrovel.Tests.Framework
             consumer.Notifier.RaiseMenuFavoritesModified();
             Assert.Equal(1, raised);
             Assert.Same(SystemManager.GetService<ICustomSettings>(), consumer.Settings);
+            Assert.Equal(1, StartedComponent.StartUpCount);
         }
 
         [Fact]

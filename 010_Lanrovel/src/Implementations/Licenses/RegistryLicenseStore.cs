@@ -9,19 +9,19 @@ using Microsoft.Win32;
 namespace Lanrovel.Implementations.Licenses
 {
     /// <summary>
-    /// Keeps the licence registration of the current user in the registry; licences of earlier
+    /// Keeps the licence registration of the machine in the registry, where the licence upload reads it; licences of earlier
     /// versions lie in the subkeys of its "Legacy" key.
     /// </summary>
     internal class RegistryLicenseStore : ILicenseStore
     {
-        private const string LicenseKeyPath = @"Software\Lanrovel\License";
+        private const string LicenseKeyPath = @"SOFTWARE\Lanrovel\Licenses";
         private const string LegacyKeyName = "Legacy";
 
         public bool HasLicenseRegistration
         {
             get
             {
-                using (var key = Registry.CurrentUser.OpenSubKey(LicenseKeyPath))
+                using (var key = Registry.LocalMachine.OpenSubKey(LicenseKeyPath))
                     return key?.GetValue("UserName") != null;
             }
         }
@@ -31,7 +31,7 @@ namespace Lanrovel.Implementations.Licenses
         /// </summary>
         public ILicense ReadLicense()
         {
-            using (var key = Registry.CurrentUser.OpenSubKey(LicenseKeyPath))
+            using (var key = Registry.LocalMachine.OpenSubKey(LicenseKeyPath))
                 return Read(key);
         }
 
@@ -45,7 +45,7 @@ namespace Lanrovel.Implementations.Licenses
         public IEnumerable<ILicense> ReadLegacyLicenses()
         {
             var licenses = new List<ILicense>();
-            using (var legacy = Registry.CurrentUser.OpenSubKey(LicenseKeyPath + @"\" + LegacyKeyName))
+            using (var legacy = Registry.LocalMachine.OpenSubKey(LicenseKeyPath + @"\" + LegacyKeyName))
             {
                 if (legacy == null)
                     return licenses;
@@ -60,12 +60,12 @@ namespace Lanrovel.Implementations.Licenses
 
         public void WriteLicense(ILicense license)
         {
-            using (var key = Registry.CurrentUser.CreateSubKey(LicenseKeyPath))
+            using (var key = Registry.LocalMachine.CreateSubKey(LicenseKeyPath))
             {
                 key.SetValue("UserName", license.UserName ?? string.Empty);
                 key.SetValue("CompanyName", license.CompanyName ?? string.Empty);
                 key.SetValue("LicenseNumber", license.LicenseNumber ?? string.Empty);
-                key.SetValue("InstallationDate", license.InstallationDate.ToString("o", CultureInfo.InvariantCulture));
+                key.SetValue("InstallDate", license.InstallationDate.ToString("o", CultureInfo.InvariantCulture));
             }
         }
 
@@ -76,24 +76,24 @@ namespace Lanrovel.Implementations.Licenses
 
         public void RemoveLicense()
         {
-            using (var key = Registry.CurrentUser.OpenSubKey(LicenseKeyPath, true))
+            using (var key = Registry.LocalMachine.OpenSubKey(LicenseKeyPath, true))
             {
                 if (key == null)
                     return;
-                foreach (var name in new[] { "UserName", "CompanyName", "LicenseNumber", "InstallationDate" })
+                foreach (var name in new[] { "UserName", "CompanyName", "LicenseNumber", "InstallDate" })
                     key.DeleteValue(name, false);
             }
         }
 
         public string ReadTestLicenseValue()
         {
-            using (var key = Registry.CurrentUser.OpenSubKey(LicenseKeyPath))
+            using (var key = Registry.LocalMachine.OpenSubKey(LicenseKeyPath))
                 return key?.GetValue("TestLicense") as string;
         }
 
         public void WriteTestLicenseValue(string value)
         {
-            using (var key = Registry.CurrentUser.CreateSubKey(LicenseKeyPath))
+            using (var key = Registry.LocalMachine.CreateSubKey(LicenseKeyPath))
                 key.SetValue("TestLicense", value);
         }
 
@@ -101,14 +101,14 @@ namespace Lanrovel.Implementations.Licenses
         {
             get
             {
-                using (var key = Registry.CurrentUser.OpenSubKey(LicenseKeyPath))
+                using (var key = Registry.LocalMachine.OpenSubKey(LicenseKeyPath))
                     return Convert.ToInt32(key?.GetValue("Converted") ?? 0, CultureInfo.InvariantCulture) != 0;
             }
         }
 
         public void SetConversionTag(bool value)
         {
-            using (var key = Registry.CurrentUser.CreateSubKey(LicenseKeyPath))
+            using (var key = Registry.LocalMachine.CreateSubKey(LicenseKeyPath))
                 key.SetValue("Converted", value ? 1 : 0, RegistryValueKind.DWord);
         }
 
@@ -121,7 +121,7 @@ namespace Lanrovel.Implementations.Licenses
             license.CompanyName = key.GetValue("CompanyName") as string;
             license.LicenseNumber = key.GetValue("LicenseNumber") as string;
             DateTime date;
-            if (DateTime.TryParse(key.GetValue("InstallationDate") as string, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out date))
+            if (DateTime.TryParse(key.GetValue("InstallDate") as string, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out date))
                 license.InstallationDate = date;
             return license;
         }
