@@ -17,7 +17,7 @@ namespace Lanrovel.Engineering
     /// <summary>
     /// Tracing that writes nothing, for senders that are filtered out.
     /// </summary>
-    internal class NullTracing : Adapter.TraceWriterBase
+    internal class NullTracing : Adapter.TracingBase
     {
         protected override void WriteOutputLine(string text)
         {

@@ -544,7 +544,7 @@ namespace Lanrovel.Engineering
 				// This falls back lazily to the default tracer; the static constructor depends on
 				// it, since it runs before any adapter can be registered.
 				if (currentTraceAdapter == null)
-					currentTraceAdapter = new TraceTracer();
+					currentTraceAdapter = new DefaultTraceAdapter();
 				return currentTraceAdapter;
 			}
 		}

@@ -8,11 +8,11 @@ namespace Lanrovel.Engineering.Adapter {
   /// <summary>
   /// Used for the normal tool tracing.
   /// </summary>
-  internal class TraceTracer : TraceWriterBase, ITracingAdapter {
+  internal class DefaultTraceAdapter : TracingBase, ITracingAdapter {
     private readonly NullTracing dummyTracing = new NullTracing();
     private readonly List<string> namespaceFilter = new List<string>();
 
-    public TraceTracer() {
+    public DefaultTraceAdapter() {
       CurrentTracing = this;
     }
 
@@ -65,7 +65,7 @@ namespace Lanrovel.Engineering.Adapter {
   /// <summary>
   /// Writes the tracing output to a stream.
   /// </summary>
-  internal class FileTracer : TraceWriterBase, ITracingAdapter, IDisposable {
+  internal class FileTracer : TracingBase, ITracingAdapter, IDisposable {
     private System.IO.StreamWriter stream;
 
     public FileTracer(System.IO.StreamWriter stream) {

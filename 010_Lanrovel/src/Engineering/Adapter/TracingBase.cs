@@ -13,13 +13,13 @@ namespace Lanrovel.Engineering.Adapter
   /// Base for plain-text trace writers; subclasses supply only WriteOutputLine, and every level
   /// starts off, so nothing is written until a flag is set.
   /// </summary>
-  internal abstract class TraceWriterBase : ITracer
+  internal abstract class TracingBase : ITracer
   {
     private readonly object traceLock = new object();
 
     private readonly Dictionary<string, bool> switches = new Dictionary<string, bool>();
 
-    protected TraceWriterBase()
+    protected TracingBase()
     {
       IsFatalEnabled = false;
       IsErrorEnabled = false;
