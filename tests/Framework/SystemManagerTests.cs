@@ -25,6 +25,11 @@ namespace Lanrovel.Tests.Framework
         }
     }
 
+    [CollectionDefinition("SystemManager")]
+    public class SystemManagerCollection : ICollectionFixture<SystemManagerFixture>
+    {
+    }
+
     [Component]
     public class StartedComponent : IComponent
     {
@@ -50,12 +55,9 @@ namespace Lanrovel.Tests.Framework
     {
     }
 
-    public class SystemManagerTests : IClassFixture<SystemManagerFixture>
+    [Collection("SystemManager")]
+    public class SystemManagerTests
     {
-        public SystemManagerTests(SystemManagerFixture fixture)
-        {
-        }
-
         [Fact]
         public void ComponentFromImplementationsAssemblyIsResolvedAndInjected()
         {
