@@ -1336,14 +1336,14 @@ namespace Soltano.Driver.Common
                                 if (!localIpAddresses.Contains(uaInf))
                                 {
                                     localIpAddresses.Add(uaInf);
-                                    pr.aDT(uaInf.Address.ToString(), "; A-").aDT(uaInf.IPv4Mask.ToString(), ", S-");
+                                    pr.AppendLeadingDelimited(uaInf.Address.ToString(), "; A-").AppendLeadingDelimited(uaInf.IPv4Mask.ToString(), ", S-");
                                 }
                             }
                         }
 
                         foreach (var uaInf in iface.GetIPProperties().GatewayAddresses)
                         {
-                            pr.aDT(uaInf.Address.ToString(), "; G-");
+                            pr.AppendLeadingDelimited(uaInf.Address.ToString(), "; G-");
                         }
 
                         Log.Std(pr.ToString(), LogMask);

@@ -206,6 +206,21 @@ namespace Soltano.Driver.Common
         /// the "normal" status about the setting of an IP-address.
         /// (ECMCOMERR_IPSETUP_IP_ADDR_AVAILABLE)
         /// </summary>
+        public const uint Blacklisted = ErrMaskDrvCommon | 0x0E;
+
+        // The names the drivers use for the codes above.
+        public const uint InvalidConnection = InvalidLink;
+        public const uint ErrDrvInvalidConnection = InvalidLink;
+        public const uint InvalidParameter = InvalidParameters;
+        public const uint WriteFailed = InvalidValue;
+        public const uint NotInitialized = DriverNotInitialized;
+        public const uint ErrDrvDriverNotInitialized = DriverNotInitialized;
+        public const uint FailedButUnclear = MultipleErrors;
+        public const uint NoFilePermission = PermissionFail;
+        public const uint XmlFormatExceptionRead = InvalidXml;
+        public const uint T_0027_00020_00010 = ConfigNotFound;
+        public const uint T_0000_00040_00000 = CommonError;
+
         public const uint IpConnMgrIpAddrAvailable = 0xA527; // = ECMCOMERR_IPSETUP_IP_ADDR_AVAILABLE
 
         /// <summary>

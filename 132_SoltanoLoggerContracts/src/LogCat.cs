@@ -170,6 +170,79 @@ namespace Soltano.Logger.Contracts
 
         SetCat = NoCat, // -> 0x0000000000000000
 
+        // The names the logger (release flags read from LogCtrl.xml, levels, masks) and the
+        // drivers use for the categories above.
+        Released = On,
+        Standard = LStd,
+        NoErrOp = LNeop,
+        Debug = LDbg,
+        Std = LStd,
+        Neop = LNeop,
+        Dbg = LDbg,
+        Error = EErr,
+        Abort = EAbort,
+        Catch = ECatch,
+        Throw = EThrow,
+        ErrorRoutingCatMask = EAny,
+        StdDebugAbort = LStd | LDbg | EAbort,
+        Sync = DSync,
+        SyncLog = DSync,
+        Soltano_DebugSync = DSync,
+        ClientLog = DCliLog,
+        Soltano_ClientLog = DCliLog,
+
+        // Domains (the D group) and their sub-categories.
+        CatFilterMask = DAny,
+        Soltano_Service = DSvc,
+        Soltano_Driver_Mask = DDAny,
+        Soltano_Driver_Ethernet = DDEth,
+        Soltano_Driver_Diag = DDDiag,
+        Soltano_Driver_UsbHash = DDUsbHash,
+        Soltano_Driver_Can = DDCanPeak,
+        Soltano_Driver_AdsProtocol = DDAds,
+        Soltano_Driver_Simulation = DDSimu,
+        Soltano_Service_Mask = SAny,
+        Soltano_SService_ClientHandling = SCli,
+        Soltano_SService_DriverHandling = SDrv,
+        Soltano_SService_ConnectionHandling = SConn,
+        Soltano_SService_ExplicitReadWrite = SRw,
+        Soltano_SService_Monitoring = SMoni,
+        Soltano_SService_ChannelHandling = SChan,
+        Soltano_SDrvAddress_Mask = AAny,
+        Soltano_SDrvAddress_UnSpec = ADrv,
+        Soltano_SDrvAddress_Specific = ALink,
+        Soltano_SDrvAddress_Protocol = AProt,
+        Soltano_Protocol_Mask = PAny,
+        Soltano_SDrvProtocol_GCI = PGci,
+        Soltano_SDrvProtocol_AIF = PAif,
+        Soltano_SDrvProtocol_ESDCP = PEsdcp,
+        Soltano_SDrvProtocol_ESDCP_Can = PCan,
+        All = DAny | SAny | AAny | PAny,
+
+        // Display bits the logger adds to a line's category (in ScSpared).
+        DisplayRule = 1ul << 44,
+        LogDisplayStd = 1ul << 45,
+        LogDisplayBackup = 1ul << 46,
+        LogAnyway = 1ul << 47,
+        LogTiming = 1ul << 48,
+
+        // Tags the drivers and protocols add to their log lines.
+        Soltano = SDrv,
+        Platform = SCli,
+        DRIVER = ADrv,
+        SoltanoApi = ALink,
+        SoltanoBus = DDUsbHash,
+        SoltanoTraffic = FData,
+        Method = FCall,
+        Entry = 1ul << 61,
+        Exit = 1ul << 62,
+        Gci = PGci,
+        GCI = PGci,
+        GCI_HIGH = PGci | FCall,
+        GCI_MEDIUM = PGci | 1ul << 54,
+        GCI_LOW = PGci | 1ul << 55,
+        WriteLock = SRw,
+
 
     }
   

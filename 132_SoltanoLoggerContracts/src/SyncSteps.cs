@@ -29,5 +29,21 @@ namespace Soltano.Logger.Contracts
         /// </summary>
         EvTo = 0x00020004, //158->3
         EvTx = 0x00020008, //158->4
+
+        // The names the logger, drivers and protocols use for these steps.
+        Request = LkWt,
+        PREP_W = LkWt,
+        BeforeCriticalSection = LkWt,
+        Enter = LkRx,
+        POST_W = LkRx,
+        BeginCriticalSection = LkRx,
+        Release = LkRl,
+        EXIT = LkRl,
+        AfterCriticalSection = LkRl,
+        BeforeEvent = EvWt,
+        Wait = EvRx,
+        AfterEvent = EvRx,
+        Timeout = EvTo,
+        SetEvent = EvTx,
     }
 }

@@ -44,6 +44,10 @@ namespace Soltano.Driver.Contracts
                 ReadResults.Add(new ReadParameterResult(param, errorCode, errorClass));
             }
         }
+        public ReadParametersResult(IEnumerable<Parameter> parameters, uint errorCode)
+            : this(parameters, errorCode, LanrovelExtErrorClass.Soltano)
+        {
+        }
         public ReadParametersResult(uint errorCode, LanrovelExtErrorClass errorClass, string errorInfo)
             : base(errorCode, errorClass, errorInfo)
         {

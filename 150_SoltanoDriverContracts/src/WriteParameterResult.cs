@@ -26,6 +26,10 @@ namespace Soltano.Driver.Contracts
         {
             Parameter = parameter;
         }
+        public WriteParameterResult(Parameter parameter, uint errorCode)
+            : this(parameter, errorCode, LanrovelExtErrorClass.Soltano)
+        {
+        }
         public WriteParameterResult(Parameter parameter, DriverResult drvRes)
             : base(drvRes)
         {

@@ -39,6 +39,10 @@ namespace Soltano.Driver.Contracts
                 WriteResults.Add(new WriteParameterResult(param, errorCode, errorClass));
             }
         }
+        public WriteParametersResult(IEnumerable<Parameter> parameters, uint errorCode)
+            : this(parameters, errorCode, LanrovelExtErrorClass.Soltano)
+        {
+        }
         public WriteParametersResult(IEnumerable<Parameter> parameters, DriverError res) 
             : base(res)
         {
@@ -56,6 +60,11 @@ namespace Soltano.Driver.Contracts
 
         public WriteParametersResult(uint errorCode, LanrovelExtErrorClass errorClass)
             : base(errorCode, errorClass)
+        {
+        }
+
+        public WriteParametersResult(uint errorCode)
+            : base(errorCode, LanrovelExtErrorClass.Soltano)
         {
         }
 

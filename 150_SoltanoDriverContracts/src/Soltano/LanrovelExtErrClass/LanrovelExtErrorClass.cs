@@ -28,5 +28,10 @@ namespace Soltano.LanrovelExtErrClass
         Soltano = 0x1000,
         Epl = 0x2000,
         Udp = 0x4000,
+        // The names the driver parts use: a code without a class, the driver's own errors and
+        // the GCI protocol's errors.
+        NOT_DETAILED = Undefined,
+        SoltanoDrv = Soltano,
+        LanrovelExtErrDrv = Gci,
     }
 }
