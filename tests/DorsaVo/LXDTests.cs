@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using DorsaVo;
+using LanrovelDocumentPackage;
+using Xunit;
+
+namespace Lanrovel.Tests.DorsaVo
+{
+    public class LXDTests
+    {
+        /// <summary>A device with one code (name, limits, display factor, select texts) and a de-DE string table.</summary>
+        private static LXD CreateDevice()
+        {
+            var lxd = new LXD { SchemaVersion = "1.0", Lang = "en-US" };
+            var device = new LXDDevice(lxd);
+            new LXDLocalizedElement(new LXDIdentity(device), "ProductName") { RID = "PN", CDATA = "Drive" };
+            var code = new LXDCode(new LXDCodeList(device)) { Number = 11 };
+            new LXDLocalizedElement(code, "Name") { RID = "C11", CDATA = "Acceleration time" };
+            new LXDLimits(code) { LowLimit = "0", HighLimit = "99999", Step = "1" };
+            new LXDDisplayFactor(code) { Numerator = "1", Denominator = "1000" };
+            new LXDSelectText(new LXDSelectList(code)) { Value = "1", RID = "S1", CDATA = "On" };
+
+            var german = new LXD { Lang = "de-DE" };
+            new LXDStringTableEntry(new LXDStringTable(german)) { RID = "C11", CDATA = "Hochlaufzeit" };
+            lxd.UpdateDictionaries(german);
+            return lxd;
+        }
+
+        [Fact]
+        public void WrittenDescriptionReadsBackWithCodesLimitsAndTexts()
+        {
+            var directory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(directory);
+            var path = Path.Combine(directory, "Drive.lxd");
+
+            var written = new LXDWriter().WriteWithAllLocalizations(CreateDevice(), path, false);
+            Assert.Equal(new[] { LXD.CiDeDe }, written.Keys);
+
+            var lxd = new LXDReader().Read(path);
+            lxd.UpdateDictionaries(new LXDReader().Read(written[LXD.CiDeDe]));
+            var code = lxd.Device.CodeList.GetCode(11);
+            Assert.Equal("99999", code.Limits.HighLimit);
+            Assert.Equal("1000", ((LXDDisplayFactor)LXDServiceProvider.ResolveTemplateElement(code, "DisplayFactor")).Denominator);
+            Assert.Equal("Acceleration time", code.NameElement.GetLocalizedCDATA(LXD.CiEnUs));
+            Assert.Equal("Hochlaufzeit", code.NameElement.GetLocalizedCDATA(LXD.CiDeDe));
+            Assert.Equal("On", code.SelectList.SelectTexts[0].CDATA);
+            Assert.Equal("Drive", lxd.Device.Identity.ProductName);
+        }
+
+        [Fact]
+        public void PackageHoldsDocumentWithItsStringTables()
+        {
+            var directory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(directory);
+            var lxdPath = Path.Combine(directory, "Drive.lxd");
+            new LXDWriter().WriteWithAllLocalizations(CreateDevice(), lxdPath, true);
+            var ldpPath = Path.Combine(directory, "Drive.ldp");
+            var ldp = new LDP();
+            ldp.Create(ldpPath, "LDP/Device");
+            ldp.AddMainDocumentFile(lxdPath);
+            ldp.Close();
+
+            ldp.Open(ldpPath, FileAccess.Read);
+            Assert.Equal(new[] { "Drive.lxd" }, ldp.GetMainDocumentNames());
+            Assert.Equal(new[] { LXD.CiEnUs, LXD.CiDeDe }, ldp.GetCulturesOfStringTables("Drive.lxd"));
+            var lxd = ldp.GetLXD("Drive.lxd", new List<CultureInfo> { LXD.CiDeDe });
+            ldp.Close();
+            Assert.Equal("Hochlaufzeit", lxd.Device.CodeList.GetCode(11).NameElement.GetLocalizedCDATA(LXD.CiDeDe));
+        }
+
+        [Fact]
+        public void TextMissingInACultureFallsBackToTheDocumentText()
+        {
+            var lxd = CreateDevice();
+            var selectText = lxd.Device.CodeList.GetCode(11).SelectList.SelectTexts[0];
+
+            Assert.Equal("On", selectText.GetLocalizedCDATA(LXD.CiDeDe));
+            Assert.Equal("On", selectText.GetLocalizedCDATA(LXD.CiFrFr));
+            Assert.Null(lxd.GetLocalizedStringFromDictionary("S1", LXD.CiDeDe));
+        }
+    }
+}
