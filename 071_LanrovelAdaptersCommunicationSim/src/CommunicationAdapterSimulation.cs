@@ -10,14 +10,14 @@ using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.Device;
 
-using LXD = Lanrovel.DorsaVo.LXD;
-using LXDDevice = Lanrovel.DorsaVo.LXDDevice;
-using LXDDeviceModule = Lanrovel.DorsaVo.LXDDeviceModule;
-using LXDDeviceModuleBase = Lanrovel.DorsaVo.LXDDeviceModuleBase;
-using LXDIdentity = Lanrovel.DorsaVo.LXDIdentity;
-using LXDLanrovelSoftwareIdentification = Lanrovel.DorsaVo.LXDLanrovelSoftwareIdentification;
-using LXDElement = Lanrovel.DorsaVo.LXDElement;
-using LXDSlot = Lanrovel.DorsaVo.LXDSlot;
+using LXD = DorsaVo.LXD;
+using LXDDevice = DorsaVo.LXDDevice;
+using LXDDeviceModule = DorsaVo.LXDDeviceModule;
+using LXDDeviceModuleBase = DorsaVo.LXDDeviceModuleBase;
+using LXDIdentity = DorsaVo.LXDIdentity;
+using LXDLanrovelSoftwareIdentification = DorsaVo.LXDLanrovelSoftwareIdentification;
+using LXDElement = DorsaVo.LXDElement;
+using LXDSlot = DorsaVo.LXDSlot;
 
 namespace Lanrovel.Adapters.Communication.Simulation
 {

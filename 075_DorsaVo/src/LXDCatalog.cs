@@ -107,12 +107,16 @@ namespace DorsaVo
 
         /// <summary>The group with a name, or <c>null</c>.</summary>
         public LXDParameterGroup GetParameterGroup(string name) => this.GetChild<LXDParameterGroup>("Name", name);
+
+        public IList<LXDParameterGroup> ParameterGroups => this.GetChildren<LXDParameterGroup>();
     }
 
     /// <summary>A named group of codes and objects, e.g. "MotorParameters".</summary>
     public class LXDParameterGroup : LXDElement
     {
         public LXDParameterGroup(LXDElement parentLXDElement) : base(parentLXDElement, "ParameterGroup") { }
+
+        public string Name => this.GetAttributeValue("Name");
 
         public List<LXDCodeRef> Codes => this.GetChildren<LXDCodeRef>();
 
@@ -143,6 +147,9 @@ namespace DorsaVo
     public class LXDMotorIdentity : LXDIdentity
     {
         public LXDMotorIdentity(LXDElement parentLXDElement) : base(parentLXDElement, "MotorIdentity") { }
+
+        /// <summary>The motor id the device keeps in code 86.</summary>
+        public string LanrovelMotorIdC86 => this.GetFirstChildWith("LanrovelMotorIdC86")?.CDATA;
 
         /// <summary>Whether the motor was described by a user rather than shipped.</summary>
         public bool UserMotor { get => this.GetBool("UserMotor"); set => this.SetBool("UserMotor", value); }
@@ -263,5 +270,7 @@ namespace DorsaVo
         public string Name => this.GetAttributeValue("Name");
 
         public string Value => this.GetAttributeValue("Value");
+
+        public string Unit => this.GetAttributeValue("Unit");
     }
 }

@@ -77,6 +77,10 @@ namespace DorsaVo
         public LXDInverter Inverter => this.GetChild<LXDInverter>();
 
         public LXDMonitorWindowsConfiguration MonitorWindowsConfiguration => this.GetChild<LXDMonitorWindowsConfiguration>();
+
+        public LXDAdapterUsing AdapterUsing => this.GetChild<LXDAdapterUsing>();
+
+        public LXDStrategyList StrategyList => this.GetChild<LXDStrategyList>();
     }
 
     /// <summary>What active and passive device modules share: the type of slot they fit.</summary>
@@ -136,7 +140,13 @@ namespace DorsaVo
 
         public string DeviceFamily => this.GetFirstChildWith("DeviceFamily")?.CDATA;
 
-        public string ProductFamily => this.GetFirstChildWith("ProductFamily")?.CDATA;
+        public LXDLocalizedElement ProductFamilyElement => this.GetFirstChildWith("ProductFamily") as LXDLocalizedElement;
+
+        public string ProductFamily => this.ProductFamilyElement?.CDATA;
+
+        public string VendorName => this.GetFirstChildWith("VendorName")?.CDATA;
+
+        public string OrderNumber => this.GetFirstChildWith("OrderNumber")?.CDATA;
 
         public string ProductInfoText => this.GetFirstChildWith("ProductInfoText")?.CDATA;
 
@@ -242,6 +252,11 @@ namespace DorsaVo
         /// <summary>The offset of the module's code numbers in this slot.</summary>
         public int Offset { get => this.GetInt("Offset"); set => this.SetInt("Offset", value); }
 
+        /// <summary>Whether the slot stands for several slots (1 to <see cref="MaxCount"/>).</summary>
+        public bool Multiple => this.GetBool("Multiple");
+
+        public int MaxCount => this.GetInt("MaxCount");
+
         public LXDLocalizedElement NameElement => this.GetFirstChildWith("Name") as LXDLocalizedElement;
     }
 
@@ -313,11 +328,22 @@ namespace DorsaVo
             service.AddAttribute("Interface", interfaceName);
             service.AddAttribute("Name", serviceName);
         }
+
+        /// <summary>The id of the description the services were taken from.</summary>
+        public string Reference { get => this.GetAttributeValue("Reference"); set => this.AddAttribute("Reference", value); }
+
+        /// <summary>The implementation of an interface's service, <c>null</c> when there is none.</summary>
+        public string GetServiceImplementation(string interfaceName)
+        {
+            return this.GetChildren<LXDElement>().Find(service => service.ElementName == "Service" && service.GetAttributeValue("Interface") == interfaceName)?.GetAttributeValue("Name");
+        }
     }
 
     public class LXDStrategyList : LXDElement
     {
         public LXDStrategyList(LXDElement parentLXDElement) : base(parentLXDElement, "StrategyList") { }
+
+        public LXDStrategy GetStrategy(string name) => this.GetChild<LXDStrategy>("Name", name);
     }
 
     /// <summary>A strategy (interface) a device implements.</summary>
@@ -326,6 +352,8 @@ namespace DorsaVo
         public LXDStrategy(LXDElement parentLXDElement) : base(parentLXDElement, "Strategy") { }
 
         public string Name { set => this.AddAttribute("Name", value); }
+
+        public IList<string> ImplementationNames => this.GetChildren<LXDImplementation>().ConvertAll(implementation => implementation.GetAttributeValue("Name"));
     }
 
     /// <summary>The implementation of a strategy.</summary>

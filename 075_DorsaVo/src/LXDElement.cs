@@ -39,7 +39,7 @@ namespace DorsaVo
             { "CodeValuePattern", typeof(LXDCodeValuePattern) }, { "ObjectValuePattern", typeof(LXDObjectValuePattern) },
             { "Constraints", typeof(LXDConstraints) }, { "BaseDeviceSpecific", typeof(LXDBaseDeviceSpecific) }, { "Redefine", typeof(LXDRedefine) },
             { "CodeList", typeof(LXDCodeList) }, { "Code", typeof(LXDCode) }, { "ObjectList", typeof(LXDObjectList) }, { "Object", typeof(LXDObject) },
-            { "CodeTemplate", typeof(LXDCodeTemplate) }, { "RefTemplate", typeof(LXDRefTemplate) },
+            { "CodeTemplate", typeof(LXDCodeTemplate) }, { "ObjectTemplate", typeof(LXDCodeTemplate) }, { "RefTemplate", typeof(LXDRefTemplate) },
             { "DataType", typeof(LXDDataType) }, { "ParameterType", typeof(LXDParameterType) }, { "Limits", typeof(LXDLimits) },
             { "DisplayFactor", typeof(LXDDisplayFactor) }, { "CodeAttributes", typeof(LXDCodeAttributes) }, { "ObjectAttributes", typeof(LXDObjectAttributes) },
             { "SelectList", typeof(LXDSelectList) }, { "SelectText", typeof(LXDSelectText) },
@@ -160,6 +160,24 @@ namespace DorsaVo
         public T CreateChild<T>(string elementName) where T : LXDElement
         {
             return (T)Activator.CreateInstance(typeof(T), this, elementName);
+        }
+
+        /// <summary>Copies this element, with its attributes, text and children, under a new parent; returns the copy.</summary>
+        public LXDElement CloneTo(LXDElement newParent)
+        {
+            Type type = this.GetType();
+            LXDElement clone = type.GetConstructor(new[] { typeof(LXDElement) }) != null
+                ? (LXDElement)Activator.CreateInstance(type, newParent)
+                : (LXDElement)Activator.CreateInstance(type, newParent, this._elementName);
+            clone._elementName = this._elementName;
+            clone.attributes.AddRange(this.attributes);
+            clone.CDATA = this.CDATA;
+            foreach (LXDElement child in this._childList)
+            {
+                child.CloneTo(clone);
+            }
+
+            return clone;
         }
 
         /// <summary>

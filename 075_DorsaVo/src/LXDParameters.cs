@@ -10,7 +10,7 @@ namespace DorsaVo
         public IList<LXDCode> Codes => this.GetChildren<LXDCode>();
 
         /// <summary>The code with a number, or <c>null</c>.</summary>
-        public LXDCode GetCode(int number) => this.GetChildren<LXDCode>().Find(code => code.Number == number);
+        public LXDCode GetCode(long number) => this.GetChildren<LXDCode>().Find(code => code.Number == number);
     }
 
     /// <summary>
@@ -96,7 +96,11 @@ namespace DorsaVo
         public LXDObjectList(LXDElement parentLXDElement) : base(parentLXDElement, "ObjectList") { }
 
         /// <summary>The object with an index, or <c>null</c>.</summary>
-        public LXDObject GetObject(int index) => this.GetChildren<LXDObject>().Find(lxdObject => lxdObject.Index == index);
+        public LXDObject GetObject(long index) => this.GetChildren<LXDObject>().Find(lxdObject => lxdObject.Index == index);
+
+        public IList<LXDObject> Objects => this.GetChildren<LXDObject>();
+
+        public IList<LXDCodeTemplate> ObjectTemplates => this.GetChildren<LXDCodeTemplate>();
     }
 
     /// <summary>What an object (or a record's sub-object) may hold; see <see cref="LXDCodeElementsGroup"/>.</summary>
@@ -112,6 +116,8 @@ namespace DorsaVo
         public LXDParameterType ParameterType => LXDServiceProvider.ResolveTemplateElement<LXDParameterType>(this);
 
         public LXDPostChangeFunction PostChangeFunction => this.GetChild<LXDPostChangeFunction>();
+
+        public LXDSelectList SelectList => LXDServiceProvider.ResolveTemplateElement<LXDSelectList>(this);
 
         public LXDLimits Limits => LXDServiceProvider.ResolveTemplateElement<LXDLimits>(this);
     }
@@ -142,6 +148,8 @@ namespace DorsaVo
     {
         public LXDSubObjectArray(LXDElement parentLXDElement) : base(parentLXDElement, "SubObjectArray") { }
 
+        public int Count => this.GetInt("Count");
+
         public List<LXDSingleArraySubObject> SubObjects => this.GetChildren<LXDSingleArraySubObject>();
     }
 
@@ -153,6 +161,8 @@ namespace DorsaVo
         public int SubIndex { get => this.GetInt("SubIndex"); set => this.SetInt("SubIndex", value); }
 
         public string ActualValue => this.GetAttributeValue("ActualValue");
+
+        public string DefaultValue => this.GetAttributeValue("DefaultValue");
     }
 
     public class LXDSubObjectRecord : LXDElement
@@ -168,15 +178,19 @@ namespace DorsaVo
     {
         public LXDSingleRecordSubObject(LXDElement parentLXDElement) : base(parentLXDElement, "SubObject") { }
 
+        public LXDObjectAttributes Attributes => LXDServiceProvider.ResolveTemplateElement<LXDObjectAttributes>(this);
+
         public int SubIndex { get => this.GetInt("SubIndex"); set => this.SetInt("SubIndex", value); }
     }
 
-    /// <summary>A named template of code elements, referenced by <see cref="LXDRefTemplate"/>.</summary>
+    /// <summary>A named template of code (or object) elements, referenced by <see cref="LXDRefTemplate"/>.</summary>
     public class LXDCodeTemplate : LXDElement
     {
         public LXDCodeTemplate(LXDElement parentLXDElement) : base(parentLXDElement, "CodeTemplate") { }
 
         public string Name { get => this.GetAttributeValue("Name"); set => this.AddAttribute("Name", value); }
+
+        public LXDSelectList SelectList => this.GetChild<LXDSelectList>();
     }
 
     /// <summary>A reference (by its Name attribute) to a <see cref="LXDCodeTemplate"/>.</summary>
@@ -262,6 +276,8 @@ namespace DorsaVo
 
         public bool AccessWrite { get => this.GetBool("AccessWrite"); set => this.SetBool("AccessWrite", value); }
 
+        public bool HasAccessWrite => this.HasAttribute("AccessWrite");
+
         public bool CinhDependend { get => this.GetBool("CinhDependend"); set => this.SetBool("CinhDependend", value); }
 
         public bool PlcStopDependend { get => this.GetBool("PlcStopDependend"); set => this.SetBool("PlcStopDependend", value); }
@@ -278,7 +294,20 @@ namespace DorsaVo
     {
         public LXDObjectAttributes(LXDElement parentLXDElement) : base(parentLXDElement, "ObjectAttributes") { }
 
+        public bool AccessRead => this.GetBool("AccessRead");
+
         public bool AccessWrite => this.GetBool("AccessWrite");
+
+        public bool CinhDependend => this.GetBool("CinhDependend");
+
+        public bool ExcludeFromDownload => this.GetBool("ExcludeFromDownload");
+
+        public bool Invisible => this.GetBool("Invisible");
+
+        public bool PDOMapping => this.GetBool("PDOMapping");
+
+        /// <summary>"ReceiveOnly", "TransmitOnly", or none.</summary>
+        public string MappingRestrictions => this.GetAttributeValue("MappingRestrictions");
     }
 
     /// <summary>The allowed values of a code, each with its text.</summary>

@@ -131,6 +131,39 @@ namespace DorsaVo
         }
 
         /// <summary>
+        /// Merges a module into the device of a document: copies of the module's codes, objects
+        /// and errors join the device's lists, code numbers and object indexes moved by the offset
+        /// of the device's slot at the slot index (none where the device has no such slot).
+        /// </summary>
+        public static void MergeModule(LXD lxd, LXDDeviceModuleBase module, int slotIndex)
+        {
+            LXDDevice device = lxd.Device;
+            IList<LXDSlot> slots = device.SlotList?.Slots;
+            int offset = slots != null && slotIndex >= 0 && slotIndex < slots.Count ? slots[slotIndex].Offset : 0;
+            foreach (LXDElement list in new LXDElement[] { module.CodeList, module.ObjectList, module.ErrorList })
+            {
+                if (list == null)
+                {
+                    continue;
+                }
+
+                LXDElement target = device.GetFirstChildWith(list.ElementName) ?? (LXDElement)Activator.CreateInstance(list.GetType(), device);
+                for (int i = 0; i < list.ChildCount; i++)
+                {
+                    LXDElement copy = list.GetChild(i).CloneTo(target);
+                    if (copy is LXDCode code)
+                    {
+                        code.Number += offset;
+                    }
+                    else if (copy is LXDObject lxdObject)
+                    {
+                        lxdObject.Index += offset;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Updates an LXD file with a new one, written to a temporary file: the new file is checked
         /// against the schema and then replaces the old one, or becomes it where there is none.
         /// </summary>

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 
 using Lanrovel.Engineering;
 using Lanrovel.Engineering.ComponentModel;
-using Lanrovel.DorsaVo;
+using DorsaVo;
 using Lanrovel.Model.ApplicationData;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.CurveLC7FileTransfer;

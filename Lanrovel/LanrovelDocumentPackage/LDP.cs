@@ -51,6 +51,12 @@ namespace LanrovelDocumentPackage
             this.writable = access != FileAccess.Read;
             this.archive = this.writable ? ZipFile.Open(path, ZipArchiveMode.Update) : ZipFile.OpenRead(path);
             ZipArchiveEntry manifest = this.archive.GetEntry(ManifestName);
+            if (manifest == null && this.writable && this.archive.Entries.Count == 0)
+            {
+                // Opening a new file for writing starts an empty package.
+                return;
+            }
+
             if (manifest == null)
             {
                 throw new InvalidDataException(path + " is no description package: it has no " + ManifestName + ".");
@@ -122,6 +128,12 @@ namespace LanrovelDocumentPackage
         public void Add(LXDFileStructure lxdFileStructure)
         {
             string name = Path.GetFileName(lxdFileStructure.MainDocumentPath);
+            foreach (ZipArchiveEntry entry in this.archive.Entries.Where(entry => entry.FullName == name || entry.FullName.StartsWith(name + ".files/", StringComparison.Ordinal)).ToList())
+            {
+                // A document added again replaces the one before, with its string tables and data.
+                entry.Delete();
+            }
+
             this.archive.CreateEntryFromFile(lxdFileStructure.MainDocumentPath, name);
             foreach (KeyValuePair<CultureInfo, string> stringTable in lxdFileStructure.StringTablePathList)
             {

@@ -37,6 +37,7 @@ namespace Lanrovel.Tests.DorsaVo
             var written = new LXDWriter().WriteWithAllLocalizations(CreateDevice(), path, false);
             Assert.Equal(new[] { LXD.CiDeDe }, written.Keys);
 
+            LXDValidator.Validate(path, LXDValidator.LoadXmlSchema(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "LXD.xsd")), new LxdValidationOptions());
             var lxd = new LXDReader().Read(path);
             lxd.UpdateDictionaries(new LXDReader().Read(written[LXD.CiDeDe]));
             var code = lxd.Device.CodeList.GetCode(11);
@@ -67,6 +68,38 @@ namespace Lanrovel.Tests.DorsaVo
             var lxd = ldp.GetLXD("Drive.lxd", new List<CultureInfo> { LXD.CiDeDe });
             ldp.Close();
             Assert.Equal("Hochlaufzeit", lxd.Device.CodeList.GetCode(11).NameElement.GetLocalizedCDATA(LXD.CiDeDe));
+        }
+
+        [Fact]
+        public void ShippedPackageDescribesTheSimulatedDrive()
+        {
+            var ldp = new LDP();
+            ldp.Open(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "LDP", "SimulatedDrive.ldp"), FileAccess.Read);
+            var preview = ldp.GetPreviewList()[0];
+            var lxd = ldp.GetLXD(ldp.GetMainDocumentNames()[0], ldp.GetCulturesOfStringTables("SimulatedDrive.lxd"));
+            ldp.Close();
+
+            Assert.True(preview.IsDeviceDocument && preview.IsPreviewOnly);
+            Assert.Equal("SIMDRV", lxd.Device.Identity.LanrovelSoftwareIdentification.EncodedType);
+            var code = lxd.Device.CodeList.GetCode(11);
+            Assert.Equal("999.999", code.Limits.HighLimit);
+            Assert.Equal("5", LXDServiceProvider.GetDefaultValue(code, 0));
+            Assert.Equal("Überstrom", lxd.Device.ErrorList.Errors[0].GetLocalizedCDATA(LXD.CiDeDe));
+        }
+
+        [Fact]
+        public void CodeElementsComeFromItsTemplateUnlessTheCodeHasThem()
+        {
+            var lxd = new LXD();
+            var codeList = new LXDCodeList(new LXDDevice(lxd));
+            new LXDLimits(new LXDCodeTemplate(codeList) { Name = "Percent" }) { HighLimit = "100" };
+            var code = new LXDCode(codeList) { Number = 1 };
+            new LXDRefTemplate(code).AddAttribute("Name", "Percent");
+
+            Assert.Equal("100", code.Limits.HighLimit);
+            new LXDLimits(code) { HighLimit = "50" };
+            Assert.Equal("50", code.Limits.HighLimit);
+            Assert.Null(code.SelectList);
         }
 
         [Fact]

@@ -3,7 +3,7 @@ namespace Lanrovel.Implementations.HelpManager.Utilities.Strategies
 	using System;
 
 	using Lanrovel.Engineering;
-	using Lanrovel.DorsaVo;
+	using DorsaVo;
 	using Lanrovel.Model.Device;
 	using Lanrovel.Model.Parameter;
 	using Lanrovel.Services.Device;
