@@ -17,7 +17,6 @@ using Lanrovel.Services.Encoder;
 using Lanrovel.Services.Motor;
 using Lanrovel.Services.Parameter;
 using Model = Lanrovel.Model;
-using DorsaVo = Lanrovel.Model.XmlDocument.GenericXmlDocument;
 
 #endregion
 

@@ -42,7 +42,7 @@ namespace Lanrovel.Implementations.Motor
                 Id = packageManifest.IdString;
                 Version = packageManifest.Version;
                 // get LXD
-                string[] lxdList = ldpDocumentPackage.GetMainDocumentNames();
+                IList<string> lxdList = ldpDocumentPackage.GetMainDocumentNames();
                 foreach (var lxdDocumentName in lxdList)
                 {
                     IList<CultureInfo> cultures = ldpDocumentPackage.GetCulturesOfStringTables(lxdDocumentName);

@@ -149,7 +149,7 @@ namespace DorsaVo
         public LXDMotorIdentity(LXDElement parentLXDElement) : base(parentLXDElement, "MotorIdentity") { }
 
         /// <summary>The motor id the device keeps in code 86.</summary>
-        public string LanrovelMotorIdC86 => this.GetFirstChildWith("LanrovelMotorIdC86")?.CDATA;
+        public int LanrovelMotorIdC86 => this.GetInt("LanrovelMotorIdC86");
 
         /// <summary>Whether the motor was described by a user rather than shipped.</summary>
         public bool UserMotor { get => this.GetBool("UserMotor"); set => this.SetBool("UserMotor", value); }
