@@ -175,20 +175,10 @@ namespace LanrovelDocumentPackage
             return lxd;
         }
 
-        /// <summary>The cultures with texts for a main document: its own and those of its string tables.</summary>
+        /// <summary>The cultures of the string tables of a main document (its own culture only where it has a string table too).</summary>
         public IList<CultureInfo> GetCulturesOfStringTables(string name)
         {
-            List<CultureInfo> cultures = new List<CultureInfo> { this.GetMainDocument(name).Culture };
-            foreach (string entry in this.GetEntryNames(name + StringTablesFolder))
-            {
-                CultureInfo culture = new CultureInfo(Path.GetFileNameWithoutExtension(entry));
-                if (!cultures.Contains(culture))
-                {
-                    cultures.Add(culture);
-                }
-            }
-
-            return cultures;
+            return this.GetEntryNames(name + StringTablesFolder).ConvertAll(entry => new CultureInfo(Path.GetFileNameWithoutExtension(entry)));
         }
 
         /// <summary>The main documents, read for a preview.</summary>

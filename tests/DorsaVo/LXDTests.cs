@@ -64,7 +64,7 @@ namespace Lanrovel.Tests.DorsaVo
 
             ldp.Open(ldpPath, FileAccess.Read);
             Assert.Equal(new[] { "Drive.lxd" }, ldp.GetMainDocumentNames());
-            Assert.Equal(new[] { LXD.CiEnUs, LXD.CiDeDe }, ldp.GetCulturesOfStringTables("Drive.lxd"));
+            Assert.Equal(new[] { LXD.CiDeDe }, ldp.GetCulturesOfStringTables("Drive.lxd"));
             var lxd = ldp.GetLXD("Drive.lxd", new List<CultureInfo> { LXD.CiDeDe });
             ldp.Close();
             Assert.Equal("Hochlaufzeit", lxd.Device.CodeList.GetCode(11).NameElement.GetLocalizedCDATA(LXD.CiDeDe));
