@@ -21,6 +21,14 @@ namespace   Lanrovel.Model.Configuration
         /// <summary>
         /// This value applies only to this application instance and only for this user.
         /// </summary>
-        ApplicationUser = 3
+        ApplicationUser = 3,
+        /// <summary>
+        /// The main program's name for <see cref="GlobalAllUsers"/>: system-wide, for all users.
+        /// </summary>
+        SystemWide = GlobalAllUsers,
+        /// <summary>
+        /// The main program's name for <see cref="GlobalUser"/>: for the local user.
+        /// </summary>
+        LocalUser = GlobalUser
     }
 }

@@ -9,5 +9,12 @@ namespace Lanrovel.Model.Device
         Stopped = 1,
         Running = 2,
         None = 3,
+        /// <summary>
+        /// The device has no application whose state could be read.
+        /// </summary>
+        NotAvailable = 4,
+        // The names the run and stop commands set.
+        Run = Running,
+        Stop = Stopped,
     }
 }

@@ -8,5 +8,7 @@ namespace Lanrovel.Model.Device
         None = 0,
         Read = 1,
         ReadWrite = 2,
+        // The commands' name for a state they may set.
+        Yes = ReadWrite,
     }
 }

@@ -8,5 +8,9 @@ namespace Lanrovel.Model.Device
         Unknown = 0,
         Disabled = 1,
         Enabled = 2,
+        // The names the main program's commands use.
+        None = Unknown,
+        Inhibited = Disabled,
+        Active = Enabled,
     }
 }

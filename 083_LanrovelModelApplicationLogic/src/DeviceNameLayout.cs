@@ -18,7 +18,12 @@ namespace Lanrovel.Model.ApplicationLogic
         /// <summary>
         /// Use format <code>[Type] Name</code>.
         /// </summary>
-        TypeAndName
+        TypeAndName,
+
+        /// <summary>
+        /// Only use the type designation.
+        /// </summary>
+        TypeDesignationOnly
     }
 }
 // End of File

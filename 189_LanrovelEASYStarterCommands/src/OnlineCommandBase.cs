@@ -3,7 +3,6 @@ using Lanrovel.Engineering;
 using Lanrovel.Gui.DeviceInsertionControls;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.ProjectManager;
-using Lanrovel.Model.ProjectManager.Generic;
 using Lanrovel.Services.ApplicationController;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Navigator;

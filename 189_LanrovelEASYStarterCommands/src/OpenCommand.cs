@@ -2,11 +2,8 @@ namespace Lanrovel.EASYStarter.Commands
 {
     using Commands.Properties;
     using Helpers;
-    using Lanrovel.Gui.Device;
     using Lanrovel.Gui.DeviceInsertionControls;
     using Lanrovel.Gui.DeviceInsertionControls.DeviceInsertion;
-    using Lanrovel.Gui.DeviceInsertionControls.DeviceInsertion.Provider.WebProvider;
-    using Lanrovel.Gui.DeviceInsertionControls.DeviceInsertion.TimeoutForm;
     using Lanrovel.Model.Device;
     using Lanrovel.Model.ProjectManager;
     using System.Windows.Forms;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Lanrovel.EASYStarter.Gui;
-using Disposable = Lanrovel.Engineering.Disposable;
 
 namespace Lanrovel.EASYStarter.Commands
 {

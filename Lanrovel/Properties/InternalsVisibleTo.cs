@@ -3,3 +3,4 @@ using System.Runtime.CompilerServices;
 // 010's framework is internal; the program's other assemblies use it.
 [assembly: InternalsVisibleTo("Lanrovel.Implementations")]
 [assembly: InternalsVisibleTo("Lanrovel.Tests")]
+[assembly: InternalsVisibleTo("Lanrovel.EASYStarter")]

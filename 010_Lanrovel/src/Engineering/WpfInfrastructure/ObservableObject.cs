@@ -7,7 +7,7 @@ namespace Lanrovel.Engineering.WpfInfrastructure
 	/// It implements the <see cref="INotifyPropertyChanged"/> interface and provides convenience methods 
 	/// to raise the <see cref="INotifyPropertyChanged.PropertyChanged"/> event.
 	///</summary>
-	internal class ObservableObject : INotifyPropertyChanged
+	public class ObservableObject : INotifyPropertyChanged
 	{
 		/// <summary>
 		/// Raised when any property of this instance is changed.

@@ -8,7 +8,7 @@ using Unity;
 namespace Lanrovel.Implementations.Licenses
 {
     [Lifetime]
-    internal class LicenseFeatureSet : IDeviceLicenseOptions, IStartable
+    internal class LicenseFeatureSet : IDeviceLicenseOptions, ILicensedFeatures, IStartable
     {
         [Dependency]
         public ILicenseService LicenseManager

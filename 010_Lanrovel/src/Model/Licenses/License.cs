@@ -2,7 +2,7 @@ using System;
 
 namespace Lanrovel.Model.Licenses
 {
-    internal enum LicenseLevel
+    public enum LicenseLevel
     {
         None,
 
@@ -12,10 +12,18 @@ namespace Lanrovel.Model.Licenses
 
         Professional,
 
-        Ultimate
+        Ultimate,
+
+        // The names the main program and its add-ins use: free needs no licence, the online demo
+        // any registered one, standard the level that lifts the device limit.
+        Free = None,
+
+        OnlineDemo = Base,
+
+        Standard = Advanced
     }
 
-    internal enum LicenseType
+    public enum LicenseType
     {
         None,
 
@@ -35,7 +43,9 @@ namespace Lanrovel.Model.Licenses
 
         Project,
 
-        Other
+        Other,
+
+        EASYStarterEnergy
     }
 
     /// <summary>

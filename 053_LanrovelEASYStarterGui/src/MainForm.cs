@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Lanrovel.EASYStarter.Commands;
+using Lanrovel.Engineering;
+using Lanrovel.Model.AddInManagement;
+using Lanrovel.Services.AddInManagement;
+using Lanrovel.Services.Configuration;
+using Lanrovel.Services.Licenses;
+using Lanrovel.Services.Navigator;
+using Lanrovel.Services.ProjectManager;
+
+namespace Lanrovel.EASYStarter.Gui
+{
+    /// <summary>
+    /// The main window: the commands in its menu and toolbar, the project tree (the navigator's control), the
+    /// add-in tabs of the selected element, and below them the status view area.
+    /// </summary>
+    public class MainForm : Form
+    {
+        /// <summary>
+        /// The menus and the commands in them, by class name in the order they are shown; a command that is
+        /// not built, or whose services are missing, is left out.
+        /// </summary>
+        private static readonly KeyValuePair<string, string[]>[] Menus =
+        {
+            new KeyValuePair<string, string[]>("File", new[] { "OpenCommand", "SaveCommand", "SaveAsCommand", "SaveCopyAsCommand" }),
+            new KeyValuePair<string, string[]>("Device", new[] { "UploadCommand", "SaveParametersetCommand", "RunPlcCommand", "StopPlcCommand", "ResetErrorCommand", "OpticalTrackingCommand", "RemoveProjectElementsCommand" }),
+            new KeyValuePair<string, string[]>("Extras", new[] { "SettingsCommand", "SurveyCommand" }),
+        };
+
+        private readonly ITracing tracing;
+        private readonly MenuStrip menu = new MenuStrip();
+        private readonly ToolStrip toolbar = new ToolStrip();
+        private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 250 };
+        private readonly Dictionary<CommandBase, List<ToolStripItem>> commandItems = new Dictionary<CommandBase, List<ToolStripItem>>();
+        private readonly List<IAddInControl> addInControls = new List<IAddInControl>();
+        private object addInContext;
+
+        public MainForm()
+        {
+            tracing = SystemManager.GetTracing(this);
+            Text = "EASY Starter";
+            Width = 1000;
+            Height = 700;
+            AddInTabs.SelectedIndexChanged += (sender, e) => ShowAddInControl(AddInTabs.SelectedTab);
+            split.Panel2.Controls.Add(AddInTabs);
+            split.Panel2.Controls.Add(StatusViewArea);
+            Controls.Add(split);
+            Controls.Add(toolbar);
+            Controls.Add(menu);
+            MainMenuStrip = menu;
+        }
+
+        public IList<CommandBase> Commands { get; } = new List<CommandBase>();
+
+        public ProjectTreeView ProjectTree { get; private set; }
+
+        /// <summary>
+        /// The tabs of the add-ins' controls for the selected element.
+        /// </summary>
+        public TabControl AddInTabs { get; } = new TabControl { Dock = DockStyle.Fill };
+
+        /// <summary>
+        /// The area below the add-in tabs where the status view of the selected device is shown.
+        /// </summary>
+        public Panel StatusViewArea { get; } = new Panel { Dock = DockStyle.Bottom, Height = 90 };
+
+        private INavigator Navigator => SystemManager.GetService<INavigator>();
+
+        private IAddInManager AddInManager => SystemManager.GetService<IAddInManager>();
+
+        private ILicenseManager LicenseManager => SystemManager.GetService<ILicenseManager>();
+
+        /// <summary>
+        /// Shows the project tree as the navigator's control and creates the commands; called once the framework runs.
+        /// </summary>
+        public void Initialize()
+        {
+            ProjectTree = new ProjectTreeView(SystemManager.GetService<IProjectManager>()) { Dock = DockStyle.Fill };
+            split.Panel1.Controls.Add(ProjectTree);
+            Navigator.Register(ProjectTree);
+            Navigator.SelectionChanged += (sender, e) => OnSelectionChanged();
+            ProjectTree.Reload();
+            foreach (var group in Menus)
+            {
+                var menuItem = new ToolStripMenuItem(group.Key);
+                foreach (var command in group.Value.Select(CreateCommand).Where(command => command != null))
+                {
+                    AddCommand(menuItem, command);
+                }
+
+                menu.Items.Add(menuItem);
+            }
+
+            UpdateCommands();
+        }
+
+        private CommandBase CreateCommand(string name)
+        {
+            var type = typeof(CommandBase).Assembly.GetType(typeof(CommandBase).Namespace + "." + name);
+            if (type == null)
+            {
+                return null;
+            }
+
+            try
+            {
+                return (CommandBase)Activator.CreateInstance(type);
+            }
+            catch (Exception e)
+            {
+                tracing.Exception(name + " is left out: its services are missing.", e);
+                return null;
+            }
+        }
+
+        private void AddCommand(ToolStripMenuItem menuItem, CommandBase command)
+        {
+            Commands.Add(command);
+            var item = new ToolStripMenuItem(command.Text) { ShortcutKeys = (Keys)command.Shortcut, ToolTipText = command.Tooltip };
+            var button = new ToolStripButton(command.Text) { ToolTipText = command.Tooltip, DisplayStyle = ToolStripItemDisplayStyle.Text };
+            item.Click += (sender, e) => Run(command);
+            button.Click += (sender, e) => Run(command);
+            menuItem.DropDownItems.Add(item);
+            if (toolbar.Items.Count > 0 && menuItem.DropDownItems.Count == 1)
+            {
+                toolbar.Items.Add(new ToolStripSeparator());
+            }
+
+            toolbar.Items.Add(button);
+            commandItems[command] = new List<ToolStripItem> { item, button };
+            command.CanExecuteChanged += (sender, e) => UpdateCommands();
+            // A command may report a new tooltip while it is asked whether it can run, so only the tooltip is updated here.
+            command.TooltipChanged += (sender, e) => item.ToolTipText = button.ToolTipText = command.Tooltip;
+        }
+
+        private void Run(CommandBase command)
+        {
+            if (command.CanExecute(null))
+            {
+                command.Execute(null);
+            }
+
+            UpdateCommands();
+        }
+
+        /// <summary>
+        /// Enables, shows and labels each command's menu item and button as the command says now.
+        /// </summary>
+        public void UpdateCommands()
+        {
+            foreach (var pair in commandItems)
+            {
+                foreach (var item in pair.Value)
+                {
+                    item.Enabled = pair.Key.CanExecute(null);
+                    item.Visible = pair.Key.IsVisible;
+                }
+            }
+        }
+
+        private void OnSelectionChanged()
+        {
+            ShowAddInTabs(Navigator.SelectedElements.FirstOrDefault());
+            UpdateCommands();
+        }
+
+        /// <summary>
+        /// Shows a tab for each add-in control the add-ins offer for the context that the licence allows.
+        /// </summary>
+        public void ShowAddInTabs(object context)
+        {
+            ReleaseAddInControls();
+            AddInTabs.TabPages.Clear();
+            addInContext = context;
+            foreach (var description in AddInManager.GetAddInControlDescriptions(context))
+            {
+                if (LicenseManager.HasLicense(description.RequiredLicenceLevel))
+                {
+                    AddInTabs.TabPages.Add(new TabPage(description.Text) { Tag = description });
+                }
+            }
+
+            ShowAddInControl(AddInTabs.SelectedTab);
+        }
+
+        private void ShowAddInControl(TabPage page)
+        {
+            if (page == null || page.Controls.Count > 0 || !(page.Tag is IAddInControlDescription description))
+            {
+                return;
+            }
+
+            var addInControl = description.AddIn.GetControl(description, addInContext);
+            if (addInControl?.AddInControl != null)
+            {
+                addInControls.Add(addInControl);
+                addInControl.AddInControl.Dock = DockStyle.Fill;
+                page.Controls.Add(addInControl.AddInControl);
+                addInControl.OnShowAddInControl();
+            }
+        }
+
+        private void ReleaseAddInControls()
+        {
+            foreach (var addInControl in addInControls)
+            {
+                addInControl.OnHideAddInControl();
+                addInControl.AddInControlDescription.AddIn.ReleaseAddInControl(addInControl);
+            }
+
+            addInControls.Clear();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            ReleaseAddInControls();
+            AddInManager.ShutDown();
+            SystemManager.GetService<IConfiguration>().Save();
+            base.OnFormClosed(e);
+        }
+    }
+}

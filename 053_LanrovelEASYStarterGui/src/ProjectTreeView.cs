@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Lanrovel.Model.Navigator;
+using Lanrovel.Model.ProjectManager;
+using Lanrovel.Services.ProjectManager;
+
+namespace Lanrovel.EASYStarter.Gui
+{
+    /// <summary>
+    /// The main window's project tree: the project's folders and devices, online and offline. It is the
+    /// navigator's navigation control, so its selection is the program's selection.
+    /// </summary>
+    public class ProjectTreeView : TreeView, INavigationControl
+    {
+        private readonly IProjectManager projectManager;
+
+        public ProjectTreeView(IProjectManager projectManager)
+        {
+            this.projectManager = projectManager;
+            HideSelection = false;
+            AfterSelect += (sender, e) => SelectionChanged?.Invoke(this, EventArgs.Empty);
+            projectManager.ProjectElementAdded += (sender, e) => Reload();
+            projectManager.ProjectElementsRemoved += (sender, e) => Reload();
+        }
+
+        public event EventHandler<EventArgs> SelectionChanged;
+
+        public event EventHandler DisplayTextsChanged;
+
+        public IEnumerable<IProjectElement> SelectedElements =>
+            SelectedNode?.Tag is IProjectElement element ? new[] { element } : new IProjectElement[0];
+
+        public string GetDisplayText(IProjectElement element) => element.DisplayName;
+
+        public IList<IProjectElement> GetSortedElements(IProjectElement parent) => projectManager.GetElements(parent).ToList();
+
+        public void SelectElements(IEnumerable<IProjectElement> elements)
+        {
+            var element = elements.FirstOrDefault();
+            SelectedNode = element == null ? null : FindNode(Nodes, element);
+        }
+
+        /// <summary>
+        /// Shows the current project's elements again, keeping the selection.
+        /// </summary>
+        public void Reload()
+        {
+            var selected = SelectedElements.FirstOrDefault();
+            BeginUpdate();
+            Nodes.Clear();
+            if (projectManager.CurrentProject != null)
+            {
+                AddNodes(Nodes, projectManager.CurrentProject);
+            }
+
+            ExpandAll();
+            EndUpdate();
+            if (selected != null)
+            {
+                SelectedNode = FindNode(Nodes, selected);
+            }
+
+            DisplayTextsChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void AddNodes(TreeNodeCollection nodes, IProjectElement parent)
+        {
+            foreach (var element in GetSortedElements(parent))
+            {
+                var node = nodes.Add(GetDisplayText(element));
+                node.Tag = element;
+                AddNodes(node.Nodes, element);
+            }
+        }
+
+        private static TreeNode FindNode(TreeNodeCollection nodes, IProjectElement element)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                var found = node.Tag == element ? node : FindNode(node.Nodes, element);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+
+            return null;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using Lanrovel.Engineering;
+using Lanrovel.Services.ApplicationController;
+
+namespace Lanrovel.Implementations.ApplicationController
+{
+    /// <summary>
+    /// The switches the program runs with, in the main window's (control) frame.
+    /// </summary>
+    [Component]
+    internal class ApplicationController : IApplicationController
+    {
+        public ApplicationSwitches Switches { get; set; }
+
+        public bool IsSwitchSet(ApplicationSwitches switches) => (this.Switches & switches) == switches;
+
+        public bool IsFixOnlineDevicesActive => this.IsSwitchSet(ApplicationSwitches.FixOnlineDevices);
+
+        public ApplicationFrames ApplicationFrame => ApplicationFrames.Control;
+
+        /// <summary>
+        /// Set while the connections of the last session are restored.
+        /// </summary>
+        public bool IsRestoreConnectionsActive { get; set; }
+    }
+}

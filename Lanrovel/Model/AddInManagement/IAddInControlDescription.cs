@@ -1,0 +1,27 @@
+using System.Drawing;
+using Lanrovel.Model.Licenses;
+
+namespace Lanrovel.Model.AddInManagement
+{
+    /// <summary>
+    /// Describes one add-in control (tab): its add-in, names, image, order and the licence level it needs.
+    /// </summary>
+    public interface IAddInControlDescription
+    {
+        IAddIn AddIn { get; }
+
+        string Text { get; }
+
+        Image Image { get; }
+
+        string SystemName { get; }
+
+        LicenseLevel RequiredLicenceLevel { get; set; }
+
+        int DisplayOrder { get; }
+
+        CacheMode CacheMode { get; set; }
+
+        object Tag { get; set; }
+    }
+}

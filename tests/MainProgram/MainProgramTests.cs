@@ -1,0 +1,40 @@
+using Xunit;
+
+namespace Lanrovel.Tests.MainProgram
+{
+    /// <summary>
+    /// The main program as it starts: the framework, the add-ins from its AddIns folder, the commands in its
+    /// main window, and the licence that limits them.
+    /// </summary>
+    [Collection("MainProgram")]
+    public class MainProgramTests
+    {
+        private static ProgramSession Program => ProgramSession.Current;
+
+        [Fact]
+        public void StartInitialisesTheFrameworkLoadsTheAddInsAndCreatesTheCommands()
+        {
+            Assert.True(Program.IsFrameworkInitialized);
+            Assert.Contains(nameof(TestAddIn), Program.AddIns);
+            Assert.Equal(new[] { "Open", "Save", "Save as", "Save copy as", "Reset fault", "Optical tracking", "Remove the selected elements from the project", "Settings" }, Program.Commands);
+        }
+
+        [Fact]
+        public void SelectedElementShowsTheAddInTabsTheLicenceAllows()
+        {
+            Assert.Equal(new[] { "Free tab" }, Program.SelectOfflineFolderAndListTabs());
+        }
+
+        [Fact]
+        public void WithoutLicenceSaveCopyAsAndOpeningMoreDevicesThanAllowedAreRefused()
+        {
+            Program.SelectOfflineFolderAndListTabs();
+            Assert.True(Program.CanExecute("SaveAsCommand"));
+            Assert.False(Program.CanExecute("SaveCopyAsCommand"));
+
+            Assert.True(Program.CanExecute("OpenCommand"));
+            Program.AddDevice();
+            Assert.False(Program.CanExecute("OpenCommand"));
+        }
+    }
+}

@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Lanrovel.EASYStarter.Commands;
+using Lanrovel.EASYStarter.Gui;
+using Lanrovel.Engineering;
+using Lanrovel.Model.ProjectManager;
+using Lanrovel.Services.AddInManagement;
+using Lanrovel.Services.ApplicationLogic;
+using Lanrovel.Services.ConnectionManager;
+using Lanrovel.Services.Device;
+using Lanrovel.Services.Navigator;
+using Lanrovel.Services.ProjectManager;
+using Moq;
+using Unity;
+
+namespace Lanrovel.Tests.MainProgram
+{
+    /// <summary>
+    /// The main program started in an application domain of its own (the framework is static, one per domain),
+    /// with its folder as the test output folder and the test add-in in AddIns. The services of the parts that
+    /// are not built yet are stood in by mocks registered before the start; the program's own components,
+    /// loaded afterwards, replace them.
+    /// </summary>
+    public class ProgramSession : MarshalByRefObject
+    {
+        private static readonly Lazy<ProgramSession> Instance = new Lazy<ProgramSession>(Create);
+
+        private MainForm mainForm;
+
+        public static ProgramSession Current => Instance.Value;
+
+        public Mock<IOfflineFrameFacade> OfflineFrameFacade { get; } = new Mock<IOfflineFrameFacade>();
+
+        public override object InitializeLifetimeService() => null;
+
+        private static ProgramSession Create()
+        {
+            var folder = Path.GetDirectoryName(typeof(ProgramSession).Assembly.Location);
+            var addIns = Directory.CreateDirectory(Path.Combine(folder, "AddIns"));
+            File.Copy(typeof(ProgramSession).Assembly.Location, Path.Combine(addIns.FullName, "Lanrovel.Tests.AddIn.dll"), true);
+            var domain = AppDomain.CreateDomain("MainProgram", null, new AppDomainSetup { ApplicationBase = folder });
+            var session = (ProgramSession)domain.CreateInstanceAndUnwrap(typeof(ProgramSession).Assembly.FullName, typeof(ProgramSession).FullName);
+            session.Start(folder);
+            return session;
+        }
+
+        public void Start(string programDirectory)
+        {
+            mainForm = new MainForm();
+            SystemManager.Initialize(mainForm, false);
+            OfflineFrameFacade.Setup(facade => facade.IsOfflineElement(It.IsAny<IProjectElement>())).Returns(true);
+            Register(Mock.Of<IConnectionManager>());
+            Register(OfflineFrameFacade.Object);
+            Register(Mock.Of<IApplicationLogic>());
+            Register(Mock.Of<IResetError>());
+            Register(Mock.Of<IOpticalTracking>());
+            Program.Start(new DirectoryInfo(programDirectory), mainForm);
+            mainForm.Show();
+        }
+
+        private static void Register<T>(T service)
+        {
+            var container = (IUnityContainer)typeof(SystemManager).GetField("serviceContainer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            container.RegisterInstance(typeof(T), service);
+        }
+
+        public bool IsFrameworkInitialized => SystemManager.IsInitialized && SystemManager.GetService<IProjectManager>().CurrentProject != null;
+
+        public string[] AddIns => SystemManager.GetService<IAddInManager>().AddIns.Select(addIn => addIn.GetType().Name).ToArray();
+
+        public string[] Commands => mainForm.Commands.Select(command => command.Text).ToArray();
+
+        /// <summary>
+        /// Puts an offline folder into the project and selects it, as the user does in the project tree.
+        /// </summary>
+        public string[] SelectOfflineFolderAndListTabs()
+        {
+            var projectManager = SystemManager.GetService<IProjectManager>();
+            var folder = new Mock<IOfflineFolder>().Object;
+            projectManager.Insert(projectManager.CurrentProject, folder);
+            SystemManager.GetService<INavigator>().SelectElement(folder);
+            return mainForm.AddInTabs.TabPages.Cast<System.Windows.Forms.TabPage>().Select(page => page.Text).ToArray();
+        }
+
+        public bool CanExecute(string commandName)
+        {
+            return mainForm.Commands.Single(command => command.GetType().Name == commandName).CanExecute(null);
+        }
+
+        /// <summary>
+        /// Adds a device to the project (one the licence allows without a licence).
+        /// </summary>
+        public void AddDevice()
+        {
+            var projectManager = SystemManager.GetService<IProjectManager>();
+            projectManager.Insert(projectManager.CurrentProject, new Mock<Lanrovel.Model.Device.IDevice>().Object);
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using Lanrovel.Engineering;
+using Lanrovel.Model.AddInManagement;
+using Lanrovel.Model.Licenses;
+using Lanrovel.Model.ProjectManager;
+using Lanrovel.Services.AddInManagement;
+
+namespace Lanrovel.Tests.MainProgram
+{
+    /// <summary>
+    /// An add-in the tests put into the program's AddIns folder: for an offline folder it offers a free tab and
+    /// one that needs the standard licence.
+    /// </summary>
+    public class TestAddIn : IAddIn
+    {
+        public void StartUpAddIn()
+        {
+        }
+
+        public void ShutDownAddIn()
+        {
+        }
+
+        public ReadOnlyCollection<IAddInControlDescription> GetControlDescriptions(object context)
+        {
+            if (!(context is IOfflineFolder))
+            {
+                return null;
+            }
+
+            var addInManager = SystemManager.GetService<IAddInManager>();
+            var licensed = addInManager.CreateAddInControlDescription(this, "Test.Licensed", "Licensed tab", 20, null);
+            licensed.RequiredLicenceLevel = LicenseLevel.Standard;
+            return new ReadOnlyCollection<IAddInControlDescription>(licensed, addInManager.CreateAddInControlDescription(this, "Test.Free", "Free tab", 10, null));
+        }
+
+        public IAddInControl GetControl(IAddInControlDescription controlDescription, object context) => null;
+
+        public void ReleaseAddInControl(IAddInControl addInControl)
+        {
+        }
+    }
+}
