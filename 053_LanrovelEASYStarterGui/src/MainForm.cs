@@ -33,7 +33,7 @@ namespace Lanrovel.EASYStarter.Gui
         private readonly ITracing tracing;
         private readonly MenuStrip menu = new MenuStrip();
         private readonly ToolStrip toolbar = new ToolStrip();
-        private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 250 };
+        private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
         private readonly Dictionary<CommandBase, List<ToolStripItem>> commandItems = new Dictionary<CommandBase, List<ToolStripItem>>();
         private readonly List<IAddInControl> addInControls = new List<IAddInControl>();
         private object addInContext;
@@ -212,6 +212,12 @@ namespace Lanrovel.EASYStarter.Gui
             }
 
             addInControls.Clear();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            split.SplitterDistance = 250;
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

@@ -18,6 +18,7 @@ namespace Lanrovel.Implementations.ProjectManager
         private readonly Dictionary<IProjectElement, IProjectElement> parents = new Dictionary<IProjectElement, IProjectElement>();
         private readonly Dictionary<IProjectElement, List<IProjectElement>> children = new Dictionary<IProjectElement, List<IProjectElement>>();
         private readonly Dictionary<IProjectElement, Dictionary<Type, IDataElement>> dataElements = new Dictionary<IProjectElement, Dictionary<Type, IDataElement>>();
+        private readonly Dictionary<IProjectElement, Dictionary<string, IDataElement>> keyedDataElements = new Dictionary<IProjectElement, Dictionary<string, IDataElement>>();
         private readonly HashSet<IProjectElement> modified = new HashSet<IProjectElement>();
         private IProject currentProject;
 
@@ -42,6 +43,7 @@ namespace Lanrovel.Implementations.ProjectManager
                     this.parents.Clear();
                     this.children.Clear();
                     this.dataElements.Clear();
+                    this.keyedDataElements.Clear();
                     this.modified.Clear();
                     this.currentProject = value;
                 }
@@ -196,6 +198,48 @@ namespace Lanrovel.Implementations.ProjectManager
             }
         }
 
+        /// <summary>
+        /// The element's data element under the key (several of one type may be kept under different keys);
+        /// it is created on the first request.
+        /// </summary>
+        public T GetDataElement<T>(IProjectElement projectElement, string key) where T : class, IDataElement, new()
+        {
+            if (projectElement == null)
+            {
+                throw new ArgumentNullException("projectElement");
+            }
+            lock (this.sync)
+            {
+                if (!this.keyedDataElements.TryGetValue(projectElement, out var elements))
+                {
+                    this.keyedDataElements[projectElement] = elements = new Dictionary<string, IDataElement>();
+                }
+                if (!elements.TryGetValue(key, out var dataElement))
+                {
+                    dataElement = new T();
+                    dataElement.Initialize(projectElement);
+                    elements[key] = dataElement;
+                }
+                return (T)dataElement;
+            }
+        }
+
+        /// <summary>
+        /// Takes the data element stored under the key from the element; null if there is none.
+        /// </summary>
+        public IDataElement RemoveDataElement(IProjectElement projectElement, string key)
+        {
+            lock (this.sync)
+            {
+                if (this.keyedDataElements.TryGetValue(projectElement, out var elements) && elements.TryGetValue(key, out var dataElement))
+                {
+                    elements.Remove(key);
+                    return dataElement;
+                }
+                return null;
+            }
+        }
+
         private void CollectElements<T>(IProjectElement parent, bool recursive, List<T> result) where T : class
         {
             if (!this.children.TryGetValue(parent, out var list))
@@ -231,6 +275,7 @@ namespace Lanrovel.Implementations.ProjectManager
                 this.parents.Remove(projectElement);
             }
             this.dataElements.Remove(projectElement);
+            this.keyedDataElements.Remove(projectElement);
             this.modified.Remove(projectElement);
         }
     }

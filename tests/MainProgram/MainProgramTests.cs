@@ -16,7 +16,7 @@ namespace Lanrovel.Tests.MainProgram
         {
             Assert.True(Program.IsFrameworkInitialized);
             Assert.Contains(nameof(TestAddIn), Program.AddIns);
-            Assert.Equal(new[] { "Open", "Save", "Save as", "Save copy as", "Reset fault", "Optical tracking", "Remove the selected elements from the project", "Settings" }, Program.Commands);
+            Assert.Equal(new[] { "Open", "Save", "Save as", "Save copy as", "Reset fault", "Optical tracking", "Remove", "Settings" }, Program.Commands);
         }
 
         [Fact]

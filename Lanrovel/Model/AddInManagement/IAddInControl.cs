@@ -1,9 +1,9 @@
-using System.Windows.Forms;
-
 namespace Lanrovel.Model.AddInManagement
 {
+    using System.Windows.Forms;
+
     /// <summary>
-    /// A control an add-in shows in the main window's tab area.
+    /// A control an add-in shows in the program's tabs.
     /// </summary>
     public interface IAddInControl
     {

@@ -1,10 +1,11 @@
-using System.Drawing;
-using Lanrovel.Model.Licenses;
-
 namespace Lanrovel.Model.AddInManagement
 {
+    using System.Drawing;
+    using Lanrovel.Model.Licenses;
+
     /// <summary>
-    /// Describes one add-in control (tab): its add-in, names, image, order and the licence level it needs.
+    /// Describes an add-in control the program asks an add-in for: its add-in, names, image, order and the
+    /// licence level it needs.
     /// </summary>
     public interface IAddInControlDescription
     {

@@ -3,19 +3,19 @@ using Lanrovel.Engineering;
 namespace Lanrovel.Services.ApplicationController
 {
     /// <summary>
-    /// The program's switches (modes the program runs in).
+    /// The program's frame and start options, and the switches it runs with.
     /// </summary>
     [Service]
     public interface IApplicationController
     {
-        ApplicationSwitches Switches { get; set; }
-
-        bool IsSwitchSet(ApplicationSwitches switches);
-
-        bool IsFixOnlineDevicesActive { get; }
-
         ApplicationFrames ApplicationFrame { get; }
 
         bool IsRestoreConnectionsActive { get; }
+
+        bool IsFixOnlineDevicesActive { get; }
+
+        ApplicationSwitches Switches { get; set; }
+
+        bool IsSwitchSet(ApplicationSwitches switches);
     }
 }

@@ -1,10 +1,11 @@
+using System;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
 
 namespace Lanrovel.Services.Device
 {
     /// <summary>
-    /// Reads and sets the state of a device's application (running or stopped).
+    /// Reads and sets a device's application state through its strategy.
     /// </summary>
     [Service]
     public interface IApplicationState
@@ -14,5 +15,7 @@ namespace Lanrovel.Services.Device
         IApplicationStateResult GetApplicationState(IDevice device, bool useCache);
 
         IApplicationStateResult SetApplicationState(IDevice device, ApplicationState applicationState);
+
+        event EventHandler<ApplicationStateEventArgs> ApplicationStateChanged;
     }
 }

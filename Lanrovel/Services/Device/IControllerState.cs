@@ -1,10 +1,11 @@
+using System;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
 
 namespace Lanrovel.Services.Device
 {
     /// <summary>
-    /// Reads and sets a device's controller state (enabled or inhibited).
+    /// Reads and sets a device's controller state (inhibit) through its strategy.
     /// </summary>
     [Service]
     public interface IControllerState
@@ -14,5 +15,7 @@ namespace Lanrovel.Services.Device
         IControllerStateResult GetControllerState(IDevice device, bool useCache);
 
         IControllerStateResult SetControllerState(IDevice device, ControllerState controllerState);
+
+        event EventHandler<ControllerStateEventArgs> ControllerStateChanged;
     }
 }

@@ -4,7 +4,7 @@ using Lanrovel.Model.Device;
 namespace Lanrovel.Services.Device
 {
     /// <summary>
-    /// Makes a device blink so that it can be found.
+    /// Makes a connected device blink so that it can be found.
     /// </summary>
     [Service]
     public interface IOpticalTracking

@@ -4,15 +4,15 @@ using Lanrovel.Model.Device;
 namespace Lanrovel.Services.Device
 {
     /// <summary>
-    /// Resets a device's fault, on all axes or on one.
+    /// Resets a connected device's error through its function strategy.
     /// </summary>
     [Service]
     public interface IResetError
     {
-        bool CanResetError(IDevice device);
+        bool ResetError(IDevice device, int axis);
 
         int GetAxis(IDevice device);
 
-        bool ResetError(IDevice device, int axis);
+        bool CanResetError(IDevice device);
     }
 }

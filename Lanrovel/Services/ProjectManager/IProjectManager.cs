@@ -29,6 +29,10 @@ namespace Lanrovel.Services.ProjectManager
 
         T GetDataElement<T>(IProjectElement projectElement) where T : class, IDataElement, new();
 
+        T GetDataElement<T>(IProjectElement projectElement, string key) where T : class, IDataElement, new();
+
+        IDataElement RemoveDataElement(IProjectElement projectElement, string key);
+
         bool IsModified(IProjectElement projectElement, bool recursive);
 
         void SetIsModified(IProjectElement projectElement, IDataElement dataElement);

@@ -1,9 +1,9 @@
-using Lanrovel.Engineering;
-
 namespace Lanrovel.Services.WpfDialogService
 {
+    using Lanrovel.Engineering;
+
     /// <summary>
-    /// Shows the program's message boxes.
+    /// Shows modal WPF message boxes.
     /// </summary>
     [Service]
     public interface IDialogService

@@ -1,13 +1,13 @@
 namespace Lanrovel.Services.WpfDialogService
 {
     /// <summary>
-    /// The buttons of a message box; the values are those of WPF's MessageBoxButton.
+    /// The buttons a message box shows; the numbers are WPF's.
     /// </summary>
     public enum MessageBoxButton
     {
         OK = 0,
         OKCancel = 1,
         YesNoCancel = 3,
-        YesNo = 4
+        YesNo = 4,
     }
 }

@@ -1,7 +1,7 @@
 namespace Lanrovel.Services.WpfDialogService
 {
     /// <summary>
-    /// The icon of a message box; the values are those of WPF's MessageBoxImage.
+    /// The icon a message box shows; the numbers are WPF's.
     /// </summary>
     public enum MessageBoxImage
     {
@@ -9,6 +9,6 @@ namespace Lanrovel.Services.WpfDialogService
         Error = 16,
         Question = 32,
         Warning = 48,
-        Information = 64
+        Information = 64,
     }
 }

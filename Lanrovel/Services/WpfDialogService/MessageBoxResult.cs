@@ -1,7 +1,7 @@
 namespace Lanrovel.Services.WpfDialogService
 {
     /// <summary>
-    /// The button a message box was closed with; the values are those of WPF's MessageBoxResult, which the dialog service casts to.
+    /// The button a message box was closed with; the numbers are WPF's.
     /// </summary>
     public enum MessageBoxResult
     {
@@ -9,6 +9,6 @@ namespace Lanrovel.Services.WpfDialogService
         OK = 1,
         Cancel = 2,
         Yes = 6,
-        No = 7
+        No = 7,
     }
 }
