@@ -26,6 +26,12 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         [Fact]
+        public void SaveHandsTheSelectedOfflineFolderToTheOfflineFrameFacade()
+        {
+            Assert.True(Program.SaveSelectedFolder());
+        }
+
+        [Fact]
         public void WithoutLicenceSaveCopyAsAndOpeningMoreDevicesThanAllowedAreRefused()
         {
             Program.SelectOfflineFolderAndListTabs();

@@ -84,6 +84,28 @@ namespace Lanrovel.Tests.MainProgram
             return mainForm.AddInTabs.TabPages.Cast<System.Windows.Forms.TabPage>().Select(page => page.Text).ToArray();
         }
 
+        /// <summary>
+        /// Selects an offline folder that was opened from a folder and runs Save.
+        /// </summary>
+        /// <returns>Whether the offline data of the folder was saved, and saved in full.</returns>
+        public bool SaveSelectedFolder()
+        {
+            SelectOfflineFolderAndListTabs();
+            var folder = SystemManager.GetService<INavigator>().SelectedElements.Single();
+            OfflineFrameFacade.Setup(facade => facade.GetSourceDirectory(folder)).Returns(new DirectoryInfo(Path.GetTempPath()));
+            Run("SaveCommand");
+            return OfflineFrameFacade.Invocations.Any(call => call.Method.Name == "SaveOfflineData" && call.Arguments[0] == folder && (bool)call.Arguments[1] == false);
+        }
+
+        private void Run(string commandName)
+        {
+            var command = mainForm.Commands.Single(c => c.GetType().Name == commandName);
+            if (command.CanExecute(null))
+            {
+                command.Execute(null);
+            }
+        }
+
         public bool CanExecute(string commandName)
         {
             return mainForm.Commands.Single(command => command.GetType().Name == commandName).CanExecute(null);
