@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Lanrovel.EASYStarter.Commands;
 using Lanrovel.Engineering;
 using Lanrovel.Model.AddInManagement;
+using Lanrovel.Model.Licenses;
 using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.Configuration;
 using Lanrovel.Services.Licenses;
@@ -78,6 +79,8 @@ namespace Lanrovel.EASYStarter.Gui
         /// </summary>
         public void Initialize()
         {
+            // The caption names the product, its version and the licence it runs with.
+            Text = LicenseManager.GetApplicationTitle(Text, GetType().Assembly.GetName().Version, ProductState.Product);
             ProjectTree = new ProjectTreeView(SystemManager.GetService<IProjectManager>()) { Dock = DockStyle.Fill };
             split.Panel1.Controls.Add(ProjectTree);
             Navigator.Register(ProjectTree);
