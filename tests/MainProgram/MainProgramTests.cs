@@ -3,6 +3,14 @@ using Xunit;
 namespace Lanrovel.Tests.MainProgram
 {
     /// <summary>
+    /// The main program's windows run alone, not beside other tests' windows.
+    /// </summary>
+    [CollectionDefinition("MainProgram", DisableParallelization = true)]
+    public class MainProgramCollection
+    {
+    }
+
+    /// <summary>
     /// The main program as it starts: the framework, the add-ins from its AddIns folder, the commands in its
     /// main window, and the licence that limits them.
     /// </summary>
