@@ -33,6 +33,8 @@ namespace JalmeNia
 		private PDBSegment_Dll dll;
 		private PDBSegment_WriteFirst writeFirst;
 		private PDBSegment_Slots slots;
+		private PDBSegment_Help help;
+		private PDBSegment_MonitorData monitorData;
 
 		public PDB(LogWriter logWriter, FileInfo fileInfo)
 		{
@@ -65,6 +67,8 @@ namespace JalmeNia
 					case "Dll": segment = dll = new PDBSegment_Dll(this); break;
 					case "WriteFirst": segment = writeFirst = new PDBSegment_WriteFirst(this); break;
 					case "Slots": segment = slots = new PDBSegment_Slots(this); break;
+					case "Help": segment = help = new PDBSegment_Help(this); break;
+					case "MonitorData": segment = monitorData = new PDBSegment_MonitorData(this); break;
 					case "Tools": segment = new PDBSegment_Tools(this); break;
 					case "Add": segment = new PDBSegment_Add(this); break;
 					default:
@@ -137,5 +141,7 @@ namespace JalmeNia
 		public PDBSegment_Dll Dll { get { return dll; } }
 		public PDBSegment_WriteFirst WriteFirst { get { return writeFirst; } }
 		public PDBSegment_Slots Slots { get { return slots; } }
+		public PDBSegment_Help Help { get { return help; } }
+		public PDBSegment_MonitorData MonitorData { get { return monitorData; } }
 	}
 }

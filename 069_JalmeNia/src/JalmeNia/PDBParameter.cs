@@ -153,6 +153,7 @@ namespace JalmeNia
 		public PDBEntry ParamSet2 { get { return GetEntry("ParamSet2"); } }
 		public PDBEntry AfterCommaMax { get { return GetEntry("AfterCommaMax"); } }
 		public PDBEntry Step { get { return GetEntry("Step"); } }
+		public PDBEntry DisplayFactorNumerator { get { return GetEntry("DisplayFactorNum"); } }
 		public PDBEntry DisplayFactorDenominator { get { return GetEntry("DisplayFactorDenom"); } }
 		public PDBEntry LOLimit { get { return GetEntry("LoLimit"); } }
 		public PDBEntry HILimit { get { return GetEntry("HiLimit"); } }

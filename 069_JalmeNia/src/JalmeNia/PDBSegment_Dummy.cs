@@ -34,11 +34,15 @@ namespace JalmeNia
 		public PDBEntry Id { get { return GetEntry("Id"); } }
 		public PDBEntry Name { get { return GetEntry("Name"); } }
 		public PDBEntry LanguageId { get { return GetEntry("LanguageId"); } }
+		public PDBEntry Order { get { return GetEntry("Order"); } }
+		public PDBEntry Classification { get { return GetEntry("Classification"); } }
+		public PDBEntry DeviceType { get { return GetEntry("DeviceType"); } }
 	}
 
 	/// <summary>
 	/// The 'Drive' segment: name, software ids SWID_A to SWID_F (SWID_B and SWID_F parsed into
-	/// their parts, SWID_E the project name) and further entries.
+	/// their parts, SWID_E the project name), a 'Module' block (of a module description) and
+	/// further entries.
 	/// </summary>
 	public class PDBSegment_Drive : PDBSegment_Dummy
 	{
@@ -55,6 +59,12 @@ namespace JalmeNia
 				PDBAssignment assignment = new PDBAssignment(line);
 				targetSegment.AddEntry(assignment.LeftSide, new PDBSoftwareId(assignment.RightSide));
 			}
+			else if (line.Equals("Module"))
+			{
+				PDBSegment_Module module = new PDBSegment_Module(enclosingPDBVar);
+				module.ReadFrom(pdbLineScannerVar);
+				targetSegment.AddChildSegment(line, module);
+			}
 			else
 			{
 				base.ReadSubLines(line, targetSegment);
@@ -64,6 +74,9 @@ namespace JalmeNia
 		public PDBEntry Name { get { return GetEntry("Name"); } }
 		public PDBSoftwareId SWIdB { get { return GetEntry("SWID_B") as PDBSoftwareId; } }
 		public PDBSoftwareId SWIdF { get { return GetEntry("SWID_F") as PDBSoftwareId; } }
+		public PDBEntry SubClass { get { return GetEntry("SubClass"); } }
+		public PDBEntry VersionValidity { get { return GetEntry("VersionValidity"); } }
+		public PDBSegment_Module Module { get { return GetChildSegment("Module") as PDBSegment_Module; } }
 
 		public string SWIdE
 		{

@@ -117,5 +117,11 @@ namespace JalmeNia
 		{
 			enclosingPDBVar.Slots.ReadSubLines(line, targetSegment);
 		}
+
+		/// <summary>The module classes the slot takes, as written ("AIF"), empty for a slot without.</summary>
+		public string Type
+		{
+			get { return EntryCount > 0 ? GetEntryByIndex(0).AsString : string.Empty; }
+		}
 	}
 }

@@ -66,6 +66,17 @@ namespace JalmeNia
 		{
 			return candidate is PDBSegment_Code || candidate is PDBSegment_IF;
 		}
+
+		public bool HasCodeSegmentWithCodeNumber(int code)
+		{
+			return HasChildSegment(code);
+		}
+
+		/// <summary>The 'Code n' segment, null where the PDB has none.</summary>
+		public PDBSegment_Code GetCodeSegmentByCodeNumber(int code)
+		{
+			return GetChildSegment(code) as PDBSegment_Code;
+		}
 	}
 
 	/// <summary>
