@@ -132,7 +132,7 @@ namespace Lanrovel.Tests.SelleVik
         }
 
         [Fact]
-        public void MdxfOutsideTheSchemaIsRefusedWithItsLineAndPosition()
+        public void MdxfOutsideTheSchemaOrOfALaterFormatIsRefused()
         {
             var file = new FileInfo(Path.Combine(directory, "Broken.mdxf"));
             File.WriteAllText(file.FullName, "<MotorDataExchangeFormat SchemaVersion=\"1.0\">\n  <Motor>\n    <PropertyGroup_CommonData />\n  </Motor>\n</MotorDataExchangeFormat>");
@@ -140,6 +140,10 @@ namespace Lanrovel.Tests.SelleVik
             var error = Assert.Throws<XmlSchemaValidationException>(() => Mdxf2MotorLxdConverter.Convert(file, null));
 
             Assert.StartsWith("Line 3, Position 6: ", error.Message);
+
+            File.WriteAllText(file.FullName, File.ReadAllText(Data("Motor.mdxf").FullName).Replace("SchemaVersion=\"1.0\"", "SchemaVersion=\"2.0\""));
+            error = Assert.Throws<XmlSchemaValidationException>(() => Mdxf2MotorLxdConverter.Convert(file, null));
+            Assert.Contains("\"2.0\"", error.Message);
         }
     }
 }

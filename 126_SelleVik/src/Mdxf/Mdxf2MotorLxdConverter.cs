@@ -114,10 +114,11 @@ namespace SelleVik.Mdxf
 			// The handler throws on the first warning or error, so loading stops at the first
 			// schema issue, with its line and position in the message.
 			readerSettings.ValidationEventHandler += XmlReaderSettingsOnValidationEventHandler;
-			var reader = XmlReader.Create(mdxfFile.FullName, readerSettings);
-
 			var xmlDocument = new XmlDocument();
-			xmlDocument.Load(reader);
+			using (var reader = XmlReader.Create(mdxfFile.FullName, readerSettings))
+			{
+				xmlDocument.Load(reader);
+			}
 			// Rules that the schema cannot express are checked after loading. Any failure there
 			// propagates before conversion begins.
 			MdxfValidator.BeyondSchemaValidation(xmlDocument);
