@@ -8,5 +8,7 @@ namespace Lanrovel.Safety.Adapters
         Offline = 0,
         Online = 1,
         Error = 2,
+        Disconnected = Offline,
+        Connected = Online,
     }
 }
