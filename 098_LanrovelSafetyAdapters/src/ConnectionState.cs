@@ -8,6 +8,8 @@ namespace Lanrovel.Safety.Adapters
         Offline = 0,
         Online = 1,
         Error = 2,
+        /// <summary>Connected to the safety device itself; no adapter reports it yet.</summary>
+        SafetyDevice = 3,
         Disconnected = Offline,
         Connected = Online,
     }

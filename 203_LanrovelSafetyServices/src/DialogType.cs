@@ -11,6 +11,16 @@ namespace Lanrovel.Safety.Services
         ProgressBar,
         ChangeMutingPassword,
         VerifyMutingPassword,
-        Muting
+        Muting,
+        // The names the dialog factory and the editor use for the same dialogs.
+        ChangePasswordDialog = ChangePassword,
+        EnterPasswordDialog = EnterPassword,
+        SetServiceStateDialog = SetServiceState,
+        ServiceDialog = SetServiceState,
+        ProgressBarDialog = ProgressBar,
+        ChangeVerifyDialog = ChangeMutingPassword,
+        SetMutingPassword = ChangeMutingPassword,
+        VerifyDialog = VerifyMutingPassword,
+        MutingDialog = Muting
     }
 }

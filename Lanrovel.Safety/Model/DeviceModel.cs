@@ -45,5 +45,12 @@ namespace Lanrovel.Safety.Model
     /// <summary>The values a user confirms for a device in the verification window.</summary>
     public interface IVerificationParameters
     {
+        string SerialNumber { get; }
+
+        ushort? SafetyAddress { get; }
+
+        Checksum ParametersetChecksum { get; }
+
+        ushort? ProjectSafetyAddress { get; }
     }
 }

@@ -27,6 +27,18 @@ namespace Lanrovel.Safety.Model
         Beckhoff,
     }
 
+    /// <summary>
+    /// Where an imported parameter list comes from: a device (an upload) or a file (a parameter
+    /// list).
+    /// </summary>
+    public enum ImportWindowType
+    {
+        Device,
+        File,
+        Upload = Device,
+        PARAMETERS = File,
+    }
+
     /// <summary>Whether a parameter can be edited: a relation of the description can disable it.</summary>
     public class ParameterDisplayState
     {

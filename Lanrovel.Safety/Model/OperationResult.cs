@@ -37,7 +37,7 @@ namespace Lanrovel.Safety.Model
             }
         }
 
-        public bool Success { get; private set; }
+        public bool Success { get; set; }
 
         /// <summary>The messages joined by line breaks; null when there is none.</summary>
         public string Message => this.messages.Count == 0 ? null : string.Join(Environment.NewLine, this.messages);

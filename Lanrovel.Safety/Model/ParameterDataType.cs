@@ -33,5 +33,9 @@ namespace Lanrovel.Safety.Model
         Short = Integer16,
         Integer = Integer32,
         Long = Integer64,
+        SByte = Unsigned8,
+        UInt16 = Unsigned16,
+        UInt32 = Unsigned32,
+        UInt64 = Unsigned64,
     }
 }
