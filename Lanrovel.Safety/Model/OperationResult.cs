@@ -45,6 +45,11 @@ namespace Lanrovel.Safety.Model
         public IEnumerable<string> Messages => this.messages.ToList();
 
         public Exception InnerException { get; set; }
+
+        public void AddMessage(string message)
+        {
+            this.messages.Add(message);
+        }
     }
 
     /// <summary>

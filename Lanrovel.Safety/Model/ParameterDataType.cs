@@ -18,6 +18,10 @@ namespace Lanrovel.Safety.Model
         Integer32,
         Integer64,
         Selection,
+        /// <summary>Double-byte data; it is left out of the parameter set checksum.</summary>
+        DoubleByte,
+        /// <summary>Vendor-specific data; it is left out of the parameter set checksum.</summary>
+        VendorSpecific,
         Bool = Boolean,
         Int8 = Unsigned8,
         Uint16 = Unsigned16,

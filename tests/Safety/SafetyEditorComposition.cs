@@ -72,16 +72,35 @@ namespace Lanrovel.Tests.Safety
             public FileInfo DescriptionFile => null;
         }
 
-        /// <summary>The engineering program's communication adapter, here a device that is online and holds no parameters.</summary>
+        /// <summary>
+        /// The engineering program's communication adapter, here a device that is online, holds no
+        /// parameters and keeps the files written to it.
+        /// </summary>
         internal sealed class TestCommunicationAdapter : ICommunicationAdapter
         {
+            public System.Collections.Generic.Dictionary<string, byte[]> Files { get; } = new System.Collections.Generic.Dictionary<string, byte[]>();
             public ConnectionState State { get; set; } = ConnectionState.Online;
             public event EventHandler<ConnectionStateEventArgs> ConnectionStateChanged;
             public ConnectionState GetConnectionState(object engineeringDevice) => this.State;
             public CommunicationResult ReadParameter(object engineeringDevice, int parameterAddress, int parameterSubaddress) => new CommunicationResult(false, null, "no such parameter");
             public CommunicationResult WriteParameter(object engineeringDevice, int parameterAddress, int parameterSubaddress, object value, Type type) => new CommunicationResult(false, null, "read only");
-            public CommunicationResult DownloadFile(object engineeringDevice, string filePath, BinaryReader reader, int length) => new CommunicationResult(false, null, null);
-            public CommunicationResult UploadFile(object engineeringDevice, string filePath, BinaryWriter writer) => new CommunicationResult(false, null, null);
+            public CommunicationResult DownloadFile(object engineeringDevice, string filePath, BinaryReader reader, int length)
+            {
+                this.Files[filePath] = reader.ReadBytes(length);
+                return new CommunicationResult(true, null, null);
+            }
+
+            public CommunicationResult UploadFile(object engineeringDevice, string filePath, BinaryWriter writer)
+            {
+                if (!this.Files.TryGetValue(filePath, out byte[] content))
+                {
+                    return new CommunicationResult(false, null, "no such file");
+                }
+
+                writer.Write(content);
+                return new CommunicationResult(true, null, null);
+            }
+
             public CommunicationResult DeleteFile(object engineeringDevice, string filePath) => new CommunicationResult(false, null, null);
             public CommunicationResult StopBackgroundCommunication(object engineeringDevice, object client) => new CommunicationResult(true, null, null);
             public CommunicationResult RestartBackgroundCommunication(object engineeringDevice, object client) => new CommunicationResult(true, null, null);

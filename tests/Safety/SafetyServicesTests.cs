@@ -198,6 +198,22 @@ namespace Lanrovel.Tests.Safety
         }
 
         [Fact]
+        public void DownloadPasswordIsSetOnTheDeviceAndVerified()
+        {
+            using (var editor = CreateEditorWithParameterset())
+            {
+                var deviceFunctions = editor.Get<IDeviceFunctions>();
+                Assert.False(deviceFunctions.VerifyDownloadPassword("secret", false).Success);
+
+                Assert.True(deviceFunctions.SetDownloadPassword("secret").Success);
+
+                Assert.True(deviceFunctions.VerifyDownloadPassword("secret", false).Success);
+                Assert.False(deviceFunctions.VerifyDownloadPassword("Secret", false).Success);
+                Assert.False(deviceFunctions.VerifyDownloadPassword("secret", true).Success);
+            }
+        }
+
+        [Fact]
         public void PasswordManagerExpiresTheLogOnWhenTheConnectionChanges()
         {
             using (var editor = new SafetyEditorComposition())
