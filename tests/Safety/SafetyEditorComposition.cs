@@ -73,16 +73,21 @@ namespace Lanrovel.Tests.Safety
         }
 
         /// <summary>
-        /// The engineering program's communication adapter, here a device that is online, holds no
-        /// parameters and keeps the files written to it.
+        /// The engineering program's communication adapter, here a device that is online and keeps
+        /// the parameters and files written to it.
         /// </summary>
         internal sealed class TestCommunicationAdapter : ICommunicationAdapter
         {
             public System.Collections.Generic.Dictionary<string, byte[]> Files { get; } = new System.Collections.Generic.Dictionary<string, byte[]>();
+
+            public System.Collections.Generic.Dictionary<Tuple<int, int>, object> Parameters { get; } = new System.Collections.Generic.Dictionary<Tuple<int, int>, object>();
             public ConnectionState State { get; set; } = ConnectionState.Online;
             public event EventHandler<ConnectionStateEventArgs> ConnectionStateChanged;
             public ConnectionState GetConnectionState(object engineeringDevice) => this.State;
-            public CommunicationResult ReadParameter(object engineeringDevice, int parameterAddress, int parameterSubaddress) => new CommunicationResult(false, null, "no such parameter");
+            public CommunicationResult ReadParameter(object engineeringDevice, int parameterAddress, int parameterSubaddress) =>
+                this.Parameters.TryGetValue(Tuple.Create(parameterAddress, parameterSubaddress), out object value)
+                    ? new CommunicationResult(true, value, null)
+                    : new CommunicationResult(false, null, "no such parameter");
             public CommunicationResult WriteParameter(object engineeringDevice, int parameterAddress, int parameterSubaddress, object value, Type type) => new CommunicationResult(false, null, "read only");
             public CommunicationResult DownloadFile(object engineeringDevice, string filePath, BinaryReader reader, int length)
             {

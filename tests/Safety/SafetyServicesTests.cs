@@ -166,6 +166,37 @@ namespace Lanrovel.Tests.Safety
         }
 
         [Fact]
+        public void PlausibilityCheckInTheBackgroundPublishesItsResult()
+        {
+            using (var editor = CreateEditorWithParameterset())
+            using (var done = new System.Threading.ManualResetEventSlim())
+            {
+                PlausibilityCheckEvent published = null;
+                editor.EventAggregator.GetEvent<PlausibilityCheckEvent>().Subscribe(e => { published = e; done.Set(); });
+
+                editor.Get<IPlausibilityCheck>().StartPlausibilityCheck(editor.Get<ISafetyParameterManager>().ParameterValues);
+
+                Assert.True(done.Wait(TimeSpan.FromSeconds(10)));
+                Assert.True(published.IsPlausible);
+                Assert.Empty(published.PlausibilityMessages);
+            }
+        }
+
+        [Fact]
+        public void DeviceStrategyOfTheDeviceReadsItsName()
+        {
+            using (var editor = new SafetyEditorComposition())
+            {
+                editor.Adapter.Parameters[Tuple.Create(8193, 0)] = "Axis 1";
+
+                var strategy = (Lanrovel.Safety.Strategies.IDeviceInformation)editor.Get<IDeviceStrategyManager>().GetStrategy(editor.Device);
+
+                Assert.Equal("6907000", strategy.EncodedType);
+                Assert.Equal("Axis 1", strategy.DeviceName);
+            }
+        }
+
+        [Fact]
         public void ParameterCoderCodesAndDecodesValues()
         {
             using (var editor = CreateEditorWithParameterset())
