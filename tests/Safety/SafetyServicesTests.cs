@@ -245,6 +245,35 @@ namespace Lanrovel.Tests.Safety
         }
 
         [Fact]
+        public void InstallationIsValidUntilAnInstalledFileChanges()
+        {
+            var directory = new DirectoryInfo(Path.Combine(Path.GetTempPath(), "installation-" + Guid.NewGuid().ToString("N")));
+            directory.Create();
+            try
+            {
+                File.WriteAllText(Path.Combine(directory.FullName, "Module.dll"), "module");
+                using (var editor = new SafetyEditorComposition())
+                {
+                    var verification = editor.Get<IInstallationVerification>();
+                    Assert.False(verification.IsInstallationValid(directory).Success);
+
+                    verification.CreateValidationFile(directory);
+                    Assert.True(verification.IsInstallationValid(directory).Success);
+
+                    File.WriteAllText(Path.Combine(directory.FullName, "Module.dll"), "changed");
+                    var result = verification.IsInstallationValid(directory);
+
+                    Assert.False(result.Success);
+                    Assert.Equal("The file Module.dll was changed.", Assert.Single(result.Messages));
+                }
+            }
+            finally
+            {
+                directory.Delete(true);
+            }
+        }
+
+        [Fact]
         public void PasswordManagerExpiresTheLogOnWhenTheConnectionChanges()
         {
             using (var editor = new SafetyEditorComposition())
