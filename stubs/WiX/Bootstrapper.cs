@@ -68,7 +68,10 @@ namespace Microsoft.Tools.WindowsInstallerXml.Bootstrapper
         public int Status { get; protected set; }
     }
 
-    public class DetectCompleteEventArgs : StatusEventArgs { }
+    public class DetectCompleteEventArgs : StatusEventArgs
+    {
+        public DetectCompleteEventArgs(int status) { Status = status; }
+    }
     public class DetectRelatedBundleEventArgs : ResultEventArgs
     {
         public string ProductCode { get; protected set; }
@@ -77,46 +80,66 @@ namespace Microsoft.Tools.WindowsInstallerXml.Bootstrapper
         public bool PerMachine { get; protected set; }
         public Version Version { get; protected set; }
         public RelatedOperation Operation { get; protected set; }
+        public DetectRelatedBundleEventArgs(string productCode, RelationType relationType, string bundleTag, bool perMachine, Version version, RelatedOperation operation)
+        {
+            ProductCode = productCode; RelationType = relationType; BundleTag = bundleTag; PerMachine = perMachine; Version = version; Operation = operation;
+        }
     }
     public class DetectMsiFeatureEventArgs : ResultEventArgs
     {
+        public DetectMsiFeatureEventArgs(string packageId, string featureId, FeatureState state) { PackageId = packageId; FeatureId = featureId; State = state; }
         public string PackageId { get; protected set; }
         public string FeatureId { get; protected set; }
         public FeatureState State { get; protected set; }
     }
     public class DetectPackageCompleteEventArgs : StatusEventArgs
     {
+        public DetectPackageCompleteEventArgs(string packageId, int status, PackageState state) { PackageId = packageId; Status = status; State = state; }
         public string PackageId { get; protected set; }
         public PackageState State { get; protected set; }
     }
     public class DetectRelatedMsiPackageEventArgs : ResultEventArgs
     {
+        public DetectRelatedMsiPackageEventArgs(string packageId, string productCode, bool perMachine, Version version, RelatedOperation operation)
+        {
+            PackageId = packageId; ProductCode = productCode; PerMachine = perMachine; Version = version; Operation = operation;
+        }
         public string PackageId { get; protected set; }
         public string ProductCode { get; protected set; }
         public bool PerMachine { get; protected set; }
         public Version Version { get; protected set; }
         public RelatedOperation Operation { get; protected set; }
     }
-    public class PlanCompleteEventArgs : StatusEventArgs { }
+    public class PlanCompleteEventArgs : StatusEventArgs
+    {
+        public PlanCompleteEventArgs(int status) { Status = status; }
+    }
     public class PlanMsiFeatureEventArgs : ResultEventArgs
     {
+        public PlanMsiFeatureEventArgs(string packageId, string featureId, FeatureState state) { PackageId = packageId; FeatureId = featureId; State = state; }
         public string PackageId { get; protected set; }
         public string FeatureId { get; protected set; }
         public FeatureState State { get; set; }
     }
     public class PlanPackageBeginEventArgs : ResultEventArgs
     {
+        public PlanPackageBeginEventArgs(string packageId, RequestState state) { PackageId = packageId; State = state; }
         public string PackageId { get; protected set; }
         public RequestState State { get; set; }
     }
     public class ApplyBeginEventArgs : ResultEventArgs { }
     public class ApplyCompleteEventArgs : ResultEventArgs
     {
+        public ApplyCompleteEventArgs(int status, ApplyRestart restart) { Status = status; Restart = restart; }
         public int Status { get; protected set; }
         public ApplyRestart Restart { get; protected set; }
     }
     public class ExecuteMsiMessageEventArgs : ResultEventArgs
     {
+        public ExecuteMsiMessageEventArgs(string packageId, Microsoft.Deployment.WindowsInstaller.InstallMessage messageType, int displayParameters, string message, string[] data)
+        {
+            PackageId = packageId; MessageType = messageType; DisplayParameters = displayParameters; Message = message; Data = data;
+        }
         public string PackageId { get; protected set; }
         public Microsoft.Deployment.WindowsInstaller.InstallMessage MessageType { get; protected set; }
         public int DisplayParameters { get; protected set; }
@@ -125,17 +148,20 @@ namespace Microsoft.Tools.WindowsInstallerXml.Bootstrapper
     }
     public class ExecutePackageBeginEventArgs : ResultEventArgs
     {
+        public ExecutePackageBeginEventArgs(string packageId, bool shouldExecute) { PackageId = packageId; ShouldExecute = shouldExecute; }
         public string PackageId { get; protected set; }
         public bool ShouldExecute { get; protected set; }
     }
     public class ExecutePackageCompleteEventArgs : ResultEventArgs
     {
+        public ExecutePackageCompleteEventArgs(string packageId, int status, ApplyRestart restart) { PackageId = packageId; Status = status; Restart = restart; }
         public string PackageId { get; protected set; }
         public int Status { get; protected set; }
         public ApplyRestart Restart { get; protected set; }
     }
     public class ProgressEventArgs : ResultEventArgs
     {
+        public ProgressEventArgs(int progressPercentage, int overallPercentage) { ProgressPercentage = progressPercentage; OverallPercentage = overallPercentage; }
         public int ProgressPercentage { get; protected set; }
         public int OverallPercentage { get; protected set; }
     }

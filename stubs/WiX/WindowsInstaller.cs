@@ -9,4 +9,17 @@ namespace Microsoft.Deployment.WindowsInstaller
         ActionData = 0x09000000, Progress = 0x0A000000, CommonData = 0x0B000000, Initialize = 0x0C000000,
         Terminate = 0x0D000000, ShowDialog = 0x0E000000, RMFilesInUse = 0x19000000
     }
+
+    /// <summary>A feature of an installed product; the setup engine names the type only.</summary>
+    public class FeatureInstallation
+    {
+        public FeatureInstallation(string featureName, string productCode)
+        {
+            FeatureName = featureName;
+            ProductCode = productCode;
+        }
+
+        public string FeatureName { get; }
+        public string ProductCode { get; }
+    }
 }

@@ -32,6 +32,18 @@ namespace Lanrovel.Setup.Frame.Contracts.Gui
         /// <summary>
         /// Suppress logfile link.
         /// </summary>
-        SuppressLogfileLink = 0x08
+        SuppressLogfileLink = 0x08,
+
+        /// <summary>
+        /// The licence is not checked before installing.
+        /// </summary>
+        IgnoreLicenseCheck = 0x10,
+
+        // The names the engine and the wizard use for the options above.
+        NoLicense = SuppressLicense,
+        Advanced = SuppressAdvancedMode,
+        NoAdvanced = SuppressAdvancedMode,
+        NoReboot = SuppressRebootOptions,
+        HideProcessTools = SuppressLogfileLink
     }
 }

@@ -53,6 +53,12 @@ namespace Lanrovel.Setup.Frame.Contracts.Gui
         /// <summary>
         /// Ui is done.
         /// </summary>
-        Done
+        Done,
+
+        // The names the wizard uses for the views above.
+        DenyOldInstall = DenyOlderVersion,
+        RepairInstall = RemoveRepair,
+        ActionRepair = Advanced,
+        ProgressInfo = Progress
     }
 }

@@ -26,6 +26,13 @@ namespace Lanrovel.Setup.Frame.Contracts.License
         /// <summary>
         /// License is a keyed license (ok).
         /// </summary>
-        Keyed = 0x4
+        Keyed = 0x4,
+
+        /// <summary>
+        /// The names the licence access uses for the states above.
+        /// </summary>
+        Empty = None,
+        UserCompanyDefined = Named,
+        Regular = Keyed
     }
 }

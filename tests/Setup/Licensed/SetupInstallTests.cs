@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Lanrovel.Setup.Frame.Contracts;
+using Lanrovel.Setup.Frame.Contracts.License;
+using Lanrovel.Setup.Frame.Engine.Controller.WiX;
+using Lanrovel.Setup.Frame.Engine.Controller.WiX.Readers;
+using Lanrovel.Setup.Frame.HostExample;
+using Lanrovel.Setup.Frame.License;
+using Lanrovel.Setup.Plugin.Common;
+using Lanrovel.Setup.Plugin.EasyStarter;
+using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
+using Xunit;
+
+namespace Lanrovel.Tests.Setup
+{
+    /// <summary>The host example's path: the stand-in host creates the controller, which loads the plug-ins from their files.</summary>
+    public class SetupInstallTests
+    {
+        private static readonly string Folder = Path.Combine(Path.GetTempPath(), "LanrovelSetupTests");
+
+        [Fact]
+        public void InstallRunsThroughEachStateAndTheDebugLogPluginWritesItsFile()
+        {
+            var debugLog = Path.Combine(Path.GetTempPath(), "SetupDebugLog.txt");
+            File.Delete(debugLog);
+            var installed = new HashSet<string>();
+            var host = new SetupHost(new LicenseAccess(), LaunchAction.Install, Program.BundleVariables(Folder), installed);
+
+            host.Start();
+
+            Assert.Equal(ControllerState.QuitApplication, host.Controller.State);
+            Assert.Equal(InstallState.Absent, host.Controller.DetectedInstallationState);
+            Assert.True(host.Controller.License.State.HasFlag(LicenseState.Test));
+            // The permanent runtime, the product and its translation; the prerequisite is the host's.
+            Assert.Equal(new[] { "Engineering", "Engineering_de", "Runtime" }, installed.OrderBy(a => a));
+
+            var steps = File.ReadAllText(debugLog).Split(new[] { "##### " }, System.StringSplitOptions.RemoveEmptyEntries)
+                .Where(a => a.Contains(" ##### ")).Select(a => a.Split('\n'))
+                .Select(a => a[0].Split(' ').Last().Trim() + " " + a.First(l => l.StartsWith("State ")).Trim()).ToArray();
+            Assert.Equal(new[]
+            {
+                "OnStep1PreInitialize State Initializing", "OnStep2Initialized State Collected", "OnStep3LicenseChange State Collected",
+                "OnStep4PlanningComplete State Working", "OnStep6InstallationDone State FinalizeInstallation"
+            }, steps);
+        }
+
+        [Fact]
+        public void AnInvalidLicenceNumberIsRefused()
+        {
+            var access = new LicenseAccess();
+
+            Assert.Equal(LicenseNumberValidationResult.Invalid, access.ValidateLicenseNumber("1234-5678-9012"));
+            Assert.False(access.CreateLicense("User", "Company", "1234-5678-9012", false).State.HasFlag(LicenseState.Keyed));
+        }
+
+        [Fact]
+        public void TheCommonPluginCopiesAFolderTreeAndLogsEachFile()
+        {
+            var source = Path.Combine(Folder, "CopySource");
+            var target = Path.Combine(Folder, "CopyTarget");
+            if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
+            Directory.CreateDirectory(Path.Combine(source, "sub"));
+            File.WriteAllText(Path.Combine(source, "a.txt"), "a");
+            File.WriteAllText(Path.Combine(source, "sub", "b.txt"), "b");
+            var host = new SetupHost(new LicenseAccess(), LaunchAction.Install, Program.BundleVariables(Folder), new HashSet<string>());
+            var variables = new WiXVariables(host.Engine);
+            var controller = new WiXSetupController(host, new LicenseAccess(), variables, new WxlTranslations(variables.LocalisationFileName, SetupHost.WorkingFolder));
+            var log = new List<string>();
+            controller.LogReceived += (s, e) => log.Add(e.Entry.Message);
+
+            new FileCopy(new EasyStarterPlugin()).CopyDir(source, target, controller);
+
+            Assert.Equal("b", File.ReadAllText(Path.Combine(target, "sub", "b.txt")));
+            Assert.Equal(2, log.Count(a => a.StartsWith("EASY STARTER: Copy from")));
+            Assert.Equal(2, log.Count(a => a.StartsWith("EASY STARTER: Copied File")));
+        }
+    }
+}
