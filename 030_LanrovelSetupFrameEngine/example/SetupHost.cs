@@ -92,9 +92,9 @@ namespace Lanrovel.Setup.Frame.HostExample
             OnDetectComplete(new DetectCompleteEventArgs(0));
         }
 
-        internal Dictionary<string, RequestState> RaisePlan(IEnumerable<(string id, string[] features)> packages)
+        internal void RaisePlan(IEnumerable<(string id, string[] features)> packages, Dictionary<string, RequestState> plan)
         {
-            var plan = new Dictionary<string, RequestState>();
+            plan.Clear();
             foreach (var (id, features) in packages)
             {
                 var begin = new PlanPackageBeginEventArgs(id, RequestState.None);
@@ -103,7 +103,6 @@ namespace Lanrovel.Setup.Frame.HostExample
                 foreach (var f in features) OnPlanMsiFeature(new PlanMsiFeatureEventArgs(id, f, FeatureState.Unknown));
             }
             OnPlanComplete(new PlanCompleteEventArgs(0));
-            return plan;
         }
 
         internal void RaiseApply(Dictionary<string, RequestState> plan, ISet<string> installed)
@@ -146,7 +145,7 @@ namespace Lanrovel.Setup.Frame.HostExample
         {
             private readonly SetupHost host;
             private readonly ISet<string> installed;
-            private Dictionary<string, RequestState> plan = new Dictionary<string, RequestState>();
+            private readonly Dictionary<string, RequestState> plan = new Dictionary<string, RequestState>();
 
             public HostEngine(SetupHost host, IDictionary<string, string> variables, ISet<string> installed)
             {
@@ -171,7 +170,7 @@ namespace Lanrovel.Setup.Frame.HostExample
             }
 
             public override void Detect() { host.RaiseDetect(Packages, installed.Contains); }
-            public override void Plan(LaunchAction action) { plan = host.RaisePlan(Packages); }
+            public override void Plan(LaunchAction action) { host.RaisePlan(Packages, plan); }
             public override void Apply(IntPtr hwndParent) { host.RaiseApply(plan, installed); }
             public override void Quit(int exitCode) { host.Quit(exitCode); }
         }

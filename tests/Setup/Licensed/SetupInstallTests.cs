@@ -31,13 +31,14 @@ namespace Lanrovel.Tests.Setup
 
             Assert.Equal(ControllerState.QuitApplication, host.Controller.State);
             Assert.Equal(InstallState.Absent, host.Controller.DetectedInstallationState);
-            Assert.True(host.Controller.License.State.HasFlag(LicenseState.Test));
+            Assert.True(host.Controller.LicenseManager.IsTestLicenseRegistered);
             // The permanent runtime, the product and its translation; the prerequisite is the host's.
             Assert.Equal(new[] { "Engineering", "Engineering_de", "Runtime" }, installed.OrderBy(a => a));
 
-            var steps = File.ReadAllText(debugLog).Split(new[] { "##### " }, System.StringSplitOptions.RemoveEmptyEntries)
-                .Where(a => a.Contains(" ##### ")).Select(a => a.Split('\n'))
-                .Select(a => a[0].Split(' ').Last().Trim() + " " + a.First(l => l.StartsWith("State ")).Trim()).ToArray();
+            // Each step's block opens with a "#####" line naming the step and tells the controller's state.
+            var lines = File.ReadAllLines(debugLog);
+            var steps = lines.Select((l, i) => (l, i)).Where(a => a.l.StartsWith("#####"))
+                .Select(a => a.l.Split(' ').Last() + " " + lines.Skip(a.i).First(l => l.StartsWith("State "))).ToArray();
             Assert.Equal(new[]
             {
                 "OnStep1PreInitialize State Initializing", "OnStep2Initialized State Collected", "OnStep3LicenseChange State Collected",

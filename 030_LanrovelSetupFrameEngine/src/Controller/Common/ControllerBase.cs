@@ -155,12 +155,16 @@ namespace Lanrovel.Setup.Frame.Engine.Controller.Common
             ApplicationEnd?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>Registers the licence through the licence access and tells the plug-ins.</summary>
+        /// <summary>
+        /// Registers the licence through the licence access (a trial starts there) and keeps it as
+        /// entered for this setup; the plug-ins are told.
+        /// </summary>
         public virtual void SetLicense(ILicenseInfo lic)
         {
             try
             {
-                License = LicenseManager?.Register(lic);
+                LicenseManager?.Register(lic);
+                License = lic;
                 LicenseChanged?.Invoke(this, new LicenceChangedEventArgs(License));
                 RunPlugins(a => a.OnStep3LicenseChange(this));
             }

@@ -30,7 +30,7 @@ namespace Lanrovel.Setup.Frame.Engine.Controller.WiX.Readers
         {
             ConfigFilePath = file ?? Path.Combine(workingFolder ?? "", DefaultFileName);
             var rows = XDocument.Load(ConfigFilePath).Root.Elements().ToLookup(e => e.Name.LocalName);
-            string Attr(XElement e, string name) => e.Attribute(name)?.Value;
+            string Attr(XElement e, string name) => e?.Attribute(name)?.Value;
 
             var bundle = new Bundle();
             var props = rows["WixBundleProperties"].FirstOrDefault();
