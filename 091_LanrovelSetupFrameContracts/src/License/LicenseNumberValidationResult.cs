@@ -10,6 +10,11 @@ namespace Lanrovel.Setup.Frame.Contracts.License
         /// </summary>
         Invalid,
         Empty,
-        Valid
+        Valid,
+
+        // The names the setup wizard's licence key control uses.
+        IsModified = Invalid,
+        None = Empty,
+        Ok = Valid
     }
 }

@@ -33,6 +33,10 @@ namespace Lanrovel.Setup.Frame.Contracts.License
         /// </summary>
         Empty = None,
         UserCompanyDefined = Named,
-        Regular = Keyed
+        Regular = Keyed,
+
+        // The names the setup wizard uses.
+        TestVersion = Test,
+        Valid = Named
     }
 }

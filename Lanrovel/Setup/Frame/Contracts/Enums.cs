@@ -10,7 +10,7 @@ namespace Lanrovel.Setup.Frame.Contracts
     {
         Unknown, Obsolete, Absent, Cached, Present, Superseded,
         Undefined = Unknown, InstalledNewer = Obsolete, NewerInstalled = Obsolete, NotInstalled = Absent,
-        Installed = Present, Superseeded = Superseded
+        Installed = Present, Superseeded = Superseded, Broken = Cached
     }
 
     /// <summary>The state a package is asked to reach (WiX RequestState); None leaves the engine's default.</summary>
@@ -18,7 +18,7 @@ namespace Lanrovel.Setup.Frame.Contracts
     {
         None, ForceAbsent, Absent, Cache, Present, Repair,
         NONE = None, Default = None, Undefined = None, Force = ForceAbsent, Remove = Absent, RequestAbsent = Absent,
-        Cached = Cache, Install = Present, INSTALL = Present, RequestPresent = Present, RequestRepair = Repair
+        Cached = Cache, RevertToCache = Cache, RemoveCache = ForceAbsent, Obsolete = ForceAbsent, Install = Present, INSTALL = Present, RequestPresent = Present, RequestRepair = Repair
     }
 
     /// <summary>The state of an MSI feature (WiX FeatureState).</summary>
@@ -56,9 +56,6 @@ namespace Lanrovel.Setup.Frame.Contracts
 
     /// <summary>The bundle's build configuration, read by name.</summary>
     public enum BuildConfigurationType { Public, Debug, Release }
-
-    /// <summary>How versions are handled, a numeric bundle variable.</summary>
-    public enum VersionHandlingMode { Automatic, Manual }
 
     /// <summary>What the detected packages tell of the product on this machine.</summary>
     public enum InstallState

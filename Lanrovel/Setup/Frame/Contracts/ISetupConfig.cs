@@ -1,3 +1,4 @@
+using Lanrovel.Setup.Frame.Contracts.Gui;
 using Lanrovel.Setup.Frame.Contracts.License;
 
 namespace Lanrovel.Setup.Frame.Contracts
@@ -19,6 +20,8 @@ namespace Lanrovel.Setup.Frame.Contracts
         string SourcePath { get; }
         string TempFolder { get; }
         string ConfigurationFile { get; }
+        string Version { get; }
+        VersionHandlingMode VersionMode { get; }
         string PayloadPath { get; set; }
         string SourceLicenseFolder { get; }
         string TargetLicensePath { get; }

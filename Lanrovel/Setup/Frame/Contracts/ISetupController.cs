@@ -20,8 +20,6 @@ namespace Lanrovel.Setup.Frame.Contracts
         event EventHandler ApplicationEnd;
 
         string Company { get; }
-        string Version { get; }
-        VersionHandlingMode VersionMode { get; }
         ViewCompositionOptions SuppressUiFlags { get; }
         IMessageRepository Messages { get; }
         ILicenseAccess LicenseManager { get; }
@@ -31,7 +29,7 @@ namespace Lanrovel.Setup.Frame.Contracts
         void Initialize();
         void InstallNow();
         void Cancel();
-        void QuitApplication(ActionResultType result);
+        void QuitApplication(ActionResultType result = ActionResultType.Success);
         void SetInstallPath(string path);
         void SetLicense(ILicenseInfo license);
         void SetLicenseTermsAccepted(bool accepted);

@@ -1,9 +1,9 @@
 using System;
 using System.Text;
 
-namespace Lanrovel.Setup.Plugin.Common
+namespace Lanrovel.Setup.Frame.Contracts
 {
-    public static class ExceptionExtensions
+    public static class GlobalExtensions
     {
         /// <summary>The message of the exception and of each inner exception, one a line.</summary>
         public static string GetFullErrorMessage(this Exception ex)

@@ -1,0 +1,66 @@
+namespace Lanrovel.Setup.Frame.Gui.Content.Progress {
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    public class TextData {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        internal TextData() {
+        }
+        
+        public static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Lanrovel.Setup.Frame.Gui.Content.Progress.TextData", typeof(TextData).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        public static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+
+        public static string HeaderInstall {
+            get {
+                return ResourceManager.GetString("HeaderInstall", resourceCulture);
+            }
+        }
+
+        public static string HeaderMixed {
+            get {
+                return ResourceManager.GetString("HeaderMixed", resourceCulture);
+            }
+        }
+
+        public static string HeaderRemove {
+            get {
+                return ResourceManager.GetString("HeaderRemove", resourceCulture);
+            }
+        }
+
+        public static string HeaderRepair {
+            get {
+                return ResourceManager.GetString("HeaderRepair", resourceCulture);
+            }
+        }
+
+        public static string LabelStepnameStart {
+            get {
+                return ResourceManager.GetString("LabelStepnameStart", resourceCulture);
+            }
+        }
+    }
+}
