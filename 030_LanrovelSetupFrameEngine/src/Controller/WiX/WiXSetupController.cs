@@ -359,6 +359,7 @@ namespace Lanrovel.Setup.Frame.Engine.Controller.WiX
             // Content must be loaded before the detect handlers are attached, because every Phase1
             // handler looks up packages in Content.
             Content = reader.Read(null);
+            ConfigurationFile = reader.ConfigFilePath;
 
             if (BuildConfiguration == BuildConfigurationType.Debug)
             {
