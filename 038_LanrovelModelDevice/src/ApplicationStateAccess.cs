@@ -8,5 +8,6 @@ namespace Lanrovel.Model.Device
         None = 0,
         Read = 1,
         ReadWrite = 2,
+        NotAvailable = None,
     }
 }

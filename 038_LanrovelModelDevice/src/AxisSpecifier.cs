@@ -8,5 +8,6 @@ namespace Lanrovel.Model.Device
         SingleAxis = 0,
         AxisA,
         AxisB,
+        Axis_1 = SingleAxis,
     }
 }

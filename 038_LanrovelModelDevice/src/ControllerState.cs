@@ -8,5 +8,6 @@ namespace Lanrovel.Model.Device
         Unknown = 0,
         Disabled = 1,
         Enabled = 2,
+        None = Unknown,
     }
 }

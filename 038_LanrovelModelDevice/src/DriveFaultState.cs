@@ -13,5 +13,6 @@ namespace Lanrovel.Model.Device
         Unknown = 0,
         Fault = 1,
         NoFault = 2,
+        NoIssue = 3,
     }
 }

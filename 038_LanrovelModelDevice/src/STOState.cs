@@ -8,5 +8,6 @@ namespace Lanrovel.Model.Device
         Unknown = 0,
         Inactive = 1,
         Active = 2,
+        NotSupported = 3,
     }
 }

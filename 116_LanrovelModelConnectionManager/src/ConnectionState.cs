@@ -7,6 +7,8 @@ namespace Lanrovel.Model.ConnectionManager
     {
         NotConnected = 0,
         Ok,
-        Error
+        Error,
+        Offline = NotConnected,
+        Connected = Ok
     }
 }

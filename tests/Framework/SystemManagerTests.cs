@@ -19,8 +19,9 @@ namespace Lanrovel.Tests.Framework
         {
             SystemManager.Initialize(null, false);
             var folder = Path.GetDirectoryName(typeof(SystemManagerFixture).Assembly.Location);
-            SystemManager.LoadImplementations(folder, null);
+            // The tests' own components first, so that the program's implementations replace any test double of the same service.
             SystemManager.RegisterComponents(typeof(SystemManagerFixture).Assembly);
+            SystemManager.LoadImplementations(folder, null);
             SystemManager.Startup();
         }
     }

@@ -1,0 +1,16 @@
+using DorsaVo;
+using Lanrovel.Model.Device;
+
+namespace Lanrovel.Implementations.ProjectManager
+{
+    /// <summary>
+    /// A device module of the project, below the device whose slot holds it.
+    /// </summary>
+    internal class DeviceModule : ProjectElement, IDeviceModule
+    {
+        public DeviceModule(LXDDeviceModuleBase lxdDeviceModule)
+            : base(lxdDeviceModule.ElementName)
+        {
+        }
+    }
+}

@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Lanrovel.Engineering;
+using Lanrovel.Model.ProjectManager;
+using Lanrovel.Services.ProjectManager;
+
+namespace Lanrovel.Implementations.ProjectManager
+{
+    /// <summary>
+    /// Holds the current project's element tree and, for every element, the data elements the
+    /// services keep with it (one instance per data element type, created on first request).
+    /// </summary>
+    [Component]
+    internal class ProjectManagerComponent : IProjectManager
+    {
+        private readonly object sync = new object();
+        private readonly Dictionary<IProjectElement, IProjectElement> parents = new Dictionary<IProjectElement, IProjectElement>();
+        private readonly Dictionary<IProjectElement, List<IProjectElement>> children = new Dictionary<IProjectElement, List<IProjectElement>>();
+        private readonly Dictionary<IProjectElement, Dictionary<Type, IDataElement>> dataElements = new Dictionary<IProjectElement, Dictionary<Type, IDataElement>>();
+
+        public ProjectManagerComponent()
+        {
+            this.CurrentProject = new Project("Project");
+        }
+
+        public IProject CurrentProject { get; private set; }
+
+        public event EventHandler<ProjectElementEventArgs> ProjectElementAdded;
+
+        public event EventHandler<ProjectElementsEventArgs> ProjectElementsRemoved;
+
+        public ReadOnlyCollection<T> GetElementsByType<T>(IProjectElement parent, bool recursive) where T : class
+        {
+            var result = new List<T>();
+            lock (this.sync)
+            {
+                this.CollectElements(parent, recursive, result);
+            }
+            return new ReadOnlyCollection<T>(result);
+        }
+
+        public IProjectElement GetParent(IProjectElement projectElement)
+        {
+            lock (this.sync)
+            {
+                this.parents.TryGetValue(projectElement, out var parent);
+                return parent;
+            }
+        }
+
+        public void Insert(IProjectElement parent, IProjectElement projectElement)
+        {
+            if (parent == null)
+            {
+                throw new ArgumentNullException("parent");
+            }
+            if (projectElement == null)
+            {
+                throw new ArgumentNullException("projectElement");
+            }
+            lock (this.sync)
+            {
+                this.parents[projectElement] = parent;
+                if (!this.children.TryGetValue(parent, out var list))
+                {
+                    this.children[parent] = list = new List<IProjectElement>();
+                }
+                list.Add(projectElement);
+            }
+            this.ProjectElementAdded?.Invoke(this, new ProjectElementEventArgs(projectElement));
+        }
+
+        public void Remove(IProjectElement projectElement)
+        {
+            this.Remove(new[] { projectElement });
+        }
+
+        public void Remove(IEnumerable<IProjectElement> projectElements)
+        {
+            var removed = projectElements.ToList();
+            lock (this.sync)
+            {
+                foreach (var projectElement in removed)
+                {
+                    this.RemoveSubtree(projectElement);
+                }
+            }
+            this.ProjectElementsRemoved?.Invoke(this, new ProjectElementsEventArgs(removed));
+        }
+
+        public void SetDisplayName(IProjectElement projectElement, string displayName)
+        {
+            if (projectElement is ProjectElement element)
+            {
+                element.DisplayName = displayName;
+            }
+        }
+
+        public T GetDataElement<T>(IProjectElement projectElement) where T : class, IDataElement, new()
+        {
+            if (projectElement == null)
+            {
+                throw new ArgumentNullException("projectElement");
+            }
+            lock (this.sync)
+            {
+                if (!this.dataElements.TryGetValue(projectElement, out var elements))
+                {
+                    this.dataElements[projectElement] = elements = new Dictionary<Type, IDataElement>();
+                }
+                if (!elements.TryGetValue(typeof(T), out var dataElement))
+                {
+                    dataElement = new T();
+                    dataElement.Initialize(projectElement);
+                    elements[typeof(T)] = dataElement;
+                }
+                return (T)dataElement;
+            }
+        }
+
+        private void CollectElements<T>(IProjectElement parent, bool recursive, List<T> result) where T : class
+        {
+            if (!this.children.TryGetValue(parent, out var list))
+            {
+                return;
+            }
+            foreach (var child in list)
+            {
+                if (child is T element)
+                {
+                    result.Add(element);
+                }
+                if (recursive)
+                {
+                    this.CollectElements(child, true, result);
+                }
+            }
+        }
+
+        private void RemoveSubtree(IProjectElement projectElement)
+        {
+            if (this.children.TryGetValue(projectElement, out var list))
+            {
+                foreach (var child in list.ToList())
+                {
+                    this.RemoveSubtree(child);
+                }
+                this.children.Remove(projectElement);
+            }
+            if (this.parents.TryGetValue(projectElement, out var parent))
+            {
+                this.children[parent].Remove(projectElement);
+                this.parents.Remove(projectElement);
+            }
+            this.dataElements.Remove(projectElement);
+        }
+    }
+}

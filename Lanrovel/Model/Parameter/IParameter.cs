@@ -1,0 +1,10 @@
+namespace Lanrovel.Model.Parameter
+{
+    /// <summary>
+    /// A parameter of a device.
+    /// </summary>
+    public interface IParameter
+    {
+        ParameterId Id { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Lanrovel.Model.Parameter
+{
+    /// <summary>
+    /// The result of a parameter access.
+    /// </summary>
+    public interface IParameterResult
+    {
+        IParameterValue ParameterValue { get; }
+    }
+}

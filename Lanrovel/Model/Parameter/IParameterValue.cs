@@ -1,0 +1,12 @@
+namespace Lanrovel.Model.Parameter
+{
+    /// <summary>
+    /// A value of a parameter.
+    /// </summary>
+    public interface IParameterValue
+    {
+        IParameter Parameter { get; }
+
+        string ValueText { get; }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using Lanrovel.Engineering;
+using Lanrovel.Model.ProjectManager;
+
+namespace Lanrovel.Services.ProjectManager
+{
+    /// <summary>
+    /// The project's element tree and the data elements stored with each element.
+    /// </summary>
+    [Service]
+    public interface IProjectManager
+    {
+        IProject CurrentProject { get; }
+
+        ReadOnlyCollection<T> GetElementsByType<T>(IProjectElement parent, bool recursive) where T : class;
+
+        IProjectElement GetParent(IProjectElement projectElement);
+
+        void Insert(IProjectElement parent, IProjectElement projectElement);
+
+        void Remove(IProjectElement projectElement);
+
+        void Remove(IEnumerable<IProjectElement> projectElements);
+
+        void SetDisplayName(IProjectElement projectElement, string displayName);
+
+        T GetDataElement<T>(IProjectElement projectElement) where T : class, IDataElement, new();
+
+        event EventHandler<ProjectElementEventArgs> ProjectElementAdded;
+
+        event EventHandler<ProjectElementsEventArgs> ProjectElementsRemoved;
+    }
+}

@@ -1,0 +1,189 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using DorsaVo;
+using Lanrovel.AddIn.DeviceI500Base;
+using Lanrovel.AddIn.DeviceI700Base;
+using Lanrovel.AddIn.DeviceI900Base;
+using Lanrovel.Engineering;
+using Lanrovel.Model.Device;
+using Lanrovel.Services.Device;
+using Lanrovel.Services.ProjectManager;
+using Lanrovel.SystemFacade.Device;
+using LanrovelDocumentPackage;
+using Xunit;
+
+namespace Lanrovel.Tests.Device
+{
+    /// <summary>
+    /// A controller state strategy that a test description names; it counts its reads.
+    /// </summary>
+    [StrategyComponent("TestControllerState")]
+    public class TestControllerStateStrategy : Lanrovel.Strategies.Device.IControllerState
+    {
+        public IDevice Device { get; set; }
+
+        public int Reads { get; private set; }
+
+        public bool HasControllerState => true;
+
+        public IControllerStateResult ReadControllerState()
+        {
+            this.Reads++;
+            return new ControllerStateResult(ControllerState.Enabled, null);
+        }
+
+        public IControllerStateResult SetControllerState(ControllerState controllerState)
+        {
+            return new ControllerStateResult(controllerState, null);
+        }
+    }
+
+    [Collection("SystemManager")]
+    public class DeviceServicesTests
+    {
+        private static readonly string Folder = Path.GetDirectoryName(typeof(DeviceServicesTests).Assembly.Location);
+
+        public DeviceServicesTests()
+        {
+            // The program sets its language at start; the shared fixture leaves cultures alone.
+            if (CultureManager.Language == null)
+            {
+                CultureManager.Language = CultureInfo.GetCultureInfo("en-US");
+            }
+        }
+
+        /// <summary>
+        /// The shipped simulated drive's main document, changed by the test and made a description
+        /// through the program's LXD description manager.
+        /// </summary>
+        private static IDeviceDescription Description(string encodedType, string controllerStateStrategy = null)
+        {
+            var ldp = new LDP();
+            ldp.Open(Path.Combine(Folder, "LDP", "SimulatedDrive.ldp"), FileAccess.Read);
+            var lxd = ldp.GetMainDocument("SimulatedDrive.lxd");
+            ldp.Close();
+            lxd.Device.Identity.LanrovelSoftwareIdentification.EncodedType = encodedType;
+            if (controllerStateStrategy != null)
+            {
+                var strategy = new LXDStrategy(new LXDStrategyList(lxd.Device)) { Name = "IControllerState" };
+                new LXDImplementation(strategy) { Name = controllerStateStrategy };
+            }
+            return (IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
+        }
+
+        private static IDevice Device(string encodedType, string controllerStateStrategy = null)
+        {
+            return SystemManager.GetService<IDeviceManager>().CreateDevice(Description(encodedType, controllerStateStrategy));
+        }
+
+        [Fact]
+        public void ShippedDescriptionIsFoundByEncodedTypeAndCreatesADevice()
+        {
+            var descriptionManager = SystemManager.GetService<IDescriptionManager>();
+            descriptionManager.LoadDescriptionIndex();
+
+            var description = descriptionManager.DeviceDescriptions.Single(d => d.Identity.EncodedType == "SIMDRV");
+            Assert.True(description.IsPreview);
+            Assert.Equal(new Version(1, 0, 0, 0), description.Identity.Version);
+            Assert.Equal("SimulatedDrive.ldp", descriptionManager.GetDescriptionFile(description).Name);
+
+            var deviceManager = SystemManager.GetService<IDeviceManager>();
+            var device = deviceManager.CreateDevice(description);
+            Assert.False(description.IsPreview);
+            Assert.Equal("SIMDRV", descriptionManager.GetDescription(device).Identity.EncodedType);
+            Assert.Equal("Simulated drive", device.DisplayName);
+            Assert.NotNull(SystemManager.GetService<ILxdDescriptionManager>().GetLxd(device).CodeList);
+        }
+
+        [Fact]
+        public void DeviceManagerFollowsTheProjectsDevices()
+        {
+            var deviceManager = SystemManager.GetService<IDeviceManager>();
+            var projectManager = SystemManager.GetService<IProjectManager>();
+            var device = Device("SIMDRV");
+            IDevice added = null, removed = null;
+            deviceManager.DeviceAdded += (s, e) => added = e.Device;
+            deviceManager.DevicesRemoved += (s, e) => removed = e.Devices.Single();
+
+            projectManager.Insert(projectManager.CurrentProject, device);
+            Assert.Same(device, added);
+            Assert.Contains(device, deviceManager.Devices);
+
+            // Without a device name strategy the device has no name to read or write.
+            Assert.False(deviceManager.SupportsDeviceName(device));
+            Assert.Equal(string.Empty, deviceManager.GetDeviceName(device));
+            Assert.False(deviceManager.SetDeviceName(device, "Axis"));
+
+            deviceManager.DeleteDevice(device);
+            Assert.Same(device, removed);
+            Assert.DoesNotContain(device, deviceManager.Devices);
+        }
+
+        [Fact]
+        public void StrategyManagerPicksTheStrategyTheDescriptionNames()
+        {
+            SystemManager.RegisterStrategyComponents(typeof(TestControllerStateStrategy).Assembly);
+            var strategyManager = SystemManager.GetService<IDeviceStrategyManager>();
+            var device = Device("SIMDRV", "TestControllerState");
+
+            var strategy = strategyManager.GetStrategy<Lanrovel.Strategies.Device.IControllerState>(device);
+            Assert.IsType<TestControllerStateStrategy>(strategy);
+            Assert.Same(device, strategy.Device);
+            // A type the description names no implementation for, and a name nothing is registered under.
+            Assert.Null(strategyManager.GetStrategy<Lanrovel.Strategies.Device.ISTOState>(device));
+            Assert.Null(strategyManager.GetStrategy<Lanrovel.Strategies.Device.IControllerState>(Device("SIMDRV", "Unknown")));
+        }
+
+        [Fact]
+        public void ControllerStateIsReadThroughTheStrategyAndCachedFromNotifications()
+        {
+            SystemManager.RegisterStrategyComponents(typeof(TestControllerStateStrategy).Assembly);
+            var controllerState = SystemManager.GetService<IControllerState>();
+            var device = Device("SIMDRV", "TestControllerState");
+
+            Assert.True(controllerState.HasControllerState(device));
+            var read = controllerState.GetControllerState(device, true);
+            Assert.Equal(ControllerState.Enabled, read.Result);
+            Assert.False(read.HasError);
+
+            ControllerStateEventArgs changed = null;
+            controllerState.ControllerStateChanged += (s, e) => changed = e;
+            SystemManager.GetService<IControllerStateNotification>().NotifyControllerStateChanged(device, ControllerState.Disabled);
+            Assert.Same(device, changed.Device);
+            Assert.Equal(ControllerState.Disabled, controllerState.GetControllerState(device, true).Result);
+            Assert.Equal(ControllerState.Enabled, controllerState.GetControllerState(device, false).Result);
+            Assert.Throws<InvalidOperationException>(() => controllerState.SetControllerState(device, ControllerState.None));
+
+            // A device whose description names no controller state strategy.
+            var plain = Device("SIMDRV");
+            Assert.False(controllerState.HasControllerState(plain));
+            var none = controllerState.GetControllerState(plain, false);
+            Assert.Equal(ControllerState.None, none.Result);
+            Assert.True(none.HasError);
+        }
+
+        [Fact]
+        public void FamilyHelpersTellTheirDevicesFromOthers()
+        {
+            var simulated = Device("SIMDRV");
+            Assert.False(I500EncodedTypeEquator.Isi500(simulated));
+            Assert.False(I900EncodedTypeEquator.IsI900(simulated));
+            Assert.False(new I700EncodedTypeEquator().IsI700(simulated));
+
+            Assert.True(I500EncodedTypeEquator.Isi500(Device("IOFW51AB")));
+            Assert.False(I500EncodedTypeEquator.Isi500Protec(Device("IOFW51AB")));
+            Assert.True(I500EncodedTypeEquator.Isi500Protec(Device("IOFW55AB")));
+
+            Assert.True(I900EncodedTypeEquator.IsI900(Device("1900#01")));
+            Assert.False(I900EncodedTypeEquator.IsI900ExtendedSafety(Device("1900#01")));
+            Assert.True(I900EncodedTypeEquator.IsI900ExtendedSafety(Device("1900#11")));
+
+            var i700 = new I700EncodedTypeEquator();
+            Assert.True(i700.IsI700(Device("69070001")));
+            Assert.False(i700.IsDoubleAxis(Device("69070001")));
+            Assert.True(i700.IsDoubleAxis(Device("69070002")));
+        }
+    }
+}
