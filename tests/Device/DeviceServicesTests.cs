@@ -165,6 +165,49 @@ namespace Lanrovel.Tests.Device
         }
 
         [Fact]
+        public void StateServicesWithoutAStrategyReportSoAndKeepWhatTheyAreNotified()
+        {
+            var device = Device("SIMDRV");
+
+            var sto = SystemManager.GetService<ISTOState>();
+            Assert.False(sto.HasSTOState(device));
+            var stoRead = sto.GetSTOState(device, true);
+            Assert.True(stoRead.HasError);
+            Assert.Equal(STOState.NotSupported, stoRead.Result[AxisSpecifier.SingleAxis]);
+            SystemManager.GetService<ISTOStateNotification>().NotifySTOStateChanged(device, new AxisSTOState { AxisSpecifier = AxisSpecifier.AxisB, State = STOState.Active });
+            Assert.Equal(STOState.Active, sto.GetSTOState(device, true).Result[AxisSpecifier.AxisB]);
+
+            var driveFault = SystemManager.GetService<IDriveFaultState>();
+            Assert.False(driveFault.HasDriveFaultState(device));
+            Assert.Equal(DriveFaultState.NoIssue, driveFault.GetDriveFaultState(device, true).Result[AxisSpecifier.Axis_1]);
+            SystemManager.GetService<IDriveFaultNotification>().NotifyDriveFaultStateChanged(device, new AxisDriveFaultState { AxisSpecifier = AxisSpecifier.AxisA, State = DriveFaultState.Fault });
+            Assert.Equal(DriveFaultState.Fault, driveFault.GetDriveFaultState(device, true).Result[AxisSpecifier.AxisA]);
+
+            var applicationState = SystemManager.GetService<IApplicationState>();
+            Assert.Equal(ApplicationStateAccess.NotAvailable, applicationState.HasApplicationState(device));
+            Assert.Equal(ApplicationState.None, applicationState.GetApplicationState(device, false).Result);
+            SystemManager.GetService<IApplicationStateNotification>().NotifyApplicationStateChanged(device, ApplicationState.Running);
+            Assert.Equal(ApplicationState.Running, applicationState.GetApplicationState(device, true).Result);
+
+            // The first product code a device reports is its own; a later different one is a mismatch.
+            var productCode = SystemManager.GetService<IProductCode>();
+            var notification = SystemManager.GetService<IProductCodeNotification>();
+            ProductCodeEventArgs changed = null;
+            productCode.ProductCodeChanged += (s, e) => changed = e;
+            notification.NotifyProductCodeChanged(device, "A1");
+            Assert.Null(changed);
+            Assert.False(productCode.HasProductCodeMismatch(device));
+            notification.NotifyProductCodeChanged(device, "B2");
+            Assert.Equal("B2", changed.ProductCode);
+            Assert.True(productCode.HasProductCodeMismatch(device));
+            Assert.Equal(0x234u, productCode.GetTANumberFromProductCode(0xF234));
+
+            Assert.False(SystemManager.GetService<IResetError>().CanResetError(device));
+            Assert.False(SystemManager.GetService<IResetError>().ResetError(device, 1));
+            Assert.False(SystemManager.GetService<IOpticalTracking>().HasOpticalTracking(device));
+        }
+
+        [Fact]
         public void FamilyHelpersTellTheirDevicesFromOthers()
         {
             var simulated = Device("SIMDRV");
