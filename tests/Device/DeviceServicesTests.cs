@@ -165,6 +165,41 @@ namespace Lanrovel.Tests.Device
         }
 
         [Fact]
+        public void ModuleIsInsertedIntoASlotOfTheDevice()
+        {
+            var ldp = new LDP();
+            ldp.Open(Path.Combine(Folder, "LDP", "SimulatedDrive.ldp"), FileAccess.Read);
+            var lxd = ldp.GetMainDocument("SimulatedDrive.lxd");
+            ldp.Close();
+            var slot = new LXDSlot(new LXDSlotList(lxd.Device)) { SlotName = "Fieldbus%SlotIndex%", SlotType = "Fieldbus" };
+            slot.AddAttribute("Multiple", "true");
+            slot.AddAttribute("MaxCount", "2");
+            var lxdModule = new LXDPassiveDeviceModule(new LXDPassiveDeviceModuleList(lxd.Device)) { SlotType = "Fieldbus" };
+            new LXDLanrovelSoftwareIdentification(new LXDIdentity(lxdModule)) { EncodedType = "SIMBUS", Version = "01.00.00.00" };
+
+            var descriptionManager = SystemManager.GetService<IDescriptionManager>();
+            descriptionManager.LoadDescriptionIndex();
+            var description = (IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
+            var device = SystemManager.GetService<IDeviceManager>().CreateDevice(description);
+            var moduleManager = SystemManager.GetService<IDeviceModuleManager>();
+
+            var slots = moduleManager.GetSlots(device);
+            Assert.Equal(new[] { "Fieldbus[1]", "Fieldbus[2]" }, slots.Select(s => s.Id));
+            Assert.Equal(2, slots[1].Offset);
+            var moduleDescription = descriptionManager.GetDeviceModuleDescriptions(description).Single();
+            Assert.Equal("SIMBUS", moduleDescription.Identity.EncodedType);
+            Assert.False(moduleDescription.IsActiveModule);
+
+            var module = moduleManager.InsertDeviceModule(moduleDescription, slots[1]);
+            Assert.Same(module, moduleManager.GetDeviceModule(slots[1]));
+            Assert.Equal("Fieldbus[2]", moduleManager.GetSlot(module).Id);
+            Assert.Same(device, moduleManager.GetDevice(module));
+            Assert.Contains(module, moduleManager.GetDeviceModules(device));
+            Assert.Same(moduleDescription, descriptionManager.GetDescription(module));
+            Assert.Same(lxdModule, SystemManager.GetService<ILxdDescriptionManager>().GetLxd(module));
+        }
+
+        [Fact]
         public void StateServicesWithoutAStrategyReportSoAndKeepWhatTheyAreNotified()
         {
             var device = Device("SIMDRV");
