@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -8,6 +9,7 @@ using Lanrovel.AddIn.DeviceI700Base;
 using Lanrovel.AddIn.DeviceI900Base;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.ProjectManager;
 using Lanrovel.SystemFacade.Device;
@@ -40,6 +42,38 @@ namespace Lanrovel.Tests.Device
         }
     }
 
+    /// <summary>
+    /// A device name strategy that a test description names; it keeps the names "in the devices".
+    /// </summary>
+    [StrategyComponent("TestDeviceName")]
+    public class TestDeviceNameStrategy : Lanrovel.Strategies.Device.IDeviceName
+    {
+        public static readonly Dictionary<IDevice, string> Names = new Dictionary<IDevice, string>();
+
+        public static ParameterValueDataSource? LastSource { get; private set; }
+
+        public IDevice Device { get; set; }
+
+        public bool HasDeviceName => true;
+
+        public IResult<IDevice, string> ReadDeviceName(ParameterValueDataSource? dataSource)
+        {
+            LastSource = dataSource;
+            return new Result<IDevice, string>(this.Device, Names[this.Device]);
+        }
+
+        public IResult<IDevice, bool> WriteDeviceName(string deviceName)
+        {
+            Names[this.Device] = deviceName;
+            return new Result<IDevice, bool>(this.Device, true);
+        }
+
+        public IParameter GetDeviceNameParameter()
+        {
+            return null;
+        }
+    }
+
     [Collection("SystemManager")]
     public class DeviceServicesTests
     {
@@ -58,24 +92,25 @@ namespace Lanrovel.Tests.Device
         /// The shipped simulated drive's main document, changed by the test and made a description
         /// through the program's LXD description manager.
         /// </summary>
-        private static IDeviceDescription Description(string encodedType, string controllerStateStrategy = null)
+        private static IDeviceDescription Description(string encodedType, params string[] strategies)
         {
             var ldp = new LDP();
             ldp.Open(Path.Combine(Folder, "LDP", "SimulatedDrive.ldp"), FileAccess.Read);
             var lxd = ldp.GetMainDocument("SimulatedDrive.lxd");
             ldp.Close();
             lxd.Device.Identity.LanrovelSoftwareIdentification.EncodedType = encodedType;
-            if (controllerStateStrategy != null)
+            // Each strategy is given as "interface name:implementation name".
+            var strategyList = strategies.Length > 0 ? new LXDStrategyList(lxd.Device) : null;
+            foreach (var names in strategies.Select(s => s.Split(':')))
             {
-                var strategy = new LXDStrategy(new LXDStrategyList(lxd.Device)) { Name = "IControllerState" };
-                new LXDImplementation(strategy) { Name = controllerStateStrategy };
+                new LXDImplementation(new LXDStrategy(strategyList) { Name = names[0] }) { Name = names[1] };
             }
             return (IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
         }
 
-        private static IDevice Device(string encodedType, string controllerStateStrategy = null)
+        private static IDevice Device(string encodedType, params string[] strategies)
         {
-            return SystemManager.GetService<IDeviceManager>().CreateDevice(Description(encodedType, controllerStateStrategy));
+            return SystemManager.GetService<IDeviceManager>().CreateDevice(Description(encodedType, strategies));
         }
 
         [Fact]
@@ -122,18 +157,45 @@ namespace Lanrovel.Tests.Device
         }
 
         [Fact]
+        public void DeviceNameIsReadOnceAndWrittenThroughTheStrategy()
+        {
+            SystemManager.RegisterStrategyComponents(typeof(TestDeviceNameStrategy).Assembly);
+            var deviceManager = SystemManager.GetService<IDeviceManager>();
+            var device = Device("SIMDRV", "IDeviceName:TestDeviceName");
+            TestDeviceNameStrategy.Names[device] = "Drive";
+            var renamed = 0;
+            deviceManager.DeviceDisplayNameChanged += (s, e) => renamed += e.Device == device ? 1 : 0;
+
+            Assert.True(deviceManager.SupportsDeviceName(device));
+            Assert.Equal("Drive", deviceManager.GetDeviceName(device));
+            // The test's connection manager reports the device offline, so the project value is read.
+            Assert.Equal(ParameterValueDataSource.OfflineOnly, TestDeviceNameStrategy.LastSource);
+            Assert.Equal("Drive", device.DisplayName);
+            TestDeviceNameStrategy.Names[device] = "Renamed in the device";
+            Assert.Equal("Drive", deviceManager.GetDeviceName(device));
+
+            Assert.True(deviceManager.SetDeviceName(device, "Axis 1"));
+            Assert.Equal("Axis 1", TestDeviceNameStrategy.Names[device]);
+            Assert.Equal("Axis 1", device.DisplayName);
+            TestDeviceNameStrategy.Names[device] = "Renamed in the device";
+            deviceManager.RefreshDeviceName(device);
+            Assert.Equal("Renamed in the device", deviceManager.GetDeviceName(device));
+            Assert.Equal(3, renamed);
+        }
+
+        [Fact]
         public void StrategyManagerPicksTheStrategyTheDescriptionNames()
         {
             SystemManager.RegisterStrategyComponents(typeof(TestControllerStateStrategy).Assembly);
             var strategyManager = SystemManager.GetService<IDeviceStrategyManager>();
-            var device = Device("SIMDRV", "TestControllerState");
+            var device = Device("SIMDRV", "IControllerState:TestControllerState");
 
             var strategy = strategyManager.GetStrategy<Lanrovel.Strategies.Device.IControllerState>(device);
             Assert.IsType<TestControllerStateStrategy>(strategy);
             Assert.Same(device, strategy.Device);
             // A type the description names no implementation for, and a name nothing is registered under.
             Assert.Null(strategyManager.GetStrategy<Lanrovel.Strategies.Device.ISTOState>(device));
-            Assert.Null(strategyManager.GetStrategy<Lanrovel.Strategies.Device.IControllerState>(Device("SIMDRV", "Unknown")));
+            Assert.Null(strategyManager.GetStrategy<Lanrovel.Strategies.Device.IControllerState>(Device("SIMDRV", "IControllerState:Unknown")));
         }
 
         [Fact]
@@ -141,7 +203,7 @@ namespace Lanrovel.Tests.Device
         {
             SystemManager.RegisterStrategyComponents(typeof(TestControllerStateStrategy).Assembly);
             var controllerState = SystemManager.GetService<IControllerState>();
-            var device = Device("SIMDRV", "TestControllerState");
+            var device = Device("SIMDRV", "IControllerState:TestControllerState");
 
             Assert.True(controllerState.HasControllerState(device));
             var read = controllerState.GetControllerState(device, true);
