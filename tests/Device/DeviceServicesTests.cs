@@ -133,6 +133,37 @@ namespace Lanrovel.Tests.Device
         }
 
         [Fact]
+        public void DataFilesAreExportedFromTheDevicesPackage()
+        {
+            // A package of the simulated drive with two data files beside its main document.
+            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            var shipped = new LDP();
+            shipped.Open(Path.Combine(Folder, "LDP", "SimulatedDrive.ldp"), FileAccess.Read);
+            var structure = shipped.ExportLXDFileStructure("SimulatedDrive.lxd", Path.Combine(folder, "source"));
+            shipped.Close();
+            foreach (var name in new[] { "Motor.bin", "Readme.txt" })
+            {
+                File.WriteAllText(Path.Combine(folder, "source", name), name);
+                structure.DataFilePathList.Add(Path.Combine(folder, "source", name));
+            }
+            var ldp = new LDP();
+            ldp.Create(Path.Combine(folder, "WithData.ldp"), "LDP/Device");
+            ldp.Add(structure);
+            ldp.Close();
+
+            ldp.Open(Path.Combine(folder, "WithData.ldp"), FileAccess.Read);
+            var lxdDescriptionManager = SystemManager.GetService<ILxdDescriptionManager>();
+            var device = SystemManager.GetService<IDeviceManager>().CreateDevice(lxdDescriptionManager.CreateDeviceDescription(ldp));
+            ldp.Close();
+
+            var exported = lxdDescriptionManager.ExportDataFilesFromRelatedLDP(device, @"\.bin$", Path.Combine(folder, "target"));
+            Assert.Equal(new[] { Path.Combine(folder, "target", "Motor.bin") }, exported);
+            Assert.Equal("Motor.bin", File.ReadAllText(exported[0]));
+            Assert.Null(lxdDescriptionManager.ExportDataFilesFromRelatedLDP(device, @"\.hex$", Path.Combine(folder, "target")));
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void DeviceManagerFollowsTheProjectsDevices()
         {
             var deviceManager = SystemManager.GetService<IDeviceManager>();
