@@ -293,6 +293,25 @@ namespace Lanrovel.Tests.Device
         }
 
         [Fact]
+        public void ApplicationIsInsertedBelowItsDevice()
+        {
+            var lxd = new LXD();
+            var lxdApplication = new LXDApplication(lxd);
+            var description = (IApplicationDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
+            var device = Device("SIMDRV");
+            var applicationManager = SystemManager.GetService<IApplicationManager>();
+            Assert.Null(applicationManager.GetApplication(device));
+
+            var application = applicationManager.InsertApplication(description, device);
+            Assert.Same(application, applicationManager.GetApplication(device));
+            Assert.Same(device, applicationManager.GetDevice(application));
+            Assert.Same(description, SystemManager.GetService<IDescriptionManager>().GetDescription(application));
+            Assert.Same(lxdApplication, SystemManager.GetService<ILxdDescriptionManager>().GetLxd(application));
+            // Applications are supported where the description names an application identification strategy.
+            Assert.False(applicationManager.ApplicationSupportedBy(device));
+        }
+
+        [Fact]
         public void StateServicesWithoutAStrategyReportSoAndKeepWhatTheyAreNotified()
         {
             var device = Device("SIMDRV");
