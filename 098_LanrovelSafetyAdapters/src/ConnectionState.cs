@@ -10,6 +10,8 @@ namespace Lanrovel.Safety.Adapters
         Error = 2,
         /// <summary>Connected to the safety device itself; no adapter reports it yet.</summary>
         SafetyDevice = 3,
+        /// <summary>Connected, but another client holds the device.</summary>
+        Busy = 4,
         Disconnected = Offline,
         Connected = Online,
     }

@@ -8,6 +8,7 @@ namespace Lanrovel.Model.ConnectionManager
         NotConnected = 0,
         Ok,
         Error,
+        Locked,
         Offline = NotConnected,
         Connected = Ok
     }

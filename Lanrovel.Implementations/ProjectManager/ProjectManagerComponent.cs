@@ -119,6 +119,25 @@ namespace Lanrovel.Implementations.ProjectManager
             }
         }
 
+        /// <summary>
+        /// Keeps the changed data element as the element's data element of its type.
+        /// </summary>
+        public void SetIsModified(IProjectElement projectElement, IDataElement dataElement)
+        {
+            if (projectElement == null)
+            {
+                throw new ArgumentNullException("projectElement");
+            }
+            lock (this.sync)
+            {
+                if (!this.dataElements.TryGetValue(projectElement, out var elements))
+                {
+                    this.dataElements[projectElement] = elements = new Dictionary<Type, IDataElement>();
+                }
+                elements[dataElement.GetType()] = dataElement;
+            }
+        }
+
         private void CollectElements<T>(IProjectElement parent, bool recursive, List<T> result) where T : class
         {
             if (!this.children.TryGetValue(parent, out var list))

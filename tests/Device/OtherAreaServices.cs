@@ -43,9 +43,19 @@ namespace Lanrovel.Tests.Device
             return null;
         }
 
+        public static readonly System.Collections.Generic.Dictionary<IDevice, ConnectionState> States = new System.Collections.Generic.Dictionary<IDevice, ConnectionState>();
+
+        public event EventHandler<DeviceEventArgs> ConnectionStateChanged;
+
         public ConnectionState GetConnectionState(IDevice device)
         {
-            return ConnectionState.Offline;
+            return device != null && States.TryGetValue(device, out var state) ? state : ConnectionState.Offline;
+        }
+
+        public void SetConnectionState(IDevice device, ConnectionState state)
+        {
+            States[device] = state;
+            this.ConnectionStateChanged?.Invoke(this, new DeviceEventArgs(device));
         }
     }
 
@@ -54,9 +64,67 @@ namespace Lanrovel.Tests.Device
     {
         public event EventHandler<ParameterResultEventArgs> ParameterOfflineValueChanged;
 
+        /// <summary>The code parameters of the devices, by device and "number.subcode".</summary>
+        public static readonly System.Collections.Generic.Dictionary<Tuple<IDevice, string>, object> Values = new System.Collections.Generic.Dictionary<Tuple<IDevice, string>, object>();
+
         public IDevice GetDevice(IParameter parameter)
         {
-            return null;
+            return (parameter as TestParameter)?.Device;
+        }
+
+        public IParameter GetParameter(IDevice device, ParameterId parameterId)
+        {
+            var code = parameterId as CodeId;
+            var key = Tuple.Create(device, code?.Number + "." + code?.SubCode);
+            return code != null && Values.ContainsKey(key) ? new TestParameter(device, parameterId, key) : null;
+        }
+
+        public IParameterResult Read(IParameter parameter)
+        {
+            // A parameter the device does not have reads as an error.
+            var testParameter = parameter as TestParameter;
+            return testParameter == null ? new TestParameter(null, null, null)
+                : new TestParameter(testParameter.Device, testParameter.Id, testParameter.Key) { Value = Values[testParameter.Key] };
+        }
+
+        public IParameterResult Write(IParameterValue parameterValue)
+        {
+            var testParameter = (TestParameter)parameterValue;
+            Values[testParameter.Key] = testParameter.Value;
+            return testParameter;
+        }
+
+        public IParameterValue CreateParameterValue(IParameter parameter, object value, object rawValue)
+        {
+            var testParameter = (TestParameter)parameter;
+            return new TestParameter(testParameter.Device, testParameter.Id, testParameter.Key) { Value = value };
+        }
+
+        /// <summary>A parameter, its value and the result of its access in one.</summary>
+        private sealed class TestParameter : IParameter, IParameterValue, IParameterResult
+        {
+            public TestParameter(IDevice device, ParameterId id, Tuple<IDevice, string> key)
+            {
+                this.Device = device;
+                this.Id = id;
+                this.Key = key;
+            }
+
+            public IDevice Device { get; }
+
+            public ParameterId Id { get; }
+
+            public Tuple<IDevice, string> Key { get; }
+
+            public object Value { get; set; }
+
+            public IParameter Parameter => this;
+
+            public string ValueText => Convert.ToString(this.Value);
+
+            public IParameterValue ParameterValue => this;
+
+            public bool HasError => this.Key == null;
         }
     }
 }

@@ -6,5 +6,7 @@ namespace Lanrovel.Model.Parameter
     public interface IParameterResult
     {
         IParameterValue ParameterValue { get; }
+
+        bool HasError { get; }
     }
 }

@@ -8,5 +8,7 @@ namespace Lanrovel.Model.Parameter
         IParameter Parameter { get; }
 
         string ValueText { get; }
+
+        object Value { get; }
     }
 }

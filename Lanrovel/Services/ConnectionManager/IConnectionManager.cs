@@ -15,5 +15,7 @@ namespace Lanrovel.Services.ConnectionManager
         IConnection GetConnection(IConnectableElement connectableElement);
 
         ConnectionState GetConnectionState(IDevice device);
+
+        event System.EventHandler<DeviceEventArgs> ConnectionStateChanged;
     }
 }

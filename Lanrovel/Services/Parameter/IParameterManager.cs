@@ -11,5 +11,13 @@ namespace Lanrovel.Services.Parameter
     public interface IParameterManager
     {
         IDevice GetDevice(IParameter parameter);
+
+        IParameter GetParameter(IDevice device, ParameterId parameterId);
+
+        IParameterResult Read(IParameter parameter);
+
+        IParameterResult Write(IParameterValue parameterValue);
+
+        IParameterValue CreateParameterValue(IParameter parameter, object value, object rawValue);
     }
 }

@@ -27,6 +27,8 @@ namespace Lanrovel.Services.ProjectManager
 
         T GetDataElement<T>(IProjectElement projectElement) where T : class, IDataElement, new();
 
+        void SetIsModified(IProjectElement projectElement, IDataElement dataElement);
+
         event EventHandler<ProjectElementEventArgs> ProjectElementAdded;
 
         event EventHandler<ProjectElementsEventArgs> ProjectElementsRemoved;

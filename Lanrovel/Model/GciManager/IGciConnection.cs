@@ -1,0 +1,9 @@
+namespace Lanrovel.Model.GciManager
+{
+    /// <summary>
+    /// A GCI connection to a device.
+    /// </summary>
+    public interface IGciConnection
+    {
+    }
+}

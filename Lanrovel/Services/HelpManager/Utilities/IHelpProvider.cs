@@ -1,0 +1,9 @@
+namespace Lanrovel.Services.HelpManager.Utilities
+{
+    /// <summary>
+    /// Names the help topic of a device, device module or parameter.
+    /// </summary>
+    public interface IHelpProvider
+    {
+    }
+}
