@@ -29,6 +29,10 @@ namespace   Lanrovel.Model.Configuration
         /// <summary>
         /// The main program's name for <see cref="GlobalUser"/>: for the local user.
         /// </summary>
-        LocalUser = GlobalUser
+        LocalUser = GlobalUser,
+        /// <summary>
+        /// The program start's name for <see cref="ApplicationUser"/>: a value of this program instance, set again at each start.
+        /// </summary>
+        Volatile = ApplicationUser
     }
 }

@@ -1,12 +1,15 @@
 using System.IO;
+using DorsaVo;
 using Lanrovel.Engineering;
+using Lanrovel.Model.Device;
 using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.ProjectManager;
 
 namespace Lanrovel.Implementations.ProjectManager
 {
     /// <summary>
-    /// Creates the project and its folders.
+    /// Creates the project and its folders, and the project's devices, device modules and applications from
+    /// their LXD descriptions.
     /// </summary>
     [Component]
     internal class ObjectFactory : IObjectFactory
@@ -16,5 +19,20 @@ namespace Lanrovel.Implementations.ProjectManager
         public IOnlineFolder CreateOnlineFolder(string name) => new OnlineFolder(name);
 
         public IOfflineFolder CreateOfflineFolder(string name, DirectoryInfo sourceDirectory) => new OfflineFolder(name, sourceDirectory);
+
+        public IDevice CreateDevice(LXDDevice lxdDevice)
+        {
+            return new Device(lxdDevice);
+        }
+
+        public IDeviceModule CreateDeviceModule(LXDDeviceModuleBase lxdDeviceModule)
+        {
+            return new DeviceModule(lxdDeviceModule);
+        }
+
+        public IApplication CreateDeviceApplication(LXDApplication lxdApplication)
+        {
+            return new Application(lxdApplication);
+        }
     }
 }

@@ -74,13 +74,23 @@ namespace Lanrovel.Implementations.ProjectManager
         }
 
         /// <summary>
-        /// Marks the element as changed since it was last saved (the data element is the part that changed).
+        /// Keeps the changed data element as the element's data element of its type and marks the element as
+        /// changed since it was last saved.
         /// </summary>
         public void SetIsModified(IProjectElement projectElement, IDataElement dataElement)
         {
+            if (projectElement == null)
+            {
+                throw new ArgumentNullException("projectElement");
+            }
             bool added;
             lock (this.sync)
             {
+                if (!this.dataElements.TryGetValue(projectElement, out var elements))
+                {
+                    this.dataElements[projectElement] = elements = new Dictionary<Type, IDataElement>();
+                }
+                elements[dataElement.GetType()] = dataElement;
                 added = this.modified.Add(projectElement);
             }
             if (added)

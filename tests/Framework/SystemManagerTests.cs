@@ -3,6 +3,8 @@ using System.IO;
 using Engineering.ComponentModel.FunctionStrategies;
 using Lanrovel.Engineering;
 using Lanrovel.Engineering.Settings.Contracts.Service;
+using Lanrovel.Model.Configuration;
+using Lanrovel.Services.Configuration;
 using Lanrovel.Services.Notification;
 using Unity;
 using Xunit;
@@ -19,9 +21,12 @@ namespace Lanrovel.Tests.Framework
         {
             SystemManager.Initialize(null, false);
             var folder = Path.GetDirectoryName(typeof(SystemManagerFixture).Assembly.Location);
-            SystemManager.LoadImplementations(folder, null);
+            // The tests' own components first, so that the program's implementations replace any test double of the same service.
             SystemManager.RegisterComponents(typeof(SystemManagerFixture).Assembly);
+            SystemManager.LoadImplementations(folder, null);
             SystemManager.Startup();
+            // As the program's start does: the components find the program's files through its directory.
+            SystemManager.GetService<IConfiguration>().SetValue(StorageOption.Volatile, "ApplicationDirectory", folder);
         }
     }
 

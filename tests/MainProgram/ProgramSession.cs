@@ -8,8 +8,6 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.ApplicationLogic;
-using Lanrovel.Services.ConnectionManager;
-using Lanrovel.Services.Device;
 using Lanrovel.Services.Navigator;
 using Lanrovel.Services.ProjectManager;
 using Moq;
@@ -20,8 +18,8 @@ namespace Lanrovel.Tests.MainProgram
     /// <summary>
     /// The main program started in an application domain of its own (the framework is static, one per domain),
     /// with its folder as the test output folder and the test add-in in AddIns. The services of the parts that
-    /// are not built yet are stood in by mocks registered before the start; the program's own components,
-    /// loaded afterwards, replace them.
+    /// are not built yet are stood in by mocks and the tests' doubles registered before the start; the program's
+    /// own components, loaded afterwards, replace them.
     /// </summary>
     public class ProgramSession : MarshalByRefObject
     {
@@ -40,6 +38,15 @@ namespace Lanrovel.Tests.MainProgram
             var folder = Path.GetDirectoryName(typeof(ProgramSession).Assembly.Location);
             var addIns = Directory.CreateDirectory(Path.Combine(folder, "AddIns"));
             File.Copy(typeof(ProgramSession).Assembly.Location, Path.Combine(addIns.FullName, "Lanrovel.Tests.AddIn.dll"), true);
+            // A registry of the program's own (Mono reads its place once in each domain): the program starts with
+            // no licence and no trial, whatever other tests registered.
+            var registry = Path.Combine(folder, "MainProgramRegistry");
+            if (Directory.Exists(registry))
+            {
+                Directory.Delete(registry, true);
+            }
+
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
             var domain = AppDomain.CreateDomain("MainProgram", null, new AppDomainSetup { ApplicationBase = folder });
             var session = (ProgramSession)domain.CreateInstanceAndUnwrap(typeof(ProgramSession).Assembly.FullName, typeof(ProgramSession).FullName);
             session.Start(folder);
@@ -51,11 +58,10 @@ namespace Lanrovel.Tests.MainProgram
             mainForm = new MainForm();
             SystemManager.Initialize(mainForm, false);
             OfflineFrameFacade.Setup(facade => facade.IsOfflineElement(It.IsAny<IProjectElement>())).Returns(true);
-            Register(Mock.Of<IConnectionManager>());
             Register(OfflineFrameFacade.Object);
             Register(Mock.Of<IApplicationLogic>());
-            Register(Mock.Of<IResetError>());
-            Register(Mock.Of<IOpticalTracking>());
+            // The tests' own doubles of other areas' services, as the framework fixture registers them.
+            SystemManager.RegisterComponents(typeof(ProgramSession).Assembly);
             Program.Start(new DirectoryInfo(programDirectory), mainForm);
             mainForm.Show();
         }

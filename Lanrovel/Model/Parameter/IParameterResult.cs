@@ -1,0 +1,12 @@
+namespace Lanrovel.Model.Parameter
+{
+    /// <summary>
+    /// The result of a parameter access.
+    /// </summary>
+    public interface IParameterResult
+    {
+        IParameterValue ParameterValue { get; }
+
+        bool HasError { get; }
+    }
+}
