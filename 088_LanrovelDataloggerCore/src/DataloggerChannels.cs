@@ -154,6 +154,11 @@ namespace Lanrovel.Datalogger.Core {
         /// <param name="channelNumber">Channel number.</param>
         /// <param name="variable">Variable.</param>
         /// <param name="initialColor">Intial color.</param>
+        public Channel(short channelNumber, IVariable variable)
+            : this(channelNumber, variable, Color.Red)
+        {
+        }
+
 		public Channel(
 			short 			channelNumber, 
 			IVariable 		variable,
@@ -965,6 +970,14 @@ namespace Lanrovel.Datalogger.Core {
             Channel channel = new Channel(channelNumber, variable, curveColor);     
             this.InsertChannel(channel);
             return channel;
+        }
+
+        /// <summary>
+        /// Creates a channel for the source channel's variable.
+        /// </summary>
+        public virtual IChannel CreateChannel(short channelNumber, IDataSet dataSet, IDataSet sourceDataSet, IChannel sourceChannel)
+        {
+            return this.CreateChannel(channelNumber, sourceChannel.Variable);
         }
 
         /// <summary>

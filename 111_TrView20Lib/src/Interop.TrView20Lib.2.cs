@@ -341,6 +341,8 @@ namespace TrView20Lib
         cisSteps = 1,
         
         cisCentSteps = 2,
+        
+        enumCurveInterpolStyleLinear = cisLinear, enumCurveInterpolStyleStep = cisSteps,
     }
 
     /// <summary>
@@ -598,6 +600,8 @@ namespace TrView20Lib
         rsHorizontalRuler = 0,
         
         rsVerticalRuler = 1,
+        
+        enumRulerLine = rsVerticalRuler,
     }
 
     public enum enumScaleColumnNumber
@@ -767,6 +771,8 @@ namespace TrView20Lib
         dsXScale1 = 0,
         
         dsXScale2 = 1,
+        
+        enumXScaleNumber0 = dsXScale1, enumScMaster = dsXScale1,
     }
 
     public enum enumYScaleNumber
@@ -791,5 +797,7 @@ namespace TrView20Lib
         dsYScale9 = 8,
         
         dsYScale10 = 9,
+        
+        enumYScaleNumber0 = dsYScale1, enumScMaster = dsYScale1,
     }
 }

@@ -364,6 +364,14 @@ namespace Lanrovel.Datalogger.Core
         /// Created : 08-11-2019
         /// </summary>
         /// <return></return>
+        public void SetRulerGridScaleXPosition(IChannels channels, double horizontalRulerGridScalePosition, int maxChannels)
+        {
+            SetRulerGridScaleXPosition(horizontalRulerGridScalePosition);
+        }
+
+        /// <summary>
+        /// Set the horizontal position of Cursor ruler and Cursor line ruler.
+        /// </summary>
         public void SetRulerGridScaleXPosition(double horizontalRulerGridScalePosition)
         {
             // length of each pixel int rulerXPixel
@@ -545,7 +553,7 @@ namespace Lanrovel.Datalogger.Core
 
                 if (activeChannel.GetCurveValueOkByIndex(dataSetProperty.RulerDataPoint))
                 {
-                    int tempdecimalPosition = activeChannel.UserDecimalPosition;
+                    int tempdecimalPosition = (int)activeChannel.UserDecimalPosition;
                     data.VerticalValue = Utility.GetRoundedValue(activeChannel.GetUserCurveYValueByIndex(dataSetProperty.RulerDataPoint), tempdecimalPosition);
                     // Unlike GetCursorValues, the line-ruler value and the delta are rounded to 0
                     // decimals here, so this delta is a whole number.
@@ -866,7 +874,7 @@ namespace Lanrovel.Datalogger.Core
 
             if (activeChannel.GetCurveValueOkByIndex(dataSetProperty.RulerDataPoint))
             {
-                int tempdecimalPosition = activeChannel.UserDecimalPosition;
+                int tempdecimalPosition = (int)activeChannel.UserDecimalPosition;
                 cursorDetails.VerticalValue = Utility.GetRoundedValue(activeChannel.GetUserCurveYValueByIndex(dataSetProperty.RulerDataPoint), tempdecimalPosition);
                 cursorDetails.VerticalDelta = Utility.GetRoundedValue(Math.Abs(activeChannel.GetUserCurveYValueByIndex(dataSetProperty.RulerDataPoint) - activeChannel.GetUserCurveYValueByIndex(dataSetProperty.LineDataPoint)), tempdecimalPosition);
                 cursorDetails.HasError = false;

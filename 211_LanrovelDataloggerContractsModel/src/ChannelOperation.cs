@@ -24,7 +24,8 @@ namespace Lanrovel.Datalogger.Contracts.Model
         /// <summary>
         /// Channel Cleared
         /// </summary>
-        RemovedAll
+        RemovedAll,
+        Add = Added, AddChannel = Added, Remove = Removed, DeleteChannel = Removed, Deleted = Removed, Reset = RemovedAll, ClearChannel = RemovedAll
 
     }
 

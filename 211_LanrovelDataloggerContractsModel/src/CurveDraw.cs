@@ -24,7 +24,8 @@ namespace Lanrovel.Datalogger.Contracts.Model
         /// <summary>
         ///Curve x and y data changed to draw new curve.Event for device polling
         /// </summary>
-        AllData
+        AllData,
+        All = AllData
 
     }
 

@@ -22,7 +22,8 @@ namespace Lanrovel.Datalogger.Contracts.Model
         /// <summary>
         /// Non determinable
         /// </summary>
-        NonDeterminable
+        NonDeterminable,
+        FunctionModul = IODevice, LustSDrive = NonIODevice
     }
 
     #endregion

@@ -14,7 +14,8 @@ namespace Lanrovel.Datalogger.Contracts.Model
         /// <summary>
         /// Set Right Slider
         /// </summary>
-        SetRight
+        SetRight,
+        Left = SetLeft, Right = SetRight
     }
 
     #endregion

@@ -75,7 +75,8 @@ namespace Lanrovel.Datalogger.Contracts.Model
         /// <summary>
         /// Channel Status
         /// </summary>
-        ChannelStatus
+        ChannelStatus,
+        SAMPLERATE = SampleRate, SampleRateMicroseconds = SampleRate, TIMEBASE = TimeBase, TimeBaseMicroseconds = TimeBase, TRIGGERSOURCE = TriggerSource, TRIGGERDELAY = TriggerDelay, TRIGGERPROPERTIES = TriggerProperties, CHANNEL = ChannelConfiguration, ChannelsUpdated = ChannelConfiguration, CurChannelUpdated = ChannelConfiguration, USERLIMITS = ChannelUserLimit, CurClickedUserLimits = ChannelUserLimit, XSCALEPOSITION = XScalePosition, PosXScale = XScalePosition, PositionXScale = XScalePosition, CurveData = CurveDataLoaded, CurCursorValues = CursorValues
     }
 
     #endregion

@@ -16,6 +16,11 @@ namespace Lanrovel.Datalogger.Contracts.Model
 
         #region Properties
 
+        public PropertyChangedEventArgs(Property property)
+            : this(property, null)
+        {
+        }
+
         public PropertyChangedEventArgs(Property property, object value)
         {
             this.property = property;

@@ -30,7 +30,8 @@ namespace Lanrovel.Datalogger.Contracts.Model
         /// <summary>
         /// Off
         /// </summary>
-        Off = 0xFF
+        Off = 0xFF,
+        None = ForceTrig, Rising = LowHigh, RisingEdge = LowHigh, PosEdge = LowHigh, Falling = HighLow, FallingEdge = HighLow, NegEdge = HighLow, Both = Changing, SignChange = Changing, ChangeEdge = Changing
     }
 
     #endregion

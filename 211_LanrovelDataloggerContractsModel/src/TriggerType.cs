@@ -21,6 +21,7 @@ namespace Lanrovel.Datalogger.Contracts.Model
         /// ChannelTrigger
         /// </summary>
         ChannelTrigger = 2,
+        Force = ForcedTrigger, ForceTrigger = ForcedTrigger, Manual = ForcedTrigger, TriggerAlways = ForcedTrigger, Variable = VariableTrigger, WithinBeforeTrigger = VariableTrigger, Channel = ChannelTrigger, ChannelComparators = ChannelTrigger, WithinAfterTrigger = ChannelTrigger
     }
 
     #endregion

@@ -1,4 +1,4 @@
-using Lanrovel.Datalogger.Contracts.Adapters.Engineer;
+using Lanrovel.Datalogger.Contracts.Session;
 using Lanrovel.Datalogger.Contracts.Model;
 using Lanrovel.Datalogger.Contracts.Model.DomainModel;
 using Lanrovel.Datalogger.Contracts.Model.Specification;

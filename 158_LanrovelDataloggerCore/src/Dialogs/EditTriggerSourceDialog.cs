@@ -7,7 +7,6 @@ using Lanrovel.Datalogger.Core.Properties;
 using Lanrovel.Datalogger.Contracts.Model;
 using Lanrovel.Datalogger.Contracts.Model.DomainModel;
 using Lanrovel.Datalogger.Contracts.Model.Specification;
-using Lanrovel.Datalogger.Contracts.Serialization;
 using Lanrovel.Datalogger.Contracts.Session;
 using Lanrovel.Datalogger.Core.HelperClasses;
 using Lanrovel.Engineering;

@@ -133,7 +133,7 @@ namespace Lanrovel.Datalogger.Core.Dialogs
     private void UpdateListView()
     {
       bool filesPresent = false;
-      ReadOnlyCollection<DataloggerFileInfo> files = this.session.GetSystemService<IEngineerService>().GetDataloggerFileNamesFromProject;
+      System.Collections.ObjectModel.ReadOnlyCollection<DataloggerFileInfo> files = this.session.GetSystemService<IEngineerService>().GetDataloggerFileNamesFromProject;
       this.ListView1.Items.Clear();
       foreach (DataloggerFileInfo file in files)
       {
@@ -307,7 +307,7 @@ namespace Lanrovel.Datalogger.Core.Dialogs
       Cursor currentCursor = this.Cursor;
       this.Cursor = Cursors.WaitCursor;
 
-      ReadOnlyCollection<XmlVariable> errorDetails = null;
+      System.Collections.ObjectModel.ReadOnlyCollection<XmlVariable> errorDetails = null;
       string message = string.Empty;
       ErrorInfo info = ErrorInfo.NoError;
       try
@@ -326,7 +326,7 @@ namespace Lanrovel.Datalogger.Core.Dialogs
           info = this.LoadFromFile();
         }
 
-        errorDetails = info.Details;
+        errorDetails = info.Details as System.Collections.ObjectModel.ReadOnlyCollection<XmlVariable>;
 
         // Only the presence of this code matters later; the stored text itself is replaced by a
         // fixed warning.

@@ -8,6 +8,11 @@ namespace Lanrovel.Datalogger.Contracts.Model.DomainModel
 
         #region Constructor
 
+        public CurvePoint(object valueX, object valueY)
+            : this(valueX, valueY, true)
+        {
+        }
+
         public CurvePoint(object valueX, object valueY, bool valueOk)
         {
             this.valueX = valueX;
