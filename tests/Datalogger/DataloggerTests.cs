@@ -1,0 +1,139 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using AxTrView20Lib;
+using Lanrovel.Datalogger.Contracts.Model;
+using Lanrovel.Datalogger.Contracts.Model.DomainModel;
+using Lanrovel.Datalogger.Contracts.Services;
+using Lanrovel.Datalogger.Core;
+using Lanrovel.Datalogger.Implementation.Services;
+using Lanrovel.Datalogger.Implementation.Strategies;
+using Xunit;
+
+namespace Lanrovel.Tests.Datalogger
+{
+    /// <summary>
+    /// The datalogger's data sets in a session whose services and strategies the session creates,
+    /// with the host's adapters of DataloggerHost.cs.
+    /// </summary>
+    public class DataloggerTests : IDisposable
+    {
+        private readonly AxTrend trend = new AxTrend();
+        private readonly ControllerHost controller = new ControllerHost();
+        private readonly DataloggerSession session;
+        private readonly DataSets dataSets;
+        private readonly OnlineDataSet online;
+        private readonly string file = Path.Combine(Path.GetTempPath(), "Datalogger" + Guid.NewGuid().ToString("N") + ".ltr");
+
+        public DataloggerTests()
+        {
+            session = new DataloggerSession(null, controller, new ToolHost(), new SimulatedDevice());
+            dataSets = new DataSets(trend);
+            online = dataSets.CreateOnlineDataSet(session);
+            dataSets.ActiveDataSet = online;
+            online.Channels.CreateChannel(1, new DeviceVariable(1, "Speed", controller.GetDeviceIdentity));
+            online.Channels.CreateChannel(2, new DeviceVariable(2, "Current", controller.GetDeviceIdentity));
+        }
+
+        public void Dispose()
+        {
+            online.StopDatalogger();
+            File.Delete(file);
+            trend.Dispose();
+        }
+
+        private void Record(int samples)
+        {
+            var trigger = session.GetSystemService<IDeviceOperations>().GetTriggerSource(TriggerType.VariableTrigger, new DeviceVariable(SimulatedDevice.TriggerCode, "Trigger", controller.GetDeviceIdentity));
+            trigger.TriggerValueIntern = 3;
+            online.TriggerSpecifications.UpdateTriggerSource(1, trigger);
+            online.StartDatalogger();
+            var until = DateTime.Now.AddSeconds(20);
+            while (online.Channels.ToList().Any(channel => channel.CurvePointCollection.Count < samples) && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+
+            online.StopDatalogger();
+        }
+
+        private static int[] Values(IChannel channel)
+        {
+            return Enumerable.Range(0, channel.CurvePointCollection.Count).Select(i => Convert.ToInt32(channel.CurvePointCollection[i].ValueY)).ToArray();
+        }
+
+        [Fact]
+        public void RecordsTwoChannelsFromTheDeviceOnceTheTriggerFires()
+        {
+            Record(3);
+
+            var speed = Values(online.Channels.GetChannel(1));
+            var current = Values(online.Channels.GetChannel(2));
+            Assert.True(speed.Length >= 3 && current.Length >= 3);
+            // The trigger variable crosses 3 on its fourth read; each sample is code * 1000 plus
+            // the device's step at that read.
+            Assert.All(speed, value => Assert.InRange(value, 1004, 1999));
+            Assert.All(current, value => Assert.InRange(value, 2004, 2999));
+            Assert.Equal(speed.Select(value => value - 1000), current.Take(speed.Length).Select(value => value - 2000));
+        }
+
+        [Fact]
+        public void DataSetAndConfigurationSavedToXmlLoadBack()
+        {
+            Record(2);
+            online.TimingSpecifications.SampleRateMicroseconds = 50000;
+            online.TriggerSpecifications.TriggerDelay = 20;
+            dataSets.SaveDataSetToFile(session, online, file, true);
+
+            Assert.Equal(ErrorInfo.NoError.ErrorCode, dataSets.CreateOfflineDataSetFromFile(session, file, true).ErrorCode);
+
+            var offline = (OfflineDataSet)dataSets.ActiveDataSet;
+            Assert.Equal(50000, offline.TimingSpecifications.SampleRateMicroseconds);
+            Assert.Equal(2000000, offline.TimingSpecifications.TimeBaseMicroseconds);
+            Assert.Equal(20, offline.TriggerSpecifications.TriggerDelay);
+            Assert.Equal(TriggerType.VariableTrigger, offline.TriggerSpecifications.GetTriggerSource(1).TriggerType);
+            Assert.Equal(SimulatedDevice.TriggerCode, offline.TriggerSpecifications.GetTriggerSource(1).Variable.VariableAddress.Address1);
+            var variables = controller.LoadedVariables;
+            Assert.Equal(new[] { "Speed", "Current" }, variables.Select(variable => variable.DisplayName));
+            Assert.Equal(new[] { 1, 2 }, variables.Select(variable => variable.Code));
+            Assert.Equal(online.Channels.GetChannel(1).CurvePointCollection.Count * sizeof(int), variables[0].CurveYValues.Count);
+        }
+
+        [Fact]
+        public void ConfigurationBreakingTheLimitsIsRefused()
+        {
+            dataSets.SaveDataSetToFile(session, online, file, false);
+            var saved = File.ReadAllText(file);
+            var strategy = session.GetStrategy<Lanrovel.Datalogger.Contracts.Strategies.IDataloggerConfigurationStrategy>();
+
+            // A channel more than the file's variables.
+            File.WriteAllText(file, saved.Replace("</Channels>", "<Channel VariableReference=\"C9S0\" /></Channels>"));
+            Assert.Throws<StrategyException>(() => strategy.GetXmlVariableFromConfiguration(file, new OfflineDataSet("Test")));
+
+            // A trigger delay beyond the device's range.
+            File.WriteAllText(file, saved.Replace("TriggerDelay=\"0\"", "TriggerDelay=\"500\""));
+            var offline = new OfflineDataSet(file, trend, new DataloggerChannels(), session.GetSystemService<IDeviceOperations>().TimingSpecifications, session.GetSystemService<IDeviceOperations>().TriggerSpecifications, FileType.External);
+            Assert.Throws<StrategyException>(() => strategy.LoadTimingTriggerSpecifications(file, offline, null));
+        }
+
+        [Fact]
+        public void MergedChannelShowsItsSourceCurveAndGoesWithIt()
+        {
+            Record(2);
+            dataSets.SaveDataSetToFile(session, online, file, true);
+            dataSets.CreateOfflineDataSetFromFile(session, file, false);
+            var merge = dataSets.MergeDataSet;
+            var speed = online.Channels.GetChannel(1);
+
+            var merged = (MergeChannel)merge.Channels.CreateChannel(1, merge, online, speed);
+
+            Assert.Same(speed.CurvePointCollection, merged.CurvePointCollection);
+            Assert.Same(online, merged.MergeSourceDataSet);
+            online.Channels.Remove(1);
+            Assert.Null(merge.Channels.GetChannel(1, false));
+        }
+    }
+}
