@@ -70,25 +70,37 @@ namespace Lanrovel.Tests.Datalogger
     }
 
     /// <summary>
-    /// A device: each read of the trigger code advances its time step; a channel code reads
-    /// code * 1000 plus the time step.
+    /// A device: each read of the trigger code advances its step; the n-th read of another code
+    /// gives code * 1000 + n.
     /// </summary>
     internal sealed class SimulatedDevice : Adapter, IDeviceCommunicationAdapter
     {
         public const int TriggerCode = 10;
-        private int step;
+        private readonly Dictionary<int, int> reads = new Dictionary<int, int>();
+
+        /// <summary>The step of the trigger code when another code was read first.</summary>
+        public int StepAtFirstChannelRead { get; private set; } = -1;
+
+        public int Step { get; private set; }
 
         public ErrorInfo ReadParameter(string deviceDisplayName, string deviceId, IDeviceIdentity deviceReferenceId, IParameter parameter)
         {
-            lock (this)
+            lock (reads)
             {
                 if (parameter.Code == TriggerCode)
                 {
-                    parameter.Value = ++step;
+                    parameter.Value = ++Step;
                 }
                 else
                 {
-                    parameter.Value = parameter.Code * 1000 + step;
+                    if (StepAtFirstChannelRead < 0)
+                    {
+                        StepAtFirstChannelRead = Step;
+                    }
+
+                    reads.TryGetValue(parameter.Code, out var count);
+                    reads[parameter.Code] = ++count;
+                    parameter.Value = parameter.Code * 1000 + count;
                 }
 
                 parameter.Timestamp = DateTime.Now;

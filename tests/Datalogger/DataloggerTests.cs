@@ -22,6 +22,7 @@ namespace Lanrovel.Tests.Datalogger
     {
         private readonly AxTrend trend = new AxTrend();
         private readonly ControllerHost controller = new ControllerHost();
+        private readonly SimulatedDevice device = new SimulatedDevice();
         private readonly DataloggerSession session;
         private readonly DataSets dataSets;
         private readonly OnlineDataSet online;
@@ -29,7 +30,7 @@ namespace Lanrovel.Tests.Datalogger
 
         public DataloggerTests()
         {
-            session = new DataloggerSession(null, controller, new ToolHost(), new SimulatedDevice());
+            session = new DataloggerSession(null, controller, new ToolHost(), device);
             dataSets = new DataSets(trend);
             online = dataSets.CreateOnlineDataSet(session);
             dataSets.ActiveDataSet = online;
@@ -73,11 +74,11 @@ namespace Lanrovel.Tests.Datalogger
             var speed = Values(online.Channels.GetChannel(1));
             var current = Values(online.Channels.GetChannel(2));
             Assert.True(speed.Length >= 3 && current.Length >= 3);
-            // The trigger variable crosses 3 on its fourth read; each sample is code * 1000 plus
-            // the device's step at that read.
-            Assert.All(speed, value => Assert.InRange(value, 1004, 1999));
-            Assert.All(current, value => Assert.InRange(value, 2004, 2999));
-            Assert.Equal(speed.Select(value => value - 1000), current.Take(speed.Length).Select(value => value - 2000));
+            // The channels are read only once the trigger variable has passed 3, on its fourth
+            // read, and each read of the device becomes one sample.
+            Assert.Equal(4, device.StepAtFirstChannelRead);
+            Assert.Equal(Enumerable.Range(1001, speed.Length), speed);
+            Assert.Equal(Enumerable.Range(2001, current.Length), current);
         }
 
         [Fact]
