@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using DorsaVo;
 using Lanrovel.Engineering;
-using Lanrovel.Engineering.DataTypes;
 using Lanrovel.Implementations.Parameter.Dependencies;
 using Lanrovel.Implementations.Parameter.ParameterOptions;
 using Lanrovel.Model.Communication;

@@ -1,7 +1,6 @@
 namespace Lanrovel.Implementations.Parameter
 {
   using Lanrovel.Engineering;
-  using Lanrovel.Engineering.Utilities;
   using Lanrovel.Implementations.Parameter.ParameterOptions;
   using Lanrovel.Model.Parameter;
 
@@ -30,14 +29,14 @@ namespace Lanrovel.Implementations.Parameter
       this.IsVerified = true;
     }
 
-    public ParameterValue(IParameter parameter, object value, object deviceValue, bool isVerified)
+    public ParameterValue(IParameter parameter, object value, object deviceValue = null, bool isValid = true)
     {
       this.tracing = SystemManager.GetTracing(this);
 
       this.Parameter = parameter;
       this.value = value;
       this.deviceValue = deviceValue;
-      this.IsVerified = isVerified;
+      this.IsVerified = isValid;
     }
 
     #region Public Properties

@@ -93,7 +93,7 @@ namespace Lanrovel.Engineering
 			Main = mainSynchronize;
 
 			if (initializeCultures)
-				CultureManager.Initialize();
+				CultureSettings.Initialize();
 
 			// Cultures are set up before add-ons so that add-on initialization already sees the
 			// engineering language.
@@ -663,7 +663,7 @@ namespace Lanrovel.Engineering
 				var info = new CultureInfo("en-US");
 				try
 				{
-					info = CultureManager.GetActualCulture();
+					info = CultureSettings.GetActualCulture();
 				}
 				catch
 				{

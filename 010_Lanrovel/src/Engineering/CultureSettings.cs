@@ -11,14 +11,14 @@ namespace Lanrovel.Engineering
     /// <summary>
     /// This class is used to manage the system wide globalization
     /// </summary>
-    internal static class CultureManager
+    internal static class CultureSettings
     {
         private const string RegistryKeySoftware = @"Software";
         private const string RegistryKeyLanrovelEngineering = @"Lanrovel Engineering";
         private const string RegistryKeyEasyStarter = @"EASYStarter";
         private const string RegistryValueCurrentGlobalLanguage = @"CurrentGlobalLanguage";
 
-        private static readonly ITraceLogger Tracing = SystemManager.GetTracing(typeof(CultureManager));
+        private static readonly ITraceLogger Tracing = SystemManager.GetTracing(typeof(CultureSettings));
         private static CultureInfo language;
         private static CultureInfo regionalSettings;
 

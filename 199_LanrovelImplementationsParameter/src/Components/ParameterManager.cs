@@ -1,0 +1,575 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using DorsaVo;
+using Lanrovel.Engineering;
+using Lanrovel.Model.Communication;
+using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
+using Lanrovel.Services.Communication;
+using Lanrovel.Services.ConnectionManager;
+using Lanrovel.Services.Device;
+using Lanrovel.Services.Parameter;
+using Unity;
+
+namespace Lanrovel.Implementations.Parameter.Components
+{
+    /// <summary>
+    /// Creates the code and index parameters of a device from its LXD description, keeps their
+    /// offline values, reads and writes them through the communication layer and notifies the
+    /// subscribers of their values.
+    /// </summary>
+    [Component]
+    public class ParameterManager : ICodeParameterManager, IIndexParameterManager, IParameterManagerEvents
+    {
+        private const string CommunicationParameterGroupName = "PCCommunicationParameters";
+        private const string MotorParameterGroupName = "MotorParameters";
+
+        private static readonly ITracing tracing = SystemManager.GetTracing(typeof(ParameterManager));
+
+        private readonly Dictionary<IDevice, ParameterList> parameterLists = new Dictionary<IDevice, ParameterList>();
+
+        /// <summary>
+        /// The values last read from or written to a device, for <see cref="ParameterValueDataSource.ActualValueFromMemory"/>.
+        /// </summary>
+        private readonly Dictionary<IParameter, IParameterValue> actualValues = new Dictionary<IParameter, IParameterValue>();
+
+        private readonly List<ParameterSubscription> subscriptions = new List<ParameterSubscription>();
+
+        private ILxdDescriptionManager lxdDescriptionManager;
+        private IConnectionManager connectionManager;
+        private ICommunication communication;
+
+        public event EventHandler<ParameterResultEventArgs> ParameterOnlineValueWritten;
+
+        public event EventHandler<ParameterResultEventArgs> ParameterOfflineValueChanged;
+
+        [Dependency]
+        public ILxdDescriptionManager LxdDescriptionManager
+        {
+            get
+            {
+                if (this.lxdDescriptionManager == null)
+                {
+                    SystemManager.InjectServices(this);
+                }
+
+                return this.lxdDescriptionManager;
+            }
+
+            set => this.lxdDescriptionManager = value;
+        }
+
+        [Dependency]
+        public IConnectionManager ConnectionManager
+        {
+            get
+            {
+                if (this.connectionManager == null)
+                {
+                    SystemManager.InjectServices(this);
+                }
+
+                return this.connectionManager;
+            }
+
+            set => this.connectionManager = value;
+        }
+
+        [Dependency]
+        public ICommunication Communication
+        {
+            get
+            {
+                if (this.communication == null)
+                {
+                    SystemManager.InjectServices(this);
+                }
+
+                return this.communication;
+            }
+
+            set => this.communication = value;
+        }
+
+        #region Parameters
+
+        public IParameter GetParameter(IDevice device, ParameterId parameterId)
+        {
+            return this.GetParameterList(device)?.GetParameter(parameterId);
+        }
+
+        public ReadOnlyCollection<IParameter> GetParameters(IDevice device)
+        {
+            return this.GetParameterList(device)?.Parameters ?? new ReadOnlyCollection<IParameter>(new IParameter[0]);
+        }
+
+        public ICodeParameter GetCodeParameter(IDevice device, int code, int subCode)
+        {
+            return this.GetParameter(device, new CodeId(code, subCode)) as ICodeParameter;
+        }
+
+        public ReadOnlyCollection<ICodeParameter> GetCodeParameters(IDevice device)
+        {
+            return new ReadOnlyCollection<ICodeParameter>(this.GetParameters(device).OfType<ICodeParameter>());
+        }
+
+        public IIndexParameter GetIndexParameter(IDevice device, int index, int subIndex)
+        {
+            return this.GetParameter(device, new IndexId(index, subIndex)) as IIndexParameter;
+        }
+
+        public ReadOnlyCollection<IIndexParameter> GetIndexParameters(IDevice device)
+        {
+            return new ReadOnlyCollection<IIndexParameter>(this.GetParameters(device).OfType<IIndexParameter>());
+        }
+
+        public IDevice GetDevice(IParameter parameter)
+        {
+            return parameter?.Device;
+        }
+
+        /// <summary>
+        /// Gets the parameter list of a device, built from its description on first use.
+        /// </summary>
+        private ParameterList GetParameterList(IDevice device)
+        {
+            if (device == null)
+            {
+                throw new ArgumentNullException(nameof(device));
+            }
+
+            lock (this.parameterLists)
+            {
+                ParameterList parameterList;
+                if (this.parameterLists.TryGetValue(device, out parameterList))
+                {
+                    return parameterList;
+                }
+
+                LXDDevice lxd = this.LxdDescriptionManager?.GetLxd(device);
+                if (lxd == null)
+                {
+                    tracing.Warn("No description for device {0}.", device);
+                    return null;
+                }
+
+                parameterList = new ParameterList();
+                parameterList.Initialize(device);
+                this.CreateParameters(device, lxd, parameterList);
+                parameterList.IsInitialized = true;
+                this.parameterLists[device] = parameterList;
+                return parameterList;
+            }
+        }
+
+        private void CreateParameters(IDevice device, LXDDevice lxd, ParameterList parameterList)
+        {
+            ParameterGroup communicationGroup = null;
+            ParameterGroup motorGroup = null;
+            if (lxd.ParameterGroupList != null)
+            {
+                communicationGroup = new ParameterGroup(device, CommunicationParameterGroupName);
+                motorGroup = new ParameterGroup(device, MotorParameterGroupName);
+            }
+
+            Action<ParameterBase, Action<bool, bool>> add = (parameter, initialize) =>
+            {
+                try
+                {
+                    bool inCommunicationGroup = communicationGroup != null && communicationGroup.IsParameterInGroup(parameter);
+                    bool inMotorGroup = motorGroup != null && motorGroup.IsParameterInGroup(parameter);
+                    initialize(inCommunicationGroup, inMotorGroup);
+                    parameterList.CommunicationParametersAreSpecified |= inCommunicationGroup;
+                    parameterList.MotorParametersAreSpecified |= inMotorGroup;
+                    parameterList.Add(parameter);
+                }
+                catch (Exception ex)
+                {
+                    tracing.Exception("Creating parameter " + parameter.Id + " failed.", ex);
+                }
+            };
+
+            foreach (LXDCode lxdCode in lxd.CodeList?.Codes ?? new List<LXDCode>())
+            {
+                if (lxdCode.IsRecordCode)
+                {
+                    foreach (var subCode in lxdCode.SubCodeRecord.SubCodes)
+                    {
+                        var parameter = new CodeParameter(lxdCode.Number, subCode.Number);
+                        add(parameter, (c, m) => parameter.Initialize(lxdCode, subCode, c, m));
+                    }
+                }
+                else
+                {
+                    foreach (int subCode in SubNumbers(lxdCode.IsArrayCode, lxdCode.SubCodeArray?.Count ?? 0, lxdCode.SubCodeArray?.SubCodes.Select(s => s.Number)))
+                    {
+                        var parameter = new CodeParameter(lxdCode.Number, subCode);
+                        add(parameter, (c, m) => parameter.Initialize(lxdCode, c, m));
+                    }
+                }
+            }
+
+            foreach (LXDObject lxdObject in lxd.ObjectList?.Objects ?? new List<LXDObject>())
+            {
+                if (lxdObject.IsSimpleObject)
+                {
+                    var parameter = new IndexParameter(lxdObject.Index, 0);
+                    add(parameter, (c, m) => parameter.Initialize(lxdObject, c, m));
+                    continue;
+                }
+
+                // Sub-index 0 of an array or record holds the number of its sub-objects.
+                var countParameter = new IndexParameter(lxdObject.Index, 0);
+                add(countParameter, (c, m) => countParameter.Initialize(lxdObject, lxdObject.NameElement, c, m));
+
+                if (lxdObject.IsRecordObject)
+                {
+                    foreach (var subObject in lxdObject.SubObjectRecord.SubObjects.Where(s => s.SubIndex != 0))
+                    {
+                        var parameter = new IndexParameter(lxdObject.Index, subObject.SubIndex);
+                        add(parameter, (c, m) => parameter.Initialize(lxdObject, subObject, c, m));
+                    }
+                }
+                else
+                {
+                    foreach (int subIndex in SubNumbers(true, lxdObject.SubObjectArray.Count, lxdObject.SubObjectArray.SubObjects.Select(s => s.SubIndex)))
+                    {
+                        var parameter = new IndexParameter(lxdObject.Index, subIndex);
+                        add(parameter, (c, m) => parameter.Initialize(lxdObject, c, m));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The sub numbers of a code or object: 0 for a simple one; for an array 1 to its count,
+        /// and every sub number the description lists.
+        /// </summary>
+        private static IEnumerable<int> SubNumbers(bool isArray, int count, IEnumerable<int> listed)
+        {
+            if (!isArray)
+            {
+                return new[] { 0 };
+            }
+
+            return Enumerable.Range(1, Math.Max(count, 0)).Union(listed.Where(n => n != 0)).OrderBy(n => n);
+        }
+
+        #endregion
+
+        #region Values
+
+        public IParameterValue CreateParameterValue(IParameter parameter, object value)
+        {
+            return this.CreateParameterValue(parameter, value, null);
+        }
+
+        public IParameterValue CreateParameterValue(IParameter parameter, object value, object deviceValue)
+        {
+            if (parameter == null)
+            {
+                throw new ArgumentNullException(nameof(parameter));
+            }
+
+            return new ParameterValue(parameter, value, deviceValue);
+        }
+
+        public IParseResult Parse(IParameter parameter, string text, IFormatProvider formatProvider)
+        {
+            if (parameter == null)
+            {
+                throw new ArgumentNullException(nameof(parameter));
+            }
+
+            return ((ParameterBase)parameter).Parse(text, formatProvider);
+        }
+
+        #endregion
+
+        #region Read and write
+
+        public IParameterResult Read(IParameter parameter)
+        {
+            return this.Read(parameter, null);
+        }
+
+        /// <summary>
+        /// Reads a value. Without a data source the device is read when it is connected, else the
+        /// offline value is given.
+        /// </summary>
+        public IParameterResult Read(IParameter parameter, ParameterValueDataSource? dataSource)
+        {
+            tracing.EnterMethod(parameter, dataSource);
+            if (parameter == null)
+            {
+                throw new ArgumentNullException(nameof(parameter));
+            }
+
+            var parameterBase = (ParameterBase)parameter;
+            IParameterResult result;
+            IParameterValue actualValue;
+            IConnection connection = dataSource == ParameterValueDataSource.OfflineValue ? null : this.GetConnection(parameter);
+            if (dataSource == ParameterValueDataSource.ActualValueFromMemory && this.TryGetActualValue(parameter, out actualValue))
+            {
+                result = new ParameterResult(parameter, actualValue, ParameterValueDataSource.ActualValueFromMemory);
+            }
+            else if (dataSource == ParameterValueDataSource.Device || (dataSource == null && connection != null))
+            {
+                if (connection == null)
+                {
+                    result = ParameterResult.FromError(parameter, Resources.NoConnection, ParameterValueDataSource.Device);
+                }
+                else
+                {
+                    result = new ParameterResult(parameter, this.Communication.Read(connection.Channel, parameter.GetItemDefinition(connection)));
+                    if (!result.HasError)
+                    {
+                        this.SetActualValue(parameter, result.ParameterValue);
+                    }
+                }
+            }
+            else
+            {
+                result = new ParameterResult(parameter, parameterBase.OfflineValue, ParameterValueDataSource.OfflineValue);
+            }
+
+            tracing.LeaveMethod(result);
+            return result;
+        }
+
+        public ReadOnlyCollection<IParameterResult> Read(IEnumerable<IParameter> parameters)
+        {
+            return new ReadOnlyCollection<IParameterResult>(parameters.Select(parameter => this.Read(parameter)).ToList());
+        }
+
+        public IParameterResult Write(IParameterValue parameterValue)
+        {
+            return this.Write(parameterValue, null);
+        }
+
+        /// <summary>
+        /// Writes a value. A value its option refuses (out of its limits, not in its list, of the
+        /// wrong type) is not written. Without a data source the device is written when it is
+        /// connected, else the offline value. The values a post-change function derives are written
+        /// after it the same way.
+        /// </summary>
+        public IParameterResult Write(IParameterValue parameterValue, ParameterValueDataSource? dataSource)
+        {
+            tracing.EnterMethod(parameterValue, dataSource);
+            if (parameterValue == null)
+            {
+                throw new ArgumentNullException(nameof(parameterValue));
+            }
+
+            var parameter = (ParameterBase)parameterValue.Parameter;
+            IConnection connection = dataSource == ParameterValueDataSource.OfflineValue ? null : this.GetConnection(parameter);
+            bool online = dataSource == ParameterValueDataSource.Device || (dataSource != ParameterValueDataSource.OfflineValue && connection != null);
+            var target = online ? ParameterValueDataSource.Device : ParameterValueDataSource.OfflineValue;
+
+            IParameterResult result;
+            if (!parameterValue.IsValid)
+            {
+                result = ParameterResult.FromError(parameter, parameterValue.ValidationMessage, target);
+            }
+            else if (!online)
+            {
+                parameter.OfflineValue = parameterValue;
+                result = new ParameterResult(parameter, parameterValue, ParameterValueDataSource.OfflineValue);
+                this.ParameterOfflineValueChanged?.Invoke(this, new ParameterResultEventArgs(result));
+            }
+            else if (connection == null)
+            {
+                result = ParameterResult.FromError(parameter, Resources.NoConnection, ParameterValueDataSource.Device);
+            }
+            else
+            {
+                result = new ParameterResult(parameter, this.Communication.Write(connection.Channel, parameter.GetItemDefinition(connection), parameterValue.DeviceValue), parameterValue);
+                if (!result.HasError)
+                {
+                    this.SetActualValue(parameter, parameterValue);
+                }
+
+                this.ParameterOnlineValueWritten?.Invoke(this, new ParameterResultEventArgs(result));
+            }
+
+            if (!result.HasError)
+            {
+                this.NotifySubscribers(result);
+                if (parameter.Dependency != null)
+                {
+                    foreach (var dependentValue in parameter.Dependency.Execute(parameter, parameterValue))
+                    {
+                        this.Write(dependentValue, target);
+                    }
+                }
+            }
+
+            tracing.LeaveMethod(result);
+            return result;
+        }
+
+        public ReadOnlyCollection<IParameterResult> Write(IEnumerable<IParameterValue> parameterValues)
+        {
+            return new ReadOnlyCollection<IParameterResult>(parameterValues.Select(parameterValue => this.Write(parameterValue)).ToList());
+        }
+
+        public void StartRead(IParameterResultNotification notification, IParameter parameter)
+        {
+            new ReadWorker(notification, parameter, null).Start();
+        }
+
+        public void StartWrite(IParameterResultNotification notification, IParameterValue parameterValue)
+        {
+            new WriteWorker(notification, parameterValue, null).Start();
+        }
+
+        private IConnection GetConnection(IParameter parameter)
+        {
+            return parameter.Device == null ? null : this.ConnectionManager?.GetConnection(parameter.Device);
+        }
+
+        private bool TryGetActualValue(IParameter parameter, out IParameterValue value)
+        {
+            lock (this.actualValues)
+            {
+                return this.actualValues.TryGetValue(parameter, out value);
+            }
+        }
+
+        private void SetActualValue(IParameter parameter, IParameterValue value)
+        {
+            lock (this.actualValues)
+            {
+                this.actualValues[parameter] = value;
+            }
+        }
+
+        #endregion
+
+        #region Subscriptions
+
+        public void Subscribe(IParameterSubscriber subscriber, IParameter parameter)
+        {
+            this.Subscribe(subscriber, new[] { parameter });
+        }
+
+        /// <summary>
+        /// Adds parameters to a subscriber's subscription and notifies it of their current values.
+        /// </summary>
+        public void Subscribe(IParameterSubscriber subscriber, IEnumerable<IParameter> parameters)
+        {
+            if (subscriber == null)
+            {
+                throw new ArgumentNullException(nameof(subscriber));
+            }
+
+            ParameterSubscription subscription;
+            List<IParameter> added;
+            lock (this.subscriptions)
+            {
+                subscription = this.FindSubscription(subscriber);
+                if (subscription == null)
+                {
+                    subscription = new ParameterSubscription(subscriber);
+                    this.subscriptions.Add(subscription);
+                }
+
+                added = parameters.Where(parameter => parameter != null && !subscription.Contains(parameter)).Distinct().ToList();
+                subscription.Add(added);
+            }
+
+            subscription.Notify(added.Select(parameter => this.Read(parameter)).ToList());
+        }
+
+        public void Unsubscribe(IParameterSubscriber subscriber)
+        {
+            lock (this.subscriptions)
+            {
+                this.subscriptions.RemoveAll(subscription => subscription.Subscriber == subscriber);
+            }
+        }
+
+        public void Unsubscribe(IParameterSubscriber subscriber, IParameter parameter)
+        {
+            this.Unsubscribe(subscriber, new[] { parameter });
+        }
+
+        public void Unsubscribe(IParameterSubscriber subscriber, IEnumerable<IParameter> parameters)
+        {
+            lock (this.subscriptions)
+            {
+                var subscription = this.FindSubscription(subscriber);
+                if (subscription == null)
+                {
+                    return;
+                }
+
+                subscription.Remove(parameters);
+                if (subscription.IsEmpty)
+                {
+                    this.subscriptions.Remove(subscription);
+                }
+            }
+        }
+
+        private ParameterSubscription FindSubscription(IParameterSubscriber subscriber)
+        {
+            return this.subscriptions.Find(subscription => subscription.Subscriber == subscriber);
+        }
+
+        private void NotifySubscribers(IParameterResult result)
+        {
+            List<ParameterSubscription> current;
+            lock (this.subscriptions)
+            {
+                current = new List<ParameterSubscription>(this.subscriptions);
+            }
+
+            foreach (var subscription in current)
+            {
+                subscription.Notify(result);
+            }
+        }
+
+        /// <summary>
+        /// Hands results to a subscriber, on its own thread where it has one (a control).
+        /// </summary>
+        internal static void ThreadSafeNotify(IParameterSubscriber subscriber, IEnumerable<IParameterResult> results)
+        {
+            var resultList = new List<IParameterResult>(results);
+            if (subscriber == null || resultList.Count == 0)
+            {
+                return;
+            }
+
+            Action notify = () =>
+            {
+                foreach (var result in resultList)
+                {
+                    try
+                    {
+                        subscriber.Notify(result);
+                    }
+                    catch (Exception ex)
+                    {
+                        tracing.Exception("Notifying a parameter subscriber failed.", ex);
+                    }
+                }
+            };
+
+            var synchronizeInvoke = subscriber as ISynchronizeInvoke;
+            if (synchronizeInvoke != null && synchronizeInvoke.InvokeRequired)
+            {
+                synchronizeInvoke.BeginInvoke(notify, null);
+            }
+            else
+            {
+                notify();
+            }
+        }
+
+        #endregion
+    }
+}

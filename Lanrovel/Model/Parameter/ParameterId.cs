@@ -1,0 +1,71 @@
+using System;
+using System.Globalization;
+
+namespace Lanrovel.Model.Parameter
+{
+    /// <summary>
+    /// Identifies a parameter of a device: a code ("C12:0") or an index ("I2DB8:1").
+    /// </summary>
+    public abstract class ParameterId
+    {
+        /// <summary>
+        /// Gets the text form of the id, which <see cref="FromIdString"/> reads back.
+        /// </summary>
+        public abstract string IdString { get; }
+
+        /// <summary>
+        /// Reads an id text: "C" code [":" sub-code] or "I" hexadecimal index [":" sub-index].
+        /// </summary>
+        public static ParameterId FromIdString(string idString)
+        {
+            if (idString == null)
+            {
+                throw new ArgumentNullException(nameof(idString));
+            }
+
+            var text = idString.Trim();
+            if (text.Length < 2)
+            {
+                throw new FormatException("Invalid parameter id: " + idString);
+            }
+
+            var parts = text.Substring(1).Split(':');
+            var sub = parts.Length > 1 ? int.Parse(parts[1], CultureInfo.InvariantCulture) : 0;
+            switch (char.ToUpperInvariant(text[0]))
+            {
+                case 'C':
+                    return new CodeId(int.Parse(parts[0], CultureInfo.InvariantCulture), sub);
+                case 'I':
+                    return new IndexId(int.Parse(parts[0], NumberStyles.HexNumber, CultureInfo.InvariantCulture), sub);
+                default:
+                    throw new FormatException("Invalid parameter id: " + idString);
+            }
+        }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as ParameterId;
+            return other != null && other.GetType() == this.GetType() && other.IdString == this.IdString;
+        }
+
+        public override int GetHashCode()
+        {
+            return this.IdString.GetHashCode();
+        }
+
+        public override string ToString()
+        {
+            return this.IdString;
+        }
+
+        public static bool operator ==(ParameterId left, ParameterId right)
+        {
+            return ReferenceEquals(left, null) ? ReferenceEquals(right, null) : left.Equals(right);
+        }
+
+        public static bool operator !=(ParameterId left, ParameterId right)
+        {
+            return !(left == right);
+        }
+    }
+}

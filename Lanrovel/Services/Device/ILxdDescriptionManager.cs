@@ -1,0 +1,15 @@
+using Lanrovel.Engineering;
+using DorsaVo;
+using Lanrovel.Model.Device;
+
+namespace Lanrovel.Services.Device
+{
+    /// <summary>
+    /// Gives the LXD description of a device.
+    /// </summary>
+    [Service]
+    public interface ILxdDescriptionManager
+    {
+        LXDDevice GetLxd(IDevice device);
+    }
+}

@@ -1,0 +1,33 @@
+using Lanrovel.Model.ProjectManager;
+
+namespace Lanrovel.Services.ProjectManager.DataElements
+{
+    /// <summary>
+    /// A data element of a project element that is saved with the project.
+    /// </summary>
+    public abstract class PersistableDataElement : IDataElement
+    {
+        /// <summary>
+        /// Gets the project element this data belongs to.
+        /// </summary>
+        protected IProjectElement ProjectElement { get; private set; }
+
+        /// <summary>
+        /// Gets whether the data changed since it was last saved.
+        /// </summary>
+        public bool IsModified { get; private set; }
+
+        public virtual void Initialize(IProjectElement projectElement)
+        {
+            this.ProjectElement = projectElement;
+        }
+
+        /// <summary>
+        /// Marks the data as changed.
+        /// </summary>
+        protected void SetIsModified()
+        {
+            this.IsModified = true;
+        }
+    }
+}
