@@ -89,6 +89,8 @@ namespace DorsaVo
         public LXDDeviceModuleBase(LXDElement parentLXDElement, string elementName) : base(parentLXDElement, elementName) { }
 
         public string SlotType { get => this.GetAttributeValue("SlotType"); set => this.AddAttribute("SlotType", value); }
+
+        public LXDMenu Menu => this.GetChild<LXDMenu>();
     }
 
     /// <summary>An (active) device module description.</summary>
@@ -116,6 +118,8 @@ namespace DorsaVo
         public LXDApplication(LXDElement parentLXDElement) : base(parentLXDElement, "Application") { }
 
         public LXDApplicationIdentity ApplicationIdentity => this.GetChild<LXDApplicationIdentity>();
+
+        public LXDMenu Menu => this.GetChild<LXDMenu>();
     }
 
     /// <summary>The name and version of an application.</summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Lanrovel.Engineering;
-using Lanrovel.Engineering.ComponentModel;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.ParameterMenu;
 using Lanrovel.Model.Parameter;

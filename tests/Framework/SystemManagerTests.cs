@@ -18,6 +18,7 @@ namespace Lanrovel.Tests.Framework
         public SystemManagerFixture()
         {
             SystemManager.Initialize(null, false);
+            Parameters.ParameterTestServices.Register();
             var folder = Path.GetDirectoryName(typeof(SystemManagerFixture).Assembly.Location);
             SystemManager.LoadImplementations(folder, null);
             SystemManager.RegisterComponents(typeof(SystemManagerFixture).Assembly);

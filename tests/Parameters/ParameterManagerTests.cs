@@ -1,97 +1,19 @@
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using DorsaVo;
 using Lanrovel.Engineering;
-using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
-using Lanrovel.Services.Communication;
-using Lanrovel.Services.ConnectionManager;
-using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
-using LanrovelDocumentPackage;
-using Unity;
 using Xunit;
 
 namespace Lanrovel.Tests.Parameters
 {
-    /// <summary>A project device of the shipped simulated drive.</summary>
-    public class SimulatedDriveDevice : IDevice
-    {
-        public string SystemName => "SimulatedDrive";
-
-        public string Id { get; } = Guid.NewGuid().ToString();
-
-        public string DisplayName => "Simulated drive";
-    }
-
-    /// <summary>
-    /// Gives a device the description shipped in LDP/SimulatedDrive.ldp, until the program has a
-    /// description manager of its own.
-    /// </summary>
-    public class ShippedDescriptions : ILxdDescriptionManager
-    {
-        public LXDDevice GetLxd(IDevice device)
-        {
-            var ldp = new LDP();
-            ldp.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LDP", "SimulatedDrive.ldp"), FileAccess.Read);
-            var lxd = ldp.GetLXD("SimulatedDrive.lxd", ldp.GetCulturesOfStringTables("SimulatedDrive.lxd"));
-            ldp.Close();
-            return lxd.Device;
-        }
-    }
-
-    /// <summary>
-    /// Offline: no device is connected, until the program has a connection manager of its own.
-    /// </summary>
-    public class NoConnections : IConnectionManager
-    {
-        public IConnection GetConnection(IDevice device) => null;
-    }
-
-    /// <summary>
-    /// Offline: nothing is read or written, until the program has a communication of its own.
-    /// </summary>
-    public class NoCommunication : ICommunication
-    {
-        public IResult<IConnection, IItemDefinition> CreateItemDefinitionByIndex(IConnection connection, int index, int subIndex, ItemDataType itemDataType) => throw new NotSupportedException();
-
-        public IResult<IConnection, IItemDefinition> CreateItemDefinitionByCode(IConnection connection, int code, int subCode, ItemDataType itemDataType) => throw new NotSupportedException();
-
-        public IResult<IItemDefinition, object> Read(IChannel channel, IItemDefinition itemDefinition) => throw new NotSupportedException();
-
-        public IResult<IItemDefinition, bool> Write(IChannel channel, IItemDefinition itemDefinition, object value) => throw new NotSupportedException();
-    }
-
     [Collection("SystemManager")]
     public class ParameterManagerTests
     {
         private readonly IParameterManager manager = SystemManager.GetService<IParameterManager>();
         private readonly IDevice device = new SimulatedDriveDevice();
-
-        /// <summary>
-        /// Registers the stand-ins for the services the program does not have yet.
-        /// </summary>
-        static ParameterManagerTests()
-        {
-            // The test run starts the SystemManager without the user's cultures.
-            CultureSettings.Language = CultureSettings.Language ?? new CultureInfo("en-US");
-            var container = (IUnityContainer)typeof(SystemManager).GetField("serviceContainer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            RegisterWhenMissing<ILxdDescriptionManager>(container, new ShippedDescriptions());
-            RegisterWhenMissing<IConnectionManager>(container, new NoConnections());
-            RegisterWhenMissing<ICommunication>(container, new NoCommunication());
-        }
-
-        private static void RegisterWhenMissing<T>(IUnityContainer container, T service)
-        {
-            if (!container.IsRegistered<T>())
-            {
-                container.RegisterInstance(service);
-            }
-        }
 
         [Fact]
         public void DeviceParametersAreBuiltFromItsDescription()

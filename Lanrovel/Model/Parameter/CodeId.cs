@@ -17,6 +17,10 @@ namespace Lanrovel.Model.Parameter
 
         public int SubCode { get; private set; }
 
+        protected override int Number => this.Code;
+
+        protected override int SubNumber => this.SubCode;
+
         public override string IdString => string.Format(CultureInfo.InvariantCulture, "C{0}:{1}", this.Code, this.SubCode);
     }
 }

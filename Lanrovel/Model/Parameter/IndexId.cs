@@ -17,6 +17,10 @@ namespace Lanrovel.Model.Parameter
 
         public int SubIndex { get; private set; }
 
+        protected override int Number => this.Index;
+
+        protected override int SubNumber => this.SubIndex;
+
         public override string IdString => string.Format(CultureInfo.InvariantCulture, "I{0:X4}:{1}", this.Index, this.SubIndex);
     }
 }

@@ -4,9 +4,10 @@ using System.Globalization;
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// Identifies a parameter of a device: a code ("C12:0") or an index ("I2DB8:1").
+    /// Identifies a parameter of a device: a code ("C12:0") or an index ("I2DB8:1"). Ids sort by
+    /// kind (codes first), then number, then sub number.
     /// </summary>
-    public abstract class ParameterId
+    public abstract class ParameterId : IComparable<ParameterId>, IComparable
     {
         /// <summary>
         /// Gets the text form of the id, which <see cref="FromIdString"/> reads back.
@@ -42,6 +43,37 @@ namespace Lanrovel.Model.Parameter
             }
         }
 
+        /// <summary>
+        /// Gets the code or index.
+        /// </summary>
+        protected abstract int Number { get; }
+
+        /// <summary>
+        /// Gets the sub-code or sub-index.
+        /// </summary>
+        protected abstract int SubNumber { get; }
+
+        public int CompareTo(ParameterId other)
+        {
+            if (ReferenceEquals(other, null))
+            {
+                return 1;
+            }
+
+            int result = (this is IndexId).CompareTo(other is IndexId);
+            if (result == 0)
+            {
+                result = this.Number.CompareTo(other.Number);
+            }
+
+            return result != 0 ? result : this.SubNumber.CompareTo(other.SubNumber);
+        }
+
+        public int CompareTo(object obj)
+        {
+            return this.CompareTo(obj as ParameterId);
+        }
+
         public override bool Equals(object obj)
         {
             var other = obj as ParameterId;
@@ -66,6 +98,16 @@ namespace Lanrovel.Model.Parameter
         public static bool operator !=(ParameterId left, ParameterId right)
         {
             return !(left == right);
+        }
+
+        public static bool operator <(ParameterId left, ParameterId right)
+        {
+            return ReferenceEquals(left, null) ? !ReferenceEquals(right, null) : left.CompareTo(right) < 0;
+        }
+
+        public static bool operator >(ParameterId left, ParameterId right)
+        {
+            return !ReferenceEquals(left, null) && left.CompareTo(right) > 0;
         }
     }
 }

@@ -11,5 +11,9 @@ namespace Lanrovel.Services.Device
     public interface ILxdDescriptionManager
     {
         LXDDevice GetLxd(IDevice device);
+
+        LXDDeviceModuleBase GetLxd(IDeviceModule deviceModule);
+
+        LXDApplication GetLxd(IApplication application);
     }
 }

@@ -1,0 +1,11 @@
+using Lanrovel.Model.ProjectManager;
+
+namespace Lanrovel.Model.Device
+{
+    /// <summary>
+    /// A module plugged into a slot of a device.
+    /// </summary>
+    public interface IDeviceModule : IProjectElement
+    {
+    }
+}

@@ -1,0 +1,23 @@
+namespace Lanrovel.Model.WriteAccessProtection
+{
+    /// <summary>
+    /// The write access (PIN) protection state of a device.
+    /// </summary>
+    public enum WriteProtectionState
+    {
+        /// <summary>No state has been notified.</summary>
+        Unknown,
+
+        /// <summary>No PIN codes are set.</summary>
+        NotProtected,
+
+        /// <summary>PIN codes are set and the user is logged on.</summary>
+        Unlocked,
+
+        /// <summary>Parameter changes and downloads are locked.</summary>
+        ChangeAndDownloadLocked,
+
+        /// <summary>PIN codes are set and downloads are locked.</summary>
+        PinCodesDefinedAndDownloadLocked,
+    }
+}

@@ -1,0 +1,52 @@
+using System.IO;
+using System.Linq;
+using Lanrovel.Engineering;
+using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
+using Lanrovel.Services.MonitorWindowManager;
+using Lanrovel.Services.Parameter;
+using Lanrovel.Services.ParameterMenu;
+using Xunit;
+
+namespace Lanrovel.Tests.Parameters
+{
+    [Collection("SystemManager")]
+    public class ParameterMenuTests
+    {
+        private readonly IParameterManager manager = SystemManager.GetService<IParameterManager>();
+        private readonly IDevice device = new SimulatedDriveDevice();
+
+        [Fact]
+        public void MenuTreeIsBuiltFromTheDescriptionMenu()
+        {
+            var parameterMenu = SystemManager.GetService<IParameterMenu>();
+
+            var root = parameterMenu.GetParameterMenu(this.device);
+            var allParameters = Assert.Single(root.SubMenus);
+            Assert.Equal("All parameters", allParameters.Text);
+            Assert.Equal(1, allParameters.Index);
+            Assert.Equal(new[] { "C11:0", "C12:0", "C13:0" }, parameterMenu.GetParameters(this.device, allParameters).Select(p => p.Id.IdString));
+            Assert.Equal(3, parameterMenu.GetParameters(this.device, root).Count);
+        }
+
+        [Fact]
+        public void MonitorConfigurationIsExportedAndImported()
+        {
+            var monitor = SystemManager.GetService<IMonitorWindowManager>();
+            var acceleration = this.manager.GetParameter(this.device, new CodeId(11, 0));
+            var name = this.manager.GetParameter(this.device, new CodeId(13, 0));
+            Assert.Empty(monitor.GetMonitorParameters(this.device));
+            monitor.SetMonitorParameters(this.device, new ReadOnlyCollection<IParameter>(acceleration, name));
+
+            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            monitor.ExportMonitorConfiguration(file, this.device);
+            monitor.SetMonitorParameters(this.device, new ReadOnlyCollection<IParameter>(this.manager.GetParameter(this.device, new CodeId(12, 0))));
+            IParameter[] updated = null;
+            monitor.UpdateMonitorWindow += (sender, e) => updated = e.Parameters.ToArray();
+
+            Assert.True(monitor.ImportMonitorConfiguration(file, this.device));
+            Assert.Equal(new[] { acceleration, name }, monitor.GetMonitorParameters(this.device));
+            Assert.Equal(new[] { acceleration, name }, updated);
+        }
+    }
+}
