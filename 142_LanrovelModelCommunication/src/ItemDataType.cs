@@ -153,5 +153,10 @@ namespace Lanrovel.Model.Communication
 		OCTET_STRING = Array,
 		ByteArray = Array,
 		BinaryData = Array,
+
+		/// <summary>
+		/// A bit field whose value is already shown in hexadecimal.
+		/// </summary>
+		BitField = 0x2012,
 	}
 }

@@ -30,6 +30,8 @@ namespace Lanrovel.Tests.Parameters
     /// </summary>
     public class ShippedDescriptions : ILxdDescriptionManager
     {
+        public LXD GetLxd(IDescription description) => null;
+
         public LXDDeviceModuleBase GetLxd(IDeviceModule deviceModule) => null;
 
         public LXDApplication GetLxd(IApplication application) => null;
@@ -86,6 +88,16 @@ namespace Lanrovel.Tests.Parameters
         public string GetDeviceName(IDevice device) => device.DisplayName;
     }
 
+    /// <summary>
+    /// No device description is known, until the program has a description manager of its own.
+    /// </summary>
+    public class NoDescriptions : IDescriptionManager
+    {
+        public IDeviceDescription GetDescription(IDevice device) => null;
+
+        public ReadOnlyCollection<IDeviceDescription> DeviceDescriptions => new ReadOnlyCollection<IDeviceDescription>();
+    }
+
     public static class ParameterTestServices
     {
         /// <summary>
@@ -104,6 +116,7 @@ namespace Lanrovel.Tests.Parameters
             container.RegisterInstance<IDeviceModuleManager>(noModules);
             container.RegisterInstance<IApplicationManager>(noModules);
             container.RegisterInstance<IDeviceManager>(new DisplayNames());
+            container.RegisterInstance<IDescriptionManager>(new NoDescriptions());
         }
     }
 }

@@ -266,14 +266,17 @@ namespace Lanrovel.Implementations.Parameter.Components
             return this.CreateParameterValue(parameter, value, null);
         }
 
-        public IParameterValue CreateParameterValue(IParameter parameter, object value, object deviceValue)
+        /// <summary>
+        /// Creates a value from its physical value or from its raw device value.
+        /// </summary>
+        public IParameterValue CreateParameterValue(IParameter parameter, object parameterValue, object targetValue)
         {
             if (parameter == null)
             {
                 throw new ArgumentNullException(nameof(parameter));
             }
 
-            return new ParameterValue(parameter, value, deviceValue);
+            return new ParameterValue(parameter, parameterValue, targetValue);
         }
 
         public IParseResult Parse(IParameter parameter, string text, IFormatProvider formatProvider)

@@ -7,8 +7,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
-using Lanrovel.Engineering.ComponentModel;
-using Lanrovel.Engineering.DataContainer.ParameterFileManager;
 using Lanrovel.Engineering.Infrastructure.DateAndTime;
 using Lanrovel.Engineering.OEMManagement;
 using Lanrovel.Model.Communication;
@@ -18,7 +16,6 @@ using Lanrovel.Model.ParameterFileManager;
 using Lanrovel.Services.Configuration;
 using Lanrovel.Services.Device;
 using IParameter = Lanrovel.Model.Parameter.IParameter;
-using StringExtensions = Lanrovel.Engineering.StringExtensions;
 
 namespace Lanrovel.Implementations.ParameterFileManager.FileFormats
 {

@@ -16,6 +16,22 @@ namespace Lanrovel.Model.Parameter
         }
 
         /// <summary>
+        /// Whether the parameter is a setting the user makes: one that can be written.
+        /// </summary>
+        public static bool IsSetting(this ParameterAttributes attributes)
+        {
+            return attributes.HasWriteAccess();
+        }
+
+        /// <summary>
+        /// Whether the parameter can be written only while the controller is inhibited.
+        /// </summary>
+        public static bool IsCinhDependent(this ParameterAttributes attributes)
+        {
+            return (attributes & ParameterAttributes.CinhDependend) == ParameterAttributes.CinhDependend;
+        }
+
+        /// <summary>
         /// Whether the parameter belongs to a download: writable and not excluded from it.
         /// </summary>
         public static bool IsDownloadable(this ParameterAttributes attributes)

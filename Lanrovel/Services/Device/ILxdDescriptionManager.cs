@@ -10,6 +10,8 @@ namespace Lanrovel.Services.Device
     [Service]
     public interface ILxdDescriptionManager
     {
+        LXD GetLxd(IDescription description);
+
         LXDDevice GetLxd(IDevice device);
 
         LXDDeviceModuleBase GetLxd(IDeviceModule deviceModule);

@@ -20,7 +20,7 @@ namespace Lanrovel.Services.Parameter
 
         IParameterValue CreateParameterValue(IParameter parameter, object value);
 
-        IParameterValue CreateParameterValue(IParameter parameter, object value, object deviceValue);
+        IParameterValue CreateParameterValue(IParameter parameter, object parameterValue, object targetValue);
 
         IParseResult Parse(IParameter parameter, string text, IFormatProvider formatProvider);
 

@@ -1,0 +1,11 @@
+namespace Lanrovel.Model.DeviceApplication
+{
+    /// <summary>
+    /// How the parameters of a parameter set are addressed.
+    /// </summary>
+    public enum AddressType
+    {
+        Code,
+        Index,
+    }
+}

@@ -1,0 +1,18 @@
+using Lanrovel.Model.Device;
+
+namespace Lanrovel.Model.DeviceApplication
+{
+    /// <summary>
+    /// The header of a device application, read without opening its contents.
+    /// </summary>
+    public interface IDeviceApplicationPreview
+    {
+        string PdbId { get; }
+
+        string EncodedType { get; }
+
+        string Name { get; }
+
+        IDeviceDescription DeviceDescription { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lanrovel.Services.ParameterFileManager
+{
+    /// <summary>
+    /// Which parameters a parameter-set file is written with.
+    /// </summary>
+    public enum ParameterSetWriteMode
+    {
+        AllParameters,
+        OnlyChangedFromDefault,
+        OnlySettingParameters,
+    }
+}
