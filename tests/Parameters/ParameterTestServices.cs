@@ -21,7 +21,7 @@ namespace Lanrovel.Tests.Parameters
 
         public string Id { get; } = Guid.NewGuid().ToString();
 
-        public string DisplayName => "Simulated drive";
+        public virtual string DisplayName => "Simulated drive";
     }
 
     /// <summary>
@@ -52,6 +52,8 @@ namespace Lanrovel.Tests.Parameters
     public class NoConnections : IConnectionManager
     {
         public IConnection GetConnection(IDevice device) => null;
+
+        public ConnectionState GetConnectionState(IDevice device) => ConnectionState.Offline;
     }
 
     /// <summary>
@@ -98,6 +100,14 @@ namespace Lanrovel.Tests.Parameters
         public ReadOnlyCollection<IDeviceDescription> DeviceDescriptions => new ReadOnlyCollection<IDeviceDescription>();
     }
 
+    /// <summary>
+    /// No device has strategies, until the program has a device strategy manager of its own.
+    /// </summary>
+    public class NoStrategies : IDeviceStrategyManager
+    {
+        public T GetStrategy<T>(IDevice device) where T : class => null;
+    }
+
     public static class ParameterTestServices
     {
         /// <summary>
@@ -117,6 +127,7 @@ namespace Lanrovel.Tests.Parameters
             container.RegisterInstance<IApplicationManager>(noModules);
             container.RegisterInstance<IDeviceManager>(new DisplayNames());
             container.RegisterInstance<IDescriptionManager>(new NoDescriptions());
+            container.RegisterInstance<IDeviceStrategyManager>(new NoStrategies());
         }
     }
 }

@@ -11,5 +11,7 @@ namespace Lanrovel.Services.ConnectionManager
     public interface IConnectionManager
     {
         IConnection GetConnection(IDevice device);
+
+        ConnectionState GetConnectionState(IDevice device);
     }
 }
