@@ -3,7 +3,7 @@ using Lanrovel.Model.ProjectManager;
 namespace Lanrovel.Model.Device
 {
     /// <summary>
-    /// The application loaded into a device.
+    /// A device application; a project element below its device.
     /// </summary>
     public interface IApplication : IProjectElement
     {

@@ -3,7 +3,7 @@ using Lanrovel.Model.ProjectManager;
 namespace Lanrovel.Model.Device
 {
     /// <summary>
-    /// A module plugged into a slot of a device.
+    /// A device module plugged into a slot of a device; a project element below its device.
     /// </summary>
     public interface IDeviceModule : IProjectElement
     {

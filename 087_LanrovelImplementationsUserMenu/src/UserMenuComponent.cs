@@ -207,7 +207,7 @@ namespace Lanrovel.Implementations.UserMenu
         /// </summary>
         private bool IsOnline(Model.Device.IDevice device)
         {
-            return this.ConnectionManager.GetConnectionState(device) != Model.Device.ConnectionState.Offline;
+            return this.ConnectionManager.GetConnectionState(device) != Model.ConnectionManager.ConnectionState.Offline;
         }
 
         #endregion 

@@ -18,32 +18,34 @@ namespace Lanrovel.Tests.Parameters
     /// <summary>The add-in of a device whose user menu lists codes 13 and 11 (and 99, which it does not have).</summary>
     public class UserMenuDeviceAddIn : IFunctionStrategyFactory, IUserMenuFunctionExtension
     {
+        private readonly IDevice device;
+
+        public UserMenuDeviceAddIn(IDevice device)
+        {
+            this.device = device;
+        }
+
         public object Context { get; set; }
 
         public ReadOnlyCollection<ParameterId> ReadUserMenu() => new ReadOnlyCollection<ParameterId>(new CodeId(13, 0), new CodeId(99, 0), new CodeId(11, 0));
 
         public T GetFunctionStrategy<T>(object context) where T : class, IFunctionStrategy
         {
-            return (context as IDevice)?.DisplayName == "User menu drive" ? this as T : null;
+            return context == this.device ? this as T : null;
         }
-    }
-
-    public class UserMenuDevice : SimulatedDriveDevice
-    {
-        public override string DisplayName => "User menu drive";
     }
 
     [Collection("SystemManager")]
     public class DeviceAccessTests
     {
-        private readonly IDevice device = new SimulatedDriveDevice();
+        private readonly IDevice device = SimulatedDrive.Create();
 
         [Fact]
         public void OfflineUserMenuComesFromTheDeviceAddIn()
         {
             var userMenu = SystemManager.GetService<IUserMenu>();
-            SystemManager.FunctionStrategyManager.RegisterFunctionStrategyFactory(new UserMenuDeviceAddIn());
-            var withMenu = new UserMenuDevice();
+            var withMenu = SimulatedDrive.Create();
+            SystemManager.FunctionStrategyManager.RegisterFunctionStrategyFactory(new UserMenuDeviceAddIn(withMenu));
 
             Assert.False(userMenu.SupportsUserMenu(this.device));
             Assert.Empty(userMenu.GetParameters(this.device));
@@ -65,7 +67,7 @@ namespace Lanrovel.Tests.Parameters
             notification.NotifyWriteProtectionStateChanged(this.device, WriteProtectionState.PinCodesDefinedAndDownloadLocked);
             notification.NotifyWriteProtectionStateChanged(this.device, WriteProtectionState.PinCodesDefinedAndDownloadLocked);
             Assert.True(protection.IsWriteProtected(this.device));
-            Assert.False(protection.IsWriteProtected(new SimulatedDriveDevice()));
+            Assert.False(protection.IsWriteProtected(SimulatedDrive.Create()));
             notification.NotifyWriteProtectionStateChanged(this.device, WriteProtectionState.Unlocked);
             Assert.False(protection.IsWriteProtected(this.device));
             Assert.Equal(2, changes);

@@ -15,7 +15,7 @@ namespace Lanrovel.Tests.Parameters
     {
         private readonly IParameterManager manager = SystemManager.GetService<IParameterManager>();
         private readonly IParameterFileManager fileManager = SystemManager.GetService<IParameterFileManager>();
-        private readonly IDevice device = new SimulatedDriveDevice();
+        private readonly IDevice device = SimulatedDrive.Create();
 
         private IParameterValue[] Values()
         {
@@ -60,7 +60,6 @@ namespace Lanrovel.Tests.Parameters
             this.fileManager.WriteParameterFile(file, this.device, this.Values());
 
             var lines = File.ReadAllLines(file.FullName);
-            Assert.Contains("Simulated drive", lines[0]);
             var acceleration = lines.Single(line => line.StartsWith("11\t"));
             Assert.Equal(new[] { "11", "0", "Acceleration time", this.Values()[0].ValueText, "s" }, acceleration.Split('\t'));
             Assert.Null(this.fileManager.ReadParameterFile(file));

@@ -13,7 +13,7 @@ namespace Lanrovel.Tests.Parameters
     public class ParameterManagerTests
     {
         private readonly IParameterManager manager = SystemManager.GetService<IParameterManager>();
-        private readonly IDevice device = new SimulatedDriveDevice();
+        private readonly IDevice device = SimulatedDrive.Create();
 
         [Fact]
         public void DeviceParametersAreBuiltFromItsDescription()

@@ -14,7 +14,7 @@ namespace Lanrovel.Tests.Parameters
     public class ParameterMenuTests
     {
         private readonly IParameterManager manager = SystemManager.GetService<IParameterManager>();
-        private readonly IDevice device = new SimulatedDriveDevice();
+        private readonly IDevice device = SimulatedDrive.Create();
 
         [Fact]
         public void MenuTreeIsBuiltFromTheDescriptionMenu()

@@ -43,16 +43,6 @@ namespace Lanrovel.Model.Parameter
             }
         }
 
-        /// <summary>
-        /// Gets the code or index.
-        /// </summary>
-        protected abstract int Number { get; }
-
-        /// <summary>
-        /// Gets the sub-code or sub-index.
-        /// </summary>
-        protected abstract int SubNumber { get; }
-
         public int CompareTo(ParameterId other)
         {
             if (ReferenceEquals(other, null))
@@ -63,10 +53,20 @@ namespace Lanrovel.Model.Parameter
             int result = (this is IndexId).CompareTo(other is IndexId);
             if (result == 0)
             {
-                result = this.Number.CompareTo(other.Number);
+                result = Numbers(this).Item1.CompareTo(Numbers(other).Item1);
             }
 
-            return result != 0 ? result : this.SubNumber.CompareTo(other.SubNumber);
+            return result != 0 ? result : Numbers(this).Item2.CompareTo(Numbers(other).Item2);
+        }
+
+        /// <summary>
+        /// Gets the code and sub-code, or the index and sub-index, of an id.
+        /// </summary>
+        private static Tuple<int, int> Numbers(ParameterId id)
+        {
+            var codeId = id as CodeId;
+            var indexId = id as IndexId;
+            return codeId != null ? Tuple.Create(codeId.Code, codeId.SubCode) : indexId != null ? Tuple.Create(indexId.Index, indexId.SubIndex) : Tuple.Create(0, 0);
         }
 
         public int CompareTo(object obj)

@@ -13,5 +13,8 @@ namespace Lanrovel.Model.Parameter
 
         /// <summary>The value last read from or written to the device, else the offline value.</summary>
         ActualValueFromMemory,
+
+        OfflineOnly = OfflineValue,
+        OnlineOnly = Device,
     }
 }

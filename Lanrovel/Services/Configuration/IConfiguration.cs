@@ -3,11 +3,13 @@ using Lanrovel.Engineering;
 namespace Lanrovel.Services.Configuration
 {
     /// <summary>
-    /// The program's settings by key.
+    /// The program's configuration values.
     /// </summary>
     [Service]
     public interface IConfiguration
     {
+        string GetValue(string key, string defaultValue);
+
         T GetValue<T>(string key, T defaultValue);
     }
 }

@@ -1,16 +1,18 @@
 using Lanrovel.Engineering;
 using Lanrovel.Model.Communication;
+using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Device;
+using Lanrovel.Model.ProjectManager;
 
 namespace Lanrovel.Services.ConnectionManager
 {
     /// <summary>
-    /// Knows the connection of each project device.
+    /// The connections of the project's devices.
     /// </summary>
     [Service]
     public interface IConnectionManager
     {
-        IConnection GetConnection(IDevice device);
+        IConnection GetConnection(IConnectableElement connectableElement);
 
         ConnectionState GetConnectionState(IDevice device);
     }

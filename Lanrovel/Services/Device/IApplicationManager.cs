@@ -4,11 +4,17 @@ using Lanrovel.Model.Device;
 namespace Lanrovel.Services.Device
 {
     /// <summary>
-    /// Knows the application of each device.
+    /// The applications of the project's devices.
     /// </summary>
     [Service]
     public interface IApplicationManager
     {
         IApplication GetApplication(IDevice device);
+
+        IDevice GetDevice(IApplication application);
+
+        IApplication InsertApplication(IApplicationDescription description, IDevice device);
+
+        bool ApplicationSupportedBy(IDevice device);
     }
 }

@@ -4,11 +4,15 @@ using Lanrovel.Model.Device;
 namespace Lanrovel.Services.Device
 {
     /// <summary>
-    /// Gives the strategy of a kind that fits a device.
+    /// Finds the device strategies that a device's description names.
     /// </summary>
     [Service]
     public interface IDeviceStrategyManager
     {
-        T GetStrategy<T>(IDevice device) where T : class;
+        TStrategyType GetStrategy<TStrategyType>(IDevice device) where TStrategyType : class;
+
+        TStrategyType GetStrategy<TStrategyType>(IDevice device, string strategyName) where TStrategyType : class;
+
+        TStrategyType GetStrategy<TStrategyType>(IDeviceDescription deviceDescription) where TStrategyType : class;
     }
 }
