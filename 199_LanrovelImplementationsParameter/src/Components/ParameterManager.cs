@@ -11,13 +11,14 @@ using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
+using Lanrovel.Services.ProjectManager;
 using Unity;
 
 namespace Lanrovel.Implementations.Parameter.Components
 {
     /// <summary>
     /// Creates the code and index parameters of a device from its LXD description, keeps their
-    /// offline values, reads and writes them through the communication layer and notifies the
+    /// offline values in the device's project data, reads and writes them through the communication layer and notifies the
     /// subscribers of their values.
     /// </summary>
     [Component]
@@ -28,8 +29,6 @@ namespace Lanrovel.Implementations.Parameter.Components
 
         private static readonly ITracing tracing = SystemManager.GetTracing(typeof(ParameterManager));
 
-        private readonly Dictionary<IDevice, ParameterList> parameterLists = new Dictionary<IDevice, ParameterList>();
-
         /// <summary>
         /// The values last read from or written to a device, for <see cref="ParameterValueDataSource.ActualValueFromMemory"/>.
         /// </summary>
@@ -37,6 +36,7 @@ namespace Lanrovel.Implementations.Parameter.Components
 
         private readonly List<ParameterSubscription> subscriptions = new List<ParameterSubscription>();
 
+        private IProjectManager projectManager;
         private ILxdDescriptionManager lxdDescriptionManager;
         private IConnectionManager connectionManager;
         private ICommunication communication;
@@ -44,6 +44,22 @@ namespace Lanrovel.Implementations.Parameter.Components
         public event EventHandler<ParameterResultEventArgs> ParameterOnlineValueWritten;
 
         public event EventHandler<ParameterResultEventArgs> ParameterOfflineValueChanged;
+
+        [Dependency]
+        public IProjectManager ProjectManager
+        {
+            get
+            {
+                if (this.projectManager == null)
+                {
+                    SystemManager.InjectServices(this);
+                }
+
+                return this.projectManager;
+            }
+
+            set => this.projectManager = value;
+        }
 
         [Dependency]
         public ILxdDescriptionManager LxdDescriptionManager
@@ -131,7 +147,8 @@ namespace Lanrovel.Implementations.Parameter.Components
         }
 
         /// <summary>
-        /// Gets the parameter list of a device, built from its description on first use.
+        /// Gets the parameter list of a device, the device's project data element, with the
+        /// parameters built from its description on first use.
         /// </summary>
         private ParameterList GetParameterList(IDevice device)
         {
@@ -140,28 +157,24 @@ namespace Lanrovel.Implementations.Parameter.Components
                 throw new ArgumentNullException(nameof(device));
             }
 
-            lock (this.parameterLists)
+            var parameterList = this.ProjectManager.GetDataElement<ParameterList>(device);
+            lock (parameterList)
             {
-                ParameterList parameterList;
-                if (this.parameterLists.TryGetValue(device, out parameterList))
+                if (!parameterList.IsInitialized)
                 {
-                    return parameterList;
-                }
+                    LXDDevice lxd = this.LxdDescriptionManager.GetLxd(device);
+                    if (lxd == null)
+                    {
+                        tracing.Warn("No description for device {0}.", device);
+                        return null;
+                    }
 
-                LXDDevice lxd = this.LxdDescriptionManager?.GetLxd(device);
-                if (lxd == null)
-                {
-                    tracing.Warn("No description for device {0}.", device);
-                    return null;
+                    this.CreateParameters(device, lxd, parameterList);
+                    parameterList.IsInitialized = true;
                 }
-
-                parameterList = new ParameterList();
-                parameterList.Initialize(device);
-                this.CreateParameters(device, lxd, parameterList);
-                parameterList.IsInitialized = true;
-                this.parameterLists[device] = parameterList;
-                return parameterList;
             }
+
+            return parameterList;
         }
 
         private void CreateParameters(IDevice device, LXDDevice lxd, ParameterList parameterList)
