@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Lanrovel.Engineering;
@@ -68,6 +69,32 @@ namespace Lanrovel.Tests.Parameters
             var read = this.manager.Read(acceleration);
             Assert.Equal(ParameterValueDataSource.OfflineValue, read.DataSource);
             Assert.Equal(12500u, read.ParameterValue.DeviceValue);
+        }
+
+        private class Subscriber : IParameterSubscriber
+        {
+            public List<IParameterResult> Results { get; } = new List<IParameterResult>();
+
+            public void Notify(IParameterResult parameterResult) => this.Results.Add(parameterResult);
+        }
+
+        [Fact]
+        public void SubscriberIsToldTheValueAndItsChangesUntilItUnsubscribes()
+        {
+            var acceleration = this.manager.GetParameter(this.device, new CodeId(11, 0));
+            var mode = this.manager.GetParameter(this.device, new CodeId(12, 0));
+            var subscriber = new Subscriber();
+
+            this.manager.Subscribe(subscriber, new[] { acceleration });
+            Assert.Equal(5.0, Assert.Single(subscriber.Results).ParameterValue.Value);
+
+            this.manager.Write(this.manager.CreateParameterValue(acceleration, 7.5));
+            this.manager.Write(this.manager.CreateParameterValue(mode, 1));
+            Assert.Equal(new object[] { 5.0, 7.5 }, subscriber.Results.Select(r => r.ParameterValue.Value));
+
+            this.manager.Unsubscribe(subscriber);
+            this.manager.Write(this.manager.CreateParameterValue(acceleration, 8.0));
+            Assert.Equal(2, subscriber.Results.Count);
         }
     }
 }
