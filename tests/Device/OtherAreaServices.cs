@@ -4,17 +4,15 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Device;
-using Lanrovel.Model.Parameter;
 using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.Configuration;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Packages;
-using Lanrovel.Services.Parameter;
 
 namespace Lanrovel.Tests.Device
 {
     // Test doubles of the services of other areas that the device services depend on and that the
-    // build does not hold yet (configuration, packages, connections, parameters). The fixture
+    // build does not hold yet (configuration, packages, connections). The fixture
     // registers them before the program's implementations, which replace them once they are in.
 
     [Component]
@@ -23,6 +21,11 @@ namespace Lanrovel.Tests.Device
         public string GetValue(string key, string defaultValue)
         {
             return key == "ApplicationDirectory" ? Path.GetDirectoryName(typeof(TestConfiguration).Assembly.Location) : defaultValue;
+        }
+
+        public T GetValue<T>(string key, T defaultValue)
+        {
+            return defaultValue;
         }
     }
 
@@ -59,72 +62,4 @@ namespace Lanrovel.Tests.Device
         }
     }
 
-    [Component]
-    public class TestParameterManager : IParameterManager, IParameterManagerEvents
-    {
-        public event EventHandler<ParameterResultEventArgs> ParameterOfflineValueChanged;
-
-        /// <summary>The code parameters of the devices, by device and "number.subcode".</summary>
-        public static readonly System.Collections.Generic.Dictionary<Tuple<IDevice, string>, object> Values = new System.Collections.Generic.Dictionary<Tuple<IDevice, string>, object>();
-
-        public IDevice GetDevice(IParameter parameter)
-        {
-            return (parameter as TestParameter)?.Device;
-        }
-
-        public IParameter GetParameter(IDevice device, ParameterId parameterId)
-        {
-            var code = parameterId as CodeId;
-            var key = Tuple.Create(device, code?.Number + "." + code?.SubCode);
-            return code != null && Values.ContainsKey(key) ? new TestParameter(device, parameterId, key) : null;
-        }
-
-        public IParameterResult Read(IParameter parameter)
-        {
-            // A parameter the device does not have reads as an error.
-            var testParameter = parameter as TestParameter;
-            return testParameter == null ? new TestParameter(null, null, null)
-                : new TestParameter(testParameter.Device, testParameter.Id, testParameter.Key) { Value = Values[testParameter.Key] };
-        }
-
-        public IParameterResult Write(IParameterValue parameterValue)
-        {
-            var testParameter = (TestParameter)parameterValue;
-            Values[testParameter.Key] = testParameter.Value;
-            return testParameter;
-        }
-
-        public IParameterValue CreateParameterValue(IParameter parameter, object value, object rawValue)
-        {
-            var testParameter = (TestParameter)parameter;
-            return new TestParameter(testParameter.Device, testParameter.Id, testParameter.Key) { Value = value };
-        }
-
-        /// <summary>A parameter, its value and the result of its access in one.</summary>
-        private sealed class TestParameter : IParameter, IParameterValue, IParameterResult
-        {
-            public TestParameter(IDevice device, ParameterId id, Tuple<IDevice, string> key)
-            {
-                this.Device = device;
-                this.Id = id;
-                this.Key = key;
-            }
-
-            public IDevice Device { get; }
-
-            public ParameterId Id { get; }
-
-            public Tuple<IDevice, string> Key { get; }
-
-            public object Value { get; set; }
-
-            public IParameter Parameter => this;
-
-            public string ValueText => Convert.ToString(this.Value);
-
-            public IParameterValue ParameterValue => this;
-
-            public bool HasError => this.Key == null;
-        }
-    }
 }

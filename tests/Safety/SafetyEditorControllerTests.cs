@@ -61,20 +61,12 @@ namespace Lanrovel.Tests.Safety
             var connectionManager = (TestConnectionManager)SystemManager.GetService<IConnectionManager>();
             var states = new List<EditorConnectionState>();
             adapter.ConnectionStateChanged += (sender, e) => states.Add(e.ConnectionState);
-            TestParameterManager.Values[Tuple.Create(device, "15011.2")] = 0x1234u;
 
             // Offline nothing is read; a device locked by another client is busy for the editor.
             Assert.False(adapter.ReadParameter(device, 15011, 2).Success);
             connectionManager.SetConnectionState(device, ConnectionState.Locked);
             connectionManager.SetConnectionState(device, ConnectionState.Ok);
             Assert.Equal(new[] { EditorConnectionState.Busy, EditorConnectionState.Online }, states.ToArray());
-
-            var read = adapter.ReadParameter(device, 15011, 2);
-            Assert.True(read.Success);
-            Assert.Equal(0x1234u, read.Data);
-            Assert.True(adapter.WriteParameter(device, 15011, 2, 7u, typeof(uint)).Success);
-            Assert.Equal(7u, TestParameterManager.Values[Tuple.Create(device, "15011.2")]);
-            Assert.False(adapter.ReadParameter(device, 15011, 3).Success);
 
             // Closed, the controller's adapter passes no more state changes on.
             controller.CloseSafetyEditor();

@@ -1,10 +1,18 @@
+using Lanrovel.Model.Device;
+
 namespace Lanrovel.Model.DeviceApplication
 {
     /// <summary>
-    /// The preview of a device application file (.lda), read without opening the whole file.
+    /// The header of a device application, read without opening its contents.
     /// </summary>
     public interface IDeviceApplicationPreview
     {
+        string PdbId { get; }
+
         string EncodedType { get; }
+
+        string Name { get; }
+
+        IDeviceDescription DeviceDescription { get; }
     }
 }

@@ -1,7 +1,9 @@
+using System.Globalization;
+
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// Identifies an object parameter by its index and subindex.
+    /// The id of an index parameter.
     /// </summary>
     public class IndexId : ParameterId
     {
@@ -14,5 +16,7 @@ namespace Lanrovel.Model.Parameter
         public int Index { get; private set; }
 
         public int SubIndex { get; private set; }
+
+        public override string IdString => string.Format(CultureInfo.InvariantCulture, "I{0:X4}:{1}", this.Index, this.SubIndex);
     }
 }

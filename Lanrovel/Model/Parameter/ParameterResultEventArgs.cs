@@ -3,7 +3,7 @@ using System;
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// Carries the result of a parameter access to the handlers of a parameter event.
+    /// Carries the result of a parameter read or write.
     /// </summary>
     public class ParameterResultEventArgs : EventArgs
     {

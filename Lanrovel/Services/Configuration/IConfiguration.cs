@@ -9,5 +9,7 @@ namespace Lanrovel.Services.Configuration
     public interface IConfiguration
     {
         string GetValue(string key, string defaultValue);
+
+        T GetValue<T>(string key, T defaultValue);
     }
 }

@@ -1,15 +1,17 @@
-using System;
 using Lanrovel.Engineering;
+using System;
 using Lanrovel.Model.Parameter;
 
 namespace Lanrovel.Services.Parameter
 {
     /// <summary>
-    /// The parameter manager's change events.
+    /// The changes of parameter values that the parameter manager announces.
     /// </summary>
     [Service]
     public interface IParameterManagerEvents
     {
+        event EventHandler<ParameterResultEventArgs> ParameterOnlineValueWritten;
+
         event EventHandler<ParameterResultEventArgs> ParameterOfflineValueChanged;
     }
 }
