@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Lanrovel.Engineering;
+using Unity;
 using Lanrovel.Engineering.AddOns;
 using Lanrovel.Engineering.Infrastructure.ProgressNotification;
 using Lanrovel.Model.Communication;
@@ -17,6 +18,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.GciManager;
 using Lanrovel.Strategies.Device;
 using Lanrovel.SystemFacade.Communication;
+using IIdentification = Lanrovel.Strategies.Device.IIdentification;
 
 namespace Lanrovel.Implementations.Communication
 {
@@ -27,7 +29,7 @@ namespace Lanrovel.Implementations.Communication
     /// to the device.
     /// </summary>
     [Component]
-    public class Identification : IIdentification, IOnlineIdentification
+    public class Identification : Services.Communication.IIdentification, IOnlineIdentification
     {
         private readonly ITracing tracing;
         /// <summary>

@@ -7,6 +7,11 @@ namespace Lanrovel.Model.ConnectionManager
     {
         NotConnected = 0,
         Ok,
-        Error
+        Error,
+        Offline = NotConnected,
+        Connected = Ok,
+        Online = Ok,
+        Disconnected = NotConnected,
+        Closed = NotConnected
     }
 }

@@ -3,7 +3,7 @@ namespace Lanrovel.Model.ProjectManager
     /// <summary>
     /// A project element that the connection manager can connect to a device online.
     /// </summary>
-    public interface IConnectableElement
+    public interface IConnectableElement : IProjectElement
     {
     }
 

@@ -113,5 +113,13 @@ namespace Lanrovel.Model.Communication
 		/// Equals 0x2011, not the next number in sequence.
 		/// </summary>
 		Array = 0x2011,
+		Single = Byte,
+		Word = UInt16,
+		Integer = Int32,
+		UnsignedInteger = UInt32,
+		Text = String,
+		ByteArray = Array,
+		/// <summary>The value as the device sends it, unconverted.</summary>
+		ByPassConversion = 0x4000,
 	}
 }

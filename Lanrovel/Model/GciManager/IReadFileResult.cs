@@ -1,0 +1,10 @@
+namespace Lanrovel.Model.GciManager
+{
+    /// <summary>
+    /// Result of a GCI file read: the bytes read.
+    /// </summary>
+    public interface IReadFileResult
+    {
+        byte[] GetData();
+    }
+}

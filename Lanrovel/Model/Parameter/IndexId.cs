@@ -1,0 +1,29 @@
+using System;
+using System.Globalization;
+
+namespace Lanrovel.Model.Parameter
+{
+    /// <summary>
+    /// A parameter addressed by index and subindex; ordered by index, then subindex.
+    /// </summary>
+    public class IndexId : ParameterId, IComparable<IndexId>
+    {
+        public IndexId(int index, int subIndex)
+        {
+            Index = index;
+            SubIndex = subIndex;
+        }
+
+        public int Index { get; private set; }
+
+        public int SubIndex { get; private set; }
+
+        public override string IdString => string.Format(CultureInfo.InvariantCulture, "I{0:X4}:{1}", Index, SubIndex);
+
+        public int CompareTo(IndexId other)
+        {
+            var result = Index.CompareTo(other.Index);
+            return result != 0 ? result : SubIndex.CompareTo(other.SubIndex);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Lanrovel.Engineering;
+namespace Lanrovel.Services.ApplicationController
+{
+    /// <summary>
+    /// The program's frame and start options.
+    /// </summary>
+    [Service]
+    public interface IApplicationController
+    {
+        ApplicationFrames ApplicationFrame { get; }
+        bool IsRestoreConnectionsActive { get; }
+        bool IsFixOnlineDevicesActive { get; }
+    }
+}

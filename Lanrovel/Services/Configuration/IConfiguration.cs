@@ -1,0 +1,18 @@
+using Lanrovel.Engineering;
+using System.Collections.Generic;
+using Lanrovel.Model.Configuration;
+
+namespace Lanrovel.Services.Configuration
+{
+    /// <summary>
+    /// The program's settings, stored by storage option.
+    /// </summary>
+    [Service]
+    public interface IConfiguration
+    {
+        T GetValue<T>(string key, T defaultValue);
+        void SetValue<T>(StorageOption storageOption, string key, T value);
+        IList<string> GetList(string key);
+        void SetList(StorageOption storageOption, string key, IList<string> values);
+    }
+}

@@ -1,0 +1,18 @@
+using Lanrovel.Engineering;
+using System.Collections.Generic;
+using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
+
+namespace Lanrovel.Services.Parameter
+{
+    /// <summary>
+    /// The parameters of the project's devices and their subscriptions.
+    /// </summary>
+    [Service]
+    public interface IParameterManager
+    {
+        IParameter GetParameter(IDevice device, ParameterId parameterId);
+        void Subscribe(IParameterSubscriber subscriber, IEnumerable<IParameter> parameters);
+        void Unsubscribe(IParameterSubscriber subscriber);
+    }
+}
