@@ -25,5 +25,9 @@ namespace Lanrovel.Model.Parameter
             var result = Index.CompareTo(other.Index);
             return result != 0 ? result : SubIndex.CompareTo(other.SubIndex);
         }
+
+        public static bool operator <(IndexId left, IndexId right) => left.CompareTo(right) < 0;
+
+        public static bool operator >(IndexId left, IndexId right) => left.CompareTo(right) > 0;
     }
 }

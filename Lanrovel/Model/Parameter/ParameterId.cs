@@ -33,5 +33,9 @@ namespace Lanrovel.Model.Parameter
         public override int GetHashCode() => IdString.GetHashCode();
 
         public override string ToString() => IdString;
+
+        public static bool operator ==(ParameterId left, ParameterId right) => Equals(left, right);
+
+        public static bool operator !=(ParameterId left, ParameterId right) => !Equals(left, right);
     }
 }

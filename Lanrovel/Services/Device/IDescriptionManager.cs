@@ -9,6 +9,8 @@ namespace Lanrovel.Services.Device
     [Service]
     public interface IDescriptionManager
     {
+        void LoadDescriptionIndex();
+
         ReadOnlyCollection<IDeviceDescription> DeviceDescriptions { get; }
 
         ReadOnlyCollection<IApplicationDescription> ApplicationDescriptions { get; }

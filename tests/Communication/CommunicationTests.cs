@@ -1,0 +1,150 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Lanrovel.Adapters.Communication.Simulation;
+using Lanrovel.Engineering;
+using Lanrovel.Model.Communication;
+using Lanrovel.Model.ConnectionManager;
+using Lanrovel.Model.Device;
+using Lanrovel.Services.Communication;
+using Lanrovel.Services.ConnectionManager;
+using Lanrovel.Services.Device;
+using Lanrovel.Services.GciManager;
+using Xunit;
+
+namespace Lanrovel.Tests.Communication
+{
+    /// <summary>
+    /// The program's device: the simulation adapter registered with the communication component as
+    /// the program's start does it, reading the Simulation folder next to the program.
+    /// </summary>
+    internal static class ProgramDevice
+    {
+        private static readonly object Sync = new object();
+        private static CommunicationAdapterSimulation adapter;
+
+        public static string Folder => Path.GetDirectoryName(typeof(ProgramDevice).Assembly.Location);
+
+        public static CommunicationAdapterSimulation Adapter
+        {
+            get
+            {
+                lock (Sync)
+                {
+                    if (adapter == null)
+                    {
+                        SystemManager.GetService<IDescriptionManager>().LoadDescriptionIndex();
+                        adapter = new CommunicationAdapterSimulation();
+                        SystemManager.GetService<ICommunication>().Register(adapter);
+                        adapter.ConfigDirectory = new DirectoryInfo(Path.Combine(Folder, "Simulation"));
+                        adapter.ReadConfigDirectory();
+                    }
+
+                    return adapter;
+                }
+            }
+        }
+
+        public static IChannel OpenChannel()
+        {
+            var simulation = Adapter;
+            var communication = SystemManager.GetService<ICommunication>();
+            var channel = communication.GetAvailableChannels().Single(c => c.CommunicationAdapter == simulation);
+            Assert.True(communication.Open(channel).ResultObject);
+            return channel;
+        }
+    }
+
+    /// <summary>
+    /// Runs once the program's description manager is in the build (134): it describes the
+    /// simulated device from the shipped LDP.
+    /// </summary>
+    public sealed class SimulatedDeviceFactAttribute : FactAttribute
+    {
+        public SimulatedDeviceFactAttribute()
+        {
+            if (!Assembly.Load("Lanrovel.Implementations").GetTypes().Any(t => t.IsClass && typeof(IDescriptionManager).IsAssignableFrom(t)))
+            {
+                Skip = "needs the program's description manager (134)";
+            }
+        }
+    }
+
+    [Collection("SystemManager")]
+    public class CommunicationTests
+    {
+        private readonly ICommunication communication = SystemManager.GetService<ICommunication>();
+
+        [SimulatedDeviceFact]
+        public void SimulatedDeviceIsFoundAndItsParameterWrittenAndReadBack()
+        {
+            var channel = ProgramDevice.OpenChannel();
+            var connection = communication.GetAvailableConnections(channel).Single(c => c.Id == "Device 1");
+            var c11 = communication.CreateItemDefinitionByCode(connection, 11, 0, ItemDataType.UInt32).ResultObject;
+
+            Assert.Equal(5000u, communication.Read(channel, c11).ResultObject);
+            Assert.False(communication.Write(channel, c11, 7500u).HasError);
+            Assert.Equal(7500u, communication.Read(channel, c11).ResultObject);
+            // A value of the wrong type and one above the high limit are refused and change nothing.
+            Assert.True(communication.Write(channel, c11, 1).HasError);
+            Assert.True(communication.Write(channel, c11, 1000000u).HasError);
+            Assert.Equal(7500u, communication.Read(channel, c11).ResultObject);
+        }
+
+        [SimulatedDeviceFact]
+        public void DeviceFileIsReadOverGci()
+        {
+            var path = Path.GetTempFileName();
+            var content = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray();
+            File.WriteAllBytes(path, content);
+            var channel = ProgramDevice.OpenChannel();
+            var connection = communication.CreateConnection(channel, "Device 1").ResultObject;
+            var gciManager = SystemManager.GetService<IGciManager>();
+
+            var stream = new MemoryStream();
+            Assert.True(gciManager.ReadFile(gciManager.GetGciConnection(connection), path, new BinaryWriter(stream)));
+            Assert.Equal(content, stream.ToArray());
+            Assert.False(gciManager.ReadFile(gciManager.GetGciConnection(connection), path + ".missing", new BinaryWriter(new MemoryStream())));
+            File.Delete(path);
+        }
+
+        [SimulatedDeviceFact]
+        public void ConnectionIsSavedToTheConnectionsFileAndCreatedAgainFromIt()
+        {
+            var connectionManager = SystemManager.GetService<IConnectionManager>();
+            var channel = ProgramDevice.OpenChannel();
+            var device = new TestDevice("Drive A");
+            connectionManager.StoreConnection(device, communication.CreateConnection(channel, "Device 1").ResultObject);
+            var file = new FileInfo(Path.GetTempFileName());
+
+            connectionManager.StoreConnections(new IDevice[] { device }, file);
+            var loaded = connectionManager.LoadConnections(file);
+
+            Assert.False(loaded.HasError);
+            var information = loaded.ResultObject.Single();
+            Assert.Equal(new ConnectionInformation("Device 1", "SimulationChannel"), information);
+            var connection = connectionManager.CreateConnection(information);
+            Assert.Equal("Device 1", connection.Id);
+            Assert.Same(channel, connection.Channel);
+            Assert.Equal("Simulation", connectionManager.GetDisplayChannelName(connection));
+            file.Delete();
+        }
+
+        [Fact]
+        public void UnknownChannelDeviceOrConnectionsFileIsReported()
+        {
+            var connectionManager = SystemManager.GetService<IConnectionManager>();
+            var channel = ProgramDevice.OpenChannel();
+
+            Assert.Null(connectionManager.CreateConnection(new ConnectionInformation("Device 1", "NoSuchChannel")));
+            Assert.True(communication.CreateConnection(channel, "No such device").HasError);
+
+            Assert.Equal("The connections file was not found.", connectionManager.LoadConnections(new FileInfo(Path.Combine(ProgramDevice.Folder, "none.xml"))).ErrorObject);
+            var file = new FileInfo(Path.GetTempFileName());
+            File.WriteAllText(file.FullName, "<Devices/>");
+            Assert.Equal("The connections file has an invalid format.", connectionManager.LoadConnections(file).ErrorObject);
+            file.Delete();
+        }
+    }
+}
