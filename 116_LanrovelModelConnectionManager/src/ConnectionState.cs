@@ -8,10 +8,10 @@ namespace Lanrovel.Model.ConnectionManager
         NotConnected = 0,
         Ok,
         Error,
-        Offline = NotConnected,
-        Connected = Ok,
         Online = Ok,
         Disconnected = NotConnected,
-        Closed = NotConnected
+        Closed = NotConnected,
+        Offline = NotConnected,
+        Connected = Ok
     }
 }

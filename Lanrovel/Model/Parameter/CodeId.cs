@@ -3,20 +3,22 @@ using System.Globalization;
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// A parameter addressed by code and subcode.
+    /// Identifies a code parameter by its number and subcode.
     /// </summary>
     public class CodeId : ParameterId
     {
-        public CodeId(int code, int subCode)
+        public CodeId(int number, int subCode)
         {
-            Code = code;
-            SubCode = subCode;
+            this.Number = number;
+            this.SubCode = subCode;
         }
 
-        public int Code { get; private set; }
+        public int Number { get; private set; }
 
         public int SubCode { get; private set; }
 
-        public override string IdString => string.Format(CultureInfo.InvariantCulture, "C{0}:{1}", Code, SubCode);
+        public int Code => Number;
+
+        public override string IdString => string.Format(CultureInfo.InvariantCulture, "C{0}:{1}", Number, SubCode);
     }
 }

@@ -1,7 +1,7 @@
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// A device parameter.
+    /// A parameter of a device.
     /// </summary>
     public interface IParameter
     {

@@ -1,12 +1,14 @@
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// The outcome of reading a parameter.
+    /// The result of a parameter access.
     /// </summary>
     public interface IParameterResult
     {
-        IParameter Parameter { get; }
         IParameterValue ParameterValue { get; }
+
+        IParameter Parameter { get; }
+
         bool HasError { get; }
     }
 }

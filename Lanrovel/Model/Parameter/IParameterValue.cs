@@ -1,9 +1,10 @@
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// The value of a device parameter.
+    /// A value of a parameter.
     /// </summary>
     public interface IParameterValue
     {
+
     }
 }

@@ -1,17 +1,16 @@
-using System;
 using System.Globalization;
 
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// A parameter addressed by index and subindex; ordered by index, then subindex.
+    /// Identifies an object parameter by its index and subindex.
     /// </summary>
-    public class IndexId : ParameterId, IComparable<IndexId>
+    public class IndexId : ParameterId
     {
         public IndexId(int index, int subIndex)
         {
-            Index = index;
-            SubIndex = subIndex;
+            this.Index = index;
+            this.SubIndex = subIndex;
         }
 
         public int Index { get; private set; }
@@ -20,6 +19,9 @@ namespace Lanrovel.Model.Parameter
 
         public override string IdString => string.Format(CultureInfo.InvariantCulture, "I{0:X4}:{1}", Index, SubIndex);
 
+        /// <summary>
+        /// Orders by index, then subindex.
+        /// </summary>
         public int CompareTo(IndexId other)
         {
             var result = Index.CompareTo(other.Index);

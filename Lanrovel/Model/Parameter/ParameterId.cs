@@ -4,11 +4,14 @@ using System.Globalization;
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// The id of a device parameter: a code (C11:0) or an index (I6041:0, the index in hex).
-    /// Two ids are equal when their id strings are.
+    /// Identifies a parameter of a device: a code (<see cref="CodeId"/>) or an object index (<see cref="IndexId"/>).
     /// </summary>
     public abstract class ParameterId
     {
+        /// <summary>
+        /// The id as text: C11:0 for a code, I6041:0 for an index (the index in hex). Two ids are
+        /// equal when their id strings are.
+        /// </summary>
         public abstract string IdString { get; }
 
         public static ParameterId FromIdString(string idString)

@@ -10,31 +10,51 @@ using Lanrovel.Model.ProjectManager;
 namespace Lanrovel.Services.ConnectionManager
 {
     /// <summary>
-    /// Connects project devices to online connections, stores and loads the connection list and tells of connection state changes.
+    /// The connections of the project's devices.
     /// </summary>
     [Service]
     public interface IConnectionManager
     {
         void Connect(IDevice device, IConnection connection);
+
         void Disconnect(IDevice device);
+
         IConnection GetConnection(IConnectableElement connectableElement);
+
         ReadOnlyCollection<IConnectableElement> GetConnectableElements(IConnection connection);
+
         ConnectionState GetConnectionState(IDevice device);
+
         event EventHandler<DeviceEventArgs> ConnectionStateChanged;
+
         void StoreIdentificationResult(IConnectableElement connectableElement, IIdentificationResult identificationResult);
+
         void StoreConnection(IConnectableElement connectableElement, IConnection connection);
+
         IIdentificationResult GetIdentificationResult(IConnectableElement connectableElement);
+
         void StoreConnections(IEnumerable<IDevice> devices);
+
         void StoreConnections(IEnumerable<IDevice> devices, FileInfo connectionsFile);
+
         IEnumerable<ConnectionInformation> LoadConnections();
+
         IResult<IEnumerable<ConnectionInformation>> LoadConnections(FileInfo connectionsFile);
+
         OfflineDeviceInformation LoadOfflineDeviceInformation();
+
         void StartObservation(IDevice device);
+
         void StopObservation(IDevice device);
+
         IConnection CreateConnection(ConnectionInformation connectionInformation);
+
         string GetDisplayAddressPath(IConnection connection);
+
         string GetDisplayAddressPath(ConnectionInformation connectionInformation);
+
         string GetDisplayChannelName(IConnection connection);
+
         string GetDisplayChannelName(ConnectionInformation connectionInformation);
     }
 }

@@ -1,10 +1,11 @@
+using System.IO;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
 
 namespace Lanrovel.Services.Device
 {
     /// <summary>
-    /// The device, module, slot and application descriptions the program knows.
+    /// Indexes the device, device module and application descriptions (.ldp) and gives the description of a project element.
     /// </summary>
     [Service]
     public interface IDescriptionManager

@@ -1,10 +1,13 @@
+using System;
+using System.Collections.Generic;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
 
 namespace Lanrovel.Services.Device
 {
     /// <summary>
-    /// The devices of the current project.
+    /// Creates, lists and deletes the project's devices and keeps their names.
     /// </summary>
     [Service]
     public interface IDeviceManager

@@ -1,11 +1,14 @@
 using Lanrovel.Engineering;
+using Lanrovel.Model.Device;
+
 namespace Lanrovel.Services.Device
 {
     /// <summary>
-    /// The device modules of the current project.
+    /// The modules and slots of the project's devices.
     /// </summary>
     [Service]
     public interface IDeviceModuleManager
     {
+
     }
 }

@@ -4,7 +4,7 @@ using Lanrovel.Model.Device;
 namespace Lanrovel.Services.Device
 {
     /// <summary>
-    /// The strategies a device or a device description names.
+    /// Finds the device strategies that a device's description names.
     /// </summary>
     [Service]
     public interface IDeviceStrategyManager

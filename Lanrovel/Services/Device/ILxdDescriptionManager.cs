@@ -1,11 +1,13 @@
-using Lanrovel.Engineering;
+using System.Collections.Generic;
 using DorsaVo;
+using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
+using LanrovelDocumentPackage;
 
 namespace Lanrovel.Services.Device
 {
     /// <summary>
-    /// The LXD document behind a description.
+    /// Access to the LXD objects behind descriptions, devices, modules and applications.
     /// </summary>
     [Service]
     public interface ILxdDescriptionManager

@@ -1,10 +1,12 @@
+using System;
+using System.Collections.Generic;
 using Lanrovel.Engineering;
 using Lanrovel.Model.ProjectManager;
 
 namespace Lanrovel.Services.ProjectManager
 {
     /// <summary>
-    /// The current project, its elements and the data elements kept per element.
+    /// The project's element tree and the data elements stored with each element.
     /// </summary>
     [Service]
     public interface IProjectManager

@@ -5,7 +5,7 @@ using Lanrovel.Model.Device;
 namespace Lanrovel.Strategies.Device
 {
     /// <summary>
-    /// Identifies the application running on an online device.
+    /// The device strategy that identifies the application in its device; a device that has one supports applications.
     /// </summary>
     [Strategy]
     public interface IApplicationIdentification : IDeviceStrategy
