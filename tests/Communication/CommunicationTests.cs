@@ -147,4 +147,21 @@ namespace Lanrovel.Tests.Communication
             file.Delete();
         }
     }
+
+    /// <summary>
+    /// A project device, as the project keeps it.
+    /// </summary>
+    public class TestDevice : IDevice
+    {
+        public TestDevice(string id)
+        {
+            Id = id;
+        }
+
+        public string Id { get; }
+
+        public string DisplayName => Id;
+
+        public string SystemName => Id;
+    }
 }

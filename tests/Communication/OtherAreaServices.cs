@@ -122,21 +122,4 @@ namespace Lanrovel.Tests.Communication
         {
         }
     }
-
-    /// <summary>
-    /// A project device, as the project keeps it.
-    /// </summary>
-    public class TestDevice : IDevice
-    {
-        public TestDevice(string id)
-        {
-            Id = id;
-        }
-
-        public string Id { get; }
-
-        public string DisplayName => Id;
-
-        public string SystemName => Id;
-    }
 }
