@@ -8,7 +8,6 @@ using System.Threading;
 
 using Lanrovel.Engineering;
 using Lanrovel.Model.Communication;
-using Lanrovel.Model.ErrorTexts;
 using Lanrovel.Services.ErrorTexts;
 
 namespace Lanrovel.Adapters.Communication.Opc

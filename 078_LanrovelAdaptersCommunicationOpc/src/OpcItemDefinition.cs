@@ -64,7 +64,7 @@ namespace Lanrovel.Adapters.Communication.Opc
         /// <param name="itemId">The item id.</param>
         /// <param name="dataType">Type of the data.</param>
         /// <param name="isActive">if set to <c>true</c> [is active].</param>
-        public OpcItemDefinition(int clientHandle, string itemId, ItemDataType dataType, bool isActive)
+        public OpcItemDefinition(int clientHandle, string itemId, ItemDataType dataType, bool isActive = false)
         {
             // The handle is taken as given and no connection is stored; the caller keeps handles
             // unique.

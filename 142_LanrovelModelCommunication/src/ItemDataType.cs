@@ -119,6 +119,15 @@ namespace Lanrovel.Model.Communication
 		UnsignedInteger = UInt32,
 		Text = String,
 		ByteArray = Array,
+		Boolean = Bool,
+		Int8 = SByte,
+		Integer8 = SByte,
+		Integer16 = Int16,
+		Integer32 = Int32,
+		Integer64 = Int64,
+		UnsignedInteger16 = UInt16,
+		UnsignedInteger32 = UInt32,
+		UnsignedInteger64 = UInt64,
 		/// <summary>The value as the device sends it, unconverted.</summary>
 		ByPassConversion = 0x4000,
 	}

@@ -1,0 +1,15 @@
+using Lanrovel.Engineering;
+
+namespace Lanrovel.Services.ErrorTexts
+{
+    /// <summary>
+    /// The error texts of the error classes and codes the devices and buses report.
+    /// </summary>
+    [Service]
+    public interface IErrorTextManager
+    {
+        uint ErrorClassOpc { get; }
+
+        object GetErrorObject(uint errorClass, uint errorCode);
+    }
+}
