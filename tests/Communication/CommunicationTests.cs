@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Lanrovel.Adapters.Communication.Simulation;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Communication;
@@ -56,27 +55,12 @@ namespace Lanrovel.Tests.Communication
         }
     }
 
-    /// <summary>
-    /// Runs once the program's description manager is in the build (134): it describes the
-    /// simulated device from the shipped LDP.
-    /// </summary>
-    public sealed class SimulatedDeviceFactAttribute : FactAttribute
-    {
-        public SimulatedDeviceFactAttribute()
-        {
-            if (!Assembly.Load("Lanrovel.Implementations").GetTypes().Any(t => t.IsClass && typeof(IDescriptionManager).IsAssignableFrom(t)))
-            {
-                Skip = "needs the program's description manager (134)";
-            }
-        }
-    }
-
     [Collection("SystemManager")]
     public class CommunicationTests
     {
         private readonly ICommunication communication = SystemManager.GetService<ICommunication>();
 
-        [SimulatedDeviceFact]
+        [Fact]
         public void SimulatedDeviceIsFoundAndItsParameterWrittenAndReadBack()
         {
             var channel = ProgramDevice.OpenChannel();
@@ -92,7 +76,7 @@ namespace Lanrovel.Tests.Communication
             Assert.Equal(7500u, communication.Read(channel, c11).ResultObject);
         }
 
-        [SimulatedDeviceFact]
+        [Fact]
         public void DeviceFileIsReadOverGci()
         {
             var path = Path.GetTempFileName();
@@ -109,7 +93,7 @@ namespace Lanrovel.Tests.Communication
             File.Delete(path);
         }
 
-        [SimulatedDeviceFact]
+        [Fact]
         public void ConnectionIsSavedToTheConnectionsFileAndCreatedAgainFromIt()
         {
             var connectionManager = SystemManager.GetService<IConnectionManager>();

@@ -6,5 +6,8 @@ namespace Lanrovel.Model.Parameter
     public interface IParameterValue
     {
 
+        IParameter Parameter { get; }
+
+        string ValueText { get; }
     }
 }

@@ -10,6 +10,8 @@ namespace Lanrovel.Services.Configuration
     [Service]
     public interface IConfiguration
     {
+        string GetValue(string key, string defaultValue);
+
         T GetValue<T>(string key, T defaultValue);
 
         void SetValue<T>(StorageOption storageOption, string key, T value);

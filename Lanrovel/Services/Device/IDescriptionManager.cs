@@ -16,10 +16,18 @@ namespace Lanrovel.Services.Device
 
         ReadOnlyCollection<IApplicationDescription> ApplicationDescriptions { get; }
 
+        IDeviceDescription GetDescription(IDevice device);
+
+        IDeviceModuleDescription GetDescription(IDeviceModule deviceModule);
+
+        IApplicationDescription GetDescription(IApplication application);
+
         ReadOnlyCollection<IDeviceModuleDescription> GetDeviceModuleDescriptions(IDeviceDescription deviceDescription);
 
         ReadOnlyCollection<ISlotDescription> GetSlotDescriptions(IDeviceDescription deviceDescription);
 
         void ResolvePreview(IDescription description);
+
+        FileInfo GetDescriptionFile(IDescription deviceDescription);
     }
 }

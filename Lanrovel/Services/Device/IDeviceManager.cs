@@ -12,6 +12,28 @@ namespace Lanrovel.Services.Device
     [Service]
     public interface IDeviceManager
     {
+        IDevice CreateDevice(IDeviceDescription description);
+
+        void DeleteDevice(IDevice device);
+
+        void DeleteDevices(IEnumerable<IDevice> devices);
+
         ReadOnlyCollection<IDevice> Devices { get; }
+
+        event EventHandler<DeviceEventArgs> DeviceAdded;
+
+        event EventHandler<DevicesEventArgs> DevicesRemoved;
+
+        event EventHandler<DeviceEventArgs> DeviceDisplayNameChanged;
+
+        bool SetDeviceName(IDevice device, string deviceName);
+
+        string GetDeviceName(IDevice device);
+
+        bool SupportsDeviceName(IDevice device);
+
+        IParameter GetDeviceNameParameter(IDevice device);
+
+        void RefreshDeviceName(IDevice device);
     }
 }

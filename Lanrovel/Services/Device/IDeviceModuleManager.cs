@@ -10,5 +10,18 @@ namespace Lanrovel.Services.Device
     public interface IDeviceModuleManager
     {
 
+        ReadOnlyCollection<IDeviceModule> GetDeviceModules(IDevice device);
+
+        IDeviceModule GetDeviceModule(ISlot slot);
+
+        ReadOnlyCollection<ISlot> GetSlots(IDevice device);
+
+        ISlot GetSlot(IDevice device, string id);
+
+        ISlot GetSlot(IDeviceModule deviceModule);
+
+        IDevice GetDevice(IDeviceModule deviceModule);
+
+        IDeviceModule InsertDeviceModule(IDeviceModuleDescription description, ISlot slot);
     }
 }

@@ -11,6 +11,8 @@ namespace Lanrovel.Services.Device
     {
         TStrategyType GetStrategy<TStrategyType>(IDevice device) where TStrategyType : class;
 
+        TStrategyType GetStrategy<TStrategyType>(IDevice device, string strategyName) where TStrategyType : class;
+
         TStrategyType GetStrategy<TStrategyType>(IDeviceDescription deviceDescription) where TStrategyType : class;
     }
 }

@@ -16,5 +16,6 @@ namespace Lanrovel.Services.Parameter
         void Subscribe(IParameterSubscriber subscriber, IEnumerable<IParameter> parameters);
 
         void Unsubscribe(IParameterSubscriber subscriber);
+        IDevice GetDevice(IParameter parameter);
     }
 }

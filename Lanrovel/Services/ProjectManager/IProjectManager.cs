@@ -20,5 +20,19 @@ namespace Lanrovel.Services.ProjectManager
         T GetDataElement<T>(IProjectElement projectElement, string key) where T : class, IDataElement, new();
 
         IDataElement RemoveDataElement(IProjectElement projectElement, string key);
+
+        IProjectElement GetParent(IProjectElement projectElement);
+
+        void Insert(IProjectElement parent, IProjectElement projectElement);
+
+        void Remove(IProjectElement projectElement);
+
+        void Remove(IEnumerable<IProjectElement> projectElements);
+
+        void SetDisplayName(IProjectElement projectElement, string displayName);
+
+        event EventHandler<ProjectElementEventArgs> ProjectElementAdded;
+
+        event EventHandler<ProjectElementsEventArgs> ProjectElementsRemoved;
     }
 }
