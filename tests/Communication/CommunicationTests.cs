@@ -6,10 +6,12 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.GciManager;
+using Lanrovel.SystemFacade.Communication;
 using Xunit;
 
 namespace Lanrovel.Tests.Communication
@@ -74,6 +76,19 @@ namespace Lanrovel.Tests.Communication
             Assert.True(communication.Write(channel, c11, 1).HasError);
             Assert.True(communication.Write(channel, c11, 1000000u).HasError);
             Assert.Equal(7500u, communication.Read(channel, c11).ResultObject);
+        }
+
+        [Fact]
+        public void IdentificationReadsAndWritesTheDeviceParameters()
+        {
+            var channel = ProgramDevice.OpenChannel();
+            var connection = communication.CreateConnection(channel, "Device 1").ResultObject;
+            var online = SystemManager.GetService<IOnlineIdentification>();
+
+            Assert.Equal("Drive", online.ReadString(connection, new CodeId(13, 0)).ResultObject);
+            Assert.True(online.WriteInt(connection, new CodeId(12, 0), 1).ResultObject);
+            Assert.Equal(1, online.ReadInt(connection, new CodeId(12, 0)).ResultObject);
+            Assert.True(online.ReadUInt(connection, new IndexId(0x1018, 1)).HasError);
         }
 
         [Fact]
