@@ -11,11 +11,18 @@ namespace Lanrovel.Services.Parameter
     [Service]
     public interface IParameterManager
     {
+        IDevice GetDevice(IParameter parameter);
+
         IParameter GetParameter(IDevice device, ParameterId parameterId);
+
+        IParameterResult Read(IParameter parameter);
+
+        IParameterResult Write(IParameterValue parameterValue);
+
+        IParameterValue CreateParameterValue(IParameter parameter, object value, object rawValue);
 
         void Subscribe(IParameterSubscriber subscriber, IEnumerable<IParameter> parameters);
 
         void Unsubscribe(IParameterSubscriber subscriber);
-        IDevice GetDevice(IParameter parameter);
     }
 }

@@ -31,6 +31,8 @@ namespace Lanrovel.Services.ProjectManager
 
         void SetDisplayName(IProjectElement projectElement, string displayName);
 
+        void SetIsModified(IProjectElement projectElement, IDataElement dataElement);
+
         event EventHandler<ProjectElementEventArgs> ProjectElementAdded;
 
         event EventHandler<ProjectElementsEventArgs> ProjectElementsRemoved;
