@@ -128,6 +128,12 @@ namespace Lanrovel.Model.Communication
 		UnsignedInteger16 = UInt16,
 		UnsignedInteger32 = UInt32,
 		UnsignedInteger64 = UInt64,
+		SBYTE = SByte,
+		BYTE = Byte,
+		Unsigned8 = Byte,
+		Unsigned16 = UInt16,
+		Unsigned32 = UInt32,
+		Unsigned64 = UInt64,
 		/// <summary>The value as the device sends it, unconverted.</summary>
 		ByPassConversion = 0x4000,
 	}

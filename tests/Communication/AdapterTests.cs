@@ -4,6 +4,7 @@ using System.Linq;
 using Lanrovel.Adapters.Communication.GDD;
 using Lanrovel.Adapters.Communication.GDD.Contracts;
 using Lanrovel.Adapters.Communication.Opc;
+using Lanrovel.Adapters.Communication.SOLTANO;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Communication;
 using Lanrovel.Services.Communication;
@@ -94,6 +95,18 @@ namespace Lanrovel.Tests.Communication
             {
                 adapter.ShutDown();
             }
+        }
+
+        [Fact]
+        public void SoltanoAdapterWithoutItsServiceOffersNoChannelAndTheSearchGoesOn()
+        {
+            var simulation = ProgramDevice.Adapter;
+            var adapter = new CommunicationAdapterSoltano();
+            communication.Register(adapter);
+
+            Assert.Empty(communication.GetAvailableChannels(adapter));
+            Assert.DoesNotContain(communication.GetAvailableChannels(), c => c.CommunicationAdapter == adapter);
+            Assert.Contains(communication.GetAvailableChannels(), c => c.CommunicationAdapter == simulation);
         }
     }
 }
