@@ -1,7 +1,7 @@
 namespace Lanrovel.Model.GciManager
 {
     /// <summary>
-    /// A GCI connection to a drive, handed out by the GCI manager and passed back to its services.
+    /// A GCI connection to a device.
     /// </summary>
     public interface IGciConnection
     {

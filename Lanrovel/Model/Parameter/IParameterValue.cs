@@ -5,7 +5,6 @@ namespace Lanrovel.Model.Parameter
     /// </summary>
     public interface IParameterValue
     {
-
         IParameter Parameter { get; }
 
         string ValueText { get; }

@@ -9,7 +9,6 @@ namespace Lanrovel.Services.Device
     [Service]
     public interface IDeviceModuleManager
     {
-
         ReadOnlyCollection<IDeviceModule> GetDeviceModules(IDevice device);
 
         IDeviceModule GetDeviceModule(ISlot slot);
