@@ -9,6 +9,9 @@ namespace Lanrovel.Model.ConnectionManager
         Ok,
         Error,
         Locked,
+        Online = Ok,
+        Disconnected = NotConnected,
+        Closed = NotConnected,
         Offline = NotConnected,
         Connected = Ok
     }

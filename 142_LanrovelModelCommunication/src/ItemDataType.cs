@@ -158,5 +158,14 @@ namespace Lanrovel.Model.Communication
 		/// A bit field whose value is already shown in hexadecimal.
 		/// </summary>
 		BitField = 0x2012,
+		Single = Byte,
+		Word = UInt16,
+		Integer = Int32,
+		UnsignedInteger = UInt32,
+		Text = String,
+		SBYTE = SByte,
+		BYTE = Byte,
+		/// <summary>The value as the device sends it, unconverted.</summary>
+		ByPassConversion = 0x4000,
 	}
 }

@@ -4,3 +4,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.Implementations")]
 [assembly: InternalsVisibleTo("Lanrovel.Implementations.SafetyEditorController")]
 [assembly: InternalsVisibleTo("Lanrovel.Tests")]
+[assembly: InternalsVisibleTo("Lanrovel.Adapters.Communication.Simulation")]
+[assembly: InternalsVisibleTo("Lanrovel.Adapters.Communication.Opc")]
+[assembly: InternalsVisibleTo("Lanrovel.Adapters.Communication.GDD")]
+[assembly: InternalsVisibleTo("Lanrovel.Adapters.Communication.SOLTANO")]

@@ -10,30 +10,6 @@ using LanrovelDocumentPackage;
 
 namespace Lanrovel.Tests.Parameters
 {
-    /// <summary>
-    /// Offline: nothing is read or written, until the program has a communication of its own. The
-    /// fixture registers it before the program's implementations, which replace it once they are in.
-    /// </summary>
-    [Component]
-    public class NoCommunication : ICommunication
-    {
-        public IResult<IConnection, IItemDefinition> CreateItemDefinitionByIndex(IConnection connection, int index, int subIndex, ItemDataType itemDataType) => throw new NotSupportedException();
-
-        public IResult<IConnection, IItemDefinition> CreateItemDefinitionByCode(IConnection connection, int code, int subCode, ItemDataType itemDataType) => throw new NotSupportedException();
-
-        public IResult<IItemDefinition, object> Read(IChannel channel, IItemDefinition itemDefinition) => throw new NotSupportedException();
-
-        public IResult<IItemDefinition, bool> Write(IChannel channel, IItemDefinition itemDefinition, object value) => throw new NotSupportedException();
-
-        public void SuspendDataChange()
-        {
-        }
-
-        public void ResumeDataChange(bool forceAutoRefresh)
-        {
-        }
-    }
-
     public static class SimulatedDrive
     {
         /// <summary>

@@ -5,6 +5,7 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using Lanrovel.Engineering;
+using Lanrovel.Implementations.ConnectionManager;
 using Lanrovel.Implementations.SafetyEditorController;
 using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Device;
@@ -58,19 +59,21 @@ namespace Lanrovel.Tests.Safety
             Assert.Equal("Simulated drive", controller.HostAdapter.GetDeviceName(device));
 
             var adapter = controller.CommunicationAdapter;
-            var connectionManager = (TestConnectionManager)SystemManager.GetService<IConnectionManager>();
+            // The connection manager keeps the device's connection state in the device's connection
+            // data element; a change there is told to the connection manager's listeners.
+            var deviceConnection = SystemManager.GetService<IProjectManager>().GetDataElement<DeviceConnection>(device);
             var states = new List<EditorConnectionState>();
             adapter.ConnectionStateChanged += (sender, e) => states.Add(e.ConnectionState);
 
             // Offline nothing is read; a device locked by another client is busy for the editor.
             Assert.False(adapter.ReadParameter(device, 15011, 2).Success);
-            connectionManager.SetConnectionState(device, ConnectionState.Locked);
-            connectionManager.SetConnectionState(device, ConnectionState.Ok);
+            deviceConnection.ConnectionState = ConnectionState.Locked;
+            deviceConnection.ConnectionState = ConnectionState.Ok;
             Assert.Equal(new[] { EditorConnectionState.Busy, EditorConnectionState.Online }, states.ToArray());
 
             // Closed, the controller's adapter passes no more state changes on.
             controller.CloseSafetyEditor();
-            connectionManager.SetConnectionState(device, ConnectionState.Offline);
+            deviceConnection.ConnectionState = ConnectionState.Offline;
             Assert.Equal(2, states.Count);
         }
 

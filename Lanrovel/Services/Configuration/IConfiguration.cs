@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using Lanrovel.Engineering;
+using Lanrovel.Model.Configuration;
 
 namespace Lanrovel.Services.Configuration
 {
@@ -11,5 +13,11 @@ namespace Lanrovel.Services.Configuration
         string GetValue(string key, string defaultValue);
 
         T GetValue<T>(string key, T defaultValue);
+
+        void SetValue<T>(StorageOption storageOption, string key, T value);
+
+        IList<string> GetList(string key);
+
+        void SetList(StorageOption storageOption, string key, IList<string> values);
     }
 }
