@@ -33,6 +33,10 @@ namespace   Lanrovel.Model.Configuration
         /// <summary>
         /// The program start's name for <see cref="ApplicationUser"/>: a value of this program instance, set again at each start.
         /// </summary>
-        Volatile = ApplicationUser
+        Volatile = ApplicationUser,
+        /// <summary>
+        /// The connection manager's name for <see cref="ApplicationUser"/>: a value of this program instance.
+        /// </summary>
+        Instance = ApplicationUser
     }
 }

@@ -9,10 +9,10 @@ namespace Lanrovel.Model.ConnectionManager
         Ok,
         Error,
         Locked,
-        Offline = NotConnected,
-        Connected = Ok,
         Online = Ok,
         Disconnected = NotConnected,
-        Closed = NotConnected
+        Closed = NotConnected,
+        Offline = NotConnected,
+        Connected = Ok
     }
 }

@@ -17,8 +17,7 @@ namespace Lanrovel.Implementations.ProjectManager
         private readonly object sync = new object();
         private readonly Dictionary<IProjectElement, IProjectElement> parents = new Dictionary<IProjectElement, IProjectElement>();
         private readonly Dictionary<IProjectElement, List<IProjectElement>> children = new Dictionary<IProjectElement, List<IProjectElement>>();
-        private readonly Dictionary<IProjectElement, Dictionary<Type, IDataElement>> dataElements = new Dictionary<IProjectElement, Dictionary<Type, IDataElement>>();
-        private readonly Dictionary<IProjectElement, Dictionary<string, IDataElement>> keyedDataElements = new Dictionary<IProjectElement, Dictionary<string, IDataElement>>();
+        private readonly Dictionary<IProjectElement, Dictionary<string, IDataElement>> dataElements = new Dictionary<IProjectElement, Dictionary<string, IDataElement>>();
         private readonly HashSet<IProjectElement> modified = new HashSet<IProjectElement>();
         private IProject currentProject;
 
@@ -43,7 +42,6 @@ namespace Lanrovel.Implementations.ProjectManager
                     this.parents.Clear();
                     this.children.Clear();
                     this.dataElements.Clear();
-                    this.keyedDataElements.Clear();
                     this.modified.Clear();
                     this.currentProject = value;
                 }
@@ -70,32 +68,6 @@ namespace Lanrovel.Implementations.ProjectManager
             lock (this.sync)
             {
                 return this.modified.Contains(projectElement) || (recursive && this.GetElements(projectElement).Any(child => this.IsModified(child, true)));
-            }
-        }
-
-        /// <summary>
-        /// Keeps the changed data element as the element's data element of its type and marks the element as
-        /// changed since it was last saved.
-        /// </summary>
-        public void SetIsModified(IProjectElement projectElement, IDataElement dataElement)
-        {
-            if (projectElement == null)
-            {
-                throw new ArgumentNullException("projectElement");
-            }
-            bool added;
-            lock (this.sync)
-            {
-                if (!this.dataElements.TryGetValue(projectElement, out var elements))
-                {
-                    this.dataElements[projectElement] = elements = new Dictionary<Type, IDataElement>();
-                }
-                elements[dataElement.GetType()] = dataElement;
-                added = this.modified.Add(projectElement);
-            }
-            if (added)
-            {
-                this.IsModifiedChanged?.Invoke(this, new ProjectElementEventArgs(projectElement));
             }
         }
 
@@ -188,29 +160,11 @@ namespace Lanrovel.Implementations.ProjectManager
 
         public T GetDataElement<T>(IProjectElement projectElement) where T : class, IDataElement, new()
         {
-            if (projectElement == null)
-            {
-                throw new ArgumentNullException("projectElement");
-            }
-            lock (this.sync)
-            {
-                if (!this.dataElements.TryGetValue(projectElement, out var elements))
-                {
-                    this.dataElements[projectElement] = elements = new Dictionary<Type, IDataElement>();
-                }
-                if (!elements.TryGetValue(typeof(T), out var dataElement))
-                {
-                    dataElement = new T();
-                    dataElement.Initialize(projectElement);
-                    elements[typeof(T)] = dataElement;
-                }
-                return (T)dataElement;
-            }
+            return this.GetDataElement<T>(projectElement, typeof(T).FullName);
         }
 
         /// <summary>
-        /// The element's data element under the key (several of one type may be kept under different keys);
-        /// it is created on the first request.
+        /// The data element kept under the key for the element, made and initialized on first use.
         /// </summary>
         public T GetDataElement<T>(IProjectElement projectElement, string key) where T : class, IDataElement, new()
         {
@@ -220,9 +174,9 @@ namespace Lanrovel.Implementations.ProjectManager
             }
             lock (this.sync)
             {
-                if (!this.keyedDataElements.TryGetValue(projectElement, out var elements))
+                if (!this.dataElements.TryGetValue(projectElement, out var elements))
                 {
-                    this.keyedDataElements[projectElement] = elements = new Dictionary<string, IDataElement>();
+                    this.dataElements[projectElement] = elements = new Dictionary<string, IDataElement>();
                 }
                 if (!elements.TryGetValue(key, out var dataElement))
                 {
@@ -235,18 +189,44 @@ namespace Lanrovel.Implementations.ProjectManager
         }
 
         /// <summary>
-        /// Takes the data element stored under the key from the element; null if there is none.
+        /// Drops the data element kept under the key for the element and returns it, or null.
         /// </summary>
         public IDataElement RemoveDataElement(IProjectElement projectElement, string key)
         {
             lock (this.sync)
             {
-                if (this.keyedDataElements.TryGetValue(projectElement, out var elements) && elements.TryGetValue(key, out var dataElement))
+                if (!this.dataElements.TryGetValue(projectElement, out var elements) || !elements.TryGetValue(key, out var dataElement))
                 {
-                    elements.Remove(key);
-                    return dataElement;
+                    return null;
                 }
-                return null;
+                elements.Remove(key);
+                return dataElement;
+            }
+        }
+
+        /// <summary>
+        /// Keeps the changed data element as the element's data element of its type and marks the element as
+        /// changed since it was last saved.
+        /// </summary>
+        public void SetIsModified(IProjectElement projectElement, IDataElement dataElement)
+        {
+            if (projectElement == null)
+            {
+                throw new ArgumentNullException("projectElement");
+            }
+            bool added;
+            lock (this.sync)
+            {
+                if (!this.dataElements.TryGetValue(projectElement, out var elements))
+                {
+                    this.dataElements[projectElement] = elements = new Dictionary<string, IDataElement>();
+                }
+                elements[dataElement.GetType().FullName] = dataElement;
+                added = this.modified.Add(projectElement);
+            }
+            if (added)
+            {
+                this.IsModifiedChanged?.Invoke(this, new ProjectElementEventArgs(projectElement));
             }
         }
 
@@ -285,7 +265,6 @@ namespace Lanrovel.Implementations.ProjectManager
                 this.parents.Remove(projectElement);
             }
             this.dataElements.Remove(projectElement);
-            this.keyedDataElements.Remove(projectElement);
             this.modified.Remove(projectElement);
         }
     }

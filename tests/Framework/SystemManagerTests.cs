@@ -24,9 +24,9 @@ namespace Lanrovel.Tests.Framework
             // The tests' own components first, so that the program's implementations replace any test double of the same service.
             SystemManager.RegisterComponents(typeof(SystemManagerFixture).Assembly);
             SystemManager.LoadImplementations(folder, null);
-            SystemManager.Startup();
             // As the program's start does: the components find the program's files through its directory.
             SystemManager.GetService<IConfiguration>().SetValue(StorageOption.Volatile, "ApplicationDirectory", folder);
+            SystemManager.Startup();
         }
     }
 

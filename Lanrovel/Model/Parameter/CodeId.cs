@@ -1,18 +1,27 @@
+using System.Globalization;
+
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// Identifies a code parameter by its number and subcode.
+    /// The id of a code parameter.
     /// </summary>
     public class CodeId : ParameterId
     {
-        public CodeId(int number, int subCode)
+        public CodeId(int code, int subCode)
         {
-            this.Number = number;
+            this.Code = code;
             this.SubCode = subCode;
         }
 
-        public int Number { get; private set; }
+        public int Code { get; private set; }
+
+        /// <summary>
+        /// Gets the code number, the same as <see cref="Code"/>.
+        /// </summary>
+        public int Number => this.Code;
 
         public int SubCode { get; private set; }
+
+        public override string IdString => string.Format(CultureInfo.InvariantCulture, "C{0}:{1}", this.Code, this.SubCode);
     }
 }

@@ -1,11 +1,20 @@
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// Where a parameter value is read from: the project (offline) or the device (online).
+    /// Where a parameter value comes from or goes to.
     /// </summary>
     public enum ParameterValueDataSource
     {
-        OfflineOnly,
-        OnlineOnly
+        /// <summary>The device, online.</summary>
+        Device,
+
+        /// <summary>The offline value kept in the project.</summary>
+        OfflineValue,
+
+        /// <summary>The value last read from or written to the device, else the offline value.</summary>
+        ActualValueFromMemory,
+
+        OfflineOnly = OfflineValue,
+        OnlineOnly = Device,
     }
 }

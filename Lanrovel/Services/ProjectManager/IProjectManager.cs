@@ -15,6 +15,12 @@ namespace Lanrovel.Services.ProjectManager
 
         ReadOnlyCollection<T> GetElementsByType<T>(IProjectElement parent, bool recursive) where T : class;
 
+        T GetDataElement<T>(IProjectElement projectElement) where T : class, IDataElement, new();
+
+        T GetDataElement<T>(IProjectElement projectElement, string key) where T : class, IDataElement, new();
+
+        IDataElement RemoveDataElement(IProjectElement projectElement, string key);
+
         IProjectElement GetParent(IProjectElement projectElement);
 
         ReadOnlyCollection<IProjectElement> GetElements(IProjectElement parent);
@@ -26,12 +32,6 @@ namespace Lanrovel.Services.ProjectManager
         void Remove(IEnumerable<IProjectElement> projectElements);
 
         void SetDisplayName(IProjectElement projectElement, string displayName);
-
-        T GetDataElement<T>(IProjectElement projectElement) where T : class, IDataElement, new();
-
-        T GetDataElement<T>(IProjectElement projectElement, string key) where T : class, IDataElement, new();
-
-        IDataElement RemoveDataElement(IProjectElement projectElement, string key);
 
         bool IsModified(IProjectElement projectElement, bool recursive);
 

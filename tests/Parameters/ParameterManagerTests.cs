@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Lanrovel.Engineering;
+using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
+using Lanrovel.Services.Parameter;
+using Xunit;
+
+namespace Lanrovel.Tests.Parameters
+{
+    [Collection("SystemManager")]
+    public class ParameterManagerTests
+    {
+        private readonly IParameterManager manager = SystemManager.GetService<IParameterManager>();
+        private readonly IDevice device = SimulatedDrive.Create();
+
+        [Fact]
+        public void DeviceParametersAreBuiltFromItsDescription()
+        {
+            Assert.Same(this.manager, SystemManager.GetService<ICodeParameterManager>());
+            Assert.Equal(new[] { "C11:0", "C12:0", "C13:0" }, this.manager.GetParameters(this.device).Select(p => p.Id.IdString).OrderBy(id => id));
+
+            var acceleration = ((ICodeParameterManager)this.manager).GetCodeParameter(this.device, 11, 0);
+            Assert.Equal("s", acceleration.Unit);
+            Assert.Equal("Acceleration time", acceleration.DisplayName);
+            Assert.True(acceleration.Attributes.HasWriteAccess());
+            var limits = (ILinearValue)acceleration.Option;
+            Assert.Equal(0.0, limits.LowLimit.Value);
+            Assert.Equal(999.999, limits.HighLimit.Value);
+            Assert.Equal(5.0, acceleration.DefaultValue.Value);
+            Assert.Equal(5000u, acceleration.DefaultValue.DeviceValue);
+
+            var mode = this.manager.GetParameter(this.device, ParameterId.FromIdString("C12"));
+            Assert.Equal(new[] { "Off", "Speed control" }, ((IAllowedValueList)mode.Option).AllowedValues.Values);
+            Assert.Equal("Drive", this.manager.GetParameter(this.device, new CodeId(13, 0)).DefaultValue.Value);
+            Assert.Null(this.manager.GetParameter(this.device, new CodeId(14, 0)));
+        }
+
+        [Fact]
+        public void ValueIsFormattedAndParsedBackWithItsDisplayFactor()
+        {
+            var acceleration = this.manager.GetParameter(this.device, new CodeId(11, 0));
+
+            var parsed = this.manager.Parse(acceleration, "12.345", CultureInfo.InvariantCulture);
+            Assert.True(parsed.Successful);
+            Assert.Equal(12345u, parsed.Value.DeviceValue);
+            Assert.Equal(string.Format(CultureSettings.RegionalSettings, "{0:0.000}", 12.345), parsed.Value.ValueText);
+            Assert.Equal(12345u, this.manager.Parse(acceleration, parsed.Value.ValueText, CultureSettings.RegionalSettings).Value.DeviceValue);
+            Assert.Equal("0x00003039", parsed.Value.GetFormattedDeviceValueText(NumberFormat.Hexadecimal));
+
+            Assert.Equal("Speed control [1]", this.manager.CreateParameterValue(this.manager.GetParameter(this.device, new CodeId(12, 0)), 1).ValueText);
+            Assert.False(this.manager.Parse(acceleration, "fast", CultureInfo.InvariantCulture).Successful);
+        }
+
+        [Fact]
+        public void OfflineWriteOutOfItsLimitsIsRefused()
+        {
+            var acceleration = this.manager.GetParameter(this.device, new CodeId(11, 0));
+
+            var refused = this.manager.Write(this.manager.CreateParameterValue(acceleration, 1000.0));
+            Assert.True(refused.HasError);
+            Assert.Contains("999.999", refused.Error.ToString());
+            Assert.Equal(5.0, this.manager.Read(acceleration).ParameterValue.Value);
+
+            var written = this.manager.Write(this.manager.CreateParameterValue(acceleration, 12.5));
+            Assert.False(written.HasError);
+            var read = this.manager.Read(acceleration);
+            Assert.Equal(ParameterValueDataSource.OfflineValue, read.DataSource);
+            Assert.Equal(12500u, read.ParameterValue.DeviceValue);
+        }
+
+        private class Subscriber : IParameterSubscriber
+        {
+            public List<IParameterResult> Results { get; } = new List<IParameterResult>();
+
+            public void Notify(IParameterResult parameterResult) => this.Results.Add(parameterResult);
+        }
+
+        [Fact]
+        public void SubscriberIsToldTheValueAndItsChangesUntilItUnsubscribes()
+        {
+            var acceleration = this.manager.GetParameter(this.device, new CodeId(11, 0));
+            var mode = this.manager.GetParameter(this.device, new CodeId(12, 0));
+            var subscriber = new Subscriber();
+
+            this.manager.Subscribe(subscriber, new[] { acceleration });
+            Assert.Equal(5.0, Assert.Single(subscriber.Results).ParameterValue.Value);
+
+            this.manager.Write(this.manager.CreateParameterValue(acceleration, 7.5));
+            this.manager.Write(this.manager.CreateParameterValue(mode, 1));
+            Assert.Equal(new object[] { 5.0, 7.5 }, subscriber.Results.Select(r => r.ParameterValue.Value));
+
+            this.manager.Unsubscribe(subscriber);
+            this.manager.Write(this.manager.CreateParameterValue(acceleration, 8.0));
+            Assert.Equal(2, subscriber.Results.Count);
+        }
+    }
+}
