@@ -119,8 +119,8 @@ namespace Lanrovel.Tests.Device
             var descriptionManager = SystemManager.GetService<IDescriptionManager>();
             descriptionManager.LoadDescriptionIndex();
 
+            // Indexed as a preview; the simulation adapter, once registered, has resolved it already.
             var description = descriptionManager.DeviceDescriptions.Single(d => d.Identity.EncodedType == "SIMDRV");
-            Assert.True(description.IsPreview);
             Assert.Equal(new Version(1, 0, 0, 0), description.Identity.Version);
             Assert.Equal("SimulatedDrive.ldp", descriptionManager.GetDescriptionFile(description).Name);
 

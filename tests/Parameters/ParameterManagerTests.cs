@@ -4,8 +4,12 @@ using System.Globalization;
 using System.Linq;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
+using Lanrovel.Model.Communication;
 using Lanrovel.Model.Parameter;
+using Lanrovel.Services.Communication;
+using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Parameter;
+using Lanrovel.Tests.Communication;
 using Xunit;
 
 namespace Lanrovel.Tests.Parameters
@@ -69,6 +73,32 @@ namespace Lanrovel.Tests.Parameters
             var read = this.manager.Read(acceleration);
             Assert.Equal(ParameterValueDataSource.OfflineValue, read.DataSource);
             Assert.Equal(12500u, read.ParameterValue.DeviceValue);
+        }
+
+        [Fact]
+        public void ReadAndWriteReachTheSimulatedDeviceItIsConnectedTo()
+        {
+            var communication = SystemManager.GetService<ICommunication>();
+            var channel = ProgramDevice.OpenChannel();
+            var connection = communication.CreateConnection(channel, "Device 1").ResultObject;
+            var c11 = communication.CreateItemDefinitionByCode(connection, 11, 0, ItemDataType.UInt32).ResultObject;
+            var acceleration = this.manager.GetParameter(this.device, new CodeId(11, 0));
+            SystemManager.GetService<IConnectionManager>().Connect(this.device, connection);
+
+            var read = this.manager.Read(acceleration);
+            Assert.Equal(ParameterValueDataSource.Device, read.DataSource);
+            Assert.Equal(communication.Read(channel, c11).ResultObject, read.ParameterValue.DeviceValue);
+
+            Assert.False(this.manager.Write(this.manager.CreateParameterValue(acceleration, 12.5)).HasError);
+            Assert.Equal(12.5, this.manager.Read(acceleration).ParameterValue.Value);
+            Assert.Equal(12500u, communication.Read(channel, c11).ResultObject);
+
+            var refused = this.manager.Write(this.manager.CreateParameterValue(acceleration, 1000.0));
+            Assert.True(refused.HasError);
+            Assert.Equal(ParameterValueDataSource.Device, refused.DataSource);
+            Assert.Equal(12500u, communication.Read(channel, c11).ResultObject);
+            Assert.Equal(5.0, this.manager.Read(acceleration, ParameterValueDataSource.OfflineValue).ParameterValue.Value);
+            this.manager.Write(this.manager.CreateParameterValue(acceleration, 5.0));
         }
 
         private class Subscriber : IParameterSubscriber

@@ -9,10 +9,12 @@ using Lanrovel.Implementations.ConnectionManager;
 using Lanrovel.Implementations.SafetyEditorController;
 using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Device;
+using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.ProjectManager;
 using Lanrovel.Services.Safety;
+using Lanrovel.Tests.Communication;
 using Lanrovel.Tests.Device;
 using LanrovelDocumentPackage;
 using Xunit;
@@ -66,15 +68,25 @@ namespace Lanrovel.Tests.Safety
             adapter.ConnectionStateChanged += (sender, e) => states.Add(e.ConnectionState);
 
             // Offline nothing is read; a device locked by another client is busy for the editor.
-            Assert.False(adapter.ReadParameter(device, 15011, 2).Success);
+            Assert.False(adapter.ReadParameter(device, 11, 0).Success);
+            var channel = ProgramDevice.OpenChannel();
+            SystemManager.GetService<IConnectionManager>().Connect(device, SystemManager.GetService<ICommunication>().CreateConnection(channel, "Device 1").ResultObject);
             deviceConnection.ConnectionState = ConnectionState.Locked;
+            Assert.False(adapter.ReadParameter(device, 11, 0).Success);
             deviceConnection.ConnectionState = ConnectionState.Ok;
-            Assert.Equal(new[] { EditorConnectionState.Busy, EditorConnectionState.Online }, states.ToArray());
+            Assert.Equal(new[] { EditorConnectionState.Online, EditorConnectionState.Busy, EditorConnectionState.Online }, states.ToArray());
+
+            // Online the editor reads and writes the simulated device's parameters; one the device lacks is not read.
+            Assert.True(adapter.WriteParameter(device, 12, 0, 1, typeof(int)).Success);
+            var read = adapter.ReadParameter(device, 12, 0);
+            Assert.True(read.Success);
+            Assert.Equal(1, read.Data);
+            Assert.False(adapter.ReadParameter(device, 15011, 2).Success);
 
             // Closed, the controller's adapter passes no more state changes on.
             controller.CloseSafetyEditor();
             deviceConnection.ConnectionState = ConnectionState.Offline;
-            Assert.Equal(2, states.Count);
+            Assert.Equal(3, states.Count);
         }
 
         [Fact]

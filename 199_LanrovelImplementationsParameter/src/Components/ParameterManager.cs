@@ -313,14 +313,14 @@ namespace Lanrovel.Implementations.Parameter.Components
 
         /// <summary>
         /// Reads a value. Without a data source the device is read when it is connected, else the
-        /// offline value is given.
+        /// offline value is given. A parameter the caller did not find (null) is read as an error.
         /// </summary>
         public IParameterResult Read(IParameter parameter, ParameterValueDataSource? dataSource)
         {
             tracing.EnterMethod(parameter, dataSource);
             if (parameter == null)
             {
-                throw new ArgumentNullException(nameof(parameter));
+                return ParameterResult.FromError(null, Resources.InputNull, dataSource ?? ParameterValueDataSource.OfflineValue);
             }
 
             var parameterBase = (ParameterBase)parameter;
