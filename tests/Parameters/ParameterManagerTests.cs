@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Lanrovel.Engineering;
-using Lanrovel.Model.Device;
 using Lanrovel.Model.Communication;
+using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
@@ -98,6 +98,7 @@ namespace Lanrovel.Tests.Parameters
             Assert.Equal(ParameterValueDataSource.Device, refused.DataSource);
             Assert.Equal(12500u, communication.Read(channel, c11).ResultObject);
             Assert.Equal(5.0, this.manager.Read(acceleration, ParameterValueDataSource.OfflineValue).ParameterValue.Value);
+            // The shared simulated device is left with its default for the other tests.
             this.manager.Write(this.manager.CreateParameterValue(acceleration, 5.0));
         }
 
