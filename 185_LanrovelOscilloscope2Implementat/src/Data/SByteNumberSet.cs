@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using Lanrovel.Oscilloscope2.Common;
 using Lanrovel.Oscilloscope2.Contracts.Model.Data;
+using Math = System.Math;
 
 namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
 {

@@ -9,6 +9,15 @@ namespace Lanrovel.Oscilloscope2.Contracts.Model.Oscillogram
 		Sub,
 		Mul,
 		Div,
-		Fft
+		Fft,
+		// The spellings of the parts that name the same operators.
+		Addition = Add,
+		Subtraction = Sub,
+		Subtract = Sub,
+		Multiplication = Mul,
+		Multiply = Mul,
+		Division = Div,
+		Divide = Div,
+		FastFourierTransformation = Fft
 	}
 }
