@@ -16,5 +16,10 @@ namespace Lanrovel.Oscilloscope2.Contracts
         /// The RootMeanSquare method is to use the RootMeanSquare values of the curve to get the y-axis scalings with the delta values.
         /// </summary>
         RootMeanSquare,
+        // The spellings of the views and presenters: the values at the cursors, or accumulated
+        // between them.
+        StaticValues = DeltaY,
+        Difference = DeltaY,
+        Accumulated = RootMeanSquare,
     }
 }

@@ -13,6 +13,9 @@ namespace Lanrovel.Oscilloscope2.Contracts.Adapter
         /// <summary>
         /// Set whenever ConnectionStateEventArgs is built from an error code.
         /// </summary>
-        Error
+        Error,
+        // The spellings of the tools that name the same states.
+        Running = Connected,
+        Closed = Disconnected
     }
 }

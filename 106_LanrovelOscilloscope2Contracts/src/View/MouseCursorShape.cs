@@ -7,5 +7,12 @@ namespace Lanrovel.Oscilloscope2.Contracts.View
     {
         Default,
         Busy,
+        // The spellings of the parts that name the same shapes.
+        Standard = Default,
+        Idle = Default,
+        Arrow = Default,
+        DefaultCursor = Default,
+        Wait = Busy,
+        WaitCursor = Busy,
     }
 }

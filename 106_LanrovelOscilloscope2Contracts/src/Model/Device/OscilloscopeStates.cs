@@ -48,6 +48,15 @@ namespace Lanrovel.Oscilloscope2.Contracts.Model.Device
         /// <summary>
         /// Is in a defined error state.
         /// </summary>
-        Error = 128
+        Error = 128,
+        Idle = 64,
+        Overflow = 256,
+        Prepared = 512,
+        UnknownState = 1024,
+        NoGtbActive = 2048,
+        // The spellings of the tools that name the same states.
+        None = Ready,
+        Done = RecordingFinished,
+        IsNewData = DataValid
    }
 }

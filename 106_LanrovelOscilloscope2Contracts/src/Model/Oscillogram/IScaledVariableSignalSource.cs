@@ -3,7 +3,7 @@ namespace Lanrovel.Oscilloscope2.Contracts.Model.Oscillogram
 	/// <summary>
 	/// An <see cref="IScaledVariableSignalSource"/> is an scaled variable to record.
 	/// </summary>
-	public interface IScaledVariableSignalSource : IVariableSignalSource, IScalableSignalSource
+	public interface IScaledVariableSignalSource : IVariableSignalSource, IScalableSignalSource, IConfigurableScaling
 	{
 		/// <summary>
 		/// Gets the numerator for the scaling calculation.

@@ -10,6 +10,10 @@ namespace Lanrovel.Oscilloscope2.Contracts.Model.Oscillogram
 		Mul,
 		Div,
 		Fft,
+		/// <summary>
+		/// The absolute value of channel A.
+		/// </summary>
+		Absolute,
 		// The spellings of the parts that name the same operators.
 		Addition = Add,
 		Subtraction = Sub,
@@ -18,6 +22,11 @@ namespace Lanrovel.Oscilloscope2.Contracts.Model.Oscillogram
 		Multiply = Mul,
 		Division = Div,
 		Divide = Div,
-		FastFourierTransformation = Fft
+		FastFourierTransformation = Fft,
+		MaxAB = Add,
+		MinAB = Sub,
+		SumAB = Mul,
+		DifferenceAB = Div,
+		FFT = Fft
 	}
 }

@@ -24,6 +24,7 @@ namespace Lanrovel.Oscilloscope2.Contracts.Model.Oscillogram
         [Description("Blackman-Nuttall")]
         BlackmanNuttall,
         [Description("Flat Top")]
-        FlatTop
+        FlatTop,
+        Rectangular = None
     }
 }
