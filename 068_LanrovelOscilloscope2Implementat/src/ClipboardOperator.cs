@@ -1,3 +1,4 @@
+using Math = System.Math;
 using Lanrovel.Oscilloscope2.Common;
 using Lanrovel.Oscilloscope2.Contracts;
 using Lanrovel.Oscilloscope2.Contracts.Model.Data;

@@ -313,6 +313,7 @@ namespace TrView20Lib
         av180 = 1800,
         
         av270 = 2700,
+        avtDefault = av0,
     }
 
     public enum enumAppearanceSetting
@@ -331,6 +332,7 @@ namespace TrView20Lib
         cbTop = 1,
         
         cbScales = 2,
+        None = cbNone,
     }
 
     public enum enumCurveInterpolStyle
@@ -341,6 +343,8 @@ namespace TrView20Lib
         cisSteps = 1,
         
         cisCentSteps = 2,
+        cvtLinear = cisLinear,
+        cvtStepLeft = cisSteps,
     }
 
     /// <summary>
@@ -381,6 +385,7 @@ namespace TrView20Lib
         crDithered = 1,
         
         crHatched = 2,
+        gfsNone = crNone,
     }
 
     /// <summary>
@@ -572,6 +577,7 @@ namespace TrView20Lib
         lsRightLegend = 2,
         
         lsBottomLegend = 3,
+        lgtDefault = lsNoLegend,
     }
 
     public enum enumLineStyle
@@ -588,6 +594,7 @@ namespace TrView20Lib
         psDashDotDot = 4,
         
         psNull = 5,
+        lsSolid = psSolid,
     }
 
     public enum enumRulerStyle
@@ -598,6 +605,8 @@ namespace TrView20Lib
         rsHorizontalRuler = 0,
         
         rsVerticalRuler = 1,
+        rsHidden = rsNoRuler,
+        rsVerticalXScale1 = rsVerticalRuler,
     }
 
     public enum enumScaleColumnNumber
@@ -683,6 +692,7 @@ namespace TrView20Lib
         stTime = 1,
         
         stDegree = 2,
+        stAuto = stDecimal,
     }
 
     /// <summary>
@@ -731,6 +741,7 @@ namespace TrView20Lib
         synCircleXCross = 11,
         
         synUserDef = 12,
+        syNone = synNoSymbol,
     }
 
     /// <summary>
@@ -767,6 +778,7 @@ namespace TrView20Lib
         dsXScale1 = 0,
         
         dsXScale2 = 1,
+        xScNumber1 = dsXScale1,
     }
 
     public enum enumYScaleNumber
@@ -791,5 +803,6 @@ namespace TrView20Lib
         dsYScale9 = 8,
         
         dsYScale10 = 9,
+        yScNumber1 = dsYScale1,
     }
 }

@@ -37,7 +37,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ChannelListView));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.dataGridView = new Lanrovel.Oscilloscope2.Implementations.View.MyDataGridView();
+            this.dataGridView = new Lanrovel.Oscilloscope2.Implementations.View.Views.MyDataGridView();
             this.ColorColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.OriginColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ChannelColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -1766,7 +1766,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
             colorDialog.Color = Color.FromArgb(channel.Color);
             // On cancel the old colour is assigned again. The trigger colour notification is
             // raised in both cases.
-            channel.Color = colorDialog.ShowDialog(ToolBase.FrameAdapterFactory.CreateFrameEnvironmentAdapter().FrameApplicationWindow) == DialogResult.OK ? colorDialog.Color.ToArgb() : oldColor;
+            channel.Color = colorDialog.ShowDialog(ToolBase.FrameAdapterFactory.CreateFrameEnvironmentAdapter().FrameApplicationWindow as IWin32Window) == DialogResult.OK ? colorDialog.Color.ToArgb() : oldColor;
             Oscillogram.OnPropertyChanged("Trigger.TriggerChannel.Color");
         }
 

@@ -1,3 +1,4 @@
+using Math = System.Math;
 using AxTrView20Lib;
 using Lanrovel.Oscilloscope2.Common;
 using Lanrovel.Oscilloscope2.Common.Extension;

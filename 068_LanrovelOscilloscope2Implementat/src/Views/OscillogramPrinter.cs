@@ -468,7 +468,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                 return false;
             }
 
-            var osciloScopeSetting = GraphView.Oscillogram;
+            IOscillogramSettings osciloScopeSetting = GraphView.Oscillogram;
             var onlineOscillogram = GraphView.Oscillogram as IOnlineOscillogram;
             if (onlineOscillogram != null)
             {
@@ -578,7 +578,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
         private bool PrintScanSetting(RectangleF printRec, Graphics graphics, ref float topMargin, float leftMargin)
         {
             var mergedOscillogram = GraphView.Oscillogram as IMergedOscillogram;
-            var osciloScopeSetting = GraphView.Oscillogram;
+            IOscillogramSettings osciloScopeSetting = GraphView.Oscillogram;
 
             var onlineOscillogram = GraphView.Oscillogram as IOnlineOscillogram;
             if (onlineOscillogram != null)
@@ -1057,7 +1057,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                         INumber yPos1 = GraphView.Oscillogram.GetCursor1Y(element.Number);
                         INumber yPos2 = GraphView.Oscillogram.GetCursor2Y(element.Number);
                         INumber yDiff = GraphView.Oscillogram.DeltaY(ToolBase, element);
-                        INumber yRms = Common.Math.Round(GraphView.Oscillogram.RootMeanSquare(ToolBase, element), 3);
+                        INumber yRms = global::Lanrovel.Oscilloscope2.Common.Math.Round(GraphView.Oscillogram.RootMeanSquare(ToolBase, element), 3);
 
                         string yPos1Txt = Converter.ToString(yPos1) + element.Unit;
                         string yPos2Txt = Converter.ToString(yPos2) + element.Unit;

@@ -91,7 +91,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
 
         foreach (var rate in _sampleRates)
         {
-          SampleRateListBox.Items.Add(new ListItem(Common.Converter.ToString(culture, rate).Trim(), rate));
+          SampleRateListBox.Items.Add(new ListItem(global::Lanrovel.Oscilloscope2.Common.Converter.ToString(culture, rate).Trim(), rate));
         }
       }
     }

@@ -379,7 +379,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
 
                     this.LastTriggerSignalSourceLabel.Text = onlineOscillogram.RecordSetup.Trigger.DisplayText;
                     this.LastTriggerDelayLabel.Text = onlineOscillogram.RecordSetup.Trigger.Delay.ToString(CultureInfo.CurrentCulture);
-                    this.LastTimebaseLabel.Text = Common.Converter.ToString(culture, onlineOscillogram.RecordSetup.TimeBase, 3);
+                    this.LastTimebaseLabel.Text = global::Lanrovel.Oscilloscope2.Common.Converter.ToString(culture, onlineOscillogram.RecordSetup.TimeBase, 3);
                     // The sample rate is shown divided by 1,000,000. For example, 2,500,000 is
                     // shown as 2.5.
                     this.LastSampleRateLabel.Text = (onlineOscillogram.RecordSetup.SampleRate / 1000000.0).ToString(CultureInfo.CurrentCulture);
@@ -449,7 +449,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                             this.LastTriggerEdgeLabel.RemoveImage();
                         }
 
-                        this.LastTriggerValueLabel.Text = Common.Converter.ToString(triggerWithValue.TriggerSetPointValue);
+                        this.LastTriggerValueLabel.Text = global::Lanrovel.Oscilloscope2.Common.Converter.ToString(triggerWithValue.TriggerSetPointValue);
                         this.LastTriggerValueHeadlineLabel.Text = string.Format(CultureInfo.CurrentCulture, ViewResources.ValueLabelTemplate, unit);
 
                         this.TriggerValueTextBox.Enabled = true;
@@ -535,7 +535,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                             this.LastTriggerEdgeLabel.RemoveImage();
                         }
 
-                        this.LastTriggerValueLabel.Text = Common.Converter.ToString(triggerWithValue.TriggerSetPointValue);
+                        this.LastTriggerValueLabel.Text = global::Lanrovel.Oscilloscope2.Common.Converter.ToString(triggerWithValue.TriggerSetPointValue);
                         this.LastTriggerValueHeadlineLabel.Text = string.Format(CultureInfo.CurrentCulture, ViewResources.ValueLabelTemplate, unitlabel);
                     }
                     else
@@ -547,7 +547,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                         this.LastTriggerEdgeLabel.RemoveImage();
                     }
 
-                    this.LastTimebaseLabel.Text = Common.Converter.ToString(culture, this.Oscillogram.TimeBase, 3);
+                    this.LastTimebaseLabel.Text = global::Lanrovel.Oscilloscope2.Common.Converter.ToString(culture, this.Oscillogram.TimeBase, 3);
                     this.LastSampleRateLabel.Text = (this.Oscillogram.SampleRate / 1000000.0).ToString(CultureInfo.CurrentCulture);
                 }
 
@@ -649,7 +649,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                             this.TriggerValueTextBox.Enabled = !isBoolean;
                             this.TriggerValueTextBox.BackColor = isBoolean ? SystemColors.ButtonFace : System.Drawing.SystemColors.Window;
                             this.TriggerValueTextBox.ReadOnly = isBoolean;
-                            this.TriggerValueTextBox.Text = Common.Converter.ToString(triggerWithValue.TriggerSetPointValue).Trim();
+                            this.TriggerValueTextBox.Text = global::Lanrovel.Oscilloscope2.Common.Converter.ToString(triggerWithValue.TriggerSetPointValue).Trim();
                             this.TriggerValueLabel.Text = string.Format(CultureInfo.CurrentCulture, ViewResources.ValueLabelTemplate, unitlabel);
                         }
                     }
@@ -727,7 +727,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
             ComboBoxImageItem<ulong> selectedItem = null;
             foreach (var timeBase in this.ToolBase.DeviceFacade.CalculateAllowedTimeBaseValues(this.Oscillogram))
             {
-                var item = new ComboBoxImageItem<ulong>(timeBase, Common.Converter.ToString(culture, timeBase, 3));
+                var item = new ComboBoxImageItem<ulong>(timeBase, global::Lanrovel.Oscilloscope2.Common.Converter.ToString(culture, timeBase, 3));
 
                 this.TimeBaseComboBox.Items.Add(item);
 
@@ -782,7 +782,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                 }
             }
 
-            this.TriggerValueTextBox.Text = trigger != null ? trigger.TriggerSetPointValue != null ? Common.Converter.ToString(trigger.TriggerSetPointValue) : string.Empty : string.Empty;
+            this.TriggerValueTextBox.Text = trigger != null ? trigger.TriggerSetPointValue != null ? global::Lanrovel.Oscilloscope2.Common.Converter.ToString(trigger.TriggerSetPointValue) : string.Empty : string.Empty;
             this.TriggerValueTextBox.Text = this.TriggerValueTextBox.Text.Trim();
         }
 
@@ -1037,7 +1037,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                 }
 
                 // A new trigger gets a starting set point before the view shows it.
-                Common.Tools.InitializeTriggerSetPointValue(this.ToolBase, this.Oscillogram.Trigger as ITriggerWithValue);
+                global::Lanrovel.Oscilloscope2.Common.Tools.InitializeTriggerSetPointValue(this.ToolBase, this.Oscillogram.Trigger as ITriggerWithValue);
             }
 
             SetUserChangeFlag();
@@ -1131,7 +1131,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                 // RefreshMergedOscillogramPanel divides by 1,000,000 to show it again.
                 long position;
                 if (
-                    !Common.Converter.TryParseToNanoseconds(
+                    !global::Lanrovel.Oscilloscope2.Common.Converter.TryParseToNanoseconds(
                         this.ToolBase.FrameAdapterFactory.CreateFrameEnvironmentAdapter().RegionalCulture,
                         this._positionTextBoxes[textBoxIndex].Text + " ms", out position))
                 {
@@ -1383,7 +1383,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
             if (!e.Cancel)
             {
                 this.TriggerValueTextBox.BackColor = SystemColors.Window;
-                this.TriggerValueTextBox.Text = Common.Converter.ToString(trigger.TriggerSetPointValue).Trim();
+                this.TriggerValueTextBox.Text = global::Lanrovel.Oscilloscope2.Common.Converter.ToString(trigger.TriggerSetPointValue).Trim();
                 
                 this.TriggerValueTextBox.Font = this._regularFont;
             }
@@ -1414,7 +1414,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                 return;
             }
 
-            this.TriggerValueTextBox.Text = Common.Converter.ToString(trigger.TriggerSetPointValue).Trim();
+            this.TriggerValueTextBox.Text = global::Lanrovel.Oscilloscope2.Common.Converter.ToString(trigger.TriggerSetPointValue).Trim();
             this.ValidateTriggerValueTextBox();
         }
 
@@ -1982,7 +1982,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
 
                 long position;
                 if (
-                    !Common.Converter.TryParseToNanoseconds(
+                    !global::Lanrovel.Oscilloscope2.Common.Converter.TryParseToNanoseconds(
                         this.ToolBase.FrameAdapterFactory.CreateFrameEnvironmentAdapter().RegionalCulture,
                         textBox.Text + " ms", out position))
                 {

@@ -1,0 +1,21 @@
+using System;
+
+namespace Win32Types {
+	/// <summary>
+	/// The flags of a window position change (SetWindowPos), as WINDOWPOS carries them.
+	/// </summary>
+	[Flags]
+	internal enum SWP_Flags : uint {
+		SWP_NOSIZE = 0x0001,
+		SWP_NOMOVE = 0x0002,
+		SWP_NOZORDER = 0x0004,
+		SWP_NOREDRAW = 0x0008,
+		SWP_NOACTIVATE = 0x0010,
+		SWP_FRAMECHANGED = 0x0020,
+		SWP_SHOWWINDOW = 0x0040,
+		SWP_HIDEWINDOW = 0x0080,
+		SWP_NOCOPYBITS = 0x0100,
+		SWP_NOOWNERZORDER = 0x0200,
+		SWP_NOSENDCHANGING = 0x0400
+	}
+}
