@@ -28,6 +28,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model
             { typeof(IChannelTrigger), typeof(ChannelTrigger) },
             { typeof(ISignalSourceTrigger), typeof(SignalSourceTrigger) },
             { typeof(ISystemEventTrigger), typeof(SystemEventTrigger) },
+            { typeof(ICodeAddress), typeof(CodeAddress) },
             { typeof(IIndexAddress), typeof(IndexAddress) },
             { typeof(IIndexBitAddress), typeof(IndexBitAddress) },
             { typeof(IVariableAddress), typeof(VariableAddress) },
@@ -102,8 +103,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model
         }
 
         /// <summary>
-        /// Calls the constructor of the contract's class that takes as many arguments as given;
-        /// arguments left out are passed as null.
+        /// Calls the constructor of the contract's class that takes the arguments given (numbers
+        /// converted to the parameter's type); arguments left out are passed as null.
         /// </summary>
         private static T Create<T>(params object[] args)
         {
@@ -116,8 +117,9 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model
             var constructor = type.GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 .Where(c => c.GetParameters().Length >= args.Length)
                 .OrderBy(c => c.GetParameters().Length)
-                .First(c => c.GetParameters().Zip(args, (p, a) => a == null ? !p.ParameterType.IsValueType : p.ParameterType.IsInstanceOfType(a)).All(fits => fits));
-            var arguments = args.Concat(Enumerable.Repeat<object>(null, constructor.GetParameters().Length - args.Length)).ToArray();
+                .First(c => c.GetParameters().Zip(args, (p, a) => a == null ? !p.ParameterType.IsValueType : p.ParameterType.IsInstanceOfType(a) || (p.ParameterType.IsPrimitive && a is IConvertible)).All(fits => fits));
+            var parameters = constructor.GetParameters();
+            var arguments = parameters.Select((p, i) => i >= args.Length ? null : args[i] == null || p.ParameterType.IsInstanceOfType(args[i]) ? args[i] : Convert.ChangeType(args[i], p.ParameterType, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
             return (T)constructor.Invoke(arguments);
         }
     }

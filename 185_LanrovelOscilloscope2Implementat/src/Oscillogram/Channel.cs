@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using Lanrovel.Oscilloscope2.Contracts.Model.Data;
 using Lanrovel.Oscilloscope2.Contracts.Model.Oscillogram;
+using Lanrovel.Oscilloscope2.Implementations.Model.Data;
 
 namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
 {
@@ -34,6 +35,10 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
         {
             Number = number;
             _color = DefaultColor;
+            // One unit a division at the zero line until the views or autoscale set them.
+            Div = new DoubleNumber(1);
+            Offset = new DoubleNumber(0);
+            Position = new DoubleNumber(0);
             SignalSource = signalSource;
         }
 

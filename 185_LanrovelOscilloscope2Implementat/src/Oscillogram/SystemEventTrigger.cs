@@ -5,7 +5,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
     /// <summary>
     /// A trigger that fires on a system event of the device (message, warning, trip, ...).
     /// </summary>
-    internal class SystemEventTrigger : ForcedTrigger, ISystemEventTrigger
+    internal class SystemEventTrigger : Trigger, ISystemEventTrigger
     {
         public override string DisplayText
         {

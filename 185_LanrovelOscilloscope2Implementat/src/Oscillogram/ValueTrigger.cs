@@ -8,7 +8,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
     /// A trigger that compares a signal with a value: the raw value the device compares and the
     /// set point the user sees, and the edge or comparison.
     /// </summary>
-    internal abstract class ValueTrigger : ForcedTrigger, ITriggerWithValue
+    internal abstract class ValueTrigger : Trigger, ITriggerWithValue
     {
         public override string DisplayText
         {
