@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -12,8 +13,9 @@ namespace Lanrovel.Tests.Oscilloscope
 {
     /// <summary>
     /// The engineering frame's side of the tool for the tests, until the frame adapters (147) are
-    /// in the build: an offline device with the parameters it is given as signal sources and no
-    /// files, the invariant culture, errors collected.
+    /// in the build: an offline device holding the parameter values written to it and the
+    /// parameters it is given as signal sources, no files; the invariant culture, errors
+    /// collected.
     /// </summary>
     internal sealed class FrameStandIn : IAdapterFactory, IFrameEnvironmentAdapter, IDeviceAdapter
     {
@@ -28,12 +30,18 @@ namespace Lanrovel.Tests.Oscilloscope
         public ConnectionState ConnectionState => ConnectionState.Disconnected;
         public bool IsReadOnly => true;
         public bool IsParameterBlockWritingActive { get; set; }
-        public void CommitWritingParameterValues() { }
-        public void WriteParameterValue(IAddress parameterAddress, INumber value) { }
-        public void WriteParameterRawValue(IAddress parameterAddress, INumber rawValue) { }
-        public INumber ReadParameterValue(IAddress parameterAddress) => null;
-        public INumber ReadParameterRawValue(IAddress parameterAddress) => null;
-        public bool HasParameter(IAddress parameterAddress) => false;
+
+        /// <summary>The device's parameter values by address text, as written and read.</summary>
+        public Dictionary<string, INumber> ParameterValues { get; } = new Dictionary<string, INumber>();
+
+        public int Commits { get; private set; }
+
+        public void CommitWritingParameterValues() => Commits++;
+        public void WriteParameterValue(IAddress parameterAddress, INumber value) => ParameterValues[parameterAddress.AsText()] = value;
+        public void WriteParameterRawValue(IAddress parameterAddress, INumber rawValue) => WriteParameterValue(parameterAddress, rawValue);
+        public INumber ReadParameterValue(IAddress parameterAddress) => ParameterValues.TryGetValue(parameterAddress.AsText(), out var value) ? value : null;
+        public INumber ReadParameterRawValue(IAddress parameterAddress) => ReadParameterValue(parameterAddress);
+        public bool HasParameter(IAddress parameterAddress) => ParameterValues.ContainsKey(parameterAddress.AsText());
         /// <summary>The parameters the device's description offers as signal sources.</summary>
         public ISignalSourceCollection Parameters { get; set; }
 

@@ -5,6 +5,7 @@ using System.Reflection;
 using Lanrovel.Oscilloscope2.Common;
 using Lanrovel.Oscilloscope2.Contracts;
 using Lanrovel.Oscilloscope2.Contracts.Model.Data;
+using Lanrovel.Oscilloscope2.Contracts.Model.Device;
 using Lanrovel.Oscilloscope2.Contracts.Model.Oscillogram;
 using Lanrovel.Oscilloscope2.Implementations;
 using System.Windows.Forms;
@@ -137,6 +138,25 @@ namespace Lanrovel.Tests.Oscilloscope
             Enter("-100");
             Assert.Equal(-100, oscillogram.Trigger.Delay);
             view.Dispose();
+        }
+
+        [Fact]
+        public void RecordingSettingsWrittenAndStatusReadThroughTheDeviceFacade()
+        {
+            var channels = Enumerable.Range(1, 8).Select(n => _tool.ModelFactory.CreateChannel<IChannel>((uint)n));
+            var oscillogram = _tool.ModelFactory.CreateOscillogram<IOnlineOscillogram>(_tool.ModelFactory.CreateChannelList(channels));
+            oscillogram.SampleRate = 2000000;
+            oscillogram.Trigger.Delay = 25;
+
+            _tool.DeviceFacade.WriteOscillogramSettings(oscillogram);
+
+            Assert.Equal(2000.0, _frame.ParameterValues["C00730/001"].ToDouble());
+            Assert.Equal(25.0, _frame.ParameterValues["C00742/001"].ToDouble());
+            Assert.Equal(1, _frame.Commits);
+
+            // Status bits 2 (triggered) and 5 (done) of code 747.
+            _frame.ParameterValues["C00747/001"] = _tool.GetNumberSet("UDINT").CreateNumber((1 << 2) | (1 << 5));
+            Assert.Equal(OscilloscopeStates.Triggered | OscilloscopeStates.Done, _tool.DeviceFacade.ReadOscilloscopeStatus());
         }
 
         private sealed class Sample : IRecordedValue
