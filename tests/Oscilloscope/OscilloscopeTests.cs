@@ -2,14 +2,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Lanrovel.Oscilloscope2.Common;
 using Lanrovel.Oscilloscope2.Contracts;
 using Lanrovel.Oscilloscope2.Contracts.Model.Data;
 using Lanrovel.Oscilloscope2.Contracts.Model.Device;
 using Lanrovel.Oscilloscope2.Contracts.Model.Oscillogram;
-using Lanrovel.Oscilloscope2.Implementations;
-using System.Windows.Forms;
 using Lanrovel.Oscilloscope2.Contracts.View;
+using Lanrovel.Oscilloscope2.Implementations;
 using Xunit;
 
 namespace Lanrovel.Tests.Oscilloscope
@@ -61,12 +61,12 @@ namespace Lanrovel.Tests.Oscilloscope
             // The channels' values are taken in their scaling (raw range to -1000..1000).
             var scaleA = (IScaled)a.SignalSource;
             var scaleB = (IScaled)b.SignalSource;
-            double Difference(IChannel x, int i) => scaleA.Scale(x.RecordedValues[i].Value).ToDouble() - scaleB.Scale(b.RecordedValues[i].Value).ToDouble();
-            Assert.Equal(Enumerable.Range(0, 3).Select(i => Difference(a, i)), math.RecordedValues.Select(v => v.Value.ToDouble()));
+            double Difference(int i) => scaleA.Scale(a.RecordedValues[i].Value).ToDouble() - scaleB.Scale(b.RecordedValues[i].Value).ToDouble();
+            Assert.Equal(Enumerable.Range(0, 3).Select(Difference), math.RecordedValues.Select(v => v.Value.ToDouble()));
             Assert.Equal("=Ch1 - Ch2", source.Name);
 
             b.RecordedValues = Enumerable.Repeat<IRecordedValue>(new Sample { Value = b.SignalSource.NumberSet.CreateNumber(5) }, 3).ToList().AsReadOnly();
-            Assert.Equal(Enumerable.Range(0, 3).Select(i => Difference(a, i)), math.RecordedValues.Select(v => v.Value.ToDouble()));
+            Assert.Equal(Enumerable.Range(0, 3).Select(Difference), math.RecordedValues.Select(v => v.Value.ToDouble()));
 
             // Inputs of different lengths give no values.
             b.RecordedValues = b.RecordedValues.Take(2).ToList().AsReadOnly();
