@@ -40,6 +40,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model
             { typeof(IBitFieldSignalSource), typeof(BitFieldSignalSource) },
             { typeof(IVariableSignalSource), typeof(VariableSignalSource) },
             { typeof(IMathSignalSource), typeof(MathSignalSource) },
+            { typeof(IScaledVariableSignalSource), typeof(ScaledVariableSignalSource) },
+            { typeof(IScaledFunctionBlockVariableSignalSource), typeof(ScaledFunctionBlockVariableSignalSource) },
         };
 
         public IModelFactory BaseFactory { get; set; }

@@ -143,7 +143,12 @@ namespace Lanrovel.Tests.Oscilloscope
         [Fact]
         public void RecordingSettingsWrittenAndStatusReadThroughTheDeviceFacade()
         {
-            var channels = Enumerable.Range(1, 8).Select(n => _tool.ModelFactory.CreateChannel<IChannel>((uint)n));
+            var channels = Enumerable.Range(1, 8).Select(n => _tool.ModelFactory.CreateChannel<IChannel>((uint)n)).ToList();
+            // Channel 1 records a function block variable at offset 0x1234 of source selection 3.
+            var numberSet = _tool.GetNumberSet("INT");
+            var variable = _tool.ModelFactory.CreateSignalSource<IScaledFunctionBlockVariableSignalSource>("Block1.Speed", numberSet, _tool.ModelFactory.CreateAddress<ITypedVariableAddress>(0x1234, numberSet.ToString()));
+            variable.ChannelType = 3;
+            channels[0].SignalSource = variable;
             var oscillogram = _tool.ModelFactory.CreateOscillogram<IOnlineOscillogram>(_tool.ModelFactory.CreateChannelList(channels));
             oscillogram.SampleRate = 2000000;
             oscillogram.Trigger.Delay = 25;
@@ -153,6 +158,8 @@ namespace Lanrovel.Tests.Oscilloscope
             Assert.Equal(2000.0, _frame.ParameterValues["C00730/001"].ToDouble());
             Assert.Equal(25.0, _frame.ParameterValues["C00742/001"].ToDouble());
             Assert.Equal(1, _frame.Commits);
+            Assert.Equal((double)0x1234, _frame.ParameterValues["C00740/002"].ToDouble());
+            Assert.Equal(3.0, _frame.ParameterValues["C00735/002"].ToDouble());
 
             // Status bits 2 (triggered) and 5 (done) of code 747.
             _frame.ParameterValues["C00747/001"] = _tool.GetNumberSet("UDINT").CreateNumber((1 << 2) | (1 << 5));
