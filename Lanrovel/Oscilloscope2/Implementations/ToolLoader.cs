@@ -5,8 +5,10 @@ using System.Reflection;
 using Lanrovel.AddIn.DeviceI500Base;
 using Lanrovel.AddIn.DeviceI700Base;
 using Lanrovel.AddIn.DeviceI900Base;
+using Lanrovel.Model.Device;
 using Lanrovel.Oscilloscope2.Contracts;
 using Lanrovel.Oscilloscope2.Contracts.Adapter;
+using Lanrovel.Services.Device;
 
 namespace Lanrovel.Oscilloscope2.Implementations
 {
@@ -22,6 +24,17 @@ namespace Lanrovel.Oscilloscope2.Implementations
         /// </summary>
         public static string GetTargetPlatform(object device)
         {
+            // The 8400 and 9400 families are told by the prefix of their encoded type, as the
+            // device application strategies tell them.
+            var encodedType = device is IDevice drive ? Engineering.SystemManager.GetService<IDescriptionManager>()?.GetDescription(drive)?.Identity?.EncodedType : null;
+            if (encodedType != null && encodedType.StartsWith("E84", StringComparison.OrdinalIgnoreCase))
+            {
+                return "D8400";
+            }
+            if (encodedType != null && encodedType.StartsWith("E94", StringComparison.OrdinalIgnoreCase))
+            {
+                return "D9400";
+            }
             if (I500EncodedTypeEquator.Isi500(device))
             {
                 return "i500";
