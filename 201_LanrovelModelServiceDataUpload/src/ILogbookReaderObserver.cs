@@ -34,7 +34,17 @@ namespace Lanrovel.Model.ServiceDataUpload
         /// <summary>
         /// the DeviceUpload was aborted 
         /// </summary>
-        Aborted
+        Aborted,
+        // The other spellings the strategies use for the same states.
+        Idle = None,
+        Undefined = None,
+        Initialize = Initializing,
+        Connecting = Initializing,
+        Working = Reading,
+        Completed = Finished,
+        Successful = Finished,
+        ReadFailed = Failed,
+        Error = Failed
 	}
 
     /// <summary>
@@ -48,7 +58,7 @@ namespace Lanrovel.Model.ServiceDataUpload
         /// <param name="state">State.</param>
         /// <param name="text">Text.</param>
         /// <param name="stateImage">State image.</param>
-        void OnStateChanged(LogbookReaderState state, string text, Image stateImage);
+        void OnStateChanged(LogbookReaderState state, string text, Image stateImage = null);
 
         /// <summary>
         /// Called when LogbookReader progress changed.

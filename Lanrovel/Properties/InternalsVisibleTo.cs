@@ -4,3 +4,5 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.Implementations")]
 [assembly: InternalsVisibleTo("Lanrovel.Implementations.SafetyEditorController")]
 [assembly: InternalsVisibleTo("Lanrovel.Tests")]
+[assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.Device8400")]
+[assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.Device9400")]

@@ -119,6 +119,13 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
 
     public bool CanDeleteLogbook { get { return true; } }
 
+    // The 9400 library names no command that clears the drive's logbook: the deletion is
+    // reported as not done.
+    public IResult<bool> DeleteLogbook()
+    {
+      return new Result<bool>(false, null);
+    }
+
     private void Initialize() {
       // Culture IDs 1031, 1033 and 1036 are German, English (US) and French. Any other culture
       // keeps the previous language value, which starts at 255.

@@ -18,5 +18,9 @@ namespace Lanrovel.Services.GciManager
         bool WriteFile(IGciConnection connection, string path, BinaryReader reader, uint length);
 
         bool DeleteFile(IGciConnection connection, string path);
+
+        IGetLogLineByIndexResult GetLogLineByIndex(IGciConnection gciConnection, ushort logLineIndex);
+
+        IGetLogTextResult GetLogText(IGciConnection gciConnection, uint errorCode, byte language);
     }
 }
