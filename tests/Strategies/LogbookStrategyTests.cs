@@ -12,6 +12,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.GciManager;
 using Lanrovel.Strategies.ServiceDataUpload;
 using Lanrovel.StrategyLibrary.Device8400.Logbook;
+using Lanrovel.StrategyLibrary.Device8400.LogbookBaseLine;
 using Lanrovel.StrategyLibrary.Device9400.Logbook;
 using Lanrovel.SystemFacade.Parameter;
 using Lanrovel.Tests.Parameters;
@@ -41,10 +42,20 @@ namespace Lanrovel.Tests.Strategies
             return entry;
         }
 
+        public readonly List<ParameterId> Writes = new List<ParameterId>();
+        public bool RefusesWrites;
+
         public IResult<ParameterId, bool> WriteByte(IDevice device, ParameterId parameterId, byte value)
         {
-            Assert.Equal(new CodeId(171, 0), parameterId);
-            this.selectedLine = value;
+            if (this.RefusesWrites)
+            {
+                return new Result<ParameterId, bool>(parameterId, false, "refused");
+            }
+            this.Writes.Add(parameterId);
+            if (parameterId.Equals(new CodeId(171, 0)))
+            {
+                this.selectedLine = value;
+            }
             return new Result<ParameterId, bool>(parameterId, true);
         }
 
@@ -172,6 +183,57 @@ namespace Lanrovel.Tests.Strategies
             Assert.Equal("05.0000.00002", logbook.Items[1].Values[7]);
             Assert.Equal(2, observer.Items.Count);
             Assert.Equal(LogbookReaderState.Completed, observer.States.Last());
+        }
+
+        /// <summary>The 8400 BaseLine's logbook strategy, created by its name as a description names it.</summary>
+        private static LogbookReaderDevice8400BaseLine BaseLineReader(DeviceLogbook deviceLogbook)
+        {
+            RegisterStrategyLibraries();
+            var reader = (LogbookReaderDevice8400BaseLine)SystemManager.GetStrategy<ILogbookStrategy>("LogbookReaderDevice8400BaseLine");
+            reader.Device = SimulatedDrive.Create();
+            reader.ParameterCommunication = deviceLogbook;
+            return reader;
+        }
+
+        [Fact]
+        public void An8400BaseLineLogbookIsReadUpToItsRingBufferOfEightEntries()
+        {
+            var deviceLogbook = new DeviceLogbook();
+            for (uint i = 1; i <= 10; i++)
+            {
+                deviceLogbook.Entries8400.Add(DeviceLogbook.Entry8400(0x08000000 | (i % 2 + 1), 100 * i));
+            }
+            var reader = BaseLineReader(deviceLogbook);
+
+            var observer = new LogbookObserver();
+            var logbook = reader.Read(observer);
+
+            Assert.Equal(8, logbook.Items.Count);
+            Assert.Equal("Overtemperature", observer.Items[0].Text);
+            Assert.Equal("Overcurrent", observer.Items[1].Text);
+            Assert.Equal(LogbookReaderState.Completed, observer.States.Last());
+        }
+
+        [Fact]
+        public void An8400LogbookIsDeletedThroughCode2Sub21AndARefusedWriteIsReported()
+        {
+            var deviceLogbook = new DeviceLogbook();
+            var device = SimulatedDrive.Create();
+            var baseLine = BaseLineReader(deviceLogbook);
+            var standard = (LogbookReaderDevice8400)SystemManager.GetService<IDeviceStrategyManager>().GetStrategy<ILogbookStrategy>(device);
+            standard.ParameterCommunication = deviceLogbook;
+            var readers = new ILogbookStrategy[] { standard, baseLine };
+            foreach (var reader in readers)
+            {
+                Assert.True(reader.CanDeleteLogbook);
+                Assert.True(reader.DeleteLogbook().ResultObject);
+            }
+            Assert.Equal(new ParameterId[] { new CodeId(2, 21), new CodeId(2, 21) }, deviceLogbook.Writes);
+
+            deviceLogbook.RefusesWrites = true;
+            var refused = readers[0].DeleteLogbook();
+            Assert.True(refused.HasError);
+            Assert.False(refused.ResultObject);
         }
 
         [Fact]
