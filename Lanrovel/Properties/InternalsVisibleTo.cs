@@ -8,3 +8,5 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.Adapters.Communication.Opc")]
 [assembly: InternalsVisibleTo("Lanrovel.Adapters.Communication.GDD")]
 [assembly: InternalsVisibleTo("Lanrovel.Adapters.Communication.SOLTANO")]
+[assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.Device8400")]
+[assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.Device9400")]
