@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using Lanrovel.Oscilloscope2.Contracts;
 using Lanrovel.Oscilloscope2.Contracts.Adapter;
+using Lanrovel.Oscilloscope2.Contracts.Exceptions;
 using Lanrovel.Oscilloscope2.Contracts.Model.Data;
 using Lanrovel.Oscilloscope2.Contracts.Model.Oscillogram;
 using System.Xml;
@@ -13,7 +14,8 @@ namespace Lanrovel.Tests.Oscilloscope
 {
     /// <summary>
     /// The engineering frame's side of the tool for the tests, until the frame adapters (147) are
-    /// in the build: an offline device holding the parameter values written to it and the
+    /// in the build: an offline device holding the parameter values written to it (others cannot
+    /// be read) and the
     /// parameters it is given as signal sources, no files; the invariant culture, errors
     /// collected.
     /// </summary>
@@ -39,7 +41,7 @@ namespace Lanrovel.Tests.Oscilloscope
         public void CommitWritingParameterValues() => Commits++;
         public void WriteParameterValue(IAddress parameterAddress, INumber value) => ParameterValues[parameterAddress.AsText()] = value;
         public void WriteParameterRawValue(IAddress parameterAddress, INumber rawValue) => WriteParameterValue(parameterAddress, rawValue);
-        public INumber ReadParameterValue(IAddress parameterAddress) => ParameterValues.TryGetValue(parameterAddress.AsText(), out var value) ? value : null;
+        public INumber ReadParameterValue(IAddress parameterAddress) => ParameterValues.TryGetValue(parameterAddress.AsText(), out var value) ? value : throw new CommunicationException(parameterAddress.AsText() + " cannot be read.");
         public INumber ReadParameterRawValue(IAddress parameterAddress) => ReadParameterValue(parameterAddress);
         public bool HasParameter(IAddress parameterAddress) => ParameterValues.ContainsKey(parameterAddress.AsText());
         /// <summary>The parameters the device's description offers as signal sources.</summary>

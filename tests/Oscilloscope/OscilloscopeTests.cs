@@ -47,6 +47,18 @@ namespace Lanrovel.Tests.Oscilloscope
         }
 
         [Fact]
+        public void OscilloscopeWindowOpensWithTheDevicesChannelsAndToolbar()
+        {
+            var window = _tool.OscilloscopeControl;
+
+            Assert.Equal(_tool.DeviceFacade.ChannelCount, _tool.Oscillograms.SelectedOscillogram.Channels.Count());
+            Assert.IsAssignableFrom<IOnlineOscillogram>(_tool.Oscillograms.SelectedOscillogram);
+            Assert.Same(window, ((Lanrovel.Oscilloscope2.Contracts.Presenter.IToolBarPresenter)window.ToolBarView.Presenter).OscilloscopeView);
+            // The offline device's state cannot be read; the tool says so quietly.
+            Assert.Equal("Error while reading oscilloscope state.", _frame.LastError);
+        }
+
+        [Fact]
         public void MathChannelComputesFromTwoChannelsAndFollowsThem()
         {
             var a = CreateChannel(1, 0x2000, 10, 20, 30);
