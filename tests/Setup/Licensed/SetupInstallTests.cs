@@ -15,6 +15,7 @@ using Xunit;
 namespace Lanrovel.Tests.Setup
 {
     /// <summary>The host example's path: the stand-in host creates the controller, which loads the plug-ins from their files.</summary>
+    [Collection("SystemManager")]
     public class SetupInstallTests
     {
         private static readonly string Folder = Path.Combine(Path.GetTempPath(), "LanrovelSetupTests");
