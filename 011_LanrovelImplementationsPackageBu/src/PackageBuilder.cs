@@ -16,6 +16,8 @@ using Lanrovel.SystemManagement.Utilities;
 using LanrovelPackage;
 using LanrovelPackage.Manifest;
 
+using IComponent = Lanrovel.Engineering.IComponent;
+
 using Unity;
 
 #endregion

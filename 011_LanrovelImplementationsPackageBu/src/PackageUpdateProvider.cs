@@ -186,7 +186,7 @@ namespace Lanrovel.Implementations.PackageBuilder
             return new PackageUpdateResult(changes.Count > 0, changes);
         }
 
-        private static IEnumerable<string> CompareAndUpdate(PropertyCollection sourceProperties, PropertyCollection destinationProperties, string[] protectedProperties)
+        private static IEnumerable<string> CompareAndUpdate(LanrovelPackage.Manifest.PropertyCollection sourceProperties, LanrovelPackage.Manifest.PropertyCollection destinationProperties, string[] protectedProperties)
         {
             List<string> changes = new List<string>();
 

@@ -157,8 +157,7 @@ namespace Lanrovel.PackageManagerCmd
                     logger.WriteLine(text.ToString());
                 }
 
-                // Commands run in order and stop at the first error, but the process still returns
-                // 0 in that case; only exceptions change the exit code here.
+                // Commands run in order and stop at the first error, whose number is returned.
                 foreach (var command in commandLineResult.ResultObject)
                 {
                     logger.WriteLine(command.ToString());
@@ -166,7 +165,7 @@ namespace Lanrovel.PackageManagerCmd
                     if (result.HasError)
                     {
                         logger.WriteLine("Execution failed: {0}: {1}", result.ErrorNumber, result.ErrorMessage);
-                        break;
+                        return result.ErrorNumber;
                     }
 
                     // On success ErrorMessage carries the informational text, such as the import

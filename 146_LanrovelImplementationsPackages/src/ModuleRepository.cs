@@ -7,6 +7,7 @@ using Lanrovel.Implementations.Packages.Properties;
 using Lanrovel.Model.Packages;
 using Lanrovel.Services.Packages;
 using Lanrovel.Services.Packages.Strategies;
+using Lanrovel.SystemManagement.Utilities;
 using SelleVik.Mdxf;
 using LanrovelDocumentPackage;
 using DorsaVo;

@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 
 using Lanrovel.Engineering;
+using Lanrovel.Model.Packages;
 using Lanrovel.Services.Packages;
 using Lanrovel.Services.Packages.Strategies;
 

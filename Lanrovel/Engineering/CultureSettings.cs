@@ -8,5 +8,9 @@ namespace Lanrovel.Engineering
     public static class CultureSettings
     {
         public static CultureInfo Language => CultureManager.Language;
+
+        public static CultureInfo RegionalSettings => CultureManager.RegionalSettings;
+
+        public static CultureInfo InvariantSettings => CultureManager.InvariantSettings;
     }
 }

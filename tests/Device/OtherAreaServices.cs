@@ -8,13 +8,12 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.Configuration;
 using Lanrovel.Services.ConnectionManager;
-using Lanrovel.Services.Packages;
 using Lanrovel.Services.Parameter;
 
 namespace Lanrovel.Tests.Device
 {
     // Test doubles of the services of other areas that the device services depend on and that the
-    // build does not hold yet (configuration, packages, connections, parameters). The fixture
+    // build does not hold yet (configuration, connections, parameters). The fixture
     // registers them before the program's implementations, which replace them once they are in.
 
     [Component]
@@ -23,15 +22,6 @@ namespace Lanrovel.Tests.Device
         public string GetValue(string key, string defaultValue)
         {
             return key == "ApplicationDirectory" ? Path.GetDirectoryName(typeof(TestConfiguration).Assembly.Location) : defaultValue;
-        }
-    }
-
-    [Component]
-    public class TestModuleRepositoryAccess : IModuleRepositoryAccess
-    {
-        public ReadOnlyCollection<FileInfo> GetModules(string pattern, string content)
-        {
-            return new ReadOnlyCollection<FileInfo>(new FileInfo[0]);
         }
     }
 

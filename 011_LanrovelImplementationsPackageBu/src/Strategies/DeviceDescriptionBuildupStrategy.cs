@@ -89,7 +89,7 @@ namespace Lanrovel.Implementations.PackageBuilder.Strategies
           else
             return new Result<Boolean>(false,Resources.DeviceDescriptionNotValid);
 
-          PackageManifest lpkManifest = lpkPackage.Lpk.PackageManifest;
+          LanrovelPackage.Manifest.PackageManifest lpkManifest = lpkPackage.Lpk.PackageManifest;
 
           // Device documents get a content type derived from the software identification; device
           // modules always get a fixed one.

@@ -76,7 +76,7 @@ namespace Lanrovel.Implementations.PackageBuilder.Strategies
         if((!(lxdMotor.IsMotorDocument)) || lxdMotor.Motor.MotorIdentity == null)
           return new Result<Boolean>(false,Resources.DeviceDescriptionNotValid);
 
-        PackageManifest lpkManifest = lpkPackage.Lpk.PackageManifest;
+        LanrovelPackage.Manifest.PackageManifest lpkManifest = lpkPackage.Lpk.PackageManifest;
 
         // set content and install strategy
         if(lxdMotor.Motor.MotorIdentity.UserMotor)

@@ -1,0 +1,6 @@
+namespace Lanrovel.Model.Packages
+{
+    public class DownloadManagerToolsStateEventArgs
+    {
+    }
+}

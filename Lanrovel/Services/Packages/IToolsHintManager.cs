@@ -1,0 +1,6 @@
+namespace Lanrovel.Services.Packages
+{
+    public interface IToolsHintManager
+    {
+    }
+}
