@@ -25,7 +25,7 @@ namespace Lanrovel.Implementations.DownloadManagement
     /// </summary>
     [SuppressMessage("Microsoft.Performance", "CA1812:AvoidUninstantiatedInternalClasses")]
     [Component(LifetimeType.PerSession)]
-    public sealed class DownloadManager : MarshalByRefObject, IDownloadManager
+    public sealed class DownloadManager : MarshalByRefObject, IDownloadManager, IComponent
     {
         #region Fields
 
@@ -1066,7 +1066,7 @@ namespace Lanrovel.Implementations.DownloadManagement
                 }
 
                 //OEM server Address.
-                var oemServerAddress = OEMSettings.PackageManagerSettings.PackageServerAddress;
+                var oemServerAddress = OEMSettings.PackageManagerSettings?.PackageServerAddress;
 
                 return oemServerAddress ?? LanrovelDefaultServerAddress;
             }

@@ -15,8 +15,9 @@ namespace Lanrovel.Tests.Settings
         {
             var path = Path.GetTempFileName();
             File.WriteAllText(path, "<CustomSettings><UpdateServer Tag=\"old\">http://localhost/</UpdateServer><Empty/></CustomSettings>");
-            var settings = (CustomSettings)SystemManager.GetService<ICustomSettings>();
-            settings.CustomSettingsFile = new FileInfo(path);
+            // A fresh instance: the registered one has read its file already, at the start of the
+            // components that use it (the download manager).
+            var settings = new CustomSettings { CustomSettingsFile = new FileInfo(path) };
 
             Assert.True(settings.HasSetting("UpdateServer"));
             Assert.False(settings.HasSetting("Other"));

@@ -1,6 +1,17 @@
+using System;
+
 namespace Lanrovel.Model.Packages
 {
-    public class DownloadManagerStateEventArgs
+    /// <summary>
+    /// The new state of the package download.
+    /// </summary>
+    public class DownloadManagerStateEventArgs : EventArgs
     {
+        public DownloadManagerStateEventArgs(DownloadState state)
+        {
+            this.State = state;
+        }
+
+        public DownloadState State { get; }
     }
 }

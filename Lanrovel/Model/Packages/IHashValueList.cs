@@ -1,3 +1,4 @@
+using System;
 using Lanrovel.Engineering;
 
 namespace Lanrovel.Model.Packages
@@ -5,7 +6,7 @@ namespace Lanrovel.Model.Packages
     /// <summary>
     /// Hash values by name (content type or server address), kept in a file.
     /// </summary>
-    public interface IHashValueList
+    public interface IHashValueList : IDisposable
     {
         void Add(string name, IHashValue value);
 

@@ -25,6 +25,8 @@ namespace Lanrovel.Services.Packages
 
         DirectoryInfo TempFolder { get; }
 
+        FileSystemWatcher ToolHintsFileWatcher { get; }
+
         event EventHandler<DownloadEventArgs> DownloadStarting;
 
         event EventHandler<DownloadEventArgs> DownloadProgressChanged;
