@@ -20,10 +20,9 @@ namespace Lanrovel.PackageManagerSysTray
         [STAThread]
         private static int Main(string[] args)
         {
-            if (!OEMSettings.Initialize())
-            {
-                Application.Exit();
-            }
+            // Without OEM settings the tray runs with the vendor's. (Application.Exit, called here
+            // before any message loop, has no effect on .NET; Mono would end the later loop at once.)
+            OEMSettings.Initialize();
 
             EventLogging.CurrentEventSource = EventSource.PackageManagerSysTray;
 

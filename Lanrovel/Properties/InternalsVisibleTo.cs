@@ -6,3 +6,5 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PackageStrategy.ImportStrategyLibrary")]
 [assembly: InternalsVisibleTo("PackageStrategy.InstallStrategyLibrary")]
 [assembly: InternalsVisibleTo("PackageManagerCmd")]
+[assembly: InternalsVisibleTo("PackageManagerSysTray")]
+[assembly: InternalsVisibleTo("PackageManager")]

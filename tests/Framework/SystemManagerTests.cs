@@ -18,6 +18,11 @@ namespace Lanrovel.Tests.Framework
         public SystemManagerFixture()
         {
             SystemManager.Initialize(null, false);
+            // The custom setting of the package server address points the download manager at this
+            // machine, where nothing answers unless a test starts the update server stand-in.
+            var settingsFile = new FileInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Lanrovel.Engineering.OEMManagement.OEMSettings.CompanyName ?? "Lanrovel", Lanrovel.Engineering.OEMManagement.OEMSettings.CurrentApplicationTitle ?? string.Empty, "CustomSettings.xml"));
+            settingsFile.Directory.Create();
+            File.WriteAllText(settingsFile.FullName, "<CustomSettings><DefaultPackageServerAddress>http://127.0.0.1:9</DefaultPackageServerAddress></CustomSettings>");
             var folder = Path.GetDirectoryName(typeof(SystemManagerFixture).Assembly.Location);
             // The tests' own components first, so that the program's implementations replace any test double of the same service.
             SystemManager.RegisterComponents(typeof(SystemManagerFixture).Assembly);

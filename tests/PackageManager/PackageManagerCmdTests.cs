@@ -11,19 +11,26 @@ namespace Lanrovel.Tests.PackageManager
     /// <summary>
     /// PackageManagerCmd.exe run through its Main in an application domain of its own, next to the
     /// package system and its strategy libraries, as from a command line. Services of other areas
-    /// that the build does not hold yet come from the tests' doubles.
+    /// that the build does not hold yet come from the tests' doubles. In the SystemManager
+    /// collection, whose fixture writes the settings the programs read.
     /// </summary>
+    [Collection("SystemManager")]
     public class PackageManagerCmdTests
     {
         private static readonly string Folder = Path.GetDirectoryName(typeof(PackageManagerCmdTests).Assembly.Location);
 
         internal static int RunMain(params string[] args)
         {
+            return RunProgram("PackageManagerCmd.exe", args);
+        }
+
+        internal static int RunProgram(string program, params string[] args)
+        {
             // The domain is left loaded: Mono does not unload it safely while the repository's file
             // watcher runs in it.
-            var domain = AppDomain.CreateDomain("PackageManagerCmd", null, new AppDomainSetup { ApplicationBase = Folder });
+            var domain = AppDomain.CreateDomain(program, null, new AppDomainSetup { ApplicationBase = Folder });
             domain.DoCallBack(RegisterTestDoubles);
-            return domain.ExecuteAssembly(Path.Combine(Folder, "PackageManagerCmd.exe"), args);
+            return domain.ExecuteAssembly(Path.Combine(Folder, program), args);
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace Lanrovel.Model.Packages
 
         public DownloadEventArgs(string address, string packageName, int progressPercentage, long bytesReceived, FileInfo downloadedFile, Exception error)
         {
-            this.Address = address;
+            this.ServerAddress = address;
             this.PackageName = packageName;
             this.ProgressPercentage = progressPercentage;
             this.BytesReceived = bytesReceived;
@@ -23,7 +23,7 @@ namespace Lanrovel.Model.Packages
             this.Error = error;
         }
 
-        public string Address { get; }
+        public string ServerAddress { get; }
 
         public string PackageName { get; }
 

@@ -43,6 +43,8 @@ namespace Lanrovel.Services.Packages
 
         event EventHandler<DownloadManagerToolsStateEventArgs> ToolsStateChanged;
 
+        event EventHandler OptionsChanged;
+
         void DownloadToolHintFile();
 
         void ResetHash();
