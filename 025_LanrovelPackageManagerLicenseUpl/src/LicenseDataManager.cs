@@ -50,7 +50,7 @@ namespace Lanrovel.PackageManager.LicenseUpload
         }
         // LicenseData is built here on the caller's thread, so all registry reading happens before
         // the request is queued.
-        webClient.UploadStringAsync( uri, "POST", LicenseData );
+        webClient.UploadStringAsync( ServiceUri, "POST", LicenseData );
         return string.Empty;
       }
       catch( Exception e )
@@ -274,5 +274,20 @@ namespace Lanrovel.PackageManager.LicenseUpload
 
     private static WebClient webClient;
     private static readonly Uri uri = new Uri( "https://softwareinfo.example/softwareinfo/logdata.php" );
+
+    /// <summary>
+    /// The web service's address: the custom setting "LicenseDataServiceAddress" where one is made
+    /// (as "DefaultPackageServerAddress" names the package server), else the vendor's.
+    /// </summary>
+    private static Uri ServiceUri
+    {
+      get
+      {
+        var address = Lanrovel.Engineering.SystemManager.IsInitialized
+          ? Lanrovel.Engineering.SystemManager.GetService<Lanrovel.Engineering.Settings.Contracts.Service.ICustomSettings>()?.GetValue( "LicenseDataServiceAddress" )
+          : null;
+        return address != null ? new Uri( address ) : uri;
+      }
+    }
   }
 }

@@ -18,11 +18,15 @@ namespace Lanrovel.Tests.Framework
         public SystemManagerFixture()
         {
             SystemManager.Initialize(null, false);
-            // The custom setting of the package server address points the download manager at this
-            // machine, where nothing answers unless a test starts the update server stand-in.
+            // The custom settings of the package server and the licence-data service point the
+            // programs at this machine, where nothing answers unless a test starts a stand-in.
             var settingsFile = new FileInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Lanrovel.Engineering.OEMManagement.OEMSettings.CompanyName ?? "Lanrovel", Lanrovel.Engineering.OEMManagement.OEMSettings.CurrentApplicationTitle ?? string.Empty, "CustomSettings.xml"));
             settingsFile.Directory.Create();
-            File.WriteAllText(settingsFile.FullName, "<CustomSettings><DefaultPackageServerAddress>http://127.0.0.1:9</DefaultPackageServerAddress></CustomSettings>");
+            var port = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            port.Start();
+            File.WriteAllText(settingsFile.FullName, "<CustomSettings><DefaultPackageServerAddress>http://127.0.0.1:9</DefaultPackageServerAddress>"
+                + $"<LicenseDataServiceAddress>http://127.0.0.1:{((System.Net.IPEndPoint)port.LocalEndpoint).Port}/softwareinfo/logdata.php</LicenseDataServiceAddress></CustomSettings>");
+            port.Stop();
             var folder = Path.GetDirectoryName(typeof(SystemManagerFixture).Assembly.Location);
             // The tests' own components first, so that the program's implementations replace any test double of the same service.
             SystemManager.RegisterComponents(typeof(SystemManagerFixture).Assembly);
