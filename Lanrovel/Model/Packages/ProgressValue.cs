@@ -1,7 +1,9 @@
+using System.Globalization;
+
 namespace Lanrovel.Model.Packages
 {
     /// <summary>
-    /// A progress report that carries a percentage, with the item being worked on.
+    /// A progress report that carries a percentage, with a text: the item being worked on.
     /// </summary>
     public class ProgressValue : ProgressBase
     {
@@ -10,10 +12,15 @@ namespace Lanrovel.Model.Packages
         {
         }
 
-        public ProgressValue(int? value, string text)
+        public ProgressValue(string format, params object[] args)
+            : this(null, format, args)
+        {
+        }
+
+        public ProgressValue(int? value, string format, params object[] args)
         {
             this.Value = value;
-            this.Text = text;
+            this.Text = args == null || args.Length == 0 ? format : string.Format(CultureInfo.CurrentCulture, format, args);
         }
 
         public int? Value { get; }
