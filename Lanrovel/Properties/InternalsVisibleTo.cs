@@ -10,3 +10,8 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.Adapters.Communication.SOLTANO")]
 [assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.Device8400")]
 [assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.Device9400")]
+[assembly: InternalsVisibleTo("PackageStrategy.ImportStrategyLibrary")]
+[assembly: InternalsVisibleTo("PackageStrategy.InstallStrategyLibrary")]
+[assembly: InternalsVisibleTo("PackageManagerCmd")]
+[assembly: InternalsVisibleTo("PackageManagerSysTray")]
+[assembly: InternalsVisibleTo("PackageManager")]
