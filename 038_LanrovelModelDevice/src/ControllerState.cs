@@ -9,5 +9,6 @@ namespace Lanrovel.Model.Device
         Disabled = 1,
         Enabled = 2,
         None = Unknown,
+        Inhibited = Disabled,
     }
 }

@@ -1,5 +1,6 @@
 using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
 using Lanrovel.Model.ParameterSetTransfer;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;

@@ -16,6 +16,8 @@ namespace Lanrovel.Services.ParameterSetTransfer
             this.Success = success;
         }
 
+        public IDevice Device { get; private set; }
+
         public Boolean Success { get; private set; }
     }
 }

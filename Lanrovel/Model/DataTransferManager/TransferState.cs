@@ -1,0 +1,24 @@
+namespace Lanrovel.Model.DataTransferManager
+{
+    /// <summary>
+    /// The state of a transfer. The transfers name the same states in several words; each such name is the same value as its state.
+    /// </summary>
+    public enum TransferState
+    {
+        NotStarted,
+        Running,
+        Successful,
+        Error,
+        Aborted,
+
+        Idle = NotStarted,
+        Ready = NotStarted,
+        NotExecuted = NotStarted,
+        Processing = Running,
+        InTransfer = Running,
+        Completed = Successful,
+        Done = Successful,
+        Finished = Successful,
+        Failed = Error,
+    }
+}

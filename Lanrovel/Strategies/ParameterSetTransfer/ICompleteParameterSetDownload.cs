@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using Lanrovel.Engineering;
+using Lanrovel.Model.Parameter;
+using Lanrovel.SystemFacade.ParameterSetTransfer;
+using Xceed.FileSystem;
+
+namespace Lanrovel.Strategies.ParameterSetTransfer
+{
+    /// <summary>
+    /// A device's way of writing a parameter set together with its safety-module data files.
+    /// </summary>
+    public interface ICompleteParameterSetDownload
+    {
+        bool HasParameterSetDownload { get; }
+
+        int NumberOfParameterSets { get; }
+
+        bool LoadSafetyData(IDictionary<AbstractFile, string> safetyData);
+
+        bool DownloadParameterSet(int parameterSet, Dictionary<int, ReadOnlyCollection<IParameterValue>> values, IDictionary<AbstractFile, string> safetyData, IParameterSetTransferNotification notification);
+
+        void Abort();
+    }
+}
