@@ -4,3 +4,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.Implementations")]
 [assembly: InternalsVisibleTo("Lanrovel.Implementations.SafetyEditorController")]
 [assembly: InternalsVisibleTo("Lanrovel.Tests")]
+[assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.ParameterSetTransfer")]

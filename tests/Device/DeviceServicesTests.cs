@@ -100,7 +100,7 @@ namespace Lanrovel.Tests.Device
             ldp.Close();
             lxd.Device.Identity.LanrovelSoftwareIdentification.EncodedType = encodedType;
             // Each strategy is given as "interface name:implementation name".
-            var strategyList = strategies.Length > 0 ? new LXDStrategyList(lxd.Device) : null;
+            var strategyList = strategies.Length > 0 ? lxd.Device.StrategyList ?? new LXDStrategyList(lxd.Device) : null;
             foreach (var names in strategies.Select(s => s.Split(':')))
             {
                 new LXDImplementation(new LXDStrategy(strategyList) { Name = names[0] }) { Name = names[1] };

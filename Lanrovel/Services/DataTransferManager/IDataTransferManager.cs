@@ -1,3 +1,4 @@
+using Lanrovel.Engineering;
 using Lanrovel.Model.DataTransferManager;
 
 namespace Lanrovel.Services.DataTransferManager
@@ -5,6 +6,7 @@ namespace Lanrovel.Services.DataTransferManager
     /// <summary>
     /// Groups transfers into processes and runs them.
     /// </summary>
+    [Service]
     public interface IDataTransferManager
     {
         ITransferProcess CreateTransferProcess();

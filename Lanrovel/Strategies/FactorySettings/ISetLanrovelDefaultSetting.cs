@@ -1,3 +1,4 @@
+using Lanrovel.Engineering;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
 
 namespace Lanrovel.Strategies.FactorySettings
@@ -5,6 +6,7 @@ namespace Lanrovel.Strategies.FactorySettings
     /// <summary>
     /// A device's way of loading its default settings.
     /// </summary>
+    [Strategy]
     public interface ISetLanrovelDefaultSetting
     {
         bool CanSetLanrovelDefaultSetting { get; }

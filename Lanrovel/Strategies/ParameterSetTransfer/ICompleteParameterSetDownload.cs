@@ -9,6 +9,7 @@ namespace Lanrovel.Strategies.ParameterSetTransfer
     /// <summary>
     /// A device's way of writing a parameter set together with its safety-module data files.
     /// </summary>
+    [Strategy]
     public interface ICompleteParameterSetDownload
     {
         bool HasParameterSetDownload { get; }

@@ -8,6 +8,7 @@ namespace Lanrovel.Strategies.ParameterSetTransfer
     /// <summary>
     /// A device's way of writing a parameter set.
     /// </summary>
+    [Strategy]
     public interface IParameterSetDownload
     {
         bool HasParameterSetDownload { get; }

@@ -7,6 +7,7 @@ namespace Lanrovel.Strategies.ParameterSetTransfer
     /// <summary>
     /// A device's way of reading its parameter set.
     /// </summary>
+    [Strategy]
     public interface IParameterSetUpload
     {
         bool HasParameterSetUpload { get; }

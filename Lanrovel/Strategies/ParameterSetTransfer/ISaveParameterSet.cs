@@ -1,3 +1,4 @@
+using Lanrovel.Engineering;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
 
 namespace Lanrovel.Strategies.ParameterSetTransfer
@@ -5,6 +6,7 @@ namespace Lanrovel.Strategies.ParameterSetTransfer
     /// <summary>
     /// A device's way of saving its parameter set in non-volatile memory.
     /// </summary>
+    [Strategy]
     public interface ISaveParameterSet
     {
         bool CanSaveParameterSet { get; }
