@@ -9,5 +9,8 @@ namespace Lanrovel.Model.Device
         Stopped = 1,
         Running = 2,
         None = 3,
+        Started = Running,
+        Application = Running,
+        BootApplication = Stopped,
     }
 }

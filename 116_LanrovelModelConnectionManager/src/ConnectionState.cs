@@ -10,6 +10,7 @@ namespace Lanrovel.Model.ConnectionManager
         Error,
         Locked,
         Offline = NotConnected,
-        Connected = Ok
+        Connected = Ok,
+        Disconnected = NotConnected,
     }
 }

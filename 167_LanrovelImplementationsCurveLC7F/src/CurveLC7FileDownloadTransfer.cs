@@ -1,4 +1,5 @@
 using Lanrovel.Model.CurveLC7FileTransfer;
+using Lanrovel.Engineering;
 using Lanrovel.Model.DataTransferManager;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.ConnectionManager;

@@ -34,7 +34,8 @@ namespace Lanrovel.Model.ServiceDataUpload
         /// <summary>
         /// the DeviceUpload was aborted 
         /// </summary>
-        Aborted
+        Aborted,
+        Error = Failed,
 	}
 
     /// <summary>

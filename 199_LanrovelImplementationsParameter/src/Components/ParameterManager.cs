@@ -360,6 +360,11 @@ namespace Lanrovel.Implementations.Parameter.Components
             return new ReadOnlyCollection<IParameterResult>(parameters.Select(parameter => this.Read(parameter)).ToList());
         }
 
+        public ReadOnlyCollection<IParameterResult> Read(IEnumerable<IParameter> parameters, ParameterValueDataSource? dataSource)
+        {
+            return new ReadOnlyCollection<IParameterResult>(parameters.Select(parameter => this.Read(parameter, dataSource)).ToList());
+        }
+
         public IParameterResult Write(IParameterValue parameterValue)
         {
             return this.Write(parameterValue, null);

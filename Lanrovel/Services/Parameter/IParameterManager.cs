@@ -30,6 +30,8 @@ namespace Lanrovel.Services.Parameter
 
         ReadOnlyCollection<IParameterResult> Read(IEnumerable<IParameter> parameters);
 
+        ReadOnlyCollection<IParameterResult> Read(IEnumerable<IParameter> parameters, ParameterValueDataSource? dataSource);
+
         IParameterResult Write(IParameterValue parameterValue);
 
         IParameterResult Write(IParameterValue parameterValue, ParameterValueDataSource? dataSource);
