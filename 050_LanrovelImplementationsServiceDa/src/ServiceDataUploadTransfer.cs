@@ -287,8 +287,7 @@ namespace Lanrovel.Implementations.ServiceDataUpload
         {
             get
             {
-                // True when there is no error, opposite to what the name suggests.
-                return Error == null;
+                return Error != null;
             }
         }
 
