@@ -118,6 +118,19 @@ namespace Lanrovel.Tests.DataTransfer
         }
 
         [Fact]
+        public void SaveInADeviceWithoutSaveStrategyEndsInError()
+        {
+            var save = SystemManager.GetService<ISaveParameterSet>();
+            Assert.False(save.CanSaveParameterSet(this.device));
+            var transfer = save.GetSaveParameterSetTransfer(this.device);
+            var handler = new RecordingHandler();
+
+            Assert.False(this.Run(transfer, handler).Successful);
+            Assert.Equal(TransferState.Error, transfer.State);
+            Assert.Single(handler.Errors);
+        }
+
+        [Fact]
         public void TransferAbortedMidwayReportsItsState()
         {
             var transfer = SystemManager.GetService<IParameterSetUpload>().GetParameterSetUploadTransfer(this.device);
