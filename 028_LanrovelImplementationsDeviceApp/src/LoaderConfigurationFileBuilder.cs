@@ -79,7 +79,7 @@ namespace Lanrovel.Implementations.DeviceApplicationBuilder
 
       // Only the builder's own DeviceApplication model exposes the Lda package, so other
       // IDeviceApplication types are rejected.
-      var file = deviceApplicationFile as DeviceApplicationBuilder.Model.DeviceApplication;
+      var file = deviceApplicationFile as global::Lanrovel.Implementations.DeviceApplicationBuilder.Model.DeviceApplication;
       if (file == null)
       {
         throw new ArgumentException(Resources.ArgumentInvalidType, "deviceApplicationFile");

@@ -8,6 +8,11 @@ namespace ElviLia
         Archive,
         Load,
         Safety,
-        Description
+        Description,
+        Shared,
+        Symbol,
+        Image,
+        Passive,
+        FirmwareArea,
     }
 }

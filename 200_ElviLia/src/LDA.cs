@@ -141,6 +141,13 @@ namespace ElviLia
                 case FileArea.Description:
                     this.AddFile(file, DescriptionFolderName);
                     break;
+                case FileArea.Shared:
+                case FileArea.Symbol:
+                case FileArea.Image:
+                case FileArea.Passive:
+                case FileArea.FirmwareArea:
+                    this.AddFile(file, GetFolderName(area));
+                    break;
             }
         }
 
@@ -159,6 +166,13 @@ namespace ElviLia
                     break;
                 case FileArea.Description:
                     this.AddFile(stream, fileName, DescriptionFolderName);
+                    break;
+                case FileArea.Shared:
+                case FileArea.Symbol:
+                case FileArea.Image:
+                case FileArea.Passive:
+                case FileArea.FirmwareArea:
+                    this.AddFile(stream, fileName, GetFolderName(area));
                     break;
             }
         }

@@ -168,6 +168,12 @@ namespace ElviLia
                     return SafetyFolderName;
                 case FileArea.Description:
                     return DescriptionFolderName;
+                case FileArea.Shared:
+                case FileArea.Symbol:
+                case FileArea.Image:
+                case FileArea.Passive:
+                case FileArea.FirmwareArea:
+                    return area.ToString();
                 default:
                     return String.Empty;
             }
@@ -247,6 +253,13 @@ namespace ElviLia
                     break;
                 case FileArea.Description:
                     folder = Archive.GetFolder(DescriptionFolderName);
+                    break;
+                case FileArea.Shared:
+                case FileArea.Symbol:
+                case FileArea.Image:
+                case FileArea.Passive:
+                case FileArea.FirmwareArea:
+                    folder = Archive.GetFolder(GetFolderName(area));
                     break;
             }
 

@@ -142,6 +142,8 @@ namespace ElviLia.Model
             Path = PathOf(fileName, area);
         }
 
+        public IEnumerable<LDAProperty> Properties => ChildList.OfType<LDAProperty>();
+
         public LDAProperty GetProperty(string name)
         {
             return ChildList.OfType<LDAProperty>().FirstOrDefault(property => property.Name == name);

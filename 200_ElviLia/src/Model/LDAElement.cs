@@ -123,6 +123,11 @@ namespace ElviLia.Model
             childList.Remove(child);
         }
 
+        protected void SortChildList(Comparison<LDAElement> comparison)
+        {
+            childList.Sort(comparison);
+        }
+
         protected LDAElement GetFirstChildWith(string elementName)
         {
             return childList.FirstOrDefault(child => child.ElementName == elementName);

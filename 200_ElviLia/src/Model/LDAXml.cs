@@ -43,7 +43,7 @@ namespace ElviLia.Model
         protected override bool IsAllowedChildType(Type typeOfChild)
         {
             return typeOfChild == typeof(LDADocumentInformation) || typeOfChild == typeof(LDADescription) ||
-                   typeOfChild == typeof(LDATooling);
+                   typeOfChild == typeof(LDATooling) || typeOfChild == typeof(LDAParameterValues);
         }
 
         internal override LDAElement CreateChild(string childElementName)
@@ -56,6 +56,8 @@ namespace ElviLia.Model
                     return new LDADescription(this);
                 case LDATooling.ToolingElementName:
                     return new LDATooling(this);
+                case LDAParameterValues.ParameterValuesElementName:
+                    return new LDAParameterValues(this);
                 default:
                     return base.CreateChild(childElementName);
             }
@@ -74,6 +76,11 @@ namespace ElviLia.Model
         public LDATooling Tooling
         {
             get { return GetFirstChildWith(LDATooling.ToolingElementName) as LDATooling; }
+        }
+
+        public LDAParameterValues ParameterValues
+        {
+            get { return GetFirstChildWith(LDAParameterValues.ParameterValuesElementName) as LDAParameterValues; }
         }
     }
 }

@@ -7,5 +7,9 @@ namespace Lanrovel.Model.DeviceApplication
     {
         Code,
         Index,
+
+        Binary = Code,
+        Node = Index,
+        Object = Index,
     }
 }

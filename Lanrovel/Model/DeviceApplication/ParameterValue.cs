@@ -12,5 +12,15 @@ namespace Lanrovel.Model.DeviceApplication
         public object Value { get; set; }
 
         public ParameterValueTarget Target { get; set; }
+
+        /// <summary>
+        /// The value's address and subaddress as one key.
+        /// </summary>
+        public string Id => CreateId(Address, SubAddress);
+
+        public static string CreateId(int address, int subAddress)
+        {
+            return address.ToString(System.Globalization.CultureInfo.InvariantCulture) + "/" + subAddress.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
     }
 }

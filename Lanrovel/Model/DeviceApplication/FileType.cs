@@ -1,0 +1,13 @@
+namespace Lanrovel.Model.DeviceApplication
+{
+    /// <summary>
+    /// The kind of a file embedded in a device application, which decides the area it is stored in.
+    /// </summary>
+    public enum FileType
+    {
+        Binary,
+        Data,
+        Symbols,
+        Documents,
+    }
+}
