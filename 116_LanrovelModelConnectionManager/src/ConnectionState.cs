@@ -13,6 +13,6 @@ namespace Lanrovel.Model.ConnectionManager
         Disconnected = NotConnected,
         Closed = NotConnected,
         Offline = NotConnected,
-        Connected = Ok
+        Connected = Ok,
     }
 }

@@ -15,3 +15,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PackageManagerCmd")]
 [assembly: InternalsVisibleTo("PackageManagerSysTray")]
 [assembly: InternalsVisibleTo("PackageManager")]
+[assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.ParameterSetTransfer")]

@@ -159,7 +159,7 @@ namespace Lanrovel.Tests.Strategies
         /// The program's start registers the strategies of every "*StrategyLibrary*.dll" next to it
         /// (the application loader, 022).
         /// </summary>
-        private static void RegisterStrategyLibraries()
+        internal static void RegisterStrategyLibraries()
         {
             foreach (var file in Directory.GetFiles(Folder).Select(path => new FileInfo(path))
                 .Where(fi => fi.Name.IndexOf("StrategyLibrary", StringComparison.OrdinalIgnoreCase) >= 0 && fi.Name.EndsWith(".DLL", StringComparison.OrdinalIgnoreCase)))
