@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 
 namespace Lanrovel.Engineering
@@ -10,5 +11,11 @@ namespace Lanrovel.Engineering
         public static CultureInfo Language => CultureManager.Language;
 
         public static CultureInfo RegionalSettings => CultureManager.RegionalSettings;
+
+        public static event EventHandler LanguageChanged
+        {
+            add { CultureManager.LanguageChanged += value; }
+            remove { CultureManager.LanguageChanged -= value; }
+        }
     }
 }

@@ -69,7 +69,12 @@ namespace Lanrovel.Tests.Device
 
         public IDevice GetDevice(IParameter parameter)
         {
-            return (parameter as TestParameter)?.Device;
+            return (parameter as TestParameter)?.Device ?? (parameter as HelpManager.HelpTestParameter)?.Device;
+        }
+
+        public IDeviceModule GetDeviceModule(IParameter parameter)
+        {
+            return null;
         }
 
         public IParameter GetParameter(IDevice device, ParameterId parameterId)

@@ -1,15 +1,11 @@
 using Lanrovel.Engineering;
-using Lanrovel.Model.Device;
 using Lanrovel.Model.Packages;
-using Lanrovel.Model.Parameter;
-using Lanrovel.Services.HelpManager;
-using Lanrovel.Services.HelpManager.Utilities;
 using Lanrovel.Services.Packages;
 
 namespace Lanrovel.Tests.Safety
 {
     // Test doubles of the services of other areas that the safety manager and the safety editor's
-    // host adapter have injected and that the build does not hold yet (package attributes, help).
+    // host adapter have injected and that the build does not hold yet (package attributes).
 
     [Component]
     public class TestSafetyDevices : ISafetyDevices
@@ -18,25 +14,5 @@ namespace Lanrovel.Tests.Safety
         {
             return false;
         }
-    }
-
-    [Component]
-    public class TestHelp : IHelpChmFiles, IHelpProviderFactory
-    {
-        public void SetProductNameForHelp(string productName)
-        {
-        }
-
-        public bool ShowProductHelp() => false;
-
-        public bool ShowHelp(IHelpProvider helpProvider) => false;
-
-        public bool ShowHelp(IHelpProvider helpProvider, HelpTargetContext helpTargetContext) => false;
-
-        public IHelpProvider GetDeviceHelpProvider(IDevice device) => null;
-
-        public IHelpProvider GetParameterHelpProvider(IParameter parameter) => null;
-
-        public IHelpProvider GetDeviceModuleHelpProvider(IDeviceModule deviceModule, int topicId) => null;
     }
 }

@@ -1,4 +1,5 @@
 using Lanrovel.Engineering;
+using System.Collections.ObjectModel;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.HelpManager.Utilities;
@@ -11,7 +12,13 @@ namespace Lanrovel.Services.HelpManager
     [Service]
     public interface IHelpProviderFactory
     {
+        Collection<IHelpApplicationParameterProvider> RegisteredHelpApplicationParameterProvider { get; }
+
         IHelpProvider GetDeviceHelpProvider(IDevice device);
+
+        IHelpProvider GetDeviceHelpProvider(IDevice device, int topicId);
+
+        IHelpProvider GetDeviceHelpProvider(IDevice device, uint errorcode);
 
         IHelpProvider GetParameterHelpProvider(IParameter parameter);
 

@@ -12,6 +12,8 @@ namespace Lanrovel.Services.Parameter
     {
         IDevice GetDevice(IParameter parameter);
 
+        IDeviceModule GetDeviceModule(IParameter parameter);
+
         IParameter GetParameter(IDevice device, ParameterId parameterId);
 
         IParameterResult Read(IParameter parameter);

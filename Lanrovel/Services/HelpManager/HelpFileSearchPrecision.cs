@@ -1,0 +1,13 @@
+namespace Lanrovel.Services.HelpManager
+{
+    /// <summary>
+    /// Which help file counts when asking whether help exists.
+    /// </summary>
+    public enum HelpFileSearchPrecision
+    {
+        Help,
+        ProductName,
+        DeviceOnly,
+        ModuleAndDevice
+    }
+}
