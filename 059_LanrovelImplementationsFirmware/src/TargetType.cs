@@ -31,6 +31,19 @@ namespace Lanrovel.Implementations.Firmware
         CcX00Target, // 5
 
         /// <summary> Undefinded Target System </summary>
-        CUndefinedTarget = 99
+        CUndefinedTarget = 99,
+
+        /// <summary> Target files of the drives, by the platform the extended comment is written for </summary>
+        Drive8400Eds = 6,
+
+        DriveSynco,
+
+        DriveSynqNet,
+
+        DriveMaster,
+
+        DriveScAxi,
+
+        DriveScEk3,
     }
 }

@@ -113,5 +113,14 @@ namespace Lanrovel.Model.Communication
 		/// Equals 0x2011, not the next number in sequence.
 		/// </summary>
 		Array = 0x2011,
+
+		/// <summary>The names of the CANopen data types for the same values.</summary>
+		UNSIGNED8 = Byte,
+
+		UNSIGNED16 = UInt16,
+
+		UNSIGNED32 = UInt32,
+
+		VISIBLE_STRING = String,
 	}
 }

@@ -41,6 +41,21 @@ namespace Lanrovel.Model.Firmware
         /// The data have NOT to be equal to a specific bitfield
         /// </summary>
         NotBitAnd,
+
+        /// <summary>The names the download strategies and the firmware provider use for the checks above.</summary>
+        Integer = IntEqual,
+
+        EqualsValue = IntEqual,
+
+        String = StringEqual,
+
+        And = BitAnd,
+
+        AndValue = BitAnd,
+
+        NotAnd = NotBitAnd,
+
+        ContainsString = Contains,
     }
 
     /// <summary>
@@ -111,8 +126,48 @@ namespace Lanrovel.Model.Firmware
 
         OpticalTrackingTime,
 
-        OpticalTrackingStart, 
- 
+        OpticalTrackingStart,
+
+        /// <summary>The hardware revision under the name the download checks use.</summary>
+        HwVersion = HardwareRevision,
+
+        VariantName,
+
+        MciTypeKey,
+
+        MciEthernetModuleVersion,
+
+        EthernetModuleVersion,
+
+        FirmwareVersionSD,
+
+        FileAreaAllDownloaded,
+
+        ControllerInhibitSource,
+
+        ControllerInhibitSourceRegLevel,
+
+        DataMediumStorageType,
+
+        DeviceType,
+
+        FirmwareVersionOnFieldbusModule,
+
+        MpeNameplateData,
+
+        NameplateCodeAsciiCharacters,
+
+        NameplateCodeModelVersions,
+
+        NameplateData,
+
+        ProductTypeCode,
+
+        StartStopOpticalTransfer,
+
+        StartTransitionTransfer,
+
+        StaticProductIdentification,
     }
 
     /// <summary>
@@ -1141,6 +1196,25 @@ namespace Lanrovel.Model.Firmware
         CHwVersion9400Err1 = 128,
         CHwVersion9400Err2,
 
+        /// <summary>The hardware versions a 9400 firmware file is made for, read from its info structure.</summary>
+        Unknown = CHwVersion9400Undefined,
+
+        V1_0 = 4,
+
+        V1_1,
+
+        V1_2,
+
+        BF1,
+
+        X,
+
+        /// <summary>The hardware revisions of a device, as the download check reads them.</summary>
+        REV_1,
+
+        REV_2,
+
+        REV_3,
     }
     /// <summary>
     /// Encapsulation of the functionaliy to handle the special boot protocol used on 8400s
@@ -1559,5 +1633,13 @@ namespace Lanrovel.Model.Firmware
         /// i510 or i550 as subtype
         /// </summary>
         IxSubType SubType { get; }
+    }
+
+    /// <summary>
+    ///   Defines the firmware of the cX00 controllers, downloaded from removable data media
+    /// </summary>
+    [CLSCompliant( false )]
+    public interface IFirmwarecX00 : IFirmware, ILfwFile, ILfwHeader, ILfwConfigCommon, IPackageInfo, IExternalBin
+    {
     }
 }

@@ -40,7 +40,15 @@ namespace Lanrovel.Model.Firmware
         /// <summary>
         /// This file is for ctrltec x900
         /// </summary>
-        I900
+        I900,
+
+        NotSupported,
+
+        Consoles,
+
+        Http,
+
+        ix20,
     }
 
     /// <summary>

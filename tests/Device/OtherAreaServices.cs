@@ -33,6 +33,21 @@ namespace Lanrovel.Tests.Device
         {
             return new ReadOnlyCollection<FileInfo>(new FileInfo[0]);
         }
+
+        public IReadOnlyCollection<Lanrovel.Model.Packages.IPackageManifest> GetInstalledPackages(string content)
+        {
+            return new ReadOnlyCollection<Lanrovel.Model.Packages.IPackageManifest>(new Lanrovel.Model.Packages.IPackageManifest[0]);
+        }
+
+        public Lanrovel.Model.Packages.IPackageManifest GetPackageManifest(FileSystemInfo moduleInfo)
+        {
+            return null;
+        }
+
+        public ReadOnlyCollection<FileInfo> GetModules(Lanrovel.Model.Packages.IPackageManifest packageManifest, Predicate<Lanrovel.Model.Packages.IPackageModule> moduleFilter)
+        {
+            return new ReadOnlyCollection<FileInfo>(new FileInfo[0]);
+        }
     }
 
     [Component]

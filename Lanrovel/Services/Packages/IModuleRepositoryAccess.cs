@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using Lanrovel.Engineering;
+using Lanrovel.Model.Packages;
 
 namespace Lanrovel.Services.Packages
 {
@@ -10,5 +12,11 @@ namespace Lanrovel.Services.Packages
     public interface IModuleRepositoryAccess
     {
         ReadOnlyCollection<FileInfo> GetModules(string pattern, string content);
+
+        IReadOnlyCollection<IPackageManifest> GetInstalledPackages(string content);
+
+        ReadOnlyCollection<FileInfo> GetModules(IPackageManifest packageManifest, Predicate<IPackageModule> moduleFilter);
+
+        IPackageManifest GetPackageManifest(FileSystemInfo moduleInfo);
     }
 }
