@@ -39,7 +39,9 @@ namespace Lanrovel.Implementations.ErrorTextsExportManager
         /// <summary>
         /// The Description manager
         /// </summary>
-        private readonly IDescriptionManager descManager;
+        // Read when used: the component is created while the implementations are registered, when
+        // the description manager may not be registered yet.
+        private IDescriptionManager descManager => SystemManager.GetService<IDescriptionManager>();
 
         /// <summary>
         /// The file name
@@ -56,7 +58,6 @@ namespace Lanrovel.Implementations.ErrorTextsExportManager
         public ExportProvider()
         {
             this.tracing = SystemManager.GetTracing(this);
-            this.descManager = SystemManager.GetService<IDescriptionManager>();
         }
 
         #endregion
