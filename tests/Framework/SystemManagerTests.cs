@@ -21,6 +21,8 @@ namespace Lanrovel.Tests.Framework
             var folder = Path.GetDirectoryName(typeof(SystemManagerFixture).Assembly.Location);
             // The tests' own components first, so that the program's implementations replace any test double of the same service.
             SystemManager.RegisterComponents(typeof(SystemManagerFixture).Assembly);
+            // The licence service of the core, which the program registers at its start.
+            SystemManager.RegisterComponent(typeof(Lanrovel.Implementations.Licenses.LicenseService));
             SystemManager.LoadImplementations(folder, null);
             SystemManager.Startup();
         }

@@ -30,7 +30,7 @@ namespace Lanrovel.Implementations.TCI
     /// Defines the <see cref="TCIManager" />.
     /// </summary>
     [Component]
-    public sealed class TCIManager : ITCIManager, IComponent, IDisposable
+    internal sealed class TCIManager : ITCIManager, IComponent, IDisposable
     {
         #region Fields
 

@@ -1,0 +1,13 @@
+using Lanrovel.Engineering;
+
+namespace Lanrovel.Services.ApplicationController
+{
+    /// <summary>
+    /// Controls the running program.
+    /// </summary>
+    [Service]
+    public interface IApplicationController
+    {
+        ApplicationSwitches Switches { get; set; }
+    }
+}
