@@ -29,6 +29,9 @@ namespace Lanrovel.Model.Motor
         /// <summary>
         /// Mark as important information for display
         /// </summary>
-        Information
+        Information,
+
+        /// <summary>The name the motor index uses for an entry that is not a request.</summary>
+        Provision = Information,
     }
 }

@@ -12,6 +12,18 @@ namespace Lanrovel.Model.Motor
         /// <summary>
         /// Description of a user motor.
         /// </summary>
-        UserMotorDescription
+        UserMotorDescription,
+
+        /// <summary>Motor descriptions that the drive itself holds.</summary>
+        DriveBased,
+
+        /// <summary>The names the motor description manager and the wizards use for the two kinds above.</summary>
+        Driven = LanrovelMotorDescription,
+
+        StandardMotor = LanrovelMotorDescription,
+
+        User = UserMotorDescription,
+
+        UserMotor = UserMotorDescription,
     }
 }

@@ -43,6 +43,22 @@ namespace Lanrovel.Model.Motor
         /// <summary>
         /// Motor is delivered with or is prepared for the installation of a sensor identified by a code not yet known.
         /// </summary>
-        UnknownType
+        UnknownType,
+
+        /// <summary>A sensor name that is not known.</summary>
+        UndefinedSensor,
+
+        /// <summary>The names the thermal sensor commissioning uses for the sensors above.</summary>
+        NoSensor = NoSensorExists,
+
+        UnknownKindOfSensor = UnknownType,
+
+        Kty83_110 = Kty83110,
+
+        Kty83And2Ptc = Kty83And2XPtc,
+
+        Kty84_130 = Kty84130,
+
+        Pt1000And2Ptc = Pt1000And2XPtc,
     }
 }

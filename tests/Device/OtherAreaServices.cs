@@ -39,6 +39,8 @@ namespace Lanrovel.Tests.Device
             return new ReadOnlyCollection<Lanrovel.Model.Packages.IPackageManifest>(new Lanrovel.Model.Packages.IPackageManifest[0]);
         }
 
+        public Lanrovel.Model.Packages.IHashValueList ContentHashList => null;
+
         public Lanrovel.Model.Packages.IPackageManifest GetPackageManifest(FileSystemInfo moduleInfo)
         {
             return null;
@@ -145,6 +147,10 @@ namespace Lanrovel.Tests.Device
             public IParameterValue ParameterValue => this;
 
             public bool HasError => this.Key == null;
+
+            public bool IsValid => !this.HasError;
+
+            public string ValidationMessage => null;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 
 namespace Lanrovel.Model.Packages
@@ -9,6 +10,12 @@ namespace Lanrovel.Model.Packages
     public interface IPackageManifest
     {
         string Name { get; }
+
+        string IdString { get; }
+
+        IEnumerable<IPackageModule> Modules { get; }
+
+        IPackageHistory PackageHistory { get; }
 
         Version Version { get; }
 

@@ -9,6 +9,8 @@ namespace Lanrovel.Model.Packages
     {
         string this[string key] { get; }
 
+        int Count { get; }
+
         bool Contains(string key);
     }
 }

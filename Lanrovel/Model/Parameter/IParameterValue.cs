@@ -10,5 +10,9 @@ namespace Lanrovel.Model.Parameter
         string ValueText { get; }
 
         object Value { get; }
+
+        bool IsValid { get; }
+
+        string ValidationMessage { get; }
     }
 }

@@ -13,6 +13,8 @@ namespace Lanrovel.Services.Packages
     {
         ReadOnlyCollection<FileInfo> GetModules(string pattern, string content);
 
+        IHashValueList ContentHashList { get; }
+
         IReadOnlyCollection<IPackageManifest> GetInstalledPackages(string content);
 
         ReadOnlyCollection<FileInfo> GetModules(IPackageManifest packageManifest, Predicate<IPackageModule> moduleFilter);

@@ -1,0 +1,12 @@
+namespace Lanrovel.Engineering.ComponentModel
+{
+    /// <summary>
+    /// Why no value could be made for a parameter.
+    /// </summary>
+    public enum ParameterValueCreationFailedReason
+    {
+        ParameterNotFound,
+
+        ParsingFailed,
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Lanrovel.Services.Parameter
+{
+    /// <summary>
+    /// What the controller settings initialization of a motor sets.
+    /// </summary>
+    [Flags]
+    public enum InitializationFlags
+    {
+        None = 0
+    }
+}
