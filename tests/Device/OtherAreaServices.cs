@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.ConnectionManager;
@@ -31,15 +32,25 @@ namespace Lanrovel.Tests.Device
     {
         public ReadOnlyCollection<FileInfo> GetModules(string pattern, string content)
         {
-            return new ReadOnlyCollection<FileInfo>(new FileInfo[0]);
+            return new ReadOnlyCollection<FileInfo>(Packages.Where(p => p.Item1 == content).Select(p => p.Item3).ToList());
         }
+
+        /// <summary>The installed packages by content, with their module files by name.</summary>
+        public static readonly System.Collections.Generic.List<Tuple<string, Lanrovel.Model.Packages.IPackageManifest, FileInfo>> Packages = new System.Collections.Generic.List<Tuple<string, Lanrovel.Model.Packages.IPackageManifest, FileInfo>>();
 
         public IReadOnlyCollection<Lanrovel.Model.Packages.IPackageManifest> GetInstalledPackages(string content)
         {
-            return new ReadOnlyCollection<Lanrovel.Model.Packages.IPackageManifest>(new Lanrovel.Model.Packages.IPackageManifest[0]);
+            return new ReadOnlyCollection<Lanrovel.Model.Packages.IPackageManifest>(Packages.Where(p => p.Item1 == content).Select(p => p.Item2).ToList());
         }
 
-        public Lanrovel.Model.Packages.IHashValueList ContentHashList => null;
+        public Lanrovel.Model.Packages.IHashValueList ContentHashList { get; } = new NoHashValues();
+
+        private sealed class NoHashValues : Lanrovel.Model.Packages.IHashValueList
+        {
+            public Lanrovel.Model.Packages.IHashValue this[string content] => null;
+
+            public bool Contains(string content) => false;
+        }
 
         public Lanrovel.Model.Packages.IPackageManifest GetPackageManifest(FileSystemInfo moduleInfo)
         {
@@ -49,6 +60,17 @@ namespace Lanrovel.Tests.Device
         public ReadOnlyCollection<FileInfo> GetModules(Lanrovel.Model.Packages.IPackageManifest packageManifest, Predicate<Lanrovel.Model.Packages.IPackageModule> moduleFilter)
         {
             return new ReadOnlyCollection<FileInfo>(new FileInfo[0]);
+        }
+    }
+
+    [Component]
+    public class TestModuleRepository : IModuleRepository
+    {
+        public DirectoryInfo GlobalInstallationFolder { get; } = new DirectoryInfo(Path.Combine(Path.GetTempPath(), "ModuleRepository", Guid.NewGuid().ToString("N")));
+
+        public FileInfo GetModuleFile(Lanrovel.Model.Packages.IPackageManifest packageManifest, string moduleName)
+        {
+            return TestModuleRepositoryAccess.Packages.Where(p => p.Item2 == packageManifest && p.Item3.Name == moduleName).Select(p => p.Item3).FirstOrDefault();
         }
     }
 
