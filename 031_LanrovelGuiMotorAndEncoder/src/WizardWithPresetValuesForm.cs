@@ -146,7 +146,6 @@ namespace Lanrovel.Gui.MotorAndEncoder
 
         #region Controls
 
-        private IContainer components;
         private BackgroundWorker bgwLoad;
         private StatusStrip statusStrip;
         private Panel panelStepList;
