@@ -114,13 +114,61 @@ namespace Lanrovel.Model.Communication
 		/// </summary>
 		Array = 0x2011,
 
-		/// <summary>The names of the CANopen data types for the same values.</summary>
+		// The other names the parts give the same types.
+		Boolean = Bool,
+		Integer8 = SByte,
+		Int8 = SByte,
+		INT8 = SByte,
+		Integer16 = Int16,
+		INT16 = Int16,
+		Integer32 = Int32,
+		INT32 = Int32,
+		Integer64 = Int64,
+		INT64 = Int64,
+		Unsigned8 = Byte,
+		UInt8 = Byte,
+		UINT8 = Byte,
 		UNSIGNED8 = Byte,
+		UnsignedInteger8 = Byte,
+		Unsigned16 = UInt16,
+		UINT16 = UInt16,
+		UnsignedInteger16 = UInt16,
+		Unsigned32 = UInt32,
+		UINT32 = UInt32,
+		UnsignedInteger32 = UInt32,
+		Unsigned64 = UInt64,
+		UINT64 = UInt64,
+		UnsignedInteger64 = UInt64,
+		Real32 = Float,
+		REAL32 = Float,
+		Real32Bit = Float,
+		Real64 = Double,
+		REAL64 = Double,
+		Real64Bit = Double,
+		VisibleString = String,
+		UString = String,
+		TimeOfDay = Date,
+		OctedString = Array,
+		OctetString = Array,
+		OCTET_STRING = Array,
+		ByteArray = Array,
+		BinaryData = Array,
 
+		/// <summary>
+		/// A bit field whose value is already shown in hexadecimal.
+		/// </summary>
+		BitField = 0x2012,
+		Single = Byte,
+		Word = UInt16,
+		Integer = Int32,
+		UnsignedInteger = UInt32,
+		Text = String,
+		SBYTE = SByte,
+		BYTE = Byte,
+		/// <summary>The value as the device sends it, unconverted.</summary>
+		ByPassConversion = 0x4000,
 		UNSIGNED16 = UInt16,
-
 		UNSIGNED32 = UInt32,
-
 		VISIBLE_STRING = String,
 	}
 }

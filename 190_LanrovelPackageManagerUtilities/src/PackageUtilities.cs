@@ -78,6 +78,10 @@ namespace Lanrovel.PackageManager.Utilities
                 tracing.Exception(exception);
             }
 
+            // The core's licence service, which components of the implementations (the TCI manager)
+            // have injected.
+            SystemManager.RegisterComponent(typeof(Lanrovel.Implementations.Licenses.LicenseService));
+
             // Implementations are loaded from the executable's directory. Errors reported through
             // the callback are logged, not thrown.
             SystemManager.LoadImplementations(

@@ -17,7 +17,7 @@ namespace Lanrovel.Implementations.ProjectManager
         private readonly object sync = new object();
         private readonly Dictionary<IProjectElement, IProjectElement> parents = new Dictionary<IProjectElement, IProjectElement>();
         private readonly Dictionary<IProjectElement, List<IProjectElement>> children = new Dictionary<IProjectElement, List<IProjectElement>>();
-        private readonly Dictionary<IProjectElement, Dictionary<Type, IDataElement>> dataElements = new Dictionary<IProjectElement, Dictionary<Type, IDataElement>>();
+        private readonly Dictionary<IProjectElement, Dictionary<string, IDataElement>> dataElements = new Dictionary<IProjectElement, Dictionary<string, IDataElement>>();
 
         public ProjectManagerComponent()
         {
@@ -99,6 +99,14 @@ namespace Lanrovel.Implementations.ProjectManager
 
         public T GetDataElement<T>(IProjectElement projectElement) where T : class, IDataElement, new()
         {
+            return this.GetDataElement<T>(projectElement, typeof(T).FullName);
+        }
+
+        /// <summary>
+        /// The data element kept under the key for the element, made and initialized on first use.
+        /// </summary>
+        public T GetDataElement<T>(IProjectElement projectElement, string key) where T : class, IDataElement, new()
+        {
             if (projectElement == null)
             {
                 throw new ArgumentNullException("projectElement");
@@ -107,15 +115,31 @@ namespace Lanrovel.Implementations.ProjectManager
             {
                 if (!this.dataElements.TryGetValue(projectElement, out var elements))
                 {
-                    this.dataElements[projectElement] = elements = new Dictionary<Type, IDataElement>();
+                    this.dataElements[projectElement] = elements = new Dictionary<string, IDataElement>();
                 }
-                if (!elements.TryGetValue(typeof(T), out var dataElement))
+                if (!elements.TryGetValue(key, out var dataElement))
                 {
                     dataElement = new T();
                     dataElement.Initialize(projectElement);
-                    elements[typeof(T)] = dataElement;
+                    elements[key] = dataElement;
                 }
                 return (T)dataElement;
+            }
+        }
+
+        /// <summary>
+        /// Drops the data element kept under the key for the element and returns it, or null.
+        /// </summary>
+        public IDataElement RemoveDataElement(IProjectElement projectElement, string key)
+        {
+            lock (this.sync)
+            {
+                if (!this.dataElements.TryGetValue(projectElement, out var elements) || !elements.TryGetValue(key, out var dataElement))
+                {
+                    return null;
+                }
+                elements.Remove(key);
+                return dataElement;
             }
         }
 
@@ -132,9 +156,9 @@ namespace Lanrovel.Implementations.ProjectManager
             {
                 if (!this.dataElements.TryGetValue(projectElement, out var elements))
                 {
-                    this.dataElements[projectElement] = elements = new Dictionary<Type, IDataElement>();
+                    this.dataElements[projectElement] = elements = new Dictionary<string, IDataElement>();
                 }
-                elements[dataElement.GetType()] = dataElement;
+                elements[dataElement.GetType().FullName] = dataElement;
             }
         }
 

@@ -12,6 +12,8 @@ namespace Lanrovel.Engineering
 
         public static CultureInfo RegionalSettings => CultureManager.RegionalSettings;
 
+        public static CultureInfo InvariantSettings => CultureManager.InvariantSettings;
+
         public static event EventHandler LanguageChanged
         {
             add { CultureManager.LanguageChanged += value; }

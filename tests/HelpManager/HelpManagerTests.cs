@@ -19,6 +19,28 @@ namespace Lanrovel.Tests.HelpManager
         public int Code { get; set; }
 
         public ParameterId Id => null;
+
+        public int SubCode => 0;
+
+        public string CodeText => null;
+
+        public string DisplayName => null;
+
+        public string FullName => null;
+
+        public System.Type ValueDataType => null;
+
+        public IParameterValue DefaultValue => null;
+
+        public string Unit => null;
+
+        public Lanrovel.Model.Communication.ItemDataType ItemDataType => default(Lanrovel.Model.Communication.ItemDataType);
+
+        public ParameterAttributes Attributes => default(ParameterAttributes);
+
+        public IParameterOption Option => null;
+
+        public Lanrovel.Model.Communication.IItemDefinition GetItemDefinition(Lanrovel.Model.Communication.IConnection connection) => null;
     }
 
     [Collection("SystemManager")]

@@ -5,13 +5,16 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using Lanrovel.Engineering;
+using Lanrovel.Implementations.ConnectionManager;
 using Lanrovel.Implementations.SafetyEditorController;
 using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Device;
+using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.ProjectManager;
 using Lanrovel.Services.Safety;
+using Lanrovel.Tests.Communication;
 using Lanrovel.Tests.Device;
 using LanrovelDocumentPackage;
 using Xunit;
@@ -58,28 +61,32 @@ namespace Lanrovel.Tests.Safety
             Assert.Equal("Simulated drive", controller.HostAdapter.GetDeviceName(device));
 
             var adapter = controller.CommunicationAdapter;
-            var connectionManager = (TestConnectionManager)SystemManager.GetService<IConnectionManager>();
+            // The connection manager keeps the device's connection state in the device's connection
+            // data element; a change there is told to the connection manager's listeners.
+            var deviceConnection = SystemManager.GetService<IProjectManager>().GetDataElement<DeviceConnection>(device);
             var states = new List<EditorConnectionState>();
             adapter.ConnectionStateChanged += (sender, e) => states.Add(e.ConnectionState);
-            TestParameterManager.Values[Tuple.Create(device, "15011.2")] = 0x1234u;
 
             // Offline nothing is read; a device locked by another client is busy for the editor.
-            Assert.False(adapter.ReadParameter(device, 15011, 2).Success);
-            connectionManager.SetConnectionState(device, ConnectionState.Locked);
-            connectionManager.SetConnectionState(device, ConnectionState.Ok);
-            Assert.Equal(new[] { EditorConnectionState.Busy, EditorConnectionState.Online }, states.ToArray());
+            Assert.False(adapter.ReadParameter(device, 11, 0).Success);
+            var channel = ProgramDevice.OpenChannel();
+            SystemManager.GetService<IConnectionManager>().Connect(device, SystemManager.GetService<ICommunication>().CreateConnection(channel, "Device 1").ResultObject);
+            deviceConnection.ConnectionState = ConnectionState.Locked;
+            Assert.False(adapter.ReadParameter(device, 11, 0).Success);
+            deviceConnection.ConnectionState = ConnectionState.Ok;
+            Assert.Equal(new[] { EditorConnectionState.Online, EditorConnectionState.Busy, EditorConnectionState.Online }, states.ToArray());
 
-            var read = adapter.ReadParameter(device, 15011, 2);
+            // Online the editor reads and writes the simulated device's parameters; one the device lacks is not read.
+            Assert.True(adapter.WriteParameter(device, 12, 0, 1, typeof(int)).Success);
+            var read = adapter.ReadParameter(device, 12, 0);
             Assert.True(read.Success);
-            Assert.Equal(0x1234u, read.Data);
-            Assert.True(adapter.WriteParameter(device, 15011, 2, 7u, typeof(uint)).Success);
-            Assert.Equal(7u, TestParameterManager.Values[Tuple.Create(device, "15011.2")]);
-            Assert.False(adapter.ReadParameter(device, 15011, 3).Success);
+            Assert.Equal(1, read.Data);
+            Assert.False(adapter.ReadParameter(device, 15011, 2).Success);
 
             // Closed, the controller's adapter passes no more state changes on.
             controller.CloseSafetyEditor();
-            connectionManager.SetConnectionState(device, ConnectionState.Offline);
-            Assert.Equal(2, states.Count);
+            deviceConnection.ConnectionState = ConnectionState.Offline;
+            Assert.Equal(3, states.Count);
         }
 
         [Fact]

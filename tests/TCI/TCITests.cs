@@ -21,6 +21,12 @@ namespace Lanrovel.Tests.TCI
     public class TestApplicationController : IApplicationController
     {
         public ApplicationSwitches Switches { get; set; }
+
+        public ApplicationFrames ApplicationFrame => default(ApplicationFrames);
+
+        public bool IsRestoreConnectionsActive => false;
+
+        public bool IsFixOnlineDevicesActive => false;
     }
 
     [Component]

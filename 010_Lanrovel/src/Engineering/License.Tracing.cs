@@ -205,9 +205,30 @@ namespace Lanrovel.Engineering
 
 			tracing.Debug("Analysing assembly {0} ...", assembly.FullName);
 
-			foreach (Type type in assembly.GetTypes())
+			// A component whose constructor asks for a service of this assembly that is not
+			// registered yet is created again once the others are, until none can be added.
+			var pending = new List<Type>(assembly.GetTypes());
+			while (pending.Count > 0)
 			{
-				RegisterComponent(type);
+				var failed = new List<Type>();
+				Exception lastError = null;
+				foreach (Type type in pending)
+				{
+					try
+					{
+						RegisterComponent(type);
+					}
+					catch (TargetInvocationException e)
+					{
+						failed.Add(type);
+						lastError = e;
+					}
+				}
+
+				if (failed.Count == pending.Count)
+					throw lastError;
+
+				pending = failed;
 			}
 
 			tracing.LeaveMethod();

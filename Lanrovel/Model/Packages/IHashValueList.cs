@@ -1,12 +1,25 @@
+using System;
+using Lanrovel.Engineering;
+
 namespace Lanrovel.Model.Packages
 {
     /// <summary>
-    /// The hashes of the installed packages by content.
+    /// Hash values by name (content type or server address), kept in a file.
     /// </summary>
-    public interface IHashValueList
+    public interface IHashValueList : IDisposable
     {
-        IHashValue this[string content] { get; }
+        void Add(string name, IHashValue value);
 
-        bool Contains(string content);
+        bool Contains(string name);
+
+        IReadOnlyCollection<string> Names { get; }
+
+        IHashValue this[string name] { get; set; }
+
+        void Clear();
+
+        void Read();
+
+        void Write();
     }
 }

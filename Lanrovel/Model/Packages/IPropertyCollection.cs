@@ -3,14 +3,18 @@ using System.Collections.Generic;
 namespace Lanrovel.Model.Packages
 {
     /// <summary>
-    /// The named properties of a package manifest.
+    /// Named string properties of a package or module.
     /// </summary>
     public interface IPropertyCollection : IEnumerable<KeyValuePair<string, string>>
     {
-        string this[string key] { get; }
+        bool Contains(string key);
+
+        IEnumerable<string> Keys { get; }
+
+        void AddProperty(string key, string value);
+
+        string this[string key] { get; set; }
 
         int Count { get; }
-
-        bool Contains(string key);
     }
 }

@@ -1,11 +1,13 @@
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// A parameter addressed by index, with its help topic id.
+    /// A parameter addressed by index and sub-index.
     /// </summary>
     public interface IIndexParameter : IParameter
     {
         int Index { get; }
+
+        int SubIndex { get; }
 
         string TId { get; }
     }

@@ -1,11 +1,13 @@
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// The value a text gives for a parameter.
+    /// The result of parsing a value text of a parameter.
     /// </summary>
     public interface IParseResult
     {
         bool Successful { get; }
+
+        string Message { get; }
 
         IParameterValue Value { get; }
     }

@@ -1,7 +1,9 @@
+using System.Globalization;
+
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// Identifies an object parameter by its index and subindex.
+    /// The id of an index parameter.
     /// </summary>
     public class IndexId : ParameterId
     {
@@ -14,5 +16,21 @@ namespace Lanrovel.Model.Parameter
         public int Index { get; private set; }
 
         public int SubIndex { get; private set; }
+
+        public override string IdString => string.Format(CultureInfo.InvariantCulture, "I{0:X4}:{1}", this.Index, this.SubIndex);
+
+
+        /// <summary>
+        /// Orders by index, then subindex.
+        /// </summary>
+        public int CompareTo(IndexId other)
+        {
+            var result = Index.CompareTo(other.Index);
+            return result != 0 ? result : SubIndex.CompareTo(other.SubIndex);
+        }
+
+        public static bool operator <(IndexId left, IndexId right) => left.CompareTo(right) < 0;
+
+        public static bool operator >(IndexId left, IndexId right) => left.CompareTo(right) > 0;
     }
 }

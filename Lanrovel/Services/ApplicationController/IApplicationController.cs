@@ -1,13 +1,15 @@
 using Lanrovel.Engineering;
-
 namespace Lanrovel.Services.ApplicationController
 {
     /// <summary>
-    /// Controls the running program.
+    /// The program's frame and start options.
     /// </summary>
     [Service]
     public interface IApplicationController
     {
+        ApplicationFrames ApplicationFrame { get; }
+        bool IsRestoreConnectionsActive { get; }
+        bool IsFixOnlineDevicesActive { get; }
         ApplicationSwitches Switches { get; set; }
     }
 }

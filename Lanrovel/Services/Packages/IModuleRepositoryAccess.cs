@@ -13,11 +13,13 @@ namespace Lanrovel.Services.Packages
     {
         ReadOnlyCollection<FileInfo> GetModules(string pattern, string content);
 
-        IHashValueList ContentHashList { get; }
+        ReadOnlyCollection<FileInfo> GetModules(IPackageManifest packageManifest, Predicate<IPackageModule> moduleFilter);
+
+        IPackageDictionary InstalledPackagesDictionary { get; }
 
         IReadOnlyCollection<IPackageManifest> GetInstalledPackages(string content);
 
-        ReadOnlyCollection<FileInfo> GetModules(IPackageManifest packageManifest, Predicate<IPackageModule> moduleFilter);
+        IHashValueList ContentHashList { get; }
 
         IPackageManifest GetPackageManifest(FileSystemInfo moduleInfo);
     }

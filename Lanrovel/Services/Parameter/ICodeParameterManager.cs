@@ -1,4 +1,3 @@
-using System;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
@@ -6,13 +5,13 @@ using Lanrovel.Model.Parameter;
 namespace Lanrovel.Services.Parameter
 {
     /// <summary>
-    /// The code parameters of the devices.
+    /// The parameter manager for devices whose parameters are codes.
     /// </summary>
     [Service]
-    public interface ICodeParameterManager
+    public interface ICodeParameterManager : IParameterManager
     {
-        ICodeParameter GetCodeParameter(IDevice device, int number, int subCode);
+        ICodeParameter GetCodeParameter(IDevice device, int code, int subCode);
 
-        IParseResult Parse(ICodeParameter codeParameter, string text, IFormatProvider formatProvider);
+        ReadOnlyCollection<ICodeParameter> GetCodeParameters(IDevice device);
     }
 }

@@ -1,4 +1,6 @@
 using Lanrovel.Engineering;
+using Lanrovel.Model.Communication;
+using Lanrovel.Model.Device;
 
 namespace Lanrovel.Strategies.Device
 {
@@ -8,5 +10,12 @@ namespace Lanrovel.Strategies.Device
     [Strategy]
     public interface IApplicationIdentification : IDeviceStrategy
     {
+        IConnection Connection { get; set; }
+
+        bool IsCompatible(IApplicationDescription applicationDescription);
+
+        IApplicationDescription UploadDescriptionAsDefault();
+
+        IApplicationDescription UploadDescriptionAsFallback();
     }
 }

@@ -9,6 +9,24 @@ namespace Lanrovel.Oscilloscope2.Contracts.Model.Oscillogram
 		Sub,
 		Mul,
 		Div,
-		Fft
+		Fft,
+		/// <summary>
+		/// The absolute value of channel A.
+		/// </summary>
+		Absolute,
+		// The spellings of the parts that name the same operators.
+		Addition = Add,
+		Subtraction = Sub,
+		Subtract = Sub,
+		Multiplication = Mul,
+		Multiply = Mul,
+		Division = Div,
+		Divide = Div,
+		FastFourierTransformation = Fft,
+		MaxAB = Add,
+		MinAB = Sub,
+		SumAB = Mul,
+		DifferenceAB = Div,
+		FFT = Fft
 	}
 }

@@ -354,8 +354,8 @@ namespace Lanrovel.Implementations.TCI
         /// The ActivateApplication.
         /// </summary>
         /// <param name="sender">The sender.</param>
-        /// <param name="e">The e<see cref="ActivateApplicationArgs"/>.</param>
-        private void ActivateApplication(object sender, ActivateApplicationArgs e)
+        /// <param name="e">The e<see cref="ActivationEventArgs"/>.</param>
+        private void ActivateApplication(object sender, ActivationEventArgs e)
         {
             this.tracing.EnterMethod(e);
 
