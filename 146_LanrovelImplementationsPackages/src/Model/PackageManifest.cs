@@ -291,9 +291,14 @@ namespace Lanrovel.Implementations.Packages.Model
             return this.Id.GetHashCode();
         }
 
+        /// <summary>
+        /// The manifest's XML text, which the repository hashes to tell whether a content changed.
+        /// </summary>
         public override string ToString()
         {
-            return this.Name ?? this.Id.ToString();
+            var stream = new MemoryStream();
+            this.Write(stream);
+            return System.Text.Encoding.UTF8.GetString(stream.ToArray());
         }
 
         private static string GetText(IDictionary<CultureInfo, string> texts, CultureInfo culture)
