@@ -167,5 +167,8 @@ namespace Lanrovel.Model.Communication
 		BYTE = Byte,
 		/// <summary>The value as the device sends it, unconverted.</summary>
 		ByPassConversion = 0x4000,
+		UNSIGNED16 = UInt16,
+		UNSIGNED32 = UInt32,
+		VISIBLE_STRING = String,
 	}
 }

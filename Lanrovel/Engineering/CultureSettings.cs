@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 
 namespace Lanrovel.Engineering
@@ -12,5 +13,11 @@ namespace Lanrovel.Engineering
         public static CultureInfo RegionalSettings => CultureManager.RegionalSettings;
 
         public static CultureInfo InvariantSettings => CultureManager.InvariantSettings;
+
+        public static event EventHandler LanguageChanged
+        {
+            add { CultureManager.LanguageChanged += value; }
+            remove { CultureManager.LanguageChanged -= value; }
+        }
     }
 }

@@ -147,6 +147,14 @@ namespace Lanrovel.Implementations.Parameter.Components
         }
 
         /// <summary>
+        /// The parameters are built from the device's own description, so none belongs to a module.
+        /// </summary>
+        public IDeviceModule GetDeviceModule(IParameter parameter)
+        {
+            return null;
+        }
+
+        /// <summary>
         /// Gets the parameter list of a device, the device's project data element, with the
         /// parameters built from its description on first use.
         /// </summary>

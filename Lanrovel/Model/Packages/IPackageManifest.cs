@@ -15,6 +15,8 @@ namespace Lanrovel.Model.Packages
 
         Version Version { get; set; }
 
+        string IdString { get; }
+
         string Name { get; set; }
 
         string Content { get; set; }

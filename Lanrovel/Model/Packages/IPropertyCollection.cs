@@ -14,5 +14,7 @@ namespace Lanrovel.Model.Packages
         void AddProperty(string key, string value);
 
         string this[string key] { get; set; }
+
+        int Count { get; }
     }
 }

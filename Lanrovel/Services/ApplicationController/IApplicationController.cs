@@ -10,5 +10,6 @@ namespace Lanrovel.Services.ApplicationController
         ApplicationFrames ApplicationFrame { get; }
         bool IsRestoreConnectionsActive { get; }
         bool IsFixOnlineDevicesActive { get; }
+        ApplicationSwitches Switches { get; set; }
     }
 }

@@ -18,5 +18,9 @@ namespace Lanrovel.Services.Packages
         IPackageDictionary InstalledPackagesDictionary { get; }
 
         IReadOnlyCollection<IPackageManifest> GetInstalledPackages(string content);
+
+        IHashValueList ContentHashList { get; }
+
+        IPackageManifest GetPackageManifest(FileSystemInfo moduleInfo);
     }
 }

@@ -24,6 +24,8 @@ namespace Lanrovel.Services.Parameter
 
         IParseResult Parse(IParameter parameter, string text, IFormatProvider formatProvider);
 
+        IDeviceModule GetDeviceModule(IParameter parameter);
+
         IParameterResult Read(IParameter parameter);
 
         IParameterResult Read(IParameter parameter, ParameterValueDataSource? dataSource);
