@@ -444,7 +444,7 @@ namespace Lanrovel.Gui.ParameterToolbox
             // thread.
             if (main != null && main.InvokeRequired)
             {
-                main.BeginInvoke(new NotifyDelegate(this.Notify), parameterResult);
+                main.BeginInvoke(new NotifyDelegate(this.Notify), new object[] { parameterResult });
             }
             else
             {

@@ -18,7 +18,9 @@ namespace Lanrovel.Model.ApplicationLogic
         /// <summary>
         /// Use format <code>[Type] Name</code>.
         /// </summary>
-        TypeAndName
+        TypeAndName,
+
+        TypeDesignationOnly
     }
 }
 // End of File

@@ -1,0 +1,11 @@
+namespace Lanrovel.Gui.ParameterToolbox
+{
+    public enum ButtonLayout
+    {
+        Invert,
+        Not,
+        Small,
+        BottomOnly,
+        Horizontal,
+    }
+}

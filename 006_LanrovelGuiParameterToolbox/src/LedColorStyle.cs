@@ -1,0 +1,18 @@
+namespace Lanrovel.Gui.ParameterToolbox
+{
+    public enum LedColorStyle
+    {
+        Green,
+        Red,
+        Yellow,
+        Orange,
+        Blue,
+        Gray,
+        Black,
+        ErrorRed,
+        WarningOrange,
+        FullRed,
+        CustomColor,
+        CustomColor2,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Lanrovel.Gui.ParameterToolbox
+{
+    public enum ParameterDeviationResolutionOption
+    {
+        WriteFromOfflineToOnline,
+        WriteFromOnlineToOffline,
+        ApplyFactorySetting,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Lanrovel.Model.Parameter
+{
+    /// <summary>
+    /// Receives the values of the parameters it subscribed.
+    /// </summary>
+    public interface IParameterSubscriber
+    {
+        void Notify(IParameterResult parameterResult);
+    }
+}

@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Lanrovel.Engineering;
+using Lanrovel.Gui.ParameterDialogs;
+using Lanrovel.Gui.ParameterToolbox;
+using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
+using Lanrovel.Services.Parameter;
+using Xunit;
+
+namespace Lanrovel.Tests.Gui
+{
+    /// <summary>
+    /// The parameter controls and the dialog container, bound through their parameter monitor to
+    /// a device's parameters. The parameter layer of the program is not in the build yet; the
+    /// device's parameters come from <see cref="DeviceParameterManager"/> below.
+    /// </summary>
+    [Collection("SystemManager")]
+    public class ParameterToolboxTests
+    {
+        private static DeviceParameterManager Manager => (DeviceParameterManager)SystemManager.GetService<IParameterManager>();
+
+        [Fact]
+        public void ParameterControlShowsTheDeviceValueAndWritesAnEnteredOne()
+        {
+            using (var monitor = new ParameterMonitorComponent())
+            using (var control = new ParameterControl { ParameterId = "I0x6071:0", ParameterMonitor = monitor })
+            {
+                var parameter = Start(monitor);
+
+                Manager.Change(parameter, 42);
+                Assert.Equal("42", control.ValueText);
+                Assert.Equal("Target torque", ((Control)control.Controls.Find("labelName", false).Single()).Text);
+
+                Enter(control, "57");
+                Assert.Equal(57, Manager.Values[parameter]);
+                Assert.Equal("57", control.ValueText);
+            }
+        }
+
+        [Theory]
+        [InlineData("101")]
+        [InlineData("-1")]
+        [InlineData("abc")]
+        public void EntryOutsideTheLimitsIsRefused(string entry)
+        {
+            using (var monitor = new ParameterMonitorComponent())
+            using (var control = new ParameterControl { ParameterId = "I0x6071:0", ParameterMonitor = monitor })
+            {
+                var parameter = Start(monitor);
+                Manager.Change(parameter, 10);
+
+                var box = Enter(control, entry);
+                Assert.Equal(10, Manager.Values[parameter]);
+                Assert.NotEqual(System.Drawing.SystemColors.Window, box.BackColor);
+            }
+        }
+
+        [Fact]
+        public void DialogContainerListsItsDialogsAndOpensOne()
+        {
+            var device = new TestDevice();
+            using (var container = new ParameterDialogContainer())
+            {
+                container.Initialize(device, null, new List<ParameterDialogDescription>
+                {
+                    new ParameterDialogDescription("Overview", "Overview", typeof(TestDialog), new[]
+                    {
+                        new ParameterDialogDescription("Torque", "Torque", typeof(TestDialog)),
+                    }),
+                });
+                container.OnShowAddInControl();
+
+                Assert.Equal(new[] { "Overview" }, container.DialogNodes.Cast<TreeNode>().Select(node => node.Text));
+                Assert.Equal("Torque", container.DialogNodes[0].Nodes.Cast<TreeNode>().Single().Text);
+                Assert.Equal("Overview", container.CurrentDialog.Description.Id);
+
+                Assert.True(container.NavigateTo("Torque"));
+                var dialog = (TestDialog)container.CurrentDialog;
+                Assert.Equal("Torque", dialog.Description.Id);
+                Assert.Same(device, dialog.Device);
+                Manager.Change(Manager.Parameter(device, new IndexId(0x6071, 0)), 12);
+                Assert.Equal("12", dialog.TorqueControl.ValueText);
+                Assert.False(container.NavigateTo("Unknown"));
+            }
+        }
+
+        /// <summary>
+        /// Binds the monitor to a new device and starts it; returns the device's torque parameter.
+        /// </summary>
+        private static IParameter Start(ParameterMonitorComponent monitor)
+        {
+            var device = new TestDevice();
+            monitor.Initialize(device);
+            monitor.Start();
+            return Manager.Parameter(device, new IndexId(0x6071, 0));
+        }
+
+        /// <summary>
+        /// Types a value into the control's value box and presses Enter.
+        /// </summary>
+        private static TextBox Enter(ParameterControl control, string text)
+        {
+            var box = (TextBox)control.Controls.Find("textBoxValue", false).Single();
+            box.Text = text;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+            return box;
+        }
+
+        public class TestDialog : ParameterDialogBase
+        {
+            private readonly ParameterMonitorComponent parameterMonitorComponent = new ParameterMonitorComponent();
+
+            public TestDialog()
+            {
+                this.TorqueControl = new ParameterControl { ParameterId = "I0x6071:0", ParameterMonitor = this.parameterMonitorComponent };
+                this.Controls.Add(this.TorqueControl);
+            }
+
+            public ParameterControl TorqueControl { get; }
+        }
+
+        private class TestDevice : IDevice
+        {
+            public string SystemName => "Drive";
+
+            public string Id { get; } = Guid.NewGuid().ToString();
+
+            public string DisplayName => "Drive";
+        }
+    }
+}
