@@ -12,6 +12,10 @@ namespace Lanrovel.Services.HelpManager
         /// <summary>
         /// Shows the help topic of a dialog; false when there is none.
         /// </summary>
-        bool ShowDialogHelp(Control dialog, IHelpProvider helpProvider);
+        bool ShowDialogHelp(UserControl control, IHelpProvider helpProvider);
+
+        bool ShowDialogHelp(Form form, IHelpProvider helpProvider);
+
+        bool ShowTopicIdHelp(int topicId, HelpTargetContext helpTargetContext);
     }
 }

@@ -1,0 +1,14 @@
+using System.Globalization;
+
+namespace Lanrovel.Engineering
+{
+    /// <summary>
+    /// The parts' name for the program's cultures, which <see cref="CultureManager"/> keeps.
+    /// </summary>
+    public static class CultureSettings
+    {
+        public static CultureInfo Language => CultureManager.Language;
+
+        public static CultureInfo RegionalSettings => CultureManager.RegionalSettings;
+    }
+}
