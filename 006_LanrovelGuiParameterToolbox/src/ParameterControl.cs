@@ -236,20 +236,13 @@ namespace Lanrovel.Gui.ParameterToolbox
         }
 
         /// <summary>
-        /// Writes the entered value; an entry that is no value of the parameter's type or lies
-        /// outside its limits is refused and marked.
+        /// Writes the entered value; an entry the parameter layer cannot read as a value of the
+        /// parameter, or one outside the parameter's limits, is refused and marked.
         /// </summary>
         private void CommitEntry()
         {
             if (!this.Modified || this.currentParameter == null || this.textBoxValue.ReadOnly)
             {
-                return;
-            }
-
-            var value = this.ParseEntry(this.textBoxValue.Text);
-            if (value == null)
-            {
-                this.textBoxValue.BackColor = InvalidEntryColor;
                 return;
             }
 
@@ -259,46 +252,33 @@ namespace Lanrovel.Gui.ParameterToolbox
                 return;
             }
 
+            var parsed = parameterManager.Parse(this.currentParameter, this.textBoxValue.Text, CultureSettings.RegionalSettings);
+            if (parsed == null || !parsed.Successful || parsed.Value == null || !parsed.Value.IsValid || !this.IsWithinLimits(parsed.Value))
+            {
+                this.textBoxValue.BackColor = InvalidEntryColor;
+                return;
+            }
+
             this.Modified = false;
             this.textBoxValue.BackColor = SystemColors.Window;
-            parameterManager.StartWrite(this, parameterManager.CreateParameterValue(this.currentParameter, value, null));
+            parameterManager.StartWrite(this, parsed.Value);
         }
 
-        private object ParseEntry(string text)
+        private bool IsWithinLimits(IParameterValue value)
         {
-            var type = this.currentParameter.ValueDataType ?? typeof(string);
-            if (type == typeof(string))
+            if (!(this.currentParameter.Option is ILinearValue limits) || !IsNumber(value.Value))
             {
-                return text;
+                return true;
             }
 
-            if (!double.TryParse(text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out var number)
-                && !double.TryParse(text.Trim(), NumberStyles.Float, CultureInfo.CurrentCulture, out number))
-            {
-                return null;
-            }
+            var number = Convert.ToDouble(value.Value, CultureInfo.InvariantCulture);
+            return !(IsNumber(limits.LowLimit?.Value) && number < Convert.ToDouble(limits.LowLimit.Value, CultureInfo.InvariantCulture))
+                && !(IsNumber(limits.HighLimit?.Value) && number > Convert.ToDouble(limits.HighLimit.Value, CultureInfo.InvariantCulture));
+        }
 
-            if (this.currentParameter.Option is ILinearValue limits)
-            {
-                if ((limits.LowLimit?.Value != null && number < Convert.ToDouble(limits.LowLimit.Value, CultureInfo.InvariantCulture))
-                    || (limits.HighLimit?.Value != null && number > Convert.ToDouble(limits.HighLimit.Value, CultureInfo.InvariantCulture)))
-                {
-                    return null;
-                }
-            }
-
-            try
-            {
-                return Convert.ChangeType(number, type, CultureInfo.InvariantCulture);
-            }
-            catch (OverflowException)
-            {
-                return null;
-            }
-            catch (InvalidCastException)
-            {
-                return null;
-            }
+        private static bool IsNumber(object value)
+        {
+            return value is IConvertible convertible && convertible.GetTypeCode() >= TypeCode.SByte && convertible.GetTypeCode() <= TypeCode.Decimal;
         }
 
         private void UpdateTexts()

@@ -19,9 +19,11 @@ namespace Lanrovel.Tests.Gui
     /// device's parameters come from <see cref="DeviceParameterManager"/> below.
     /// </summary>
     [Collection("SystemManager")]
-    public class ParameterToolboxTests
+    public class ParameterToolboxTests : IDisposable
     {
-        private static DeviceParameterManager Manager => (DeviceParameterManager)SystemManager.GetService<IParameterManager>();
+        private readonly DeviceParameterManager manager = DeviceParameterManager.Use();
+
+        public void Dispose() => this.manager.Dispose();
 
         [Fact]
         public void ParameterControlShowsTheDeviceValueAndWritesAnEnteredOne()
@@ -31,12 +33,12 @@ namespace Lanrovel.Tests.Gui
             {
                 var parameter = Start(monitor);
 
-                Manager.Change(parameter, 42);
+                this.manager.Change(parameter, 42);
                 Assert.Equal("42", control.ValueText);
                 Assert.Equal("Target torque", ((Control)control.Controls.Find("labelName", false).Single()).Text);
 
                 Enter(control, "57");
-                Assert.Equal(57, Manager.Values[parameter]);
+                Assert.Equal((short)57, this.manager.Values[parameter]);
                 Assert.Equal("57", control.ValueText);
             }
         }
@@ -51,10 +53,10 @@ namespace Lanrovel.Tests.Gui
             using (var control = new ParameterControl { ParameterId = "I0x6071:0", ParameterMonitor = monitor })
             {
                 var parameter = Start(monitor);
-                Manager.Change(parameter, 10);
+                this.manager.Change(parameter, 10);
 
                 var box = Enter(control, entry);
-                Assert.Equal(10, Manager.Values[parameter]);
+                Assert.Equal((short)10, this.manager.Values[parameter]);
                 Assert.NotEqual(System.Drawing.SystemColors.Window, box.BackColor);
             }
         }
@@ -82,7 +84,7 @@ namespace Lanrovel.Tests.Gui
                 var dialog = (TestDialog)container.CurrentDialog;
                 Assert.Equal("Torque", dialog.Description.Id);
                 Assert.Same(device, dialog.Device);
-                Manager.Change(Manager.Parameter(device, new IndexId(0x6071, 0)), 12);
+                this.manager.Change(this.manager.GetParameter(device, new IndexId(0x6071, 0)), 12);
                 Assert.Equal("12", dialog.TorqueControl.ValueText);
                 Assert.False(container.NavigateTo("Unknown"));
             }
@@ -91,12 +93,12 @@ namespace Lanrovel.Tests.Gui
         /// <summary>
         /// Binds the monitor to a new device and starts it; returns the device's torque parameter.
         /// </summary>
-        private static IParameter Start(ParameterMonitorComponent monitor)
+        private IParameter Start(ParameterMonitorComponent monitor)
         {
             var device = new TestDevice();
             monitor.Initialize(device);
             monitor.Start();
-            return Manager.Parameter(device, new IndexId(0x6071, 0));
+            return this.manager.GetParameter(device, new IndexId(0x6071, 0));
         }
 
         /// <summary>

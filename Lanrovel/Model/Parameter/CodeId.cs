@@ -1,7 +1,10 @@
+using System.Globalization;
+
 namespace Lanrovel.Model.Parameter
 {
-    using System.Globalization;
-
+    /// <summary>
+    /// The id of a code parameter.
+    /// </summary>
     public class CodeId : ParameterId
     {
         public CodeId(int code, int subCode)
@@ -10,16 +13,14 @@ namespace Lanrovel.Model.Parameter
             this.SubCode = subCode;
         }
 
-        public int Code { get; }
+        public int Code { get; private set; }
 
-        public int SubCode { get; }
+        public int SubCode { get; private set; }
 
-        public override string IdString => string.Format(CultureInfo.InvariantCulture, "{0}:{1}", this.Code, this.SubCode);
+        protected override int Number => this.Code;
 
-        public override bool Equals(object obj) => obj is CodeId other && other.Code == this.Code && other.SubCode == this.SubCode;
+        protected override int SubNumber => this.SubCode;
 
-        public override int GetHashCode() => (this.Code << 8) ^ this.SubCode;
-
-        public override string ToString() => "C" + this.IdString;
+        public override string IdString => string.Format(CultureInfo.InvariantCulture, "C{0}:{1}", this.Code, this.SubCode);
     }
 }

@@ -1,14 +1,18 @@
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// The range of a numeric parameter.
+    /// A value scaled by a display factor, kept within limits.
     /// </summary>
-    public interface ILinearValue
+    public interface ILinearValue : IParameterOption
     {
         IParameterValue LowLimit { get; }
 
         IParameterValue HighLimit { get; }
 
         int AfterCommaDigits { get; }
+
+        int Numerator { get; }
+
+        int Denominator { get; }
     }
 }

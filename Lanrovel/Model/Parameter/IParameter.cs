@@ -1,27 +1,34 @@
+using System;
+using Lanrovel.Model.Communication;
+using Lanrovel.Model.Device;
+
 namespace Lanrovel.Model.Parameter
 {
-    using System;
-
     /// <summary>
-    /// A parameter of a device.
+    /// A parameter of a device, built from the device's description.
     /// </summary>
     public interface IParameter
     {
         ParameterId Id { get; }
 
-        string FullName { get; }
-
         string DisplayName { get; }
 
-        string Unit { get; }
+        string FullName { get; }
 
-        /// <summary>
-        /// Gets the value range of the parameter, for example an <see cref="ILinearValue"/>.
-        /// </summary>
-        object Option { get; }
+        Type ValueDataType { get; }
 
         IParameterValue DefaultValue { get; }
 
-        Type ValueDataType { get; }
+        string Unit { get; }
+
+        ItemDataType ItemDataType { get; }
+
+        ParameterAttributes Attributes { get; }
+
+        IParameterOption Option { get; }
+
+        IDevice Device { get; }
+
+        IItemDefinition GetItemDefinition(IConnection connection);
     }
 }

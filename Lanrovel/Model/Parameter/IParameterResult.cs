@@ -1,7 +1,7 @@
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// The outcome of reading or writing a parameter.
+    /// The result of reading or writing a parameter.
     /// </summary>
     public interface IParameterResult
     {
@@ -9,8 +9,10 @@ namespace Lanrovel.Model.Parameter
 
         IParameterValue ParameterValue { get; }
 
-        bool HasError { get; }
-
         ParameterValueDataSource DataSource { get; }
+
+        object Error { get; }
+
+        bool HasError { get; }
     }
 }

@@ -1,7 +1,7 @@
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// Receives the values of the parameters it subscribed.
+    /// Receives the values of the parameters it subscribed to.
     /// </summary>
     public interface IParameterSubscriber
     {

@@ -1,7 +1,7 @@
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// A value of a parameter.
+    /// A value of a parameter: the physical value and its raw device value.
     /// </summary>
     public interface IParameterValue
     {
@@ -9,6 +9,22 @@ namespace Lanrovel.Model.Parameter
 
         object Value { get; }
 
+        object DeviceValue { get; }
+
         string ValueText { get; }
+
+        bool IsValid { get; }
+
+        string ValidationMessage { get; }
+
+        bool IsVerified { get; }
+
+        string GetFormattedValueText(NumberFormat numberFormat);
+
+        string GetFormattedDeviceValueText(NumberFormat numberFormat);
+
+        int Compare(IParameterValue parameterValue);
+
+        int CompareDeviceValue(IParameterValue parameterValue);
     }
 }

@@ -1,7 +1,10 @@
+using System.Globalization;
+
 namespace Lanrovel.Model.Parameter
 {
-    using System.Globalization;
-
+    /// <summary>
+    /// The id of an index parameter.
+    /// </summary>
     public class IndexId : ParameterId
     {
         public IndexId(int index, int subIndex)
@@ -10,16 +13,14 @@ namespace Lanrovel.Model.Parameter
             this.SubIndex = subIndex;
         }
 
-        public int Index { get; }
+        public int Index { get; private set; }
 
-        public int SubIndex { get; }
+        public int SubIndex { get; private set; }
 
-        public override string IdString => string.Format(CultureInfo.InvariantCulture, "0x{0:X4}:{1}", this.Index, this.SubIndex);
+        protected override int Number => this.Index;
 
-        public override bool Equals(object obj) => obj is IndexId other && other.Index == this.Index && other.SubIndex == this.SubIndex;
+        protected override int SubNumber => this.SubIndex;
 
-        public override int GetHashCode() => (this.Index << 8) ^ this.SubIndex;
-
-        public override string ToString() => "I" + this.IdString;
+        public override string IdString => string.Format(CultureInfo.InvariantCulture, "I{0:X4}:{1}", this.Index, this.SubIndex);
     }
 }

@@ -1,7 +1,10 @@
+using System;
+
 namespace Lanrovel.Model.Parameter
 {
-    using System;
-
+    /// <summary>
+    /// Carries the result of a parameter read or write.
+    /// </summary>
     public class ParameterResultEventArgs : EventArgs
     {
         public ParameterResultEventArgs(IParameterResult parameterResult)
@@ -9,6 +12,6 @@ namespace Lanrovel.Model.Parameter
             this.ParameterResult = parameterResult;
         }
 
-        public IParameterResult ParameterResult { get; }
+        public IParameterResult ParameterResult { get; private set; }
     }
 }

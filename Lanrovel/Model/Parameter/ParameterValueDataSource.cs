@@ -1,13 +1,17 @@
 namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// Where a parameter value comes from.
+    /// Where a parameter value comes from or goes to.
     /// </summary>
     public enum ParameterValueDataSource
     {
-        Unknown,
+        /// <summary>The device, online.</summary>
         Device,
-        Offline,
-        Cache,
+
+        /// <summary>The offline value kept in the project.</summary>
+        OfflineValue,
+
+        /// <summary>The value last read from or written to the device, else the offline value.</summary>
+        ActualValueFromMemory,
     }
 }

@@ -1,26 +1,53 @@
+using System;
+using System.Collections.Generic;
+using Lanrovel.Engineering;
+using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
+
 namespace Lanrovel.Services.Parameter
 {
-    using Lanrovel.Engineering;
-    using System.Collections.Generic;
-    using Lanrovel.Model.Device;
-    using Lanrovel.Model.Parameter;
-
     /// <summary>
-    /// The parameter layer: finds a device's parameters, reads, writes and subscribes them.
+    /// Gives the parameters of a device, built from its description, and reads and writes their values.
     /// </summary>
     [Service]
     public interface IParameterManager
     {
         IParameter GetParameter(IDevice device, ParameterId parameterId);
 
+        ReadOnlyCollection<IParameter> GetParameters(IDevice device);
+
+        IDevice GetDevice(IParameter parameter);
+
+        IParameterValue CreateParameterValue(IParameter parameter, object value);
+
+        IParameterValue CreateParameterValue(IParameter parameter, object value, object deviceValue);
+
+        IParseResult Parse(IParameter parameter, string text, IFormatProvider formatProvider);
+
+        IParameterResult Read(IParameter parameter);
+
+        IParameterResult Read(IParameter parameter, ParameterValueDataSource? dataSource);
+
+        ReadOnlyCollection<IParameterResult> Read(IEnumerable<IParameter> parameters);
+
+        IParameterResult Write(IParameterValue parameterValue);
+
+        IParameterResult Write(IParameterValue parameterValue, ParameterValueDataSource? dataSource);
+
+        ReadOnlyCollection<IParameterResult> Write(IEnumerable<IParameterValue> parameterValues);
+
+        void StartRead(IParameterResultNotification notification, IParameter parameter);
+
+        void StartWrite(IParameterResultNotification notification, IParameterValue parameterValue);
+
+        void Subscribe(IParameterSubscriber subscriber, IParameter parameter);
+
         void Subscribe(IParameterSubscriber subscriber, IEnumerable<IParameter> parameters);
 
         void Unsubscribe(IParameterSubscriber subscriber);
 
-        IParameterResult Read(IParameter parameter);
+        void Unsubscribe(IParameterSubscriber subscriber, IParameter parameter);
 
-        IParameterValue CreateParameterValue(IParameter parameter, object value, object rawValue);
-
-        void StartWrite(IParameterResultNotification notification, IParameterValue parameterValue);
+        void Unsubscribe(IParameterSubscriber subscriber, IEnumerable<IParameter> parameters);
     }
 }

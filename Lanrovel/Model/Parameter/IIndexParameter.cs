@@ -1,0 +1,12 @@
+namespace Lanrovel.Model.Parameter
+{
+    /// <summary>
+    /// A parameter addressed by index and sub-index.
+    /// </summary>
+    public interface IIndexParameter : IParameter
+    {
+        int Index { get; }
+
+        int SubIndex { get; }
+    }
+}

@@ -1,0 +1,22 @@
+namespace Lanrovel.Model.Parameter
+{
+    /// <summary>
+    /// How a number is shown.
+    /// </summary>
+    public enum NumberFormat
+    {
+        /// <summary>As the parameter's option shows it: display factor, decimals, texts.</summary>
+        Default,
+
+        /// <summary>As the parameter's option codes it, like <see cref="Default"/>.</summary>
+        Coded,
+
+        /// <summary>Plain decimal.</summary>
+        Decimal,
+
+        /// <summary>Hexadecimal with "0x" and the type's width.</summary>
+        Hexadecimal,
+
+        Hex = Hexadecimal,
+    }
+}

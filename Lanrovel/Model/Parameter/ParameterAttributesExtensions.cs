@@ -1,0 +1,26 @@
+namespace Lanrovel.Model.Parameter
+{
+    /// <summary>
+    /// Questions asked of a parameter's attributes.
+    /// </summary>
+    public static class ParameterAttributesExtensions
+    {
+        public static bool HasReadAccess(this ParameterAttributes attributes)
+        {
+            return (attributes & ParameterAttributes.AccessRead) == ParameterAttributes.AccessRead;
+        }
+
+        public static bool HasWriteAccess(this ParameterAttributes attributes)
+        {
+            return (attributes & ParameterAttributes.AccessWrite) == ParameterAttributes.AccessWrite;
+        }
+
+        /// <summary>
+        /// Whether the parameter belongs to a download: writable and not excluded from it.
+        /// </summary>
+        public static bool IsDownloadable(this ParameterAttributes attributes)
+        {
+            return attributes.HasWriteAccess() && (attributes & ParameterAttributes.ExcludeFromDownload) == 0;
+        }
+    }
+}
