@@ -13,5 +13,9 @@ namespace Lanrovel.Model.Parameter
 
         /// <summary>The value last read from or written to the device, else the offline value.</summary>
         ActualValueFromMemory,
+
+        OfflineOnly,
+
+        OnlineOnly,
     }
 }
