@@ -21,6 +21,7 @@ namespace   Lanrovel.Model.Configuration
         /// <summary>
         /// This value applies only to this application instance and only for this user.
         /// </summary>
-        ApplicationUser = 3
+        ApplicationUser = 3,
+        User = ApplicationUser
     }
 }

@@ -33,6 +33,8 @@ namespace DorsaVo
         public LXDSelectList SelectList => LXDServiceProvider.ResolveTemplateElement<LXDSelectList>(this);
 
         public LXDLimits Limits => LXDServiceProvider.ResolveTemplateElement<LXDLimits>(this);
+
+        public LXDDisplayFactor GetDisplayFactor() => LXDServiceProvider.ResolveTemplateElement<LXDDisplayFactor>(this);
     }
 
     /// <summary>A code: simple, an array of sub-codes or a record of sub-codes.</summary>
@@ -120,6 +122,8 @@ namespace DorsaVo
         public LXDSelectList SelectList => LXDServiceProvider.ResolveTemplateElement<LXDSelectList>(this);
 
         public LXDLimits Limits => LXDServiceProvider.ResolveTemplateElement<LXDLimits>(this);
+
+        public LXDDisplayFactor GetDisplayFactor() => LXDServiceProvider.ResolveTemplateElement<LXDDisplayFactor>(this);
     }
 
     /// <summary>An object: simple, an array of sub-objects or a record of sub-objects.</summary>

@@ -9,6 +9,8 @@ namespace Lanrovel.Model.ConnectionManager
         Ok,
         Error,
         Offline = NotConnected,
-        Connected = Ok
+        Connected = Ok,
+        Failed = Error,
+        Disconnected = NotConnected
     }
 }

@@ -153,5 +153,15 @@ namespace Lanrovel.Model.Communication
 		OCTET_STRING = Array,
 		ByteArray = Array,
 		BinaryData = Array,
+		SInt = SByte,
+		Int = Int16,
+		DInt = Int32,
+		LInt = Int64,
+		USInt = Byte,
+		UInt = UInt16,
+		UDInt = UInt32,
+		ULInt = UInt64,
+		Real = Float,
+		LReal = Double,
 	}
 }

@@ -10,5 +10,7 @@ namespace Lanrovel.Engineering
         public static CultureInfo Language => CultureManager.Language;
 
         public static CultureInfo RegionalSettings => CultureManager.RegionalSettings;
+
+        public static CultureInfo InvariantSettings => CultureManager.InvariantSettings;
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Communication;
+using Lanrovel.Model.Configuration;
 using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
@@ -24,6 +25,12 @@ namespace Lanrovel.Tests.Device
         {
             return key == "ApplicationDirectory" ? Path.GetDirectoryName(typeof(TestConfiguration).Assembly.Location) : defaultValue;
         }
+
+        public void SetValue<T>(StorageOption storageOption, string key, T value) => throw new NotSupportedException();
+
+        public System.Collections.Generic.IList<string> GetList(string key) => throw new NotSupportedException();
+
+        public void SetList(StorageOption storageOption, string key, System.Collections.Generic.IList<string> values) => throw new NotSupportedException();
     }
 
     [Component]
@@ -33,6 +40,8 @@ namespace Lanrovel.Tests.Device
         {
             return new ReadOnlyCollection<FileInfo>(new FileInfo[0]);
         }
+
+        public Lanrovel.Model.Packages.IPackageManifest GetPackageManifest(FileInfo packageFile) => throw new NotSupportedException();
     }
 
     [Component]
@@ -47,6 +56,16 @@ namespace Lanrovel.Tests.Device
         {
             return ConnectionState.Offline;
         }
+
+        public IIdentificationResult GetIdentificationResult(IConnectableElement connectableElement) => null;
+
+        public string GetDisplayAddressPath(IConnection connection) => throw new NotSupportedException();
+
+        public string GetDisplayChannelName(IConnection connection) => throw new NotSupportedException();
+
+        public string GetDisplayAddressPath(ConnectionInformation connectionInformation) => throw new NotSupportedException();
+
+        public string GetDisplayChannelName(ConnectionInformation connectionInformation) => throw new NotSupportedException();
     }
 
     [Component]

@@ -8,5 +8,7 @@ namespace Lanrovel.Model.Parameter
     public interface IAllowedValueList : IParameterOption
     {
         IDictionary<IParameterValue, string> AllowedValues { get; }
+
+        int StringLength { get; }
     }
 }

@@ -18,5 +18,7 @@ namespace Lanrovel.Model.Parameter
         Hexadecimal,
 
         Hex = Hexadecimal,
+
+        Dec = Decimal,
     }
 }

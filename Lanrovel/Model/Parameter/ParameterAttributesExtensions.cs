@@ -18,6 +18,16 @@ namespace Lanrovel.Model.Parameter
         /// <summary>
         /// Whether the parameter belongs to a download: writable and not excluded from it.
         /// </summary>
+        public static bool IsCinhDependent(this ParameterAttributes attributes)
+        {
+            return (attributes & ParameterAttributes.CinhDependend) == ParameterAttributes.CinhDependend;
+        }
+
+        public static bool IsPlcStopDependent(this ParameterAttributes attributes)
+        {
+            return (attributes & ParameterAttributes.PlcStopDependend) == ParameterAttributes.PlcStopDependend;
+        }
+
         public static bool IsDownloadable(this ParameterAttributes attributes)
         {
             return attributes.HasWriteAccess() && (attributes & ParameterAttributes.ExcludeFromDownload) == 0;

@@ -17,5 +17,11 @@ namespace Lanrovel.Model.Parameter
         OfflineOnly,
 
         OnlineOnly,
+
+        Offline = OfflineValue,
+
+        OfflineDictionary = OfflineValue,
+
+        OnlineValue = Device,
     }
 }

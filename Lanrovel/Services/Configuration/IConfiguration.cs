@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using Lanrovel.Engineering;
+using Lanrovel.Model.Configuration;
 
 namespace Lanrovel.Services.Configuration
 {
@@ -9,5 +11,11 @@ namespace Lanrovel.Services.Configuration
     public interface IConfiguration
     {
         string GetValue(string key, string defaultValue);
+
+        void SetValue<T>(StorageOption storageOption, string key, T value);
+
+        IList<string> GetList(string key);
+
+        void SetList(StorageOption storageOption, string key, IList<string> values);
     }
 }

@@ -15,5 +15,15 @@ namespace Lanrovel.Services.ConnectionManager
         IConnection GetConnection(IConnectableElement connectableElement);
 
         ConnectionState GetConnectionState(IDevice device);
+
+        IIdentificationResult GetIdentificationResult(IConnectableElement connectableElement);
+
+        string GetDisplayAddressPath(IConnection connection);
+
+        string GetDisplayChannelName(IConnection connection);
+
+        string GetDisplayAddressPath(ConnectionInformation connectionInformation);
+
+        string GetDisplayChannelName(ConnectionInformation connectionInformation);
     }
 }

@@ -17,5 +17,9 @@ namespace Lanrovel.Services.HelpManager
         bool ShowDialogHelp(Form form, IHelpProvider helpProvider);
 
         bool ShowTopicIdHelp(int topicId, HelpTargetContext helpTargetContext);
+
+        bool HelpFileExists(IHelpProvider helpProvider, HelpFileSearchPrecision helpFileSearchPrecision);
+
+        bool ShowHelp(IHelpProvider helpProvider);
     }
 }

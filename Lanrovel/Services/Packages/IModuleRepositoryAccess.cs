@@ -1,5 +1,6 @@
 using System.IO;
 using Lanrovel.Engineering;
+using Lanrovel.Model.Packages;
 
 namespace Lanrovel.Services.Packages
 {
@@ -10,5 +11,7 @@ namespace Lanrovel.Services.Packages
     public interface IModuleRepositoryAccess
     {
         ReadOnlyCollection<FileInfo> GetModules(string pattern, string content);
+
+        IPackageManifest GetPackageManifest(FileInfo packageFile);
     }
 }

@@ -1,0 +1,6 @@
+namespace Lanrovel.Model.ProjectManager
+{
+    public interface IOfflineFolder
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lanrovel.Gui.CustomPrintDialog
+{
+    /// <summary>
+    /// Where a report text stands on its line.
+    /// </summary>
+    public enum HorizontalAlignment
+    {
+        Left,
+        Center,
+        Right,
+    }
+}

@@ -1,0 +1,24 @@
+namespace Lanrovel.Services.ApplicationController
+{
+    using System;
+
+    /// <summary>
+    /// The switches the program runs with.
+    /// </summary>
+    [Flags]
+    public enum ApplicationSwitches
+    {
+        None = 0,
+
+        /// <summary>Values are shown but not written.</summary>
+        ViewOnly = 1,
+
+        /// <summary>The user interface offers online devices only.</summary>
+        UiSwitchOnlineOnly = 2,
+
+        /// <summary>The user interface offers online devices only, in view-only mode.</summary>
+        UiSwitchOnlineAndViewOnly = 4,
+
+        ReadOnlyMode = ViewOnly,
+    }
+}

@@ -1,0 +1,14 @@
+namespace Lanrovel.Services.HelpManager.Utilities
+{
+    using Lanrovel.Engineering;
+    using Lanrovel.Model.Parameter;
+
+    /// <summary>
+    /// Makes the help providers that name the help topics of program items.
+    /// </summary>
+    [Service]
+    public interface IHelpProviderFactory
+    {
+        IHelpProvider GetParameterHelpProvider(IParameter parameter);
+    }
+}
