@@ -118,7 +118,7 @@ namespace Lanrovel.Tests.Gui
             }
         }
 
-        private class TestParameter : IParameter, ILinearValue
+        private class TestParameter : IIndexParameter, ILinearValue
         {
             public TestParameter(ParameterId id, IDevice device)
             {
@@ -129,6 +129,12 @@ namespace Lanrovel.Tests.Gui
             public ParameterId Id { get; }
 
             public IDevice Device { get; }
+
+            public int Index => ((IndexId)this.Id).Index;
+
+            public int SubIndex => ((IndexId)this.Id).SubIndex;
+
+            public string DisplayCode => null;
 
             public string FullName => this.Id.IdString + " Target torque";
 

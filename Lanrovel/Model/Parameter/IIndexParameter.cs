@@ -8,5 +8,7 @@ namespace Lanrovel.Model.Parameter
         int Index { get; }
 
         int SubIndex { get; }
+
+        string DisplayCode { get; }
     }
 }
