@@ -62,6 +62,23 @@ namespace Lanrovel.Tests.Gui
         }
 
         [Fact]
+        public void LedShowsTheParameterBitInItsColour()
+        {
+            using (var monitor = new ParameterMonitorComponent())
+            using (var led = new LedControl { ParameterId = "I0x6071:0", BitExpression = "(value & 0x0002) == 0x0002", LedColor = LedColorStyle.Red, ParameterMonitor = monitor })
+            {
+                var parameter = this.Start(monitor);
+
+                this.manager.Change(parameter, 42);
+                Assert.True(led.LedState);
+                Assert.Equal(System.Drawing.Color.Red, led.CurrentColor);
+
+                this.manager.Change(parameter, 40);
+                Assert.False(led.LedState);
+            }
+        }
+
+        [Fact]
         public void DialogContainerListsItsDialogsAndOpensOne()
         {
             var device = new TestDevice();

@@ -1,0 +1,13 @@
+namespace Lanrovel.Gui.SignalflowToolbox
+{
+    /// <summary>
+    /// The direction a signal line runs in.
+    /// </summary>
+    public enum ArrowDirection
+    {
+        PointRight,
+        PointLeft,
+        PointUp,
+        PointDown,
+    }
+}
