@@ -22,6 +22,7 @@ namespace   Lanrovel.Model.Configuration
         /// This value applies only to this application instance and only for this user.
         /// </summary>
         ApplicationUser = 3,
-        User = ApplicationUser
+        User = ApplicationUser,
+        Instance = 4
     }
 }

@@ -12,6 +12,7 @@ using Lanrovel.Safety.Adapters;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.HelpManager;
 using Lanrovel.Services.HelpManager.Utilities;
+using Lanrovel.Services.HelpManager.Utilities;
 using Lanrovel.Services.Parameter;
 
 #endregion

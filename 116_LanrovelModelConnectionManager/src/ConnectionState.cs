@@ -8,9 +8,12 @@ namespace Lanrovel.Model.ConnectionManager
         NotConnected = 0,
         Ok,
         Error,
+        Locked,
+        Online = Ok,
+        Disconnected = NotConnected,
+        Closed = NotConnected,
         Offline = NotConnected,
         Connected = Ok,
-        Failed = Error,
-        Disconnected = NotConnected
+        Failed = Error
     }
 }

@@ -163,5 +163,19 @@ namespace Lanrovel.Model.Communication
 		ULInt = UInt64,
 		Real = Float,
 		LReal = Double,
+
+		/// <summary>
+		/// A bit field whose value is already shown in hexadecimal.
+		/// </summary>
+		BitField = 0x2012,
+		Single = Byte,
+		Word = UInt16,
+		Integer = Int32,
+		UnsignedInteger = UInt32,
+		Text = String,
+		SBYTE = SByte,
+		BYTE = Byte,
+		/// <summary>The value as the device sends it, unconverted.</summary>
+		ByPassConversion = 0x4000,
 	}
 }

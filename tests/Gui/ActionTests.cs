@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.Action;
-using Lanrovel.Implementations.Action;
+using Lanrovel.Implementations.Actions;
 using Lanrovel.Model.Action;
 using Lanrovel.Services.Action;
 using Xunit;

@@ -15,11 +15,12 @@ namespace Lanrovel.Model.Parameter
 
         public int Code { get; private set; }
 
+        /// <summary>
+        /// Gets the code number, the same as <see cref="Code"/>.
+        /// </summary>
+        public int Number => this.Code;
+
         public int SubCode { get; private set; }
-
-        protected override int Number => this.Code;
-
-        protected override int SubNumber => this.SubCode;
 
         public override string IdString => string.Format(CultureInfo.InvariantCulture, "C{0}:{1}", this.Code, this.SubCode);
     }

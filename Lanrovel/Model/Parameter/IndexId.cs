@@ -17,10 +17,20 @@ namespace Lanrovel.Model.Parameter
 
         public int SubIndex { get; private set; }
 
-        protected override int Number => this.Index;
-
-        protected override int SubNumber => this.SubIndex;
-
         public override string IdString => string.Format(CultureInfo.InvariantCulture, "I{0:X4}:{1}", this.Index, this.SubIndex);
+
+
+        /// <summary>
+        /// Orders by index, then subindex.
+        /// </summary>
+        public int CompareTo(IndexId other)
+        {
+            var result = Index.CompareTo(other.Index);
+            return result != 0 ? result : SubIndex.CompareTo(other.SubIndex);
+        }
+
+        public static bool operator <(IndexId left, IndexId right) => left.CompareTo(right) < 0;
+
+        public static bool operator >(IndexId left, IndexId right) => left.CompareTo(right) > 0;
     }
 }

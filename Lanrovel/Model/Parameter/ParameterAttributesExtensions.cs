@@ -17,6 +17,15 @@ namespace Lanrovel.Model.Parameter
 
         /// <summary>
         /// Whether the parameter belongs to a download: writable and not excluded from it.
+        /// Whether the parameter is a setting the user makes: one that can be written.
+        /// </summary>
+        public static bool IsSetting(this ParameterAttributes attributes)
+        {
+            return attributes.HasWriteAccess();
+        }
+
+        /// <summary>
+        /// Whether the parameter can be written only while the controller is inhibited.
         /// </summary>
         public static bool IsCinhDependent(this ParameterAttributes attributes)
         {
@@ -28,6 +37,9 @@ namespace Lanrovel.Model.Parameter
             return (attributes & ParameterAttributes.PlcStopDependend) == ParameterAttributes.PlcStopDependend;
         }
 
+        /// <summary>
+        /// Whether the parameter belongs to a download: writable and not excluded from it.
+        /// </summary>
         public static bool IsDownloadable(this ParameterAttributes attributes)
         {
             return attributes.HasWriteAccess() && (attributes & ParameterAttributes.ExcludeFromDownload) == 0;

@@ -14,9 +14,8 @@ namespace Lanrovel.Model.Parameter
         /// <summary>The value last read from or written to the device, else the offline value.</summary>
         ActualValueFromMemory,
 
-        OfflineOnly,
-
-        OnlineOnly,
+        OfflineOnly = OfflineValue,
+        OnlineOnly = Device,
 
         Offline = OfflineValue,
 

@@ -1,13 +1,16 @@
+using Lanrovel.Engineering;
 namespace Lanrovel.Services.ApplicationController
 {
-    using Lanrovel.Engineering;
-
     /// <summary>
-    /// The program's run state: the switches it was started with.
+    /// The program's frame and start options.
     /// </summary>
     [Service]
     public interface IApplicationController
     {
+        ApplicationFrames ApplicationFrame { get; }
+        bool IsRestoreConnectionsActive { get; }
+        bool IsFixOnlineDevicesActive { get; }
+
         ApplicationSwitches Switches { get; }
 
         bool IsSwitchSet(ApplicationSwitches switches);

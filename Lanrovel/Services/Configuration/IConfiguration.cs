@@ -12,6 +12,8 @@ namespace Lanrovel.Services.Configuration
     {
         string GetValue(string key, string defaultValue);
 
+        T GetValue<T>(string key, T defaultValue);
+
         void SetValue<T>(StorageOption storageOption, string key, T value);
 
         IList<string> GetList(string key);

@@ -1,10 +1,10 @@
+using System.Windows.Forms;
+using Lanrovel.Engineering;
+
 namespace Lanrovel.Services.HelpManager
 {
-    using Lanrovel.Engineering;
-    using System.Windows.Forms;
-
     /// <summary>
-    /// Opens the program's CHM help.
+    /// Opens the program's help files.
     /// </summary>
     [Service]
     public interface IHelpChmFiles
@@ -20,6 +20,13 @@ namespace Lanrovel.Services.HelpManager
 
         bool HelpFileExists(IHelpProvider helpProvider, HelpFileSearchPrecision helpFileSearchPrecision);
 
+
+        void SetProductNameForHelp(string productName);
+
+        bool ShowProductHelp();
+
         bool ShowHelp(IHelpProvider helpProvider);
+
+        bool ShowHelp(IHelpProvider helpProvider, HelpTargetContext helpTargetContext);
     }
 }

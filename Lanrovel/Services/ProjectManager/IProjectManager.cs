@@ -15,6 +15,12 @@ namespace Lanrovel.Services.ProjectManager
 
         ReadOnlyCollection<T> GetElementsByType<T>(IProjectElement parent, bool recursive) where T : class;
 
+        T GetDataElement<T>(IProjectElement projectElement) where T : class, IDataElement, new();
+
+        T GetDataElement<T>(IProjectElement projectElement, string key) where T : class, IDataElement, new();
+
+        IDataElement RemoveDataElement(IProjectElement projectElement, string key);
+
         IProjectElement GetParent(IProjectElement projectElement);
 
         void Insert(IProjectElement parent, IProjectElement projectElement);
@@ -25,7 +31,7 @@ namespace Lanrovel.Services.ProjectManager
 
         void SetDisplayName(IProjectElement projectElement, string displayName);
 
-        T GetDataElement<T>(IProjectElement projectElement) where T : class, IDataElement, new();
+        void SetIsModified(IProjectElement projectElement, IDataElement dataElement);
 
         event EventHandler<ProjectElementEventArgs> ProjectElementAdded;
 

@@ -1,6 +1,7 @@
 namespace Lanrovel.Services.HelpManager.Utilities
 {
     using Lanrovel.Engineering;
+    using Lanrovel.Model.Device;
     using Lanrovel.Model.Parameter;
 
     /// <summary>
@@ -9,6 +10,10 @@ namespace Lanrovel.Services.HelpManager.Utilities
     [Service]
     public interface IHelpProviderFactory
     {
+        IHelpProvider GetDeviceHelpProvider(IDevice device);
+
         IHelpProvider GetParameterHelpProvider(IParameter parameter);
+
+        IHelpProvider GetDeviceModuleHelpProvider(IDeviceModule deviceModule, int topicId);
     }
 }

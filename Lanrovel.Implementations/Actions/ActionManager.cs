@@ -1,4 +1,4 @@
-namespace Lanrovel.Implementations.Action
+namespace Lanrovel.Implementations.Actions
 {
     using System;
     using System.Collections.Generic;
