@@ -203,6 +203,13 @@ namespace Lanrovel.Gui.ParameterToolbox
 
         public void NotifyFinished(IParameterResult result)
         {
+            // The parameter manager writes on a worker thread.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action<IParameterResult>(this.NotifyFinished), result);
+                return;
+            }
+
             if (result != null && result.Parameter == this.currentParameter)
             {
                 this.ShowValue(result);

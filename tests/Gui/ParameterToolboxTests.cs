@@ -1,7 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.ParameterDialogs;
@@ -9,54 +9,51 @@ using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
+using Lanrovel.Tests.Parameters;
 using Xunit;
 
 namespace Lanrovel.Tests.Gui
 {
     /// <summary>
     /// The parameter controls and the dialog container, bound through their parameter monitor to
-    /// a device's parameters. The parameter layer of the program is not in the build yet; the
-    /// device's parameters come from <see cref="DeviceParameterManager"/> below.
+    /// the parameters of a simulated drive (offline: its values are the project's).
     /// </summary>
     [Collection("SystemManager")]
-    public class ParameterToolboxTests : IDisposable
+    public class ParameterToolboxTests
     {
-        private readonly DeviceParameterManager manager = DeviceParameterManager.Use();
-
-        public void Dispose() => this.manager.Dispose();
+        private readonly IParameterManager manager = SystemManager.GetService<IParameterManager>();
+        private readonly IDevice device = SimulatedDrive.Create();
 
         [Fact]
         public void ParameterControlShowsTheDeviceValueAndWritesAnEnteredOne()
         {
             using (var monitor = new ParameterMonitorComponent())
-            using (var control = new ParameterControl { ParameterId = "I0x6071:0", ParameterMonitor = monitor })
+            using (var control = new ParameterControl { ParameterId = "C11", ParameterMonitor = monitor })
             {
-                var parameter = Start(monitor);
+                var acceleration = this.Start(monitor, "C11");
+                Assert.Equal(this.manager.Read(acceleration).ParameterValue.ValueText, control.ValueText);
+                Assert.Equal("Acceleration time", ((Control)control.Controls.Find("labelName", false).Single()).Text);
 
-                this.manager.Change(parameter, 42);
-                Assert.Equal("42", control.ValueText);
-                Assert.Equal("Target torque", ((Control)control.Controls.Find("labelName", false).Single()).Text);
-
-                Enter(control, "57");
-                Assert.Equal((short)57, this.manager.Values[parameter]);
-                Assert.Equal("57", control.ValueText);
+                Enter(control, 12.5.ToString(CultureSettings.RegionalSettings ?? System.Globalization.CultureInfo.CurrentCulture));
+                // The parameter manager writes on a worker thread.
+                Assert.True(SpinWait.SpinUntil(() => 12.5.Equals(this.manager.Read(acceleration).ParameterValue.Value), 5000));
+                Assert.True(SpinWait.SpinUntil(() => this.manager.Read(acceleration).ParameterValue.ValueText == control.ValueText, 5000));
             }
         }
 
         [Theory]
-        [InlineData("101")]
+        [InlineData("1000")]
         [InlineData("-1")]
-        [InlineData("abc")]
+        [InlineData("fast")]
         public void EntryOutsideTheLimitsIsRefused(string entry)
         {
             using (var monitor = new ParameterMonitorComponent())
-            using (var control = new ParameterControl { ParameterId = "I0x6071:0", ParameterMonitor = monitor })
+            using (var control = new ParameterControl { ParameterId = "C11", ParameterMonitor = monitor })
             {
-                var parameter = Start(monitor);
-                this.manager.Change(parameter, 10);
+                var acceleration = this.Start(monitor, "C11");
 
                 var box = Enter(control, entry);
-                Assert.Equal((short)10, this.manager.Values[parameter]);
+                Assert.Equal(5.0, this.manager.Read(acceleration).ParameterValue.Value);
                 Assert.NotEqual(System.Drawing.SystemColors.Window, box.BackColor);
             }
         }
@@ -65,57 +62,54 @@ namespace Lanrovel.Tests.Gui
         public void LedShowsTheParameterBitInItsColour()
         {
             using (var monitor = new ParameterMonitorComponent())
-            using (var led = new LedControl { ParameterId = "I0x6071:0", BitExpression = "(value & 0x0002) == 0x0002", LedColor = LedColorStyle.Red, ParameterMonitor = monitor })
+            using (var led = new LedControl { ParameterId = "C12", BitIndex = 0, LedColor = LedColorStyle.Red, ParameterMonitor = monitor })
             {
-                var parameter = this.Start(monitor);
+                var mode = this.Start(monitor, "C12");
+                Assert.False(led.LedState);
 
-                this.manager.Change(parameter, 42);
+                this.manager.Write(this.manager.CreateParameterValue(mode, 1));
                 Assert.True(led.LedState);
                 Assert.Equal(System.Drawing.Color.Red, led.CurrentColor);
-
-                this.manager.Change(parameter, 40);
-                Assert.False(led.LedState);
             }
         }
 
         [Fact]
         public void DialogContainerListsItsDialogsAndOpensOne()
         {
-            var device = new TestDevice();
             using (var container = new ParameterDialogContainer())
             {
-                container.Initialize(device, null, new List<ParameterDialogDescription>
+                container.Initialize(this.device, null, new List<ParameterDialogDescription>
                 {
                     new ParameterDialogDescription("Overview", "Overview", typeof(TestDialog), new[]
                     {
-                        new ParameterDialogDescription("Torque", "Torque", typeof(TestDialog)),
+                        new ParameterDialogDescription("Ramps", "Ramps", typeof(TestDialog)),
                     }),
                 });
                 container.OnShowAddInControl();
 
                 Assert.Equal(new[] { "Overview" }, container.DialogNodes.Cast<TreeNode>().Select(node => node.Text));
-                Assert.Equal("Torque", container.DialogNodes[0].Nodes.Cast<TreeNode>().Single().Text);
+                Assert.Equal("Ramps", container.DialogNodes[0].Nodes.Cast<TreeNode>().Single().Text);
                 Assert.Equal("Overview", container.CurrentDialog.Description.Id);
 
-                Assert.True(container.NavigateTo("Torque"));
+                Assert.True(container.NavigateTo("Ramps"));
                 var dialog = (TestDialog)container.CurrentDialog;
-                Assert.Equal("Torque", dialog.Description.Id);
-                Assert.Same(device, dialog.Device);
-                this.manager.Change(this.manager.GetParameter(device, new IndexId(0x6071, 0)), 12);
-                Assert.Equal("12", dialog.TorqueControl.ValueText);
+                Assert.Equal("Ramps", dialog.Description.Id);
+                Assert.Same(this.device, dialog.Device);
+                var acceleration = this.manager.GetParameter(this.device, new CodeId(11, 0));
+                this.manager.Write(this.manager.CreateParameterValue(acceleration, 7.5));
+                Assert.Equal(this.manager.Read(acceleration).ParameterValue.ValueText, dialog.AccelerationControl.ValueText);
                 Assert.False(container.NavigateTo("Unknown"));
             }
         }
 
         /// <summary>
-        /// Binds the monitor to a new device and starts it; returns the device's torque parameter.
+        /// Binds the monitor to the drive and starts it; returns the drive's parameter of the id.
         /// </summary>
-        private IParameter Start(ParameterMonitorComponent monitor)
+        private IParameter Start(ParameterMonitorComponent monitor, string parameterId)
         {
-            var device = new TestDevice();
-            monitor.Initialize(device);
+            monitor.Initialize(this.device);
             monitor.Start();
-            return this.manager.GetParameter(device, new IndexId(0x6071, 0));
+            return this.manager.GetParameter(this.device, ParameterMonitorComponent.ParseParameterId(parameterId, 0));
         }
 
         /// <summary>
@@ -136,20 +130,11 @@ namespace Lanrovel.Tests.Gui
 
             public TestDialog()
             {
-                this.TorqueControl = new ParameterControl { ParameterId = "I0x6071:0", ParameterMonitor = this.parameterMonitorComponent };
-                this.Controls.Add(this.TorqueControl);
+                this.AccelerationControl = new ParameterControl { ParameterId = "C11", ParameterMonitor = this.parameterMonitorComponent };
+                this.Controls.Add(this.AccelerationControl);
             }
 
-            public ParameterControl TorqueControl { get; }
-        }
-
-        private class TestDevice : IDevice
-        {
-            public string SystemName => "Drive";
-
-            public string Id { get; } = Guid.NewGuid().ToString();
-
-            public string DisplayName => "Drive";
+            public ParameterControl AccelerationControl { get; }
         }
     }
 }

@@ -11,6 +11,9 @@ using Lanrovel.Model.Device;
 using LanrovelDocumentPackage;
 using Lanrovel.Services.Device;
 using Lanrovel.Model.Parameter;
+using Lanrovel.Services.Parameter;
+using Lanrovel.Tests.Parameters;
+using System.Globalization;
 using Xunit;
 
 namespace Lanrovel.Tests.Gui
@@ -19,25 +22,18 @@ namespace Lanrovel.Tests.Gui
     /// A device's parameter list printed into a preview.
     /// </summary>
     [Collection("SystemManager")]
-    public class PrintTests : IDisposable
+    public class PrintTests
     {
-        private readonly DeviceParameterManager manager = DeviceParameterManager.Use();
-
-        public void Dispose() => this.manager.Dispose();
+        private readonly IParameterManager manager = SystemManager.GetService<IParameterManager>();
 
         [Fact]
         public void ParameterListPrintedToAPreviewHoldsTheDeviceParameters()
         {
-            var ldp = new LDP();
-            ldp.Open(Path.Combine(Path.GetDirectoryName(typeof(PrintTests).Assembly.Location), "LDP", "SimulatedDrive.ldp"), FileAccess.Read);
-            var lxd = ldp.GetMainDocument("SimulatedDrive.lxd");
-            ldp.Close();
-            var device = SystemManager.GetService<IDeviceManager>().CreateDevice((IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd));
-            var torque = this.manager.GetParameter(device, new IndexId(0x6071, 0));
-            this.manager.Change((IParameter)torque, 42);
+            var device = SimulatedDrive.Create();
+            var values = this.manager.GetParameters(device).OrderBy(parameter => parameter.Id.IdString).Select(parameter => this.manager.Read(parameter).ParameterValue).ToList();
             using (var document = new ParameterListDocument { Title = "Parameter list" })
             {
-                document.Add(device, new[] { this.manager.Read(torque).ParameterValue });
+                document.Add(device, values);
                 var builder = new ReportBuilder(document);
                 builder.StartLinearLayout();
                 document.ReportMaker.GetType().GetMethod("PrintData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(document.ReportMaker, new object[] { document, builder });
@@ -45,7 +41,10 @@ namespace Lanrovel.Tests.Gui
                 Assert.Equal(1, Preview(document));
 
                 var table = document.Sections.OfType<SectionTable>().Last();
-                Assert.Equal(new[] { "0x6071", "0", "Target torque", "42", "%" }, table.RowTexts.Single());
+                Assert.Equal(
+                    values.Select(value => new[] { string.Format(CultureInfo.InvariantCulture, "C{0:D5}", ((ICodeParameter)value.Parameter).Code), "0", value.Parameter.DisplayName, value.ValueText, value.Parameter.Unit ?? string.Empty }),
+                    table.RowTexts);
+                Assert.Contains(table.RowTexts, row => row[2] == "Acceleration time");
             }
         }
 
