@@ -313,6 +313,7 @@ namespace TrView20Lib
         av180 = 1800,
         
         av270 = 2700,
+        avtDefault = av0,
     }
 
     public enum enumAppearanceSetting
@@ -331,6 +332,7 @@ namespace TrView20Lib
         cbTop = 1,
         
         cbScales = 2,
+        None = cbNone,
     }
 
     public enum enumCurveInterpolStyle
@@ -343,6 +345,8 @@ namespace TrView20Lib
         cisCentSteps = 2,
         
         enumCurveInterpolStyleLinear = cisLinear, enumCurveInterpolStyleStep = cisSteps,
+        cvtLinear = cisLinear,
+        cvtStepLeft = cisSteps,
     }
 
     /// <summary>
@@ -383,6 +387,7 @@ namespace TrView20Lib
         crDithered = 1,
         
         crHatched = 2,
+        gfsNone = crNone,
     }
 
     /// <summary>
@@ -574,6 +579,7 @@ namespace TrView20Lib
         lsRightLegend = 2,
         
         lsBottomLegend = 3,
+        lgtDefault = lsNoLegend,
     }
 
     public enum enumLineStyle
@@ -590,6 +596,7 @@ namespace TrView20Lib
         psDashDotDot = 4,
         
         psNull = 5,
+        lsSolid = psSolid,
     }
 
     public enum enumRulerStyle
@@ -602,6 +609,8 @@ namespace TrView20Lib
         rsVerticalRuler = 1,
         
         enumRulerLine = rsVerticalRuler,
+        rsHidden = rsNoRuler,
+        rsVerticalXScale1 = rsVerticalRuler,
     }
 
     public enum enumScaleColumnNumber
@@ -687,6 +696,7 @@ namespace TrView20Lib
         stTime = 1,
         
         stDegree = 2,
+        stAuto = stDecimal,
     }
 
     /// <summary>
@@ -735,6 +745,7 @@ namespace TrView20Lib
         synCircleXCross = 11,
         
         synUserDef = 12,
+        syNone = synNoSymbol,
     }
 
     /// <summary>
@@ -773,6 +784,7 @@ namespace TrView20Lib
         dsXScale2 = 1,
         
         enumXScaleNumber0 = dsXScale1, enumScMaster = dsXScale1,
+        xScNumber1 = dsXScale1,
     }
 
     public enum enumYScaleNumber
@@ -799,5 +811,6 @@ namespace TrView20Lib
         dsYScale10 = 9,
         
         enumYScaleNumber0 = dsYScale1, enumScMaster = dsYScale1,
+        yScNumber1 = dsYScale1,
     }
 }

@@ -6,12 +6,11 @@ using Lanrovel.Model.Configuration;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.Configuration;
-using Lanrovel.Services.Packages;
 
 namespace Lanrovel.Tests.Device
 {
     // Test doubles of the services of other areas that the device services depend on and that the
-    // build does not hold yet (configuration, packages). The fixture
+    // build does not hold yet (configuration). The fixture
     // registers them before the program's implementations, which replace them once they are in.
 
     [Component]
@@ -33,16 +32,5 @@ namespace Lanrovel.Tests.Device
         public void SetList(StorageOption storageOption, string key, IList<string> values)
         {
         }
-    }
-
-    [Component]
-    public class TestModuleRepositoryAccess : IModuleRepositoryAccess
-    {
-        public ReadOnlyCollection<FileInfo> GetModules(string pattern, string content)
-        {
-            return new ReadOnlyCollection<FileInfo>(new FileInfo[0]);
-        }
-
-        public Lanrovel.Model.Packages.IPackageManifest GetPackageManifest(FileInfo packageFile) => null;
     }
 }

@@ -1,17 +1,30 @@
 namespace Lanrovel.Engineering.CommonResources
 {
     /// <summary>
-    /// The strings and images of this part, read from EngineeringResources.resx beside this file.
+    /// The program icons that several programs share (blank placeholders here).
     /// </summary>
     public static class EngineeringResources
     {
-        private static System.Resources.ResourceManager resourceManager;
+        private static global::System.Resources.ResourceManager resourceMan;
 
-        internal static System.Resources.ResourceManager ResourceManager =>
-            resourceManager ?? (resourceManager = new System.Resources.ResourceManager("Lanrovel.Engineering.CommonResources.EngineeringResources", typeof(EngineeringResources).Assembly));
+        private static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (resourceMan == null)
+                {
+                    resourceMan = new global::System.Resources.ResourceManager("Lanrovel.Engineering.CommonResources.EngineeringResources", typeof(EngineeringResources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
 
-        internal static System.Globalization.CultureInfo Culture { get; set; }
+        public static global::System.Drawing.Icon L_force_Package_Manager => (global::System.Drawing.Icon)ResourceManager.GetObject("L_force_Package_Manager");
 
-        public static System.Drawing.Bitmap LanrovelPrintoutLogo => (System.Drawing.Bitmap)ResourceManager.GetObject("LanrovelPrintoutLogo", Culture);
+        public static global::System.Drawing.Icon L_force_Package_Manager_No_Connection => (global::System.Drawing.Icon)ResourceManager.GetObject("L_force_Package_Manager_No_Connection");
+
+        public static global::System.Drawing.Icon PackageManagerNewPackages => (global::System.Drawing.Icon)ResourceManager.GetObject("PackageManagerNewPackages");
+
+        public static global::System.Drawing.Bitmap LanrovelPrintoutLogo => (global::System.Drawing.Bitmap)ResourceManager.GetObject("LanrovelPrintoutLogo");
     }
 }

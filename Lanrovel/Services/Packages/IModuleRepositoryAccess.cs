@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Packages;
@@ -12,6 +13,12 @@ namespace Lanrovel.Services.Packages
     {
         ReadOnlyCollection<FileInfo> GetModules(string pattern, string content);
 
-        IPackageManifest GetPackageManifest(FileInfo packageFile);
+        IPackageManifest GetPackageManifest(FileSystemInfo moduleInfo);
+
+        ReadOnlyCollection<FileInfo> GetModules(IPackageManifest packageManifest, Predicate<IPackageModule> moduleFilter);
+
+        IPackageDictionary InstalledPackagesDictionary { get; }
+
+        IReadOnlyCollection<IPackageManifest> GetInstalledPackages(string content);
     }
 }
