@@ -18,6 +18,14 @@ namespace Lanrovel.Tests.Safety
 
         public bool ShowProductHelp() => false;
 
+        public bool ShowDialogHelp(System.Windows.Forms.UserControl control, IHelpProvider helpProvider) => false;
+
+        public bool ShowDialogHelp(System.Windows.Forms.Form form, IHelpProvider helpProvider) => false;
+
+        public bool ShowTopicIdHelp(int topicId, HelpTargetContext helpTargetContext) => false;
+
+        public bool HelpFileExists(IHelpProvider helpProvider, HelpFileSearchPrecision helpFileSearchPrecision) => false;
+
         public bool ShowHelp(IHelpProvider helpProvider) => false;
 
         public bool ShowHelp(IHelpProvider helpProvider, HelpTargetContext helpTargetContext) => false;

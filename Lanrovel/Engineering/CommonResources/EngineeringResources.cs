@@ -24,5 +24,7 @@ namespace Lanrovel.Engineering.CommonResources
         public static global::System.Drawing.Icon L_force_Package_Manager_No_Connection => (global::System.Drawing.Icon)ResourceManager.GetObject("L_force_Package_Manager_No_Connection");
 
         public static global::System.Drawing.Icon PackageManagerNewPackages => (global::System.Drawing.Icon)ResourceManager.GetObject("PackageManagerNewPackages");
+
+        public static global::System.Drawing.Bitmap LanrovelPrintoutLogo => (global::System.Drawing.Bitmap)ResourceManager.GetObject("LanrovelPrintoutLogo");
     }
 }

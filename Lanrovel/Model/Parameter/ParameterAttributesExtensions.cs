@@ -16,6 +16,7 @@ namespace Lanrovel.Model.Parameter
         }
 
         /// <summary>
+        /// Whether the parameter belongs to a download: writable and not excluded from it.
         /// Whether the parameter is a setting the user makes: one that can be written.
         /// </summary>
         public static bool IsSetting(this ParameterAttributes attributes)
@@ -29,6 +30,11 @@ namespace Lanrovel.Model.Parameter
         public static bool IsCinhDependent(this ParameterAttributes attributes)
         {
             return (attributes & ParameterAttributes.CinhDependend) == ParameterAttributes.CinhDependend;
+        }
+
+        public static bool IsPlcStopDependent(this ParameterAttributes attributes)
+        {
+            return (attributes & ParameterAttributes.PlcStopDependend) == ParameterAttributes.PlcStopDependend;
         }
 
         /// <summary>

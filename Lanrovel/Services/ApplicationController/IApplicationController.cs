@@ -10,5 +10,9 @@ namespace Lanrovel.Services.ApplicationController
         ApplicationFrames ApplicationFrame { get; }
         bool IsRestoreConnectionsActive { get; }
         bool IsFixOnlineDevicesActive { get; }
+
+        ApplicationSwitches Switches { get; }
+
+        bool IsSwitchSet(ApplicationSwitches switches);
     }
 }

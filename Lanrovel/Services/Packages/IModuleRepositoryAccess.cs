@@ -13,6 +13,8 @@ namespace Lanrovel.Services.Packages
     {
         ReadOnlyCollection<FileInfo> GetModules(string pattern, string content);
 
+        IPackageManifest GetPackageManifest(FileSystemInfo moduleInfo);
+
         ReadOnlyCollection<FileInfo> GetModules(IPackageManifest packageManifest, Predicate<IPackageModule> moduleFilter);
 
         IPackageDictionary InstalledPackagesDictionary { get; }

@@ -1,12 +1,11 @@
-using Lanrovel.Engineering;
-using Lanrovel.Model.Device;
-using Lanrovel.Model.Parameter;
-using Lanrovel.Services.HelpManager.Utilities;
-
-namespace Lanrovel.Services.HelpManager
+namespace Lanrovel.Services.HelpManager.Utilities
 {
+    using Lanrovel.Engineering;
+    using Lanrovel.Model.Device;
+    using Lanrovel.Model.Parameter;
+
     /// <summary>
-    /// Gives the help provider of a device, device module or parameter.
+    /// Makes the help providers that name the help topics of program items.
     /// </summary>
     [Service]
     public interface IHelpProviderFactory

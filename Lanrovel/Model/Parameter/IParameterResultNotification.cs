@@ -1,9 +1,7 @@
-using Lanrovel.Model.Parameter;
-
-namespace Lanrovel.Services.Parameter
+namespace Lanrovel.Model.Parameter
 {
     /// <summary>
-    /// Told the result of a read or write started in the background.
+    /// Is told when a started parameter operation has finished.
     /// </summary>
     public interface IParameterResultNotification
     {
