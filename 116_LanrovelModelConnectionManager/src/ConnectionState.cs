@@ -14,5 +14,6 @@ namespace Lanrovel.Model.ConnectionManager
         Closed = NotConnected,
         Offline = NotConnected,
         Connected = Ok,
+        Failed = Error
     }
 }

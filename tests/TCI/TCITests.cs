@@ -27,6 +27,8 @@ namespace Lanrovel.Tests.TCI
         public bool IsRestoreConnectionsActive => false;
 
         public bool IsFixOnlineDevicesActive => false;
+
+        public bool IsSwitchSet(ApplicationSwitches switches) => (this.Switches & switches) == switches;
     }
 
     [Component]
@@ -37,6 +39,14 @@ namespace Lanrovel.Tests.TCI
         public void ShowRequiredLicense(object parent, string requiredLicenseName, string caption)
         {
             RequiredLicenseCaption = caption;
+        }
+
+        public void ShowRequiredLicense(object parent, string requiredLicenseName)
+        {
+        }
+
+        public void ShowErrorMessageBox(object parent, string text, string caption)
+        {
         }
     }
 

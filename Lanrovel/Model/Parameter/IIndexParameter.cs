@@ -10,5 +10,7 @@ namespace Lanrovel.Model.Parameter
         int SubIndex { get; }
 
         string TId { get; }
+
+        string DisplayCode { get; }
     }
 }

@@ -16,5 +16,11 @@ namespace Lanrovel.Model.Parameter
 
         OfflineOnly = OfflineValue,
         OnlineOnly = Device,
+
+        Offline = OfflineValue,
+
+        OfflineDictionary = OfflineValue,
+
+        OnlineValue = Device,
     }
 }

@@ -1,14 +1,27 @@
-using System;
-
 namespace Lanrovel.Services.ApplicationController
 {
+    using System;
+
     /// <summary>
-    /// Switches of the running program.
+    /// The switches the program runs with.
     /// </summary>
     [Flags]
     public enum ApplicationSwitches
     {
         None = 0,
-        Exit = 1
+
+        /// <summary>Values are shown but not written.</summary>
+        ViewOnly = 1,
+
+        /// <summary>The user interface offers online devices only.</summary>
+        UiSwitchOnlineOnly = 2,
+
+        /// <summary>The user interface offers online devices only, in view-only mode.</summary>
+        UiSwitchOnlineAndViewOnly = 4,
+
+        ReadOnlyMode = ViewOnly,
+
+        /// <summary>The program ends after its start arguments are handled.</summary>
+        Exit = 8,
     }
 }

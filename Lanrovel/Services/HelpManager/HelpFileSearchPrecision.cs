@@ -8,6 +8,9 @@ namespace Lanrovel.Services.HelpManager
         Help,
         ProductName,
         DeviceOnly,
-        ModuleAndDevice
+        ModuleAndDevice,
+
+        /// <summary>A help file of the item's category is enough.</summary>
+        Category
     }
 }

@@ -13,6 +13,8 @@ namespace Lanrovel.Services.Packages
     {
         ReadOnlyCollection<FileInfo> GetModules(string pattern, string content);
 
+        IPackageManifest GetPackageManifest(FileSystemInfo moduleInfo);
+
         ReadOnlyCollection<FileInfo> GetModules(IPackageManifest packageManifest, Predicate<IPackageModule> moduleFilter);
 
         IPackageDictionary InstalledPackagesDictionary { get; }
@@ -21,6 +23,5 @@ namespace Lanrovel.Services.Packages
 
         IHashValueList ContentHashList { get; }
 
-        IPackageManifest GetPackageManifest(FileSystemInfo moduleInfo);
     }
 }

@@ -1,10 +1,9 @@
-using Lanrovel.Engineering;
 using System.Collections.ObjectModel;
+using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
-using Lanrovel.Services.HelpManager.Utilities;
 
-namespace Lanrovel.Services.HelpManager
+namespace Lanrovel.Services.HelpManager.Utilities
 {
     /// <summary>
     /// Gives the help provider of a device, device module or parameter.
