@@ -4,6 +4,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.ErrorTexts;
 using Lanrovel.Strategies.Device;
+using IApplicationState = Lanrovel.Strategies.Device.IApplicationState;
 
 namespace Lanrovel.Engineering.StrategyLibrary
 {

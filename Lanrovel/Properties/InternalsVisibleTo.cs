@@ -16,3 +16,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PackageManagerSysTray")]
 [assembly: InternalsVisibleTo("PackageManager")]
 [assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.ParameterSetTransfer")]
+[assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.Engineering")]

@@ -30,5 +30,7 @@ namespace Lanrovel.Model.Parameter
         DONT_DOWNLOAD = ExcludeFromDownload,
         TOLERANT_IN_CONNECT_CHECK = ReferencedByCommunicationParameterGroup,
         MOTOR_PARAMETER = ReferencedByMotorParameterGroup,
+        Read = AccessRead,
+        Writable = AccessWrite,
     }
 }

@@ -8,7 +8,7 @@ namespace Lanrovel.Strategies.Device
     /// The device strategy that identifies the application in its device; a device that has one supports applications.
     /// </summary>
     [Strategy]
-    public interface IApplicationIdentification : IDeviceStrategy
+    public interface IApplicationIdentification
     {
         IConnection Connection { get; set; }
 

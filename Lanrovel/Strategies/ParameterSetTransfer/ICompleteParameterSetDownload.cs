@@ -18,7 +18,7 @@ namespace Lanrovel.Strategies.ParameterSetTransfer
 
         bool LoadSafetyData(IDictionary<AbstractFile, string> safetyData);
 
-        bool DownloadParameterSet(int parameterSet, Dictionary<int, ReadOnlyCollection<IParameterValue>> values, IDictionary<AbstractFile, string> safetyData, IParameterSetTransferNotification notification);
+        bool DownloadParameterSet(int parameterSet, IDictionary<int, ReadOnlyCollection<IParameterValue>> values, IDictionary<AbstractFile, string> safetyData, IParameterSetTransferNotification notification);
 
         void Abort();
     }
