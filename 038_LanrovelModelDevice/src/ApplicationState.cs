@@ -12,5 +12,12 @@ namespace Lanrovel.Model.Device
         Started = Running,
         Application = Running,
         BootApplication = Stopped,
+        Offline = Stopped,
+        Online = Running,
+        LockState = 4,
+        Ready = 5,
+        Invalid = 6,
+        Operational = 7,
+        NoDevice = 8,
     }
 }

@@ -9,5 +9,8 @@ namespace Lanrovel.Model.Device
         Read = 1,
         ReadWrite = 2,
         NotAvailable = None,
+        NotImplemented = None,
+        Implemented = ReadWrite,
+        FullRangeOfFunction = ReadWrite,
     }
 }

@@ -9,5 +9,9 @@ namespace Lanrovel.Model.Device
         AxisA,
         AxisB,
         Axis_1 = SingleAxis,
+        AxisNone = SingleAxis,
+        Main = 3,
+        Second = 4,
+        Third = 5,
     }
 }

@@ -10,5 +10,13 @@ namespace Lanrovel.Model.Device
         Enabled = 2,
         None = Unknown,
         Inhibited = Disabled,
+        // The names the device strategies use: controller inhibit requested or released, the
+        // drive's mode, and its state from the CiA 402 status word.
+        HoldRequest = Disabled,
+        Ready = Enabled,
+        Inverter = 3,
+        Controller = 4,
+        Normal = 5,
+        ControllerSto = 6,
     }
 }

@@ -9,7 +9,7 @@ namespace Lanrovel.Model.Device
         /// HasError is derived from errorInstance alone, so a non-null error always sets it true,
         /// whatever Result holds.
         /// </summary>
-        public ControllerStateResult(ControllerState result, object errorInstance)
+        public ControllerStateResult(ControllerState result, object errorInstance = null)
         {
             this.Result = result;
             this.HasError = errorInstance != null;

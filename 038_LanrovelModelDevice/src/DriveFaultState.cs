@@ -14,5 +14,8 @@ namespace Lanrovel.Model.Device
         Fault = 1,
         NoFault = 2,
         NoIssue = 3,
+        NoFaultRepresented = 4,
+        Disabled = 5,
+        Enabled = 6,
     }
 }

@@ -9,5 +9,10 @@ namespace Lanrovel.Model.Device
         Inactive = 1,
         Active = 2,
         NotSupported = 3,
+        STOActive = Active,
+        Activated = Active,
+        Deactivated = Inactive,
+        Enabled = 4,
+        CheckingIfStoHasBeenEnabled = 5,
     }
 }

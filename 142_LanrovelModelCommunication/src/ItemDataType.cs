@@ -147,6 +147,7 @@ namespace Lanrovel.Model.Communication
 		Real64Bit = Double,
 		VisibleString = String,
 		UString = String,
+		VisibleStringObsolete = String,
 		TimeOfDay = Date,
 		OctedString = Array,
 		OctetString = Array,

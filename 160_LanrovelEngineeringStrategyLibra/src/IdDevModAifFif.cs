@@ -142,14 +142,14 @@ namespace Lanrovel.Engineering.StrategyLibrary
         {
             if (slotDescription.SlotType.Equals("AIF"))
             {
-                ParameterId firmwareVersion = new CodeId(1810, 0);
+                CodeId firmwareVersion = new CodeId(1810, 0);
                 // The version is taken from the same identification code that IsInUse reads the
                 // module code from.
                 return IdMethodLibrary.GetModuleFirmwareversion(firmwareVersion, Connection, OnlineIdentification);
             }
             else if (slotDescription.SlotType.Equals("FIF"))
             {
-                ParameterId firmwareVersion = new CodeId(1500, 0);
+                CodeId firmwareVersion = new CodeId(1500, 0);
                 return IdMethodLibrary.GetModuleFirmwareversion(firmwareVersion, Connection, OnlineIdentification);
             }
 

@@ -7,6 +7,11 @@ namespace Lanrovel.Model.Parameter
     /// </summary>
     public class IndexId : ParameterId
     {
+        public IndexId(int index)
+            : this(index, 0)
+        {
+        }
+
         public IndexId(int index, int subIndex)
         {
             this.Index = index;

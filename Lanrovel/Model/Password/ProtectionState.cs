@@ -9,5 +9,8 @@ namespace Lanrovel.Model.Password
         Locked,
         PasswordActive,
         Error,
+        Enabled,
+        Disabled,
+        Mixed,
     }
 }

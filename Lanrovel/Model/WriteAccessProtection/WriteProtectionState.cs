@@ -19,5 +19,7 @@ namespace Lanrovel.Model.WriteAccessProtection
 
         /// <summary>PIN codes are set and downloads are locked.</summary>
         PinCodesDefinedAndDownloadLocked,
+        InBackup,
+        Locked,
     }
 }
