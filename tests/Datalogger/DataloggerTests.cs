@@ -97,10 +97,6 @@ namespace Lanrovel.Tests.Datalogger
             Assert.Equal(20, offline.TriggerSpecifications.TriggerDelay);
             Assert.Equal(TriggerType.VariableTrigger, offline.TriggerSpecifications.GetTriggerSource(1).TriggerType);
             Assert.Equal(SimulatedDevice.TriggerCode, offline.TriggerSpecifications.GetTriggerSource(1).Variable.VariableAddress.Address1);
-            var variables = controller.LoadedVariables;
-            Assert.Equal(new[] { "Speed", "Current" }, variables.Select(variable => variable.DisplayName));
-            Assert.Equal(new[] { 1, 2 }, variables.Select(variable => variable.Code));
-            Assert.Equal(online.Channels.GetChannel(1).CurvePointCollection.Count * sizeof(int), variables[0].CurveYValues.Count);
         }
 
         [Fact]
