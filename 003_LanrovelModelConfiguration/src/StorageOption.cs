@@ -37,6 +37,7 @@ namespace   Lanrovel.Model.Configuration
         /// <summary>
         /// The connection manager's name for <see cref="ApplicationUser"/>: a value of this program instance.
         /// </summary>
-        Instance = ApplicationUser
+        Instance = ApplicationUser,
+        User = ApplicationUser
     }
 }

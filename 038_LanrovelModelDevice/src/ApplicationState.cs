@@ -12,9 +12,19 @@ namespace Lanrovel.Model.Device
         /// <summary>
         /// The device has no application whose state could be read.
         /// </summary>
-        NotAvailable = 4,
+        NotAvailable = 9,
         // The names the run and stop commands set.
         Run = Running,
         Stop = Stopped,
+        Started = Running,
+        Application = Running,
+        BootApplication = Stopped,
+        Offline = Stopped,
+        Online = Running,
+        LockState = 4,
+        Ready = 5,
+        Invalid = 6,
+        Operational = 7,
+        NoDevice = 8,
     }
 }

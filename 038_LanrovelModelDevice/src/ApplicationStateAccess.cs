@@ -11,5 +11,8 @@ namespace Lanrovel.Model.Device
         NotAvailable = None,
         // The commands' name for a state they may set.
         Yes = ReadWrite,
+        NotImplemented = None,
+        Implemented = ReadWrite,
+        FullRangeOfFunction = ReadWrite,
     }
 }

@@ -147,12 +147,23 @@ namespace Lanrovel.Model.Communication
 		Real64Bit = Double,
 		VisibleString = String,
 		UString = String,
+		VisibleStringObsolete = String,
 		TimeOfDay = Date,
 		OctedString = Array,
 		OctetString = Array,
 		OCTET_STRING = Array,
 		ByteArray = Array,
 		BinaryData = Array,
+		SInt = SByte,
+		Int = Int16,
+		DInt = Int32,
+		LInt = Int64,
+		USInt = Byte,
+		UInt = UInt16,
+		UDInt = UInt32,
+		ULInt = UInt64,
+		Real = Float,
+		LReal = Double,
 
 		/// <summary>
 		/// A bit field whose value is already shown in hexadecimal.
@@ -167,5 +178,8 @@ namespace Lanrovel.Model.Communication
 		BYTE = Byte,
 		/// <summary>The value as the device sends it, unconverted.</summary>
 		ByPassConversion = 0x4000,
+		UNSIGNED16 = UInt16,
+		UNSIGNED32 = UInt32,
+		VISIBLE_STRING = String,
 	}
 }

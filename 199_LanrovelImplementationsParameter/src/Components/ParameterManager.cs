@@ -147,6 +147,14 @@ namespace Lanrovel.Implementations.Parameter.Components
         }
 
         /// <summary>
+        /// The parameters are built from the device's own description, so none belongs to a module.
+        /// </summary>
+        public IDeviceModule GetDeviceModule(IParameter parameter)
+        {
+            return null;
+        }
+
+        /// <summary>
         /// Gets the parameter list of a device, the device's project data element, with the
         /// parameters built from its description on first use.
         /// </summary>
@@ -313,14 +321,14 @@ namespace Lanrovel.Implementations.Parameter.Components
 
         /// <summary>
         /// Reads a value. Without a data source the device is read when it is connected, else the
-        /// offline value is given.
+        /// offline value is given. A parameter the caller did not find (null) is read as an error.
         /// </summary>
         public IParameterResult Read(IParameter parameter, ParameterValueDataSource? dataSource)
         {
             tracing.EnterMethod(parameter, dataSource);
             if (parameter == null)
             {
-                throw new ArgumentNullException(nameof(parameter));
+                return ParameterResult.FromError(null, Resources.InputNull, dataSource ?? ParameterValueDataSource.OfflineValue);
             }
 
             var parameterBase = (ParameterBase)parameter;
@@ -358,6 +366,11 @@ namespace Lanrovel.Implementations.Parameter.Components
         public ReadOnlyCollection<IParameterResult> Read(IEnumerable<IParameter> parameters)
         {
             return new ReadOnlyCollection<IParameterResult>(parameters.Select(parameter => this.Read(parameter)).ToList());
+        }
+
+        public ReadOnlyCollection<IParameterResult> Read(IEnumerable<IParameter> parameters, ParameterValueDataSource? dataSource)
+        {
+            return new ReadOnlyCollection<IParameterResult>(parameters.Select(parameter => this.Read(parameter, dataSource)).ToList());
         }
 
         public IParameterResult Write(IParameterValue parameterValue)

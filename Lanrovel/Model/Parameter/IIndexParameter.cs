@@ -8,5 +8,9 @@ namespace Lanrovel.Model.Parameter
         int Index { get; }
 
         int SubIndex { get; }
+
+        string TId { get; }
+
+        string DisplayCode { get; }
     }
 }

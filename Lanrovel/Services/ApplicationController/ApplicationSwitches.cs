@@ -1,22 +1,33 @@
-using System;
-
 namespace Lanrovel.Services.ApplicationController
 {
+    using System;
+
     /// <summary>
-    /// The modes the program runs in.
+    /// The switches the program runs with.
     /// </summary>
     [Flags]
     public enum ApplicationSwitches
     {
         None = 0,
 
+        /// <summary>Values are shown but not written.</summary>
+        ViewOnly = 1,
+
+        /// <summary>The user interface offers online devices only.</summary>
+        UiSwitchOnlineOnly = 2,
+
+        /// <summary>The user interface offers online devices only, in view-only mode.</summary>
+        UiSwitchOnlineAndViewOnly = 4,
+
+        ReadOnlyMode = ViewOnly,
+
+        /// <summary>The program ends after its start arguments are handled.</summary>
+        Exit = 8,
+
         /// <summary>The list of online devices is fixed: devices are neither added nor removed.</summary>
-        FixOnlineDevices = 1,
+        FixOnlineDevices = 16,
 
-        /// <summary>The program only shows; it writes nothing to the devices.</summary>
-        ViewOnlyMode = 2,
-
-        /// <summary>The program is ending.</summary>
-        Exit = 4
+        /// <summary>The main program's name for <see cref="ViewOnly"/>.</summary>
+        ViewOnlyMode = ViewOnly,
     }
 }

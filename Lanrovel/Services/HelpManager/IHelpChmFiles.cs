@@ -1,5 +1,5 @@
+using System.Windows.Forms;
 using Lanrovel.Engineering;
-using Lanrovel.Services.HelpManager.Utilities;
 
 namespace Lanrovel.Services.HelpManager
 {
@@ -9,6 +9,18 @@ namespace Lanrovel.Services.HelpManager
     [Service]
     public interface IHelpChmFiles
     {
+        /// <summary>
+        /// Shows the help topic of a dialog; false when there is none.
+        /// </summary>
+        bool ShowDialogHelp(UserControl control, IHelpProvider helpProvider);
+
+        bool ShowDialogHelp(Form form, IHelpProvider helpProvider);
+
+        bool ShowTopicIdHelp(int topicId, HelpTargetContext helpTargetContext);
+
+        bool HelpFileExists(IHelpProvider helpProvider, HelpFileSearchPrecision helpFileSearchPrecision);
+
+
         void SetProductNameForHelp(string productName);
 
         bool ShowProductHelp();

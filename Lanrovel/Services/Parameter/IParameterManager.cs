@@ -24,11 +24,15 @@ namespace Lanrovel.Services.Parameter
 
         IParseResult Parse(IParameter parameter, string text, IFormatProvider formatProvider);
 
+        IDeviceModule GetDeviceModule(IParameter parameter);
+
         IParameterResult Read(IParameter parameter);
 
         IParameterResult Read(IParameter parameter, ParameterValueDataSource? dataSource);
 
         ReadOnlyCollection<IParameterResult> Read(IEnumerable<IParameter> parameters);
+
+        ReadOnlyCollection<IParameterResult> Read(IEnumerable<IParameter> parameters, ParameterValueDataSource? dataSource);
 
         IParameterResult Write(IParameterValue parameterValue);
 

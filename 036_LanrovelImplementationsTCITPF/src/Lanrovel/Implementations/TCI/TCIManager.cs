@@ -30,7 +30,7 @@ namespace Lanrovel.Implementations.TCI
     /// Defines the <see cref="TCIManager" />.
     /// </summary>
     [Component]
-    public sealed class TCIManager : ITCIManager, IComponent, IDisposable
+    internal sealed class TCIManager : ITCIManager, IComponent, IDisposable
     {
         #region Fields
 
@@ -354,8 +354,8 @@ namespace Lanrovel.Implementations.TCI
         /// The ActivateApplication.
         /// </summary>
         /// <param name="sender">The sender.</param>
-        /// <param name="e">The e<see cref="ActivateApplicationArgs"/>.</param>
-        private void ActivateApplication(object sender, ActivateApplicationArgs e)
+        /// <param name="e">The e<see cref="ActivationEventArgs"/>.</param>
+        private void ActivateApplication(object sender, ActivationEventArgs e)
         {
             this.tracing.EnterMethod(e);
 

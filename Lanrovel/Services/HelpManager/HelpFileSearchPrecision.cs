@@ -1,0 +1,16 @@
+namespace Lanrovel.Services.HelpManager
+{
+    /// <summary>
+    /// Which help file counts when asking whether help exists.
+    /// </summary>
+    public enum HelpFileSearchPrecision
+    {
+        Help,
+        ProductName,
+        DeviceOnly,
+        ModuleAndDevice,
+
+        /// <summary>A help file of the item's category is enough.</summary>
+        Category
+    }
+}
