@@ -1,3 +1,4 @@
+using OEMManagement = Lanrovel.Engineering.OEMManagement;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.Common;
 using Lanrovel.GUI.HelpManager;

@@ -24,7 +24,7 @@ namespace Lanrovel.Tests.MainProgram
         {
             Assert.True(Program.IsFrameworkInitialized);
             Assert.Contains(nameof(TestAddIn), Program.AddIns);
-            Assert.Equal(new[] { "Open", "Save", "Save as", "Save copy as", "Reset fault", "Optical tracking", "Remove", "Settings" }, Program.Commands);
+            Assert.Equal(new[] { "Open", "Save", "Save as", "Save copy as", "Reset fault", "Optical tracking", "Remove", "Settings", "Survey" }, Program.Commands);
         }
 
         [Fact]
@@ -49,6 +49,13 @@ namespace Lanrovel.Tests.MainProgram
             Assert.True(Program.CanExecute("OpenCommand"));
             Program.AddDevice();
             Assert.False(Program.CanExecute("OpenCommand"));
+        }
+
+        [Fact]
+        public void SurveyDeclinedStoresDoNotAskAgainInTheConfiguration()
+        {
+            Assert.True(Program.DeclineSurvey(true));
+            Assert.False(Program.DeclineSurvey(false));
         }
     }
 }

@@ -122,6 +122,22 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         /// <summary>
+        /// Opens the survey, ticks "do not ask again" as given and declines.
+        /// </summary>
+        /// <returns>The "do not ask again" the configuration holds afterwards.</returns>
+        public bool DeclineSurvey(bool doNotAskAgain)
+        {
+            using (var survey = new SurveyForm())
+            {
+                survey.Show();
+                ((System.Windows.Forms.CheckBox)survey.Controls.Find("doNotAskAgain", true).Single()).Checked = doNotAskAgain;
+                ((System.Windows.Forms.Button)survey.Controls.Find("noParticipate", true).Single()).PerformClick();
+            }
+
+            return SystemManager.GetService<Lanrovel.Services.Configuration.IConfiguration>().GetValue("DoNotAskForSurvey", !doNotAskAgain);
+        }
+
+        /// <summary>
         /// Adds a device to the project (one the licence allows without a licence).
         /// </summary>
         public void AddDevice()
