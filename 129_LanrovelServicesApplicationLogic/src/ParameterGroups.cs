@@ -26,6 +26,12 @@ namespace Lanrovel.Services.ApplicationLogic
         /// <summary>
         /// Safe parameter are excluded.
         /// </summary>
-        SafeParameters = 0x000004
+        SafeParameters = 0x000004,
+
+        // The names the device-application strategies give the same groups.
+        Communication = CommunicationParameters,
+        Motor = MotorParameters,
+        MotorData = MotorParameters,
+        Safety = SafeParameters,
     }
 }

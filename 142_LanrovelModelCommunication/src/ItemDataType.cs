@@ -181,5 +181,10 @@ namespace Lanrovel.Model.Communication
 		UNSIGNED16 = UInt16,
 		UNSIGNED32 = UInt32,
 		VISIBLE_STRING = String,
+		SInt8 = SByte,
+		SInt16 = Int16,
+		SInt32 = Int32,
+		SInt64 = Int64,
+		Octet = Array,
 	}
 }

@@ -14,5 +14,13 @@ namespace ElviLia
         Image,
         Passive,
         FirmwareArea,
+        None,
+        LanrovelPrivate,
+        ApplicationParameters,
+        ModuleParameters,
+        Firmware,
+        Internal,
+        DriveProfile,
+        Custom,
     }
 }

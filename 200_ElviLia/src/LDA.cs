@@ -146,6 +146,13 @@ namespace ElviLia
                 case FileArea.Image:
                 case FileArea.Passive:
                 case FileArea.FirmwareArea:
+                case FileArea.LanrovelPrivate:
+                case FileArea.ApplicationParameters:
+                case FileArea.ModuleParameters:
+                case FileArea.Firmware:
+                case FileArea.Internal:
+                case FileArea.DriveProfile:
+                case FileArea.Custom:
                     this.AddFile(file, GetFolderName(area));
                     break;
             }
@@ -172,6 +179,13 @@ namespace ElviLia
                 case FileArea.Image:
                 case FileArea.Passive:
                 case FileArea.FirmwareArea:
+                case FileArea.LanrovelPrivate:
+                case FileArea.ApplicationParameters:
+                case FileArea.ModuleParameters:
+                case FileArea.Firmware:
+                case FileArea.Internal:
+                case FileArea.DriveProfile:
+                case FileArea.Custom:
                     this.AddFile(stream, fileName, GetFolderName(area));
                     break;
             }

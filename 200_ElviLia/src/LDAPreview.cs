@@ -173,6 +173,13 @@ namespace ElviLia
                 case FileArea.Image:
                 case FileArea.Passive:
                 case FileArea.FirmwareArea:
+                case FileArea.LanrovelPrivate:
+                case FileArea.ApplicationParameters:
+                case FileArea.ModuleParameters:
+                case FileArea.Firmware:
+                case FileArea.Internal:
+                case FileArea.DriveProfile:
+                case FileArea.Custom:
                     return area.ToString();
                 default:
                     return String.Empty;
@@ -259,6 +266,13 @@ namespace ElviLia
                 case FileArea.Image:
                 case FileArea.Passive:
                 case FileArea.FirmwareArea:
+                case FileArea.LanrovelPrivate:
+                case FileArea.ApplicationParameters:
+                case FileArea.ModuleParameters:
+                case FileArea.Firmware:
+                case FileArea.Internal:
+                case FileArea.DriveProfile:
+                case FileArea.Custom:
                     folder = Archive.GetFolder(GetFolderName(area));
                     break;
             }

@@ -121,6 +121,16 @@ namespace Lanrovel.Implementations.Parameter.Components
             return this.GetParameterList(device)?.Parameters ?? new ReadOnlyCollection<IParameter>(new IParameter[0]);
         }
 
+        public bool CommunicationParametersAreDefined(IDevice device)
+        {
+            return this.GetParameterList(device)?.CommunicationParametersAreSpecified ?? false;
+        }
+
+        public bool MotorParametersAreDefined(IDevice device)
+        {
+            return this.GetParameterList(device)?.MotorParametersAreSpecified ?? false;
+        }
+
         public ICodeParameter GetCodeParameter(IDevice device, int code, int subCode)
         {
             return this.GetParameter(device, new CodeId(code, subCode)) as ICodeParameter;
@@ -426,7 +436,7 @@ namespace Lanrovel.Implementations.Parameter.Components
             if (!result.HasError)
             {
                 this.NotifySubscribers(result);
-                if (parameter.Dependency != null)
+                if (parameter.Dependency != null && (SystemManager.GetService<IDependencyManager>()?.IsActive ?? true))
                 {
                     foreach (var dependentValue in parameter.Dependency.Execute(parameter, parameterValue))
                     {

@@ -29,9 +29,11 @@ namespace ElviLia.Model
             set { SetAttribute(DefaultValueTypeAttributeName, value); }
         }
 
-        public IEnumerable<LDACodeValue> CodeValues => ChildList.OfType<LDACodeValue>();
+        public IList<LDACodeValue> CodeValues => ChildList.OfType<LDACodeValue>().ToList();
 
-        public IEnumerable<LDAObjectValue> ObjectValues => ChildList.OfType<LDAObjectValue>();
+        public IList<LDAObjectValue> ObjectValues => ChildList.OfType<LDAObjectValue>().ToList();
+
+        public bool HasCodeValues => CodeValues.Count > 0;
 
         public bool HasChilds => ChildCount > 0;
 

@@ -9,5 +9,15 @@ namespace Lanrovel.Model.DeviceApplication
         Data,
         Symbols,
         Documents,
+        ParameterFile,
+        ParameterSet,
+        Safety,
+        ModuleParameterFile,
+        FirmwareFile,
+        Internal,
+        DriveProfile,
+        Custom,
+
+        Parameterset = ParameterSet,
     }
 }

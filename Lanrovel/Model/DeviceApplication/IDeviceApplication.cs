@@ -6,5 +6,13 @@ namespace Lanrovel.Model.DeviceApplication
     public interface IDeviceApplication
     {
         IParameterset Parameterset { get; }
+
+        ILoaderConfiguration LoaderConfiguration { get; }
+
+        string SafetyParameterSetFileName { get; }
+
+        string SafetyDownloadPasswordFileName { get; }
+
+        string SafetyLoaderPasswordFileName { get; }
     }
 }

@@ -14,5 +14,8 @@ namespace Lanrovel.Model.DeviceApplication
         string Name { get; }
 
         IDeviceDescription DeviceDescription { get; }
+
+        /// <summary>The device password stored in the application, null where it holds none.</summary>
+        string DevicePassword { get; }
     }
 }

@@ -5,6 +5,20 @@ namespace Lanrovel.Model.DeviceApplication
     /// </summary>
     public class ParameterValue
     {
+        public ParameterValue()
+        {
+        }
+
+        public ParameterValue(int address, int subAddress, object value, System.Type valueType)
+        {
+            Address = address;
+            SubAddress = subAddress;
+            Value = value;
+            ValueType = valueType;
+        }
+
+        public System.Type ValueType { get; set; }
+
         public int Address { get; set; }
 
         public int SubAddress { get; set; }

@@ -10,5 +10,11 @@ namespace Lanrovel.Model.DeviceApplication
 
         /// <summary>The device's working memory: the value is the raw device value.</summary>
         Ram,
+
+        // The names the device-application service gives the same targets.
+        Device = Nvm,
+        Actual = Nvm,
+        Cache = Ram,
+        Setpoint = Ram,
     }
 }

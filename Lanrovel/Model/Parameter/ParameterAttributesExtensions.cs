@@ -44,5 +44,15 @@ namespace Lanrovel.Model.Parameter
         {
             return attributes.HasWriteAccess() && (attributes & ParameterAttributes.ExcludeFromDownload) == 0;
         }
+
+        public static bool IsCommunicationParameter(this ParameterAttributes attributes)
+        {
+            return (attributes & ParameterAttributes.ReferencedByCommunicationParameterGroup) == ParameterAttributes.ReferencedByCommunicationParameterGroup;
+        }
+
+        public static bool IsMotorParameter(this ParameterAttributes attributes)
+        {
+            return (attributes & ParameterAttributes.ReferencedByMotorParameterGroup) == ParameterAttributes.ReferencedByMotorParameterGroup;
+        }
     }
 }

@@ -22,5 +22,7 @@ namespace Lanrovel.Model.Parameter
         OfflineDictionary = OfflineValue,
 
         OnlineValue = Device,
+
+        Cache = OfflineValue,
     }
 }

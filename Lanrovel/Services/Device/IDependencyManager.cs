@@ -11,5 +11,8 @@ namespace Lanrovel.Services.Device
     public interface IDependencyManager
     {
         MethodInfo GetDependencyMethod(IDevice device, string lib, string call);
+
+        /// <summary>Whether a written value runs the post-change functions of its parameter.</summary>
+        bool IsActive { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using Lanrovel.Engineering;
@@ -16,5 +17,23 @@ namespace Lanrovel.Services.DeviceApplication
         IDeviceApplicationPreview OpenPreview(FileInfo file);
 
         IEnumerable<IParameterValue> GetSafetyParameterValues(IDevice device);
+
+        IDeviceApplication GetDeviceApplication(IDevice device);
+
+        IDeviceApplication StoreDeviceApplication(IDevice device);
+
+        void SetIsModified(IDevice device);
+
+        bool HasDevicePassword(IDeviceApplicationPreview deviceApplicationPreview);
+
+        bool VerifyDevicePassword(IDeviceApplicationPreview deviceApplicationPreview, string password);
+
+        IResult<bool> CanCreateDevice(IDeviceApplicationPreview deviceApplicationPreview);
+
+        IDevice CreateDevice(IDeviceApplicationPreview deviceApplicationPreview);
+
+        Version GetArchiveFormatVersion(IDevice device);
+
+        void SaveDeviceApplicationFile(IDevice device, IDeviceApplication deviceApplication, FileInfo ldaFile, ModificationToolData toolData);
     }
 }

@@ -10,5 +10,13 @@ namespace Lanrovel.Services.DeviceApplication
         B,
         MemoryModule,
         SafetyModule,
+
+        // The names the device families give the same slots.
+        Undefined = None,
+        MXI1 = A,
+        MXI2 = B,
+        MCI = A,
+        MMI = MemoryModule,
+        MSI = SafetyModule,
     }
 }

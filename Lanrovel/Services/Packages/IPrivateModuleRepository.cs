@@ -15,5 +15,11 @@ namespace Lanrovel.Services.Packages
         IEnumerable<IPackageManifest> PackageManifests { get; }
 
         IEnumerable<FileInfo> GetPackageModuleFiles(IPackageManifest packageManifest, Predicate<IPackageModule> moduleFilter);
+
+        IPackageManifest AddPackage(FileInfo packageFile);
+
+        bool Contains(IPackageManifest packageManifest);
+
+        void RemovePackage(IPackageManifest packageManifest);
     }
 }

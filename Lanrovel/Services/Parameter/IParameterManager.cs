@@ -18,6 +18,12 @@ namespace Lanrovel.Services.Parameter
 
         IDevice GetDevice(IParameter parameter);
 
+        /// <summary>Whether the device's description names members of its communication parameter group.</summary>
+        bool CommunicationParametersAreDefined(IDevice device);
+
+        /// <summary>Whether the device's description names members of its motor parameter group.</summary>
+        bool MotorParametersAreDefined(IDevice device);
+
         IParameterValue CreateParameterValue(IParameter parameter, object value);
 
         IParameterValue CreateParameterValue(IParameter parameter, object parameterValue, object targetValue);

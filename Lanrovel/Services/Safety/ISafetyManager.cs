@@ -52,5 +52,13 @@ namespace Lanrovel.Services.Safety
         byte[] GetSafetyParameterset(IDevice device);
 
         void SetSafetyParameterset(IDevice device, byte[] parameterset, ulong crc);
+
+        DriveMode GetDriveMode(IDevice device);
+
+        void SetDriveMode(IDevice device, DriveMode value);
+
+        Version GetParametersetVersion(IDevice device);
+
+        void SetParametersetVersion(IDevice device, Version value);
     }
 }
