@@ -11,6 +11,8 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text;
 
+using Lanrovel.Gui.CompareParameterSet.Resx;
+
 namespace Lanrovel.Gui.CompareParameterSet
 {
     using Lanrovel.Engineering;

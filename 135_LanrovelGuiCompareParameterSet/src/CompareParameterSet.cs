@@ -3,6 +3,8 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
 
+using Lanrovel.Gui.CompareParameterSet.Resx;
+
 namespace Lanrovel.Gui.CompareParameterSet
 {
     /// <summary>
@@ -50,14 +52,14 @@ namespace Lanrovel.Gui.CompareParameterSet
         /// The reference type picks between the factory-settings check and the parameter-file check
         /// in Compare.
         /// </summary>
-        public CompareParameterSet(Controller.CompareController.ReferenceType appliedReferenceType)
+        public CompareParameterSet(CompareController.ReferenceType appliedReferenceType)
         {
             tracing = SystemManager.GetTracing(this);
             TakeoverSelected = false;
             this.AppliedReferenceType = appliedReferenceType;
         }
 
-        public Controller.CompareController.ReferenceType AppliedReferenceType { get; set; }
+        public CompareController.ReferenceType AppliedReferenceType { get; set; }
 
 
         public IParameterValue ActualValue { get; set; }
@@ -244,7 +246,7 @@ namespace Lanrovel.Gui.CompareParameterSet
                         differenceDescription = DifferenceDescriptionTypes.ThisIsAReadingParameter9;
                     }
                 }
-                else if (this.AppliedReferenceType == Controller.CompareController.ReferenceType.FactorySettings)
+                else if (this.AppliedReferenceType == CompareController.ReferenceType.FactorySettings)
                 {
                     // For factory settings, the reference's own IsVerified is not checked, only
                     // that the parameter has a verified default value.
