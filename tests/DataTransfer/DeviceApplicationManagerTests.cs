@@ -43,5 +43,14 @@ namespace Lanrovel.Tests.DataTransfer
             Assert.False(canCreate.ResultObject);
             Assert.Equal("This device type is not supported.", canCreate.ErrorObject);
         }
+
+        [Fact]
+        public void FileThatIsNoDeviceApplicationGivesNoPreview()
+        {
+            var file = new FileInfo(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".lda"));
+            File.WriteAllText(file.FullName, "no archive");
+
+            Assert.Null(SystemManager.GetService<IDeviceApplicationManager>().OpenPreview(file));
+        }
     }
 }
