@@ -38,6 +38,14 @@ namespace   Lanrovel.Model.Configuration
         /// The connection manager's name for <see cref="ApplicationUser"/>: a value of this program instance.
         /// </summary>
         Instance = ApplicationUser,
-        User = ApplicationUser
+        User = ApplicationUser,
+        /// <summary>
+        /// The application logic's name for <see cref="ApplicationUser"/>: the connections to restore, as the connection manager keeps them.
+        /// </summary>
+        UserDependentData = ApplicationUser,
+        /// <summary>
+        /// The application logic's name for <see cref="GlobalUser"/>: a setting of the local user.
+        /// </summary>
+        LocalUserData = GlobalUser
     }
 }

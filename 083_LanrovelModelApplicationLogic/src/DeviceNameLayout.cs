@@ -23,7 +23,17 @@ namespace Lanrovel.Model.ApplicationLogic
         /// <summary>
         /// Only use the type designation.
         /// </summary>
-        TypeDesignationOnly
+        TypeDesignationOnly,
+
+        /// <summary>
+        /// The offline frame's name for <see cref="TypeAndName"/>: the product name, then the device name.
+        /// </summary>
+        Productname = TypeAndName,
+
+        /// <summary>
+        /// The offline frame's name for <see cref="Name"/>: the device name alone.
+        /// </summary>
+        Invariant = Name
     }
 }
 // End of File

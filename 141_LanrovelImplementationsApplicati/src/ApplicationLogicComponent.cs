@@ -36,6 +36,7 @@ namespace Lanrovel.Implementations.ApplicationLogic
     using Lanrovel.Services.ProjectManager;
 
     using Lanrovel.Strategies.Device;
+    using IIdentification = Lanrovel.Services.Communication.IIdentification;
 
     using Unity;
 
@@ -43,7 +44,7 @@ namespace Lanrovel.Implementations.ApplicationLogic
     /// Implementation of the <see cref="IApplicationLogic"/> component namely defined in Lanrovel.Services.ApplicationLogic.
     /// </summary>
     [Component]
-    public class ApplicationLogicComponent : IApplicationLogic
+    internal class ApplicationLogicComponent : IApplicationLogic
     {
         /// <summary>
         /// Defines the lock object.

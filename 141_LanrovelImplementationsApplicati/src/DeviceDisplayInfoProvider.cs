@@ -8,6 +8,7 @@ using Lanrovel.Model.ApplicationLogic;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.Configuration;
 using Lanrovel.Model.ConnectionManager;
+using ConnectionStates = Lanrovel.Model.ConnectionManager.ConnectionState;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.DeviceApplication;
 using Lanrovel.Services.ConnectionManager;

@@ -31,7 +31,7 @@ namespace Lanrovel.Implementations.ApplicationLogic
     /// Implementation of offline frame facade entry point for existing services in frames.
     /// </summary>
     [Component]
-    public class OfflineFrameFacade : IComponent, IOfflineFrameFacade
+    internal class OfflineFrameFacade : IComponent, IOfflineFrameFacade
     {
         #region Fields
 

@@ -6,6 +6,7 @@ using Unity;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using IComponent = Lanrovel.Engineering.IComponent;
 using Lanrovel.Services.ApplicationLogic;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Model.Parameter;

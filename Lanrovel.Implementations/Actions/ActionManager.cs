@@ -19,6 +19,11 @@ namespace Lanrovel.Implementations.Actions
         private readonly Dictionary<Control, ActionExecutionLevel> controls = new Dictionary<Control, ActionExecutionLevel>();
 
         /// <summary>
+        /// The program runs interactively: a user answers its questions.
+        /// </summary>
+        public ActionManagerExecutionLevel ExecutionLevel => ActionManagerExecutionLevel.Interactive;
+
+        /// <summary>
         /// Adds an action under its name; a later action of the same name replaces it.
         /// </summary>
         public void Add(IAction action)

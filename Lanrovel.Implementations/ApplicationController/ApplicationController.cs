@@ -21,5 +21,15 @@ namespace Lanrovel.Implementations.ApplicationController
         /// Set while the connections of the last session are restored.
         /// </summary>
         public bool IsRestoreConnectionsActive { get; set; }
+
+        /// <summary>
+        /// The running program's assembly name and version, and its title as the OEM settings give it: the tool
+        /// that the device files name as their last writer.
+        /// </summary>
+        public string ApplicationName => (System.Reflection.Assembly.GetEntryAssembly() ?? typeof(ApplicationController).Assembly).GetName().Name;
+
+        public System.Version ApplicationVersion => (System.Reflection.Assembly.GetEntryAssembly() ?? typeof(ApplicationController).Assembly).GetName().Version;
+
+        public string ApplicationDisplayName => Lanrovel.Engineering.OEMManagement.OEMSettings.CurrentApplicationTitle ?? this.ApplicationName;
     }
 }

@@ -18,6 +18,8 @@ namespace Lanrovel.Implementations.ProjectManager
 
         public IOnlineFolder CreateOnlineFolder(string name) => new OnlineFolder(name);
 
+        public IUnidentifiedDevice CreateUnidentifiedDevice() => new UnidentifiedDevice();
+
         public IOfflineFolder CreateOfflineFolder(string name, DirectoryInfo sourceDirectory) => new OfflineFolder(name, sourceDirectory);
 
         public IDevice CreateDevice(LXDDevice lxdDevice)

@@ -72,13 +72,13 @@ namespace Lanrovel.Implementations.ProjectManager
         }
 
         /// <summary>
-        /// Clears the modified mark of the element and of every element below it (after a save).
+        /// Clears the modified mark of the element, and with recursive of every element below it (after a save).
         /// </summary>
-        public void ResetIsModified(IProjectElement projectElement)
+        public void ResetIsModified(IProjectElement projectElement, bool recursive)
         {
-            foreach (var child in this.GetElements(projectElement))
+            foreach (var child in recursive ? this.GetElements(projectElement) : new ReadOnlyCollection<IProjectElement>(new IProjectElement[0]))
             {
-                this.ResetIsModified(child);
+                this.ResetIsModified(child, true);
             }
             bool removed;
             lock (this.sync)
@@ -99,6 +99,14 @@ namespace Lanrovel.Implementations.ProjectManager
                 this.CollectElements(parent, recursive, result);
             }
             return new ReadOnlyCollection<T>(result);
+        }
+
+        /// <summary>
+        /// The element of the type directly below the parent whose display name is the name, or null.
+        /// </summary>
+        public T GetElementByName<T>(IProjectElement parent, string name) where T : class, IProjectElement
+        {
+            return this.GetElementsByType<T>(parent, false).FirstOrDefault(element => element.DisplayName == name);
         }
 
         public IProjectElement GetParent(IProjectElement projectElement)

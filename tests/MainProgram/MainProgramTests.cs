@@ -34,9 +34,9 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         [Fact]
-        public void SaveHandsTheSelectedOfflineFolderToTheOfflineFrameFacade()
+        public void SaveWritesTheOpenedFolderWhichOpensAgainWithItsDescription()
         {
-            Assert.True(Program.SaveSelectedFolder());
+            Assert.Equal("Line 1", Program.SaveFolderDescriptionAndOpenAgain("Line 1"));
         }
 
         [Fact]

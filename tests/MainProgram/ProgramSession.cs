@@ -6,6 +6,7 @@ using Lanrovel.Adapters.Communication.Simulation;
 using Lanrovel.EASYStarter.Commands;
 using Lanrovel.EASYStarter.Gui;
 using Lanrovel.Engineering;
+using Lanrovel.Model.ApplicationLogic;
 using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.ApplicationLogic;
@@ -21,9 +22,8 @@ namespace Lanrovel.Tests.MainProgram
 {
     /// <summary>
     /// The main program started in an application domain of its own (the framework is static, one per domain),
-    /// with its folder as the test output folder and the test add-in in AddIns. The services of the parts that
-    /// are not built yet are stood in by mocks and the tests' doubles registered before the start; the program's
-    /// own components, loaded afterwards, replace them.
+    /// with its folder as the test output folder and the test add-in in AddIns. The tests' doubles are registered
+    /// before the start; the program's own components, loaded afterwards, replace them.
     /// </summary>
     public class ProgramSession : MarshalByRefObject
     {
@@ -32,8 +32,6 @@ namespace Lanrovel.Tests.MainProgram
         private MainForm mainForm;
 
         public static ProgramSession Current => Instance.Value;
-
-        public Mock<IOfflineFrameFacade> OfflineFrameFacade { get; } = new Mock<IOfflineFrameFacade>();
 
         public override object InitializeLifetimeService() => null;
 
@@ -61,19 +59,10 @@ namespace Lanrovel.Tests.MainProgram
         {
             mainForm = new MainForm();
             SystemManager.Initialize(mainForm, false);
-            OfflineFrameFacade.Setup(facade => facade.IsOfflineElement(It.IsAny<IProjectElement>())).Returns(true);
-            Register(OfflineFrameFacade.Object);
-            Register(Mock.Of<IApplicationLogic>());
             // The tests' own doubles of other areas' services, as the framework fixture registers them.
             SystemManager.RegisterComponents(typeof(ProgramSession).Assembly);
             Program.Start(new DirectoryInfo(programDirectory), mainForm);
             mainForm.Show();
-        }
-
-        private static void Register<T>(T service)
-        {
-            var container = (IUnityContainer)typeof(SystemManager).GetField("serviceContainer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            container.RegisterInstance(typeof(T), service);
         }
 
         public bool IsFrameworkInitialized => SystemManager.IsInitialized && SystemManager.GetService<IProjectManager>().CurrentProject != null;
@@ -82,29 +71,37 @@ namespace Lanrovel.Tests.MainProgram
 
         public string[] Commands => mainForm.Commands.Select(command => command.Text).ToArray();
 
+        private static IOfflineFrameFacade OfflineFrameFacade => SystemManager.GetService<IOfflineFrameFacade>();
+
         /// <summary>
-        /// Puts an offline folder into the project and selects it, as the user does in the project tree.
+        /// Opens a folder of device files as the open dialog does; its offline folder is selected.
+        /// </summary>
+        private static IOfflineFolder Open(DirectoryInfo folder)
+        {
+            OfflineFrameFacade.CloseOfflineData();
+            OfflineFrameFacade.OpenOfflineData(folder, OfflineFrameFacade.GetDeviceFiles(folder, false), false, Mock.Of<IProjectNotificationHandler>());
+            return OfflineFrameFacade.OfflineFolderRoot;
+        }
+
+        /// <summary>
+        /// Opens an empty folder, as the user does through Open, and lists the tabs of its selected offline folder.
         /// </summary>
         public string[] SelectOfflineFolderAndListTabs()
         {
-            var projectManager = SystemManager.GetService<IProjectManager>();
-            var folder = new Mock<IOfflineFolder>().Object;
-            projectManager.Insert(projectManager.CurrentProject, folder);
-            SystemManager.GetService<INavigator>().SelectElement(folder);
+            Open(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))));
             return mainForm.AddInTabs.TabPages.Cast<System.Windows.Forms.TabPage>().Select(page => page.Text).ToArray();
         }
 
         /// <summary>
-        /// Selects an offline folder that was opened from a folder and runs Save.
+        /// Opens a folder, gives its offline folder a description, runs Save and opens the folder again.
         /// </summary>
-        /// <returns>Whether the offline data of the folder was saved, and saved in full.</returns>
-        public bool SaveSelectedFolder()
+        /// <returns>The description the folder has when it is opened again.</returns>
+        public string SaveFolderDescriptionAndOpenAgain(string description)
         {
-            SelectOfflineFolderAndListTabs();
-            var folder = SystemManager.GetService<INavigator>().SelectedElements.Single();
-            OfflineFrameFacade.Setup(facade => facade.GetSourceDirectory(folder)).Returns(new DirectoryInfo(Path.GetTempPath()));
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
+            OfflineFrameFacade.UpdateDescription(Open(folder), description);
             Run("SaveCommand");
-            return OfflineFrameFacade.Invocations.Any(call => call.Method.Name == "SaveOfflineData" && call.Arguments[0] == folder && (bool)call.Arguments[1] == false);
+            return OfflineFrameFacade.GetDescription(Open(folder));
         }
 
         private void Run(string commandName)

@@ -2,6 +2,7 @@ namespace Lanrovel.Implementations.ApplicationLogic.DeviceFiles {
     using System;
     using System.IO;
     using Lanrovel.Engineering;
+    using OEMManagement = Lanrovel.Engineering.OEMManagement;
     using Lanrovel.Implementations.ApplicationLogic.Properties;
     using Lanrovel.Model.ApplicationLogic;
     using Lanrovel.Model.ConnectionManager;

@@ -14,5 +14,7 @@ namespace Lanrovel.Model.DeviceApplication
         string SafetyDownloadPasswordFileName { get; }
 
         string SafetyLoaderPasswordFileName { get; }
+
+        System.IO.FileInfo File { get; }
     }
 }

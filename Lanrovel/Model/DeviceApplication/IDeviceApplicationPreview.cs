@@ -17,5 +17,13 @@ namespace Lanrovel.Model.DeviceApplication
 
         /// <summary>The device password stored in the application, null where it holds none.</summary>
         string DevicePassword { get; }
+
+        int ParameterCount { get; }
+
+        bool HasSafetyFiles { get; }
+
+        ulong SafetyParameterChecksum { get; }
+
+        Lanrovel.Model.ConnectionManager.ConnectionInformation ConnectionInformation { get; }
     }
 }

@@ -10,6 +10,8 @@ namespace Lanrovel.Services.Action
     [Service]
     public interface IActionManager
     {
+        ActionManagerExecutionLevel ExecutionLevel { get; }
+
         IAction Get(string name);
 
         IActionGroup GetGroup(string name);

@@ -17,5 +17,11 @@ namespace Lanrovel.Services.ApplicationController
         ApplicationSwitches Switches { get; set; }
 
         bool IsSwitchSet(ApplicationSwitches switches);
+
+        string ApplicationName { get; }
+
+        System.Version ApplicationVersion { get; }
+
+        string ApplicationDisplayName { get; }
     }
 }

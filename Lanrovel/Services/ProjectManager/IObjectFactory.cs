@@ -23,5 +23,7 @@ namespace Lanrovel.Services.ProjectManager
         IDeviceModule CreateDeviceModule(LXDDeviceModuleBase lxdDeviceModule);
 
         IApplication CreateDeviceApplication(LXDApplication lxdApplication);
+
+        IUnidentifiedDevice CreateUnidentifiedDevice();
     }
 }

@@ -37,7 +37,9 @@ namespace Lanrovel.Services.ProjectManager
 
         void SetIsModified(IProjectElement projectElement, IDataElement dataElement);
 
-        void ResetIsModified(IProjectElement projectElement);
+        void ResetIsModified(IProjectElement projectElement, bool recursive);
+
+        T GetElementByName<T>(IProjectElement parent, string name) where T : class, IProjectElement;
 
         event EventHandler<ProjectElementEventArgs> ProjectElementAdded;
 

@@ -20,7 +20,11 @@ namespace Lanrovel.Model.Licenses
 
         OnlineDemo = Base,
 
-        Standard = Advanced
+        Standard = Advanced,
+
+        // The offline frame's name for the level that opens several device files at once, the level
+        // that lifts the device limit.
+        ConfigCreation = Advanced
     }
 
     public enum LicenseType

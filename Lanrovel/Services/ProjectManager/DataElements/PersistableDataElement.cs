@@ -23,11 +23,15 @@ namespace Lanrovel.Services.ProjectManager.DataElements
         }
 
         /// <summary>
-        /// Marks the data as changed.
+        /// Marks the data, and its project element in the project, as changed.
         /// </summary>
-        protected void SetIsModified()
+        public void SetIsModified()
         {
             this.IsModified = true;
+            if (this.ProjectElement != null)
+            {
+                Lanrovel.Engineering.SystemManager.GetService<IProjectManager>().SetIsModified(this.ProjectElement, this);
+            }
         }
     }
 }
