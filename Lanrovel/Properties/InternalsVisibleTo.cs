@@ -19,3 +19,6 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PackageManager")]
 [assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.ParameterSetTransfer")]
 [assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.Engineering")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.Information")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.RemoteMaintenance")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.Device9300.FunctionExtension")]

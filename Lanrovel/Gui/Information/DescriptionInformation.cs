@@ -3,6 +3,7 @@ namespace Lanrovel.Gui.Information
     using System.Collections.Generic;
     using Lanrovel.Engineering;
     using Lanrovel.Model.Device;
+    using Lanrovel.Model.ProjectManager;
 
     /// <summary>
     /// The warnings about a device's description, as its add-in's
@@ -19,6 +20,15 @@ namespace Lanrovel.Gui.Information
         public static bool HasDescriptionWarnings(IDevice device)
         {
             return GetDescriptionWarnings(device).Count > 0;
+        }
+
+        /// <summary>
+        /// Gets the warnings the description-status extensions give for a device that was found but not identified.
+        /// </summary>
+        public static ICollection<IWarningSection> GetWarnings(IUnidentifiedDevice unidentifiedDevice)
+        {
+            var extension = SystemManager.FunctionStrategyManager?.GetFunctionStrategy<IDeviceDescriptionStatusExtension>(unidentifiedDevice);
+            return extension?.WarningSections ?? new List<IWarningSection>();
         }
     }
 }
