@@ -14,17 +14,14 @@ namespace Lanrovel.Gui.MotorAndEncoder
 
     using Model.Device;
     using Model.Encoder;
-    using Model.FeedbackSystem;
     using Model.Motor;
     using Model.Parameter;
 
     using Services.Device;
     using Services.Encoder;
-    using Services.FeedbackSystem;
     using Services.Motor;
     using Services.Parameter;
 
-    using XmlDocument;
 
     /// <summary>
     /// Define the motor commissioning wizard with preset values.

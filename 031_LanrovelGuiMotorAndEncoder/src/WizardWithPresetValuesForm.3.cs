@@ -902,6 +902,8 @@ namespace Lanrovel.Gui.MotorAndEncoder
         dgvPlantParameters.Size = new Size(dgvPlantParameters.Width, panelOperationZeroLoadParameter.Height - dgvPlantParameters.Top - 4);
       }
 
+      // The check boxes above were ticked before their grids and values were filled in.
+      RefreshNextButtonOnPresetValuesPanel();
       panelStepPresetValues.Visible = true;
     }
 

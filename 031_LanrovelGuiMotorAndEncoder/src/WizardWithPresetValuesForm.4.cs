@@ -198,7 +198,7 @@ namespace Lanrovel.Gui.MotorAndEncoder {
 		private void bgwFinish_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
 			// The step counts as failed if any write in this step reported an error, while the
 			// final message below looks at errors from every step of the wizard.
-			wizardReport.FinishStep(wizardReport.RecentStepErrorsCount == 0 ? WizardReportResult.Successful : WizardReportResult.Error);
+			wizardReport.FinishStep(wizardReport.RecentStepErrorsCount == 0 ? WizardReportResult.Finished : WizardReportResult.AbortedAfterErrors);
 			panelCompleted.Visible = true;
 			if (wizardReport.OverallErrorsCount == 0) {
 				pbxCompleted.Image = CommonResources.ImageInfo;

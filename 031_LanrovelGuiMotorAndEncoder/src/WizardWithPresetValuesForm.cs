@@ -14,7 +14,6 @@ namespace Lanrovel.Gui.MotorAndEncoder
     using Lanrovel.Engineering.ComponentModel;
     using Lanrovel.Engineering.OEMManagement;
     using Lanrovel.Gui.Common;
-    using Lanrovel.Gui.Common.Help;
     using Lanrovel.Model.Device;
     using Lanrovel.Model.Encoder;
     using Lanrovel.Model.Motor;

@@ -7,6 +7,9 @@ namespace Lanrovel.Model.Encoder
     {
         NoFeedback,
         Resolver,
-        Encoder
+        Encoder,
+
+        /// <summary>The name the preset-values wizard uses for no feedback.</summary>
+        None = NoFeedback
     }
 }

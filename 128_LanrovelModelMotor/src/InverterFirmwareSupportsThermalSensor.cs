@@ -23,6 +23,9 @@ namespace Lanrovel.Model.Motor
         /// <summary>
         /// Represents the case that it's unknown if the inverter supports the thermal sensor.
         /// </summary>
-        Unknown
+        Unknown,
+
+        /// <summary>The name the preset-values wizard uses: the inverter has no predefined characteristic for the sensor.</summary>
+        NoSpecificCharacteristic = False
     }
 }

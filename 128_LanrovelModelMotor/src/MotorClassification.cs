@@ -18,6 +18,9 @@ namespace Lanrovel.Model.Motor
         /// <summary>
         /// Represents the case that the user has selected a user motor.
         /// </summary>
-        UserMotor = 2
+        UserMotor = 2,
+
+        /// <summary>The name the preset-values wizard uses for a Lanrovel motor.</summary>
+        Lanrovel = LanrovelMotor
     }
 }

@@ -60,5 +60,8 @@ namespace Lanrovel.Model.Motor
         Kty84_130 = Kty84130,
 
         Pt1000And2Ptc = Pt1000And2XPtc,
+
+        /// <summary>The name the preset-values wizard uses for a sensor the tools do not know.</summary>
+        Unknown = UndefinedSensor,
     }
 }

@@ -473,7 +473,15 @@ namespace Lanrovel.Model.Motor
             /// <summary>
             /// Represents the option that the thermal sensor characteristic is changed to a specific approximated linear characteristic.
             /// </summary>
-            Specific = 6
+            Specific = 6,
+
+            /// <summary>
+            /// Represents the option that the PT1000+2xPTC sensor is evaluated through its 2xPTC part only.
+            /// </summary>
+            Type2xPtc = 7,
+
+            /// <summary>The preset-values wizard's name for the approximated PT1000 characteristic.</summary>
+            Pt1000Approximated = Specific
         }
         #endregion
     }

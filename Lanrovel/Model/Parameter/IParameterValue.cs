@@ -19,7 +19,7 @@ namespace Lanrovel.Model.Parameter
 
         bool IsVerified { get; }
 
-        string GetFormattedValueText(NumberFormat numberFormat);
+        string GetFormattedValueText(NumberFormat numberFormat = NumberFormat.Default);
 
         string GetFormattedDeviceValueText(NumberFormat numberFormat);
 
