@@ -27,6 +27,7 @@ using Xceed.SSH.Core;
 using Xceed.SSH.Protocols;
 using Lanrovel.Services.Configuration;
 using Lanrovel.Services.Licenses;
+using OEMManagement = Lanrovel.Engineering.OEMManagement;
 
 namespace Lanrovel.OSLoader
 {

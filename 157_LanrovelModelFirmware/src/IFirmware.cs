@@ -179,6 +179,20 @@ namespace Lanrovel.Model.Firmware
         User,
         AuthenticateObject,
         AdditionalData,
+
+        /// <summary>The password a connection logged on with, for later connections.</summary>
+        Password,
+
+        /// <summary>The key file a connection logged on with.</summary>
+        KeyFile,
+
+        /// <summary>The configuration data handed to the device with the firmware.</summary>
+        ConfigurationDataStream,
+
+        /// <summary>The names the OS loader's strategies use for the address and the user.</summary>
+        LastIpAddress = Address,
+        GatewayIpAddressOrPort = Address,
+        UserName = User,
     };
 
     /// <summary>
@@ -817,6 +831,21 @@ namespace Lanrovel.Model.Firmware
         /// </summary>
         None = 0,
         #endregion
+
+        /// <summary>The names the OS loader's strategies use for the errors above.</summary>
+        ConnectionNotPossible = EConnectingFtp,
+        FileTransferFailStatus = EFtpLoadFile,
+        DownloadFaildInternalProgrammingToStart = EStartInternalProgramming,
+        DownloadFaildInternalProgramming = EReadInternalProgrammingStatus,
+        InternalProgrammingRun = EReadInternalProcessStatus,
+        UnexpectedIpDownloadChainResult = EInvalidValueFromCommandCode,
+
+        /// <summary>
+        /// Steps of the device's internal programming, logged as they start (not errors).
+        /// </summary>
+        CheckTransmissionStatus = 1,
+        ResetDeviceStatus = 2,
+        ActivateConfigurationStatus = 3,
     }
 
     /// <summary>
@@ -1180,7 +1209,12 @@ namespace Lanrovel.Model.Firmware
         /// <summary>
         /// Secure ftp is used to transfer a file
         /// </summary>
-        Sftp = 2
+        Sftp = 2,
+
+        /// <summary>The names the controller download uses: FTP over the socket, SFTP through a file session.</summary>
+        DataTransferNoConnect = None,
+        DataTransferSocket = Ftp,
+        DataTransferFile = Sftp,
     };
 
     /// <summary>

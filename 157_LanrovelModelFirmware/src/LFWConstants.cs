@@ -82,6 +82,9 @@ namespace Lanrovel.Model.Firmware
         /// </summary>
         Info = 0x10,
 
+        /// <summary>The name the OS loader's strategies use for <see cref="Info"/>.</summary>
+        Information16 = Info,
+
         /// <summary>
         /// value = 0x20
         /// </summary>
@@ -110,7 +113,11 @@ namespace Lanrovel.Model.Firmware
         /// <summary>
         /// Private Key depending on the public key deposited and stored at the server
         /// </summary>
-        PrivateKeyPassphrase
+        PrivateKeyPassphrase,
+
+        /// <summary>The OS loader's names for the two above.</summary>
+        PlainPassword = UserPassword,
+        PrivateKey = PrivateKeyPassphrase
     }
 
 }

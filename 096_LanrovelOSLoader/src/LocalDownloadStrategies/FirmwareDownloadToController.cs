@@ -8,7 +8,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Model.Firmware;
 using Lanrovel.Strategies.Firmware;
 using Xceed.SSH.Client;
-using CommunicationHelper = Lanrovel.OSLoader.LocalDownloadStrategies.CommunicationHelper;
+using CommunicationHelper = Lanrovel.OSLoader.CommunicationHelper;
 
 namespace Lanrovel.OSLoader.LocalDownloadStrategies
 {

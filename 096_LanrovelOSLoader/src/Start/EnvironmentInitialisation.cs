@@ -1,0 +1,73 @@
+namespace Lanrovel.OSLoader
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+
+    using Lanrovel.Engineering;
+
+    /// <summary>
+    /// The OS loader's environment: the program's switches (/log:file, /debug, /nocodecheck), its
+    /// log file and the component framework with the implementations next to the program.
+    /// </summary>
+    internal static class EnvironmentInitialisation
+    {
+        /// <summary>
+        /// The log the download strategies and helpers write to; without /log it writes nothing.
+        /// </summary>
+        internal static OldStyleLogFile LogFile { get; private set; } = new OldStyleLogFile(null, false);
+
+        /// <summary>
+        /// Skips the checks of the device's codes before a download (/nocodecheck).
+        /// </summary>
+        internal static bool DisableCodeBasedChecks { get; private set; }
+
+        /// <summary>
+        /// Reads the switches, starts the log and the component framework, and gives the other
+        /// arguments in their order.
+        /// </summary>
+        internal static IList<string> Initialise(IEnumerable<string> args)
+        {
+            string logFilePath = null;
+            var debugMessages = false;
+            var arguments = new List<string>();
+            foreach (var argument in args)
+            {
+                if (argument.StartsWith("/log:", StringComparison.OrdinalIgnoreCase))
+                {
+                    logFilePath = Path.GetFullPath(argument.Substring(5));
+                }
+                else if (string.Equals(argument, "/debug", StringComparison.OrdinalIgnoreCase))
+                {
+                    debugMessages = true;
+                }
+                else if (string.Equals(argument, "/nocodecheck", StringComparison.OrdinalIgnoreCase))
+                {
+                    DisableCodeBasedChecks = true;
+                }
+                else
+                {
+                    arguments.Add(argument);
+                }
+            }
+
+            LogFile = new OldStyleLogFile(logFilePath, debugMessages);
+            if (!SystemManager.IsInitialized)
+            {
+                SystemManager.Initialize(null);
+                SystemManager.LoadImplementations(AppDomain.CurrentDomain.BaseDirectory, exception => LogFile.WriteLogLineInternalError(0, exception.Message, 0));
+                try
+                {
+                    SystemManager.Startup();
+                }
+                catch (Exception exception)
+                {
+                    // A component of the main program that the loader does not use may not start here.
+                    LogFile.WriteLogLineInternalError(0, exception.Message, 0);
+                }
+            }
+
+            return arguments;
+        }
+    }
+}
