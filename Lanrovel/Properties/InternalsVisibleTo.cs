@@ -23,3 +23,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.Information")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.RemoteMaintenance")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.Device9300.FunctionExtension")]
+[assembly: InternalsVisibleTo("OSLoader")]
