@@ -19,5 +19,6 @@ namespace Lanrovel.Model.Device
         Invalid = 6,
         Operational = 7,
         NoDevice = 8,
+        Undefined = Unknown,
     }
 }

@@ -9,6 +9,11 @@ namespace Lanrovel.Model.Device
         /// HasError is derived from errorInstance alone, so a non-null error always sets it true,
         /// whatever Result holds.
         /// </summary>
+        public ApplicationStateResult(ApplicationState result)
+            : this(result, null)
+        {
+        }
+
         public ApplicationStateResult(ApplicationState result, object errorInstance)
         {
             this.Result = result;

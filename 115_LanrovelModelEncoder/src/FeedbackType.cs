@@ -7,6 +7,10 @@ namespace Lanrovel.Model.Encoder
     {
         NoFeedback,
         Resolver,
-        Encoder
+        Encoder,
+        None = NoFeedback,
+        SensorlessControl = NoFeedback,
+        EncoderX8 = Encoder,
+        SinCos
     }
 }

@@ -2,7 +2,6 @@ namespace Lanrovel.Engineering.StrategyLibrary
 {
     using System;
     using System.Collections.Generic;
-    using System.Collections.ObjectModel;
     using System.Globalization;
     using System.Linq;
     using Lanrovel.Model.Device;

@@ -1,7 +1,6 @@
 namespace Lanrovel.Engineering.StrategyLibrary
 {
   using System.Collections.Generic;
-  using System.Collections.ObjectModel;
   using System.Globalization;
   using System.Text.RegularExpressions;
   using System;

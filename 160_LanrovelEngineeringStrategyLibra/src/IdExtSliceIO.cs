@@ -7,7 +7,6 @@ using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Strategies.Device;
-using Lanrovel.Strategies.UserMenus;
 
 namespace Lanrovel.Engineering.StrategyLibrary
 {

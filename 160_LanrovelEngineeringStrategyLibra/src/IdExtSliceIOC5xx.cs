@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Lanrovel.Engineering.Device;
-using Lanrovel.Engineering.Deviceprofile.Platform;
-using Lanrovel.Engineering.ErrorTexts;
-using Lanrovel.Engineering.Parameter;
 using Lanrovel.Model.Device;
 
 namespace Lanrovel.Engineering.StrategyLibrary

@@ -24,7 +24,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
     /// </summary>
     /// <value>The LXD description manager.</value>
     [Dependency]
-    public ILxdDescriptionManager LxdDescriptionManager { get; set; }
+    public Services.Device.ILxdDescriptionManager LxdDescriptionManager { get; set; }
 
     #region IOpticalTracking Members
 

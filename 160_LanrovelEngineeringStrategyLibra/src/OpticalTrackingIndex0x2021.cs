@@ -16,7 +16,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
    /// </summary>
    [StrategyComponent]
    [System.CLSCompliant(false)]
-   public class OpticalTrackingIndex0x2021:IOpticalTracking
+   public class OpticalTrackingIndex0x2021:Strategies.Device.IOpticalTracking
    {
       #region Member Variables...
       #endregion Member Variables...

@@ -2,12 +2,9 @@ namespace Lanrovel.Engineering.StrategyLibrary
 {
     using System;
     using System.Collections.Generic;
-    using IndexMeasurementDataHandler;
     using Unity;
     using Model.Device;
-    using Model.ErrorTexts;
     using Model.Motor;
-    using Model.VersionInfo;
     using Services.Device;
     using Services.ErrorTexts;
     using Services.Parameter;

@@ -1,3 +1,4 @@
+using Lanrovel.Engineering;
 using Lanrovel.Engineering.StrategyLibrary;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;

@@ -92,7 +92,7 @@ namespace Lanrovel.Tests.Device
         /// The shipped simulated drive's main document, changed by the test and made a description
         /// through the program's LXD description manager.
         /// </summary>
-        private static IDeviceDescription Description(string encodedType, params string[] strategies)
+        internal static IDeviceDescription Description(string encodedType, params string[] strategies)
         {
             var ldp = new LDP();
             ldp.Open(Path.Combine(Folder, "LDP", "SimulatedDrive.ldp"), FileAccess.Read);

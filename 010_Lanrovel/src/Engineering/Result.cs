@@ -28,6 +28,11 @@ namespace Lanrovel.Engineering
     /// </summary>
     public class Result<TSource, TResult> : ContextualOperationResult<TSource, TResult>, IResult<TSource, TResult>
     {
+        public Result(TSource source)
+            : this(source, default(TResult))
+        {
+        }
+
         public Result(TSource source, TResult resultObject)
             : this(source, resultObject, null)
         {

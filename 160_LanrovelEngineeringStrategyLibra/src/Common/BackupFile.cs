@@ -2,8 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.IO;
-using Lanrovel.Deliveries.Compatibility;
-using Lanrovel.Engineering.Resources;
 using Lanrovel.Engineering.StrategyLibrary.Common;
 using Lanrovel.Model.ApplicationData;
 using Lanrovel.Model.Device;

@@ -27,7 +27,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.DeviceName
       get { return (GetDeviceNameParameter() != null); }
     }
 
-    public SystemFacade.IResult<IDevice, string> ReadDeviceName(ParameterValueDataSource? dataSource)
+    public IResult<IDevice, string> ReadDeviceName(ParameterValueDataSource? dataSource)
     {
       IParameter parameter = GetDeviceNameParameter();
       if (parameter == null)
@@ -56,7 +56,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.DeviceName
       return new Result<IDevice, string>(Device, r.ParameterValue.Value as string, r.Error);
     }
 
-    public SystemFacade.IResult<IDevice, bool> WriteDeviceName(string deviceName)
+    public IResult<IDevice, bool> WriteDeviceName(string deviceName)
     {
       IParameter parameter = GetDeviceNameParameter();
       if (parameter == null)

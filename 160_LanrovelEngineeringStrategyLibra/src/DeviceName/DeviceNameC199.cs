@@ -3,7 +3,6 @@ using Unity;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Model.Device;
-using Lanrovel.Engineering.StrategyLibrary.ParameterManager;
 
 namespace Lanrovel.Engineering.StrategyLibrary.DeviceName
 {

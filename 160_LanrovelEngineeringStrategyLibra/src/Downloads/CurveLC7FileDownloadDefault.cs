@@ -1,4 +1,3 @@
-using Lanrovel.Engineering.StrategyLibrary.Device;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Strategies.CurveLC7FileTransfer;

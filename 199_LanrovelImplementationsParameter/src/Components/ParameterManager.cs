@@ -300,6 +300,14 @@ namespace Lanrovel.Implementations.Parameter.Components
             return new ParameterValue(parameter, parameterValue, targetValue);
         }
 
+        /// <summary>
+        /// Parses a text in the program's regional settings.
+        /// </summary>
+        public IParseResult Parse(IParameter parameter, string text)
+        {
+            return this.Parse(parameter, text, CultureSettings.RegionalSettings);
+        }
+
         public IParseResult Parse(IParameter parameter, string text, IFormatProvider formatProvider)
         {
             if (parameter == null)

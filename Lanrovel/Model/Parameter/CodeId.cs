@@ -7,6 +7,11 @@ namespace Lanrovel.Model.Parameter
     /// </summary>
     public class CodeId : ParameterId
     {
+        public CodeId(int code)
+            : this(code, 0)
+        {
+        }
+
         public CodeId(int code, int subCode)
         {
             this.Code = code;

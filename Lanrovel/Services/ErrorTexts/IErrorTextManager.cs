@@ -10,6 +10,10 @@ namespace Lanrovel.Services.ErrorTexts
     {
         uint ErrorClassOpc { get; }
 
+        uint ErrorClassDevice { get; }
+
         object GetErrorObject(uint errorClass, uint errorCode);
+
+        string GetErrorText(uint errorClass, uint errorCode);
     }
 }

@@ -14,6 +14,8 @@ namespace Lanrovel.Services.Packages
     {
         IEnumerable<IPackageManifest> PackageManifests { get; }
 
+        IPackageManifest AddPackage(FileInfo packageFile);
+
         IEnumerable<FileInfo> GetPackageModuleFiles(IPackageManifest packageManifest, Predicate<IPackageModule> moduleFilter);
     }
 }

@@ -22,6 +22,8 @@ namespace Lanrovel.Services.Parameter
 
         IParameterValue CreateParameterValue(IParameter parameter, object parameterValue, object targetValue);
 
+        IParseResult Parse(IParameter parameter, string text);
+
         IParseResult Parse(IParameter parameter, string text, IFormatProvider formatProvider);
 
         IDeviceModule GetDeviceModule(IParameter parameter);

@@ -1,4 +1,3 @@
-using Lanrovel.Engineering;
 using System;
 using Lanrovel.Engineering.Infrastructure.ProgressNotification;
 using Lanrovel.Model.Device;
@@ -6,9 +5,9 @@ using Lanrovel.Model.Device;
 namespace Lanrovel.Strategies.Device
 {
     /// <summary>
-    /// Refines a matching device description by what the online device reports.
+    /// Refines a matching device description by what the online device reports; the
+    /// identification asks its identification strategy for it, so it is no strategy of its own.
     /// </summary>
-    [Strategy]
     public interface IIdentificationWithRefinement
     {
         IDeviceDescription RefineDeviceDescription(IDeviceDescription deviceDescription, IProgress<Percentage> progress);

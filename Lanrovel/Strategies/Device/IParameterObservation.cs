@@ -8,7 +8,7 @@ namespace Lanrovel.Strategies.Device
     /// Names the parameters that tell a device's online state and handles their changes.
     /// </summary>
     [Strategy]
-    public interface IParameterObservation
+    public interface IParameterObservation : IDeviceStrategy
     {
         ICollection<ParameterId> ParametersToObserve { get; }
         void NotifyObservedValueChanged(ParameterId parameterId, IParameterValue parameterValue);

@@ -1,0 +1,203 @@
+using System;
+using System.Linq;
+using DorsaVo;
+using Lanrovel.Engineering;
+using Lanrovel.Engineering.StrategyLibrary;
+using Lanrovel.Engineering.StrategyLibrary.DeviceName;
+using Lanrovel.Engineering.StrategyLibrary.Logbook;
+using Lanrovel.Model.Communication;
+using Lanrovel.Model.Device;
+using Lanrovel.Model.Encoder;
+using Lanrovel.Model.Parameter;
+using Lanrovel.Services.Communication;
+using Lanrovel.Services.ConnectionManager;
+using Lanrovel.Services.Device;
+using Lanrovel.Services.Encoder;
+using Lanrovel.Services.Parameter;
+using Lanrovel.Strategies.Device;
+using Lanrovel.Strategies.ServiceDataUpload;
+using Lanrovel.SystemFacade.Communication;
+using Lanrovel.Tests.Communication;
+using Lanrovel.Tests.Device;
+using Xunit;
+using IApplicationState = Lanrovel.Services.Device.IApplicationState;
+using IIdentification = Lanrovel.Strategies.Device.IIdentification;
+using IOpticalTracking = Lanrovel.Services.Device.IOpticalTracking;
+
+namespace Lanrovel.Tests.Strategies
+{
+    /// <summary>
+    /// The engineering library's strategies as the program resolves them for a device whose
+    /// description names them, run against the simulated drive.
+    /// </summary>
+    [Collection("SystemManager")]
+    public class EngineeringStrategyJobsTests
+    {
+        private readonly IDeviceStrategyManager strategyManager = SystemManager.GetService<IDeviceStrategyManager>();
+        private readonly IChannel channel;
+
+        public EngineeringStrategyJobsTests()
+        {
+            LogbookStrategyTests.RegisterStrategyLibraries();
+            // The shipped drive is described, and the simulation has found it, before the tests'
+            // own descriptions of it are made.
+            Parameters.SimulatedDrive.Create();
+            this.channel = ProgramDevice.OpenChannel();
+        }
+
+        private static IDevice Device(params string[] strategies)
+        {
+            return SystemManager.GetService<IDeviceManager>().CreateDevice(DeviceServicesTests.Description("SIMDRV", strategies));
+        }
+
+        /// <summary>The device connected to the simulated drive, as the connection manager joins them.</summary>
+        private IDevice Online(IDevice device)
+        {
+            SystemManager.GetService<IConnectionManager>().Connect(device, SystemManager.GetService<ICommunication>().CreateConnection(this.channel, "Device 1").ResultObject);
+            return device;
+        }
+
+        [Fact]
+        public void TheDeviceNameIsReadAndWrittenInCode13()
+        {
+            var deviceManager = SystemManager.GetService<IDeviceManager>();
+            var device = Device("IDeviceName:DeviceNameC13");
+
+            Assert.True(deviceManager.SupportsDeviceName(device));
+            Assert.Equal("Drive", deviceManager.GetDeviceName(device));
+            Assert.True(deviceManager.SetDeviceName(device, "Axis 1"));
+            var strategy = this.strategyManager.GetStrategy<IDeviceName>(device);
+            Assert.IsType<DeviceNameC13>(strategy);
+            Assert.Equal("Axis 1", strategy.ReadDeviceName(ParameterValueDataSource.OfflineOnly).ResultObject);
+            Assert.Equal(new CodeId(13, 0), strategy.GetDeviceNameParameter().Id);
+        }
+
+        [Fact]
+        public void OpticalTrackingIsOfferedWhereCode2SelectsIt()
+        {
+            var description = DeviceServicesTests.Description("SIMDRV", "IOpticalTracking:OpticalTrackingC2Sub0");
+            var code2 = new LXDCode(SystemManager.GetService<ILxdDescriptionManager>().GetLxd(description).Device.CodeList) { Number = 2 };
+            new LXDSelectText(new LXDSelectList(code2)) { Value = "27" };
+            var device = Online(SystemManager.GetService<IDeviceManager>().CreateDevice(description));
+            var opticalTracking = SystemManager.GetService<IOpticalTracking>();
+
+            Assert.True(opticalTracking.HasOpticalTracking(device));
+            // The track time (C182) and the start command (27 in C2) are written to the drive.
+            Assert.Null(opticalTracking.StartOpticalTracking(device, 10));
+            Assert.False(opticalTracking.HasOpticalTracking(Online(Device())));
+        }
+
+        [Fact]
+        public void ThePlcStateObservationTellsTheApplicationStateFromCode620()
+        {
+            var device = Device("IParameterObservation:PlcStateObservation");
+            var observation = this.strategyManager.GetStrategy<IParameterObservation>(device);
+            ApplicationStateEventArgs changed = null;
+            SystemManager.GetService<IApplicationState>().ApplicationStateChanged += (s, e) => changed = e.Device == device ? e : changed;
+            var parameterManager = SystemManager.GetService<IParameterManager>();
+            var text = parameterManager.CreateParameterValue(parameterManager.GetParameter(device, new CodeId(13, 0)), "PLC_STATE_STOP");
+
+            Assert.Equal(new ParameterId[] { new CodeId(620) }, observation.ParametersToObserve.ToArray());
+            observation.NotifyObservedValueChanged(new CodeId(620), text);
+            Assert.Equal(ApplicationState.Stopped, changed.ApplicationState);
+            observation.NotifyObservedValueChanged(new CodeId(620), parameterManager.CreateParameterValue(text.Parameter, "?"));
+            Assert.Equal(ApplicationState.Undefined, changed.ApplicationState);
+        }
+
+        [Fact]
+        public void TheParameterLogbookHasEightSlotsWithTheQuantitiesTheDeviceCounts()
+        {
+            // Created by its name, as the shipped drive's description names the 8400 reader.
+            var strategy = (LogbookReaderParameters)SystemManager.GetStrategy<ILogbookStrategy>("LogbookReaderParameters");
+            strategy.Device = Online(Device());
+            var observer = new LogbookObserver();
+
+            var logbook = strategy.Read(observer);
+
+            Assert.Equal(8, logbook.Items.Count);
+            Assert.Equal(new[] { "", "", "3" }, logbook.Items[0].Values);
+            // A slot the device does not answer counts nothing.
+            Assert.Equal("0", logbook.Items[7].Values[2]);
+            Assert.Equal(8, observer.Items.Count);
+        }
+
+        [Fact]
+        public void AnI900IsIdentifiedByItsProductCodeAndVersionInObject1018()
+        {
+            var description = DeviceServicesTests.Description("1030#000001#02", "IIdentification:IdDevI900");
+            // Created by its name, as the shipped drive's description names its own identification.
+            var strategy = (IdDevI900)SystemManager.GetStrategy<IIdentification>("IdDevI900");
+            // The device's identity object as an i900 reports it: product code 0x10300402, version 1.0.
+            strategy.OnlineIdentification = new IdentityObject(0x10300402, 0x10000);
+
+            Assert.True(strategy.IsCompatible(description));
+            Assert.Equal(new Version(1, 0, 0, 0), strategy.ReadSoftwareVersion().ResultObject);
+            // The device's interface word is below 100: firmware that keeps no description package.
+            Assert.Same(description, ((IIdentificationWithRefinement)strategy).RefineDeviceDescription(description, null));
+            // Another product group in the description, or a malformed code, is not this device.
+            Assert.False(strategy.IsCompatible(DeviceServicesTests.Description("1031#000001#02", "IIdentification:IdDevI900")));
+            Assert.False(strategy.IsCompatible(DeviceServicesTests.Description("1030-000001-02", "IIdentification:IdDevI900")));
+        }
+
+        [Fact]
+        public void AnI900TakesOnlyHiperfaceAndSinCosEncoders()
+        {
+            var device = Device("IEncoderCommissioning:EncoderCommissioningI900");
+            var encoders = new Engineering.ReadOnlyCollection<IEncoderDescription>(new IEncoderDescription[] { new Encoder("Hiperface"), new Encoder("TTL"), new Encoder("sincos") });
+
+            var taken = SystemManager.GetService<IFeedbackCommissioningService>().FilterEncoderDescriptions(device, encoders);
+
+            Assert.Equal(new[] { "Hiperface", "sincos" }, taken.Select(e => e.LxdEncoder.GetDataItem("Encoder Interface").Value));
+        }
+
+        /// <summary>The object 0x1018 (identity) of a device, read at identification.</summary>
+        private class IdentityObject : IOnlineIdentification
+        {
+            private readonly uint productCode;
+            private readonly uint revision;
+
+            public IdentityObject(uint productCode, uint revision)
+            {
+                this.productCode = productCode;
+                this.revision = revision;
+            }
+
+            public IResult<ParameterId, uint> ReadUInt(IConnection connection, ParameterId parameterId)
+            {
+                Assert.Equal(0x1018, ((IndexId)parameterId).Index);
+                return new Result<ParameterId, uint>(parameterId, ((IndexId)parameterId).SubIndex == 2 ? this.productCode : this.revision);
+            }
+
+            public IResult<ParameterId, byte> ReadByte(IConnection connection, ParameterId parameterId) => throw new NotSupportedException();
+            public IResult<ParameterId, ushort> ReadUShort(IConnection connection, ParameterId parameterId) => throw new NotSupportedException();
+            public IResult<ParameterId, int> ReadInt(IConnection connection, ParameterId parameterId) => throw new NotSupportedException();
+            public IResult<ParameterId, string> ReadString(IConnection connection, ParameterId parameterId) => throw new NotSupportedException();
+            public IResult<ParameterId, bool> WriteUInt(IConnection connection, ParameterId parameterId, uint value) => throw new NotSupportedException();
+            public IResult<ParameterId, bool> WriteInt(IConnection connection, ParameterId parameterId, int value) => throw new NotSupportedException();
+            public bool ReadFile(IConnection connection, string deviceFileName, System.IO.BinaryWriter writer) => throw new NotSupportedException();
+        }
+
+        /// <summary>An encoder description with the interface its data names.</summary>
+        private class Encoder : IEncoderDescription
+        {
+            public Encoder(string encoderInterface)
+            {
+                this.LxdEncoder = new LXDEncoder(new LXD());
+                var item = new LXDDataItem(this.LxdEncoder);
+                item.AddAttribute("Name", "Encoder Interface");
+                item.AddAttribute("Value", encoderInterface);
+            }
+
+            public LXDEncoder LxdEncoder { get; }
+            public string DescriptionFileName => null;
+            public string EncoderId => null;
+            public LXD Lxd => null;
+            public string EncoderInterface => null;
+            public double SupplyVoltage => 0;
+            public int Increments => 0;
+            public int AbsoluteRevolutions => 0;
+            public int HiperfaceTypeId => 0;
+            public int BootTime => 0;
+        }
+    }
+}
