@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using DorsaVo;
 using Lanrovel.Engineering;
@@ -11,13 +13,17 @@ using Lanrovel.Model.Encoder;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
+using Lanrovel.Services.CurveLC7FileTransfer;
+using Lanrovel.Services.DataTransferManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Encoder;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.ServiceDataUpload;
 using Lanrovel.SystemFacade.Communication;
+using Lanrovel.SystemFacade.Parameter;
 using Lanrovel.Tests.Communication;
+using Lanrovel.Tests.DataTransfer;
 using Lanrovel.Tests.Device;
 using Xunit;
 using IApplicationState = Lanrovel.Services.Device.IApplicationState;
@@ -95,6 +101,7 @@ namespace Lanrovel.Tests.Strategies
             ApplicationStateEventArgs changed = null;
             SystemManager.GetService<IApplicationState>().ApplicationStateChanged += (s, e) => changed = e.Device == device ? e : changed;
             var parameterManager = SystemManager.GetService<IParameterManager>();
+            // The simulated drive has no C620: a string value of its C13 carries the PLC's state text.
             var text = parameterManager.CreateParameterValue(parameterManager.GetParameter(device, new CodeId(13, 0)), "PLC_STATE_STOP");
 
             Assert.Equal(new ParameterId[] { new CodeId(620) }, observation.ParametersToObserve.ToArray());
@@ -148,6 +155,31 @@ namespace Lanrovel.Tests.Strategies
             var taken = SystemManager.GetService<IFeedbackCommissioningService>().FilterEncoderDescriptions(device, encoders);
 
             Assert.Equal(new[] { "Hiperface", "sincos" }, taken.Select(e => e.LxdEncoder.GetDataItem("Encoder Interface").Value));
+        }
+
+        [Fact]
+        public void AnLC7CurveIsDownloadedValueByValueWhenItsIdMatchesTheDevicesCurve()
+        {
+            var device = Online(Device("ICurveLC7FileDownload:CurveLC7FileDownloadDefault"));
+            var download = SystemManager.GetService<ICurveLC7FileDownload>();
+            // The curve id the device holds (C506/1), 1241 values and the checksum.
+            var file = Path.GetTempFileName();
+            File.WriteAllLines(file, new[] { "7" }.Concat(Enumerable.Range(1, 1241).Select(i => i.ToString(CultureInfo.InvariantCulture))).Concat(new[] { "123" }));
+            var transfer = download.GetCurveLC7FileDownloadTransfer(device);
+            download.SetValuesToDownload(transfer, file);
+            var handler = new RecordingHandler();
+            var transferManager = SystemManager.GetService<IDataTransferManager>();
+            var process = transferManager.CreateTransferProcess();
+            transferManager.Add(process, transfer);
+
+            Assert.True(download.HasCurveLC7FileDownload(device));
+            transferManager.Start(process, handler);
+            Assert.True(handler.ProcessFinished.WaitOne(30000));
+            Assert.True(process.Successful);
+            var communication = SystemManager.GetService<IParameterCommunication>();
+            Assert.Equal(1241u, communication.ReadUInt(device, new CodeId(504, 2)).ResultObject);
+            Assert.Equal(123u, communication.ReadUInt(device, new CodeId(509, 0)).ResultObject);
+            File.Delete(file);
         }
 
         /// <summary>The object 0x1018 (identity) of a device, read at identification.</summary>
