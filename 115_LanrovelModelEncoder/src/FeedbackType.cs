@@ -10,6 +10,9 @@ namespace Lanrovel.Model.Encoder
         Encoder,
 
         /// <summary>The name the preset-values wizard uses for no feedback.</summary>
-        None = NoFeedback
+        None = NoFeedback,
+        SensorlessControl = NoFeedback,
+        EncoderX8 = Encoder,
+        SinCos
     }
 }

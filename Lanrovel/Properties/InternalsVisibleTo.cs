@@ -24,3 +24,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.RemoteMaintenance")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.Device9300.FunctionExtension")]
 [assembly: InternalsVisibleTo("OSLoader")]
+[assembly: InternalsVisibleTo("Lanrovel.Engineering.Device.ControllerPlatform.StrategyLibrary")]

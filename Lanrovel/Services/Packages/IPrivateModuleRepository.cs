@@ -14,9 +14,9 @@ namespace Lanrovel.Services.Packages
     {
         IEnumerable<IPackageManifest> PackageManifests { get; }
 
-        IEnumerable<FileInfo> GetPackageModuleFiles(IPackageManifest packageManifest, Predicate<IPackageModule> moduleFilter);
-
         IPackageManifest AddPackage(FileInfo packageFile);
+
+        IEnumerable<FileInfo> GetPackageModuleFiles(IPackageManifest packageManifest, Predicate<IPackageModule> moduleFilter);
 
         bool Contains(IPackageManifest packageManifest);
 
