@@ -1,6 +1,6 @@
 using System;
 using Lanrovel.Engineering;
-using Lanrovel.Gui.EditControls;
+using BitListForm = Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco.BitListForm;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Model.ParameterGuiManager;
 using Lanrovel.Services.ParameterGuiManager;

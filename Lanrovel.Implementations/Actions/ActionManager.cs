@@ -19,6 +19,11 @@ namespace Lanrovel.Implementations.Actions
         private readonly Dictionary<Control, ActionExecutionLevel> controls = new Dictionary<Control, ActionExecutionLevel>();
 
         /// <summary>
+        /// Gets the level the actions run at: the user's, as nothing in the program changes it.
+        /// </summary>
+        public ActionManagerExecutionLevel ExecutionLevel { get; } = ActionManagerExecutionLevel.User;
+
+        /// <summary>
         /// Adds an action under its name; a later action of the same name replaces it.
         /// </summary>
         public void Add(IAction action)

@@ -8,9 +8,12 @@ using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
+using Lanrovel.Model.ParameterGuiManager;
 using Lanrovel.Services.Parameter;
+using Lanrovel.Services.ParameterGuiManager;
 using Lanrovel.Tests.Parameters;
 using Xunit;
+using BitListForm = Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco.BitListForm;
 
 namespace Lanrovel.Tests.Gui
 {
@@ -99,6 +102,34 @@ namespace Lanrovel.Tests.Gui
                 this.manager.Write(this.manager.CreateParameterValue(acceleration, 7.5));
                 Assert.Equal(this.manager.Read(acceleration).ParameterValue.ValueText, dialog.AccelerationControl.ValueText);
                 Assert.False(container.NavigateTo("Unknown"));
+            }
+        }
+
+        /// <summary>
+        /// The parameter GUI manager the program loads hands out the bit-list editor for the
+        /// drive's bit field (C14) and none for other parameters.
+        /// </summary>
+        [Fact]
+        public void BitFieldGetsTheBitListEditorWhichWritesTheTickedBits()
+        {
+            var guiManager = SystemManager.GetService<IParameterGuiManager>();
+            Assert.Null(guiManager.GetParameterEditor(this.manager.GetParameter(this.device, new CodeId(12, 0))));
+
+            var word = this.manager.GetParameter(this.device, new CodeId(14, 0));
+            IParameterEditor editor = guiManager.GetParameterEditor(word);
+            using (var form = Assert.IsType<BitListForm>(editor))
+            {
+                editor.Initialize(word, this.manager.Read(word).ParameterValue);
+                var grid = (DataGridView)form.Controls.Find("grid", true).Single();
+                Assert.Equal(16, grid.Rows.Count);
+                Assert.Equal(new object[] { true, false }, grid.Rows.Cast<DataGridViewRow>().Take(2).Select(row => row.Cells[0].Value));
+                Assert.Equal("Quick stop", grid.Rows[1].Cells[2].Value);
+
+                grid.Rows[1].Cells[0].Value = true;
+                // A button clicks only on a shown form.
+                form.Show();
+                ((Button)form.Controls.Find("buttonApply", false).Single()).PerformClick();
+                Assert.Equal(3, System.Convert.ToInt32(this.manager.Read(word).ParameterValue.Value));
             }
         }
 

@@ -24,7 +24,7 @@ namespace Lanrovel.Tests.Parameters
         public void DeviceParametersAreBuiltFromItsDescription()
         {
             Assert.Same(this.manager, SystemManager.GetService<ICodeParameterManager>());
-            Assert.Equal(new[] { "C11:0", "C12:0", "C13:0" }, this.manager.GetParameters(this.device).Select(p => p.Id.IdString).OrderBy(id => id));
+            Assert.Equal(new[] { "C11:0", "C12:0", "C13:0", "C14:0" }, this.manager.GetParameters(this.device).Select(p => p.Id.IdString).OrderBy(id => id));
 
             var acceleration = ((ICodeParameterManager)this.manager).GetCodeParameter(this.device, 11, 0);
             Assert.Equal("s", acceleration.Unit);
@@ -39,7 +39,7 @@ namespace Lanrovel.Tests.Parameters
             var mode = this.manager.GetParameter(this.device, ParameterId.FromIdString("C12"));
             Assert.Equal(new[] { "Off", "Speed control" }, ((IAllowedValueList)mode.Option).AllowedValues.Values);
             Assert.Equal("Drive", this.manager.GetParameter(this.device, new CodeId(13, 0)).DefaultValue.Value);
-            Assert.Null(this.manager.GetParameter(this.device, new CodeId(14, 0)));
+            Assert.Null(this.manager.GetParameter(this.device, new CodeId(15, 0)));
         }
 
         [Fact]

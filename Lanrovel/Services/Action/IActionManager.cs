@@ -14,6 +14,8 @@ namespace Lanrovel.Services.Action
 
         IActionGroup GetGroup(string name);
 
+        ActionManagerExecutionLevel ExecutionLevel { get; }
+
         /// <summary>
         /// Registers a control that runs actions of the given level itself.
         /// </summary>

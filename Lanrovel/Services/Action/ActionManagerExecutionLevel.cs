@@ -1,0 +1,14 @@
+namespace Lanrovel.Services.Action
+{
+    /// <summary>
+    /// The level the program's actions run at; the value controls let the user edit only at the user's level.
+    /// </summary>
+    public enum ActionManagerExecutionLevel
+    {
+        /// <summary>The user works in the program's windows.</summary>
+        User,
+
+        /// <summary>The same level, as the value edit controls name it.</summary>
+        Gui = User,
+    }
+}
