@@ -28,5 +28,7 @@ namespace Lanrovel.Model.Parameter
         OfflineParameter = OfflineValue,
 
         Cache = OfflineValue,
+
+        OfflineDevice = OfflineValue,
     }
 }
