@@ -23,6 +23,7 @@ namespace   Lanrovel.Model.Configuration
         /// </summary>
         ApplicationUser = 3,
         User = ApplicationUser,
+        LocalMachine = GlobalAllUsers,
         Instance = 4
     }
 }

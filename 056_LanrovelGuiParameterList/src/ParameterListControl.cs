@@ -22,6 +22,8 @@ using Lanrovel.Services.Parameter;
 using Lanrovel.Services.ParameterFileManager;
 using Lanrovel.Services.ParameterGuiManager;
 using Unity;
+using BitListForm = Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco.BitListForm;
+using CellEditControl = Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco.CellEditControl;
 
 namespace Lanrovel.Gui.ParameterList
 {

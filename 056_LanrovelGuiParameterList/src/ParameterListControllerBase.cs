@@ -65,6 +65,24 @@ namespace Lanrovel.Gui.ParameterList
             }
         }
 
+        /// <summary>
+        /// Applies the device's write protection to the grid: a protected device's values are
+        /// read-only, the others as their parameters' write access says.
+        /// </summary>
+        public void RefreshGrid(DataGridView grid, bool isWriteProtected)
+        {
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                var cell = this.GetValueCell(row);
+                if (cell != null && row.Tag is IParameter parameter)
+                {
+                    cell.ReadOnly = isWriteProtected || !parameter.Attributes.HasWriteAccess();
+                }
+
+                this.RefreshRow(row);
+            }
+        }
+
         public IParameterValue GetParameterValue(DataGridViewCell cell)
         {
             return this.GetParameterValue(cell?.OwningRow);

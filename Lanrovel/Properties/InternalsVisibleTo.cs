@@ -17,3 +17,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PackageManager")]
 [assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.ParameterSetTransfer")]
 [assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.Engineering")]
+[assembly: InternalsVisibleTo("Lanrovel.Gui.ParameterList")]

@@ -12,7 +12,7 @@ namespace Lanrovel.Tests.Gui
 {
     /// <summary>
     /// A parameter-list controller fills a grid with the simulated drive's parameters the way the
-    /// list control does, and shows their read and write results.
+    /// list control does, and shows their read and write results and the device's write protection.
     /// </summary>
     [Collection("SystemManager")]
     public class ParameterListTests
@@ -22,7 +22,7 @@ namespace Lanrovel.Tests.Gui
         {
             var manager = SystemManager.GetService<IParameterManager>();
             var parameters = manager.GetParameters(SimulatedDrive.Create()).OrderBy(p => p.Id.IdString).ToList();
-            var controller = new ParListController();
+            var controller = new FavoritesParListController(false);
             using (var grid = new DataGridView { AllowUserToAddRows = false })
             {
                 controller.CreateColumns(grid);
@@ -44,6 +44,13 @@ namespace Lanrovel.Tests.Gui
                 Assert.Same(read, controller.GetParameterResult(acceleration));
                 Assert.Equal(Colors.OfflineValue, cell.Style.BackColor);
                 Assert.Contains("C11:0", controller.GetSearchTexts(parameters[0]));
+
+                // A write-protected device's values are not edited.
+                controller.RefreshGrid(grid, true);
+                Assert.False(controller.IsEditAllowed(cell));
+                Assert.Equal(Colors.OfflineReadOnlyValue, cell.Style.BackColor);
+                controller.RefreshGrid(grid, false);
+                Assert.True(controller.IsEditAllowed(cell));
 
                 var refused = manager.CreateParameterValue(parameters[0], 1000.0);
                 controller.NotifyStartWrite(cell, refused);

@@ -10,5 +10,8 @@ namespace Lanrovel.Services.Action
 
         /// <summary>The same level, as the value edit controls name it.</summary>
         Gui = User,
+
+        /// <summary>The same level, as the parameter list names it (the user edits the project).</summary>
+        Project = User,
     }
 }

@@ -10,6 +10,9 @@ namespace Lanrovel.Services.HelpManager
         DeviceOnly,
         ModuleAndDevice,
 
+        /// <summary>The device's own help file.</summary>
+        Device = DeviceOnly,
+
         /// <summary>A help file of the item's category is enough.</summary>
         Category
     }
