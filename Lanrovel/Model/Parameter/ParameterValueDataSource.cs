@@ -27,7 +27,7 @@ namespace Lanrovel.Model.Parameter
 
         OfflineParameter = OfflineValue,
 
-        Cache = OfflineValue,
+        Cache = ActualValueFromMemory,
 
         OfflineDevice = OfflineValue,
     }
