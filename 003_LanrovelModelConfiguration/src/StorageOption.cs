@@ -46,6 +46,7 @@ namespace   Lanrovel.Model.Configuration
         /// <summary>
         /// The application logic's name for <see cref="GlobalUser"/>: a setting of the local user.
         /// </summary>
-        LocalUserData = GlobalUser
+        LocalUserData = GlobalUser,
+        LocalMachine = GlobalAllUsers
     }
 }

@@ -19,9 +19,9 @@ namespace Lanrovel.Implementations.Actions
         private readonly Dictionary<Control, ActionExecutionLevel> controls = new Dictionary<Control, ActionExecutionLevel>();
 
         /// <summary>
-        /// The program runs interactively: a user answers its questions.
+        /// Gets the level the actions run at: the user's, as nothing in the program changes it.
         /// </summary>
-        public ActionManagerExecutionLevel ExecutionLevel => ActionManagerExecutionLevel.Interactive;
+        public ActionManagerExecutionLevel ExecutionLevel { get; } = ActionManagerExecutionLevel.User;
 
         /// <summary>
         /// Adds an action under its name; a later action of the same name replaces it.

@@ -25,3 +25,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.Device9300.FunctionExtension")]
 [assembly: InternalsVisibleTo("OSLoader")]
 [assembly: InternalsVisibleTo("Lanrovel.Engineering.Device.ControllerPlatform.StrategyLibrary")]
+[assembly: InternalsVisibleTo("Lanrovel.Gui.ParameterList")]

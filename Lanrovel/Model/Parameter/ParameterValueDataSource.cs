@@ -23,6 +23,12 @@ namespace Lanrovel.Model.Parameter
 
         OnlineValue = Device,
 
-        Cache = OfflineValue,
+        OfflineRepository = OfflineValue,
+
+        OfflineParameter = OfflineValue,
+
+        Cache = ActualValueFromMemory,
+
+        OfflineDevice = OfflineValue,
     }
 }

@@ -1,10 +1,20 @@
 namespace Lanrovel.Services.Action
 {
     /// <summary>
-    /// How the program runs its actions: interactively, with a user to ask.
+    /// The level the program's actions run at; the value controls let the user edit only at the user's level.
     /// </summary>
     public enum ActionManagerExecutionLevel
     {
-        Interactive
+        /// <summary>The user works in the program's windows.</summary>
+        User,
+
+        /// <summary>The same level, as the value edit controls name it.</summary>
+        Gui = User,
+
+        /// <summary>The same level, as the parameter list names it (the user edits the project).</summary>
+        Project = User,
+
+        /// <summary>The same level, as the parameter-state manager names it (a user answers the program's questions).</summary>
+        Interactive = User,
     }
 }

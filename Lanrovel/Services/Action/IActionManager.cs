@@ -10,11 +10,11 @@ namespace Lanrovel.Services.Action
     [Service]
     public interface IActionManager
     {
-        ActionManagerExecutionLevel ExecutionLevel { get; }
-
         IAction Get(string name);
 
         IActionGroup GetGroup(string name);
+
+        ActionManagerExecutionLevel ExecutionLevel { get; }
 
         /// <summary>
         /// Registers a control that runs actions of the given level itself.
