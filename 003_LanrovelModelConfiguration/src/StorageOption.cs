@@ -38,6 +38,10 @@ namespace   Lanrovel.Model.Configuration
         /// The connection manager's name for <see cref="ApplicationUser"/>: a value of this program instance.
         /// </summary>
         Instance = ApplicationUser,
+        /// <summary>
+        /// The IoT-gateway page's name for <see cref="GlobalUser"/>: for this user in every program.
+        /// </summary>
+        Global = GlobalUser,
         User = ApplicationUser
     }
 }

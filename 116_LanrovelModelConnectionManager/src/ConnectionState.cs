@@ -14,6 +14,10 @@ namespace Lanrovel.Model.ConnectionManager
         Closed = NotConnected,
         Offline = NotConnected,
         Connected = Ok,
-        Failed = Error
+        Failed = Error,
+        // The IoT-gateway page's names of the offline states: without and with cached values (no
+        // connection of the program reports the cached one).
+        OfflineUncached = NotConnected,
+        OfflineCached = 4
     }
 }

@@ -115,6 +115,7 @@ namespace Lanrovel.Model.Communication
 		Array = 0x2011,
 
 		// The other names the parts give the same types.
+		Unknown = Empty,
 		Boolean = Bool,
 		Integer8 = SByte,
 		Int8 = SByte,

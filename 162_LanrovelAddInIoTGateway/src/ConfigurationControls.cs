@@ -23,6 +23,7 @@ using Lanrovel.IoTGateway.Contracts;
 using Lanrovel.Implementations.IoTGateway;
 using System.Globalization;
 using System.Text.RegularExpressions;
+using ParameterAccess = Lanrovel.Model.Parameter.ParameterAttributes;
 
 namespace Lanrovel.AddIn.IoTGateway
 {
@@ -60,7 +61,7 @@ namespace Lanrovel.AddIn.IoTGateway
 
         public Control AddInControl => this;
 
-        public IAddInControlDescription AddInControlDescription { get; private set; }
+        public IAddInControlDescription AddInControlDescription { get; set; }
 
         public void OnShowAddInControl()
         {

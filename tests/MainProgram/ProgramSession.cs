@@ -25,7 +25,7 @@ namespace Lanrovel.Tests.MainProgram
     /// are not built yet are stood in by mocks and the tests' doubles registered before the start; the program's
     /// own components, loaded afterwards, replace them.
     /// </summary>
-    public class ProgramSession : MarshalByRefObject
+    public partial class ProgramSession : MarshalByRefObject
     {
         private static readonly Lazy<ProgramSession> Instance = new Lazy<ProgramSession>(Create);
 

@@ -32,5 +32,11 @@ namespace Lanrovel.Model.Parameter
         MOTOR_PARAMETER = ReferencedByMotorParameterGroup,
         Read = AccessRead,
         Writable = AccessWrite,
+
+        // The names the IoT-gateway page gives them (as ParameterAccess).
+        ReadAccess = AccessRead,
+        WriteAccess = AccessWrite,
+        RequiresCInhibitBeforeWrite = CinhDependend,
+        PdoMapping = RECIEVE_PDO | SEND_PDO,
     }
 }

@@ -1,0 +1,84 @@
+namespace Lanrovel.Gui.ParameterList
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Windows.Forms;
+    using Lanrovel.Engineering;
+    using Lanrovel.Model.Device;
+    using Lanrovel.Model.Parameter;
+
+    /// <summary>
+    /// A list of a device's parameters (address and name) to select from, one or, with
+    /// <see cref="MultipleSelect"/>, several; with <see cref="ShowButtons"/> it offers Open and Save
+    /// buttons whose clicks it hands on. Written for the build: the part's control is missing.
+    /// </summary>
+    public class ParameterSelectionControl : UserControl
+    {
+        private readonly DataGridView grid = new DataGridView
+        {
+            Dock = DockStyle.Fill,
+            AllowUserToAddRows = false,
+            AllowUserToDeleteRows = false,
+            ReadOnly = true,
+            RowHeadersVisible = false,
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect,
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
+        };
+
+        private readonly FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, Visible = false };
+
+        public ParameterSelectionControl()
+        {
+            grid.Columns.Add("Address", "Address");
+            grid.Columns.Add("Name", "Name");
+            grid.SelectionChanged += (sender, e) => SelectionChanged?.Invoke(this, EventArgs.Empty);
+            var open = new Button { Text = "Open", AutoSize = true };
+            open.Click += (sender, e) => OpenClick?.Invoke(this, EventArgs.Empty);
+            var save = new Button { Text = "Save", AutoSize = true };
+            save.Click += (sender, e) => SaveClick?.Invoke(this, EventArgs.Empty);
+            buttons.Controls.AddRange(new Control[] { open, save });
+            Controls.Add(grid);
+            Controls.Add(buttons);
+        }
+
+        public event EventHandler SelectionChanged;
+
+        public event EventHandler OpenClick;
+
+        public event EventHandler SaveClick;
+
+        public bool MultipleSelect
+        {
+            get { return grid.MultiSelect; }
+            set { grid.MultiSelect = value; }
+        }
+
+        public bool ShowButtons
+        {
+            get { return buttons.Visible; }
+            set { buttons.Visible = value; }
+        }
+
+        /// <summary>
+        /// The selected parameters, in the order of the list.
+        /// </summary>
+        public ReadOnlyCollection<IParameter> SelectedParameters => new ReadOnlyCollection<IParameter>(
+            grid.Rows.Cast<DataGridViewRow>().Where(row => row.Selected).Select(row => (IParameter)row.Tag).ToList());
+
+        /// <summary>
+        /// Lists the given parameters of the device, none selected.
+        /// </summary>
+        public void Initialize(IDevice device, IEnumerable<IParameter> parameters)
+        {
+            grid.Rows.Clear();
+            foreach (var parameter in parameters)
+            {
+                var row = grid.Rows[grid.Rows.Add(parameter.Id.IdString, parameter.DisplayName)];
+                row.Tag = parameter;
+            }
+
+            grid.ClearSelection();
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using System.Linq;
+using System.Windows.Forms;
+using Lanrovel.Implementations.IoTGateway;
+using Lanrovel.IoTGateway.Contracts.ConfigurationModel;
+using Lanrovel.Model.Device;
+using Lanrovel.Tests.Parameters;
+
+namespace Lanrovel.Tests.MainProgram
+{
+    /// <summary>
+    /// The add-ins' tabs of the shipped simulated drive in the main program: the drive is shown as the
+    /// program shows a selected element, and a tab is opened as the user opens it.
+    /// </summary>
+    public partial class ProgramSession
+    {
+        private IDevice simulatedDrive;
+
+        private IDevice SimulatedDrive => simulatedDrive ?? (simulatedDrive = Parameters.SimulatedDrive.Create());
+
+        public string[] ShowSimulatedDriveTabs()
+        {
+            mainForm.ShowAddInTabs(SimulatedDrive);
+            return mainForm.AddInTabs.TabPages.Cast<TabPage>().Select(page => page.Text).ToArray();
+        }
+
+        /// <summary>
+        /// Opens the tab and gives the texts of its tree's nodes, depth first.
+        /// </summary>
+        public string[] OpenTabTree(string tab)
+        {
+            ShowSimulatedDriveTabs();
+            mainForm.AddInTabs.SelectedTab = mainForm.AddInTabs.TabPages.Cast<TabPage>().Single(page => page.Text == tab);
+            var tree = Find<TreeView>(mainForm.AddInTabs.SelectedTab);
+            return tree.Nodes.Cast<TreeNode>().SelectMany(Flatten).Select(node => node.Text).ToArray();
+        }
+
+        /// <summary>
+        /// On the IoT-gateway page: adds a topic with the drive's parameter C11 and sets the client id, saves the configuration
+        /// to the file, clears it and loads the file back; gives whether the edit counted as a change.
+        /// </summary>
+        public bool EditSaveAndLoadIoTConfiguration(string file)
+        {
+            OpenTabTree("IoT gateway");
+            var configuration = IoTConfigurationData.GetInstance(SimulatedDrive).IoTConfiguration;
+            var topic = new GatewayTopicNode { Name = "Drive" };
+            topic.Parameters.Add(new TopicParameterNode { ParameterId = "C11:0", Name = "Speed" });
+            configuration.GetConfig(SimulatedDrive.Id).AddTopic(topic);
+            configuration.GetConfig(SimulatedDrive.Id).ClientId = "Drive1";
+            var modified = configuration.IsModified();
+            configuration.Save(file);
+            configuration.Clear();
+            configuration.Load(file);
+            return modified && !configuration.IsModified();
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> Flatten(TreeNode node) =>
+            new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Flatten));
+
+        private static T Find<T>(Control control) where T : Control =>
+            control as T ?? control.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(found => found != null);
+    }
+}
