@@ -32,7 +32,16 @@ namespace Lanrovel.Model.CustomTabs
         /// Parameter list control type.
         /// </summary>
         [System.ComponentModel.DescriptionAttribute("Parameter list control")]
-        ParameterList
+        ParameterList,
+
+        // The names the layout (193) gives the same elements; the files keep the names above.
+        [System.ComponentModel.DescriptionAttribute("Rich textbox control")]
+        [XmlIgnore]
+        Text = RichTextBox,
+
+        [System.ComponentModel.DescriptionAttribute("Parameter list control")]
+        [XmlIgnore]
+        Grid = ParameterList,
     }
 
     /// <remarks/>

@@ -12,6 +12,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.PropertyPages")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.IoTGateway")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.CustomTabs")]
+[assembly: InternalsVisibleTo("Lanrovel.Implementations.CustomTabs")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.SliceIO.DeviceView")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.SliceIO.ModuleView")]
 [assembly: InternalsVisibleTo("Lanrovel.Implementations.SliceIO.Controls")]

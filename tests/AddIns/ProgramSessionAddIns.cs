@@ -53,6 +53,23 @@ namespace Lanrovel.Tests.MainProgram
             return modified && !configuration.IsModified();
         }
 
+        /// <summary>
+        /// Opens the tab and gives the value its first parameter control shows, once shown.
+        /// </summary>
+        public string OpenTabParameterValue(string tab)
+        {
+            ShowSimulatedDriveTabs();
+            mainForm.AddInTabs.SelectedTab = mainForm.AddInTabs.TabPages.Cast<TabPage>().Single(page => page.Text == tab);
+            var value = Find<TextBox>(Find<Lanrovel.Gui.ParameterToolbox.ParameterControl>(mainForm.AddInTabs.SelectedTab));
+            for (var i = 0; i < 50 && string.IsNullOrEmpty(value.Text); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
+
+            return value.Text;
+        }
+
         private static System.Collections.Generic.IEnumerable<TreeNode> Flatten(TreeNode node) =>
             new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Flatten));
 
