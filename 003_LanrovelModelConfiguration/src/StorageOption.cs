@@ -47,6 +47,10 @@ namespace   Lanrovel.Model.Configuration
         /// The application logic's name for <see cref="GlobalUser"/>: a setting of the local user.
         /// </summary>
         LocalUserData = GlobalUser,
-        LocalMachine = GlobalAllUsers
+        LocalMachine = GlobalAllUsers,
+        /// <summary>
+        /// The IoT-gateway page's name for <see cref="GlobalUser"/>: for this user in every program.
+        /// </summary>
+        Global = GlobalUser
     }
 }

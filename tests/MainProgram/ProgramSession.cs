@@ -25,7 +25,7 @@ namespace Lanrovel.Tests.MainProgram
     /// with its folder as the test output folder and the test add-in in AddIns. The tests' doubles are registered
     /// before the start; the program's own components, loaded afterwards, replace them.
     /// </summary>
-    public class ProgramSession : MarshalByRefObject
+    public partial class ProgramSession : MarshalByRefObject
     {
         private static readonly Lazy<ProgramSession> Instance = new Lazy<ProgramSession>(Create);
 

@@ -34,5 +34,11 @@ namespace Lanrovel.Model.Parameter
         Writable = AccessWrite,
         Online = AccessWrite,
         ReadWrite = AccessRead | AccessWrite,
+
+        // The names the IoT-gateway page gives them (as ParameterAccess).
+        ReadAccess = AccessRead,
+        WriteAccess = AccessWrite,
+        RequiresCInhibitBeforeWrite = CinhDependend,
+        PdoMapping = RECIEVE_PDO | SEND_PDO,
     }
 }
