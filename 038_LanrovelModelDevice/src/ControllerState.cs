@@ -20,5 +20,8 @@ namespace Lanrovel.Model.Device
         Controller = 4,
         Normal = 5,
         ControllerSto = 6,
+        // The manual device control's names.
+        Operational = Enabled,
+        Inoperational = Disabled,
     }
 }

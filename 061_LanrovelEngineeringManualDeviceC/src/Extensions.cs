@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using Lanrovel.Engineering.ManualDeviceControl.Main.Services;
 using Lanrovel.Engineering.ManualDeviceControl.Strategies.Extensions;
-using Lanrovel.Engineering.ManualDeviceControl.StrategyLibrary.DeviceI700;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;

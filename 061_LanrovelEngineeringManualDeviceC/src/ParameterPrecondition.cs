@@ -43,6 +43,19 @@ namespace Lanrovel.Engineering.ManualDeviceControl.StrategyLibrary
         /// The parameter identifier required for checking the condition state
         /// </summary>
         /// <value>The parameter identifier.</value>
+        /// <summary>
+        /// A precondition for all axes (axis -1), shown to the user as the display type says.
+        /// </summary>
+        public ParameterPrecondition(
+            Guid id,
+            PreconditionType pt,
+            Func<ParameterId[], bool> condition,
+            string customDisplayText,
+            DisplayType displayType = DisplayType.Toast,
+            params ParameterId[] parameters) : this(id, pt, condition, customDisplayText, -1, parameters)
+        {
+        }
+
         public ParameterId[] Parameters { get; }
 
         /// <summary>

@@ -26,6 +26,13 @@ namespace Lanrovel.Engineering.ManualDeviceControl.Strategies.Contracts
         /// <summary>
         /// Pid set
         /// </summary>
-        PidSet = 4
+        PidSet = 4,
+
+        // The functions' and strategies' names of the same modes.
+        Frequency = Velocity,
+        SetParameter = Torque,
+        Pid = PidSet,
+        PidCascade = PidSet,
+        IndividualSetting = PidSet
     }
 }

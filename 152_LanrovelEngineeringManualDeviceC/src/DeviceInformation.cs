@@ -13,6 +13,7 @@ namespace Lanrovel.Engineering.ManualDeviceControl.Main.Implementations.Engine
     using Services.EventArguments;
 
     using Lanrovel.Strategies.Device;
+    using FunctionOperationMode = Lanrovel.Engineering.ManualDeviceControl.Main.Services.Contracts.DeviceOperationMode;
 
     using Lanrovel.Services.ApplicationLogic;
 

@@ -19,3 +19,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PackageManager")]
 [assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.ParameterSetTransfer")]
 [assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.Engineering")]
+[assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.ManualDeviceControl")]
+[assembly: InternalsVisibleTo("Lanrovel.Implementations.ManualDeviceControl")]
+[assembly: InternalsVisibleTo("Engineering.MDC.Main.Services")]
+[assembly: InternalsVisibleTo("Lanrovel.Engineering.ManualDeviceControl.Functions")]

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Lanrovel.Engineering.ManualDeviceControl.Strategies.Contracts;
-using Lanrovel.Engineering.Strategies.ManualDeviceControl.StrategyLibrary.ManualControl8400;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;

@@ -202,13 +202,13 @@ namespace Lanrovel.Engineering.ManualDeviceControl.StrategyLibrary.DeviceI500
 
         protected override void StopAction(int axisNumber)
         {
-            Write(ParameterManager.GetParameter(Device, Parameters.P2602_MovementControlWord), 0);
+            Write(ParameterManager.GetParameter(Device, Parameters.P2602_MovementControlWord), (byte)0);
         }
 
         protected override void TakeControlAction(int axisNumber, CancellationToken cancelToken)
         {
             // Stop previous movement
-            Write(ParameterManager.GetParameter(Device, Parameters.P2602_MovementControlWord), 0);
+            Write(ParameterManager.GetParameter(Device, Parameters.P2602_MovementControlWord), (byte)0);
 
             var param = ParameterManager.GetParameter(Device, Parameters.P2602_KeypadControl);
             // Writes the manual fixed setpoint value to keypad control, then waits until the

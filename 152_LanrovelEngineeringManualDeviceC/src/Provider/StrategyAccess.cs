@@ -20,6 +20,7 @@ namespace Lanrovel.Engineering.ManualDeviceControl.Main.Implementations.Engine.P
     using Lanrovel.Strategies.Device;
 
     using Lanrovel.Services.Device;
+    using IControllerState = Lanrovel.Strategies.Device.IControllerState;
 
     /// <summary>
     /// Provides access to the device driver strategies.

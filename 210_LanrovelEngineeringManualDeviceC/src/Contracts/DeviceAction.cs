@@ -11,6 +11,14 @@ namespace Lanrovel.Engineering.ManualDeviceControl.Main.Services.Contracts
 		None = 0,
 		Reset = 1,
 		Enable = 2,
-		Inhibit = 3
+		Inhibit = 3,
+		/// <summary>
+		/// Start the device's application on its own.
+		/// </summary>
+		Autostart = 4,
+		// The engine's names of the same actions.
+		Start = Enable,
+		Stop = Inhibit,
+		ResetFault = Reset
 	}
 }

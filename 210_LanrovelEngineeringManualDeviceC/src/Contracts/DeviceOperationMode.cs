@@ -24,6 +24,20 @@ namespace Lanrovel.Engineering.ManualDeviceControl.Main.Services.Contracts
 		/// <summary>
 		/// Controller is in use and an action is running.
 		/// </summary>
-		Running = 4
+		Running = 4,
+		// The functions' names of the same modes: released (before control is taken), checking the
+		// control conditions, not ready, ready to run (controlling), running.
+		Idle = Off,
+		Closed = Off,
+		Online = Off,
+		Standby = ControlConditionCheck,
+		Scanning = ControlConditionCheck,
+		Undefined = RunningConditionCheck,
+		NotReadyToRun = RunningConditionCheck,
+		Run = ReadyToRun,
+		Controlling = ReadyToRun,
+		DeviceIsReleased = ReadyToRun,
+		Control = Running,
+		MovementIsRunning = Running
 	}
 }

@@ -15,6 +15,11 @@ namespace Lanrovel.Engineering.ManualDeviceControl.Main.Services.Contracts
 		Warning = 1,
 		UnknownError = 2,
 		DeviceError = 3,
-		FatalError = 4
+		FatalError = 4,
+		// The engine's and functions' names of the same types.
+		Information = Info,
+		Error = UnknownError,
+		CommunicationFailure = DeviceError,
+		NotRunnable = FatalError
 	}
 }

@@ -388,7 +388,7 @@ namespace Lanrovel.Engineering.ManualDeviceControl.Main.Services.Movement
 		/// Bypasses the IsBusy setter, so the event always fires and always carries the error, even
 		/// when the busy state does not change.
 		/// </summary>
-		protected void FireErrorAndBusy(Exception ex, bool busy)
+		protected void FireErrorAndBusy(Exception ex, bool busy = false)
 		{
 			isBusy = busy;
 			OperationModeChanged?.Invoke(this, new OperationModeEventArgs(operationMode, isBusy, error: ex));

@@ -182,7 +182,7 @@ namespace Lanrovel.Engineering.ManualDeviceControl.Functions.ConstantSetpoint.Gu
                 double minimum = 0;
                 double maximum = 0;
                 // Borders stay 0 when no function is attached, so the clamp then yields 0.
-                control?.Strategy.GetSetpointBorders(ref minimum, ref maximum);
+                control?.Strategy.GetSetpointBorders(out minimum, out maximum);
                 // Example: borders -50 and 50 with input 70 give 50; input -80 gives -50.
                 double checkedSetpoint = System.Math.Max(minimum, System.Math.Min(value, maximum));
                 control?.SetTargetSetpointValue(checkedSetpoint);
