@@ -23,3 +23,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.Implementations.ManualDeviceControl")]
 [assembly: InternalsVisibleTo("Engineering.MDC.Main.Services")]
 [assembly: InternalsVisibleTo("Lanrovel.Engineering.ManualDeviceControl.Functions")]
+[assembly: InternalsVisibleTo("Lanrovel.Gui.MotionControls")]

@@ -5,6 +5,8 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Lanrovel.Engineering;
+using Lanrovel.Engineering.ManualDeviceControl.Main.Services.Contracts;
+using Lanrovel.Engineering.ManualDeviceControl.Main.Services.EventArguments;
 using Lanrovel.Engineering.ManualDeviceControl.Strategies.Contracts;
 using Lanrovel.Engineering.ManualDeviceControl.Strategies.Contracts.Setpoint;
 using Lanrovel.Engineering.ManualDeviceControl.StrategyLibrary.DeviceI500;
@@ -113,6 +115,23 @@ namespace Lanrovel.Tests.ManualDeviceControl
 
             Assert.Equal(new[] { "Please turn the KEYPAD to AUTO ID mode in order to control the motor." }, failed);
             this.Report(ActiveControlSource, 0);
+        }
+
+        [Fact]
+        public void EngineKeepsOneRecordPerDeviceWithItsAxesAndHandsOnStatusMessages()
+        {
+            var remoteControl = SystemManager.GetService<IRemoteControl>();
+            var information = remoteControl.GetDeviceInformation(this.device);
+
+            Assert.Same(information, remoteControl.GetDeviceInformation(this.device));
+            // The i500's axis detector reports a single axis, which is not listed.
+            Assert.Empty(information.GetAxisData());
+            StatusMessageEventArguments received = null;
+            EventHandler<StatusMessageEventArguments> handler = (sender, e) => received = e;
+            remoteControl.Status += handler;
+            remoteControl.FireStatus(new StatusMessageEventArguments("Device I/O error", null, StatusMessageType.DeviceError));
+            remoteControl.Status -= handler;
+            Assert.Equal("Device I/O error", received.Message);
         }
     }
 }
