@@ -32,3 +32,8 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("OSLoader")]
 [assembly: InternalsVisibleTo("Lanrovel.Engineering.Device.ControllerPlatform.StrategyLibrary")]
 [assembly: InternalsVisibleTo("Lanrovel.Gui.ParameterList")]
+[assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.ManualDeviceControl")]
+[assembly: InternalsVisibleTo("Lanrovel.Implementations.ManualDeviceControl")]
+[assembly: InternalsVisibleTo("Engineering.MDC.Main.Services")]
+[assembly: InternalsVisibleTo("Lanrovel.Engineering.ManualDeviceControl.Functions")]
+[assembly: InternalsVisibleTo("Lanrovel.Gui.MotionControls")]
