@@ -893,6 +893,11 @@ namespace Lanrovel.Oscilloscope2.Tool.i700.Device
       ulong fullTimebase = fixedTimebaseFactor * oscillogram.SampleRate / 10;
       foreach (ulong presetValue in _presetValues)
       {
+        // A new oscillogram has no sample rate yet: it is offered no preset.
+        if (oscillogram.SampleRate == 0)
+        {
+          continue;
+        }
         // Each preset is rounded down to a multiple of SampleRate / 10 by working in tenths. For
         // example, at SampleRate 62500 the preset 5000000 gives 50000000 % 62500 = 0, so 5000000
         // is kept. The preset 100000 stays 100000 but falls below the 2000000 floor and is

@@ -41,6 +41,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model
             { typeof(IVariableSignalSource), typeof(VariableSignalSource) },
             { typeof(IMathSignalSource), typeof(MathSignalSource) },
             { typeof(IScaledVariableSignalSource), typeof(ScaledVariableSignalSource) },
+            { typeof(IScalableVariableSignalSource), typeof(ScaledVariableSignalSource) },
             { typeof(IScaledFunctionBlockVariableSignalSource), typeof(ScaledFunctionBlockVariableSignalSource) },
         };
 

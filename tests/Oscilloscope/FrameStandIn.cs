@@ -16,7 +16,7 @@ namespace Lanrovel.Tests.Oscilloscope
     /// The engineering frame's side of the tool for the tests, until the frame adapters (147) are
     /// in the build: an offline device holding the parameter values written to it (others cannot
     /// be read) and the
-    /// parameters it is given as signal sources, no files; the invariant culture, errors
+    /// parameters it is given as signal sources, and the files it is given; the invariant culture, errors
     /// collected.
     /// </summary>
     internal sealed class FrameStandIn : IAdapterFactory, IFrameEnvironmentAdapter, IDeviceAdapter
@@ -47,11 +47,17 @@ namespace Lanrovel.Tests.Oscilloscope
         /// <summary>The parameters the device's description offers as signal sources.</summary>
         public ISignalSourceCollection Parameters { get; set; }
 
-        public ISignalSourceCollection GetSignalSourceCollection(string name) => Parameters != null && Parameters.Name == name ? Parameters : null;
+        /// <summary>The device's other signal source collections by name.</summary>
+        public Dictionary<string, ISignalSourceCollection> Collections { get; } = new Dictionary<string, ISignalSourceCollection>();
+
+        public ISignalSourceCollection GetSignalSourceCollection(string name) => Parameters != null && Parameters.Name == name ? Parameters : Collections.TryGetValue(name, out var collection) ? collection : null;
         public INumber GetDescriptionPropertyValue(string propertyName) => null;
-        public bool FileExists(string fileName) => false;
-        public uint GetFileSize(string fileName) => 0;
-        public byte[] UploadFile(string fileName) => new byte[0];
+        /// <summary>The device's files by name.</summary>
+        public Dictionary<string, byte[]> Files { get; } = new Dictionary<string, byte[]>();
+
+        public bool FileExists(string fileName) => Files.ContainsKey(fileName);
+        public uint GetFileSize(string fileName) => (uint)UploadFile(fileName).Length;
+        public byte[] UploadFile(string fileName) => Files.TryGetValue(fileName, out var content) ? content : new byte[0];
         public byte[] LoadSymbolFile(string fileName) => null;
         XmlDocument IDeviceAdapter.LoadDescriptionFile(string fileNamePattern) => null;
         public IDeviceIdentificationData DeviceIdentificationData => null;

@@ -321,6 +321,73 @@ namespace Lanrovel.Oscilloscope2.Tool.i500.Device
         }
 
         /// <summary>
+        /// Writes the recording settings as one parameter block, in the sub-indices of 9752 that
+        /// UploadOscillogramData reads them back from: the sample rate as a zero-based multiple of
+        /// MinimumSampleRate (8); the value count split by the delay into the values before and
+        /// after the trigger (5, 6, 7); the trigger (2 condition: -1 for a whole parameter, else
+        /// the mask of its bit; 3 edge code; 4 value; 9 source as index and sub-index; a forced
+        /// trigger as 0, 20, 0); and each channel's parameter as index, sub-index and bit width.
+        /// </summary>
+        public void WriteOscillogramSettings(IOnlineOscillogram oscillogram)
+        {
+            if (oscillogram == null)
+            {
+                return;
+            }
+
+            IIndexAddress Code(int subIndex) => this.toolBase.ModelFactory.CreateAddress<IIndexAddress>(9752, subIndex);
+            uint Packed(IIndexAddress address, uint bits) => (uint)((address.Index & 0xFFFF) << 16) | (uint)((address.SubIndex & 0xFF) << 8) | (bits & 0xFF);
+
+            try
+            {
+                this.DeviceAdapter.IsParameterBlockWritingActive = true;
+                this.DeviceAdapter.WriteParameterValue(Code(8), this.uint32NumberSet.CreateNumber(oscillogram.SampleRate / this.MinimumSampleRate - 1));
+
+                // Inverse of the upload's count (5 + 6 - 7) and delay (7 before, 6 after the
+                // trigger, in percent of the count).
+                var count = oscillogram.ValueCount;
+                var delay = oscillogram.Trigger.Delay;
+                var actualIndex = delay > 0 ? (uint)(delay * count / 100) - 1 : 0u;
+                var lastValue = delay < 0 ? (uint)(-delay * count / 100) - 1 : 0u;
+                this.DeviceAdapter.WriteParameterValue(Code(5), this.uint32NumberSet.CreateNumber(count - lastValue + actualIndex));
+                this.DeviceAdapter.WriteParameterValue(Code(6), this.uint32NumberSet.CreateNumber(lastValue));
+                this.DeviceAdapter.WriteParameterValue(Code(7), this.uint32NumberSet.CreateNumber(actualIndex));
+
+                var trigger = oscillogram.Trigger as ISignalSourceTrigger;
+                var triggerAddress = trigger?.SignalSource?.Address as IIndexAddress;
+                if (triggerAddress != null)
+                {
+                    var bitAddress = triggerAddress as IIndexBitAddress;
+                    var edge = trigger.TriggerEdge == TriggerEdge.Falling ? 1 : trigger.TriggerEdge == TriggerEdge.High ? 2 : trigger.TriggerEdge == TriggerEdge.Low ? 3 : 0;
+                    this.DeviceAdapter.WriteParameterValue(Code(2), this.int32NumberSet.CreateNumber(bitAddress != null && bitAddress.BitIndex > 0 ? 1 << (bitAddress.BitIndex - 1) : -1));
+                    this.DeviceAdapter.WriteParameterValue(Code(3), this.int32NumberSet.CreateNumber(edge));
+                    this.DeviceAdapter.WriteParameterValue(Code(4), this.int32NumberSet.ConvertBinary(trigger.TriggerValue));
+                    this.DeviceAdapter.WriteParameterValue(Code(9), this.int32NumberSet.CreateNumber((int)Packed(triggerAddress, 0)));
+                }
+                else
+                {
+                    this.DeviceAdapter.WriteParameterValue(Code(2), this.int32NumberSet.CreateNumber(0));
+                    this.DeviceAdapter.WriteParameterValue(Code(3), this.int32NumberSet.CreateNumber(20));
+                    this.DeviceAdapter.WriteParameterValue(Code(4), this.int32NumberSet.CreateNumber(0));
+                }
+
+                foreach (var channel in oscillogram.Channels)
+                {
+                    // Empty and virtual channels take no place in the device's buffer.
+                    var address = channel.SignalSource is IVirtualSignalSource ? null : channel.SignalSource?.Address as IIndexAddress;
+                    var slot = address == null ? 0u : Packed(address, (uint)channel.SignalSource.NumberSet.ByteLength * 8);
+                    this.DeviceAdapter.WriteParameterValue(Code(((int)channel.Number * 2) + 9), this.int32NumberSet.CreateNumber((int)slot));
+                }
+
+                this.DeviceAdapter.CommitWritingParameterValues();
+            }
+            finally
+            {
+                this.DeviceAdapter.IsParameterBlockWritingActive = false;
+            }
+        }
+
+        /// <summary>
         /// Starts device recording.
         /// </summary>
         public void StartRecording()
@@ -444,17 +511,17 @@ namespace Lanrovel.Oscilloscope2.Tool.i500.Device
                 toolBase.OscilloscopeControl.MouseCursorShape = MouseCursorShape.WaitCursor;
                 oscillogram.UploadTime = DateTime.Now;
 
-                uint firsValue = this.toolBase.DeviceFacade.DeviceAdapter
+                uint firsValue = Convert.ToUInt32(this.toolBase.DeviceFacade.DeviceAdapter
                     .ReadParameterRawValue(this.toolBase.ModelFactory.CreateAddress<IIndexAddress>(9752, 5))
-                    .Value;
+                    .Value, CultureInfo.InvariantCulture);
 
-                uint lastValue = this.toolBase.DeviceFacade.DeviceAdapter
+                uint lastValue = Convert.ToUInt32(this.toolBase.DeviceFacade.DeviceAdapter
                     .ReadParameterRawValue(this.toolBase.ModelFactory.CreateAddress<IIndexAddress>(9752, 6))
-                    .Value;
+                    .Value, CultureInfo.InvariantCulture);
 
-                uint actualIndex = this.toolBase.DeviceFacade.DeviceAdapter
+                uint actualIndex = Convert.ToUInt32(this.toolBase.DeviceFacade.DeviceAdapter
                     .ReadParameterRawValue(this.toolBase.ModelFactory.CreateAddress<IIndexAddress>(9752, 7))
-                    .Value;
+                    .Value, CultureInfo.InvariantCulture);
 
                 // Recorded sample count is the first raw value plus the last raw value minus the
                 // actual index, all as unsigned values. If the index is larger than the sum, the
@@ -510,7 +577,7 @@ namespace Lanrovel.Oscilloscope2.Tool.i500.Device
                         // set give 0x20000310.
                         uint addrVal = (uint)((address.Index & 0xFFFF) << 16)
                             | (uint)((address.SubIndex & 0xFF) << 8)
-                            | ((channel.SignalSource.NumberSet.ByteLength * 8) & 0xFF);
+                            | (uint)((channel.SignalSource.NumberSet.ByteLength * 8) & 0xFF);
 
                         // The current source is kept when it already matches the device slot. A
                         // virtual source is also kept when the slot is 0. In every other case the

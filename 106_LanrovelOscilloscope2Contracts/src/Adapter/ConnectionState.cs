@@ -16,6 +16,9 @@ namespace Lanrovel.Oscilloscope2.Contracts.Adapter
         Error,
         // The spellings of the tools that name the same states.
         Running = Connected,
-        Closed = Disconnected
+        Closed = Disconnected,
+        Online = Connected,
+        Able = Connected,
+        Open = Connected
     }
 }

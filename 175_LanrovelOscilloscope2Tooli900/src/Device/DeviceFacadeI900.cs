@@ -286,6 +286,60 @@ namespace Lanrovel.Oscilloscope2.Tool.i900.Device {
             DeviceAdapter.WriteParameterValue(_toolBase.ModelFactory.CreateAddress<IIndexAddress>(9732, 0), _uint16NumberSet.CreateNumber(3));
         }
 
+        /// <summary>
+        /// Writes the recording settings as one parameter block, in the codes UploadOscillogramData
+        /// reads them back from: sample rate, value count, trigger (type 1/2/3 for the edges Down,
+        /// Up and Both on a channel, with its set point split in two words; 0 forced) and delay,
+        /// and per channel its source type (1 internal variable, 3 parameter), address and bit.
+        /// </summary>
+        public void WriteOscillogramSettings(IOnlineOscillogram oscillogram) {
+            if (oscillogram == null) {
+                return;
+            }
+
+            IIndexAddress Code(int index, int subIndex) => _toolBase.ModelFactory.CreateAddress<IIndexAddress>(index, subIndex);
+            var int32NumberSet = _toolBase.GetNumberSet("INT32");
+
+            try {
+                DeviceAdapter.IsParameterBlockWritingActive = true;
+                DeviceAdapter.WriteParameterValue(Code(9733, 0), _uint32NumberSet.CreateNumber(oscillogram.SampleRate));
+                DeviceAdapter.WriteParameterValue(Code(9734, 0), _uint32NumberSet.CreateNumber(oscillogram.ValueCount));
+
+                if (oscillogram.Trigger is IChannelTrigger trigger && trigger.TriggerChannel?.SignalSource != null) {
+                    var type = trigger.TriggerEdge == TriggerEdge.Down ? 1 : trigger.TriggerEdge == TriggerEdge.Up ? 2 : 3;
+                    var numberSet = trigger.TriggerChannel.SignalSource.NumberSet;
+                    var value = trigger.TriggerValue.ToDouble();
+                    ulong setPoint = !numberSet.IsFloat ? (ulong)Convert.ToInt64(value)
+                        : numberSet.ByteLength == 8 ? (ulong)BitConverter.DoubleToInt64Bits(value)
+                        : BitConverter.ToUInt32(BitConverter.GetBytes((float)value), 0);
+                    DeviceAdapter.WriteParameterValue(Code(9735, 0), _uint16NumberSet.CreateNumber(trigger.TriggerChannel.Number));
+                    DeviceAdapter.WriteParameterValue(Code(9744, 0), _byteNumberSet.CreateNumber(type));
+                    DeviceAdapter.WriteParameterValue(Code(9746, 1), _uint32NumberSet.CreateNumber((uint)(setPoint & 0xffffffff)));
+                    DeviceAdapter.WriteParameterValue(Code(9746, 2), _uint32NumberSet.CreateNumber((uint)(setPoint >> 32)));
+                } else {
+                    DeviceAdapter.WriteParameterValue(Code(9744, 0), _byteNumberSet.CreateNumber(0));
+                }
+
+                DeviceAdapter.WriteParameterValue(Code(9745, 0), _int16NumberSet.CreateNumber(oscillogram.Trigger.Delay));
+
+                foreach (var channel in oscillogram.Channels) {
+                    var subIndex = (int)channel.Number + 1;
+                    // Empty and virtual channels are written as parameter channels at address 0.
+                    var address = channel.SignalSource is IVirtualSignalSource ? null : channel.SignalSource?.Address;
+                    var bitAddress = address as IIndexBitAddress;
+                    DeviceAdapter.WriteParameterValue(Code(9747, subIndex), _uint32NumberSet.CreateNumber(address is IVariableAddress ? 1 : 3));
+                    DeviceAdapter.WriteParameterValue(Code(9737, subIndex), _uint32NumberSet.CreateNumber(address?.Value ?? 0));
+                    DeviceAdapter.WriteParameterValue(Code(9748, ((int)channel.Number * 2) + 1), int32NumberSet.CreateNumber(-1));
+                    DeviceAdapter.WriteParameterValue(Code(9748, ((int)channel.Number + 1) * 2), int32NumberSet.CreateNumber(bitAddress != null ? 0 : -1));
+                    DeviceAdapter.WriteParameterValue(Code(9749, subIndex), _uint32NumberSet.CreateNumber(bitAddress?.BitIndex ?? 0));
+                }
+
+                DeviceAdapter.CommitWritingParameterValues();
+            } finally {
+                DeviceAdapter.IsParameterBlockWritingActive = false;
+            }
+        }
+
         public OscilloscopeStates ReadOscilloscopeStatus() {
             try {
                 // Communication failures are reported quietly and mapped to Error so status
@@ -699,11 +753,15 @@ namespace Lanrovel.Oscilloscope2.Tool.i900.Device {
                 recMaxLen--;
             }
 
-            // Same sample-count scaling as the upload. Example: 2047 at 62500 gives 12793750. A
-            // SampleRate of 0 gives a divide-by-zero in the loop below.
+            // Same sample-count scaling as the upload. Example: 2047 at 62500 gives 12793750.
             var maxTimebase = recMaxLen * oscillogram.SampleRate / 10ul;
 
             foreach (var item in _presetValues) {
+                // A new oscillogram has no sample rate yet: it is offered no preset.
+                if (oscillogram.SampleRate == 0) {
+                    continue;
+                }
+
                 // Rounds item*10 down to a multiple of the sample rate, then divides by 10.
                 // Example: at rate 62500, item 5000000 gives 50000000 (already a multiple), so
                 // 5000000 is used.

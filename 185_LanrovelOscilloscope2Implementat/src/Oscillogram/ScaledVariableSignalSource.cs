@@ -10,7 +10,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
     /// the limits) and ResetScaling follow a changed factor. The device's scaling is read again
     /// through ConfigureScaling.
     /// </summary>
-    internal class ScaledVariableSignalSource : ScalableSignalSource, IScaledVariableSignalSource
+    internal class ScaledVariableSignalSource : ScalableSignalSource, IScaledVariableSignalSource, IScalableVariableSignalSource
     {
         private int _numerator = 1;
         private int _denominator = 1;

@@ -77,6 +77,9 @@ namespace Lanrovel.Oscilloscope2.Tool.D8400.Device
       /// <summary>Flag indicates errors.</summary>
       public bool HasError { get; private set; }
 
+      /// <summary>CRC-32 of the file, as its last four bytes hold it (0 for a shorter file).</summary>
+      public uint CheckSum { get; private set; }
+
       #endregion Properties
 
       /// <summary>
@@ -90,6 +93,7 @@ namespace Lanrovel.Oscilloscope2.Tool.D8400.Device
          // A checksum failure only sets HasError; parsing still continues so the header and
          // samples remain readable.
          this.HasError |= !Tools.ValidateCrc32(data);
+         this.CheckSum = data != null && data.Length >= 4 ? BitConverter.ToUInt32(data, data.Length - 4) : 0u;
 
          var fStream = new MemoryStream(data);
          var reader = new BinaryReader(fStream);

@@ -57,6 +57,21 @@ namespace Lanrovel.Oscilloscope2.Contracts.Model.Device
         // The spellings of the tools that name the same states.
         None = Ready,
         Done = RecordingFinished,
-        IsNewData = DataValid
+        IsNewData = DataValid,
+        // The i-series tools' spellings: each tool's status bits map to distinct flags.
+        Undefined = Ready,
+        NotRecording = Ready,
+        Armed = Prepared,
+        RecordingInProgress = Prepared,
+        Configured = Prepared,
+        OscillogramHasNewData = Recording,
+        DataLoss = Overflow,
+        DataReady = DataValid,
+        Failure = Error,
+        CommunicationError = Error,
+        Waiting = Idle,
+        ReadyForUpload = Idle,
+        ValidTriggerChannel = Triggered,
+        HasBeenTriggered = Triggered
    }
 }

@@ -14,6 +14,16 @@ namespace Lanrovel.Oscilloscope2.Contracts.Model.Oscillogram
 		/// The absolute value of channel A.
 		/// </summary>
 		Absolute,
+		/// <summary>
+		/// The square root of channel A.
+		/// </summary>
+		Root,
+		/// <summary>
+		/// The bitwise and, or and exclusive or of the channels (the i500's formulae).
+		/// </summary>
+		And,
+		Or,
+		Xor,
 		// The spellings of the parts that name the same operators.
 		Addition = Add,
 		Subtraction = Sub,

@@ -14,6 +14,15 @@ namespace Lanrovel.Oscilloscope2.Contracts.Model.Oscillogram
 		[Description("SPEED CONTROL")]
 		SpeedControlStage,
 		[Description("CURRENT CONTROL")]
-		CurrentControlStage
+		CurrentControlStage,
+		// The recording stages of the i900 tool.
+		[Description("DSP")]
+		DSP,
+		[Description("IO BUFFER")]
+		IOBuffer,
+		[Description("INPUT BUFFER")]
+		InputBuffer,
+		[Description("OUTPUT BUFFER")]
+		OutputBuffer
 	}
 }

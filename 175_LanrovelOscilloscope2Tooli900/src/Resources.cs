@@ -1,0 +1,54 @@
+using System.Globalization;
+using System.Resources;
+
+namespace Lanrovel.Oscilloscope2.Tool.i900
+{
+    /// <summary>
+    /// The texts of the i900 tool (the signal source collections' display names among them).
+    /// </summary>
+    internal static class Resources
+    {
+        private static ResourceManager resourceManager;
+
+        internal static ResourceManager ResourceManager
+        {
+            get { return resourceManager ?? (resourceManager = new ResourceManager("Lanrovel.Oscilloscope2.Tool.i900.Resources", typeof(Resources).Assembly)); }
+        }
+
+        internal static CultureInfo Culture { get; set; }
+
+        internal static string AwaitingTrigger => ResourceManager.GetString(nameof(AwaitingTrigger), Culture);
+
+        internal static string ErrorCheckIfOscillogramIsAvailable => ResourceManager.GetString(nameof(ErrorCheckIfOscillogramIsAvailable), Culture);
+
+        internal static string ErrorInvalidData => ResourceManager.GetString(nameof(ErrorInvalidData), Culture);
+
+        internal static string ErrorNoValues => ResourceManager.GetString(nameof(ErrorNoValues), Culture);
+
+        internal static string ErrorReadingOscilloscopeState => ResourceManager.GetString(nameof(ErrorReadingOscilloscopeState), Culture);
+
+        internal static string ErrorStartRecording => ResourceManager.GetString(nameof(ErrorStartRecording), Culture);
+
+        internal static string ErrorStopRecording => ResourceManager.GetString(nameof(ErrorStopRecording), Culture);
+
+        internal static string ErrorUnknownVariableNumberType => ResourceManager.GetString(nameof(ErrorUnknownVariableNumberType), Culture);
+
+        internal static string ErrorUploadingOscillogram => ResourceManager.GetString(nameof(ErrorUploadingOscillogram), Culture);
+
+        internal static string ErrorWhileLoadingSignalSourceDefinitions => ResourceManager.GetString(nameof(ErrorWhileLoadingSignalSourceDefinitions), Culture);
+
+        internal static string Loading => ResourceManager.GetString(nameof(Loading), Culture);
+
+        internal static string LoadingFailed => ResourceManager.GetString(nameof(LoadingFailed), Culture);
+
+        internal static string Oscillogram => ResourceManager.GetString(nameof(Oscillogram), Culture);
+
+        internal static string Ready => ResourceManager.GetString(nameof(Ready), Culture);
+
+        internal static string SampleRateHintText => ResourceManager.GetString(nameof(SampleRateHintText), Culture);
+
+        internal static string StartingOscilloscope => ResourceManager.GetString(nameof(StartingOscilloscope), Culture);
+
+        internal static string Triggered => ResourceManager.GetString(nameof(Triggered), Culture);
+    }
+}
