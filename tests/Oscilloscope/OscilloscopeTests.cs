@@ -83,6 +83,10 @@ namespace Lanrovel.Tests.Oscilloscope
             // Inputs of different lengths give no values.
             b.RecordedValues = b.RecordedValues.Take(2).ToList().AsReadOnly();
             Assert.Empty(math.RecordedValues);
+
+            // The square root takes channel A alone.
+            source.Operator = MathOperator.Root;
+            Assert.Equal(a.RecordedValues.Select(v => System.Math.Sqrt(scaleA.Scale(v.Value).ToDouble())), math.RecordedValues.Select(v => v.Value.ToDouble()));
         }
 
         [Fact]

@@ -10,7 +10,8 @@ using Lanrovel.Oscilloscope2.Implementations.Model.Data;
 namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
 {
     /// <summary>
-    /// Derived channel computed from ChannelA and, except for FFT, ChannelB. The result is written
+    /// Derived channel computed from ChannelA and, except for FFT, the absolute value and the
+    /// square root, ChannelB. The result is written
     /// into ParentChannel.RecordedValues and recomputed whenever an input changes.
     /// </summary>
     internal sealed class MathSignalSource : SignalSource, IMathSignalSource
@@ -245,6 +246,17 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
                 case MathOperator.Division:
                     return "=" + channelNameA + " / " + channelNameB;
 
+                case MathOperator.Absolute:
+                    return "=|" + channelNameA + "|";
+
+                case MathOperator.Root:
+                    return "=sqrt(" + channelNameA + ")";
+
+                case MathOperator.And:
+                case MathOperator.Or:
+                case MathOperator.Xor:
+                    return "=" + channelNameA + " " + Operator.ToString().ToUpperInvariant() + " " + channelNameB;
+
                 case MathOperator.Fft:
                     if (WindowFunction != WindowFunction.None)
                     {
@@ -315,6 +327,20 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
                     return;
                 }
 
+                // The absolute value and the square root need only ChannelA too.
+                if (Operator == MathOperator.Absolute || Operator == MathOperator.Root)
+                {
+                    var scaledA = channelA.SignalSource as IScaled;
+                    var values = new List<IRecordedValue>();
+                    foreach (var recordedValue in channelA.RecordedValues)
+                    {
+                        var a = (scaledA != null ? scaledA.Scale(recordedValue.Value) : recordedValue.Value).ToDouble();
+                        values.Add(new RecordedValue { Value = new DoubleNumber(Operator == MathOperator.Root ? Math.Sqrt(a) : Math.Abs(a)), Quality = recordedValue.Quality });
+                    }
+                    ParentChannel.RecordedValues = values.AsReadOnly();
+                    return;
+                }
+
                 if (channelB == null)
                 {
                     ResetRecordedValues();
@@ -365,6 +391,18 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
 
                             case MathOperator.Division:
                                 result = valueA.ToDouble() / valueB.ToDouble();
+                                break;
+
+                            case MathOperator.And:
+                                result = (long)valueA.ToDouble() & (long)valueB.ToDouble();
+                                break;
+
+                            case MathOperator.Or:
+                                result = (long)valueA.ToDouble() | (long)valueB.ToDouble();
+                                break;
+
+                            case MathOperator.Xor:
+                                result = (long)valueA.ToDouble() ^ (long)valueB.ToDouble();
                                 break;
 
                             default:
