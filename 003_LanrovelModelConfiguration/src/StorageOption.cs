@@ -51,6 +51,12 @@ namespace   Lanrovel.Model.Configuration
         /// <summary>
         /// The IoT-gateway page's name for <see cref="GlobalUser"/>: for this user in every program.
         /// </summary>
-        Global = GlobalUser
+        Global = GlobalUser,
+        /// <summary>
+        /// The drive server's names: a setting kept for the user, and a value of this program instance.
+        /// </summary>
+        Persistent = GlobalUser,
+        Session = ApplicationUser,
+        SessionOnly = ApplicationUser
     }
 }

@@ -11,6 +11,7 @@ namespace Lanrovel.Model.Device
         // The names the main program's commands use.
         None = Unknown,
         Inhibited = Disabled,
+        Inhibit = Disabled,
         Active = Enabled,
         // The names the device strategies use: controller inhibit requested or released, the
         // drive's mode, and its state from the CiA 402 status word.

@@ -18,7 +18,7 @@ namespace Lanrovel.Services.ParameterSetTransfer
 
         void SetStartStopOptions(IParameterSetDownloadTransfer transfer, bool inhibitController, bool stopApplication, bool startApplication, bool enableController);
 
-        void SetValuesToDownload(IParameterSetDownloadTransfer transfer, int parameterSet, Dictionary<int, IEnumerable<IParameterValue>> values, IDictionary<AbstractFile, string> safetyData);
+        void SetValuesToDownload(IParameterSetDownloadTransfer transfer, int parameterSet, Dictionary<int, IEnumerable<IParameterValue>> values, IDictionary<AbstractFile, string> safetyData = null);
 
         bool LoadSafetyData(IDevice device, IDictionary<AbstractFile, string> safetyData);
     }

@@ -15,7 +15,7 @@ namespace Lanrovel.Services.ParameterSetTransfer
 
         IParameterSetDownloadTransfer GetParameterSetDownloadTransfer(IDevice device);
 
-        void SetStartStopOptions(IParameterSetDownloadTransfer transfer, bool inhibitController, bool stopApplication, bool startApplication, bool enableController, bool loadLanrovelDefaultSetting, bool saveUserSetting);
+        void SetStartStopOptions(IParameterSetDownloadTransfer transfer, bool inhibitController, bool stopApplication, bool startApplication, bool enableController, bool loadLanrovelDefaultSetting, bool saveUserSetting = false);
 
         void SetValuesToDownload(IParameterSetDownloadTransfer transfer, int parameterSet, Dictionary<int, IEnumerable<IParameterValue>> values);
     }

@@ -11,5 +11,9 @@ namespace Lanrovel.IoTGateway.Contracts.ConfigurationModel
     /// </summary>
     Mqtt = 0,
     OpcUa = 1,
+
+    // The drive server's name for a configuration it serves over OPC UA; the file keeps OpcUa.
+    [System.Xml.Serialization.XmlIgnore]
+    Watch = OpcUa,
   }
 }

@@ -187,5 +187,18 @@ namespace Lanrovel.Model.Communication
 		SInt32 = Int32,
 		SInt64 = Int64,
 		Octet = Array,
+		// The IEC 61131 names the drive server's IoT-gateway node manager uses.
+		USINT = Byte,
+		SINT = SByte,
+		UINT = UInt16,
+		INT = Int16,
+		UDINT = UInt32,
+		DINT = Int32,
+		ULINT = UInt64,
+		LINT = Int64,
+		STRING = String,
+		REAL = Float,
+		LREAL = Double,
+		TIME_OF_DAY = Date,
 	}
 }

@@ -24,7 +24,21 @@ namespace Lanrovel.Model.ApplicationData
         /// LdaXml has no extension in ApplicationDataType, so both the lookup and the known-types
         /// list leave it out.
         /// </summary>
-        LdaXml = 0x40
+        LdaXml = 0x40,
+
+        // The drive server's names for the kinds above, and the kinds it names that have no bit above.
+        Lforce = LflApplication,
+        LforceProjectFile = LflApplication,
+        LanrovelPrg = BinProgram,
+        BinFile = BinProgram,
+        BinLC9 = LC9Curve,
+        LC7 = LC7Curve,
+        CurveFile = LC7Curve,
+        Gdc = GdcParameter,
+        ParameterSetFile1 = GdcParameter,
+        LanrovelC4P = 0x80,
+        TemplateGdc = 0x100,
+        BlockParameter = 0x200
     }
 
     ///////////////////////////////////////////////////////////////////////////////////////////////
@@ -41,6 +55,10 @@ namespace Lanrovel.Model.ApplicationData
         GdcOrEqual,
 
         // EngineerEasy-Starter
-        EngineerEasyStarterOrEqual
+        EngineerEasyStarterOrEqual,
+
+        // The drive server's sources: the working directory, the program's own data
+        Workingdirectory,
+        Own
     }
 }

@@ -7,7 +7,7 @@ using System.IO;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using Lanrovel.DriveServer.Properties;
-using Lanrovel.DriveServer.Resources.Texts;
+using Lanrovel.DriveServer.Resources;
 using Lanrovel.Engineering;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using Opc.Ua;
@@ -54,7 +54,7 @@ namespace Lanrovel.DriveServer
             // The title is built with the regional culture so it matches the other dialogs; Text
             // is overridden as sealed so this virtual call from the constructor cannot reach a
             // subclass.
-            this.Text = string.Format(CultureSettings.RegionalSettings, "{0} - {1}", Texts.Main_Title, Resources.Program_Program_Endpoint_Url___Certificates);
+            this.Text = string.Format(CultureSettings.RegionalSettings, "{0} - {1}", Texts.Main_Title, Properties.Resources.Program_Program_Endpoint_Url___Certificates);
             this.textBoxEndPointUrl.Text = CertificateHandlingBase.EndpointUrl;
 
             // The own certificate may be missing; the name and expiry boxes then stay empty, while
@@ -121,7 +121,7 @@ namespace Lanrovel.DriveServer
                 // target directory is chosen.
                 CommonOpenFileDialog dialog = new CommonOpenFileDialog { IsFolderPicker = true };
                 dialog.InitialDirectory = ownCertFile.DirectoryName;
-                dialog.Title = Resources.CertificateHandling_ButtonCopyOwnCertificateClick_Please_select_destination_folder_for_the_certificate_file;
+                dialog.Title = Properties.Resources.CertificateHandling_ButtonCopyOwnCertificateClick_Please_select_destination_folder_for_the_certificate_file;
 
                 if (dialog.ShowDialog(this.Handle) == CommonFileDialogResult.Ok)
                 {
@@ -134,7 +134,7 @@ namespace Lanrovel.DriveServer
                     }
                     catch (System.Exception)
                     {
-                        MessageBox.Show(Resources.CertificateHandling_ButtonCopyOwnCertificateClick_Certificate_could_not_be_copied, Texts.Main_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(Properties.Resources.CertificateHandling_ButtonCopyOwnCertificateClick_Certificate_could_not_be_copied, Texts.Main_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }

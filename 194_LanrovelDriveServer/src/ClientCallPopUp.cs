@@ -4,7 +4,7 @@ using System;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Windows.Forms;
-using Lanrovel.DriveServer.Resources.Texts;
+using Lanrovel.DriveServer.Resources;
 using Lanrovel.Engineering;
 using System.ComponentModel;
 

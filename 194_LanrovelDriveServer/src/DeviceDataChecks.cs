@@ -253,7 +253,7 @@ namespace Lanrovel.DriveServer
             // standard applications must be available, e.g. C044
             if (applicationMgr.ApplicationSupportedBy(device))
             {
-                IDeviceApplication application = applicationMgr.GetApplication(device);
+                var application = applicationMgr.GetApplication(device);
                 if (application == null)
                 {
                     return false;

@@ -23,7 +23,7 @@ namespace Lanrovel.DriveServer
       BackUpData = null;
     }
 
-    public LforceProjectsFilesDownloadParameter(string ftpIp, string ftpUser, string ftpPassword, bool backUp, IDataContentDescription backUpData)
+    public LforceProjectsFilesDownloadParameter(string ftpIp, string ftpUser, string ftpPassword, bool backUp, IDataContentDescription backUpData = null)
     {
       UseFtp = true;
       ApplicationNumber = 0;

@@ -15,12 +15,13 @@ using Lanrovel.Engineering;
 using Lanrovel.IoTGateway.Contracts;
 using Lanrovel.IoTGateway.Contracts.ConfigurationModel;
 using Lanrovel.Model.Communication;
-using Lanrovel.Model.Communication.OpcUa;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Communication;
 using Lanrovel.Services.Configuration;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Licenses;
+using Lanrovel.Model.Licenses;
+using Lanrovel.Model.Configuration;
 using Lanrovel.DriveServer.Properties;
 using Lanrovel.DriveServer.Resources;
 using Unity;
@@ -2009,9 +2010,6 @@ namespace Lanrovel.DriveServer
 
                 case ItemDataType.STRING:
                     return BuiltInType.String;
-
-                case ItemDataType.BYTE:
-                    return BuiltInType.ByteString;
 
                 case ItemDataType.REAL:
                     return BuiltInType.Float;

@@ -153,7 +153,7 @@ namespace Lanrovel.DriveServer
             WriteLogLine(log);
             return s;
         }
-        public string WriteLogLineInternalWarning(int classId, string messageText, int messageId)
+        public string WriteLogLineInternalWarning(int classId, string messageText, int messageId = 0)
         {
             string time = GetTimeString();
 
@@ -167,7 +167,7 @@ namespace Lanrovel.DriveServer
             return s;
 
         }
-        public string WriteLogLineInternalInfo(int classId, string messageText, int messageId, string data)
+        public string WriteLogLineInternalInfo(int classId, string messageText, int messageId = 0, string data = "")
         {
             string time = GetTimeString();
 

@@ -29,7 +29,7 @@ namespace Lanrovel.DriveServer
             Application.EnableVisualStyles();
 
             // OemManager wird gestatrtet
-            if (!OEMManagement.OEMSettings.Initialize())
+            if (!Engineering.OEMManagement.OEMSettings.Initialize())
             {
                 // Exit does not return, so start-up carries on after a failed OEM initialisation.
                 Application.Exit();

@@ -35,6 +35,9 @@ using Unity;
 using Opc.Ua;
 using Opc.Ua.Server;
 using MonitoredItem = Opc.Ua.Server.MonitoredItem;
+using IIdentification = Lanrovel.Services.Communication.IIdentification;
+using IOpticalTracking = Lanrovel.Services.Device.IOpticalTracking;
+using ParameterAttributes = Lanrovel.Model.Parameter.ParameterAttributes;
 
 namespace Lanrovel.DriveServer
 {

@@ -10,6 +10,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.Adapters.Communication.GDD")]
 [assembly: InternalsVisibleTo("Lanrovel.Adapters.Communication.SOLTANO")]
 [assembly: InternalsVisibleTo("Lanrovel.EASYStarter")]
+[assembly: InternalsVisibleTo("Lanrovel.DriveServer")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.PropertyPages")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.IoTGateway")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.CustomTabs")]

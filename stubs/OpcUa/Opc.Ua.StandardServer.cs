@@ -41,6 +41,23 @@ namespace Opc.Ua
 
         public EndpointDescriptionCollection GetEndpoints() { return endpoints; }
 
+        /// <summary>True for the status codes that report failed security: checks, certificates, user identity.</summary>
+        protected static bool IsSecurityError(StatusCode code)
+        {
+            switch (code.Code)
+            {
+                case StatusCodes.BadSecurityChecksFailed:
+                case StatusCodes.BadCertificateTimeInvalid:
+                case StatusCodes.BadCertificateUntrusted:
+                case StatusCodes.BadCertificateRevocationUnknown:
+                case StatusCodes.BadUserAccessDenied:
+                case StatusCodes.BadIdentityTokenInvalid:
+                case StatusCodes.BadIdentityTokenRejected:
+                    return true;
+            }
+            return false;
+        }
+
         protected virtual void OnServerStarting(ApplicationConfiguration configuration) { }
         protected virtual void StartApplication(ApplicationConfiguration configuration) { }
         protected virtual void OnServerStopping() { }

@@ -12,7 +12,7 @@ namespace Lanrovel.Services.Device
     {
         ApplicationStateAccess HasApplicationState(IDevice device);
 
-        IApplicationStateResult GetApplicationState(IDevice device, bool useCache);
+        IApplicationStateResult GetApplicationState(IDevice device, bool useCache = false);
 
         IApplicationStateResult SetApplicationState(IDevice device, ApplicationState applicationState);
 

@@ -12,7 +12,7 @@ namespace Lanrovel.Services.Device
     {
         bool HasControllerState(IDevice device);
 
-        IControllerStateResult GetControllerState(IDevice device, bool useCache);
+        IControllerStateResult GetControllerState(IDevice device, bool useCache = false);
 
         IControllerStateResult SetControllerState(IDevice device, ControllerState controllerState);
 

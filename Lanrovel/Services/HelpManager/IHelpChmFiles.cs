@@ -25,6 +25,8 @@ namespace Lanrovel.Services.HelpManager
 
         bool ShowProductHelp();
 
+        bool ProductHelpFileExists();
+
         bool ShowHelp(IHelpProvider helpProvider);
 
         bool ShowHelp(IHelpProvider helpProvider, HelpTargetContext helpTargetContext);

@@ -24,7 +24,12 @@ namespace Lanrovel.Model.Licenses
 
         // The offline frame's name for the level that opens several device files at once, the level
         // that lifts the device limit.
-        ConfigCreation = Advanced
+        ConfigCreation = Advanced,
+
+        // The drive server's and the application loader's name for it ("EASY Advanced or higher").
+        StarterFeature = Advanced,
+
+        EASY_Advanced = Advanced
     }
 
     public enum LicenseType
