@@ -34,7 +34,11 @@ namespace Lanrovel.Tests.DataTransfer
             this.Started.Set();
             if (this.HoldUntilAborted)
             {
-                this.Aborting.WaitOne(5000);
+                // The process tells the handler that it aborts before it tells its transfers: the transfer goes on once they are told.
+                if (this.Aborting.WaitOne(5000))
+                {
+                    Thread.Sleep(200);
+                }
             }
         }
 
