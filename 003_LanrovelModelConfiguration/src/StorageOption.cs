@@ -48,6 +48,7 @@ namespace   Lanrovel.Model.Configuration
         /// </summary>
         LocalUserData = GlobalUser,
         LocalMachine = GlobalAllUsers,
+        ValueWillBeStoredForMachine = GlobalAllUsers,
         /// <summary>
         /// The IoT-gateway page's name for <see cref="GlobalUser"/>: for this user in every program.
         /// </summary>

@@ -18,6 +18,8 @@ namespace Lanrovel.Model.ConnectionManager
         // The IoT-gateway page's names of the offline states: without and with cached values (no
         // connection of the program reports the cached one).
         OfflineUncached = NotConnected,
-        OfflineCached = 4
+        OfflineCached = 4,
+        // The oscilloscope adapter's name for a state the connection manager does not know (none reports it).
+        Unknown = 5
     }
 }

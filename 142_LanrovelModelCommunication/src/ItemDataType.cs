@@ -116,6 +116,18 @@ namespace Lanrovel.Model.Communication
 
 		// The other names the parts give the same types.
 		Unknown = Empty,
+		// The oscilloscope adapters' names.
+		TypeBool = Bool,
+		TypeInt8 = SByte,
+		TypeUint8 = Byte,
+		TypeInt16 = Int16,
+		TypeUint16 = UInt16,
+		TypeInt32 = Int32,
+		TypeUint32 = UInt32,
+		TypeInt64 = Int64,
+		TypeUint64 = UInt64,
+		TypeFloat32 = Float,
+		TypeFloat64 = Double,
 		Boolean = Bool,
 		Integer8 = SByte,
 		Int8 = SByte,

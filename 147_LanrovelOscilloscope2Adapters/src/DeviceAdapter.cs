@@ -16,6 +16,7 @@ namespace Lanrovel.Oscilloscope2.Adapters
     using Contracts;
     using Contracts.Adapter;
     using Contracts.Exceptions;
+    using CommunicationException = Lanrovel.Oscilloscope2.Contracts.Exceptions.CommunicationException;
     using Contracts.Model.Data;
     using Contracts.Model.Device;
     using Contracts.Model.Oscillogram;

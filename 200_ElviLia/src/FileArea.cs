@@ -22,5 +22,6 @@ namespace ElviLia
         Internal,
         DriveProfile,
         Custom,
+        File,
     }
 }

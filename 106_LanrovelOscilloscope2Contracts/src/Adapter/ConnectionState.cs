@@ -14,9 +14,12 @@ namespace Lanrovel.Oscilloscope2.Contracts.Adapter
         /// Set whenever ConnectionStateEventArgs is built from an error code.
         /// </summary>
         Error,
+        // The state of a device whose connection state is not known.
+        Unknown,
         // The spellings of the tools that name the same states.
         Running = Connected,
         Closed = Disconnected,
+        Offline = Disconnected,
         Online = Connected,
         Able = Connected,
         Open = Connected

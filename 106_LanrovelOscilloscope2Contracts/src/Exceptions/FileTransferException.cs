@@ -17,5 +17,16 @@ namespace Lanrovel.Oscilloscope2.Contracts.Exceptions
             : base(message, innerException)
         {
         }
+
+        /// <summary>
+        /// A failed transfer of the named file.
+        /// </summary>
+        public FileTransferException(string message, string fileName, Exception innerException)
+            : base(message, innerException)
+        {
+            this.FileName = fileName;
+        }
+
+        public string FileName { get; private set; }
     }
 }

@@ -17,5 +17,9 @@ namespace Lanrovel.Common.Resources
         public static System.Drawing.Bitmap ic_device_online_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_device_online_16x16", Culture);
         public static System.Drawing.Bitmap ic_device_online_warning_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_device_online_warning_16x16", Culture);
         public static System.Drawing.Bitmap ic_device_online_without_communication_and_actual_description_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_device_online_without_communication_and_actual_description_16x16", Culture);
+        public static System.Drawing.Bitmap ic_directory_open_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_directory_open_16x16", Culture);
+        public static System.Drawing.Bitmap ic_enable_start_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_enable_start_16x16", Culture);
+        public static System.Drawing.Bitmap ic_import_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_import_16x16", Culture);
+        public static System.Drawing.Bitmap ic_start_warning_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_start_warning_16x16", Culture);
     }
 }

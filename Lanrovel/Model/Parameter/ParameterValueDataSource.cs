@@ -30,5 +30,10 @@ namespace Lanrovel.Model.Parameter
         Cache = ActualValueFromMemory,
 
         OfflineDevice = OfflineValue,
+
+        // The oscilloscope adapters' names: the value read from the device, and a value the program shows in its
+        // user's language (no read reports it).
+        DevicePreferred = Device,
+        Localized = 3,
     }
 }

@@ -16,5 +16,8 @@ namespace Lanrovel.Services.Action
 
         /// <summary>The same level, as the parameter-state manager names it (a user answers the program's questions).</summary>
         Interactive = User,
+
+        /// <summary>Values are shown, not written (the program does not run at this level).</summary>
+        ViewOnly,
     }
 }
