@@ -20,3 +20,5 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("PackageManager")]
 [assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.ParameterSetTransfer")]
 [assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.Engineering")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.SafetyController")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceDrivePLC")]

@@ -145,5 +145,28 @@ namespace Lanrovel.Tests.MainProgram
             var projectManager = SystemManager.GetService<IProjectManager>();
             projectManager.Insert(projectManager.CurrentProject, new Mock<Lanrovel.Model.Device.IDevice>().Object);
         }
+            /// <summary>
+        /// Adds a device described as the given encoded type (the shipped simulated drive's description with that
+        /// type) to the project and selects it, as the user does in the project tree.
+        /// </summary>
+        /// <returns>Each tab of the device as "tab text: type of its control", each tab selected in turn.</returns>
+        public string[] SelectDeviceAndListTabs(string encodedType)
+        {
+            var ldp = new global::LanrovelDocumentPackage.LDP();
+            ldp.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LDP", "SimulatedDrive.ldp"), FileAccess.Read);
+            var lxd = ldp.GetMainDocument("SimulatedDrive.lxd");
+            ldp.Close();
+            lxd.Device.Identity.LanrovelSoftwareIdentification.EncodedType = encodedType;
+            var description = (Lanrovel.Model.Device.IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
+            var device = SystemManager.GetService<IDeviceManager>().CreateDevice(description);
+            var projectManager = SystemManager.GetService<IProjectManager>();
+            projectManager.Insert(projectManager.CurrentProject, device);
+            SystemManager.GetService<INavigator>().SelectElement(device);
+            return mainForm.AddInTabs.TabPages.Cast<System.Windows.Forms.TabPage>().ToArray().Select(page =>
+            {
+                mainForm.AddInTabs.SelectedTab = page;
+                return page.Text + ": " + page.Controls.Cast<System.Windows.Forms.Control>().FirstOrDefault()?.GetType().Name;
+            }).ToArray();
+        }
     }
 }

@@ -13,6 +13,14 @@ namespace Lanrovel.Model.Parameter
             this.SubCode = subCode;
         }
 
+        /// <summary>
+        /// The id of subcode 0 of a code.
+        /// </summary>
+        public CodeId(int code)
+            : this(code, 0)
+        {
+        }
+
         public int Code { get; private set; }
 
         /// <summary>

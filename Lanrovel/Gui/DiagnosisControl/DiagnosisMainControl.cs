@@ -1,0 +1,69 @@
+namespace Lanrovel.Gui.DiagnosisControl
+{
+    using System.Windows.Forms;
+    using Lanrovel.GUI.HelpManager;
+    using Lanrovel.Model.AddInManagement;
+
+    /// <summary>
+    /// The base of the device add-ins' diagnosis tabs: a tool strip with one button per
+    /// <see cref="DiagnosisOption"/> that the device offers (each shown through its ...Visible
+    /// property), above the device's own controls. A click on a button is handed to
+    /// <see cref="OnDiagnosisOptionButtonClick"/>.
+    /// </summary>
+    public class DiagnosisMainControl : BasicDialogHelpControl, IAddInControl
+    {
+        protected readonly ToolStrip toolStrip = new ToolStrip { Dock = DockStyle.Top, Name = "toolStrip" };
+        protected readonly ToolStripButton tsLogbook;
+        protected readonly ToolStripButton tsFieldBus;
+        protected readonly ToolStripButton tsIOTerminal;
+        protected readonly ToolStripButton tsDeviceIdentification;
+        protected readonly ToolStripButton tsTimersAndCounters;
+
+        public DiagnosisMainControl()
+        {
+            tsLogbook = AddButton(DiagnosisOption.Logbook);
+            tsFieldBus = AddButton(DiagnosisOption.FieldBus);
+            tsIOTerminal = AddButton(DiagnosisOption.IOTerminal);
+            tsDeviceIdentification = AddButton(DiagnosisOption.DeviceIdentification);
+            tsTimersAndCounters = AddButton(DiagnosisOption.TimersAndCounters);
+            Controls.Add(toolStrip);
+        }
+
+        public virtual Control AddInControl => this;
+
+        public IAddInControlDescription AddInControlDescription { get; set; }
+
+        public bool LogbookVisible { get => tsLogbook.Available; set => tsLogbook.Available = value; }
+
+        public bool FieldBusDiagnosisVisible { get => tsFieldBus.Available; set => tsFieldBus.Available = value; }
+
+        public bool IOTerminalVisible { get => tsIOTerminal.Available; set => tsIOTerminal.Available = value; }
+
+        public bool DeviceIdentificationVisible { get => tsDeviceIdentification.Available; set => tsDeviceIdentification.Available = value; }
+
+        public bool TimersAndCountersVisible { get => tsTimersAndCounters.Available; set => tsTimersAndCounters.Available = value; }
+
+        public virtual void OnShowAddInControl()
+        {
+        }
+
+        public virtual void OnHideAddInControl()
+        {
+        }
+
+        /// <summary>
+        /// Is called when the user has clicked on one of the diagnosis buttons.
+        /// </summary>
+        protected virtual void OnDiagnosisOptionButtonClick(DiagnosisOption option)
+        {
+        }
+
+        private ToolStripButton AddButton(DiagnosisOption option)
+        {
+            var button = new ToolStripButton(option.ToString()) { Name = "ts" + option };
+            button.Click += (sender, e) => OnDiagnosisOptionButtonClick(option);
+            toolStrip.Items.Add(button);
+            return button;
+        }
+    }
+}

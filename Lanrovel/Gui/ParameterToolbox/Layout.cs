@@ -1,0 +1,18 @@
+namespace Lanrovel.Gui.ParameterToolbox
+{
+    /// <summary>
+    /// Named layouts of <see cref="ParameterControl.LanrovelLayout"/> for the columns of a table:
+    /// the rows below the first show the value alone, the first row also the name above it; a
+    /// single parameter its name beside its value.
+    /// </summary>
+    public static class Layout
+    {
+        public const int Text0 = (int)ParameterControl.LanrovelLayoutOptions.VisualizedParameterValueRight;
+        public const int Text1 = (int)(ParameterControl.LanrovelLayoutOptions.VisualizedParameterName | ParameterControl.LanrovelLayoutOptions.VisualizedParameterValueRight);
+        public const int Text2 = Text0;
+        public const int Text4 = Text0;
+        public const int Text9 = (int)(ParameterControl.LanrovelLayoutOptions.VisualizedParameterName | ParameterControl.LanrovelLayoutOptions.VisualizedParameterValueBottom);
+        public const int Text11 = Text9;
+        public const int Text13 = Text9;
+    }
+}

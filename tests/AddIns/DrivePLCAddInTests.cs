@@ -1,0 +1,21 @@
+using Lanrovel.Tests.MainProgram;
+using Xunit;
+
+namespace Lanrovel.Tests.AddIns
+{
+    /// <summary>
+    /// The DrivePLC add-in (151) as the program loads it from its AddIns folder.
+    /// </summary>
+    [Collection("MainProgram")]
+    public class DrivePLCAddInTests
+    {
+        [Fact]
+        public void DrivePLCGetsItsDiagnosisTab()
+        {
+            var program = ProgramSession.Current;
+            Assert.Contains("DeviceDrivePLCAddIn", program.AddIns);
+            Assert.Contains("Diagnosis: DiagnosisControl", program.SelectDeviceAndListTabs("9391I_0000"));
+            Assert.DoesNotContain("Diagnosis: DiagnosisControl", program.SelectDeviceAndListTabs("SIMDRV"));
+        }
+    }
+}
