@@ -27,7 +27,7 @@ namespace Lanrovel.AddIn.DeviceSafetyController
             LogbookVisible = false;
             FieldBusDiagnosisVisible = false;
             IOTerminalVisible = false;
-            TimersAndCountersVisible = false;
+            DeviceIdentificationVisible = true;
             var panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, Name = "panelParameters" };
             foreach (var parameterId in new[] { "I0x2006", "I0x2007", "I0x200A", "I0x2017", "I0x201A" })
             {

@@ -26,6 +26,9 @@ namespace Lanrovel.Gui.DiagnosisControl
             tsIOTerminal = AddButton(DiagnosisOption.IOTerminal);
             tsDeviceIdentification = AddButton(DiagnosisOption.DeviceIdentification);
             tsTimersAndCounters = AddButton(DiagnosisOption.TimersAndCounters);
+            // The logbook, fieldbus and I/O terminal buttons are shown unless a tab hides them; the others only where a tab shows them.
+            tsDeviceIdentification.Available = false;
+            tsTimersAndCounters.Available = false;
             Controls.Add(toolStrip);
         }
 
