@@ -38,3 +38,5 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Engineering.MDC.Main.Services")]
 [assembly: InternalsVisibleTo("Lanrovel.Engineering.ManualDeviceControl.Functions")]
 [assembly: InternalsVisibleTo("Lanrovel.Gui.MotionControls")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.SafetyController")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceDrivePLC")]

@@ -7,6 +7,9 @@ namespace Lanrovel.Model.Parameter
     /// </summary>
     public class CodeId : ParameterId
     {
+        /// <summary>
+        /// The id of subcode 0 of a code.
+        /// </summary>
         public CodeId(int code)
             : this(code, 0)
         {
