@@ -28,5 +28,11 @@ namespace Lanrovel.Gui.Common
 
         /// <summary>Editable whatever the parameter's write access.</summary>
         Forced = ReadWrite,
+
+        /// <summary>Shown only: the value is read again when the parameters are reloaded.</summary>
+        ReadWhenReloaded = Disabled,
+
+        /// <summary>Read when the parameters are reloaded, written as soon as it is changed.</summary>
+        ReadWhenReloadedWriteImmediate = Default,
     }
 }

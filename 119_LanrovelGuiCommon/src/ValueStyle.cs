@@ -22,5 +22,8 @@ namespace Lanrovel.Gui.Common
 
         /// <summary>Hexadecimal.</summary>
         HexadecimalStyle = Hexadecimal,
+
+        /// <summary>The raw value: the value text.</summary>
+        RawValue = Formatted,
     }
 }

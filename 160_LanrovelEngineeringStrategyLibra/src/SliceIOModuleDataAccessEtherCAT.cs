@@ -615,5 +615,17 @@ namespace Lanrovel.Engineering.StrategyLibrary
             IParameterValue parameterValue = this.ParameterManager.CreateParameterValue(parameter, value, value);
             this.ParameterManager.Write(parameterValue);
         }
+
+        // The index offsets below are the CAN station's (its module grid reads them); an EtherCAT
+        // module is addressed by its slot instead.
+        public int GetChannelOffset(IDeviceModule module) => throw new System.NotSupportedException();
+
+        public int GetModuleOffset(IDeviceModule module, bool digitalModules, bool analogModules, bool inputModules, bool outputModules, bool counterModules) => throw new System.NotSupportedException();
+
+        public int GetCounterIndexOffset(IDeviceModule module, int index) => throw new System.NotSupportedException();
+
+        public int GetCounterIndex5400Offset(IDeviceModule module) => throw new System.NotSupportedException();
+
+        public int GetCounterIndex5410Offset(IDeviceModule module) => throw new System.NotSupportedException();
     }
 }

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Resources;
 using System.Windows.Forms;
-using Lanrovel.Engineering.GuiToolbox.Common;
 using Lanrovel.Gui.EditControls;
 
 namespace Lanrovel.Implementations.SliceIO.Controls.Common

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Lanrovel.Engineering.GuiToolbox.Common;
+using Lanrovel.Gui.EditControls; // the value edit control, written there
 using Lanrovel.Model.Parameter;
 
 namespace Lanrovel.Implementations.SliceIO.Controls.Common

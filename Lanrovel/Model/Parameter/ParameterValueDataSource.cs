@@ -30,5 +30,7 @@ namespace Lanrovel.Model.Parameter
         Cache = ActualValueFromMemory,
 
         OfflineDevice = OfflineValue,
+
+        DeviceOnline = Device,
     }
 }

@@ -16,5 +16,17 @@ namespace Lanrovel.Services.Action
 
         /// <summary>The same level, as the parameter-state manager names it (a user answers the program's questions).</summary>
         Interactive = User,
+
+        /// <summary>The same level, as the slice-I/O controls name it for online writes.</summary>
+        Online = User,
+
+        /// <summary>The same level, as the slice-I/O controls name it for offline writes.</summary>
+        Offline = User,
+
+        /// <summary>The same level, as the slice-I/O controls name it (the client of the action manager).</summary>
+        Client = User,
+
+        /// <summary>The same level, as the slice-I/O controls name it for reads.</summary>
+        Idle = User,
     }
 }

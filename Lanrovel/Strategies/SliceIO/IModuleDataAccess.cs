@@ -18,5 +18,12 @@ namespace Lanrovel.Strategies.SliceIO
         bool IsInput(IDeviceModule module);
         bool IsOutput(IDeviceModule module);
         int GetNumberOfChannels(IDeviceModule module);
+
+        // The CAN station's index offsets, which its module grid reads.
+        int GetChannelOffset(IDeviceModule module);
+        int GetModuleOffset(IDeviceModule module, bool digitalModules, bool analogModules, bool inputModules, bool outputModules, bool counterModules);
+        int GetCounterIndexOffset(IDeviceModule module, int index);
+        int GetCounterIndex5400Offset(IDeviceModule module);
+        int GetCounterIndex5410Offset(IDeviceModule module);
     }
 }

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 
 namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
 {
+    using System.Collections.ObjectModel; // System's ReadOnlyCollection, not Lanrovel.Engineering's
     /// <summary>
     /// Provides Values for Grigi cell
     /// </summary>

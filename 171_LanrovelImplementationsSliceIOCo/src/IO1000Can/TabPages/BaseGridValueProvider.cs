@@ -10,6 +10,7 @@ using Lanrovel.Services.Action;
 
 namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
 {
+    using System.Collections.ObjectModel; // System's ReadOnlyCollection, not Lanrovel.Engineering's
     /// <summary>
     /// Shared cell logic for providers that edit one parameter: value display, colours and error
     /// state.

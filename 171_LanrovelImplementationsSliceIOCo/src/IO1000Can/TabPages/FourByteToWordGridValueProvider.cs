@@ -14,6 +14,7 @@ using Lanrovel.Services.Action;
 
 namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
 {
+    using System.Collections.ObjectModel; // System's ReadOnlyCollection, not Lanrovel.Engineering's
     /// <summary>
     /// Edits one 32-bit counter held in four byte parameters, shown as a decimal value from 0 to
     /// 4294967295.

@@ -15,6 +15,7 @@ using Lanrovel.Services.Action;
 
 namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
 {
+    using System.Collections.ObjectModel; // System's ReadOnlyCollection, not Lanrovel.Engineering's
     /// <summary>
     /// Edits a 32-bit code held in four byte parameters, shown multiplied by a scale factor and
     /// entered in scaled units, then divided back before writing.

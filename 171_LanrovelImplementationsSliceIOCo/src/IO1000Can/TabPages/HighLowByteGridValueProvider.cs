@@ -22,7 +22,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
         private readonly ITracing tracing;
         private readonly IActionManager actionManager;
 
-        private ReadOnlyCollection<IParameterValue> parameters;
+        private System.Collections.ObjectModel.ReadOnlyCollection<IParameterValue> parameters;
         /// <summary>
         /// Index 0 always holds the high byte and index 1 the low byte; the reading, writing and
         /// matching code relies on this order.
@@ -240,7 +240,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
         {
         }
 
-        public ReadOnlyCollection<IParameterValue> Parameters
+        public System.Collections.ObjectModel.ReadOnlyCollection<IParameterValue> Parameters
         {
             get { return this.parameters; }
         }

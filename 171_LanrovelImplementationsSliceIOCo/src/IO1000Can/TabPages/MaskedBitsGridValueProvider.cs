@@ -9,6 +9,7 @@ using Lanrovel.Services.Action;
 
 namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
 {
+    using System.Collections.ObjectModel; // System's ReadOnlyCollection, not Lanrovel.Engineering's
     /// <summary>
     /// Edits a field of BitCount bits starting at StartBit in a byte parameter, picked from a list
     /// of items.

@@ -10,6 +10,7 @@ using Lanrovel.Services.Action;
 
 namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
 {
+    using System.Collections.ObjectModel; // System's ReadOnlyCollection, not Lanrovel.Engineering's
     /// <summary>
     /// Read-only cell that shows (operand1 - operand2) * multiplicationFactor. Operand1 is built
     /// from four byte parameters, and operand2 comes from one parameter.

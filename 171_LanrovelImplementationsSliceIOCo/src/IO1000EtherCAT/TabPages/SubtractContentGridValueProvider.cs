@@ -8,6 +8,7 @@ using Lanrovel.Services.Action;
 
 namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
 {
+    using System.Collections.ObjectModel; // System's ReadOnlyCollection, not Lanrovel.Engineering's
     /// <summary>
     /// Read-only cell showing (value1 - value2) * multiplicationFactor, using online values once
     /// they have arrived and the configured values until then.

@@ -21,6 +21,8 @@ namespace Lanrovel.Services.HelpManager.Utilities
 
         IHelpProvider GetParameterHelpProvider(IParameter parameter);
 
+        IHelpProvider GetDeviceModuleHelpProvider(IDeviceModule deviceModule);
+
         IHelpProvider GetDeviceModuleHelpProvider(IDeviceModule deviceModule, int topicId);
     }
 }
