@@ -29,7 +29,7 @@ namespace Lanrovel.Tests.AddIns
     {
         private static readonly string Folder = Path.GetDirectoryName(typeof(DeviceAddInTests).Assembly.Location);
 
-        private static IAddIn LoadAddIn(string assemblyName)
+        internal static IAddIn LoadAddIn(string assemblyName)
         {
             var addInManager = SystemManager.GetService<IAddInManager>();
             var assembly = Assembly.LoadFrom(Path.Combine(Folder, "AddIns", assemblyName + ".dll"));

@@ -1,28 +1,37 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DorsaVo;
 using Lanrovel.Engineering;
+using Lanrovel.Gui.Information;
+using Lanrovel.Gui.Information.WarningSections;
+using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;
+using Lanrovel.Model.ProjectManager;
+using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
-using Lanrovel.Services.SliceIO;
+using Lanrovel.Tests.AddIns;
 using Lanrovel.Tests.Strategies;
+using Moq;
 using Xunit;
 
 namespace Lanrovel.Tests.SliceIO
 {
+    /// <summary>
+    /// The slice-I/O add-ins as the program loads them from its AddIns folder, on a CAN station
+    /// (tests/SliceIO/IO1000CanStation.lxd) with a two-channel digital input module; their controls
+    /// come from the program's slice-I/O factory (171).
+    /// </summary>
     [Collection("SystemManager")]
     public class SliceIOControlsTests
     {
         private static readonly string Folder = Path.GetDirectoryName(typeof(SliceIOControlsTests).Assembly.Location);
 
-        /// <summary>
-        /// A CAN station (tests/SliceIO/IO1000CanStation.lxd) with a two-channel digital input module:
-        /// the program's slice-I/O factory gives the module's configuration control, whose grid shows
-        /// the channels' parameters of the station's object dictionary.
-        /// </summary>
-        [Fact]
-        public void ModuleConfigurationOfACanStationShowsTheModulesParameters()
+        private static readonly string[] DigitalInputRows =
+            { "Digital input", "", "Digital input 1", "Channel state", "Channel inverting", "", "Digital input 2", "Channel state", "Channel inverting" };
+
+        private static IDeviceModule StationModule()
         {
             LogbookStrategyTests.RegisterStrategyLibraries();
             var lxd = new LXDReader().Read(Path.Combine(Folder, "SliceIO", "IO1000CanStation.lxd"));
@@ -31,23 +40,45 @@ namespace Lanrovel.Tests.SliceIO
             var description = (IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
             var device = SystemManager.GetService<IDeviceManager>().CreateDevice(description);
             var moduleManager = SystemManager.GetService<IDeviceModuleManager>();
-            var module = moduleManager.InsertDeviceModule(descriptionManager.GetDeviceModuleDescriptions(description).Single(), moduleManager.GetSlots(device)[0]);
-
-            var factory = SystemManager.GetService<ISliceIOGuiFactory>();
-            Assert.True(factory.IsIO1000Can(device));
-            Assert.False(factory.IsIO1000EtherCAT(device));
-            using (var control = factory.CreateControl(module))
-            {
-                control.Initialize(null, module);
-                var grid = Find<DataGridView>(control.AddInControl);
-                var titles = grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value as string).ToArray();
-                Assert.Equal(
-                    new[] { "Digital input", "", "Digital input 1", "Channel state", "Channel inverting", "", "Digital input 2", "Channel state", "Channel inverting" },
-                    titles);
-            }
+            return moduleManager.InsertDeviceModule(descriptionManager.GetDeviceModuleDescriptions(description).Single(), moduleManager.GetSlots(device)[0]);
         }
+
+        private static string[] GridTitles(Control control) =>
+            Find<DataGridView>(control).Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value as string).ToArray();
 
         private static T Find<T>(Control control) where T : Control =>
             control as T ?? control.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(found => found != null);
+
+        [Fact]
+        public void ModuleViewShowsTheParametersOfAStationsModule()
+        {
+            var addIn = DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.SliceIO.ModuleView");
+            var module = StationModule();
+
+            var description = addIn.GetControlDescriptions(module).Single();
+            Assert.Equal("Modules", description.Text);
+            var control = addIn.GetControl(description, module);
+            Assert.Equal(DigitalInputRows, GridTitles(control.AddInControl));
+            addIn.ReleaseAddInControl(control);
+            Assert.True(control.AddInControl.IsDisposed);
+        }
+
+        [Fact]
+        public void DeviceViewListsTheStationsModulesAndWarnsOfAnOutdatedDescription()
+        {
+            var addIn = DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.SliceIO.DeviceView");
+            var station = SystemManager.GetService<IDeviceModuleManager>().GetDevice(StationModule());
+
+            var description = addIn.GetControlDescriptions(station).Single();
+            var control = addIn.GetControl(description, station);
+            Assert.Equal("Slot 01:  SIMIO-DI2", Find<ListBox>(control.AddInControl).Items.Cast<object>().Single().ToString());
+            Assert.Equal(DigitalInputRows, GridTitles(control.AddInControl));
+            addIn.ReleaseAddInControl(control);
+            Assert.Null(addIn.GetControlDescriptions(Parameters.SimulatedDrive.Create()));
+
+            var result = Mock.Of<IIdentificationResult>(r => r.OnlineSoftwareVersion == new Version(2, 1));
+            SystemManager.GetService<IConnectionManager>().StoreIdentificationResult((IConnectableElement)station, result);
+            Assert.IsType<OldDeviceDescriptionSection>(DescriptionInformation.GetDescriptionWarnings(station).Single());
+        }
     }
 }

@@ -19,7 +19,7 @@ namespace Lanrovel.Services.AddInManagement
 
         ICollection<IAddIn> AddIns { get; }
 
-        IAddInControlDescription CreateAddInControlDescription(IAddIn addIn, string systemName, string text, int displayOrder, Image image);
+        IAddInControlDescription CreateAddInControlDescription(IAddIn addIn, string systemName, string text, int displayOrder, Image image = null);
 
         IEnumerable<IAddInControlDescription> GetAddInControlDescriptions(object context);
 
