@@ -11,6 +11,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
+using Lanrovel.Services.ParameterMenu;
 using Lanrovel.Tests.AddIns;
 using Lanrovel.Tests.Strategies;
 using Moq;
@@ -64,7 +65,7 @@ namespace Lanrovel.Tests.SliceIO
         }
 
         [Fact]
-        public void DeviceViewListsTheStationsModulesAndWarnsOfAnOutdatedDescription()
+        public void DeviceViewListsTheStationsModulesGivesItsMenuARootAndWarnsOfAnOutdatedDescription()
         {
             var addIn = DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.SliceIO.DeviceView");
             var station = SystemManager.GetService<IDeviceModuleManager>().GetDevice(StationModule());
@@ -75,6 +76,11 @@ namespace Lanrovel.Tests.SliceIO
             Assert.Equal(DigitalInputRows, GridTitles(control.AddInControl));
             addIn.ReleaseAddInControl(control);
             Assert.Null(addIn.GetControlDescriptions(Parameters.SimulatedDrive.Create()));
+
+            // The parameter menu hangs under one root node, whose only entry is the list of all parameters.
+            var menu = SystemManager.GetService<IParameterMenu>().GetParameterMenu(station);
+            Assert.Null(menu.Text);
+            Assert.Single(menu.SubMenus);
 
             var result = Mock.Of<IIdentificationResult>(r => r.OnlineSoftwareVersion == new Version(2, 1));
             SystemManager.GetService<IConnectionManager>().StoreIdentificationResult((IConnectableElement)station, result);
