@@ -35,5 +35,6 @@ namespace Lanrovel.Model.Parameter
         // user's language (no read reports it).
         DevicePreferred = Device,
         Localized = 3,
+        DeviceOnline = Device,
     }
 }

@@ -19,5 +19,16 @@ namespace Lanrovel.Services.Action
 
         /// <summary>Values are shown, not written (the program does not run at this level).</summary>
         ViewOnly,
+        /// <summary>The same level, as the slice-I/O controls name it for online writes.</summary>
+        Online = User,
+
+        /// <summary>The same level, as the slice-I/O controls name it for offline writes.</summary>
+        Offline = User,
+
+        /// <summary>The same level, as the slice-I/O controls name it (the client of the action manager).</summary>
+        Client = User,
+
+        /// <summary>The same level, as the slice-I/O controls name it for reads.</summary>
+        Idle = User,
     }
 }
