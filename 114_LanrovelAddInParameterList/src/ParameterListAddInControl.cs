@@ -317,7 +317,7 @@ namespace Lanrovel.AddIn.ParameterList
                 keypadView = functionStrategyExtension.HasTreeMenu;
             }
             // No menu item is selected at this point, so unless the extension supplies a
-            // controller, FindController returns CodeListController.
+            // controller, FindController returns ParListController.
             this.parameterList.Initialize(this.FindController());
 
             if (this.IsSupportKeypadView())
@@ -578,7 +578,7 @@ namespace Lanrovel.AddIn.ParameterList
         {
             // The controller supplied by the extension takes priority. Otherwise, any index
             // parameter in the selected menu selects IndexListController, and everything else uses
-            // CodeListController.
+            // ParListController.
             var functionStrategyExtension = SystemManager.FunctionStrategyManager.GetFunctionStrategy<IParameterListExtension>(this.Device);
             if (functionStrategyExtension != null)
             {
@@ -594,11 +594,11 @@ namespace Lanrovel.AddIn.ParameterList
             if (menuParameter == null && menuparameter2 == null)
             {
                 // With no menu selection, the plain code-list controller is used.
-                return new CodeListController();
+                return new ParListController();
             }
             if (this.ParameterMenu == null)
             {
-                return new CodeListController();
+                return new ParListController();
             }
             IEnumerable<IParameter> parameters = null;
             if (menuParameter != null)
@@ -614,7 +614,7 @@ namespace Lanrovel.AddIn.ParameterList
                 return new IndexListController();
             }
 
-            return new CodeListController();
+            return new ParListController();
         }
         /// <summary>
         /// SelectedParametersChanged

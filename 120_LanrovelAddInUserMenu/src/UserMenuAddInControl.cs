@@ -185,7 +185,7 @@ namespace Lanrovel.AddIn.UserMenu
                 }
                 else if (param is ICodeParameter)
                 {
-                    CodeListController parameterListController = new CodeListController();
+                    ParListController parameterListController = new ParListController();
                     parameterListControl.Initialize(parameterListController);
                     break;
                 }

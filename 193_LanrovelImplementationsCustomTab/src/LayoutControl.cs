@@ -85,7 +85,7 @@ namespace Lanrovel.Implementations.CustomTabs
                                 splitContainer.Panel1.Controls.Add(paramListControl);
                                 // Only the last grid drawn is kept here, so StartControl and
                                 // StopControl resume or suspend only that grid's communication.
-                                this.paramListControl = paramListControl as ParameterListControl;
+                                KeepGrid(paramListControl);
                                 // Skips the shared add below, so the grid is not prepared and
                                 // added a second time.
                                 continue; 
@@ -244,7 +244,7 @@ namespace Lanrovel.Implementations.CustomTabs
 
             if (paramListControl != null)
             {
-                paramListControl.ResumeCommunication();
+                ResumeGridCommunication();
             }
         }
 
@@ -260,8 +260,25 @@ namespace Lanrovel.Implementations.CustomTabs
 
             if (paramListControl != null)
             {
-                paramListControl.SuspendCommunication();
+                SuspendGridCommunication();
             }
+        }
+
+        // The grid's list control holds a WPF view, which Mono cannot load: only the three methods below name its
+        // type, so that a tab without a grid is drawn, started and stopped there too.
+        private void KeepGrid(Control grid)
+        {
+            this.paramListControl = grid as ParameterListControl;
+        }
+
+        private void ResumeGridCommunication()
+        {
+            paramListControl.ResumeCommunication();
+        }
+
+        private void SuspendGridCommunication()
+        {
+            paramListControl.SuspendCommunication();
         }
         #endregion
     }

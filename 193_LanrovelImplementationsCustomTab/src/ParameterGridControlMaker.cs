@@ -170,7 +170,7 @@ namespace Lanrovel.Implementations.CustomTabs
             {
                 return new IndexListController();
             }
-            return new CodeListController();
+            return new ParListController();
         }
 
         /// <summary>

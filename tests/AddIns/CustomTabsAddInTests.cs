@@ -9,11 +9,12 @@ namespace Lanrovel.Tests.AddIns
     [Collection("MainProgram")]
     public class CustomTabsAddInTests
     {
-        [Fact(Skip = "193 waits on 056's list control project (GUI branch) and CodeListController; the program finds its Custom folder next to its exe (Application.StartupPath), the runner's folder under the tests")]
+        [Fact]
         public void ShippedCustomTabShowsTheDrivesParameterValue()
         {
             Assert.Contains("Drive settings", ProgramSession.Current.ShowSimulatedDriveTabs());
-            Assert.Equal("5000", ProgramSession.Current.OpenTabParameterValue("Drive settings"));
+            // C11, the acceleration time: 5000 in the drive's units, shown as 5 (s).
+            Assert.Equal("5", ProgramSession.Current.OpenTabParameterValue("Drive settings"));
         }
     }
 }

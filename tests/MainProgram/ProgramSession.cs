@@ -57,6 +57,7 @@ namespace Lanrovel.Tests.MainProgram
 
         public void Start(string programDirectory)
         {
+            PutCustomTabsBesideRunner(programDirectory);
             mainForm = new MainForm();
             SystemManager.Initialize(mainForm, false);
             // The tests' own doubles of other areas' services, as the framework fixture registers them.

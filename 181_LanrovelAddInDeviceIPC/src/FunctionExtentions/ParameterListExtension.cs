@@ -38,7 +38,7 @@ namespace Lanrovel.AddIn.DeviceIPC.FunctionExtentions
         public IParameterListController GetFavoritesListController()
         {
             // A new controller is created on each call.
-            return new CodeListController();
+            return new ParListController();
         }
 
         public Dictionary<int, IParameter> ReadFavorites(IDevice device)
