@@ -7,6 +7,7 @@ namespace Lanrovel.Model.Device
         /// </summary>
         None = 0,
         Read = 1,
+        ReadOnly = Read,
         ReadWrite = 2,
         NotAvailable = None,
         // The commands' name for a state they may set.

@@ -17,5 +17,7 @@ namespace Lanrovel.Model.Device
         NoFaultRepresented = 4,
         Disabled = 5,
         Enabled = 6,
+        // The status view's name for a fault that is present.
+        Active = Fault,
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Lanrovel.EASYStarter.Commands;
 using Lanrovel.Engineering;
+using Lanrovel.Gui.StatusViewControl;
 using Lanrovel.Model.AddInManagement;
 using Lanrovel.Model.Licenses;
 using Lanrovel.Services.AddInManagement;
@@ -85,6 +86,10 @@ namespace Lanrovel.EASYStarter.Gui
             split.Panel1.Controls.Add(ProjectTree);
             Navigator.Register(ProjectTree);
             Navigator.SelectionChanged += (sender, e) => OnSelectionChanged();
+            // The status view follows the navigator's selection.
+            var statusView = new StatusView { Dock = DockStyle.Fill };
+            StatusViewArea.Controls.Add(statusView);
+            statusView.Initialize(null);
             ProjectTree.Reload();
             foreach (var group in Menus)
             {

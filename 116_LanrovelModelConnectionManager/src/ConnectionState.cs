@@ -14,6 +14,8 @@ namespace Lanrovel.Model.ConnectionManager
         Closed = NotConnected,
         Offline = NotConnected,
         Connected = Ok,
+        // The status view's name for an online device that is identified.
+        Identified = Ok,
         Failed = Error
     }
 }

@@ -52,6 +52,12 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         [Fact]
+        public void StatusViewShowsTheSelectedOfflineDeviceHasNoConnection()
+        {
+            Assert.Equal(new[] { "No connection" }, Program.SelectDeviceAndListStatus());
+        }
+
+        [Fact]
         public void SurveyDeclinedStoresDoNotAskAgainInTheConfiguration()
         {
             Assert.True(Program.DeclineSurvey(true));

@@ -135,12 +135,33 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         /// <summary>
+        /// Adds the simulated drive to the project and selects it; the device is removed again afterwards.
+        /// </summary>
+        /// <returns>The status view's visible labels while the device is selected.</returns>
+        public string[] SelectDeviceAndListStatus()
+        {
+            var projectManager = SystemManager.GetService<IProjectManager>();
+            var device = Lanrovel.Tests.Parameters.SimulatedDrive.Create();
+            var statusStrip = (System.Windows.Forms.StatusStrip)mainForm.StatusViewArea.Controls.Find("StatusStripControl", true).Single();
+            projectManager.Insert(projectManager.CurrentProject, device);
+            try
+            {
+                SystemManager.GetService<INavigator>().SelectElement(device);
+                return statusStrip.Items.Cast<System.Windows.Forms.ToolStripItem>().Where(item => item.Available).Select(item => item.Text).ToArray();
+            }
+            finally
+            {
+                projectManager.Remove(device);
+            }
+        }
+
+        /// <summary>
         /// Adds a device to the project (one the licence allows without a licence).
         /// </summary>
         public void AddDevice()
         {
             var projectManager = SystemManager.GetService<IProjectManager>();
-            projectManager.Insert(projectManager.CurrentProject, new Mock<Lanrovel.Model.Device.IDevice>().Object);
+            projectManager.Insert(projectManager.CurrentProject, Lanrovel.Tests.Parameters.SimulatedDrive.Create());
         }
     }
 }

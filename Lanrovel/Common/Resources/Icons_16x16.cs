@@ -17,5 +17,12 @@ namespace Lanrovel.Common.Resources
         public static System.Drawing.Bitmap ic_device_online_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_device_online_16x16", Culture);
         public static System.Drawing.Bitmap ic_device_online_warning_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_device_online_warning_16x16", Culture);
         public static System.Drawing.Bitmap ic_device_online_without_communication_and_actual_description_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_device_online_without_communication_and_actual_description_16x16", Culture);
+        public static System.Drawing.Bitmap ic_device_warning_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_device_warning_16x16", Culture);
+        public static System.Drawing.Bitmap ic_drive_command_save_parameterset_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_drive_command_save_parameterset_16x16", Culture);
+        public static System.Drawing.Bitmap ic_enable_start_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_enable_start_16x16", Culture);
+        public static System.Drawing.Bitmap ic_inhibit_stop_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_inhibit_stop_16x16", Culture);
+        public static System.Drawing.Bitmap ic_login_logout_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_login_logout_16x16", Culture);
+        public static System.Drawing.Bitmap ic_protected_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_protected_16x16", Culture);
+        public static System.Drawing.Bitmap ic_save_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_save_16x16", Culture);
     }
 }

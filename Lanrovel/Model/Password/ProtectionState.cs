@@ -12,5 +12,8 @@ namespace Lanrovel.Model.Password
         Enabled,
         Disabled,
         Mixed,
+        // The status view's names: a password protects the device, or it does not.
+        Active = PasswordActive,
+        Inactive = Unlocked,
     }
 }

@@ -21,5 +21,12 @@ namespace Lanrovel.Model.WriteAccessProtection
         PinCodesDefinedAndDownloadLocked,
         InBackup,
         Locked,
+
+        /// <summary>Only the favourite parameters may be changed.</summary>
+        FavoritesOnly,
+
+        // The status view's names: no protection, and changes and downloads locked.
+        None = NotProtected,
+        Full = ChangeAndDownloadLocked,
     }
 }
