@@ -20,6 +20,8 @@ namespace Lanrovel.Model.ConnectionManager
         OfflineUncached = NotConnected,
         OfflineCached = 4,
         // The oscilloscope adapter's name for a state the connection manager does not know (none reports it).
-        Unknown = 5
+        Unknown = 5,
+        // The status view's name for an online device that is identified.
+        Identified = Ok
     }
 }
