@@ -21,7 +21,7 @@ namespace Lanrovel.EASYStarter.Commands
 
         public override void Execute(object parameter)
         {
-            SetApplicationState(ApplicationState.Run);
+            SetApplicationState(Lanrovel.Model.Device.ApplicationState.Run);
         }
 
         public override bool CanExecute(object parameter)

@@ -21,7 +21,7 @@ namespace Lanrovel.EASYStarter.Commands
 
         public override void Execute(object parameter)
         {
-            SetApplicationState(ApplicationState.Stop);
+            SetApplicationState(Lanrovel.Model.Device.ApplicationState.Stop);
         }
 
         public override bool CanExecute(object parameter)
