@@ -30,6 +30,17 @@ namespace Lanrovel.Gui.GraphicsToolbox
             }
         }
 
+        /// <summary>
+        /// Gets or sets whether the box is drawn flat.
+        /// </summary>
+        [Category("Appearance")]
+        [DefaultValue(false)]
+        public new bool FlatStyle
+        {
+            get => base.FlatStyle == System.Windows.Forms.FlatStyle.Flat;
+            set => base.FlatStyle = value ? System.Windows.Forms.FlatStyle.Flat : System.Windows.Forms.FlatStyle.Standard;
+        }
+
         public override Color BackColor
         {
             get => this.useDefaultBackColor ? SystemColors.Control : base.BackColor;
