@@ -95,6 +95,18 @@ namespace Lanrovel.EASYStarter.Commands.Properties {
             }
         }
 
+        internal static string AddDevice {
+            get {
+                return ResourceManager.GetString("AddDevice", resourceCulture);
+            }
+        }
+
+        internal static string AddDeviceTooltip {
+            get {
+                return ResourceManager.GetString("AddDeviceTooltip", resourceCulture);
+            }
+        }
+
         internal static string LicenseRequired {
             get {
                 return ResourceManager.GetString("LicenseRequired", resourceCulture);
