@@ -52,6 +52,12 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         [Fact]
+        public void OnlineDeviceAddedThroughTheSimulatedAdapterIsSelectedWithItsTabs()
+        {
+            Assert.Equal(new[] { "Device tab", "IoT gateway", "Drive settings" }, Program.AddOnlineDeviceAndListTabs());
+        }
+
+        [Fact]
         public void StatusViewShowsTheSelectedOfflineDeviceHasNoConnection()
         {
             Assert.Equal(new[] { "No connection" }, Program.SelectDeviceAndListStatus());

@@ -164,7 +164,34 @@ namespace Lanrovel.Tests.MainProgram
             var projectManager = SystemManager.GetService<IProjectManager>();
             projectManager.Insert(projectManager.CurrentProject, Lanrovel.Tests.Parameters.SimulatedDrive.Create());
         }
-            /// <summary>
+        /// <summary>
+        /// Adds the simulation channel's "Device 1" as the Add online device command does once its connection is
+        /// chosen: the identification dialog identifies it, the command inserts what was identified and selects it.
+        /// </summary>
+        /// <returns>The texts of the selected online device's tabs.</returns>
+        public string[] AddOnlineDeviceAndListTabs()
+        {
+            var communication = SystemManager.GetService<ICommunication>();
+            var channel = communication.GetAvailableChannels().Single(c => c.CommunicationAdapter is CommunicationAdapterSimulation);
+            communication.Open(channel);
+            var command = (AddDeviceCommand)mainForm.Commands.Single(c => c is AddDeviceCommand);
+            using (var identification = new Lanrovel.Gui.DeviceInsertionControls.Online.IdentificationForm())
+            {
+                identification.Initialize(new[] { communication.CreateConnection(channel, "Device 1").ResultObject });
+                identification.Show();
+                var end = DateTime.Now.AddSeconds(30);
+                while (!identification.IsFinished && DateTime.Now < end)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                }
+
+                command.Insert(identification.IdentificationItems);
+            }
+
+            return mainForm.AddInTabs.TabPages.Cast<System.Windows.Forms.TabPage>().Select(page => page.Text).ToArray();
+        }
+
+        /// <summary>
         /// Adds a device described as the given encoded type (the shipped simulated drive's description with that
         /// type) to the project and selects it, as the user does in the project tree.
         /// </summary>
