@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using Lanrovel.Engineering;
-using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.ParameterSetTransfer;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
-using Unity;
 
 namespace Lanrovel.StrategyLibrary.ParameterSetTransfer
 {
@@ -15,27 +13,8 @@ namespace Lanrovel.StrategyLibrary.ParameterSetTransfer
     /// is written one by one through the parameter manager.
     /// </summary>
     [StrategyComponent("ParameterManagerParameterSetDownload")]
-    public class ParameterManagerParameterSetDownload : IParameterSetDownload, IDeviceStrategy
+    public class ParameterManagerParameterSetDownload : ParameterManagerTransferStrategy, IParameterSetDownload, IDeviceStrategy
     {
-        private IParameterManager parameterManager;
-        private volatile bool aborted;
-
-        [Dependency]
-        public IParameterManager ParameterManager
-        {
-            get
-            {
-                if (parameterManager == null)
-                {
-                    SystemManager.InjectServices(this);
-                }
-                return parameterManager;
-            }
-            set { parameterManager = value; }
-        }
-
-        public IDevice Device { get; set; }
-
         public bool HasParameterSetDownload => true;
 
         public int NumberOfParameterSets => 1;
@@ -67,11 +46,6 @@ namespace Lanrovel.StrategyLibrary.ParameterSetTransfer
                 }
             }
             return success;
-        }
-
-        public void Abort()
-        {
-            aborted = true;
         }
     }
 }

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using Lanrovel.Engineering;
-using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.ParameterSetTransfer;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
-using Unity;
 
 namespace Lanrovel.StrategyLibrary.ParameterSetTransfer
 {
@@ -15,27 +13,8 @@ namespace Lanrovel.StrategyLibrary.ParameterSetTransfer
     /// of the device is read one by one through the parameter manager.
     /// </summary>
     [StrategyComponent("ParameterManagerParameterSetUpload")]
-    public class ParameterManagerParameterSetUpload : IParameterSetUpload, IDeviceStrategy
+    public class ParameterManagerParameterSetUpload : ParameterManagerTransferStrategy, IParameterSetUpload, IDeviceStrategy
     {
-        private IParameterManager parameterManager;
-        private volatile bool aborted;
-
-        [Dependency]
-        public IParameterManager ParameterManager
-        {
-            get
-            {
-                if (parameterManager == null)
-                {
-                    SystemManager.InjectServices(this);
-                }
-                return parameterManager;
-            }
-            set { parameterManager = value; }
-        }
-
-        public IDevice Device { get; set; }
-
         public bool HasParameterSetUpload => true;
 
         public ReadOnlyCollection<IParameterValue> UploadParameterSet(IParameterSetTransferNotification notification)
@@ -57,11 +36,6 @@ namespace Lanrovel.StrategyLibrary.ParameterSetTransfer
                 }
             }
             return aborted ? null : new ReadOnlyCollection<IParameterValue>(values);
-        }
-
-        public void Abort()
-        {
-            aborted = true;
         }
     }
 }
