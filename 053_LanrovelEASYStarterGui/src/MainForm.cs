@@ -4,6 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Lanrovel.EASYStarter.Commands;
 using Lanrovel.Engineering;
+using Lanrovel.Gui.MonitorView;
+using Lanrovel.Gui.MonitorViewTab;
 using Lanrovel.Gui.StatusViewControl;
 using Lanrovel.Model.AddInManagement;
 using Lanrovel.Model.Licenses;
@@ -17,7 +19,7 @@ namespace Lanrovel.EASYStarter.Gui
 {
     /// <summary>
     /// The main window: the commands in its menu and toolbar, the project tree (the navigator's control), the
-    /// add-in tabs of the selected element, and below them the status view area.
+    /// add-in tabs of the selected element, and below them the monitor view and the status view area.
     /// </summary>
     public class MainForm : Form
     {
@@ -29,7 +31,7 @@ namespace Lanrovel.EASYStarter.Gui
         {
             new KeyValuePair<string, string[]>("File", new[] { "OpenCommand", "SaveCommand", "SaveAsCommand", "SaveCopyAsCommand" }),
             new KeyValuePair<string, string[]>("Device", new[] { "UploadCommand", "SaveParametersetCommand", "RunPlcCommand", "StopPlcCommand", "ResetErrorCommand", "OpticalTrackingCommand", "RemoveProjectElementsCommand" }),
-            new KeyValuePair<string, string[]>("Extras", new[] { "SettingsCommand", "SurveyCommand" }),
+            new KeyValuePair<string, string[]>("Extras", new[] { "SettingsCommand", "LicenseCommand", "SurveyCommand" }),
         };
 
         private readonly ITracing tracing;
@@ -48,6 +50,7 @@ namespace Lanrovel.EASYStarter.Gui
             Height = 700;
             AddInTabs.SelectedIndexChanged += (sender, e) => ShowAddInControl(AddInTabs.SelectedTab);
             split.Panel2.Controls.Add(AddInTabs);
+            split.Panel2.Controls.Add(MonitorViewArea);
             split.Panel2.Controls.Add(StatusViewArea);
             Controls.Add(split);
             Controls.Add(toolbar);
@@ -65,7 +68,12 @@ namespace Lanrovel.EASYStarter.Gui
         public TabControl AddInTabs { get; } = new TabControl { Dock = DockStyle.Fill };
 
         /// <summary>
-        /// The area below the add-in tabs where the status view of the selected device is shown.
+        /// The area below the add-in tabs where the monitor view tab of the selected device is shown.
+        /// </summary>
+        public Panel MonitorViewArea { get; } = new Panel { Dock = DockStyle.Bottom, Height = 120 };
+
+        /// <summary>
+        /// The area below the monitor view where the status view of the selected device is shown.
         /// </summary>
         public Panel StatusViewArea { get; } = new Panel { Dock = DockStyle.Bottom, Height = 90 };
 
@@ -90,6 +98,7 @@ namespace Lanrovel.EASYStarter.Gui
             var statusView = new StatusView { Dock = DockStyle.Fill };
             StatusViewArea.Controls.Add(statusView);
             statusView.Initialize(null);
+            ShowMonitorView();
             ProjectTree.Reload();
             foreach (var group in Menus)
             {
@@ -103,6 +112,32 @@ namespace Lanrovel.EASYStarter.Gui
             }
 
             UpdateCommands();
+        }
+
+        /// <summary>
+        /// Shows the monitor view tab (the monitor window and the keypad favourites), which follows the navigator's
+        /// selection, and starts its monitoring. Where its favourites lists cannot be loaded (their WPF details view
+        /// under Mono), the monitor window is shown alone.
+        /// </summary>
+        private void ShowMonitorView()
+        {
+            Control monitorView;
+            try
+            {
+                var monitorViewTab = new MonitorViewTabControl();
+                monitorViewTab.ResumeCommunication();
+                monitorView = monitorViewTab;
+            }
+            catch (Exception e)
+            {
+                tracing.Exception("The monitor view's favourites lists are left out: they cannot be loaded.", e);
+                var monitorWindow = new MonitorViewControl { AllowDrop = true };
+                monitorWindow.ResumeCommunication();
+                monitorView = monitorWindow;
+            }
+
+            monitorView.Dock = DockStyle.Fill;
+            MonitorViewArea.Controls.Add(monitorView);
         }
 
         private CommandBase CreateCommand(string name)

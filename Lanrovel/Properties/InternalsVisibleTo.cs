@@ -33,6 +33,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("OSLoader")]
 [assembly: InternalsVisibleTo("Lanrovel.Engineering.Device.ControllerPlatform.StrategyLibrary")]
 [assembly: InternalsVisibleTo("Lanrovel.Gui.ParameterList")]
+[assembly: InternalsVisibleTo("Lanrovel.Gui.MonitorViewTabControl")]
 [assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.ManualDeviceControl")]
 [assembly: InternalsVisibleTo("Lanrovel.Implementations.ManualDeviceControl")]
 [assembly: InternalsVisibleTo("Engineering.MDC.Main.Services")]

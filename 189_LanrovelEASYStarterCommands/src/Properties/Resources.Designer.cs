@@ -95,6 +95,18 @@ namespace Lanrovel.EASYStarter.Commands.Properties {
             }
         }
 
+        internal static string License {
+            get {
+                return ResourceManager.GetString("License", resourceCulture);
+            }
+        }
+
+        internal static string LicenseTooltip {
+            get {
+                return ResourceManager.GetString("LicenseTooltip", resourceCulture);
+            }
+        }
+
         internal static string LicenseRequired {
             get {
                 return ResourceManager.GetString("LicenseRequired", resourceCulture);

@@ -29,7 +29,17 @@ namespace Lanrovel.Model.Licenses
         // The drive server's and the application loader's name for it ("EASY Advanced or higher").
         StarterFeature = Advanced,
 
-        EASY_Advanced = Advanced
+        EASY_Advanced = Advanced,
+
+        // The licence dialog's names: the demo runs without a usable licence; the three levels it prints on the
+        // certificate, in the order of the first levels above it.
+        Demo = None,
+
+        Admin = Advanced,
+
+        Project = Professional,
+
+        Unlimited = Ultimate
     }
 
     public enum LicenseType
@@ -54,7 +64,18 @@ namespace Lanrovel.Model.Licenses
 
         Other,
 
-        EASYStarterEnergy
+        EASYStarterEnergy,
+
+        // The licence dialog's names: one installation, every installation of one company (the licensing terms'
+        // chapters 3.1 and 3.3 for the numbers 1 and 3), with sublicensing rights (chapter 3.4 for 4), and no
+        // licence, the demo (no commercial use).
+        EngineeringWorkstation = Single,
+
+        CompanyLicense = Company,
+
+        Distribution = Buyout,
+
+        Demo = None
     }
 
     /// <summary>

@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Lanrovel.Engineering;
+using Lanrovel.Gui.Licenses;
+using Lanrovel.Gui.MonitorView;
+using Lanrovel.Model.Parameter;
+using Lanrovel.Services.Navigator;
+using Lanrovel.Services.Parameter;
+using Lanrovel.Services.ProjectManager;
+
+namespace Lanrovel.Tests.MainProgram
+{
+    /// <summary>
+    /// The main window's monitor view and the licence dialog.
+    /// </summary>
+    public partial class ProgramSession
+    {
+        /// <summary>
+        /// Adds the simulated drive to the project and selects it, drops its C11 onto the monitor window's first
+        /// slot as the parameter list drags it, and writes the given value; the device is removed again afterwards.
+        /// </summary>
+        /// <returns>The slot's headline, its value after the drop and its value after the write.</returns>
+        public string[] MonitorParameterAndWrite(double value)
+        {
+            var projectManager = SystemManager.GetService<IProjectManager>();
+            var parameterManager = SystemManager.GetService<IParameterManager>();
+            var device = Lanrovel.Tests.Parameters.SimulatedDrive.Create();
+            projectManager.Insert(projectManager.CurrentProject, device);
+            try
+            {
+                SystemManager.GetService<INavigator>().SelectElement(device);
+                var monitorWindow = Descendants(mainForm.MonitorViewArea).OfType<MonitorViewControl>().Single();
+                var slot = monitorWindow.Controls.OfType<ParameterTextView>().First();
+                var point = slot.PointToScreen(new Point(slot.Width / 2, slot.Height / 2));
+                var data = new DataObject(DataFormats.Text, "$Device$Simulated drive$Parameter$C11:0");
+                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(monitorWindow, new object[] { new DragEventArgs(data, 0, point.X, point.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
+                var dropped = slot.Text;
+                parameterManager.Write(parameterManager.CreateParameterValue((IParameter)slot.Tag, value));
+                return new[] { slot.Headline, dropped, slot.Text };
+            }
+            finally
+            {
+                projectManager.Remove(device);
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+
+        /// <summary>
+        /// Opens the licence dialog, lists what it shows, then enters a user, a company and the licence number.
+        /// </summary>
+        /// <returns>The level, type and validity shown, and whether a trial can be activated; then whether the
+        /// number is shown as valid (not red) and whether it can be applied.</returns>
+        public object[] EnterLicenseNumber(string licenseNumber)
+        {
+            using (var form = new LicenseEditorForm())
+            {
+                form.Show();
+                T Find<T>(string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+                var shown = new object[]
+                {
+                    Find<TextBox>("textBoxLicenseLevel").Text, Find<TextBox>("textBoxLicenseType").Text,
+                    Find<TextBox>("textBoxValidity").Text, Find<CheckBox>("checkBoxTestLicense").Enabled,
+                };
+                Find<TextBox>("textBoxUserName").Text = "User";
+                Find<TextBox>("textBoxCompanyName").Text = "Company";
+                Find<TextBox>("textBoxLicenseNumber").Text = licenseNumber;
+                return shown.Concat(new object[] { Find<TextBox>("textBoxLicenseNumber").ForeColor != Color.Red, Find<Button>("buttonApply").Enabled }).ToArray();
+            }
+        }
+    }
+}
