@@ -19,6 +19,7 @@ namespace Lanrovel.Gui.CommonDialogs
     using Lanrovel.Engineering;
     using Lanrovel.Gui.Common;
     using Lanrovel.Gui.ParameterToolbox;
+    using Enums = Lanrovel.Model.Parameter;
 
     public class FieldbusMappingTableControl : UserControl, IParameterSubscriber
     {
@@ -30,7 +31,7 @@ namespace Lanrovel.Gui.CommonDialogs
 
         private IParameter[] indexParameter;
         private IParameter[] mappedParameter;
-        private IReadOnlyCollection<IParameterResult> indexParameterValues;
+        private Lanrovel.Engineering.IReadOnlyCollection<IParameterResult> indexParameterValues;
 
         private bool readOnlyMode;
 
@@ -222,7 +223,7 @@ namespace Lanrovel.Gui.CommonDialogs
             this.backgroundWorker1.RunWorkerAsync();
         }
 
-        private IReadOnlyCollection<IParameterResult> ReadParameter()
+        private Lanrovel.Engineering.IReadOnlyCollection<IParameterResult> ReadParameter()
         {
             return this.ParameterManager.Read(this.indexParameter);
         }

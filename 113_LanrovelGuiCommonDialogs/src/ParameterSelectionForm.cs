@@ -546,7 +546,7 @@ namespace Lanrovel.Gui.CommonDialogs
         }
         public void Initialize(IDevice device, int count)
         {
-            this.Initialize(device, count);
+            this.Initialize(device, count, null);
         }
 
         private void buttonLeft_Click(object sender, EventArgs e)

@@ -14,8 +14,10 @@ namespace Lanrovel.Common.Resources
 
         public static System.Drawing.Bitmap ic_center_cursor_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_center_cursor_32x32", Culture);
         public static System.Drawing.Bitmap ic_copy_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_copy_32x32", Culture);
+        public static System.Drawing.Bitmap ic_export_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_export_32x32", Culture);
         public static System.Drawing.Bitmap ic_cursor_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_cursor_32x32", Culture);
         public static System.Drawing.Bitmap ic_enable_start_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_enable_start_32x32", Culture);
+        public static System.Drawing.Bitmap ic_import_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_import_32x32", Culture);
         public static System.Drawing.Bitmap ic_file_open_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_file_open_32x32", Culture);
         public static System.Drawing.Bitmap ic_inhibit_stop_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_inhibit_stop_32x32", Culture);
         public static System.Drawing.Bitmap ic_manual_scale_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_manual_scale_32x32", Culture);

@@ -7,6 +7,7 @@ namespace Lanrovel.Gui.ParameterList
     using Lanrovel.Engineering;
     using Lanrovel.Model.Device;
     using Lanrovel.Model.Parameter;
+    using Lanrovel.Services.Parameter;
 
     /// <summary>
     /// A list of a device's parameters (address and name) to select from, one or, with
@@ -67,17 +68,23 @@ namespace Lanrovel.Gui.ParameterList
             grid.Rows.Cast<DataGridViewRow>().Where(row => row.Selected).Select(row => (IParameter)row.Tag).ToList());
 
         /// <summary>
-        /// Lists the given parameters of the device, none selected.
+        /// Lists the given parameters of the device, or without them all the device's parameters
+        /// from the parameter manager, none selected.
         /// </summary>
         public void Initialize(IDevice device, IEnumerable<IParameter> parameters)
         {
             grid.Rows.Clear();
-            foreach (var parameter in parameters)
+            foreach (var parameter in parameters ?? SystemManager.GetService<IParameterManager>().GetParameters(device))
             {
                 var row = grid.Rows[grid.Rows.Add(parameter.Id.IdString, parameter.DisplayName)];
                 row.Tag = parameter;
             }
 
+            grid.ClearSelection();
+        }
+
+        public void ClearSelection()
+        {
             grid.ClearSelection();
         }
     }

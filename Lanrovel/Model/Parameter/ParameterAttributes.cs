@@ -40,5 +40,9 @@ namespace Lanrovel.Model.Parameter
         WriteAccess = AccessWrite,
         RequiresCInhibitBeforeWrite = CinhDependend,
         PdoMapping = RECIEVE_PDO | SEND_PDO,
+
+        // The names the fieldbus mapping table gives them.
+        RxPdo = RECIEVE_PDO,
+        TxPdo = SEND_PDO,
     }
 }

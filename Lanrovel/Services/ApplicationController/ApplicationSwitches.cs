@@ -27,6 +27,9 @@ namespace Lanrovel.Services.ApplicationController
         /// <summary>The list of online devices is fixed: devices are neither added nor removed.</summary>
         FixOnlineDevices = 16,
 
+        /// <summary>The program works on offline data: device mappings are shown, not edited.</summary>
+        OfflineData = 32,
+
         /// <summary>The main program's name for <see cref="ViewOnly"/>.</summary>
         ViewOnlyMode = ViewOnly,
     }
