@@ -164,6 +164,8 @@ namespace Lanrovel.Model.Communication
 		TimeOfDay = Date,
 		OctedString = Array,
 		OctetString = Array,
+		OctetString2 = Array,
+		BitString = BitField,
 		OCTET_STRING = Array,
 		ByteArray = Array,
 		BinaryData = Array,

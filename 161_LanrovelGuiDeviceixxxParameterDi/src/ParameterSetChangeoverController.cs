@@ -93,7 +93,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
         /// <summary>
         /// Gets or sets instance of IHelpManagerParameterHints.
         /// </summary>
-        [Unity.Dependency]
+        [Unity.OptionalDependency]
         public IHelpManagerParameterHints HelpManagerParameterHints
         {
             get

@@ -14,6 +14,7 @@ namespace Lanrovel.Common.Resources
 
         public static System.Drawing.Bitmap ic_center_cursor_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_center_cursor_32x32", Culture);
         public static System.Drawing.Bitmap ic_copy_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_copy_32x32", Culture);
+        public static System.Drawing.Bitmap ic_edit_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_edit_32x32", Culture);
         public static System.Drawing.Bitmap ic_export_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_export_32x32", Culture);
         public static System.Drawing.Bitmap ic_cursor_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_cursor_32x32", Culture);
         public static System.Drawing.Bitmap ic_enable_start_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_enable_start_32x32", Culture);
@@ -22,6 +23,7 @@ namespace Lanrovel.Common.Resources
         public static System.Drawing.Bitmap ic_inhibit_stop_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_inhibit_stop_32x32", Culture);
         public static System.Drawing.Bitmap ic_manual_scale_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_manual_scale_32x32", Culture);
         public static System.Drawing.Bitmap ic_print_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_print_32x32", Culture);
+        public static System.Drawing.Bitmap ic_refresh_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_refresh_32x32", Culture);
         public static System.Drawing.Bitmap ic_save_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_save_32x32", Culture);
         public static System.Drawing.Bitmap ic_search_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_search_32x32", Culture);
         public static System.Drawing.Bitmap ic_setting_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_setting_32x32", Culture);

@@ -5,7 +5,10 @@ namespace Lanrovel.Gui.ParameterDialogs
     using System.Linq;
     using System.Windows.Forms;
     using Lanrovel.Model.AddInManagement;
+    using Lanrovel.Engineering;
     using Lanrovel.Model.Device;
+    using Lanrovel.Model.WriteAccessProtection;
+    using Lanrovel.Services.WriteAccessProtection;
 
     /// <summary>
     /// Shows a tree of parameter dialogs for one device and, beside it, the selected dialog.
@@ -32,6 +35,8 @@ namespace Lanrovel.Gui.ParameterDialogs
 
         public Control AddInControl => this;
 
+        public WriteProtectionState WriteProtectionState => SystemManager.GetService<IWriteAccessProtectionManager>().GetWriteAccessProtectionState(this.Device);
+
         /// <summary>
         /// Gets the dialog shown now.
         /// </summary>
@@ -46,6 +51,7 @@ namespace Lanrovel.Gui.ParameterDialogs
         {
             this.Device = device;
             this.AddInControlDescription = description;
+            SystemManager.GetService<IWriteAccessProtectionManager>().WriteAccessProtectionStateChanged += this.OnWriteAccessProtectionStateChanged;
             this.treeView.Nodes.Clear();
             this.AddNodes(this.treeView.Nodes, parameterDialogs ?? Enumerable.Empty<ParameterDialogDescription>());
             this.treeView.ExpandAll();
@@ -87,6 +93,20 @@ namespace Lanrovel.Gui.ParameterDialogs
         {
             this.shown = false;
             this.CurrentDialog?.OnHide();
+        }
+
+        /// <summary>
+        /// The dialogs follow a change of their device's write protection.
+        /// </summary>
+        private void OnWriteAccessProtectionStateChanged(object sender, DeviceEventArgs e)
+        {
+            if (e.Device == this.Device)
+            {
+                foreach (var dialog in this.dialogs.Values)
+                {
+                    dialog.OnUpdateWriteProtectionState();
+                }
+            }
         }
 
         private void AddNodes(TreeNodeCollection nodes, IEnumerable<IParameterDialogDescription> descriptions)
@@ -165,6 +185,11 @@ namespace Lanrovel.Gui.ParameterDialogs
         {
             if (disposing)
             {
+                if (this.Device != null)
+                {
+                    SystemManager.GetService<IWriteAccessProtectionManager>().WriteAccessProtectionStateChanged -= this.OnWriteAccessProtectionStateChanged;
+                }
+
                 foreach (var dialog in this.dialogs.Values)
                 {
                     dialog.Dispose();

@@ -28,5 +28,8 @@ namespace Lanrovel.Model.WriteAccessProtection
         // The status view's names: no protection, and changes and downloads locked.
         None = NotProtected,
         Full = ChangeAndDownloadLocked,
+
+        // The parameter dialogs' name for no protection.
+        UnProtected = NotProtected,
     }
 }
