@@ -275,12 +275,12 @@ namespace Lanrovel.Gui.DataTransfer
         {
           IDevice target = e.TransferProcess.Transfers.First().Device;
           IDevice linked = this.DeviceLinks.GetLinkedDevice(target);
-          _ = this.Navigator.SelectElement(linked);
+          this.Navigator.SelectElement(linked);
         }
         else if (e.TransferProcess.Transfers.Count == 1)
         {
           IDevice target = e.TransferProcess.Transfers.First().Device;
-          _ = this.Navigator.SelectElement(target);
+          this.Navigator.SelectElement(target);
         }
       }
     }
@@ -509,7 +509,7 @@ namespace Lanrovel.Gui.DataTransfer
     private IEnumerable<FileFormat> GetFileFormats(IEnumerable<ITransfer> transfers, bool allowAll)
     {
       List<FileFormat> formats = new List<FileFormat>();
-      if (OEMManagement.OEMSettings.Functions.IsFunctionAdded("SaveLdaXml"))
+      if (Engineering.OEMManagement.OEMSettings.Functions.IsFunctionAdded("SaveLdaXml"))
       {
         formats.Add(new FileFormat(CheckAndCleanSingleFileFilterDisplayText(Resources.ParametersetFilterLdaxml), ".ldaxml"));
       }
@@ -981,7 +981,7 @@ namespace Lanrovel.Gui.DataTransfer
     /// </summary>
     internal static bool IsUploadCompatible(IDevice device1, IDevice device2)
     {
-      return DownloadManager.IsDownloadCompatible(device1, device2);
+      return SystemManager.GetService<IApplicationLogic>().AreDevicesCompatible(device1, device2);
     }
   }
 }

@@ -77,8 +77,32 @@ namespace Lanrovel.Gui.Print
             Engineering.SystemManager.InjectServices(this);
         }
 
+        /// <summary>
+        /// A document that is no parameter list document is a parameter list dialog's: its print dialog
+        /// properties give the texts and the devices' sections.
+        /// </summary>
+        public override void MakeDocument(ReportDocument reportDocument)
+        {
+            if (!(reportDocument is ParameterListDocument))
+            {
+                var properties = reportDocument.PrintDialogProperties;
+                this.Title = properties.ReportTitle;
+                this.Line1Text = properties.Line1Text;
+                this.Line2Text = properties.Line2Text;
+                this.Line3Text = properties.Line3Text;
+            }
+
+            base.MakeDocument(reportDocument);
+        }
+
         protected override void PrintData(ReportDocument reportDocument, ReportBuilder builder)
         {
+            if (!(reportDocument is ParameterListDocument))
+            {
+                this.PrintDeviceData(reportDocument, builder);
+                return;
+            }
+
             // Throws if this maker is used with another document type; MakeDocument catches and
             // traces that.
             var myReportDocument = (ParameterListDocument) reportDocument;
@@ -91,6 +115,19 @@ namespace Lanrovel.Gui.Print
                     builder.AddPageBreak();
                 this.PrintDeviceInfo(builder, device);
                 this.PrintParameterList(builder, myReportDocument, device, myReportDocument.GetParameterValues(device));
+                first = false;
+            }
+        }
+
+        private void PrintDeviceData(ReportDocument reportDocument, ReportBuilder builder)
+        {
+            bool first = true;
+            foreach (var deviceData in reportDocument.PrintDialogProperties.DeviceData)
+            {
+                if (first == false)
+                    builder.AddPageBreak();
+                this.PrintDeviceInfo(builder, deviceData.Type, deviceData.Name, deviceData.Version, deviceData.AddressPath);
+                this.PrintParameterTable(builder, reportDocument, deviceData.ParameterList, deviceData.AddressPath);
                 first = false;
             }
         }

@@ -125,6 +125,14 @@ namespace Lanrovel.Gui.Print
             if (device == null)
                 return;
 
+            this.PrintDeviceInfo(builder, this.GetDeviceType(device), this.GetName(device), this.GetVersion(device), this.GetAddressPath(device));
+        }
+
+        /// <summary>
+        /// Prints the info block of a device given by its texts.
+        /// </summary>
+        protected void PrintDeviceInfo(ReportBuilder builder, string deviceType, string name, string version, string addressPath)
+        {
             var deviceInfoTable = new DataTable("DeviceInfo") { Locale = CultureInfo.InvariantCulture };
 
             deviceInfoTable.Columns.Add("ColumnTypeVerHead", typeof(string));
@@ -134,12 +142,12 @@ namespace Lanrovel.Gui.Print
             deviceInfoTable.Columns.Add("ColumnNameAddValue", typeof(string));
 
             deviceInfoTable.Rows.Add(
-                string.Format(CultureInfo.InvariantCulture, "{0}:", Resources.Type), this.GetDeviceType(device),
-                string.Format(CultureInfo.InvariantCulture, "{0}:", Resources.Name), this.GetName(device));
+                string.Format(CultureInfo.InvariantCulture, "{0}:", Resources.Type), deviceType,
+                string.Format(CultureInfo.InvariantCulture, "{0}:", Resources.Name), name);
 
             deviceInfoTable.Rows.Add(
-                string.Format(CultureInfo.InvariantCulture, "{0}:", Resources.Version), this.GetVersion(device),
-                string.Format(CultureInfo.InvariantCulture, "{0}:", Resources.AddressPath), this.GetAddressPath(device));
+                string.Format(CultureInfo.InvariantCulture, "{0}:", Resources.Version), version,
+                string.Format(CultureInfo.InvariantCulture, "{0}:", Resources.AddressPath), addressPath);
 
             // Set to null before AddTable so the info table has no lines. PrintParameterList sets
             // a pen again for its own table.
@@ -198,10 +206,15 @@ namespace Lanrovel.Gui.Print
 
         protected void PrintParameterList(ReportBuilder builder, ReportDocument document, IDevice device, IEnumerable<IParameterValue> parameterValues)
         {
-            DataTable parameterListDataTable = this.CreateDataTable(device, parameterValues);
-            var dataView = new DataView(parameterListDataTable);
-            
-            string addressPath = this.GetAddressPath(device);
+            this.PrintParameterTable(builder, document, new DataView(this.CreateDataTable(device, parameterValues)), this.GetAddressPath(device));
+        }
+
+        /// <summary>
+        /// Prints a parameter table whose columns are those CreateDataTable makes.
+        /// </summary>
+        protected void PrintParameterTable(ReportBuilder builder, ReportDocument document, DataView dataView, string addressPath)
+        {
+            DataTable parameterListDataTable = dataView.Table;
 
             {
                 builder.DefaultTablePen = document.ThinPen;

@@ -17,6 +17,8 @@ using Lanrovel.Gui.CustomPrintDialog;
 using Lanrovel.Gui.DataTransfer;
 using Lanrovel.Gui.FunctionExtensions;
 using Lanrovel.Gui.ParameterList;
+using Lanrovel.Gui.Print;
+using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Model.ParameterSetTransfer;

@@ -28,7 +28,7 @@ namespace Lanrovel.EASYStarter.Commands
             UploadManager uploadManager = new UploadManager();
 
             // The upload result is ignored. Data change is always resumed afterwards.
-            DialogResult result = uploadManager.Upload(MainForm, Navigator.SelectedOnlineDevices);
+            uploadManager.Upload(MainForm, Navigator.SelectedOnlineDevices);
             Communication.ResumeDataChange(true);
         }
 

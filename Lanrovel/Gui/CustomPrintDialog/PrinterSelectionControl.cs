@@ -27,6 +27,20 @@ namespace Lanrovel.Gui.CustomPrintDialog
         public string PrinterName => this.comboBoxPrinter.SelectedItem as string;
 
         /// <summary>
+        /// Gets or sets the document printed on the chosen printer.
+        /// </summary>
+        public ReportDocument Document { get; set; }
+
+        /// <summary>
+        /// Gives the document the chosen printer.
+        /// </summary>
+        public bool ValidateAndCommit()
+        {
+            this.UpdatePrinterSettings(this.Document.PrinterSettings);
+            return true;
+        }
+
+        /// <summary>
         /// Sends the printing to the chosen printer.
         /// </summary>
         public void UpdatePrinterSettings(PrinterSettings printerSettings)

@@ -19,6 +19,11 @@ namespace Lanrovel.Gui.CustomPrintDialog
 
         public IReportMaker ReportMaker { get; set; }
 
+        /// <summary>
+        /// Gets the texts and device sections a print dialog gives its report maker.
+        /// </summary>
+        public PrintDialogProperties PrintDialogProperties { get; } = new PrintDialogProperties();
+
         public Pen ThinPen { get; } = new Pen(Color.Black, 0.5f);
 
         public Pen NormalPen { get; } = new Pen(Color.Black, 1f);

@@ -20,5 +20,8 @@ namespace Lanrovel.Model.DataTransferManager
         Done = Successful,
         Finished = Successful,
         Failed = Error,
+        TransferFinished = Successful,
+        CanceledByUser = Aborted,
+        ErrorOccurred = Error,
     }
 }

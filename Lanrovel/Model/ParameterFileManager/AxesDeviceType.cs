@@ -16,5 +16,11 @@ namespace Lanrovel.Model.ParameterFileManager
 
         /// <summary>A device with a single axis.</summary>
         SingleAxisDevice,
+
+        /// <summary>A task-based device (double axis): its parameters are saved for the axis chosen.</summary>
+        TaskBasedAxis = DoubleAxis,
+
+        /// <summary>A basic device, which has no axis to choose.</summary>
+        BasicDevice = SingleAxisDevice,
     }
 }

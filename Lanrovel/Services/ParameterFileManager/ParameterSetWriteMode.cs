@@ -8,5 +8,9 @@ namespace Lanrovel.Services.ParameterFileManager
         AllParameters,
         OnlyChangedFromDefault,
         OnlySettingParameters,
+
+        // The names the upload dialogs use.
+        DifferentFromFactorySetting = OnlyChangedFromDefault,
+        OnlySettings = OnlySettingParameters,
     }
 }
