@@ -76,7 +76,7 @@ namespace Lanrovel.Gui.DataTransfer
             var deviceManager = SystemManager.GetService<IDeviceManager>();
             foreach (var transfer in transferProcess.Transfers)
             {
-                transfers.Rows.Add(deviceManager.GetDeviceName(transfer.Device), new ProgressInfo(0, 0, string.Empty), transfer.State.ToString());
+                transfers.Rows.Add(deviceManager.GetDeviceName(transfer.Device), new ProgressInfo(0, 0, string.Empty), StateText(transfer.State));
             }
 
             applyButton.Enabled = !AutoStart;
@@ -140,6 +140,26 @@ namespace Lanrovel.Gui.DataTransfer
             }
         }
 
+        /// <summary>
+        /// The text a transfer's state is shown with.
+        /// </summary>
+        private static string StateText(TransferState state)
+        {
+            switch (state)
+            {
+                case TransferState.Running:
+                    return Resources.StateRunning;
+                case TransferState.Successful:
+                    return Resources.StateSuccessful;
+                case TransferState.Error:
+                    return Resources.Error;
+                case TransferState.Aborted:
+                    return Resources.StateAborted;
+                default:
+                    return Resources.StateNotStarted;
+            }
+        }
+
         private DataGridViewRow RowOf(ITransfer transfer) => transfers.Rows[TransferProcess.Transfers.IndexOf(transfer)];
 
         public void NotifyProgress(ITransfer transfer, int current, int max, string text) =>
@@ -150,7 +170,7 @@ namespace Lanrovel.Gui.DataTransfer
         public void NotifyMessage(ITransfer transfer, string text) =>
             OnUi(() => message.Text = SystemManager.GetService<IDeviceManager>().GetDeviceName(transfer.Device) + ": " + text);
 
-        public void NotifyFinished(ITransfer transfer) => OnUi(() => RowOf(transfer).Cells["state"].Value = transfer.State.ToString());
+        public void NotifyFinished(ITransfer transfer) => OnUi(() => RowOf(transfer).Cells["state"].Value = StateText(transfer.State));
 
         public void NotifyAborting(ITransferProcess transferProcess)
         {
@@ -160,7 +180,7 @@ namespace Lanrovel.Gui.DataTransfer
         {
             foreach (var transfer in transferProcess.Transfers)
             {
-                RowOf(transfer).Cells["state"].Value = transfer.State.ToString();
+                RowOf(transfer).Cells["state"].Value = StateText(transfer.State);
             }
 
             OnProcessFinished();

@@ -77,6 +77,14 @@ namespace Lanrovel.Gui.DataTransfer
 
         internal static string State => "State";
 
+        internal static string StateAborted => "Aborted";
+
+        internal static string StateNotStarted => "Not started";
+
+        internal static string StateRunning => "Running";
+
+        internal static string StateSuccessful => "Done";
+
         internal static string Target => "Target";
 
         internal static string UploadFormTitle => "Upload";

@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Lanrovel.Tests.MainProgram
+{
+    /// <summary>
+    /// Upload and Save parameter set in the main program's Device menu, on the simulated drive.
+    /// </summary>
+    [Collection("MainProgram")]
+    public class DataTransferCommandTests
+    {
+        private static ProgramSession Program => ProgramSession.Current;
+
+        [Fact]
+        public void UploadWritesTheDeviceParameterSetToAFileThatDownloadsBack()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".gdc");
+
+            Assert.Equal(12.5, Program.UploadToFileAndDownloadBack(file, 12.5, 3.0));
+            Assert.True(File.Exists(file));
+        }
+
+        [Fact]
+        public void SaveParameterSetOnADeviceWithoutSaveEndsInError()
+        {
+            Assert.Equal(new[] { "The selected device does not support saving its parameter set", "Error" }, Program.SaveParameterSet());
+        }
+
+        [Fact]
+        public void UploadClosedWhileRunningIsAborted()
+        {
+            Assert.Equal("Aborted", Program.AbortUpload());
+        }
+    }
+}
