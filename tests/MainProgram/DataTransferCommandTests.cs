@@ -32,5 +32,11 @@ namespace Lanrovel.Tests.MainProgram
         {
             Assert.Equal("Aborted", Program.AbortUpload());
         }
+
+        [Fact]
+        public void PrintParameterListUploadsTheDeviceParameterSetFirst()
+        {
+            Assert.Contains("Acceleration time: 12.5", Program.PrintParameterListAfterUpload(12.5));
+        }
     }
 }

@@ -118,6 +118,35 @@ namespace Lanrovel.Tests.MainProgram
         });
 
         /// <summary>
+        /// Opens the print parameter list dialog for the selected drive's parameters and lets it collect them, as
+        /// its preview does: it uploads the drive's parameter set first. Then the report its document's maker makes.
+        /// </summary>
+        /// <returns>The printed parameter table's rows, each as "name: value".</returns>
+        public string[] PrintParameterListAfterUpload(double value) => WithOnlineDrive(device =>
+        {
+            WriteC11(device, value);
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            using (var dialog = new Lanrovel.Gui.PrintParameterList.PrintParameterListDialog(ParameterManager.GetParameters(device), false) { Device = device })
+            {
+                Collected(typeof(Lanrovel.Gui.PrintParameterList.PrintParameterListDialog).GetMethod("CollectParameters", flags).Invoke(dialog, null));
+                var document = ((Lanrovel.Gui.CustomPrintDialog.PrinterSelectionControl)typeof(Lanrovel.Gui.PrintParameterList.PrintParameterListDialog).GetField("printerSelectionControl", flags).GetValue(dialog)).Document;
+                var builder = new Lanrovel.Gui.CustomPrintDialog.ReportBuilder(document);
+                builder.StartLinearLayout();
+                document.ReportMaker.GetType().GetMethod("PrintData", flags).Invoke(document.ReportMaker, new object[] { document, builder });
+                builder.FinishLinearLayout();
+                return document.Sections.OfType<Lanrovel.Gui.CustomPrintDialog.SectionTable>().Last().RowTexts.Select(row => row[2] + ": " + row[3]).ToArray();
+            }
+        });
+
+        private static void Collected(object collected)
+        {
+            if (!(bool)collected)
+            {
+                throw new InvalidOperationException("The dialog collected no parameters.");
+            }
+        }
+
+        /// <summary>
         /// Runs the command; each answer is given to the dialog open on top until it takes it (returns true).
         /// </summary>
         private void Answer(string commandName, params Func<Form, bool>[] answers)
