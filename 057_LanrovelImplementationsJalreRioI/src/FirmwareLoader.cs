@@ -99,7 +99,7 @@ namespace Lanrovel.Implementations.JalreRioInstallation.Programs
             get
             {
                 return new DirectoryInfo(Path.Combine(Path.Combine(Environment.GetFolderPath(
-                    Environment.SpecialFolder.CommonApplicationData),OEMSettings.CompanyName), "FirmwareLoader"));
+                    Environment.SpecialFolder.CommonApplicationData),OEMSettings.CompanyNameKey), "FirmwareLoader"));
             }
         }
     }

@@ -1,6 +1,7 @@
 /* Stand-in for the Windows wininet.dll function InternetGetConnectedStateEx, which the package
-   manager's tray calls to watch the internet connection: it reports a LAN connection when a
-   network interface other than the loopback one is up (from /sys/class/net), and names it. */
+   manager's tray and the implementations' tool list call to watch the internet connection: it
+   reports a LAN connection when a network interface other than the loopback one is up (from
+   /sys/class/net), and names it. */
 #include <dirent.h>
 #include <stdio.h>
 #include <string.h>

@@ -26,10 +26,23 @@ namespace Lanrovel.Tests.PackageManager
 
         internal static int RunProgram(string program, params string[] args)
         {
+            return RunProgram(program, null, args);
+        }
+
+        /// <summary>
+        /// With a callback run in the program's domain, on the program's thread, before Main.
+        /// </summary>
+        internal static int RunProgram(string program, CrossAppDomainDelegate prepare, params string[] args)
+        {
             // The domain is left loaded: Mono does not unload it safely while the repository's file
             // watcher runs in it.
             var domain = AppDomain.CreateDomain(program, null, new AppDomainSetup { ApplicationBase = Folder });
             domain.DoCallBack(RegisterTestDoubles);
+            if (prepare != null)
+            {
+                domain.DoCallBack(prepare);
+            }
+
             return domain.ExecuteAssembly(Path.Combine(Folder, program), args);
         }
 

@@ -224,5 +224,48 @@ namespace Lanrovel.PackageManager.Properties {
                 return ResourceManager.GetString("Version", resourceCulture);
             }
         }
+    
+
+        internal static string Cancel {
+            get {
+                return ResourceManager.GetString("Cancel", resourceCulture);
+            }
+        }
+
+        internal static string Close {
+            get {
+                return ResourceManager.GetString("Close", resourceCulture);
+            }
+        }
+
+        internal static string FileExists {
+            get {
+                return ResourceManager.GetString("FileExists", resourceCulture);
+            }
+        }
+
+        internal static string No {
+            get {
+                return ResourceManager.GetString("No", resourceCulture);
+            }
+        }
+
+        internal static string NoToAll {
+            get {
+                return ResourceManager.GetString("NoToAll", resourceCulture);
+            }
+        }
+
+        internal static string Yes {
+            get {
+                return ResourceManager.GetString("Yes", resourceCulture);
+            }
+        }
+
+        internal static string YesToAll {
+            get {
+                return ResourceManager.GetString("YesToAll", resourceCulture);
+            }
+        }
     }
 }

@@ -21,5 +21,9 @@ namespace Lanrovel.Model.Packages
         IEnumerable<IPackageManifest> Packages { get; }
 
         DirectoryInfo TemporaryExportDictionary { get; set; }
+
+        FileInfo ExportFile { get; set; }
+
+        IPackageDictionaryView PackageDictionaryView { get; }
     }
 }

@@ -14,6 +14,11 @@ namespace Lanrovel.Model.Packages
             this.PackageId = packageId;
         }
 
+        public PackageManagementException(string message)
+            : base(message)
+        {
+        }
+
         public Guid PackageId { get; }
     }
 }

@@ -53,6 +53,8 @@ namespace Lanrovel.Services.Packages
 
         void DownloadPackageDictionaryAsync();
 
+        void DownloadFileAsync(string fileName);
+
         FileInfo DownloadPackage(IPackageRepositoryDictionary dictionary, IPackageManifest manifest);
 
         void SetDefaultServerHashValue(FileInfo hashFile);

@@ -683,7 +683,7 @@ namespace Lanrovel.Engineering.OEMManagement {
     private bool isAddressEditable = true;
   }
 
-  internal static class ProductNameExtensions {
+  internal static class ExtensionMethods {
     public static string ReplaceProductNames(this string value) {
       if (string.IsNullOrEmpty(value))
         return value;

@@ -29,7 +29,10 @@ namespace Lanrovel.Model.Licenses
         // The drive server's and the application loader's name for it ("EASY Advanced or higher").
         StarterFeature = Advanced,
 
-        EASY_Advanced = Advanced
+        EASY_Advanced = Advanced,
+
+        // The tool list's name for the first licensed level, which shows the Smart Motor tool.
+        LForceEngineerLevel1 = Base
     }
 
     public enum LicenseType
