@@ -33,10 +33,11 @@ namespace Lanrovel.Tests.PackageManager
 
         /// <summary>
         /// Publishes the simulated drive's description package on a server, points the download
-        /// manager at it and runs the program with the user's part.
+        /// manager at it and runs the program with the user's part; the tool hints, where given, lie
+        /// in the temp folder as the tray downloads them.
         /// </summary>
         /// <returns>The published package's id.</returns>
-        private Guid RunAgainstServer(CrossAppDomainDelegate userPart)
+        private Guid RunAgainstServer(CrossAppDomainDelegate userPart, string toolHints = null)
         {
             var packageManager = SystemManager.GetService<IPackageManager>();
             var package = packageManager.CreatePackage();
@@ -56,6 +57,11 @@ namespace Lanrovel.Tests.PackageManager
                 try
                 {
                     downloadManager.ServerAddress = server.Address;
+                    if (toolHints != null)
+                    {
+                        File.WriteAllText(Path.Combine(downloadManager.TempFolder.FullName, "ToolHintFile.xml"), toolHints);
+                    }
+
                     int? exitCode = null;
                     var program = new Thread(() => exitCode = PackageManagerCmdTests.RunProgram("PackageManager.exe", userPart)) { IsBackground = true };
                     program.SetApartmentState(ApartmentState.STA);
@@ -101,6 +107,29 @@ namespace Lanrovel.Tests.PackageManager
         private static void InstallListed()
         {
             WhenPackagesShown(form => ((Button)form.Controls.Find("buttonInstall", true).Single()).PerformClick());
+        }
+
+        /// <summary>
+        /// Notes the tools that the tools tab offers (in the variable InstallableTools of this
+        /// process) and closes the form.
+        /// </summary>
+        private static void ListToolsAndClose()
+        {
+            WhenPackagesShown(form =>
+            {
+                var grid = (DataGridView)form.Controls.Find("installableToolsGrid", true).Single();
+                Environment.SetEnvironmentVariable("InstallableTools", string.Join("|", grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value)));
+                ((Button)form.Controls.Find("buttonCancel", true).Single()).PerformClick();
+            });
+        }
+
+        [Fact]
+        public void ToolNotFoundInstalledIsOfferedOnTheToolsTab()
+        {
+            RunAgainstServer(ListToolsAndClose, "<LanrovelToolHints><Tool name=\"EASY Starter\"><Version>9.9</Version><DisplayName>EASY Starter</DisplayName>"
+                + "<LinkDisplayText>Download</LinkDisplayText><DownloadLink>http://127.0.0.1:9/EASYStarter</DownloadLink></Tool></LanrovelToolHints>");
+
+            Assert.Equal("EASY Starter", Environment.GetEnvironmentVariable("InstallableTools"));
         }
 
         [Fact]
