@@ -39,7 +39,10 @@ namespace Lanrovel.Model.Licenses
 
         Project = Professional,
 
-        Unlimited = Ultimate
+        Unlimited = Ultimate,
+
+        // The tool list's name for the first licensed level, which shows the Smart Motor tool.
+        LForceEngineerLevel1 = Base
     }
 
     public enum LicenseType
