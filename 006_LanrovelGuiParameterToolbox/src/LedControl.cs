@@ -38,7 +38,7 @@ namespace Lanrovel.Gui.ParameterToolbox
 
         [Category("Behavior")]
         [DefaultValue(0)]
-        public int BitIndex { get; set; }
+        public uint BitIndex { get; set; }
 
         /// <summary>
         /// Gets or sets whether the LED is lit while the bit is cleared.
@@ -89,7 +89,7 @@ namespace Lanrovel.Gui.ParameterToolbox
             }
             else
             {
-                state = ((value >> this.BitIndex) & 1) == 1;
+                state = ((value >> (int)this.BitIndex) & 1) == 1;
             }
 
             return state != this.BitInverted;

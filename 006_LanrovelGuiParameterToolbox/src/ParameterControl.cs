@@ -28,6 +28,12 @@ namespace Lanrovel.Gui.ParameterToolbox
             DoNotVisualizePhysicalUnit = 8,
         }
 
+        /// <summary>Named layouts of <see cref="LanrovelLayout"/> (see <see cref="ParameterToolbox.LanrovelLayout"/>).</summary>
+        public static class ControlLanrovelLayout
+        {
+            public const int LabelUnitControl = ParameterToolbox.LanrovelLayout.Left;
+        }
+
         private static readonly Color InvalidEntryColor = Color.MistyRose;
 
         private readonly LinkLabel labelName;

@@ -98,6 +98,12 @@ namespace Lanrovel.Gui.ParameterToolbox
         public int Offset { get; set; }
 
         /// <summary>
+        /// Gets or sets whether a selection extends to the other parameters with the same attributes.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool ExtendedSelectSameAttributesEnabled { get; set; }
+
+        /// <summary>
         /// Only resolved parameters are included. This is the set handed to the manager on Start.
         /// </summary>
         private IEnumerable<IParameter> AllParameters

@@ -180,7 +180,7 @@ namespace Lanrovel.Gui.ParameterToolbox {
             set {
                 bitIndex = value;
                 // The LED is set to the same bit index and inversion as the picture.
-                led.BitIndex = value;
+                led.BitIndex = (uint)value;
             }
         }
 

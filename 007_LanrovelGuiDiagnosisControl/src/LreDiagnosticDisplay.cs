@@ -36,6 +36,8 @@ namespace Lanrovel.Gui.DiagnosisControl
 
         SafetyDiagnosis,
 
-        TechnologyApplication
+        TechnologyApplication,
+
+        LogbookParametersResource = Logbook,
     }
 }

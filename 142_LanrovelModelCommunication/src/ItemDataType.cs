@@ -122,6 +122,7 @@ namespace Lanrovel.Model.Communication
 		TypeUint8 = Byte,
 		TypeInt16 = Int16,
 		TypeUint16 = UInt16,
+		UnsignedShort = UInt16,
 		TypeInt32 = Int32,
 		TypeUint32 = UInt32,
 		TypeInt64 = Int64,

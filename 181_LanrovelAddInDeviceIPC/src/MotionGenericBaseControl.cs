@@ -75,5 +75,19 @@ namespace Lanrovel.AddIn.DeviceIPC
             base.Initialize(motionControlHandler, indexList, motionMenuDescription);
         }
 
+        /// <summary>
+        /// Opens the page of a clicked entry: the host's tree selects its node, which shows the page.
+        /// </summary>
+        private void OpenNewControl(object sender)
+        {
+            var menu = (sender as Control)?.Tag as IMotionMenuDescription;
+            if (menu == null)
+            {
+                return;
+            }
+
+            (MotionControlHandler as MotionSettings.MotionSettingsAddInControl)?.SetSelectedNode(null, menu);
+            (MotionControlHandler as MotionDiagnosisControl)?.SetSelectedNode(null, menu);
+        }
     }
 }

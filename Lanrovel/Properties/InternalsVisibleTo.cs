@@ -38,5 +38,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Engineering.MDC.Main.Services")]
 [assembly: InternalsVisibleTo("Lanrovel.Engineering.ManualDeviceControl.Functions")]
 [assembly: InternalsVisibleTo("Lanrovel.Gui.MotionControls")]
+[assembly: InternalsVisibleTo("Lanrovel.Gui.MotionParameterList")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceIPC")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.SafetyController")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceDrivePLC")]

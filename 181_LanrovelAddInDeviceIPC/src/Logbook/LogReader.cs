@@ -12,6 +12,8 @@ namespace Lanrovel.AddIn.DeviceIPC.Logbook
     using System.Text.RegularExpressions;
     using System.Xml;
 
+    using DorsaVo;
+
     using Engineering;
 
     using Lanrovel.AddIn.DeviceIPC.FunctionExtensions;

@@ -11,5 +11,11 @@ namespace Lanrovel.FunctionExtensions.ServiceDataUpload
         public ReadOnlyCollection<string> LogbookEntries { get; set; }
 
         public int Count { get; set; }
+
+        /// <summary>The entries as the device's log reader gives them.</summary>
+        public System.Collections.IEnumerable LogEntries { get; set; }
+
+        /// <summary>A message for the user about the reading.</summary>
+        public string MessageText { get; set; }
     }
 }

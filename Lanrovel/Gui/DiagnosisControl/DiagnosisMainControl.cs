@@ -38,6 +38,8 @@ namespace Lanrovel.Gui.DiagnosisControl
 
         public bool LogbookVisible { get => tsLogbook.Available; set => tsLogbook.Available = value; }
 
+        public bool LogbookEnabled { get => tsLogbook.Enabled; set => tsLogbook.Enabled = value; }
+
         public bool FieldBusDiagnosisVisible { get => tsFieldBus.Available; set => tsFieldBus.Available = value; }
 
         public bool IOTerminalVisible { get => tsIOTerminal.Available; set => tsIOTerminal.Available = value; }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Lanrovel.Gui.ComboTreeBox.ComboTreeBox;
 
 namespace Lanrovel.Gui.MotionControlBase
 {
@@ -15,9 +16,9 @@ namespace Lanrovel.Gui.MotionControlBase
 
         string NodeType { get; }
 
-        IMotionControlInfo ControlInfoSettings { get; }
+        IMotionControlInfo ControlInfoSettings { get; set; }
 
-        IMotionControlInfo ControlInfoDiagnose { get; }
+        IMotionControlInfo ControlInfoDiagnose { get; set; }
 
         bool HasSettingsDialog { get; }
 
@@ -30,5 +31,10 @@ namespace Lanrovel.Gui.MotionControlBase
         IEnumerable<IMotionMenuDescription> ControlList { get; }
 
         int ControlListCount { get; }
+
+        /// <summary>
+        /// The tree node of the menu this entry is listed under, when it is a page entry of a node.
+        /// </summary>
+        ComboTreeNode ParentNode { get; set; }
     }
 }

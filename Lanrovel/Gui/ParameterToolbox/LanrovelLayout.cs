@@ -11,5 +11,17 @@ namespace Lanrovel.Gui.ParameterToolbox
 
         /// <summary>The name on the left, the value to its right.</summary>
         public const int Left = (int)(ParameterControl.LanrovelLayoutOptions.VisualizedParameterName | ParameterControl.LanrovelLayoutOptions.VisualizedParameterValueRight);
+
+        /// <summary>The value and unit alone, without the name.</summary>
+        public const int None = 0;
+
+        /// <summary>The name with the value beside it (the toolbox's default).</summary>
+        public const int LCA1 = (int)ParameterControl.LanrovelLayoutOptions.VisualizedParameterName;
+
+        public const int LcSRD = Left;
+
+        public const int Horizontal = Left;
+
+        public const int Vertical2 = Caption;
     }
 }

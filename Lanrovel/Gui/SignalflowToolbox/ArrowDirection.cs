@@ -9,5 +9,8 @@ namespace Lanrovel.Gui.SignalflowToolbox
         PointLeft,
         PointUp,
         PointDown,
+        Left = PointLeft,
+        Right = PointRight,
+        Forward = PointRight,
     }
 }

@@ -10,5 +10,8 @@ namespace Lanrovel.Gui.SignalflowToolbox
         Start,
         Middle,
         Flat,
+
+        /// <summary>The head at the end of the line (its left end where it points left).</summary>
+        Left = Default,
     }
 }

@@ -36,5 +36,6 @@ namespace Lanrovel.Model.Parameter
         DevicePreferred = Device,
         Localized = 3,
         DeviceOnline = Device,
+        Parameter = Device,
     }
 }

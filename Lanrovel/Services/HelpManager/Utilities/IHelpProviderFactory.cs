@@ -13,6 +13,10 @@ namespace Lanrovel.Services.HelpManager.Utilities
     {
         Collection<IHelpApplicationParameterProvider> RegisteredHelpApplicationParameterProvider { get; }
 
+        void Register(IHelpApplicationParameterProvider helpApplicationParameterProvider);
+
+        void UnRegister(IHelpApplicationParameterProvider helpApplicationParameterProvider);
+
         IHelpProvider GetDeviceHelpProvider(IDevice device);
 
         IHelpProvider GetDeviceHelpProvider(IDevice device, int topicId);
