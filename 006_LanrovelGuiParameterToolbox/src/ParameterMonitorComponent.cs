@@ -179,7 +179,7 @@ namespace Lanrovel.Gui.ParameterToolbox
 
             foreach (var key in keys)
             {
-                var parameter = this.GetParameter(key.ParameterId);
+                var parameter = this.GetParameter(Gui.MotionControlBase.MotionBaseControl.GetParameterId(key));
 
                 if (parameter == null)
                 {

@@ -1,4 +1,6 @@
 using System.Collections.ObjectModel;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Lanrovel.Gui.ParameterToolbox;
 
@@ -27,6 +29,29 @@ namespace Lanrovel.Gui.MotionControlBase
             this.IndexList = indexList;
             this.MotionMenuDescription = motionMenuDescription;
             this.parameterMonitorComponentBase.Initialize(motionControlHandler.Device);
+        }
+
+        /// <summary>
+        /// The id a monitor looks a client's parameter up by. On a motion page the fields name their parameters
+        /// "Sub&lt;s&gt;Offset&lt;n&gt;": the sub-index s of the index n after the first index of the node the page shows.
+        /// </summary>
+        internal static string GetParameterId(IParameterMonitorClient client)
+        {
+            var match = Regex.Match(client.ParameterId ?? string.Empty, @"^Sub(\d+)Offset(\d+)$");
+            var control = match.Success ? client as Control : null;
+            while (control != null && !(control is MotionBaseControl))
+            {
+                control = control.Parent;
+            }
+
+            var indexList = (control as MotionBaseControl)?.IndexList;
+            if (indexList == null || indexList.Count == 0)
+            {
+                return client.ParameterId;
+            }
+
+            var index = indexList[0] + int.Parse(match.Groups[2].Value, CultureInfo.InvariantCulture);
+            return string.Format(CultureInfo.InvariantCulture, "I0x{0:X}:{1}", index, match.Groups[1].Value);
         }
 
         public virtual void StartCommunication()

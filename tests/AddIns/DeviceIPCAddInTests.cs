@@ -1,0 +1,35 @@
+using System.IO;
+using System.Linq;
+using Lanrovel.Tests.MainProgram;
+using Xunit;
+
+namespace Lanrovel.Tests.AddIns
+{
+    /// <summary>
+    /// The IPC add-in (181) as the program loads it from its AddIns folder, and the motion pages (125) it finds.
+    /// </summary>
+    [Collection("MainProgram")]
+    public class DeviceIPCAddInTests
+    {
+        [Fact]
+        public void IpcGetsItsDiagnosisTab()
+        {
+            var program = ProgramSession.Current;
+            Assert.Contains("DeviceIPCAddIn", program.AddIns);
+            var tabs = program.SelectIpcAndListTabs();
+            Assert.Contains("Diagnosis: DiagnosisControl", tabs);
+            // The motion settings tab, empty while the controller holds no motion description.
+            Assert.Contains("TabPageNameSettings: ", tabs);
+        }
+
+        [Fact]
+        public void MotionPagesOfVirtualAxisShowItsParameters()
+        {
+            var menu = Path.Combine(Path.GetTempPath(), "SoftPlcEasyStarterConfig.xml");
+            File.WriteAllText(menu, "<Menu><SubMenu><Name><![CDATA[Axis 1]]></Name><Index Value=\"8192\"/><NodeType><![CDATA[AXIS_REF_VIRTUAL]]></NodeType></SubMenu></Menu>");
+            var result = ProgramSession.Current.OpenVirtualAxisPage(menu);
+            Assert.Equal(new[] { "MechanicDataName", "BasicSettingsName", "Axis_MechanicData_VirtDrive" }, result.Take(3));
+            Assert.Equal(new[] { "Cycle length", "Traversing range" }, result.Skip(3));
+        }
+    }
+}

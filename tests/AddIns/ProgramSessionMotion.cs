@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Lanrovel.Engineering;
+using Lanrovel.Gui.MotionControlBase;
+using Lanrovel.Gui.ParameterToolbox;
+using Lanrovel.Model.Device;
+using Lanrovel.Services.AddInManagement;
+using Lanrovel.Services.Device;
+using Lanrovel.Services.Navigator;
+using Lanrovel.Services.ProjectManager;
+
+namespace Lanrovel.Tests.MainProgram
+{
+    /// <summary>
+    /// An IPC controller (the shipped simulated drive's description with the family "IPC") in the main program,
+    /// described in tests/Motion/SimulatedIpc.lxd, with the IPC add-in (181) and the motion pages (125) it finds in its
+    /// MotionControls folder.
+    /// </summary>
+    public partial class ProgramSession
+    {
+        private static IDevice CreateIpcDevice()
+        {
+            var lxd = new global::DorsaVo.LXDReader().Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Motion", "SimulatedIpc.lxd"));
+            var description = (IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
+            return SystemManager.GetService<IDeviceManager>().CreateDevice(description);
+        }
+
+        /// <summary>Selects an IPC in the project tree; gives its tabs as "tab text: type of its control".</summary>
+        public string[] SelectIpcAndListTabs()
+        {
+            var device = CreateIpcDevice();
+            var projectManager = SystemManager.GetService<IProjectManager>();
+            projectManager.Insert(projectManager.CurrentProject, device);
+            SystemManager.GetService<INavigator>().SelectElement(device);
+            return mainForm.AddInTabs.TabPages.Cast<TabPage>().ToArray().Select(page =>
+            {
+                mainForm.AddInTabs.SelectedTab = page;
+                return page.Text + ": " + page.Controls.Cast<Control>().FirstOrDefault()?.GetType().Name;
+            }).ToArray();
+        }
+
+        /// <summary>
+        /// Loads the motion description (the controller's menu document) as the IPC add-in's motion configuration does, and
+        /// opens the first page listed under its virtual axis, for the axis' indexes, as the add-in's settings tab does.
+        /// </summary>
+        /// <returns>The axis' pages, then the opened page's type and the index parameters its fields show.</returns>
+        public string[] OpenVirtualAxisPage(string menuDocument)
+        {
+            // The add-in finds the motion pages in the MotionControls folder next to the program's exe.
+            var motionControls = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "MotionControls");
+            Directory.CreateDirectory(motionControls);
+            foreach (var file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MotionControls")))
+            {
+                File.Copy(file, Path.Combine(motionControls, Path.GetFileName(file)), true);
+            }
+
+            var addIn = SystemManager.GetService<IAddInManager>().AddIns.Single(item => item.GetType().Name == "MotionSettingsIpcAddIn");
+            var device = CreateIpcDevice();
+            var configuration = Activator.CreateInstance(addIn.GetType().Assembly.GetType("Lanrovel.AddIn.DeviceIPC.MotionParameterConfiguration"), device);
+            configuration.GetType().GetMethod("LoadConfigurationDocument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(configuration, new object[] { menuDocument });
+            var tree = (IMotionMenuDescription)configuration.GetType().GetMethod("LoadMotionAxisTree").Invoke(configuration, null);
+            var axis = tree.SubMenus.Single();
+            var handler = (IMotionControlHandler)Activator.CreateInstance(addIn.GetType().Assembly.GetType("Lanrovel.AddIn.DeviceIPC.MotionSettings.MotionSettingsAddInControl"));
+            handler.GetType().GetProperty("Device").SetValue(handler, device);
+            var page = axis.ControlList.First().ControlInfoSettings.GetControl();
+            page.Initialize(handler, new System.Collections.ObjectModel.Collection<int>(axis.Index.Select(int.Parse).ToList()), axis);
+            // Each field shows the name of the parameter it found on the device.
+            var fields = ((Control)page).Controls.OfType<ParameterControl>().Select(field => field.Controls["labelName"].Text);
+            return axis.ControlList.Select(entry => entry.NodeName).Concat(new[] { page.GetType().Name }).Concat(fields).ToArray();
+        }
+    }
+}
