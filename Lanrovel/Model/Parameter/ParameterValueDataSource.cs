@@ -37,5 +37,6 @@ namespace Lanrovel.Model.Parameter
         Localized = 3,
         DeviceOnline = Device,
         OnlineDevice = Device,
+        Parameter = Device,
     }
 }
