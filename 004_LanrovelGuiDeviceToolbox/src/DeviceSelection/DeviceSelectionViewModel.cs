@@ -25,12 +25,12 @@ namespace Lanrovel.Gui.DeviceToolbox.DeviceSelection
     /// </summary>
     internal class DeviceSelectionViewModel : BindableObject
     {
-        private readonly Action closeAction;
+        private readonly System.Action closeAction;
         private readonly ObservableCollection<Element> onlineElements = new ObservableCollection<Element>();
         private readonly ObservableCollection<Element> offlineElements = new ObservableCollection<Element>();
 
         public DeviceSelectionViewModel(IOnlineFolder onlineFolder, IOfflineFolder offlineFolder,
-            Action closeAction, bool showCurrentDeviceName)
+            System.Action closeAction, bool showCurrentDeviceName)
         {
             ShowCurrentDeviceName = showCurrentDeviceName;
             this.closeAction = closeAction;

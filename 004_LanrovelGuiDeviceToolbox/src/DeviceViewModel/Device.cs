@@ -29,8 +29,8 @@ namespace Lanrovel.Gui.DeviceToolbox.DeviceViewModel
         public string DeviceType => "(" + deviceDisplayInfo.DeviceProductName + ")";
         public DeviceDisplayMode DisplayMode => deviceDisplayInfo.DeviceDisplayMode;
         public virtual bool HasName => deviceDisplayInfo.HasName;
-        public bool ShowDeviceType => DisplayMode == DeviceDisplayMode.IndexAndDeviceName ||
-                                      DisplayMode == DeviceDisplayMode.DeviceType;
+        public bool ShowDeviceType => DisplayMode == DeviceDisplayMode.DeviceNameAndType ||
+                                      DisplayMode == DeviceDisplayMode.CommunicationPathAndType;
         /// <summary>
         /// This is queried on every read. Call UpdateDeviceLinkState after links change so bindings
         /// re-read it.

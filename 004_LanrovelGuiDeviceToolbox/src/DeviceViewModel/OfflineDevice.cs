@@ -1,5 +1,4 @@
 using Lanrovel.Engineering;
-using Lanrovel.Engineering.EngineeringTray;
 using Lanrovel.Model.ApplicationLogic;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.ApplicationLogic;

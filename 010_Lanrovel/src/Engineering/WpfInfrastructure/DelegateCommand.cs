@@ -3,9 +3,21 @@ using System.Windows.Input;
 namespace Lanrovel.Engineering.WpfInfrastructure
 {
 	/// <summary/>
-	internal class DelegateCommand : ICommand
+	public class DelegateCommand : ICommand
 	{
 		private bool isExecutable;
+		private readonly Func<bool> canExecute;
+
+		/// <summary>A command that can always run.</summary>
+		public DelegateCommand(Action action) : this(action, true)
+		{
+		}
+
+		/// <summary>A command that can run while canExecute says so.</summary>
+		public DelegateCommand(Action action, Func<bool> canExecute) : this(action, true)
+		{
+			this.canExecute = canExecute;
+		}
 
 		/// <summary/>
 		public DelegateCommand(Action action, bool isExecutable)
@@ -36,7 +48,13 @@ namespace Lanrovel.Engineering.WpfInfrastructure
 		/// <summary/>
 		public bool CanExecute(object parameter)
 		{
-			return IsExecutable;
+			return canExecute != null ? canExecute() : IsExecutable;
+		}
+
+		/// <summary>Tells the bound controls to ask CanExecute again.</summary>
+		public void RaiseCanExecuteChanged()
+		{
+			CanExecuteChanged?.Invoke(this, EventArgs.Empty);
 		}
 
 		/// <summary/>

@@ -11,7 +11,7 @@ namespace Lanrovel.Gui.Wpf.DeviceInsertionDialogs.Files.ViewModel {
         /// <summary>
         /// deviceFile must not be null; a missing File only gives a null display name.
         /// </summary>
-        public FileViewModel(TreeElement parent, IDeviceFile deviceFile, Action propertyChangedCallback) : base(parent, deviceFile.File?.Name, propertyChangedCallback) {
+        public FileViewModel(TreeElement parent, IDeviceFile deviceFile, System.Action propertyChangedCallback) : base(parent, deviceFile.File?.Name, propertyChangedCallback) {
             DeviceFile = deviceFile;
             // Files that cannot be inserted are never checkable and never get a warning or a
             // locked state.

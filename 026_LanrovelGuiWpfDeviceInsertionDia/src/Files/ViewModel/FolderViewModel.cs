@@ -18,7 +18,7 @@ namespace Lanrovel.Gui.Wpf.DeviceInsertionDialogs.Files.ViewModel {
     /// </remarks>
     public class FolderViewModel : TreeElement {
         private readonly DirectoryInfo directory;
-        private readonly Action propertyChangedCallback;
+        private readonly System.Action propertyChangedCallback;
         private bool isExpanded;
         private readonly ObservableCollection<TreeElement> children = new ObservableCollection<TreeElement>();
         private string description;
@@ -28,7 +28,7 @@ namespace Lanrovel.Gui.Wpf.DeviceInsertionDialogs.Files.ViewModel {
         /// When searchFiles is true, contents are loaded at once. When false, only a placeholder is
         /// added, so subfolders are read lazily on expansion.
         /// </summary>
-        public FolderViewModel(TreeElement parent, DirectoryInfo directory, bool searchFiles, Action propertyChangedCallback) : base(parent, directory.Name, propertyChangedCallback) {
+        public FolderViewModel(TreeElement parent, DirectoryInfo directory, bool searchFiles, System.Action propertyChangedCallback) : base(parent, directory.Name, propertyChangedCallback) {
             this.directory = directory;
             this.propertyChangedCallback = propertyChangedCallback;
             IsCheckable = true;
@@ -77,7 +77,7 @@ namespace Lanrovel.Gui.Wpf.DeviceInsertionDialogs.Files.ViewModel {
             // Tree collections are changed only on the dispatcher thread; calls from other threads
             // are re-issued there synchronously.
             if (dispatcher.CheckAccess() == false) {
-                dispatcher.Invoke(new Action(() => UpdateParent(parent)));
+                dispatcher.Invoke(new System.Action(() => UpdateParent(parent)));
                 return;
             }
 
@@ -257,7 +257,7 @@ namespace Lanrovel.Gui.Wpf.DeviceInsertionDialogs.Files.ViewModel {
 
         private void UpdateChildren() {
             if (dispatcher.CheckAccess() == false) {
-                dispatcher.Invoke(new Action(() => UpdateChildren()));
+                dispatcher.Invoke(new System.Action(() => UpdateChildren()));
                 return;
             }
 

@@ -1,3 +1,4 @@
+using OEMManagement = Lanrovel.Engineering.OEMManagement;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
