@@ -29,8 +29,8 @@ namespace Lanrovel.EASYStarter.Gui
 
         public event EventHandler DisplayTextsChanged;
 
-        public IEnumerable<IProjectElement> SelectedElements =>
-            SelectedNode?.Tag is IProjectElement element ? new[] { element } : new IProjectElement[0];
+        public Lanrovel.Engineering.ReadOnlyCollection<IProjectElement> SelectedElements =>
+            new Lanrovel.Engineering.ReadOnlyCollection<IProjectElement>(SelectedNode?.Tag is IProjectElement element ? new[] { element } : new IProjectElement[0]);
 
         public string GetDisplayText(IProjectElement element) => element.DisplayName;
 

@@ -220,7 +220,7 @@ namespace Lanrovel.Gui.DeviceTree.ViewModels
             // Invoke blocks the caller until the selection is applied.
             if (!dispatcher.CheckAccess())
             {
-                dispatcher.Invoke(new Action(() =>
+                dispatcher.Invoke(new System.Action(() =>
                 {
                     SelectElements(elements);
                 }));
@@ -364,7 +364,7 @@ namespace Lanrovel.Gui.DeviceTree.ViewModels
                     // through the main window handle when required.
                     if (SystemManager.Main.InvokeRequired)
                     {
-                        SystemManager.Main.Invoke(new Action<Element>(DetailsViewModel.Update), deviceViewModel);
+                        SystemManager.Main.Invoke(new Action<Element>(DetailsViewModel.Update), new object[] { deviceViewModel });
                     }
                     else
                     {

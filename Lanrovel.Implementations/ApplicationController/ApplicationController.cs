@@ -20,7 +20,19 @@ namespace Lanrovel.Implementations.ApplicationController
         /// <summary>
         /// Set while the connections of the last session are restored.
         /// </summary>
-        public bool IsRestoreConnectionsActive { get; set; }
+        public bool IsRestoreConnectionsActive
+        {
+            get => this.isRestoreConnectionsActive;
+            set
+            {
+                this.isRestoreConnectionsActive = value;
+                this.IsRestoreConnectionsActiveChanged?.Invoke(this, System.EventArgs.Empty);
+            }
+        }
+
+        public event System.EventHandler IsRestoreConnectionsActiveChanged;
+
+        private bool isRestoreConnectionsActive;
 
         /// <summary>
         /// The running program's assembly name and version, and its title as the OEM settings give it: the tool

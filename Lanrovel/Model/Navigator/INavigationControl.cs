@@ -9,7 +9,7 @@ namespace Lanrovel.Model.Navigator
     /// </summary>
     public interface INavigationControl
     {
-        IEnumerable<IProjectElement> SelectedElements { get; }
+        Lanrovel.Engineering.ReadOnlyCollection<IProjectElement> SelectedElements { get; }
 
         string GetDisplayText(IProjectElement element);
 

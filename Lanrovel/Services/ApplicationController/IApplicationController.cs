@@ -12,6 +12,8 @@ namespace Lanrovel.Services.ApplicationController
 
         bool IsRestoreConnectionsActive { get; }
 
+        event System.EventHandler IsRestoreConnectionsActiveChanged;
+
         bool IsFixOnlineDevicesActive { get; }
 
         ApplicationSwitches Switches { get; set; }

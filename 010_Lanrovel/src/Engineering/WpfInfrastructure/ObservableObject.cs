@@ -19,7 +19,7 @@ namespace Lanrovel.Engineering.WpfInfrastructure
 		/// </summary>
 		/// <param name="propertyName"></param>
 		[PropertyNameSource]
-		protected virtual void OnPropertyChanged(string propertyName)
+		protected virtual void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
 		{
 			// The local copy keeps a handler that unsubscribes on another thread from causing a
 			// null call.

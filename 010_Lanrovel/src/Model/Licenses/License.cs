@@ -29,7 +29,10 @@ namespace Lanrovel.Model.Licenses
         // The drive server's and the application loader's name for it ("EASY Advanced or higher").
         StarterFeature = Advanced,
 
-        EASY_Advanced = Advanced
+        EASY_Advanced = Advanced,
+
+        // The device tree's name for it (linking online and offline devices).
+        High = Advanced
     }
 
     public enum LicenseType
