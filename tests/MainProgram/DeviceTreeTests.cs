@@ -17,6 +17,12 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         [Fact]
+        public void AddDeviceAddsTheIdentifiedDeviceToAnOnlineFolder()
+        {
+            Assert.True(Program.AddIdentifiedDevice());
+        }
+
+        [Fact]
         public void LinkingDevicesNeedsTheAdvancedLicence()
         {
             var commands = Program.LinkCommandsForSelectedDevice();
