@@ -22,6 +22,9 @@ namespace Lanrovel.Model.Licenses
 
         Standard = Advanced,
 
+        // The device tree's name for it (linking online and offline devices).
+        High = Advanced,
+
         // The offline frame's name for the level that opens several device files at once, the level
         // that lifts the device limit.
         ConfigCreation = Advanced,
@@ -29,10 +32,7 @@ namespace Lanrovel.Model.Licenses
         // The drive server's and the application loader's name for it ("EASY Advanced or higher").
         StarterFeature = Advanced,
 
-        EASY_Advanced = Advanced,
-
-        // The device tree's name for it (linking online and offline devices).
-        High = Advanced
+        EASY_Advanced = Advanced
     }
 
     public enum LicenseType
