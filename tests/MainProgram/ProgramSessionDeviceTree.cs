@@ -33,7 +33,7 @@ namespace Lanrovel.Tests.MainProgram
             var item = new IdentificationItem(Mock.Of<IConnection>(connection => connection.Id == "Device 1"));
             item.NotifyIdentificationFinished(Mock.Of<IIdentificationResult>());
             item.NotifyDeviceCreated(device, "Drive");
-            new AddDeviceCommand().AddDevices(new[] { item });
+            new Lanrovel.EASYStarter.Commands.AddDeviceCommand().Insert(new[] { item });
             var folder = projectManager.GetParent(device);
             projectManager.Remove(device);
             if (folder is IOnlineFolder && !foldersBefore.Contains(folder))

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Windows.Forms;
-using Lanrovel.EASYStarter.Commands;
 using Lanrovel.Gui.DeviceInsertionControls.Online;
 using Lanrovel.Gui.DeviceTree.Properties;
 using Lanrovel.Model.Licenses;
@@ -8,14 +7,14 @@ using Lanrovel.Services.ApplicationLogic;
 using Lanrovel.Services.Device;
 using Unity;
 
-namespace Lanrovel.Gui.DeviceTree.ViewModels
+namespace Lanrovel.EASYStarter.Commands
 {
     /// <summary>
     /// The device tree's "add device": the user chooses the connections (005's online device page), their
     /// devices are identified and added to the project as online devices, or as unidentified ones where no
     /// device answers with a known description.
     /// </summary>
-    internal class AddDeviceCommand : CommandBase
+    public class AddDeviceCommand : CommandBase
     {
         [Dependency]
         public IApplicationLogic ApplicationLogic { get; set; }
@@ -63,13 +62,13 @@ namespace Lanrovel.Gui.DeviceTree.ViewModels
                     identification.Initialize(page.CreateConnections());
                     if (identification.ShowDialog(MainForm) == DialogResult.OK)
                     {
-                        AddDevices(identification.IdentificationItems);
+                        Insert(identification.IdentificationItems);
                     }
                 }
             }
         }
 
-        internal void AddDevices(System.Collections.Generic.IEnumerable<IdentificationItem> items)
+        public void Insert(System.Collections.Generic.IEnumerable<IdentificationItem> items)
         {
             foreach (var item in items.Where(item => !item.Aborted && item.IdentificationResult != null))
             {
