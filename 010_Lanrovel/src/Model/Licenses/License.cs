@@ -22,6 +22,9 @@ namespace Lanrovel.Model.Licenses
 
         Standard = Advanced,
 
+        // The device tree's name for it (linking online and offline devices).
+        High = Advanced,
+
         // The offline frame's name for the level that opens several device files at once, the level
         // that lifts the device limit.
         ConfigCreation = Advanced,
