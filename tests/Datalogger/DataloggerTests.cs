@@ -50,12 +50,32 @@ namespace Lanrovel.Tests.Datalogger
             var trigger = session.GetSystemService<IDeviceOperations>().GetTriggerSource(TriggerType.VariableTrigger, new DeviceVariable(SimulatedDevice.TriggerCode, "Trigger", controller.GetDeviceIdentity));
             trigger.TriggerValueIntern = 3;
             online.TriggerSpecifications.UpdateTriggerSource(1, trigger);
-            online.StartDatalogger();
-            var until = DateTime.Now.AddSeconds(20);
-            while (online.Channels.ToList().Any(channel => channel.CurvePointCollection.Count < samples) && DateTime.Now < until)
+
+            // The data set draws the device's samples on a timer of the thread that starts it, as on the program's
+            // window thread: that thread's message queue is made before the start (under Mono, a timer of a thread
+            // without one never ticks), and its messages are handled until the data set reports the samples drawn
+            // or the measurement finished (polling ends by itself after the record time).
+            using (var done = new ManualResetEvent(false))
             {
+                EventHandler drawn = (sender, e) =>
+                {
+                    if (online.Channels.ToList().All(channel => channel.CurvePointCollection.Count >= samples))
+                    {
+                        done.Set();
+                    }
+                };
+                EventHandler finished = (sender, e) => done.Set();
+                online.CurvesDataChanged += drawn;
+                online.MeasurementFinished += finished;
                 Application.DoEvents();
-                Thread.Sleep(10);
+                online.StartDatalogger();
+                while (!done.WaitOne(10))
+                {
+                    Application.DoEvents();
+                }
+
+                online.CurvesDataChanged -= drawn;
+                online.MeasurementFinished -= finished;
             }
 
             online.StopDatalogger();
@@ -97,6 +117,10 @@ namespace Lanrovel.Tests.Datalogger
             Assert.Equal(20, offline.TriggerSpecifications.TriggerDelay);
             Assert.Equal(TriggerType.VariableTrigger, offline.TriggerSpecifications.GetTriggerSource(1).TriggerType);
             Assert.Equal(SimulatedDevice.TriggerCode, offline.TriggerSpecifications.GetTriggerSource(1).Variable.VariableAddress.Address1);
+            var variables = controller.LoadedVariables;
+            Assert.Equal(new[] { "Speed", "Current" }, variables.Select(variable => variable.DisplayName));
+            Assert.Equal(new[] { 1, 2 }, variables.Select(variable => variable.Code));
+            Assert.Equal(online.Channels.GetChannel(1).CurvePointCollection.Count * sizeof(int), variables[0].CurveYValues.Count);
         }
 
         [Fact]

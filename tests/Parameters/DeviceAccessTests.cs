@@ -1,16 +1,22 @@
 using System;
 using System.Linq;
 using Engineering.ComponentModel.FunctionStrategies;
+using Lanrovel.Adapters.Communication.Simulation;
 using Lanrovel.Engineering;
 using Lanrovel.FunctionExtensions.UserMenu;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Model.Password;
 using Lanrovel.Model.WriteAccessProtection;
+using Lanrovel.Services.Communication;
+using Lanrovel.Services.ConnectionManager;
+using Lanrovel.Services.Device;
 using Lanrovel.Services.Password;
 using Lanrovel.Services.UserMenu;
 using Lanrovel.Services.WriteAccessProtection;
 using Lanrovel.SystemFacade.WriteAccessProtection;
+using Lanrovel.Tests.Communication;
+using Lanrovel.Tests.Strategies;
 using Xunit;
 
 namespace Lanrovel.Tests.Parameters
@@ -32,6 +38,32 @@ namespace Lanrovel.Tests.Parameters
         public T GetFunctionStrategy<T>(object context) where T : class, IFunctionStrategy
         {
             return context == this.device ? this as T : null;
+        }
+    }
+
+    /// <summary>
+    /// The drive's own PIN check: a 1 written to C2/32 has it compare the PIN written to C505/3 with its own,
+    /// clear the command and leave its error code in C3/0 (0 for the right PIN).
+    /// </summary>
+    public class DrivePinCheck : WriteHandler
+    {
+        public const byte WrongPin = 1;
+        private readonly string pin;
+
+        public DrivePinCheck(string pin)
+        {
+            this.pin = pin;
+        }
+
+        public override object HandleWrite(SimulatedDevice device, ParameterId parameterId, object newValue)
+        {
+            if (parameterId != new CodeId(2, 32))
+            {
+                return null;
+            }
+
+            device.SetParameterValue(new CodeId(3, 0), Equals(device.GetParameterValue(new CodeId(505, 3)), this.pin) ? (byte)0 : WrongPin);
+            return (byte)0;
         }
     }
 
@@ -85,6 +117,24 @@ namespace Lanrovel.Tests.Parameters
             Assert.Equal(ProtectionState.Error, result.ProtectionState);
             Assert.True(result.HasError);
             Assert.False(passwords.IsProtected(this.device));
+        }
+
+        [Fact]
+        public void PinIsCheckedByTheDeviceAndAWrongOneRefused()
+        {
+            LogbookStrategyTests.RegisterStrategyLibraries();
+            var withPin = SimulatedDrive.CreateOfTestDescription("SimulatedDriveWithPin");
+            var simulation = ProgramDevice.Adapter;
+            var channel = ProgramDevice.OpenChannel();
+            var drive = simulation.CreateDevice(simulation.CalculateFreeDeviceId(), SystemManager.GetService<ILxdDescriptionManager>().GetLxd(withPin));
+            drive.Register(new DrivePinCheck("4711"));
+            SystemManager.GetService<IConnectionManager>().Connect(withPin, SystemManager.GetService<ICommunication>().CreateConnection(channel, drive.Id).ResultObject);
+            var passwords = SystemManager.GetService<IPasswordManager>();
+
+            Assert.True(passwords.HasPasswordFunctionality(withPin));
+            Assert.False(passwords.CheckPassword(withPin, "1234"));
+            Assert.Equal(DrivePinCheck.WrongPin, drive.GetParameterValue(new CodeId(3, 0)));
+            Assert.True(passwords.CheckPassword(withPin, "4711"));
         }
     }
 }

@@ -16,7 +16,22 @@ namespace Lanrovel.Tests.Parameters
         /// Creates a project device of the shipped simulated drive, with a description of its own
         /// read from the package as the program reads it.
         /// </summary>
-        public static IDevice Create()
+        public static IDevice Create() => Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LDP", "SimulatedDrive.ldp"));
+
+        /// <summary>
+        /// Creates a project device of a description the tests ship (Parameters/NAME.lxd), packed as the program's packages are.
+        /// </summary>
+        public static IDevice CreateOfTestDescription(string name)
+        {
+            var package = Path.Combine(Path.GetTempPath(), name + ".ldp");
+            var ldp = new LDP();
+            ldp.Create(package, "LDP/Device");
+            ldp.AddMainDocumentFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Parameters", name + ".lxd"));
+            ldp.Close();
+            return Create(package);
+        }
+
+        private static IDevice Create(string package)
         {
             // The program sets its language at start; the shared fixture leaves cultures alone.
             if (CultureManager.Language == null)
@@ -25,7 +40,7 @@ namespace Lanrovel.Tests.Parameters
             }
 
             var ldp = new LDP();
-            ldp.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LDP", "SimulatedDrive.ldp"), FileAccess.Read);
+            ldp.Open(package, FileAccess.Read);
             var description = SystemManager.GetService<ILxdDescriptionManager>().CreateDeviceDescription(ldp);
             ldp.Close();
             return SystemManager.GetService<IDeviceManager>().CreateDevice(description);
