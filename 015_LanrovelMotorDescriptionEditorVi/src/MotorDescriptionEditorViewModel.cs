@@ -8,6 +8,7 @@ namespace Lanrovel.MotorDescriptionEditor.ViewModel
     using System.Windows.Input;
     using System.Xml.Schema;
     using Lanrovel.Engineering;
+    using Lanrovel.Engineering.ManualDeviceControl.Gui.Common;
     using Lanrovel.MotorDescriptionEditor.Contract;
     using Lanrovel.MotorDescriptionEditor.ViewModel.PropertyImplementations;
     using Lanrovel.MotorDescriptionEditor.ViewModel.Validator;
@@ -17,6 +18,9 @@ namespace Lanrovel.MotorDescriptionEditor.ViewModel
     using Lanrovel.Services.Packages;
     using DorsaVo;
     using DorsaVo.Common;
+    using IPackage = Lanrovel.Model.PackageBuilder.IPackage;
+    using IPackageManifest = Lanrovel.Model.Packages.IPackageManifest;
+    using IPackageModule = Lanrovel.Model.PackageBuilder.IPackageModule;
 
     /// <summary>
     /// ViewModel for Main window of application
