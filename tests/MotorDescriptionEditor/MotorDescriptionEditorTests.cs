@@ -84,5 +84,34 @@ namespace Lanrovel.Tests.MotorDescriptionEditor
             Assert.Equal(packageFile.FullName, reopened.SavedPackageFilePath);
             Assert.Equal("M1 servo [1.5kW]", SystemManager.GetService<IPackageManager>().OpenPackage(packageFile).Manifest.Name);
         }
+    
+        [Fact]
+        public void ExistingPackageIsATemplateForANewMotorAndAMissingPackageIsRefused()
+        {
+            var editor = new MotorDescriptionEditorViewModel();
+            editor.Initialize(work.FullName, string.Empty, true);
+            editor.MotorName.Value = "M1 servo";
+            editor.MotorFamily.Value = "M-series";
+            editor.Manufacturer.Value = "Acme";
+            editor.UserPackageId.Value = "Acme_M1";
+            foreach (IProperty property in editor.Groups.SelectMany(g => g.Properties).Where(p => p.IsMandatory))
+            {
+                property.Value = property.Value ?? Number(2m);
+            }
+
+            editor.OKCommand.Execute(null);
+            editor.DataCleanup();
+            string template = Path.GetFileName(editor.SavedPackageFilePath);
+
+            var copy = new MotorDescriptionEditorViewModel();
+            Assert.True(copy.Initialize(work.FullName, template, true));
+            Assert.Equal(Number(2m), Find(copy, "RatedPower").Value);
+            Assert.Null(copy.MotorName.Value);
+            Assert.Equal(string.Empty, copy.UserPackageId.Value ?? string.Empty);
+            Assert.False(copy.IsInfoVisible);
+            copy.DataCleanup();
+
+            Assert.Throws<Exception>(() => new MotorDescriptionEditorViewModel().Initialize(work.FullName, "Missing.lpk", false));
+        }
     }
 }
