@@ -48,7 +48,7 @@ namespace DorsaVo
             { "SubCodeRecord", typeof(LXDSubCodeRecord) }, { "SubCodeRecord/SubCode", typeof(LXDSingleRecordSubCode) },
             { "SubObjectArray", typeof(LXDSubObjectArray) }, { "SubObjectArray/SubObject", typeof(LXDSingleArraySubObject) },
             { "SubObjectRecord", typeof(LXDSubObjectRecord) }, { "SubObjectRecord/SubObject", typeof(LXDSingleRecordSubObject) },
-            { "Name", typeof(LXDLocalizedElement) }, { "Unit", typeof(LXDLocalizedElement) }, { "ProductName", typeof(LXDLocalizedElement) },
+            { "Name", typeof(LXDLocalizedElement) }, { "HelpText", typeof(LXDLocalizedElement) }, { "Unit", typeof(LXDLocalizedElement) }, { "ProductName", typeof(LXDLocalizedElement) },
             { "DeviceFamily", typeof(LXDLocalizedElement) }, { "ProductFamily", typeof(LXDLocalizedElement) }, { "ProductInfoText", typeof(LXDLocalizedElement) }, { "Text", typeof(LXDNamedLocalizedElement) },
             { "ErrorList", typeof(LXDErrorList) }, { "Error", typeof(LXDError) }, { "Origin", typeof(LXDOrigin) },
             { "Menu", typeof(LXDMenu) }, { "SubMenu", typeof(LXDSubMenu) }, { "CodeRange", typeof(LXDCodeRange) }, { "ObjectRange", typeof(LXDObjectRange) },

@@ -26,6 +26,9 @@ namespace DorsaVo
 
         public LXDLocalizedElement NameElement => this.GetFirstChildWith("Name") as LXDLocalizedElement;
 
+        /// <summary>The short help text of the parameter, or <c>null</c>.</summary>
+        public LXDLocalizedElement HelpTextElement => this.GetFirstChildWith("HelpText") as LXDLocalizedElement;
+
         public LXDParameterType ParameterType => LXDServiceProvider.ResolveTemplateElement<LXDParameterType>(this);
 
         public LXDPostChangeFunction PostChangeFunction => this.GetChild<LXDPostChangeFunction>();
@@ -114,6 +117,9 @@ namespace DorsaVo
         public string TID => this.GetAttributeValue("TID");
 
         public LXDLocalizedElement NameElement => this.GetFirstChildWith("Name") as LXDLocalizedElement;
+
+        /// <summary>The short help text of the parameter, or <c>null</c>.</summary>
+        public LXDLocalizedElement HelpTextElement => this.GetFirstChildWith("HelpText") as LXDLocalizedElement;
 
         public LXDParameterType ParameterType => LXDServiceProvider.ResolveTemplateElement<LXDParameterType>(this);
 

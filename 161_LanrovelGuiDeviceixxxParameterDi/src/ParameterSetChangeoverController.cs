@@ -93,7 +93,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
         /// <summary>
         /// Gets or sets instance of IHelpManagerParameterHints.
         /// </summary>
-        [Unity.OptionalDependency]
+        [Unity.Dependency]
         public IHelpManagerParameterHints HelpManagerParameterHints
         {
             get

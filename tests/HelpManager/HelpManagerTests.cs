@@ -1,11 +1,15 @@
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using DorsaVo;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.HelpManager;
+using Lanrovel.Services.HelpManager.ParameterHints;
 using Lanrovel.Services.HelpManager.Utilities;
+using Lanrovel.Services.Parameter;
 using LanrovelDocumentPackage;
 using Xunit;
 
@@ -103,6 +107,21 @@ namespace Lanrovel.Tests.HelpManager
             {
                 factory.RegisteredHelpApplicationParameterProvider.Remove(application);
             }
+        }
+
+        [Fact]
+        public void ParameterHintIsItsHelpTextShownInTheHintWindow()
+        {
+            var hints = SystemManager.GetService<IHelpManagerParameterHints>();
+            var parameter = SystemManager.GetService<IParameterManager>().GetParameter(Parameters.SimulatedDrive.Create(), new CodeId(11, 0));
+
+            Assert.Equal("Time the drive takes to accelerate from standstill to the reference speed.", hints.GetText(parameter));
+
+            hints.ShowParameterHintHelp(parameter);
+            Assert.Single(Application.OpenForms.Cast<Form>(), form => form.Visible && form.Text == parameter.FullName);
+
+            hints.CloseParameterHintHelp();
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), form => form.Visible && form.Text == parameter.FullName);
         }
     }
 }
