@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Lanrovel.Model.Parameter;
+using CellEditControl = Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco.CellEditControl;
 
 namespace Lanrovel.Gui.ParameterList
 {

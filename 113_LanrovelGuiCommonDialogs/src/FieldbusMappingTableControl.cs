@@ -3,6 +3,7 @@ namespace Lanrovel.Gui.CommonDialogs
     using System;
     using System.Linq;
     using System.Collections.Generic;
+    using IParameterResults = Lanrovel.Engineering.IReadOnlyCollection<Lanrovel.Model.Parameter.IParameterResult>;
     using System.ComponentModel;
     using System.Windows.Forms;
 
@@ -30,7 +31,7 @@ namespace Lanrovel.Gui.CommonDialogs
 
         private IParameter[] indexParameter;
         private IParameter[] mappedParameter;
-        private IReadOnlyCollection<IParameterResult> indexParameterValues;
+        private IParameterResults indexParameterValues;
 
         private bool readOnlyMode;
 
@@ -222,7 +223,7 @@ namespace Lanrovel.Gui.CommonDialogs
             this.backgroundWorker1.RunWorkerAsync();
         }
 
-        private IReadOnlyCollection<IParameterResult> ReadParameter()
+        private IParameterResults ReadParameter()
         {
             return this.ParameterManager.Read(this.indexParameter);
         }

@@ -16,5 +16,17 @@ namespace Lanrovel.Gui.Common
 
         /// <summary>Editable.</summary>
         ReadWrite,
+
+        /// <summary>The default of the value edit controls: the parameter's write access decides.</summary>
+        ReadOnly = Default,
+
+        /// <summary>The default of the value text box (editing the online parameter set).</summary>
+        OnlineParameterSet = Default,
+
+        /// <summary>Shown, not editable.</summary>
+        ActivatedNoEdit = Disabled,
+
+        /// <summary>Editable whatever the parameter's write access.</summary>
+        Forced = ReadWrite,
     }
 }

@@ -147,7 +147,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
 
       // Must run after the rows exist, because the IsReadOnly setter only updates rows already in
       // the grid. A parameter without the Online attribute is read-only.
-      IsReadOnly = (parameter.Attributes & ParameterAttribute.Online) != ParameterAttribute.Online;
+      IsReadOnly = (parameter.Attributes & ParameterAttributes.Online) != ParameterAttributes.Online;
 
       // check read-only mode
       IActionManager actionManager = SystemManager.GetService<IActionManager>();

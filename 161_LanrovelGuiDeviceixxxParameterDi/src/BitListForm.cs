@@ -8,7 +8,7 @@ using Unity;
 
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
 {
-  public partial class BitListForm : Form, IParameterEditor, IParameterSubscriber
+  public partial class BitListForm : Form, IParameterEditor, IParameterSubscriber, Lanrovel.Model.ParameterGuiManager.IParameterEditor
   {
     /// <summary>
     /// Must be set before Initialize, which reads it.
@@ -82,7 +82,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
         valueDec.EditMode = EditMode.ActivatedNoEdit;
         valueHex.EditMode = EditMode.ActivatedNoEdit;
       }
-      else if ((parameter.Attributes & ParameterAttribute.Online) == ParameterAttribute.Online)
+      else if ((parameter.Attributes & ParameterAttributes.Online) == ParameterAttributes.Online)
       {
         // Only Online parameters get Apply and OK. Offline parameters and read-only mode get a
         // close-only dialog.
@@ -235,6 +235,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
     DialogResult IParameterEditor.ShowDialog(IWin32Window owner)
     {
       return ShowDialog(owner);
+    }
+
+    void Lanrovel.Model.ParameterGuiManager.IParameterEditor.Initialize(IParameter parameter, IParameterValue initialValue)
+    {
+      Initialize(parameter, parameter, initialValue);
     }
     #endregion
   }

@@ -135,6 +135,14 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
     }
 
     /// <summary>
+    /// Initializes control with a value of the parameter itself.
+    /// </summary>
+    public void Initialize(IParameter parameter, IParameterValue initialValue)
+    {
+      Initialize(parameter, parameter, initialValue);
+    }
+
+    /// <summary>
     /// Cancel edit
     /// </summary>
     public void CancelEdit()

@@ -3,8 +3,7 @@ using System.Windows.Forms;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.GuiToolbox;
-using Lanrovel.GuiToolbox.SeamlessBibo;
-using Resource = Lanrovel.Gui.Deviceixxx.ParameterDialogs.AccDecNo2Selection.Resource;
+using Resource = Lanrovel.Gui.Deviceixxx.ParameterDialogs.Resource;
 
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AccDecNo2Selection
 {

@@ -1,5 +1,6 @@
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AnalogOutput
 {
+    using DigitalOutput;
     using Engineering;
     using Gui.ParameterDialogs;
     using Gui.ParameterToolbox;
@@ -511,7 +512,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AnalogOutput
             // minMaxSignalValueControlMaxAnalog2
             // 
             this.minMaxSignalValueControlMaxAnalog2.Device = null;
-            this.minMaxSignalValueControlMaxAnalog2.Limit = MinMaxLimit.Max;
+            this.minMaxSignalValueControlMaxAnalog2.Limit = DigitalOutput.MinMaxLimit.Max;
             resources.ApplyResources(this.minMaxSignalValueControlMaxAnalog2, "minMaxSignalValueControlMaxAnalog2");
             this.minMaxSignalValueControlMaxAnalog2.Name = "minMaxSignalValueControlMaxAnalog2";
             this.minMaxSignalValueControlMaxAnalog2.ParameterId = "I263A:4";
@@ -605,7 +606,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AnalogOutput
             // minMaxSignalValueControlMaxAnalog1
             // 
             this.minMaxSignalValueControlMaxAnalog1.Device = null;
-            this.minMaxSignalValueControlMaxAnalog1.Limit = MinMaxLimit.Max;
+            this.minMaxSignalValueControlMaxAnalog1.Limit = DigitalOutput.MinMaxLimit.Max;
             resources.ApplyResources(this.minMaxSignalValueControlMaxAnalog1, "minMaxSignalValueControlMaxAnalog1");
             this.minMaxSignalValueControlMaxAnalog1.Name = "minMaxSignalValueControlMaxAnalog1";
             this.minMaxSignalValueControlMaxAnalog1.ParameterId = "I2639:4";

@@ -3,12 +3,10 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Lanrovel.Gui.Common;
-using Lanrovel.Gui.Common.Icons;
 using Lanrovel.Gui.CommonDialogs;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
-using Lanrovel.Gui.ParameterToolbox.Utilities;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
@@ -20,6 +18,7 @@ using Lanrovel.Services.WriteAccessProtection;
 using Lanrovel.GuiToolbox;
 using Lanrovel.Engineering;
 using Lanrovel.Model.ConnectionManager;
+using ConnectionState = Lanrovel.Model.ConnectionManager.ConnectionState;
 using Lanrovel.Services.ConnectionManager;
 
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.BacNet

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Globalization;
 using System.Windows.Forms;
 using System.Drawing;
-using Common.Resources;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Device;

@@ -33,8 +33,8 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.CanOpen
             this.labelNodeAddressX = new System.Windows.Forms.Label();
             this.labelHeartbeatTimeX = new System.Windows.Forms.Label();
             this.labelHeartbeatTimeUnit = new System.Windows.Forms.Label();
-            this.valueTextBoxControlHeartbeatTimeX = new Lanrovel.Gui.Deviceixxx.ParameterDialogs.CanOpen.ValueTextBoxControl();
-            this.valueTextBoxControlNodeAddressX = new Lanrovel.Gui.Deviceixxx.ParameterDialogs.CanOpen.ValueTextBoxControl();
+            this.valueTextBoxControlHeartbeatTimeX = new Lanrovel.Gui.Deviceixxx.ParameterDialogs.DigitalOutput.ValueTextBoxControl();
+            this.valueTextBoxControlNodeAddressX = new Lanrovel.Gui.Deviceixxx.ParameterDialogs.DigitalOutput.ValueTextBoxControl();
             this.SuspendLayout();
             // 
             // parameterControl_HeartbeatDefinitionX
@@ -102,7 +102,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.CanOpen
         private System.Windows.Forms.Label labelNodeAddressX;
         private System.Windows.Forms.Label labelHeartbeatTimeX;
         private System.Windows.Forms.Label labelHeartbeatTimeUnit;
-        private ValueTextBoxControl valueTextBoxControlNodeAddressX;
-        private ValueTextBoxControl valueTextBoxControlHeartbeatTimeX;
+        private DigitalOutput.ValueTextBoxControl valueTextBoxControlNodeAddressX;
+        private DigitalOutput.ValueTextBoxControl valueTextBoxControlHeartbeatTimeX;
     }
 }

@@ -9,7 +9,6 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.CanOpen
     using Lanrovel.Engineering;
     using System.Globalization;
     using Lanrovel.Services.WriteAccessProtection;
-    using Lanrovel.Services.WriteAccessProtection.Utilities;
 
     /// <summary>
     /// User control for the CANopen consumer heartbeat time index based parameter.

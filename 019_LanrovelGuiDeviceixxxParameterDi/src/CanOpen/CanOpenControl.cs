@@ -4,7 +4,6 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.CanOpen {
     using System.Globalization;
     using System.Linq;
     using System.Windows.Forms;
-    using Common.Resources;
     using GuiToolbox;
     using Lanrovel.Gui.ParameterDialogs;
     using Lanrovel.Gui.ParameterToolbox;

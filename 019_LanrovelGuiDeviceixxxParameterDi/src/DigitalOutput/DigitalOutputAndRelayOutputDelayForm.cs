@@ -4,7 +4,6 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.DigitalOutput
     using System.Drawing;
     using System.Windows.Forms;
     using Lanrovel.Gui.ParameterToolbox;
-    using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Common;
     using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Toolbox;
     using Lanrovel.Gui.GraphicsToolbox;
     using Lanrovel.Model.Device;

@@ -3,7 +3,6 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.EtherCat
 	using Lanrovel.Common.Resources;
 	using Lanrovel.Engineering;
 	using Lanrovel.Gui.Deviceixxx.ParameterDialogs.AlarmSuppression;
-	using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Common;
 	using Lanrovel.Gui.Deviceixxx.ParameterDialogs.FieldbusCustomWords;
 	using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Toolbox;
 	using Lanrovel.Gui.ParameterDialogs;

@@ -9,7 +9,6 @@ using Lanrovel.Gui.GraphicsToolbox;
 using Lanrovel.GuiToolbox;
 using System.Drawing;
 using System.Runtime;
-using Lanrovel.GuiToolbox.Resources;
 using System.ComponentModel;
 
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.InhibitStartStop

@@ -13,7 +13,6 @@ using Lanrovel.Gui.Deviceixxx.ParameterDialogs.FieldbusCustomWords;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
-using Lanrovel.Gui.ParameterToolbox.Communication;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Model.WriteAccessProtection;

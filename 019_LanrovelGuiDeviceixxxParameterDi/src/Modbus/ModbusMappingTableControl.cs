@@ -10,7 +10,6 @@ using Lanrovel.Gui.Common;
 using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
-using Lanrovel.Model.Parameter.Utilities;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Parameter;
 

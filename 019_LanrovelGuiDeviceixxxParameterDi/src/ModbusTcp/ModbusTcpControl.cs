@@ -14,14 +14,13 @@ using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Modbus;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Device;
-using Lanrovel.Model.Device.ParameterDescription;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Model.WriteAccessProtection;
 using Lanrovel.Services.ApplicationLogic;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Services.WriteAccessProtection;
 using DorsaVo;
-using Resource = Common.Resources.References;
+using Resource = Lanrovel.Gui.Deviceixxx.ParameterDialogs.Resource;
 
 #endregion
 
@@ -696,7 +695,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.ModbusTcp
             // 
             // pictureBoxWarning
             // 
-            this.pictureBoxWarning.Image = global::Common.Resources.References.message_warning_40x40;
+            this.pictureBoxWarning.Image = Resource.message_warning_40x40;
             resources.ApplyResources(this.pictureBoxWarning, "pictureBoxWarning");
             this.pictureBoxWarning.Name = "pictureBoxWarning";
             this.pictureBoxWarning.TabStop = false;

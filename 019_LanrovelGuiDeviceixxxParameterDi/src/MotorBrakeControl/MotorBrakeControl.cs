@@ -1,10 +1,8 @@
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.MotorBrakeControl
 {
     using System;
-    using Lanrovel.Gui.Common.Resources;
     using Lanrovel.Gui.ParameterDialogs;
     using Lanrovel.Gui.ParameterToolbox;
-    using Lanrovel.GuiToolbox.Common;
     using Lanrovel.Model.ConnectionManager;
     using Lanrovel.Model.Device;
     using Lanrovel.Model.Parameter;

@@ -7,7 +7,6 @@ using Lanrovel.Engineering;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
-using Lanrovel.Gui.GraphicsToolbox.ValueControl;
 
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.MotorControl
 {

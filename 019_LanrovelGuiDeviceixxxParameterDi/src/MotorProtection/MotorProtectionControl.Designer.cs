@@ -57,7 +57,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.MotorProtection
             this.label11 = new System.Windows.Forms.Label();
             this.expandablePanelMotorPhaseFailureDetection = new Lanrovel.GuiToolbox.ExpandablePanel();
             this.labelUnit_6075 = new System.Windows.Forms.Label();
-            this.valueTextBoxControl2x0x6075 = new Lanrovel.Gui.Deviceixxx.ParameterDialogs.AnalogOutput.ValueTextBoxControl();
+            this.valueTextBoxControl2x0x6075 = new Lanrovel.Gui.Deviceixxx.ParameterDialogs.DigitalOutput.ValueTextBoxControl();
             this.label15 = new System.Windows.Forms.Label();
             this.label13 = new System.Windows.Forms.Label();
             this.parameterControl16 = new Lanrovel.Gui.ParameterToolbox.ParameterControl();
@@ -1080,7 +1080,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.MotorProtection
         private System.Windows.Forms.Label label8;
         private Lanrovel.GuiToolbox.ExpandablePanel expandablePanel6;
         private Lanrovel.Gui.ParameterToolbox.ParameterControl parameterControl_6076_000;
-        private Lanrovel.Gui.Deviceixxx.ParameterDialogs.AnalogOutput.ValueTextBoxControl valueTextBoxControl2x0x6075;
+        private Lanrovel.Gui.Deviceixxx.ParameterDialogs.DigitalOutput.ValueTextBoxControl valueTextBoxControl2x0x6075;
         private Lanrovel.Gui.ParameterToolbox.ParameterValueComponent parameterValueComponentValue;
         private Lanrovel.Gui.ParameterToolbox.ParameterControl parameterControl20;
         private Lanrovel.Gui.ParameterToolbox.ParameterControl parameterControl0x2D44Sub1;

@@ -5,7 +5,6 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Gui.Common;
-using Lanrovel.Gui.ParameterDialogs.ParameterList;
 using Lanrovel.Engineering;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs.AnalogOutput;

@@ -10,6 +10,7 @@ using Lanrovel.Common.Resources;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.GuiToolbox;
+using Lanrovel.Gui.GraphicsToolbox;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;

@@ -6,9 +6,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.QuickStop
     using System.ComponentModel;
     using Lanrovel.Gui.ParameterDialogs;
     using Lanrovel.Gui.ParameterToolbox;
-    using Lanrovel.GuiToolbox.MessageBox;
     using Lanrovel.GuiToolbox;
-    using Lanrovel.GuiToolbox.Common;
 
     partial class QuickStopCtrl : ParameterDialogBase
     {

@@ -3,8 +3,6 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.QuickStop
     using System;
     using System.Windows.Forms;
     using Lanrovel.GuiToolbox;
-    using Lanrovel.GuiToolbox.Common;
-    using Lanrovel.GuiToolbox.MessageBox;
     using Lanrovel.Model.Device;
     using Lanrovel.Gui.ParameterDialogs;
     using Lanrovel.Gui.ParameterToolbox;

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using JetBrains.Annotations;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.Common;
-using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Properties;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco;
 using Lanrovel.Gui.ParameterList;
 using Lanrovel.Gui.ParameterToolbox;

@@ -19,7 +19,7 @@ using Lanrovel.Services.Communication;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
 
-using Resource = Lanrovel.Gui.Deviceixxx.ParameterDialogs.Properties.Resources;
+using Resource = Lanrovel.Gui.Deviceixxx.ParameterDialogs.Resource;
 using DocumentPackage;
 
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.SetpointSelection

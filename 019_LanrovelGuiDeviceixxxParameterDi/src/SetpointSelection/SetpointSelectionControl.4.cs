@@ -1,10 +1,8 @@
 #region Usings
 
 using Lanrovel.Gui.ParameterDialogs;
-using Lanrovel.Model.Device.Parameter;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Communication;
-using Lanrovel.Strategies.Motor.Communication;
 using Writer = Lanrovel.SystemFacade.Parameter.Writer;
 
 #endregion

@@ -17,6 +17,9 @@ namespace Lanrovel.Model.Parameter
         /// <summary>Hexadecimal with "0x" and the type's width.</summary>
         Hexadecimal,
 
+        /// <summary>With a metric prefix; formatted as <see cref="Default"/> where the option has none.</summary>
+        Metric,
+
         Hex = Hexadecimal,
 
         Dec = Decimal,

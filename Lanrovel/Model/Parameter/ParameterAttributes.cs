@@ -32,5 +32,7 @@ namespace Lanrovel.Model.Parameter
         MOTOR_PARAMETER = ReferencedByMotorParameterGroup,
         Read = AccessRead,
         Writable = AccessWrite,
+        Online = AccessWrite,
+        ReadWrite = AccessRead | AccessWrite,
     }
 }

@@ -22,5 +22,11 @@ namespace Lanrovel.Model.Parameter
         OfflineDictionary = OfflineValue,
 
         OnlineValue = Device,
+
+        OfflineRepository = OfflineValue,
+
+        OfflineParameter = OfflineValue,
+
+        Cache = OfflineValue,
     }
 }
