@@ -8,6 +8,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
 
+// MISSING_DIALOGS, never defined, leaves out the entries of the dialogs that no part holds (see README).
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
 {
     /// <summary>
@@ -840,11 +841,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
             // whether or not they are present.
             var motorSpeedPd = new List<ParameterDialogDescription>
                                {
+#if MISSING_DIALOGS
                                    new ParameterDialogDescription(
                                        Defines.PdIdStartingStoppingBehaviorSetup,
                                        Resource.PdIdStartingStoppingBehaviorSetup,
                                        typeof(StartingStoppingBehavior.
                                                   StartingStoppingBehaviorControl))
+#endif
                                };
 
             // Dual rating is offered only when the device description contains this parameter, so
@@ -867,10 +870,12 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
             motorSpeedPd.AddRange(
                 new List<ParameterDialogDescription>
                 {
+#if MISSING_DIALOGS
                     new ParameterDialogDescription(
                         Defines.PdIdLineVoltageSetup,
                         Resource.PdIdLineVoltageSetup,
                         typeof(LineVoltage.LineVoltageControl)),
+#endif
                     new ParameterDialogDescription(
                         Defines.PdIdAccelerationDecelerationAndFrequencyLimits,
                         Resource.PdIdAccelerationDecelerationAndFrequencyLimits,
@@ -908,17 +913,20 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                   Defines.PdIdBoosts,
                                   Resource.PdIdBoosts,
                                   typeof(Boosts.BoostsControl)),
+#if MISSING_DIALOGS
                               new ParameterDialogDescription(
                                   Defines.PdIdSkipFrequencies,
                                   Resource.PdIdSkipFrequencies,
                                   typeof(
                                       SkipFrequencies.SkipFrequenciesControl)),
+#endif
                               new ParameterDialogDescription(
                                   Defines.PdIdSlipCompensation,
                                   Resource.PdIdSlipCompensation,
                                   typeof(
                                       SlipCompensation.
                                           SlipCompensationControl)),
+#if MISSING_DIALOGS
                               new ParameterDialogDescription(
                                   Defines.PdIdOscillationDamping,
                                   Resource.PdIdOscillationDamping,
@@ -931,10 +939,12 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                   typeof(
                                       OverridePofWeak.
                                           OverridePointOfFieldWeakeningControl))
+#endif
                           };
 
             var motorControl = new List<ParameterDialogDescription>
                                {
+#if MISSING_DIALOGS
                                    new ParameterDialogDescription(
                                        Defines.
                                        PdIdVfShapeSelectionAndSetup,
@@ -951,6 +961,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                        typeof(
                                            MotorRotationalDirection.
                                                MotorRotationalDirCtrl))
+#endif
                                };
 
             // Protec devices use their own switching frequency control. Both branches use the same
@@ -966,11 +977,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
             }
             else
             {
+#if MISSING_DIALOGS
                 motorControl.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdSwitchingFrequencySetup,
                         Resource.PdIdSwitchingFrequencySetup,
                         typeof(SwitchingFrequency.SwitchingFrequencyControl)));
+#endif
             }
 
             motorControl.AddRange(
@@ -987,15 +1000,19 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                             MotorControlOptimization.
                                 MotorControlOptimizationControl),
                         details),
+#if PENDING
                     new ParameterDialogDescription(
                         Defines.PdIdAdvancedMotorSetup,
                         Resource.PdIdAdvancedMotorSetup,
                         typeof(AdvMotSetup.AdvMotSetupControl)),
+#endif
+#if MISSING_DIALOGS
                     new ParameterDialogDescription(
                         Defines.PdIdTorqueCtrlFreqLim,
                         Resource.PdIdTorqueCtrlFreqLim,
                         typeof(
                             TorqueCtrlFreqLim.TorqueCtrlFreqLimControl))
+#endif
                 });
 
             var inputOutput = new List<ParameterDialogDescription>
@@ -1008,17 +1025,21 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                       typeof(
                                           InhibitStartStop.
                                               InhibitingStartingStoppingControl)),
+#if PENDING
                                   new ParameterDialogDescription(
                                       Defines.PdIdSetpointSelection,
                                       Resource.PdIdSetpointSelection,
                                       typeof(
                                           SetpointSelection.
                                               SetpointSelectionControl)),
+#endif
+#if MISSING_DIALOGS
                                   new ParameterDialogDescription(
                                       Defines.PdIdFaultResetSetup,
                                       Resource.PdIdFaultResetSetup,
                                       typeof(
                                           FaultReset.FaultResetSetupControl)),
+#endif
                                   new ParameterDialogDescription(
                                       Defines.PdIdDcBrakeManualActivation,
                                       Resource.PdIdDcBrakeManualActivation,
@@ -1045,12 +1066,14 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 device,
                 indexIdUserInitResetSelect ) )
             {
+#if MISSING_DIALOGS
                 inputOutput.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdUserInitiatedTripSelection,
                         Resource.PdIdUserInitiatedTripSelection,
                         typeof(
                             UserInitTripSel.UserInitTripSelControl)));
+#endif
             }
 
             inputOutput.AddRange(
@@ -1061,6 +1084,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         Resource.PdIdFrequencyThresholdSetup,
                         typeof(
                             FrequencyThreshold.FrequencyThresholdControl)),
+#if MISSING_DIALOGS
                     new ParameterDialogDescription(
                         Defines.PdIdDigitalInputConfiguration,
                         Resource.PdIdDigitalInputConfiguration,
@@ -1073,6 +1097,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         Defines.PdIdDigitalOutputAndRelayOutputConfiguration,
                         Resource.PdIdDigitalOutputAndRelayOutputConfiguration,
                         typeof(DigitalOutput.DigitalOutputControl)),
+#endif
                     new ParameterDialogDescription(
                         Defines.PdIdAnalogOutputSetup,
                         Resource.PdIdAnalogOutputSetup,
@@ -1091,10 +1116,12 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
 
             var advanced = new List<ParameterDialogDescription>
                            {
+#if MISSING_DIALOGS
                                new ParameterDialogDescription(
                                    Defines.PdIdKeypadSetup,
                                    Resource.PdIdKeypadSetup,
                                    typeof(Keypad.KeypadCtrl))
+#endif
                            };
 
             // The WLAN entry depends on a parameter with subindex 0.
@@ -1116,6 +1143,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
             advanced.AddRange(
                 new List<ParameterDialogDescription>
                 {
+#if MISSING_DIALOGS
                     new ParameterDialogDescription(
                         Defines.PdIdDcBrakingSetup,
                         Resource.PdIdDcBrakingSetup,
@@ -1129,6 +1157,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         Resource.PdIdLossOfLoadDetection,
                         typeof(
                             LossOfLoadDetection.LossOfLoadDetectionCtrl))
+#endif
                 });
 
             var indexIdCurrentMonitoringForOverload = new IndexId(
@@ -1167,10 +1196,12 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
             advanced.AddRange(
                 new List<ParameterDialogDescription>
                 {
+#if PENDING
                     new ParameterDialogDescription(
                         Defines.PdIdMultipleParameterSetSetup,
                         Resource.PdIdMultipleParameterSetSetup,
                         typeof(Psco.ParameterSetChangeoverControl)),
+#endif
                     new ParameterDialogDescription(
                         Defines.PdIdMotorBrakeControl,
                         Resource.PdIdMotorBrakeControl,
@@ -1182,12 +1213,14 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         typeof(
                             FlyingStartConfiguration.
                                 FlyingStartConfigurationControl)),
+#if MISSING_DIALOGS
                     new ParameterDialogDescription(
                         Defines.PdIdFaultReactionConfiguration,
                         Resource.PdIdFaultReactionConfiguration,
                         typeof(
                             FaultReactConfig.
                                 FaultReactionConfigControl))
+#endif
                 });
 
             var indexIdOpFixedFreqVarVoltage = new IndexId(
@@ -1198,11 +1231,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 device,
                 indexIdOpFixedFreqVarVoltage ) )
             {
+#if MISSING_DIALOGS
                 advanced.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdOpFixedFreqVarVoltage,
                         Resource.PdIdOpFixedFreqVarVoltage,
                         typeof(OpFixedFreqVarVoltage.OpFixedFreqVarVoltageControl)));
+#endif
             }
 
             var indexIdPositionCounter = new IndexId(
@@ -1243,11 +1278,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                      indexIdEncoderSetup,
                      3 ) )
                 {
+#if MISSING_DIALOGS
                     advanced.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdEncoderSetup,
                             Resource.PdIdEncoderSetup,
                             typeof(EncoderSetup.EncoderSetupControl)));
+#endif
                 }
             }
 
@@ -1277,22 +1314,27 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 device,
                 indexIdEmergencyMode ) )
             {
+#if MISSING_DIALOGS
                 advanced.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdEmergencyMode,
                         Resource.PdIdEmergencyMode,
                         typeof(
                             EmergencyMode.EmergencyModeControl)));
+#endif
             }
 
             var sequencer = new List<ParameterDialogDescription>
                             {
+#if PENDING
                                 new ParameterDialogDescription(
                                     Defines.PdIdSequencerBasicSetup,
                                     Resource.PdIdSequencerBasicSetup,
                                     typeof(
                                         Sequencer.
                                             BasicSetupControl)),
+#endif
+#if MISSING_DIALOGS
                                 new ParameterDialogDescription(
                                     Defines.PdIdSequencerSequencesSetup,
                                     Resource.PdIdSequencerSequencesSetup,
@@ -1305,6 +1347,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                     typeof(
                                         Sequencer.
                                             SegmentsSetupControl))
+#endif
                             };
 
             // These are the top-level nodes under the overview, and each takes one of the child
@@ -1326,7 +1369,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                new ParameterDialogDescription(
                                    Defines.PdIdFunctionAndIoSetup,
                                    Resource.PdIdFunctionAndIoSetup,
+#if MISSING_DIALOGS
                                    typeof(FunctionAndIo.FuncAndIoGridView),
+#else
+                                   null,
+#endif
                                    inputOutput)
                            };
 
@@ -1339,46 +1386,57 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
             switch ( fieldbusType )
             {
                 case FieldbusTypes.CanOpen:
+#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdCanOpen,
                             typeof(CanOpen.CanOpenControl)));
+#endif
                     break;
 
                 case FieldbusTypes.Modbus:
+#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdModbus,
                             typeof(Modbus.ModbusControl)));
+#endif
                     break;
 
                 case FieldbusTypes.Profibus:
+#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdProfibus,
                             typeof(Profibus.ProfibusControl)));
+#endif
                     break;
 
                 case FieldbusTypes.ProfiNet:
+#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdProfiNet,
                             typeof(ProfiNet.ProfiNetControl)));
+#endif
                     break;
 
                 case FieldbusTypes.EtherCat:
+#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdEtherCat,
                             typeof(EtherCat.EtherCatControl)));
+#endif
                     break;
 
                 case FieldbusTypes.EtherNetIp:
+#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
@@ -1386,38 +1444,47 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                             + " - "
                             + Resource.PdIdEtherNetIp,
                             typeof(EtherNetIp.EtherNetIpControl)));
+#endif
                     break;
 
                 case FieldbusTypes.ModbusTcp:
+#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdModbusTcp,
                             typeof(ModbusTcp.ModbusTcpControl)));
+#endif
                     break;
 
                 case FieldbusTypes.PowerLink:
+#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdPowerLink,
                             typeof(Powerlink.PowerlinkControl)));
+#endif
                     break;
 
                 case FieldbusTypes.BacNet:
+#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdBacNet,
                             typeof(BacNet.BacNetControl)));
+#endif
                     break;
 
                 case FieldbusTypes.IoLink:
+#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdIoLink,
                             typeof(IoLink.IoLinkControl)));
+#endif
                     break;
             }
 
@@ -1425,14 +1492,22 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 new ParameterDialogDescription(
                     Defines.PdIdProcessControllerSetup,
                     Resource.PdIdProcessControllerSetup,
+#if MISSING_DIALOGS
                     typeof(ProcessController.ProcessControllerControl),
+#else
+                    null,
+#endif
                     processController));
 
             progress.Add(
                 new ParameterDialogDescription(
                     Defines.PdIdAdvanced,
                     Resource.PdIdAdvanced,
+#if MISSING_DIALOGS
                     typeof(Advanced.AdvancedControl),
+#else
+                    null,
+#endif
                     advanced));
 
             // The sequencer branch is added only when HasSequencer finds its parameter. The
@@ -1444,7 +1519,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                     new ParameterDialogDescription(
                         Defines.PdIdSequencer,
                         Resource.PdIdSequencer,
+#if PENDING
                         typeof(Sequencer.SequencerControl),
+#else
+                        null,
+#endif
                         sequencer));
             }
 
@@ -1471,6 +1550,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 var detailsServoControl =
                     new List<ParameterDialogDescription>
                     {
+#if MISSING_DIALOGS
                         new ParameterDialogDescription(
                             "PdIdSignalFlowCiAVelocityModeVfControlOpenLoopRampFunctionServoControlScAsm",
                             Resource.PdIdSignalFlowCiAVelocityModeVfControlOpenLoopRampFunction,
@@ -1483,15 +1563,20 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                             typeof(
                                 Optimizing.CiaVelMode.ServoCtrlScAsm.
                                     FieldOrientedControl))
+#endif
                     };
 
                 detailsSignalFlow.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdSignalFlowCiAVelocityModeServoControl,
                         Resource.PdIdSignalFlowCiAVelocityModeServoControl,
+#if MISSING_DIALOGS
                         typeof(
                             Optimizing.CiaVelMode.ServoCtrlScAsm.
                                 ServoCtrlScAsmCtrl),
+#else
+                        null,
+#endif
                         detailsServoControl));
             }
 
@@ -1506,6 +1591,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 var detailsSensorless =
                     new List<ParameterDialogDescription>
                     {
+#if MISSING_DIALOGS
                         new ParameterDialogDescription(
                             "PdIdSignalFlowCiAVelocityModeVfControlOpenLoopRampFunctionSlessCtrlSlPsmCtrl",
                             Resource.PdIdSignalFlowCiAVelocityModeVfControlOpenLoopRampFunction,
@@ -1516,6 +1602,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                             Defines.PdIdSignalFlowCiAVelocityModeSensorLessCtrlSlPsmCtrlFieldOrientedControl,
                             Resource.PdIdSignalFlowCiAVelocityModeServoControlScAsmFieldOrientedControl,
                             typeof(Optimizing.CiaVelMode.SlessCtrlSlPsm.FieldOrientedControl)),
+#endif
                     };
 
                 detailsSignalFlow.Add(
@@ -1524,9 +1611,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         PdIdSignalFlowCiAVelocityModeSensorLessControl,
                         Resource.
                         PdIdSignalFlowCiAVelocityModeSensorLessControl,
+#if MISSING_DIALOGS
                         typeof(
                             Optimizing.CiaVelMode.SlessCtrlSlPsm.
                                 SlessCtrlSlPsmCtrl),
+#else
+                        null,
+#endif
                         detailsSensorless));
             }
 
@@ -1541,6 +1632,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 var detailsSensorlessVec =
                     new List<ParameterDialogDescription>
                     {
+#if MISSING_DIALOGS
                         new ParameterDialogDescription(
                             "PdIdSignalFlowCiAVelocityModeVfControlOpenLoopRampFunctionSlessVecSlvc",
                             Resource.PdIdSignalFlowCiAVelocityModeVfControlOpenLoopRampFunction,
@@ -1555,6 +1647,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                             typeof(
                                 Optimizing.CiaVelMode.SlessVecSlvc.
                                     FieldOrientedControl))
+#endif
                     };
 
                 detailsSignalFlow.Add(
@@ -1563,9 +1656,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         PdIdSignalFlowCiAVelocityModeSensorLessVector,
                         Resource.
                         PdIdSignalFlowCiAVelocityModeSensorLessVector,
+#if MISSING_DIALOGS
                         typeof(
                             Optimizing.CiaVelMode.SlessVecSlvc.
                                 SlessVecSlvcCtrl),
+#else
+                        null,
+#endif
                         detailsSensorlessVec));
             }
 
@@ -1580,6 +1677,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 var detailsVfControlOpenLoop =
                     new List<ParameterDialogDescription>
                     {
+#if MISSING_DIALOGS
                         new ParameterDialogDescription(
                             Defines.
                             PdIdSignalFlowCiAVelocityModeVfControlOpenLoopRampFunction,
@@ -1596,6 +1694,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                             typeof(
                                 Optimizing.CiaVelMode.VfCtrlOpenLoop.
                                     SpeedLimitCtrl)),
+#endif
                         new ParameterDialogDescription(
                             Defines.
                             PdIdSignalFlowCiAVelocityModeVfControlOpenLoopImaxController,
@@ -1604,6 +1703,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                             typeof(
                                 Optimizing.CiaVelMode.VfCtrlOpenLoop.
                                     ImaxControllerCtrl)),
+#if MISSING_DIALOGS
                         new ParameterDialogDescription(
                             Defines.
                             PdIdSignalFlowCiAVelocityModeVfControlOpenLoopVfCharacteristic,
@@ -1620,6 +1720,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                             typeof(
                                 Optimizing.CiaVelMode.VfCtrlOpenLoop.
                                     PwmDcBrFlyRestartCtrl))
+#endif
                     };
 
                 detailsSignalFlow.Add(
@@ -1628,9 +1729,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         PdIdSignalFlowCiAVelocityModeVfControlOpenLoop,
                         Resource.
                         PdIdSignalFlowCiAVelocityModeVfControlOpenLoop,
+#if MISSING_DIALOGS
                         typeof(
                             Optimizing.CiaVelMode.VfCtrlOpenLoop.
                                 VfOpenLoopCtrl),
+#else
+                        null,
+#endif
                         detailsVfControlOpenLoop));
             }
 
@@ -1645,6 +1750,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 var subDetails =
                     new List<ParameterDialogDescription>
                     {
+#if MISSING_DIALOGS
                         new ParameterDialogDescription(
                             "PdIdSignalFlowCiAVelocityModeVfControlOpenLoopRampFunctionVfControlClosedLoop",
                             Resource.PdIdSignalFlowCiAVelocityModeVfControlOpenLoopRampFunction,
@@ -1658,6 +1764,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                             typeof(
                                 Optimizing.CiaVelMode.VfCtrlOpenLoop.
                                     SpeedLimitCtrl)),
+#endif
                         new ParameterDialogDescription(
                             "PdIdSignalFlowCiAVelocityModeVfControlOpenLoopImaxControllerVfControlClosedLoop",
                             Resource.
@@ -1665,6 +1772,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                             typeof(
                                 Optimizing.CiaVelMode.VfCtrlOpenLoop.
                                     ImaxControllerCtrl)),
+#if MISSING_DIALOGS
                         new ParameterDialogDescription(
                             "PdIdSignalFlowCiAVelocityModeVfControlOpenLoopVfCharacteristicVfControlClosedLoop",
                             Resource.
@@ -1679,6 +1787,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                             typeof(
                                 Optimizing.CiaVelMode.VfCtrlOpenLoop.
                                     PwmDcBrFlyRestartCtrl))
+#endif
                     };
 
                 detailsSignalFlow.Add(
@@ -1687,9 +1796,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         PdIdSignalFlowCiAVelocityModeVfControlClosedLoop,
                         Resource.
                         PdIdSignalFlowCiAVelocityModeVfControlClosedLoop,
+#if MISSING_DIALOGS
                         typeof(
                             Optimizing.CiaVelMode.VfCtrlClosedLoop.
                                 VfCtrlClosedLoopCtrl),
+#else
+                        null,
+#endif
                         subDetails));
             }
 
@@ -1704,6 +1817,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 var detailsSlessControl =
                     new List<ParameterDialogDescription>
                     {
+#if MISSING_DIALOGS
                         new ParameterDialogDescription(
                             "PdIdSignalFlowCiAVelocityModeVfControlOpenLoopRampFunctionSlessCtrlSlPsmCtrl",
                             Resource.PdIdSignalFlowCiAVelocityModeVfControlOpenLoopRampFunction,
@@ -1718,14 +1832,19 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                             typeof(
                                 Optimizing.CiaVelMode.SLSMPSM.
                                     FieldOrientedControl))
+#endif
                     };
 
                 detailsSignalFlow.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdSignalFlowCiAVelocityModeSLSMPSM,
                         Resource.PdIdSignalFlowCiAVelocityModeSLSMPSM,
+#if MISSING_DIALOGS
                         typeof(
                             Optimizing.CiaVelMode.SLSMPSM.SLSMPSMCtrl),
+#else
+                        null,
+#endif
                         detailsSlessControl));
             }
 
@@ -1759,7 +1878,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
             return new ParameterDialogDescription(
                 Defines.PdIdOverview,
                 Resource.PdIdOverview,
+#if MISSING_DIALOGS
                 typeof(ActuatingSpeedOverview.ActuatingSpeedOverviewControl),
+#else
+                null,
+#endif
                 progress);
         }
 

@@ -15,6 +15,11 @@ namespace Lanrovel.Gui.ParameterDialogs
     {
         private List<IParameterMonitor> parameterMonitors = new List<IParameterMonitor>();
 
+        /// <summary>
+        /// The dialog's own parameter monitor, which the dialogs' designers hand to their parameter controls.
+        /// </summary>
+        protected ParameterMonitorComponent parameterMonitorComponent = new ParameterMonitorComponent();
+
         public IDevice Device { get; private set; }
 
         public IParameterDialogDescription Description { get; private set; }
@@ -76,7 +81,7 @@ namespace Lanrovel.Gui.ParameterDialogs
         /// </summary>
         private List<IParameterMonitor> FindParameterMonitors()
         {
-            var result = new List<IParameterMonitor>();
+            var result = new List<IParameterMonitor> { this.parameterMonitorComponent };
             for (var type = this.GetType(); type != null && type != typeof(ParameterDialogBase); type = type.BaseType)
             {
                 foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
