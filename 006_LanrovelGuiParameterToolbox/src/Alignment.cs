@@ -5,5 +5,6 @@ namespace Lanrovel.Gui.ParameterToolbox
         Left,
         Right,
         Center,
+        TopLeft = Left,
     }
 }

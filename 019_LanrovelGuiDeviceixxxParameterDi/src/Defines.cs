@@ -860,11 +860,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 device,
                 indexIdDualRating ) )
             {
+#if PENDING
                 motorSpeedPd.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdDualRating,
                         Resource.PdIdDualRating,
                         typeof(DualRating.DualRatingControl)));
+#endif
             }
 
             motorSpeedPd.AddRange(
@@ -875,11 +877,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         Defines.PdIdLineVoltageSetup,
                         Resource.PdIdLineVoltageSetup,
                         typeof(LineVoltage.LineVoltageControl)),
-#endif
                     new ParameterDialogDescription(
                         Defines.PdIdAccelerationDecelerationAndFrequencyLimits,
                         Resource.PdIdAccelerationDecelerationAndFrequencyLimits,
                         typeof(AccDecAndFreqLimits.AccDecAndFreqLimitsControl)),
+#endif
                     new ParameterDialogDescription(
                         Defines.PdIdQuickStopSetup,
                         Resource.PdIdQuickStopSetup,
@@ -969,11 +971,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
             if ( IsProtec(
                 device ) )
             {
+#if PENDING
                 motorControl.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdSwitchingFrequencySetup,
                         Resource.PdIdSwitchingFrequencySetup,
                         typeof(SwitchingFrequency.SwitchingFrequencyProtecControl)));
+#endif
             }
             else
             {
@@ -1046,6 +1050,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                       typeof(
                                           DcBrakeManualActivation.
                                               DcBrakeManualActivationControl)),
+#if PENDING
                                   new ParameterDialogDescription(
                                       Defines.
                                       PdIdAccelerationDecelerationNo2Selection,
@@ -1054,6 +1059,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                       typeof(
                                           AccDecNo2Selection.
                                               AccDecNo2SelectionControl))
+#endif
                               };
 
             // The user-initiated trip dialog depends on subindex 43, the same parameter that the
@@ -1097,21 +1103,23 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         Defines.PdIdDigitalOutputAndRelayOutputConfiguration,
                         Resource.PdIdDigitalOutputAndRelayOutputConfiguration,
                         typeof(DigitalOutput.DigitalOutputControl)),
-#endif
                     new ParameterDialogDescription(
                         Defines.PdIdAnalogOutputSetup,
                         Resource.PdIdAnalogOutputSetup,
                         typeof(AnalogOutput.AnalogOutputControl))
+#endif
                 });
 
             var processController = new List<ParameterDialogDescription>
                                     {
+#if PENDING
                                         new ParameterDialogDescription(
                                             Defines.PdIdSleepAndRinseSetup,
                                             Resource.PdIdSleepAndRinseSetup,
                                             typeof(
                                                 SleepAndRinse.
                                                     SleepAndRinseControl))
+#endif
                                     };
 
             var advanced = new List<ParameterDialogDescription>
@@ -1133,11 +1141,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 device,
                 indexIdWlanSetup ) )
             {
+#if PENDING
                 advanced.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdWLanSetup,
                         Resource.PdIdWLanSetup,
                         typeof(WlanSetup.WlanSetupControl)));
+#endif
             }
 
             advanced.AddRange(
@@ -1186,11 +1196,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 device,
                 indexIdDeviceCmds ) )
             {
+#if PENDING
                 advanced.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdAccessProtection,
                         Resource.PdIdAccessProtection,
                         typeof(Protection.WriteAccessProtectionControl)));
+#endif
             }
 
             advanced.AddRange(
@@ -1201,12 +1213,12 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         Defines.PdIdMultipleParameterSetSetup,
                         Resource.PdIdMultipleParameterSetSetup,
                         typeof(Psco.ParameterSetChangeoverControl)),
-#endif
                     new ParameterDialogDescription(
                         Defines.PdIdMotorBrakeControl,
                         Resource.PdIdMotorBrakeControl,
                         typeof(
                             MotorBrakeControl.MotorBrakeControl)),
+#endif
                     new ParameterDialogDescription(
                         Defines.PdIdFlyingStartConfiguration,
                         Resource.PdIdFlyingStartConfiguration,
@@ -1358,13 +1370,21 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                new ParameterDialogDescription(
                                    Defines.PdIdBasicSetup,
                                    Resource.PdIdBasicSetup,
+#if PENDING
                                    typeof(Basic.BasicControl),
+#else
+                                   null,
+#endif
                                    motorSpeedPd),
                                new ParameterDialogDescription(
                                    Defines.PdIdMotorControl,
                                    Resource.PdIdMotorControl,
+#if PENDING
                                    typeof(
                                        MotorControl.MotorControlControl),
+#else
+                                   null,
+#endif
                                    motorControl),
                                new ParameterDialogDescription(
                                    Defines.PdIdFunctionAndIoSetup,

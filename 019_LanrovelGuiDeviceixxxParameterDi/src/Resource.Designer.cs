@@ -28,6 +28,20 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
             set => resourceCulture = value;
         }
 
+        internal static string PdIdInhibitingStartingStoppingQuickStopRotationalDirectionSetup => ResourceManager.GetString("PdIdInhibitingStartingStoppingQuickStopRotationalDirectionSetup", resourceCulture);
+
+        internal static string PdIdAccelerationDecelerationNo2Selection => ResourceManager.GetString("PdIdAccelerationDecelerationNo2Selection", resourceCulture);
+
+        internal static string PdIdSignalFlowCiAVelocityModeSensorLessControl => ResourceManager.GetString("PdIdSignalFlowCiAVelocityModeSensorLessControl", resourceCulture);
+
+        internal static string PdIdSignalFlowCiAVelocityModeSensorLessVector => ResourceManager.GetString("PdIdSignalFlowCiAVelocityModeSensorLessVector", resourceCulture);
+
+        internal static string PdIdSignalFlowCiAVelocityModeVfControlOpenLoopImaxController => ResourceManager.GetString("PdIdSignalFlowCiAVelocityModeVfControlOpenLoopImaxController", resourceCulture);
+
+        internal static string PdIdSignalFlowCiAVelocityModeVfControlOpenLoop => ResourceManager.GetString("PdIdSignalFlowCiAVelocityModeVfControlOpenLoop", resourceCulture);
+
+        internal static string PdIdSignalFlowCiAVelocityModeVfControlClosedLoop => ResourceManager.GetString("PdIdSignalFlowCiAVelocityModeVfControlClosedLoop", resourceCulture);
+
         internal static string AIx => ResourceManager.GetString("AIx", resourceCulture);
 
         internal static global::System.Drawing.Bitmap ASM_circuit_diagram_550x175 => (global::System.Drawing.Bitmap)ResourceManager.GetObject("ASM_circuit_diagram_550x175", resourceCulture);

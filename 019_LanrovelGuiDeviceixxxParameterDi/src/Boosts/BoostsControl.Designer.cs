@@ -249,7 +249,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Boosts
             // 
             // pictureBox_Boost
             // 
-            this.pictureBox_Boost.Image = global::Lanrovel.Gui.Deviceixxx.ParameterDialogs.Boosts.Resource.Linear_boost_300x225;
+            this.pictureBox_Boost.Image = global::Lanrovel.Gui.Deviceixxx.ParameterDialogs.Resource.Linear_boost_300x225;
             resources.ApplyResources(this.pictureBox_Boost, "pictureBox_Boost");
             this.pictureBox_Boost.Name = "pictureBox_Boost";
             this.pictureBox_Boost.TabStop = false;

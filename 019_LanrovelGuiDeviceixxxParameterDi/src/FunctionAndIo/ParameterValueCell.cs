@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco;
 using Lanrovel.Gui.ParameterList;
 using Lanrovel.Model.Parameter;
 

@@ -450,7 +450,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.MotorProtection
             // 
             // valueTextBoxControl2x0x6075
             // 
-            this.valueTextBoxControl2x0x6075.AppliedDeviceState = Lanrovel.Gui.Deviceixxx.ParameterDialogs.AnalogOutput.DeviceState.Unknown;
+            this.valueTextBoxControl2x0x6075.AppliedDeviceState = Lanrovel.Gui.Deviceixxx.ParameterDialogs.DigitalOutput.DeviceState.Unknown;
             this.valueTextBoxControl2x0x6075.BackColor = System.Drawing.Color.Khaki;
             resources.ApplyResources(this.valueTextBoxControl2x0x6075, "valueTextBoxControl2x0x6075");
             this.valueTextBoxControl2x0x6075.ForeColor = System.Drawing.SystemColors.WindowText;

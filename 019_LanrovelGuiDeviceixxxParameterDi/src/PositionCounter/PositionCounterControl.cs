@@ -322,7 +322,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.PositionCounter
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Image = Lanrovel.Gui.Deviceixxx.ParameterDialogs.PositionCounter.Resource.integrator_signal_flow_600x250;
+            this.pictureBox1.Image = Lanrovel.Gui.Deviceixxx.ParameterDialogs.Resource.integrator_signal_flow_600x250;
             resources.ApplyResources(this.pictureBox1, "pictureBox1");
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.TabStop = false;

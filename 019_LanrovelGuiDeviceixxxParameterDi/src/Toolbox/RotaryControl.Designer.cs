@@ -39,7 +39,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Toolbox
             // pictureBoxSwitch
             // 
             this.pictureBoxSwitch.BackColor = System.Drawing.Color.Transparent;
-            this.pictureBoxSwitch.Image = global::Lanrovel.Gui.Deviceixxx.ParameterDialogs.Toolbox.Resource.Rotary_switch_0_100x100;
+            this.pictureBoxSwitch.Image = global::Lanrovel.Gui.Deviceixxx.ParameterDialogs.Resource.Rotary_switch_0_100x100;
             resources.ApplyResources(this.pictureBoxSwitch, "pictureBoxSwitch");
             this.pictureBoxSwitch.Name = "pictureBoxSwitch";
             this.pictureBoxSwitch.TabStop = false;
@@ -47,7 +47,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Toolbox
             // RotaryControl
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
-            this.BackgroundImage = global::Lanrovel.Gui.Deviceixxx.ParameterDialogs.Toolbox.Resource.Ethernet_switch_Background_100x100;
+            this.BackgroundImage = global::Lanrovel.Gui.Deviceixxx.ParameterDialogs.Resource.Ethernet_switch_Background_100x100;
             resources.ApplyResources(this, "$this");
             this.Controls.Add(this.pictureBoxSwitch);
             this.DoubleBuffered = true;
