@@ -58,6 +58,7 @@ namespace   Lanrovel.Model.Configuration
         /// </summary>
         Persistent = GlobalUser,
         Session = ApplicationUser,
+        Roaming = GlobalUser,
         SessionOnly = ApplicationUser
     }
 }

@@ -36,6 +36,10 @@ namespace Lanrovel.Gui.DiagnosisControl
 
         SafetyDiagnosis,
 
-        TechnologyApplication
+        TechnologyApplication,
+
+        IO = IOTerminal,
+
+        ApplicationController = ProcessController
     }
 }

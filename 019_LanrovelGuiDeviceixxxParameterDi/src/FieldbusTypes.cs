@@ -17,6 +17,9 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs {
         ModbusTcp = 64,
         PowerLink = 128,
         BacNet = 256,
-        IoLink = 512
+        IoLink = 512,
+        NoFieldbus = None,
+        ModbusTc = ModbusTcp,
+        Powerlink = PowerLink
     };
 }

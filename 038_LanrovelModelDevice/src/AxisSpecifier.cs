@@ -9,6 +9,7 @@ namespace Lanrovel.Model.Device
         AxisA,
         AxisB,
         Axis_1 = SingleAxis,
+        Axis1 = SingleAxis,
         AxisNone = SingleAxis,
         Main = 3,
         Second = 4,

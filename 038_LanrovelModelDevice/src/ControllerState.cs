@@ -24,5 +24,6 @@ namespace Lanrovel.Model.Device
         // The manual device control's names.
         Operational = Enabled,
         Inoperational = Disabled,
+        Enable = Enabled,
     }
 }

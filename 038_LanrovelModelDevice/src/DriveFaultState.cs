@@ -19,5 +19,12 @@ namespace Lanrovel.Model.Device
         Enabled = 6,
         // The status view's name for a fault that is present.
         Active = Fault,
+        // The i500/i400 add-ins' names.
+        Unknown_Init = Unknown,
+        DriveFaulted = Fault,
+        DriveNotFaulted = NoFault,
+        NoError = NoFault,
+        UndefinedState = Fault,
+        Verified = NoFault,
     }
 }

@@ -22,6 +22,8 @@ namespace Lanrovel.Model.ConnectionManager
         // The oscilloscope adapter's name for a state the connection manager does not know (none reports it).
         Unknown = 5,
         // The status view's name for an online device that is identified.
-        Identified = Ok
+        Identified = Ok,
+        // The logbook form's name for a connection whose reads fail.
+        ReadError = Error
     }
 }

@@ -39,6 +39,7 @@ namespace Lanrovel.Model.ServiceDataUpload
         Idle = None,
         Undefined = None,
         Initialize = Initializing,
+        Start = Initializing,
         Connecting = Initializing,
         Working = Reading,
         Completed = Finished,

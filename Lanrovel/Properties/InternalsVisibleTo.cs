@@ -40,3 +40,5 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.Gui.MotionControls")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.SafetyController")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceDrivePLC")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.Devicei500")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.Devicei400")]

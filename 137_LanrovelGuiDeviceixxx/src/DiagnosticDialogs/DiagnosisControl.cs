@@ -27,6 +27,7 @@ using System.Globalization;
 
 #endregion
 
+// MISSING_DIALOGS, never defined, leaves out the calls of the diagnosis forms that no part holds (see README).
 namespace Lanrovel.Gui.Deviceixxx.DiagnosticDialogs
 {
     /// <summary>
@@ -226,6 +227,7 @@ namespace Lanrovel.Gui.Deviceixxx.DiagnosticDialogs
         /// </summary>
         private void OnFieldBusClicked()
         {
+#if MISSING_DIALOGS
             // Each case builds its own dialog and disposes it after the modal call returns; types
             // with no case leave the click without effect.
             FieldbusTypes fieldbustype = Defines.GetFieldBusType(context);
@@ -315,6 +317,7 @@ namespace Lanrovel.Gui.Deviceixxx.DiagnosticDialogs
                 default:
                     break;
             }
+#endif
         }
 
         /// <summary>
@@ -322,6 +325,7 @@ namespace Lanrovel.Gui.Deviceixxx.DiagnosticDialogs
         /// </summary>
         private void OnIOTerminalClicked()
         {
+#if MISSING_DIALOGS
             IDeviceDescription devicedescription;
             IDescriptionManager descriptionManager = SystemManager.GetService<IDescriptionManager>();
             // The dialog choice depends on one character of the encoded type; codes of 8
@@ -359,6 +363,7 @@ namespace Lanrovel.Gui.Deviceixxx.DiagnosticDialogs
                     iOIterminalform.ShowDialog(this);
                 }
             }
+#endif
         }
 
         /// <summary>
@@ -366,12 +371,14 @@ namespace Lanrovel.Gui.Deviceixxx.DiagnosticDialogs
         /// </summary>
         private void OnProcessControllerClicked()
         {
+#if MISSING_DIALOGS
            using (ProcessControllerForm form = new ProcessControllerForm())
             {
                FormLayout.InitializeCloseDialog(form);
                form.Initialize(context);
                form.ShowDialog(this);
             }
+#endif
         }
 
         /// <summary>
@@ -379,12 +386,14 @@ namespace Lanrovel.Gui.Deviceixxx.DiagnosticDialogs
         /// </summary>
         private void OnSequencerClicked()
         {
+#if MISSING_DIALOGS
             using (SequencerForm form = new SequencerForm())
             {
                 FormLayout.InitializeCloseDialog(form);
                 form.Initialize(context);
                 form.ShowDialog(this);
             }
+#endif
         }
 
         /// <summary>
@@ -406,12 +415,14 @@ namespace Lanrovel.Gui.Deviceixxx.DiagnosticDialogs
         /// </summary>
         private void OnTimersAndCountersClicked()
         {
+#if MISSING_DIALOGS
             using (TimersAndCountersForm form = new TimersAndCountersForm())
             {
                 FormLayout.InitializeCloseDialog(form);
                 form.Initialize(context);
                 form.ShowDialog(this);
             }
+#endif
         }
 
         /// <summary>

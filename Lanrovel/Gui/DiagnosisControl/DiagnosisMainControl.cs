@@ -18,6 +18,8 @@ namespace Lanrovel.Gui.DiagnosisControl
         protected readonly ToolStripButton tsIOTerminal;
         protected readonly ToolStripButton tsDeviceIdentification;
         protected readonly ToolStripButton tsTimersAndCounters;
+        protected readonly ToolStripButton tsProcessController;
+        protected readonly ToolStripButton tsSequencer;
 
         public DiagnosisMainControl()
         {
@@ -26,9 +28,13 @@ namespace Lanrovel.Gui.DiagnosisControl
             tsIOTerminal = AddButton(DiagnosisOption.IOTerminal);
             tsDeviceIdentification = AddButton(DiagnosisOption.DeviceIdentification);
             tsTimersAndCounters = AddButton(DiagnosisOption.TimersAndCounters);
+            tsProcessController = AddButton(DiagnosisOption.ProcessController);
+            tsSequencer = AddButton(DiagnosisOption.Sequencer);
             // The logbook, fieldbus and I/O terminal buttons are shown unless a tab hides them; the others only where a tab shows them.
             tsDeviceIdentification.Available = false;
             tsTimersAndCounters.Available = false;
+            tsProcessController.Available = false;
+            tsSequencer.Available = false;
             Controls.Add(toolStrip);
         }
 
@@ -45,6 +51,12 @@ namespace Lanrovel.Gui.DiagnosisControl
         public bool DeviceIdentificationVisible { get => tsDeviceIdentification.Available; set => tsDeviceIdentification.Available = value; }
 
         public bool TimersAndCountersVisible { get => tsTimersAndCounters.Available; set => tsTimersAndCounters.Available = value; }
+
+        public bool ProcessControllerVisible { get => tsProcessController.Available; set => tsProcessController.Available = value; }
+
+        public bool SequencerVisible { get => tsSequencer.Available; set => tsSequencer.Available = value; }
+
+        public bool LogbookEnabled { get => tsLogbook.Enabled; set => tsLogbook.Enabled = value; }
 
         public virtual void OnShowAddInControl()
         {

@@ -77,6 +77,15 @@ namespace Lanrovel.Gui.ParameterDialogs
         }
 
         /// <summary>
+        /// Creates a button of the dialog's tool strip items: the text as its tool tip, the image shown.
+        /// </summary>
+        protected static ToolStripButton CreateToolStripButton(string text, System.Drawing.Image image, System.EventHandler click)
+        {
+            var button = new ToolStripButton(text, image, click) { DisplayStyle = ToolStripItemDisplayStyle.Image, ToolTipText = text };
+            return button;
+        }
+
+        /// <summary>
         /// The monitors are the designer's fields of the dialog classes.
         /// </summary>
         private List<IParameterMonitor> FindParameterMonitors()

@@ -11,5 +11,7 @@ namespace Lanrovel.Model.DeviceApplication
         Binary = Code,
         Node = Index,
         Object = Index,
+        Address = Index,
+        Absolute = Index,
     }
 }

@@ -36,5 +36,7 @@ namespace Lanrovel.Model.Parameter
         DevicePreferred = Device,
         Localized = 3,
         DeviceOnline = Device,
+        // The diagnosis tab's name for a value read from the device.
+        Unknown = Device,
     }
 }

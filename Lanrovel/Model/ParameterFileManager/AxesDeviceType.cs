@@ -16,5 +16,9 @@ namespace Lanrovel.Model.ParameterFileManager
 
         /// <summary>A device with a single axis.</summary>
         SingleAxisDevice,
+
+        Single = SingleAxisDevice,
+
+        SingleDrive = SingleAxisDevice,
     }
 }

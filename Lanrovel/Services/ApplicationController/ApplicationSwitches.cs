@@ -29,5 +29,8 @@ namespace Lanrovel.Services.ApplicationController
 
         /// <summary>The main program's name for <see cref="ViewOnly"/>.</summary>
         ViewOnlyMode = ViewOnly,
+
+        /// <summary>The device's error may not be reset while it operates.</summary>
+        DisallowErrorResetDuringOperation = 64,
     }
 }

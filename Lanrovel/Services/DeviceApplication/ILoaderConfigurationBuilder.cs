@@ -14,11 +14,11 @@ namespace Lanrovel.Services.DeviceApplication
 
         void AddDeviceModule(ILoaderConfiguration configurationFile, ModuleSlot slot, string encodedType, string version);
 
-        void ExcludeMotorParameter(ILoaderConfiguration configurationFile, bool value);
+        void ExcludeMotorParameter(ILoaderConfiguration configurationFile, bool ignoreDecfile);
 
         bool AreMotorParameterExcluded(ILoaderConfiguration configurationFile);
 
-        void ExcludeCommunicationParameter(ILoaderConfiguration configurationFile, bool value);
+        void ExcludeCommunicationParameter(ILoaderConfiguration configurationFile, bool ignoreDecfile);
 
         bool AreCommunicationParameterExcluded(ILoaderConfiguration configurationFile);
 

@@ -111,7 +111,7 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
             IControllerState controllerStateService = SystemManager.GetService<IControllerState>();
             // Inhibit is only set when online settings are applied and the device has a controller
             // state. Parameter sets are then loaded only while the drive is inhibited.
-            if (ResetOptionSelections.AppliedOnlineState == Lanrovel.Model.Communication.AppliedOnlineState.OnlineAndOfflineSettings && controllerStateService != null && controllerStateService.HasControllerState(Device))
+            if (ResetOptionSelections.AppliedOnlineState == OnlineState.Online && controllerStateService != null && controllerStateService.HasControllerState(Device))
             {
                 messageHandler.NotifyMessage(this, Strings.SetInhibit);
                 messageHandler.NotifyProgress(this, numDone, 100, Strings.SetInhibit);
@@ -172,7 +172,7 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
                 // Bit 0 is set only for the "without communication" variant and cleared otherwise,
                 // before the load command in 8226 subindex 1 is issued. The results of these bit
                 // writes are not checked.
-                if (ResetOptionSelections.AppliedOnlineState == Model.Communication.AppliedOnlineState.OnlineAndOfflineSettings)
+                if (ResetOptionSelections.AppliedOnlineState == OnlineState.Online)
                 {
                     if (ResetOptionSelections.LoadFactorySettingWithoutCommunication)
                     {
@@ -201,7 +201,7 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
                 // progress message.
                 if (ResetOptionSelections.LoadFactorySetting)
                 {
-                    if (ResetOptionSelections.AppliedOnlineState == AppliedOnlineState.OnlineAndOfflineSettings)
+                    if (ResetOptionSelections.AppliedOnlineState == OnlineState.Online)
                     {
                         if (WriteParameter(8226, 1))
                         {
@@ -226,7 +226,7 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
                 }
                 // Restores the bit captured before the load, so the change above only lasts for
                 // this transfer.
-                if (ResetOptionSelections.AppliedOnlineState == Model.Communication.AppliedOnlineState.OnlineAndOfflineSettings)
+                if (ResetOptionSelections.AppliedOnlineState == OnlineState.Online)
                 {
                     WriteParameter(8228, 1, 0, valueToSet);
                 }

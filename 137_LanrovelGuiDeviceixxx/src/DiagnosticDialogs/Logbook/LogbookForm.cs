@@ -102,7 +102,8 @@ namespace Lanrovel.Gui.Deviceixxx.DiagnosticDialogs.Logbook
 
         private void SbtnResetErrorClick(object sender, EventArgs e)
         {
-            SystemManager.GetService<IResetError>().ResetError(device);
+            IResetError resetError = SystemManager.GetService<IResetError>();
+            resetError.ResetError(device, resetError.GetAxis(device));
         }
 
         private void ConnectionManagerOnConnectionStateChanged(object sender, DeviceEventArgs deviceEventArgs)

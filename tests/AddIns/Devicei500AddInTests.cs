@@ -1,0 +1,101 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Lanrovel.Engineering;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs.InhibitStartStop;
+using Lanrovel.Gui.ParameterDialogs;
+using Lanrovel.Gui.ParameterToolbox;
+using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
+using Lanrovel.Services.Device;
+using Lanrovel.Services.Parameter;
+using Lanrovel.Tests.MainProgram;
+using LanrovelDocumentPackage;
+using Xunit;
+
+namespace Lanrovel.Tests.AddIns
+{
+    /// <summary>
+    /// The i500 add-in (001, with 019's settings pages and 137's diagnosis tab) as the program loads it from its
+    /// AddIns folder.
+    /// </summary>
+    [Collection("MainProgram")]
+    public class Devicei500AddInProgramTests
+    {
+        [Fact]
+        public void I500GetsItsDiagnosisAndSettingsTabs()
+        {
+            var program = ProgramSession.Current;
+            Assert.Contains("Devicei500AddIn", program.AddIns);
+            var tabs = program.SelectDeviceAndListTabs("i500_0001");
+            Assert.Contains("Diagnosis: DiagnosisControl", tabs);
+            Assert.Contains("Settings: ParameterDialogContainer", tabs);
+            Assert.DoesNotContain("Settings: ParameterDialogContainer", program.SelectDeviceAndListTabs("SIMDRV"));
+        }
+    }
+
+    /// <summary>
+    /// The i500 add-in's settings tab for the simulated i500 (its description under an i500 encoded type).
+    /// </summary>
+    [Collection("SystemManager")]
+    public class Devicei500SettingsTests
+    {
+        private static readonly string Folder = Path.GetDirectoryName(typeof(Devicei500SettingsTests).Assembly.Location);
+
+        private static IDevice I500()
+        {
+            var ldp = new LDP();
+            ldp.Open(Path.Combine(Folder, "LDP", "SimulatedI500.ldp"), FileAccess.Read);
+            var lxd = ldp.GetMainDocument("SimulatedI500.lxd");
+            ldp.Close();
+            lxd.Device.Identity.LanrovelSoftwareIdentification.EncodedType = "i500_0001";
+            var description = (IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
+            return SystemManager.GetService<IDeviceManager>().CreateDevice(description);
+        }
+
+        private static ParameterDialogContainer Settings(IDevice device)
+        {
+            var addIn = DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.Devicei500");
+            var settings = addIn.GetControlDescriptions(device).Single(description => description.SystemName == "Lanrovel.i500.Settings");
+            return (ParameterDialogContainer)addIn.GetControl(settings, device);
+        }
+
+        [Fact]
+        public void SettingsTreeOfAnI500IsBuiltByDefines()
+        {
+            using (var container = Settings(I500()))
+            {
+                var root = container.DialogNodes.Cast<TreeNode>().Single();
+                Assert.Equal(Defines.PdIdOverview, root.Name);
+                var ids = root.Nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(node.Nodes.Cast<TreeNode>())).Select(node => node.Name).ToList();
+                Assert.Contains(Defines.PdIdQuickStopSetup, ids);
+                Assert.Contains(Defines.PdIdInhibitingStartingStoppingQuickStopRotationalDirectionSetup, ids);
+            }
+        }
+
+        [Fact]
+        public void SettingsPageShowsAndWritesAParameter()
+        {
+            var device = I500();
+            using (var container = Settings(device))
+            {
+                Assert.True(container.NavigateTo(Defines.PdIdInhibitingStartingStoppingQuickStopRotationalDirectionSetup));
+                var page = Assert.IsType<InhibitingStartingStoppingControl>(container.CurrentDialog);
+                container.OnShowAddInControl();
+                var stopMethod = (ParameterControl)page.Controls.Find("parameterControl_2838_003", true).Single();
+                var box = (TextBox)stopMethod.Controls.Find("textBoxValue", false).Single();
+                Assert.Equal("0", box.Text);
+
+                box.Text = "2";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+
+                var parameters = SystemManager.GetService<IParameterManager>();
+                var read = parameters.Read(parameters.GetParameter(device, new IndexId(0x2838, 3)));
+                Assert.Equal("2", read.ParameterValue.ValueText);
+                container.OnHideAddInControl();
+            }
+        }
+    }
+}
