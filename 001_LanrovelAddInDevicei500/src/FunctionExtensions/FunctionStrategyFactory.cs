@@ -117,10 +117,12 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions
                 return new DriveFaultFunctionStrategy { Context = context as IDevice } as TStrategyType;
             }
 
+#if DATA_TRANSFER
             if (typeof(TStrategyType) == typeof(Gui.DataTransfer.IDeviceApplicationUpload))
             {
                 return new DeviceApplicationUpload.DeviceApplicationUpload { Context = context as IDevice } as TStrategyType;
             }
+#endif
 
             // Unsupported strategy types return null, not an exception.
             return default;
