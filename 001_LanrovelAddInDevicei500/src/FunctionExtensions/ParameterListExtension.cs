@@ -12,6 +12,7 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions
     using Model.Parameter;
     using Services.Configuration;
     using Services.Parameter;
+    using Strings = Lanrovel.AddIn.Devicei500.Strings;
 
     /// <summary>
     /// Extension Strategy implementation class for  for IParameterListExtension for i500

@@ -11,6 +11,7 @@ namespace Lanrovel.Gui.Deviceixxx.DiagnosisDialogs.DiagnosticDialogs
     using Lanrovel.Model.Parameter;
     using Lanrovel.Services.ApplicationLogic;
     using Lanrovel.Services.Device;
+    using Strings = Lanrovel.Gui.Deviceixxx.DiagnosisDialogs.Strings;
 
     public partial class DeviceIdentificationForm : Form
     {
