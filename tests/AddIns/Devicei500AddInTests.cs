@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs;
@@ -11,6 +12,9 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
+using Lanrovel.Services.Communication;
+using Lanrovel.Services.ConnectionManager;
+using Lanrovel.Tests.Communication;
 using Lanrovel.Tests.MainProgram;
 using LanrovelDocumentPackage;
 using Xunit;
@@ -48,6 +52,8 @@ namespace Lanrovel.Tests.AddIns
         {
             var ldp = new LDP();
             ldp.Open(Path.Combine(Folder, "LDP", "SimulatedI500.ldp"), FileAccess.Read);
+            // The simulated drive ("Device 2") is found by its own description.
+            SystemManager.GetService<ILxdDescriptionManager>().CreateDeviceDescription(ldp);
             var lxd = ldp.GetMainDocument("SimulatedI500.lxd");
             ldp.Close();
             lxd.Device.Identity.LanrovelSoftwareIdentification.EncodedType = "i500_0001";
@@ -79,6 +85,14 @@ namespace Lanrovel.Tests.AddIns
         public void SettingsPageShowsAndWritesAParameter()
         {
             var device = I500();
+            if (CultureManager.Language == null)
+            {
+                CultureManager.Language = System.Globalization.CultureInfo.GetCultureInfo("en-US");
+            }
+
+            var channel = ProgramDevice.OpenChannel();
+            SystemManager.GetService<IConnectionManager>().Connect(device, SystemManager.GetService<ICommunication>().CreateConnection(channel, "Device 2").ResultObject);
+            var drive = ProgramDevice.Adapter.GetDevice("Device 2");
             using (var container = Settings(device))
             {
                 Assert.True(container.NavigateTo(Defines.PdIdInhibitingStartingStoppingQuickStopRotationalDirectionSetup));
@@ -86,14 +100,13 @@ namespace Lanrovel.Tests.AddIns
                 container.OnShowAddInControl();
                 var stopMethod = (ParameterControl)page.Controls.Find("parameterControl_2838_003", true).Single();
                 var box = (TextBox)stopMethod.Controls.Find("textBoxValue", false).Single();
-                Assert.Equal("0", box.Text);
+                Assert.True(SpinWait.SpinUntil(() => box.Text == "0", 5000));
 
                 box.Text = "2";
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
 
-                var parameters = SystemManager.GetService<IParameterManager>();
-                var read = parameters.Read(parameters.GetParameter(device, new IndexId(0x2838, 3)));
-                Assert.Equal("2", read.ParameterValue.ValueText);
+                // The parameter manager writes on a worker thread.
+                Assert.True(SpinWait.SpinUntil(() => Equals(drive.GetParameterValue(new IndexId(0x2838, 3)), (byte)2), 5000));
                 container.OnHideAddInControl();
             }
         }
