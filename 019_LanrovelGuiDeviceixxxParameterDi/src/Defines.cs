@@ -860,13 +860,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 device,
                 indexIdDualRating ) )
             {
-#if PENDING
                 motorSpeedPd.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdDualRating,
                         Resource.PdIdDualRating,
                         typeof(DualRating.DualRatingControl)));
-#endif
             }
 
             motorSpeedPd.AddRange(
@@ -1050,7 +1048,6 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                       typeof(
                                           DcBrakeManualActivation.
                                               DcBrakeManualActivationControl)),
-#if PENDING
                                   new ParameterDialogDescription(
                                       Defines.
                                       PdIdAccelerationDecelerationNo2Selection,
@@ -1059,7 +1056,6 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                       typeof(
                                           AccDecNo2Selection.
                                               AccDecNo2SelectionControl))
-#endif
                               };
 
             // The user-initiated trip dialog depends on subindex 43, the same parameter that the

@@ -24,6 +24,8 @@ namespace Lanrovel.Model.ConnectionManager
         // The status view's name for an online device that is identified.
         Identified = Ok,
         // The logbook form's name for a connection whose reads fail.
-        ReadError = Error
+        ReadError = Error,
+        // The dual-rating page's name for a device that runs on its own (no connection reports it).
+        Autonomous = 6
     }
 }

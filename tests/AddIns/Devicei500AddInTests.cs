@@ -36,6 +36,8 @@ namespace Lanrovel.Tests.AddIns
             var tabs = program.SelectDeviceAndListTabs("i500_0001");
             Assert.Contains("Diagnosis: DiagnosisControl", tabs);
             Assert.Contains("Settings: ParameterDialogContainer", tabs);
+            // The i400 add-in, beside the i500 one whose extensions it reuses, gives an i400 the same tabs.
+            Assert.Contains("Settings: ParameterDialogContainer", program.SelectDeviceAndListTabs("i400_0001"));
             Assert.DoesNotContain("Settings: ParameterDialogContainer", program.SelectDeviceAndListTabs("SIMDRV"));
         }
     }

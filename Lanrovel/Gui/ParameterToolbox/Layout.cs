@@ -14,5 +14,6 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int Text9 = (int)(ParameterControl.LanrovelLayoutOptions.VisualizedParameterName | ParameterControl.LanrovelLayoutOptions.VisualizedParameterValueBottom);
         public const int Text11 = Text9;
         public const int Text13 = Text9;
+        public const int Canopen = Text1;
     }
 }

@@ -35,5 +35,8 @@ namespace Lanrovel.Services.ApplicationController
 
         /// <summary>The device's error may not be reset while it operates.</summary>
         DisallowErrorResetDuringOperation = 64,
+
+        /// <summary>The dual-rating page's name for <see cref="ViewOnly"/>.</summary>
+        UserDisabled = ViewOnly,
     }
 }
