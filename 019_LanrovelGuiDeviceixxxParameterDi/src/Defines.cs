@@ -969,13 +969,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
             if ( IsProtec(
                 device ) )
             {
-#if PENDING
                 motorControl.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdSwitchingFrequencySetup,
                         Resource.PdIdSwitchingFrequencySetup,
                         typeof(SwitchingFrequency.SwitchingFrequencyProtecControl)));
-#endif
             }
             else
             {
@@ -1204,11 +1202,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
             advanced.AddRange(
                 new List<ParameterDialogDescription>
                 {
-#if PENDING
                     new ParameterDialogDescription(
                         Defines.PdIdMultipleParameterSetSetup,
                         Resource.PdIdMultipleParameterSetSetup,
                         typeof(Psco.ParameterSetChangeoverControl)),
+#if PENDING
                     new ParameterDialogDescription(
                         Defines.PdIdMotorBrakeControl,
                         Resource.PdIdMotorBrakeControl,
