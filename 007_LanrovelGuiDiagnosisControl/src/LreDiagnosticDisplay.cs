@@ -39,5 +39,9 @@ namespace Lanrovel.Gui.DiagnosisControl
         TechnologyApplication,
 
         LogbookParametersResource = Logbook,
+
+        IO = IOTerminal,
+
+        ApplicationController = ProcessController
     }
 }

@@ -24,6 +24,11 @@ namespace Lanrovel.Model.ConnectionManager
         // The status view's name for an online device that is identified.
         Identified = Ok,
         // The device tree's name for the state of a device that was never connected (an offline device).
-        Undefined = NotConnected
+        Undefined = NotConnected,
+
+        // The logbook form's name for a connection whose reads fail.
+        ReadError = Error,
+        // The dual-rating page's name for a device that runs on its own (no connection reports it).
+        Autonomous = 6
     }
 }

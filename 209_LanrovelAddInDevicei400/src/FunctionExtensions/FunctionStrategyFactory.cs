@@ -7,7 +7,9 @@ using Lanrovel.FunctionExtensions.ParameterMenu;
 using Lanrovel.FunctionExtensions.ServiceDataUpload;
 using Lanrovel.FunctionStrategies.Device;
 using Lanrovel.Gui.CompareParameterSet;
+#if DATA_TRANSFER
 using Lanrovel.Gui.DataTransfer;
+#endif
 using Lanrovel.Gui.FunctionExtensions;
 using Lanrovel.Gui.Information;
 using Lanrovel.Gui.ParameterList;
@@ -115,10 +117,12 @@ namespace Lanrovel.AddIn.Devicei400.FunctionExtensions
                 {
                     return new DriveFaultFunctionStrategy { Context = context as IDevice } as TStrategyType;
                 }
+#if DATA_TRANSFER
                 if (typeof(TStrategyType) == typeof(IDeviceApplicationUpload))
                 {                 
                     return new DeviceApplicationUpload.DeviceApplicationUpload { Context = context as IDevice } as TStrategyType;
                 }
+#endif
             }          
             // Reached for any unknown strategy type or non-i400 context; default of a class type
             // is null.

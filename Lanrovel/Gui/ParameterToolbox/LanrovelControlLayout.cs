@@ -8,5 +8,8 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int LabelAboveControl = LanrovelLayout.Caption;
 
         public const int RightAligned = LanrovelLayout.Left;
+
+        /// <summary>The dual-rating page's name: the name with the value to its right, in one line.</summary>
+        public const int Horizontal = LanrovelLayout.Left;
     }
 }

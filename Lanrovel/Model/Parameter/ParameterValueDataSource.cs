@@ -38,5 +38,8 @@ namespace Lanrovel.Model.Parameter
         DeviceOnline = Device,
         OnlineDevice = Device,
         Parameter = Device,
+
+        // The diagnosis tab's name for a value read from the device.
+        Unknown = Device,
     }
 }

@@ -22,5 +22,9 @@ namespace Lanrovel.Model.ParameterFileManager
 
         /// <summary>A basic device, which has no axis to choose.</summary>
         BasicDevice = SingleAxisDevice,
+
+        Single = SingleAxisDevice,
+
+        SingleDrive = SingleAxisDevice,
     }
 }
