@@ -40,6 +40,12 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         [Fact]
+        public void SaveAsWritesTheOpenedFolderIntoTheChosenOne()
+        {
+            Assert.Equal("Line 2", Program.SaveFolderAsAndOpenTheNewOne("Line 2"));
+        }
+
+        [Fact]
         public void WithoutLicenceSaveCopyAsAndOpeningMoreDevicesThanAllowedAreRefused()
         {
             Program.SelectOfflineFolderAndListTabs();

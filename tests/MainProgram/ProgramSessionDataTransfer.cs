@@ -195,6 +195,39 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         /// <summary>
+        /// Opens a folder, gives its offline folder a description and runs Save as, choosing a new folder in the
+        /// folder dialog; the new folder is opened.
+        /// </summary>
+        /// <returns>The description the new folder has when it is opened.</returns>
+        public string SaveFolderAsAndOpenTheNewOne(string description)
+        {
+            var target = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
+            OfflineFrameFacade.UpdateDescription(Open(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")))), description);
+            Answer("SaveAsCommand", form => ChooseFolder(form, target.FullName));
+            return OfflineFrameFacade.GetDescription(Open(target));
+        }
+
+        /// <summary>
+        /// Mono's folder dialog: the folder selected in its tree and OK clicked.
+        /// </summary>
+        private static bool ChooseFolder(Form form, string folder)
+        {
+            var tree = Descendants(form).OfType<TreeView>().FirstOrDefault();
+            var ok = Descendants(form).OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", string.Empty) == "OK");
+            if (tree == null || ok == null)
+            {
+                return false;
+            }
+
+            // The tree holds its dialog, whose path OK hands back.
+            var dialog = tree.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Select(field => field.GetValue(tree)).OfType<FolderBrowserDialog>().Single();
+            dialog.SelectedPath = folder;
+            form.BeginInvoke((Action)ok.PerformClick);
+            return true;
+        }
+
+        /// <summary>
         /// Mono's save dialog: the file name typed in its name box and Save clicked.
         /// </summary>
         private static bool SaveAs(Form form, string file)
