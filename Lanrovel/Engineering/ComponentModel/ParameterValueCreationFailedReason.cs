@@ -8,5 +8,7 @@ namespace Lanrovel.Engineering.ComponentModel
         ParameterNotFound,
 
         ParsingFailed,
+
+        NotAvailableInDevice,
     }
 }

@@ -12,5 +12,7 @@ namespace Lanrovel.Model.Parameter
         string TId { get; }
 
         string DisplayCode { get; }
+
+        string IndexText { get; }
     }
 }

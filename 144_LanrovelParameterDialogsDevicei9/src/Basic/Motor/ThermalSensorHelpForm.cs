@@ -1,4 +1,3 @@
-using Lanrovel.ParameterToolbox.Res;
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Lanrovel.Engineering;
+using Lanrovel.Engineering.ComponentModel;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
-using Lanrovel.ParameterToolbox.Res;
 using Lanrovel.Services.Motor;
 using Lanrovel.Services.Parameter;
 

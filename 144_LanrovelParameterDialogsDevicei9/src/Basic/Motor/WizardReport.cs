@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Lanrovel.Engineering;
-using Lanrovel.ParameterToolbox.Res;
 
 namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
 {

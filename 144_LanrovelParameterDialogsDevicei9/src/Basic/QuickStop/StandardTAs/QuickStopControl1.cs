@@ -701,7 +701,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.StandardTAs
 
             // Setting a button that is already checked does not fire CheckedChanged, so in that
             // case nothing is recalculated at this step.
-            if (e.IsRatedVelocitySelected)
+            if (e.IsRatedSpeedSelected)
             {
                 this.radioButtonRatedVelocity.Checked = true;
             }
@@ -712,7 +712,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.StandardTAs
 
             // vsetOffline is assigned before the control value. If the control's ValueChanged
             // fires, its handler reads the same value and still finds canFireEvent false.
-            this.offlineParameterControl0x500ASub15.ParameterValue = this.vsetOffline = e.SetVelocityOffline;
+            this.offlineParameterControl0x500ASub15.ParameterValue = this.vsetOffline = e.SpeedSetPointOffline;
             // The flag is set back only at the end, so an exception above would leave events
             // turned off for this control.
             this.canFireEvent = true;
@@ -933,37 +933,5 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.StandardTAs
             this.ResumeLayout(false);
             this.PerformLayout();
         }
-    }
-}
-
-namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.StandardTAs
-{
-    /// <summary>
-    /// This class serves purpose for ApplicationQuickStopStateEventArgs
-    /// </summary>
-    public class ApplicationQuickStopStateEventArgs
-    {
-        /// <summary>
-        /// Initializes a new instance of the <see cref="ApplicationQuickStopStateEventArgs"/> class.
-        /// </summary>
-        /// <param name="isRatedVelocitySelected">Represents bool value</param>
-        /// <param name="setVelocityOffline">Represents double value</param>
-        public ApplicationQuickStopStateEventArgs(bool isRatedVelocitySelected, double setVelocityOffline)
-        {
-            // Unlike the usual event args, this type does not derive from EventArgs; it is a plain
-            // immutable pair of values.
-            this.IsRatedVelocitySelected = isRatedVelocitySelected;
-            this.SetVelocityOffline = setVelocityOffline;
-        }
-
-        /// <summary>
-        /// Gets the IsRatedVelocitySelected
-        /// </summary>
-        public bool IsRatedVelocitySelected { get; }
-
-        /// <summary>
-        /// Gets the SetVelocityOffline
-        /// </summary>
-        public double SetVelocityOffline { get; }
     }
 }
