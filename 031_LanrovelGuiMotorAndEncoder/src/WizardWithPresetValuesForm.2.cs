@@ -16,6 +16,7 @@ namespace Lanrovel.Gui.MotorAndEncoder
     using Model.Encoder;
     using Model.Motor;
     using Model.Parameter;
+    using Lanrovel.ParameterDialogs.Devicei900.Basic.Motor;
 
     using Services.Device;
     using Services.Encoder;

@@ -12,6 +12,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Engineering.ComponentModel;
 using Lanrovel.Gui.Common;
 using Lanrovel.Model.Parameter;
+using Lanrovel.ParameterDialogs.Devicei900.Basic.Motor;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Encoder;
 using Lanrovel.Services.Motor;

@@ -2,6 +2,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.Encoder;
 using Lanrovel.Model.Motor;
 using Lanrovel.Model.Parameter;
+using Lanrovel.ParameterDialogs.Devicei900.Basic.Motor;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Encoder;
 using Lanrovel.Services.Motor;

@@ -18,6 +18,7 @@ namespace Lanrovel.Gui.MotorAndEncoder
     using Lanrovel.Model.Encoder;
     using Lanrovel.Model.Motor;
     using Lanrovel.Model.Parameter;
+    using Lanrovel.ParameterDialogs.Devicei900.Basic.Motor;
     using Lanrovel.Services.Device;
     using Lanrovel.Services.Encoder;
     using Lanrovel.Services.Motor;

@@ -22,7 +22,10 @@ namespace Lanrovel.Tests.GuiCommon
     /// </summary>
     internal static class FieldbusDrive
     {
-        public static IDevice Create()
+        /// <summary>
+        /// Creates the drive; the objects given (see <see cref="Record"/>) are described beside its own.
+        /// </summary>
+        public static IDevice Create(string objects = "")
         {
             // The program sets its language at start; the shared fixture leaves cultures alone.
             if (CultureManager.Language == null)
@@ -51,6 +54,7 @@ namespace Lanrovel.Tests.GuiCommon
             lxd.Append(Mappable(0x6040, "Controlword", "UNSIGNED_16", string.Empty));
             lxd.Append(Mappable(0x6041, "Statusword", "UNSIGNED_16", @" MappingRestrictions=""TransmitOnly"""));
             lxd.Append(Mappable(0x60FF, "Target velocity", "INTEGER_32", string.Empty));
+            lxd.Append(objects);
             lxd.Append(@"
     </ObjectList>
   </Device>
@@ -161,13 +165,13 @@ namespace Lanrovel.Tests.GuiCommon
             }
         }
 
-        private static string Record(int index, string name, string entries)
+        internal static string Record(int index, string name, string entries)
         {
             return string.Format(CultureInfo.InvariantCulture, @"
       <Object Index=""{0}""><Name><![CDATA[{1}]]></Name><Default Value=""0"" /><SubObjectRecord>{2}</SubObjectRecord></Object>", index, name, entries);
         }
 
-        private static string Entry(int subIndex, string name, string dataType, object defaultValue)
+        internal static string Entry(int subIndex, string name, string dataType, object defaultValue)
         {
             return string.Format(CultureInfo.InvariantCulture, @"
         <SubObject SubIndex=""{0}""><Name><![CDATA[{1}]]></Name><DataType Value=""{2}"" /><ParameterType Value=""LinearValue"" /><Default Value=""{3}"" /><ObjectAttributes AccessRead=""true"" AccessWrite=""true"" /></SubObject>", subIndex, name, dataType, defaultValue);

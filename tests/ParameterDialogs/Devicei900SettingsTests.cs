@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Lanrovel.Engineering;
+using Lanrovel.Gui.ParameterDialogs;
+using Lanrovel.Gui.ParameterToolbox;
+using Lanrovel.Model.Parameter;
+using Lanrovel.ParameterDialogs.Devicei900.Basic.PowerSupply;
+using Lanrovel.Services.Parameter;
+using Lanrovel.Tests.GuiCommon;
+using Xunit;
+
+namespace Lanrovel.Tests.ParameterDialogs
+{
+    /// <summary>
+    /// The i900 settings pages in the dialog container, on a drive that describes the i900's line
+    /// voltage setup (0x2540: supply type, then the limits with their factory settings).
+    /// </summary>
+    [Collection("SystemManager")]
+    public class Devicei900SettingsTests
+    {
+        private readonly IParameterManager manager = SystemManager.GetService<IParameterManager>();
+
+        [Fact]
+        public void PowerSupplyShowsTheFactoryLimitsAndWritesAnEnteredLimit()
+        {
+            var device = FieldbusDrive.Create(FieldbusDrive.Record(0x2540, "Line voltage setup", string.Concat(Enumerable.Range(1, 7).Select(
+                sub => FieldbusDrive.Entry(sub, "Voltage " + sub, "UNSIGNED_16", sub == 2 ? 400 : sub == 5 ? 780 : 0)))));
+            using (FieldbusDrive.OnTestThread())
+            using (var form = new Form())
+            using (var container = new ParameterDialogContainer { Dock = DockStyle.Fill })
+            {
+                form.Controls.Add(container);
+                form.Show();
+                container.Initialize(device, null, new List<ParameterDialogDescription>
+                {
+                    new ParameterDialogDescription("PdIdPowerSupply", "Power supply", typeof(PowerSupplyControl)),
+                });
+                container.OnShowAddInControl();
+                var page = container.CurrentDialog;
+                Assert.Equal("400 V", FieldbusDrive.Find<Control>(page, "parameterDialogLabel0x2540Sub2").Text);
+                Assert.Equal("780 V", FieldbusDrive.Find<Control>(page, "parameterDialogLabel0x2540Sub5").Text);
+
+                var limit = FieldbusDrive.Find<ParameterControl>(page, "parameterControl0x2540Sub2");
+                var parameter = this.manager.GetParameter(device, new IndexId(0x2540, 2));
+                FieldbusDrive.WaitFor(() => limit.ValueText == this.manager.Read(parameter).ParameterValue.ValueText);
+                var box = (TextBox)limit.Controls.Find("textBoxValue", false).Single();
+                box.Text = "430";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+                FieldbusDrive.WaitFor(() => 430.Equals(System.Convert.ToInt32(this.manager.Read(parameter).ParameterValue.Value)));
+            }
+        }
+    }
+}
