@@ -21,6 +21,11 @@ namespace Lanrovel.Model.Motor
         UserMotor = 2,
 
         /// <summary>The name the preset-values wizard uses for a Lanrovel motor.</summary>
-        Lanrovel = LanrovelMotor
+        Lanrovel = LanrovelMotor,
+
+        /// <summary>
+        /// An AC motor without a catalogue classification.
+        /// </summary>
+        AC = 3
     }
 }

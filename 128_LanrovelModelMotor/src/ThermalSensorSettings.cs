@@ -481,7 +481,23 @@ namespace Lanrovel.Model.Motor
             Type2xPtc = 7,
 
             /// <summary>The preset-values wizard's name for the approximated PT1000 characteristic.</summary>
-            Pt1000Approximated = Specific
+            Pt1000Approximated = Specific,
+
+            /// <summary>
+            /// Pt2000 sensor.
+            /// </summary>
+            Pt2000 = 8,
+
+            /// <summary>
+            /// A characteristic interpolated linearly between two points.
+            /// </summary>
+            LinearInterpolation = 9,
+
+            KTY84 = Kty84130,
+
+            Pseudo2Ptc = Type2xPtc,
+
+            None = DoNotChange
         }
         #endregion
     }

@@ -24,15 +24,6 @@ namespace Lanrovel.Implementations.Actions
         public ActionManagerExecutionLevel ExecutionLevel { get; } = ActionManagerExecutionLevel.User;
 
         /// <summary>
-        /// Raised when the execution level changes: never, as it stays the user's.
-        /// </summary>
-        public event EventHandler<ActionManagerEventArgs> ExecutionLevelChanged
-        {
-            add { }
-            remove { }
-        }
-
-        /// <summary>
         /// Adds an action under its name; a later action of the same name replaces it.
         /// </summary>
         public void Add(IAction action)

@@ -12,6 +12,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.Encoder;
 using Lanrovel.Model.Motor;
 using Lanrovel.Model.Parameter;
+using Lanrovel.ParameterDialogs.Devicei900.Basic.Motor;
 using Lanrovel.Services.Motor;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Strategies.Encoder;

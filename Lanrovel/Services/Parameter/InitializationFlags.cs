@@ -8,6 +8,11 @@ namespace Lanrovel.Services.Parameter
     [Flags]
     public enum InitializationFlags
     {
-        None = 0
+        None = 0,
+
+        /// <summary>
+        /// Only the parameters that have no value yet are initialized.
+        /// </summary>
+        OnlyInitializeMissingParameters = 1,
     }
 }

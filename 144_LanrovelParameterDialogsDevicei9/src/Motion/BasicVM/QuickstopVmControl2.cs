@@ -50,20 +50,6 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.BasicVM
          }
 
       /// <summary>
-      /// The same ramp for another stop, after its own deceleration parameters and ramp picture;
-      /// the quick stop's status LED is not shown.
-      /// </summary>
-      protected QuickstopVmControl2(string decelerationParameterId, string jerkParameterId, System.Drawing.Image ramp)
-         : this()
-         {
-         this.parameterValueComponent0x500ASub48.ParameterId = decelerationParameterId;
-         this.parameterValueComponent0x500ASub49.ParameterId = jerkParameterId;
-         this.pictureBoxRamp.Image = ramp;
-         this.ledControl0x500CSub5Bit13.ParameterMonitor = null;
-         this.ledControl0x500CSub5Bit13.Visible = false;
-         }
-
-      /// <summary>
       /// Monitoring starts before the handlers below are attached. Results can therefore arrive
       /// while the offline control is still being set up.
       /// </summary>
