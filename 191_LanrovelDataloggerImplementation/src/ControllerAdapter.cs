@@ -19,6 +19,8 @@ using Lanrovel.Services.Parameter;
 using Lanrovel.Services.ParameterMenu;
 using Lanrovel.Model.Communication;
 using Lanrovel.Services.Navigator;
+using IChannel = Lanrovel.Datalogger.Contracts.Model.DomainModel.IChannel;
+using ParameterAttributes = Lanrovel.Model.Parameter.ParameterAttributes;
 
 namespace Lanrovel.Datalogger.Implementations.Adapters
 {
@@ -1624,7 +1626,7 @@ namespace Lanrovel.Datalogger.Implementations.Adapters
             {
                 // The ConnectionManager's result is returned directly as a DLConnectionState. A
                 // missing device or connection manager gives Offline.
-                return this.ConnectionManager.GetConnectionState(device);
+                return (DLConnectionState)this.ConnectionManager.GetConnectionState(device);
             }
 
             return DLConnectionState.Offline;

@@ -14,6 +14,9 @@ namespace Lanrovel.Datalogger.Contracts.Model
         Ok,
         Error,
         None,
+
+        // The datalogger adapters' name of the state of a device without connection.
+        Offline = NotConnected,
     }
     #endregion
 }

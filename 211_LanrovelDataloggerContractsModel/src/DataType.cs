@@ -71,6 +71,10 @@ namespace Lanrovel.Datalogger.Contracts.Model
         /// TypeNotDefined
         /// </summary>
         TypeNotDefined,
+
+        // The datalogger adapters' names of the types by their .NET type, and the type of a value of any other.
+        Uint8 = Byte, Int8 = SInt, Int16 = Int, Uint16 = UInt, Int32 = Dint, Uint32 = UDInt, Float = Real,
+        Double = TypeNotDefined + 1,
     }
     #endregion
 }

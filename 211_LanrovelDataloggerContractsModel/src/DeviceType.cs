@@ -23,7 +23,11 @@ namespace Lanrovel.Datalogger.Contracts.Model
         /// Non determinable
         /// </summary>
         NonDeterminable,
-        FunctionModul = IODevice, LustSDrive = NonIODevice
+        FunctionModul = IODevice, LustSDrive = NonIODevice,
+
+        // The datalogger adapters' kinds of a device by its parameters: none, code parameters only,
+        // index parameters only, or both.
+        NoCodeIndexParameters = NonDeterminable + 1, Static, IndexParameters, Dynamic
     }
 
     #endregion

@@ -50,7 +50,12 @@ namespace Lanrovel.Tests.Datalogger
             var trigger = session.GetSystemService<IDeviceOperations>().GetTriggerSource(TriggerType.VariableTrigger, new DeviceVariable(SimulatedDevice.TriggerCode, "Trigger", controller.GetDeviceIdentity));
             trigger.TriggerValueIntern = 3;
             online.TriggerSpecifications.UpdateTriggerSource(1, trigger);
+            Record(online, samples);
+        }
 
+        /// <summary>Records until each channel of the data set holds the samples or the measurement ends.</summary>
+        internal static void Record(OnlineDataSet online, int samples)
+        {
             // The data set draws the device's samples on a timer of the thread that starts it, as on the program's
             // window thread: that thread's message queue is made before the start (under Mono, a timer of a thread
             // without one never ticks), and its messages are handled until the data set reports the samples drawn
@@ -81,7 +86,7 @@ namespace Lanrovel.Tests.Datalogger
             online.StopDatalogger();
         }
 
-        private static int[] Values(IChannel channel)
+        internal static int[] Values(IChannel channel)
         {
             return Enumerable.Range(0, channel.CurvePointCollection.Count).Select(i => Convert.ToInt32(channel.CurvePointCollection[i].ValueY)).ToArray();
         }

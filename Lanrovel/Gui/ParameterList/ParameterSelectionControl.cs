@@ -64,6 +64,14 @@ namespace Lanrovel.Gui.ParameterList
         /// <summary>
         /// The selected parameters, in the order of the list.
         /// </summary>
+        /// <summary>The grid of the parameters to select.</summary>
+        public DataGridView DataGridViewParameterSelect => grid;
+
+        /// <summary>The grid showing the listed parameters' details, and their table (address and name).</summary>
+        public DataGridView DetailGridView => grid;
+
+        public System.Data.DataTable DetailGridDT { get; } = new System.Data.DataTable { Columns = { "Address", "Name" } };
+
         public ReadOnlyCollection<IParameter> SelectedParameters => new ReadOnlyCollection<IParameter>(
             grid.Rows.Cast<DataGridViewRow>().Where(row => row.Selected).Select(row => (IParameter)row.Tag).ToList());
 
@@ -71,13 +79,23 @@ namespace Lanrovel.Gui.ParameterList
         /// Lists the given parameters of the device, or without them all the device's parameters
         /// from the parameter manager, none selected.
         /// </summary>
+        /// <summary>
+        /// Lists all the device's parameters (the datalogger's selection of a device with a parameter menu).
+        /// </summary>
+        public void Initialize(IDevice device, bool treeMenu)
+        {
+            Initialize(device, (IEnumerable<IParameter>)null);
+        }
+
         public void Initialize(IDevice device, IEnumerable<IParameter> parameters)
         {
             grid.Rows.Clear();
+            DetailGridDT.Rows.Clear();
             foreach (var parameter in parameters ?? SystemManager.GetService<IParameterManager>().GetParameters(device))
             {
                 var row = grid.Rows[grid.Rows.Add(parameter.Id.IdString, parameter.DisplayName)];
                 row.Tag = parameter;
+                DetailGridDT.Rows.Add(parameter.Id.IdString, parameter.DisplayName);
             }
 
             grid.ClearSelection();

@@ -36,6 +36,9 @@ namespace Lanrovel.Model.Parameter
         DevicePreferred = Device,
         Localized = 3,
         DeviceOnline = Device,
+        // The datalogger adapters' name of a source whose value they do not take as the device's reading (no read
+        // reports it).
+        Online = 4,
         OnlineDevice = Device,
         Parameter = Device,
     }
