@@ -19,5 +19,8 @@ namespace Lanrovel.Model.Device
         Enabled = 6,
         // The status view's name for a fault that is present.
         Active = Fault,
+        // The i900 add-in's names.
+        DriveFault = Fault,
+        NoDriveFault = NoFault,
     }
 }
