@@ -26,5 +26,8 @@ namespace Lanrovel.Model.Device
         NoError = NoFault,
         UndefinedState = Fault,
         Verified = NoFault,
+        // The i900 add-in's names.
+        DriveFault = Fault,
+        NoDriveFault = NoFault,
     }
 }
