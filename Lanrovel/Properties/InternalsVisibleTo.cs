@@ -41,6 +41,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.Gui.MotionControls")]
 [assembly: InternalsVisibleTo("Lanrovel.Gui.MotionParameterList")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceIPC")]
+[assembly: InternalsVisibleTo("LoadIdentificationAddIn")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.SafetyController")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceDrivePLC")]
 [assembly: InternalsVisibleTo("Lanrovel.Gui.DeviceToolbox")]

@@ -1,7 +1,6 @@
 namespace LoadIdentificationAddIn.Tools
 {
     using System;
-    using LoadIdentificationAddIn.DataClasses;
 
     // Klasse beinhaltet die Identifikationsfunktionen für die einzelnen Identifikationsmodelle
     public static class Fitting
