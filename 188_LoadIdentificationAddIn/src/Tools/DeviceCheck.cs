@@ -2,17 +2,16 @@ using System;
 
 using Lanrovel.Model.Device;
 using Lanrovel.Services.Device;
-using Lanrovel.Services.Device.Settings;
 using System.Windows.Forms;
 using Lanrovel.Model.Parameter;
-using Lanrovel.Model.ProjectManagement;
+using Lanrovel.Model.ProjectManager;
 using DorsaVo;
 using Lanrovel.Services.Parameter;
 using Unity;
 using Lanrovel.Model.GciManager;
 using Lanrovel.Services.GciManager;
 using Lanrovel.Services.AddInManagement;
-using Lanrovel.Services.ParameterToolbox;
+using Lanrovel.Gui.ParameterToolbox;
 
 namespace LoadIdentificationAddIn.Tools
 {

@@ -5,8 +5,8 @@ using Lanrovel.Model.GciManager;
 using Lanrovel.Services.Device;     //Hier sind die Geräteklassen zu finden (z.B. IDeviceDescription)
 using Lanrovel.Model.Device;
 using Lanrovel.Services.ProjectManager;
-using Lanrovel.Services.ParameterToolbox;
-using Lanrovel.Model.ProjectManagement;
+using Lanrovel.Gui.ParameterToolbox;
+using Lanrovel.Model.ProjectManager;
 
 
 
