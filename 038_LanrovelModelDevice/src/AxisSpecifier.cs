@@ -9,9 +9,12 @@ namespace Lanrovel.Model.Device
         AxisA,
         AxisB,
         Axis_1 = SingleAxis,
+        Axis1 = SingleAxis,
         AxisNone = SingleAxis,
         Main = 3,
         Second = 4,
         Third = 5,
+        // The i700 add-in's name of its second axis.
+        Axis2 = AxisB,
     }
 }

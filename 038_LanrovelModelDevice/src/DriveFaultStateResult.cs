@@ -18,6 +18,11 @@ namespace Lanrovel.Model.Device
             this.ErrorInstance = errorInstance;
         }
 
+        public DriveFaultStateResult(Dictionary<AxisSpecifier, DriveFaultState> result)
+            : this(result, null)
+        {
+        }
+
         #region Public Properties
 
         /// <summary>

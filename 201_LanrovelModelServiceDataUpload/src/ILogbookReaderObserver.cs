@@ -35,10 +35,13 @@ namespace Lanrovel.Model.ServiceDataUpload
         /// the DeviceUpload was aborted 
         /// </summary>
         Aborted,
+        Started = Initializing,
+        Running = Reading,
         // The other spellings the strategies use for the same states.
         Idle = None,
         Undefined = None,
         Initialize = Initializing,
+        Start = Initializing,
         Connecting = Initializing,
         Working = Reading,
         Completed = Finished,

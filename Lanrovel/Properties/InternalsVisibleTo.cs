@@ -12,6 +12,8 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.EASYStarter")]
 [assembly: InternalsVisibleTo("Lanrovel.DriveServer")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.PropertyPages")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceI700")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.Device8400.FunctionExtensions")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.IoTGateway")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.CustomTabs")]
 [assembly: InternalsVisibleTo("Lanrovel.Implementations.CustomTabs")]

@@ -14,6 +14,8 @@ namespace Lanrovel.Model.ParameterFileManager
         /// <summary>Both axes of a double-axis device.</summary>
         DoubleAxis,
 
+        DoubleAxes = DoubleAxis,
+
         /// <summary>A device with a single axis.</summary>
         SingleAxisDevice,
 
@@ -22,5 +24,8 @@ namespace Lanrovel.Model.ParameterFileManager
 
         /// <summary>A basic device, which has no axis to choose.</summary>
         BasicDevice = SingleAxisDevice,
+
+        /// <summary>The i700 add-in's name of a device with a single axis.</summary>
+        SingleAxis = SingleAxisDevice,
     }
 }

@@ -17,6 +17,9 @@ namespace Lanrovel.Services.Action
         /// <summary>The same level, as the parameter-state manager names it (a user answers the program's questions).</summary>
         Interactive = User,
 
+        /// <summary>The same level, as the i700 logbook names it (the user may write to the device).</summary>
+        Write = User,
+
         /// <summary>Values are shown, not written (the program does not run at this level).</summary>
         ViewOnly,
         /// <summary>The same level, as the slice-I/O controls name it for online writes.</summary>

@@ -1,0 +1,13 @@
+namespace Lanrovel.Gui.ParameterToolbox
+{
+    /// <summary>
+    /// The i700 diagnosis tab's names of <see cref="ParameterControl.LanrovelLayout"/> values: the name
+    /// with the value to its right; the value is shown as the parameter manager formats it.
+    /// </summary>
+    public static class LanrovelLayoutStyle
+    {
+        public const int Hexadecimal = LanrovelLayout.Left;
+
+        public const int BinaryCoded = LanrovelLayout.Left;
+    }
+}
