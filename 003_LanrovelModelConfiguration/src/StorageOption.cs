@@ -48,6 +48,8 @@ namespace   Lanrovel.Model.Configuration
         /// </summary>
         LocalUserData = GlobalUser,
         LocalMachine = GlobalAllUsers,
+        /// <summary>The 8400 reset options' name for <see cref="GlobalAllUsers"/>.</summary>
+        SystemAbsolute = GlobalAllUsers,
         ValueWillBeStoredForMachine = GlobalAllUsers,
         /// <summary>
         /// The IoT-gateway page's name for <see cref="GlobalUser"/>: for this user in every program.

@@ -2,7 +2,7 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
 {
   using System.Collections.Generic;
 
-  using Engineering.ComponentModel.FunctionStrategies;
+  using global::Engineering.ComponentModel.FunctionStrategies;
 
   using Lanrovel.Engineering;
   using Lanrovel.Gui.Information;

@@ -3,7 +3,7 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
   using System;
   using System.Windows.Forms;
 
-  using Engineering.ComponentModel.FunctionStrategies;
+  using global::Engineering.ComponentModel.FunctionStrategies;
 
   using Lanrovel.Engineering;
   using Lanrovel.FunctionExtensions.FactorySettings;

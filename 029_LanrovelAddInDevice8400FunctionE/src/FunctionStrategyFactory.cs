@@ -1,5 +1,6 @@
 using Lanrovel.AddIn.Device8400.FunctionExtensions.FactorySettings;
 using Lanrovel.AddIn.Device8400.FunctionExtensions.Export;
+using Lanrovel.AddIn.Device9400.FunctionExtensions;
 using Lanrovel.Engineering;
 using Lanrovel.FunctionExtensions.FactorySettings;
 using Lanrovel.FunctionExtensions.LFilesTransfer;

@@ -21,6 +21,12 @@ namespace Lanrovel.Model.Motor
         UserMotor = 2,
 
         /// <summary>The name the preset-values wizard uses for a Lanrovel motor.</summary>
-        Lanrovel = LanrovelMotor
+        Lanrovel = LanrovelMotor,
+
+        /// <summary>
+        /// The 8400 thermal-sensor commissioning's motor kinds.
+        /// </summary>
+        Asynchronous = 3,
+        Synchronous = 4
     }
 }

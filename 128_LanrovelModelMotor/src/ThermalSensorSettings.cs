@@ -481,7 +481,18 @@ namespace Lanrovel.Model.Motor
             Type2xPtc = 7,
 
             /// <summary>The preset-values wizard's name for the approximated PT1000 characteristic.</summary>
-            Pt1000Approximated = Specific
+            Pt1000Approximated = Specific,
+
+            /// <summary>
+            /// The 8400 characteristics (C1190): no characteristic chosen, no sensor, NTC 4.7 kOhm,
+            /// thyristor sensors for 160 and 110 degrees C, PTC 155 degrees C.
+            /// </summary>
+            Undefined = DoNotChange,
+            NoSensor = 8,
+            NTC4k7 = 9,
+            ThyristorSensorWith160C = 10,
+            PTC155C = 11,
+            ThyristorSensor110C = 12,
         }
         #endregion
     }

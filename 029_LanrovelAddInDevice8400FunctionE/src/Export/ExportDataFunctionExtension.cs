@@ -9,6 +9,7 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions.Export
     using Model.LflManagement;
     using Model.Parameter;
     using Properties;
+    using Resources = Lanrovel.AddIn.Device8400.Properties.Resources;
     using Services.ConnectionManager;
     using Services.DataTransferManager;
     using Services.Device;

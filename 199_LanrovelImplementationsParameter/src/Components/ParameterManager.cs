@@ -462,6 +462,11 @@ namespace Lanrovel.Implementations.Parameter.Components
             return new ReadOnlyCollection<IParameterResult>(parameterValues.Select(parameterValue => this.Write(parameterValue)).ToList());
         }
 
+        public ReadOnlyCollection<IParameterResult> Write(IEnumerable<IParameterValue> parameterValues, ParameterValueDataSource? dataSource)
+        {
+            return new ReadOnlyCollection<IParameterResult>(parameterValues.Select(parameterValue => this.Write(parameterValue, dataSource)).ToList());
+        }
+
         public void StartRead(IParameterResultNotification notification, IParameter parameter)
         {
             new ReadWorker(notification, parameter, null).Start();

@@ -17,5 +17,8 @@ namespace Lanrovel.FunctionExtensions.ServiceDataUpload
 
         /// <summary>A message for the user about the reading.</summary>
         public string MessageText { get; set; }
+
+        /// <summary>Gets or sets the device's operating time as the logbook shows it.</summary>
+        public string OperationTimeText { get; set; }
     }
 }

@@ -5,7 +5,7 @@ namespace Lanrovel.Model.DataTransferManager
     /// </summary>
     public interface ITransferMessageHandler
     {
-        void NotifyProgress(ITransfer transfer, int current, int max, string message);
+        void NotifyProgress(ITransfer transfer, int current, int max, string message = null);
 
         void NotifyError(ITransfer transfer, string message);
 

@@ -23,5 +23,9 @@ namespace Lanrovel.Model.DataTransferManager
         TransferFinished = Successful,
         CanceledByUser = Aborted,
         ErrorOccurred = Error,
+        // The 8400 add-in's names.
+        Started = Running,
+        Busy = Running,
+        Succeeded = Successful,
     }
 }

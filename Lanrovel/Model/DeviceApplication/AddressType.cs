@@ -9,6 +9,8 @@ namespace Lanrovel.Model.DeviceApplication
         Index,
 
         Binary = Code,
+        // The 8400 device application's name: parameters addressed by code.
+        PA1 = Code,
         Node = Index,
         Object = Index,
     }

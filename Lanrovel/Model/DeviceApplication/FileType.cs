@@ -17,6 +17,7 @@ namespace Lanrovel.Model.DeviceApplication
         Internal,
         DriveProfile,
         Custom,
+        PasswordFile,
 
         Parameterset = ParameterSet,
     }

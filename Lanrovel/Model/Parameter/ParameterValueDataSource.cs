@@ -35,6 +35,8 @@ namespace Lanrovel.Model.Parameter
         // user's language (no read reports it).
         DevicePreferred = Device,
         Localized = 3,
+        // The 8400 import's name for values taken from another device: written to the device where it is connected, else offline.
+        File = 4,
         DeviceOnline = Device,
         OnlineDevice = Device,
         Parameter = Device,

@@ -20,6 +20,9 @@ namespace Lanrovel.Services.Action
         /// <summary>The same level, as the i700 logbook names it (the user may write to the device).</summary>
         Write = User,
 
+        /// <summary>The same level, as the 8400 logbook names it (the user may reset and delete).</summary>
+        Advanced = User,
+
         /// <summary>Values are shown, not written (the program does not run at this level).</summary>
         ViewOnly,
         /// <summary>The same level, as the slice-I/O controls name it for online writes.</summary>

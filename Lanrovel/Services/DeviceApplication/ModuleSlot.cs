@@ -18,5 +18,7 @@ namespace Lanrovel.Services.DeviceApplication
         MCI = A,
         MMI = MemoryModule,
         MSI = SafetyModule,
+        NoModule = None,
+        FieldbusModule = A,
     }
 }

@@ -48,6 +48,8 @@ namespace Lanrovel.Services.Parameter
 
         ReadOnlyCollection<IParameterResult> Write(IEnumerable<IParameterValue> parameterValues);
 
+        ReadOnlyCollection<IParameterResult> Write(IEnumerable<IParameterValue> parameterValues, ParameterValueDataSource? dataSource);
+
         void StartRead(IParameterResultNotification notification, IParameter parameter);
 
         void StartWrite(IParameterResultNotification notification, IParameterValue parameterValue);

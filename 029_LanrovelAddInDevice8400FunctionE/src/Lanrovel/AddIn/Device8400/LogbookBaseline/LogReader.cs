@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DorsaVo;
 using Lanrovel.FunctionExtensions.ServiceDataUpload;
 using Lanrovel.Engineering;
-using Lanrovel.Engineering.CultureSettings;
+using static Lanrovel.Engineering.CultureSettings;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Parameter;
