@@ -37,7 +37,9 @@ namespace Lanrovel.Model.Parameter
                 case 'C':
                     return new CodeId(int.Parse(parts[0], CultureInfo.InvariantCulture), sub);
                 case 'I':
-                    return new IndexId(int.Parse(parts[0], NumberStyles.HexNumber, CultureInfo.InvariantCulture), sub);
+                    // The index is hexadecimal, written with or without "0x" ("I2838:3", "I0x2D40:4").
+                    var index = parts[0].StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? parts[0].Substring(2) : parts[0];
+                    return new IndexId(int.Parse(index, NumberStyles.HexNumber, CultureInfo.InvariantCulture), sub);
                 default:
                     throw new FormatException("Invalid parameter id: " + idString);
             }
