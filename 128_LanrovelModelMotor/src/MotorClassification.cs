@@ -26,7 +26,7 @@ namespace Lanrovel.Model.Motor
         /// <summary>
         /// The 8400 thermal-sensor commissioning's motor kinds.
         /// </summary>
-        Asynchronous = 3,
-        Synchronous = 4
+        Asynchronous = 4,
+        Synchronous = 5
     }
 }

@@ -488,11 +488,11 @@ namespace Lanrovel.Model.Motor
             /// thyristor sensors for 160 and 110 degrees C, PTC 155 degrees C.
             /// </summary>
             Undefined = DoNotChange,
-            NoSensor = 8,
-            NTC4k7 = 9,
-            ThyristorSensorWith160C = 10,
-            PTC155C = 11,
-            ThyristorSensor110C = 12,
+            NoSensor = 10,
+            NTC4k7 = 11,
+            ThyristorSensorWith160C = 12,
+            PTC155C = 13,
+            ThyristorSensor110C = 14,
         }
         #endregion
     }
