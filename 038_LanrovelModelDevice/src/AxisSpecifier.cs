@@ -14,5 +14,7 @@ namespace Lanrovel.Model.Device
         Main = 3,
         Second = 4,
         Third = 5,
+        // The i700 add-in's name of its second axis.
+        Axis2 = AxisB,
     }
 }

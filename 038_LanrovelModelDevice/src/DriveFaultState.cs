@@ -13,6 +13,10 @@ namespace Lanrovel.Model.Device
         Unknown = 0,
         Fault = 1,
         NoFault = 2,
+        // The i700 add-in's names.
+        Undefined = Unknown,
+        Not_Ready = Fault,
+        Ready = NoFault,
         NoIssue = 3,
         NoFaultRepresented = 4,
         Disabled = 5,

@@ -26,6 +26,12 @@ namespace Lanrovel.Model.Motor
         /// <summary>
         /// An AC motor without a catalogue classification.
         /// </summary>
-        AC = 3
+        AC = 3,
+
+        /// <summary>
+        /// The 8400 thermal-sensor commissioning's motor kinds.
+        /// </summary>
+        Asynchronous = 4,
+        Synchronous = 5
     }
 }

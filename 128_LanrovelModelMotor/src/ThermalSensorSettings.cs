@@ -497,7 +497,18 @@ namespace Lanrovel.Model.Motor
 
             Pseudo2Ptc = Type2xPtc,
 
-            None = DoNotChange
+            None = DoNotChange,
+
+            /// <summary>
+            /// The 8400 characteristics (C1190): no characteristic chosen, no sensor, NTC 4.7 kOhm,
+            /// thyristor sensors for 160 and 110 degrees C, PTC 155 degrees C.
+            /// </summary>
+            Undefined = DoNotChange,
+            NoSensor = 10,
+            NTC4k7 = 11,
+            ThyristorSensorWith160C = 12,
+            PTC155C = 13,
+            ThyristorSensor110C = 14,
         }
         #endregion
     }

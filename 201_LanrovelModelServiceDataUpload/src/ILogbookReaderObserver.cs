@@ -35,6 +35,8 @@ namespace Lanrovel.Model.ServiceDataUpload
         /// the DeviceUpload was aborted 
         /// </summary>
         Aborted,
+        Started = Initializing,
+        Running = Reading,
         // The other spellings the strategies use for the same states.
         Idle = None,
         Undefined = None,

@@ -35,6 +35,8 @@ namespace Lanrovel.Model.Parameter
         // user's language (no read reports it).
         DevicePreferred = Device,
         Localized = 3,
+        // The 8400 import's name for values taken from another device: written to the device where it is connected, else offline.
+        File = 5,
         DeviceOnline = Device,
         // The datalogger adapters' name of a source whose value they do not take as the device's reading (no read
         // reports it).
