@@ -236,7 +236,18 @@ namespace Lanrovel.EASYStarter.Gui
                 return;
             }
 
-            var addInControl = description.AddIn.GetControl(description, addInContext);
+            IAddInControl addInControl;
+            try
+            {
+                addInControl = description.AddIn.GetControl(description, addInContext);
+            }
+            catch (Exception e)
+            {
+                // A control whose parts cannot be loaded here (the parameter lists' WPF details view under Mono).
+                tracing.Exception("The tab " + description.Text + " is left empty: its control cannot be loaded.", e);
+                return;
+            }
+
             if (addInControl?.AddInControl != null)
             {
                 addInControls.Add(addInControl);

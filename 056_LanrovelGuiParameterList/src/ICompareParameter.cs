@@ -24,6 +24,11 @@ namespace Lanrovel.Gui.ParameterList
         /// Based on whether the offline device is connected or not
         /// </summary>
         bool HasLinkedDevice();
+
+        /// <summary>
+        /// Whether the navigator's selection is an offline device.
+        /// </summary>
+        bool IsSelectedOfflineDevice();
     }
 
     /// <summary>
@@ -41,6 +46,11 @@ namespace Lanrovel.Gui.ParameterList
         /// Parameter value in factory settings or offline.
         /// </summary>
         IParameterValue ComparedParameterValue { get; set;}
+
+        /// <summary>
+        /// Whether the compared parameter is a setting (written by the values' transfer).
+        /// </summary>
+        bool IsSettingsParameter { get; set; }
 
     }
 

@@ -1,4 +1,5 @@
 using Lanrovel.Engineering;
+using Lanrovel.Gui.ParameterList;
 using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;

@@ -1,3 +1,4 @@
+using Lanrovel.Gui.ParameterList;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
 

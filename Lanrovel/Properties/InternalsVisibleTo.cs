@@ -45,3 +45,5 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceDrivePLC")]
 [assembly: InternalsVisibleTo("Lanrovel.Gui.DeviceToolbox")]
 [assembly: InternalsVisibleTo("Lanrovel.Gui.Wpf.DeviceInsertionDialogs")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.ParameterList")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.UserMenu")]

@@ -29,5 +29,8 @@ namespace Lanrovel.Common.Resources
         public static System.Drawing.Bitmap ic_setting_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_setting_32x32", Culture);
         public static System.Drawing.Bitmap ic_start_warning_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_start_warning_32x32", Culture);
         public static System.Drawing.Bitmap ic_upload_oscilloscope_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_upload_oscilloscope_32x32", Culture);
+        public static System.Drawing.Bitmap ic_apply_factory_setting_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_apply_factory_setting_32x32", Culture);
+        public static System.Drawing.Bitmap ic_write_value_from_device_to_linked_offline_device_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_write_value_from_device_to_linked_offline_device_32x32", Culture);
+        public static System.Drawing.Bitmap ic_write_value_from_linked_offline_device_to_device_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_write_value_from_linked_offline_device_to_device_32x32", Culture);
     }
 }

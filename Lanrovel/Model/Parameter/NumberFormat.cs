@@ -23,5 +23,8 @@ namespace Lanrovel.Model.Parameter
         Hex = Hexadecimal,
 
         Dec = Decimal,
+
+        // The parameter list's name for a value's usual text.
+        Normalized = Default,
     }
 }

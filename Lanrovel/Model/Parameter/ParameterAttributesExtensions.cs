@@ -25,6 +25,22 @@ namespace Lanrovel.Model.Parameter
         }
 
         /// <summary>
+        /// Whether the parameter is only read (a display value): readable, not writable.
+        /// </summary>
+        public static bool IsReading(this ParameterAttributes attributes)
+        {
+            return attributes.HasReadAccess() && !attributes.HasWriteAccess();
+        }
+
+        /// <summary>
+        /// Whether the parameter is written under other conditions: only while the controller is inhibited or the PLC stopped.
+        /// </summary>
+        public static bool IsOtherWriting(this ParameterAttributes attributes)
+        {
+            return attributes.HasWriteAccess() && (attributes.IsCinhDependent() || attributes.IsPlcStopDependent());
+        }
+
+        /// <summary>
         /// Whether the parameter can be written only while the controller is inhibited.
         /// </summary>
         public static bool IsCinhDependent(this ParameterAttributes attributes)

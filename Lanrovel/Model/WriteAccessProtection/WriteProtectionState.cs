@@ -25,6 +25,10 @@ namespace Lanrovel.Model.WriteAccessProtection
         /// <summary>Only the favourite parameters may be changed.</summary>
         FavoritesOnly,
 
+        // The parameter list's states of the favourites: protected with the rest, and the active favourites protected.
+        ProtectedForFavorites,
+        ProtectedForActiveFavorites,
+
         // The status view's names: no protection, and changes and downloads locked.
         None = NotProtected,
         Full = ChangeAndDownloadLocked,
