@@ -54,7 +54,7 @@ namespace Lanrovel.Tests.MainProgram
         [Fact]
         public void OnlineDeviceAddedThroughTheSimulatedAdapterIsSelectedWithItsTabs()
         {
-            Assert.Equal(new[] { "Device tab", "IoT gateway", "Drive settings" }, Program.AddOnlineDeviceAndListTabs());
+            Assert.Equal(new[] { "Device tab", "All parameters", "IoT gateway", "Drive settings" }, Program.AddOnlineDeviceAndListTabs());
         }
 
         [Fact]
