@@ -51,3 +51,5 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.Gui.Wpf.DeviceInsertionDialogs")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.Devicei500")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.Devicei400")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.ParameterList")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.UserMenu")]
