@@ -14,5 +14,6 @@ namespace Lanrovel.Gui.ParameterToolbox
         FullRed,
         CustomColor,
         CustomColor2,
+        PurpleRound,
     }
 }

@@ -38,6 +38,13 @@ namespace Lanrovel.Gui.DiagnosisControl
 
         TechnologyApplication,
 
+        // The 9400 diagnosis tab's options.
+        AlarmThresholds,
+
+        Watchdog,
+
+        Safety = SafetyDiagnosis,
+
         LogbookParametersResource = Logbook,
     }
 }

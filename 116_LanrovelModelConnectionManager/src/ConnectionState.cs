@@ -24,6 +24,8 @@ namespace Lanrovel.Model.ConnectionManager
         // The status view's name for an online device that is identified.
         Identified = Ok,
         // The device tree's name for the state of a device that was never connected (an offline device).
-        Undefined = NotConnected
+        Undefined = NotConnected,
+        // The 9400 logbook's name for a device in conflict with its project (none reports it).
+        Conflict = 6
     }
 }

@@ -21,6 +21,12 @@ namespace Lanrovel.Model.Motor
         UserMotor = 2,
 
         /// <summary>The name the preset-values wizard uses for a Lanrovel motor.</summary>
-        Lanrovel = LanrovelMotor
+        Lanrovel = LanrovelMotor,
+
+        /// <summary>The 9400 thermal-sensor commissioning's name for a motor classified as a Lanrovel motor.</summary>
+        Classified = LanrovelMotor,
+
+        /// <summary>The 9400 thermal-sensor commissioning's name for a motor not classified yet.</summary>
+        NotClassified = NotInitialized
     }
 }

@@ -481,7 +481,22 @@ namespace Lanrovel.Model.Motor
             Type2xPtc = 7,
 
             /// <summary>The preset-values wizard's name for the approximated PT1000 characteristic.</summary>
-            Pt1000Approximated = Specific
+            Pt1000Approximated = Specific,
+
+            /// <summary>The 9400 thermal-sensor commissioning's name for no characteristic to write.</summary>
+            NotDefined = DoNotChange,
+
+            /// <summary>The 9400's KTY84 characteristic.</summary>
+            Kty84 = Kty84130,
+
+            /// <summary>The 9400's PTC characteristic switching at 125 degrees.</summary>
+            Ptc125 = 8,
+
+            /// <summary>The 9400's PTC characteristic switching at 165 degrees.</summary>
+            Pttc165 = 9,
+
+            /// <summary>The 9400's NTC characteristic switching at 227 degrees.</summary>
+            Ntc227 = 10
         }
         #endregion
     }

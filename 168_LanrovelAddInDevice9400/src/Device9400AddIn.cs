@@ -9,6 +9,7 @@ using Lanrovel.Gui.DeviceInsertionControls;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Model.AddInManagement;
 using Lanrovel.Model.Communication;
+using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Wpf.Integration;
@@ -141,7 +142,7 @@ namespace Lanrovel.AddIn.Device9400
                 var extras9400Control = new Extras9400Control { DataContext = new Extras9400ViewModel(device) };
                 // The WPF view is wrapped for the host, with a callback to update the
                 // communication path.
-                return new WpfHostAddInControl(extrasControlDescription, extras9400Control, extras9400Control.UpdateCommunicationPath);
+                return new WpfHostAddInControl(extrasControlDescription, extras9400Control, extras9400Control.UpdateCommunicationPath, null);
             }
 
             return null;

@@ -24,7 +24,7 @@ namespace Lanrovel.AddIn.Device9400
     /// The memory-module LED and the switch-on-inhibit LED have no monitor and are set in code from
     /// their value components.
     /// </summary>
-    [HelpContextType(helpTargetContext: HelpTargetContext.AddInComposition)]
+    [HelpContextType(HelpTargetContext.AddInComposition)]
     [HelpDialogReferenceName("HI_00000001")]
     public class DiagnosisControl : DiagnosisMainControl
     {

@@ -43,5 +43,6 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceIPC")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.SafetyController")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceDrivePLC")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.Device9400")]
 [assembly: InternalsVisibleTo("Lanrovel.Gui.DeviceToolbox")]
 [assembly: InternalsVisibleTo("Lanrovel.Gui.Wpf.DeviceInsertionDialogs")]

@@ -48,7 +48,7 @@ namespace Lanrovel.AddIn.Device9400.FunctionExtensions
 						warningSections.Add(new NoMatchingUserDescriptionSection());
 					}
 				}
-				var section = OldDeviceDescriptionSection.CreateWarningSection(Device, identificationResult);
+				IWarningSection section = OldDeviceDescriptionSection.CreateWarningSection(Device, identificationResult);
 				if (section != null)
 				{
 					warningSections.Add(section);

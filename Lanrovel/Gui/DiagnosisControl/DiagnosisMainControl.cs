@@ -18,6 +18,7 @@ namespace Lanrovel.Gui.DiagnosisControl
         protected readonly ToolStripButton tsIOTerminal;
         protected readonly ToolStripButton tsDeviceIdentification;
         protected readonly ToolStripButton tsTimersAndCounters;
+        protected readonly ToolStripButton tsSafety;
 
         public DiagnosisMainControl()
         {
@@ -26,9 +27,11 @@ namespace Lanrovel.Gui.DiagnosisControl
             tsIOTerminal = AddButton(DiagnosisOption.IOTerminal);
             tsDeviceIdentification = AddButton(DiagnosisOption.DeviceIdentification);
             tsTimersAndCounters = AddButton(DiagnosisOption.TimersAndCounters);
+            tsSafety = AddButton(DiagnosisOption.Safety);
             // The logbook, fieldbus and I/O terminal buttons are shown unless a tab hides them; the others only where a tab shows them.
             tsDeviceIdentification.Available = false;
             tsTimersAndCounters.Available = false;
+            tsSafety.Available = false;
             Controls.Add(toolStrip);
         }
 
@@ -47,6 +50,8 @@ namespace Lanrovel.Gui.DiagnosisControl
         public bool DeviceIdentificationVisible { get => tsDeviceIdentification.Available; set => tsDeviceIdentification.Available = value; }
 
         public bool TimersAndCountersVisible { get => tsTimersAndCounters.Available; set => tsTimersAndCounters.Available = value; }
+
+        public bool SafetyDiagnosisVisible { get => tsSafety.Available; set => tsSafety.Available = value; }
 
         public virtual void OnShowAddInControl()
         {

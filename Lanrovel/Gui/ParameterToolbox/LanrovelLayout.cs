@@ -23,5 +23,22 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int Horizontal = Left;
 
         public const int Vertical2 = Caption;
+
+        // The 9400 pages' layouts: each shows the name with the value at its right.
+        public const int ModuleZeroPoint = Left;
+
+        public const int Desktop = Left;
+
+        public const int Check = Left;
+
+        public const int CheckSquared = Left;
+
+        public const int PageNumberCombo = Left;
+
+        public const int PageNumberCombo2 = Left;
+
+        public const int Amount1P0 = Left;
+
+        public const int Amount21P4 = Left;
     }
 }

@@ -11,5 +11,7 @@ namespace Lanrovel.Model.DeviceApplication
         Binary = Code,
         Node = Index,
         Object = Index,
+        // The 9400 add-in's name for a device application's parameter set, addressed by codes.
+        DeviceApplication = Code,
     }
 }

@@ -19,5 +19,8 @@ namespace Lanrovel.Model.DeviceApplication
         Custom,
 
         Parameterset = ParameterSet,
+        // The 9400 add-in's names for the files stored beside the internal ones (the custom area).
+        External = Custom,
+        User = Custom,
     }
 }

@@ -18,5 +18,8 @@ namespace Lanrovel.Services.DeviceApplication
         MCI = A,
         MMI = MemoryModule,
         MSI = SafetyModule,
+        Unknown = None,
+        ExtensionModule1 = A,
+        ExtensionModule2 = B,
     }
 }

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using Lanrovel.AddIn.Device9400.Settings.PaEditor;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Device;
-using Lanrovel.Model.Device.ParameterUtilities;
 
 namespace Lanrovel.AddIn.Device9400.Settings.FieldbusSetup
 {

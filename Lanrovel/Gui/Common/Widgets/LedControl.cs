@@ -104,6 +104,8 @@ namespace Lanrovel.Gui.Common.Widgets
                         return Color.Gray;
                     case LedColorStyle.Black:
                         return Color.Black;
+                    case LedColorStyle.PurpleRound:
+                        return Color.Purple;
                     case LedColorStyle.CustomColor:
                     case LedColorStyle.CustomColor2:
                         return this.ForeColor;
