@@ -53,9 +53,10 @@ namespace Lanrovel.Gui.ParameterToolbox
 
         public void Initialize(IParameter parameter)
         {
-            this.currentParameter = parameter ?? throw new ArgumentNullException(nameof(parameter));
-            this.Visible = true;
-            this.SetToolTipText(parameter.FullName);
+            // A parameter the device does not have (null, as the 9400 diagnosis hands it on) hides the LED.
+            this.currentParameter = parameter;
+            this.Visible = parameter != null;
+            this.SetToolTipText(parameter?.FullName);
         }
 
         public void Release(IParameter parameter)

@@ -139,13 +139,22 @@ namespace Lanrovel.AddIn.Device9400
 
             if (controlDescription == extrasControlDescription)
             {
-                var extras9400Control = new Extras9400Control { DataContext = new Extras9400ViewModel(device) };
-                // The WPF view is wrapped for the host, with a callback to update the
-                // communication path.
-                return new WpfHostAddInControl(extrasControlDescription, extras9400Control, extras9400Control.UpdateCommunicationPath, null);
+                return CreateExtrasControl(device);
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// A method of its own, so that the WPF types are loaded only when the extras page is opened.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private IAddInControl CreateExtrasControl(IDevice device)
+        {
+            var extras9400Control = new Extras9400Control { DataContext = new Extras9400ViewModel(device) };
+            // The WPF view is wrapped for the host, with a callback to update the
+            // communication path.
+            return new WpfHostAddInControl(extrasControlDescription, extras9400Control, extras9400Control.UpdateCommunicationPath, null);
         }
 
         /// <summary>

@@ -44,5 +44,6 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.SafetyController")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceDrivePLC")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.Device9400")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.Device9400.Extras")]
 [assembly: InternalsVisibleTo("Lanrovel.Gui.DeviceToolbox")]
 [assembly: InternalsVisibleTo("Lanrovel.Gui.Wpf.DeviceInsertionDialogs")]

@@ -211,7 +211,16 @@ namespace Lanrovel.Tests.MainProgram
             SystemManager.GetService<INavigator>().SelectElement(device);
             return mainForm.AddInTabs.TabPages.Cast<System.Windows.Forms.TabPage>().ToArray().Select(page =>
             {
-                mainForm.AddInTabs.SelectedTab = page;
+                try
+                {
+                    mainForm.AddInTabs.SelectedTab = page;
+                }
+                catch (TypeLoadException e)
+                {
+                    // WPF pages do not run under Mono.
+                    return page.Text + ": " + e.GetType().Name;
+                }
+
                 return page.Text + ": " + page.Controls.Cast<System.Windows.Forms.Control>().FirstOrDefault()?.GetType().Name;
             }).ToArray();
         }

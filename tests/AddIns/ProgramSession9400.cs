@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Lanrovel.Engineering;
+using Lanrovel.Gui.ParameterDialogs;
+using Lanrovel.Model.Device;
+using Lanrovel.Services.AddInManagement;
+using Lanrovel.Services.Navigator;
+
+namespace Lanrovel.Tests.MainProgram
+{
+    /// <summary>
+    /// The 9400 add-in's settings tree and logbook in the main program, for the simulated drive described as a 9400.
+    /// </summary>
+    public partial class ProgramSession
+    {
+        private static System.Reflection.Assembly Device9400AddIn =>
+            SystemManager.GetService<IAddInManager>().AddIns.Single(addIn => addIn.GetType().Name == "Device9400AddIn").GetType().Assembly;
+
+        private IDevice Select9400Device(string encodedType)
+        {
+            SelectDeviceAndListTabs(encodedType);
+            return SystemManager.GetService<INavigator>().SelectedDevices.Single();
+        }
+
+        /// <summary>
+        /// The settings container with the add-in's tree (the tab itself needs the OEM function), opened at the page:
+        /// gives the tree's root, the opened node and the type of the page shown.
+        /// </summary>
+        public string[] Open9400SettingsPage(string encodedType, string pageId)
+        {
+            var device = Select9400Device(encodedType);
+            var overview = (ParameterDialogDescription)Device9400AddIn.GetType("Lanrovel.AddIn.Device9400.Defines").GetMethod("Overview").Invoke(null, new object[] { device });
+            var container = new ParameterDialogContainer();
+            container.Initialize(device, null, new List<ParameterDialogDescription> { overview });
+            container.NavigateTo(pageId);
+            var node = container.DialogNodes.Cast<TreeNode>().SelectMany(Flatten).Single(n => ((IParameterDialogDescription)n.Tag).Id == pageId);
+            return new[] { container.DialogNodes[0].Text, node.Text, container.CurrentDialog.GetType().Name };
+        }
+
+        /// <summary>Opens the logbook dialog as the diagnosis tab does, and gives its state text once reading ended.</summary>
+        public string Read9400Logbook(string encodedType)
+        {
+            var device = Select9400Device(encodedType);
+            using (var logbook = (Form)System.Activator.CreateInstance(Device9400AddIn.GetType("Lanrovel.AddIn.Device9400.Logbook.LogbookControl"), true))
+            {
+                logbook.GetType().GetMethod("Init").Invoke(logbook, new object[] { device });
+                var state = logbook.Controls.Find("labelState", true).Single();
+                for (var wait = 0; wait < 100 && (state.Text.Length == 0 || state.Text == "Reading Logbook"); wait++)
+                {
+                    Thread.Sleep(100);
+                }
+
+                logbook.Close();
+                return state.Text;
+            }
+        }
+    }
+}
