@@ -29,6 +29,8 @@ namespace Lanrovel.Model.ConnectionManager
         // The logbook form's name for a connection whose reads fail.
         ReadError = Error,
         // The dual-rating page's name for a device that runs on its own (no connection reports it).
-        Autonomous = 6
+        Autonomous = 6,
+        // The 9400 logbook's name for a device in conflict with its project (none reports it).
+        Conflict = 7
     }
 }

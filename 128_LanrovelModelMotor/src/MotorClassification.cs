@@ -32,6 +32,12 @@ namespace Lanrovel.Model.Motor
         /// The 8400 thermal-sensor commissioning's motor kinds.
         /// </summary>
         Asynchronous = 4,
-        Synchronous = 5
+        Synchronous = 5,
+
+        /// <summary>The 9400 thermal-sensor commissioning's name for a motor classified as a Lanrovel motor.</summary>
+        Classified = LanrovelMotor,
+
+        /// <summary>The 9400 thermal-sensor commissioning's name for a motor not classified yet.</summary>
+        NotClassified = NotInitialized
     }
 }

@@ -509,6 +509,21 @@ namespace Lanrovel.Model.Motor
             ThyristorSensorWith160C = 12,
             PTC155C = 13,
             ThyristorSensor110C = 14,
+
+            /// <summary>The 9400 thermal-sensor commissioning's name for no characteristic to write.</summary>
+            NotDefined = DoNotChange,
+
+            /// <summary>The 9400's KTY84 characteristic.</summary>
+            Kty84 = Kty84130,
+
+            /// <summary>The 9400's PTC characteristic switching at 125 degrees.</summary>
+            Ptc125 = 15,
+
+            /// <summary>The 9400's PTC characteristic switching at 165 degrees.</summary>
+            Pttc165 = 16,
+
+            /// <summary>The 9400's NTC characteristic switching at 227 degrees.</summary>
+            Ntc227 = 17
         }
         #endregion
     }

@@ -47,6 +47,8 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.SafetyController")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceDrivePLC")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceI900")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.Device9400")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.Device9400.Extras")]
 [assembly: InternalsVisibleTo("Lanrovel.Gui.DeviceToolbox")]
 [assembly: InternalsVisibleTo("Lanrovel.Gui.Wpf.DeviceInsertionDialogs")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.Devicei500")]

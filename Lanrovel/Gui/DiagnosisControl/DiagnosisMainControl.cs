@@ -20,6 +20,7 @@ namespace Lanrovel.Gui.DiagnosisControl
         protected readonly ToolStripButton tsTimersAndCounters;
         protected readonly ToolStripButton tsProcessController;
         protected readonly ToolStripButton tsSequencer;
+        protected readonly ToolStripButton tsSafety;
 
         public DiagnosisMainControl()
         {
@@ -30,11 +31,13 @@ namespace Lanrovel.Gui.DiagnosisControl
             tsTimersAndCounters = AddButton(DiagnosisOption.TimersAndCounters);
             tsProcessController = AddButton(DiagnosisOption.ProcessController);
             tsSequencer = AddButton(DiagnosisOption.Sequencer);
+            tsSafety = AddButton(DiagnosisOption.Safety);
             // The logbook, fieldbus and I/O terminal buttons are shown unless a tab hides them; the others only where a tab shows them.
             tsDeviceIdentification.Available = false;
             tsTimersAndCounters.Available = false;
             tsProcessController.Available = false;
             tsSequencer.Available = false;
+            tsSafety.Available = false;
             Controls.Add(toolStrip);
         }
 
@@ -57,6 +60,7 @@ namespace Lanrovel.Gui.DiagnosisControl
         public bool ProcessControllerVisible { get => tsProcessController.Available; set => tsProcessController.Available = value; }
 
         public bool SequencerVisible { get => tsSequencer.Available; set => tsSequencer.Available = value; }
+        public bool SafetyDiagnosisVisible { get => tsSafety.Available; set => tsSafety.Available = value; }
 
         public virtual void OnShowAddInControl()
         {

@@ -15,5 +15,7 @@ namespace Lanrovel.Model.DeviceApplication
         Object = Index,
         Address = Index,
         Absolute = Index,
+        // The 9400 add-in's name for a device application's parameter set, addressed by codes.
+        DeviceApplication = Code,
     }
 }

@@ -20,5 +20,8 @@ namespace Lanrovel.Services.DeviceApplication
         MSI = SafetyModule,
         NoModule = None,
         FieldbusModule = A,
+        Unknown = None,
+        ExtensionModule1 = A,
+        ExtensionModule2 = B,
     }
 }
