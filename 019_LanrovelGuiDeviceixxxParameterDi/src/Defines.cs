@@ -562,6 +562,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
         public const string PdIdFieldbusSetup = "PdIdFieldbusSetup";
 
         /// <summary>
+        /// The index of the BACnet page's device control user mode (0x2330)
+        /// </summary>
+        public const int PARAM_I2330 = 0x2330;
+
+        /// <summary>
         /// The param d id process controller setup
         /// </summary>
         [System.Diagnostics.CodeAnalysis.SuppressMessage(
@@ -1400,57 +1405,46 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
             switch ( fieldbusType )
             {
                 case FieldbusTypes.CanOpen:
-#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdCanOpen,
                             typeof(CanOpen.CanOpenControl)));
-#endif
                     break;
 
                 case FieldbusTypes.Modbus:
-#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdModbus,
                             typeof(Modbus.ModbusControl)));
-#endif
                     break;
 
                 case FieldbusTypes.Profibus:
-#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdProfibus,
                             typeof(Profibus.ProfibusControl)));
-#endif
                     break;
 
                 case FieldbusTypes.ProfiNet:
-#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdProfiNet,
                             typeof(ProfiNet.ProfiNetControl)));
-#endif
                     break;
 
                 case FieldbusTypes.EtherCat:
-#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdEtherCat,
                             typeof(EtherCat.EtherCatControl)));
-#endif
                     break;
 
                 case FieldbusTypes.EtherNetIp:
-#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
@@ -1458,47 +1452,38 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                             + " - "
                             + Resource.PdIdEtherNetIp,
                             typeof(EtherNetIp.EtherNetIpControl)));
-#endif
                     break;
 
                 case FieldbusTypes.ModbusTcp:
-#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdModbusTcp,
                             typeof(ModbusTcp.ModbusTcpControl)));
-#endif
                     break;
 
                 case FieldbusTypes.PowerLink:
-#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdPowerLink,
                             typeof(Powerlink.PowerlinkControl)));
-#endif
                     break;
 
                 case FieldbusTypes.BacNet:
-#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdBacNet,
                             typeof(BacNet.BacNetControl)));
-#endif
                     break;
 
                 case FieldbusTypes.IoLink:
-#if PENDING
                     progress.Add(
                         new ParameterDialogDescription(
                             Defines.PdIdFieldbusSetup,
                             Resource.Fieldbus + " - " + Resource.PdIdIoLink,
                             typeof(IoLink.IoLinkControl)));
-#endif
                     break;
             }
 

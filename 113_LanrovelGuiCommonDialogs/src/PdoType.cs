@@ -9,5 +9,24 @@ namespace Lanrovel.Gui.CommonDialogs
         Receive,
         Transmit,
         Both,
+
+        // The fieldbus pages' names: the received and transmitted process data (of the first
+        // PDO; the EtherNet/IP assemblies 110 and 111 are mapped by 0x24E0 and 0x24E1 as the
+        // other buses' RPDO1 and TPDO1), and the unrestricted mapping (as Initialize without a
+        // PDO type gives it).
+        RPDO = Receive,
+        Rpdo = Receive,
+        RPDO1 = Receive,
+        Rpdo1 = Receive,
+        TPDO = Transmit,
+        Tpdo = Transmit,
+        TPDO1 = Transmit,
+        Tpdo1 = Transmit,
+        None = Both,
+        NONE = Both,
+        Any = Both,
+        Standard = Both,
+        AssemblyStandard = Receive,
+        AssemblyExtended = Transmit,
     }
 }

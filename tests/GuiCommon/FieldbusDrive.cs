@@ -23,9 +23,10 @@ namespace Lanrovel.Tests.GuiCommon
     internal static class FieldbusDrive
     {
         /// <summary>
-        /// Creates the drive; the objects given (see <see cref="Record"/>) are described beside its own.
+        /// Creates the drive; the objects given (see <see cref="Record"/>) are described beside its own,
+        /// under the encoded type given.
         /// </summary>
-        public static IDevice Create(string objects = "")
+        public static IDevice Create(string objects = "", string encodedType = "FIELDBUSDRIVE")
         {
             // The program sets its language at start; the shared fixture leaves cultures alone.
             if (CultureManager.Language == null)
@@ -41,7 +42,7 @@ namespace Lanrovel.Tests.GuiCommon
     <Identity>
       <VendorName><![CDATA[Lanrovel]]></VendorName><DeviceFamily><![CDATA[Inverter]]></DeviceFamily><ProductFamily><![CDATA[i900]]></ProductFamily>
       <ProductName><![CDATA[Fieldbus drive]]></ProductName><ProductRevision><![CDATA[1.0]]></ProductRevision>
-      <LanrovelSoftwareIdentification EncodedType=""FIELDBUSDRIVE"" Version=""01.00.00.00"" />
+      <LanrovelSoftwareIdentification EncodedType=""" + encodedType + @""" Version=""01.00.00.00"" />
     </Identity>
     <ObjectList>");
             lxd.Append(Record(0x1600, "RPDO1 mapping", string.Concat(Enumerable.Range(1, 4).Select(sub => Entry(sub, "Mapping entry " + sub, "UNSIGNED_32", sub == 1 ? 0x60400010u : sub == 2 ? 0x60FF0020u : 0u)))));

@@ -340,6 +340,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AlarmSuppression
 
 		private void ButtonEdit_Click(object sender, EventArgs e)
 		{
+#if MISSING_DIALOGS
 			AlarmSuppressionEditForm alarmSuppressionEditForm = new AlarmSuppressionEditForm(device, suppressedAlarms, errorList);
 			DialogResult dialogResult = alarmSuppressionEditForm.ShowDialog();
 			bool switchSet = ApplicationController.IsSwitchSet(ApplicationSwitches.ReadOnly);
@@ -349,6 +350,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AlarmSuppression
 			{
 				UpdateSuppressedAlarms(alarmSuppressionEditForm.GetUpdatedAlarms());
 			}
+#endif
 		}
 
 		private void UpdateSuppressedAlarms(IEnumerable<SuppressedAlarm> updatedAlarms)

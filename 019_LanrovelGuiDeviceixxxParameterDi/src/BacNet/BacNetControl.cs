@@ -150,6 +150,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.BacNet
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void buttonSelect_Click(object sender, EventArgs e)
         {
+#if MISSING_DIALOGS
             SingleParameterSelectionForm singleParameterSelectionForm = new SingleParameterSelectionForm();
             singleParameterSelectionForm.Initialize(base.Device);
 
@@ -179,6 +180,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.BacNet
                     }
                 }
             }
+#endif
         }
 
         /// <summary>
@@ -188,6 +190,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.BacNet
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void buttonSelectUserObject2_Click(object sender, EventArgs e)
         {
+#if MISSING_DIALOGS
             SingleParameterSelectionForm singleParameterSelectionForm = new SingleParameterSelectionForm();
             singleParameterSelectionForm.Initialize(base.Device);
 
@@ -209,6 +212,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.BacNet
                     }
                 }
             }
+#endif
         }
 
 

@@ -164,8 +164,8 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.CanOpen
             // On error the values are left as they were, and only the state marks them.
             if (parameterResult.HasError)
             {
-                this.valueTextBoxControlNodeAddressX.AppliedDeviceState = DeviceState.Error;
-                this.valueTextBoxControlHeartbeatTimeX.AppliedDeviceState = DeviceState.Error;
+                this.valueTextBoxControlNodeAddressX.AppliedDeviceState = DigitalOutput.DeviceState.Error;
+                this.valueTextBoxControlHeartbeatTimeX.AppliedDeviceState = DigitalOutput.DeviceState.Error;
             }
             else
             {
@@ -174,13 +174,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.CanOpen
                 // update.
                 if (parameterResult.DataSource == ParameterValueDataSource.Device)
                 {
-                    this.valueTextBoxControlNodeAddressX.AppliedDeviceState = DeviceState.Offline;
-                    this.valueTextBoxControlHeartbeatTimeX.AppliedDeviceState = DeviceState.Offline;
+                    this.valueTextBoxControlNodeAddressX.AppliedDeviceState = DigitalOutput.DeviceState.Offline;
+                    this.valueTextBoxControlHeartbeatTimeX.AppliedDeviceState = DigitalOutput.DeviceState.Offline;
                 }
                 else if(parameterResult.DataSource == ParameterValueDataSource.Online)
                 {
-                    this.valueTextBoxControlNodeAddressX.AppliedDeviceState = DeviceState.Online;
-                    this.valueTextBoxControlHeartbeatTimeX.AppliedDeviceState = DeviceState.Online;
+                    this.valueTextBoxControlNodeAddressX.AppliedDeviceState = DigitalOutput.DeviceState.Online;
+                    this.valueTextBoxControlHeartbeatTimeX.AppliedDeviceState = DigitalOutput.DeviceState.Online;
                 }
                 // One combined value feeds both boxes. For 0x00050064, node address is 5 and
                 // heartbeat time is 100.

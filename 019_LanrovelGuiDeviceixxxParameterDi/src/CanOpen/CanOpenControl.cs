@@ -16,6 +16,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.CanOpen {
     using AlarmSuppression;
     using DorsaVo;
     using FieldbusCustomWords;
+    using Lanrovel.Common.Resources;
 
     /// <summary>
     /// Class of CANopen control with dialog contents

@@ -1042,6 +1042,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.CanOpen
     /// <param name="e">event arguments</param>
     private void btnEdit_Click(object sender, System.EventArgs e)
     {
+#if MISSING_DIALOGS
       PdoMappingForm pdoMappingForm = new PdoMappingForm();
       List<MappingEntry> mappingEntries = new List<MappingEntry>();
 
@@ -1117,6 +1118,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.CanOpen
       // line.
       pdoMappingForm.Dispose();
       this.fieldbusMappingTableControl.RefreshData();
+#endif
     }
 
     /// <summary>

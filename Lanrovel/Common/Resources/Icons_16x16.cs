@@ -27,5 +27,6 @@ namespace Lanrovel.Common.Resources
         public static System.Drawing.Bitmap ic_login_logout_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_login_logout_16x16", Culture);
         public static System.Drawing.Bitmap ic_protected_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_protected_16x16", Culture);
         public static System.Drawing.Bitmap ic_save_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_save_16x16", Culture);
+        public static System.Drawing.Bitmap ic_info_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_info_16x16", Culture);
     }
 }

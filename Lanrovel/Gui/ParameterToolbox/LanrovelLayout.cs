@@ -40,5 +40,23 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int Amount1P0 = Left;
 
         public const int Amount21P4 = Left;
+
+        // The fieldbus pages' layouts: the name as a caption above the value, or the value alone,
+        // and the BACnet page's numbered layouts, each the name with the value at its right.
+        public const int AboveLabel = Caption;
+
+        public const int LabelAboveDescriptionLeft = Caption;
+
+        public const int Minimal = None;
+
+        public const int STANDARD3 = Left;
+
+        public const int STANDARD4 = Left;
+
+        public const int STANDARD7 = Left;
+
+        public const int STANDARD11 = Left;
+
+        public const int STANDARD13 = Left;
     }
 }

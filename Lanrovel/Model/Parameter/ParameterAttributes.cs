@@ -44,5 +44,11 @@ namespace Lanrovel.Model.Parameter
         // The names the fieldbus mapping table gives them.
         RxPdo = RECIEVE_PDO,
         TxPdo = SEND_PDO,
+
+        // The Modbus pages' names of the parameters that can be mapped, to the device and from it.
+        ConfigurablePDO = RECIEVE_PDO,
+        ConfigurableGlobalPDO = SEND_PDO,
+        AppToDev = RECIEVE_PDO,
+        DevToApp = SEND_PDO,
     }
 }

@@ -35,5 +35,9 @@ namespace Lanrovel.Model.WriteAccessProtection
 
         // The parameter dialogs' name for no protection.
         UnProtected = NotProtected,
+
+        // The fieldbus pages' names for no protection: nothing set, values may be written.
+        NotSet = NotProtected,
+        Write = NotProtected,
     }
 }

@@ -41,5 +41,11 @@ namespace Lanrovel.Services.ApplicationController
 
         /// <summary>The dual-rating page's name for <see cref="ViewOnly"/>.</summary>
         UserDisabled = ViewOnly,
+
+        /// <summary>The fieldbus pages' name for <see cref="ViewOnly"/>.</summary>
+        ReadOnly = ViewOnly,
+
+        /// <summary>The CANopen page's name for <see cref="UiSwitchOnlineOnly"/>.</summary>
+        Online = UiSwitchOnlineOnly,
     }
 }
