@@ -6,7 +6,6 @@ using Lanrovel.Gui.Deviceixxx.ParameterDialogs;
 using Lanrovel.Gui.DiagnosisControl;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.ParameterDialogs.Devicec500;
-using Lanrovel.ParameterToolbox;
 using Lanrovel.Model.AddInManagement;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.HelpManager;

@@ -6,10 +6,14 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Lanrovel.AddIn.Devicec500.DiagnosticDialogs;
+#if MISSING_DIALOGS
 using Lanrovel.AddIn.Devicec500.DiagnosticDialogs.FieldbusControls;
+#endif
 using Lanrovel.Engineering;
 using Lanrovel.Engineering.ComponentModel;
+#if MISSING_DIALOGS
 using Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf.View;
+#endif
 using Lanrovel.Engineering.WpfInfrastructure;
 using Lanrovel.Gui.Common;
 using Lanrovel.Gui.DiagnosisControl;
@@ -27,6 +31,9 @@ using Lanrovel.Services.HelpManager.Utilities;
 using Lanrovel.Services.Parameter;
 using LanrovelDocumentPackage;
 using DorsaVo;
+
+// MISSING_DIALOGS, never defined, leaves out the calls of the diagnosis forms that no part holds,
+// and of 143's logbook window, which is out (see README).
 
 namespace Lanrovel.AddIn.Devicec500
 {
@@ -159,15 +166,18 @@ namespace Lanrovel.AddIn.Devicec500
 
         private void OnLogbookClick()
         {
+#if MISSING_DIALOGS
             var window = new LogbookWindow(Device);
             // LogbookWindow is a WPF window, so its owner is taken from the WinForms main form to
             // keep it modal above the tool.
             WindowInteropProvider.SetOwnerFromMainForm(window);
             window.ShowDialog();
+#endif
         }
 
         private void OnFieldBusClicked()
         {
+#if MISSING_DIALOGS
             using (var networkDiagnosisForm = new NetworkDiagnosisForm())
             {
                 FormLayout.InitializeCloseDialog(networkDiagnosisForm, true);
@@ -176,6 +186,7 @@ namespace Lanrovel.AddIn.Devicec500
 
                 networkDiagnosisForm.ShowDialog(this);
             }
+#endif
         }
 
         private void OnDeviceIdentificationClick()
@@ -192,6 +203,7 @@ namespace Lanrovel.AddIn.Devicec500
 
         private void OnTimersAndCountersClicked()
         {
+#if MISSING_DIALOGS
             using (var timerAndCountersForm = new TimerAndCountersForm())
             {
                 FormLayout.InitializeCloseDialog(timerAndCountersForm, true);
@@ -200,6 +212,7 @@ namespace Lanrovel.AddIn.Devicec500
 
                 timerAndCountersForm.ShowDialog(this);
             }
+#endif
         }
 
         protected override void OnDiagnosisOptionButtonClick(DiagnosisOption option)
@@ -215,7 +228,7 @@ namespace Lanrovel.AddIn.Devicec500
                 case DiagnosisOption.DeviceIdentification:
                     OnDeviceIdentificationClick();
                     break;
-                case DiagnosisOption.Timers:
+                case DiagnosisOption.TimersAndCounters:
                     OnTimersAndCountersClicked();
                     break;
             }
@@ -550,11 +563,13 @@ namespace Lanrovel.AddIn.Devicec500
         /// </summary>
         private void buttonDeviceErrorInformation_Click(object sender, EventArgs e)
         {
+#if MISSING_DIALOGS
             var errorDetails = new ErrorDetailsForm();
 
             errorDetails.Initialize(Device);
 
             errorDetails.ShowDialog(this);
+#endif
         }
 
         /// <summary>

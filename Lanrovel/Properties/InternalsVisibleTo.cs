@@ -55,3 +55,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.Devicei400")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.ParameterList")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.UserMenu")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.Devicec500")]

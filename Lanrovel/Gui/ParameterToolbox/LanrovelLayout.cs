@@ -24,6 +24,11 @@ namespace Lanrovel.Gui.ParameterToolbox
 
         public const int Vertical2 = Caption;
 
+        // The c500 pages' layouts: the name with the value at its right.
+        public const int Layout1 = Left;
+
+        public const int Scaled = Left;
+
         // The 9400 pages' layouts: each shows the name with the value at its right.
         public const int ModuleZeroPoint = Left;
 
