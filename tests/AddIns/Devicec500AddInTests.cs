@@ -55,10 +55,9 @@ namespace Lanrovel.Tests.AddIns
             var channel = ProgramDevice.OpenChannel();
             var ldp = new LDP();
             ldp.Open(Path.Combine(ProgramDevice.Folder, "LDP", "SimulatedC550.ldp"), FileAccess.Read);
-            SystemManager.GetService<ILxdDescriptionManager>().CreateDeviceDescription(ldp);
             var lxd = ldp.GetMainDocument("SimulatedC550.lxd");
             ldp.Close();
-            // The simulation finds its c550 by this description, once it is known.
+            // The simulation reads its c550 once the descriptions can be read (a simulation set up earlier skipped it).
             if (!ProgramDevice.Adapter.Devices.Any(simulated => simulated.Id == "Device 3"))
             {
                 ProgramDevice.Adapter.ReadConfigFile(Path.Combine(ProgramDevice.Folder, "Simulation", "SimulatedC550.xml"));
