@@ -40,6 +40,13 @@ namespace Lanrovel.Tests.AddIns
             Assert.Contains("Settings: ParameterDialogContainer", program.SelectDeviceAndListTabs("i400_0001"));
             Assert.DoesNotContain("Settings: ParameterDialogContainer", program.SelectDeviceAndListTabs("SIMDRV"));
         }
+
+        [Fact]
+        public void ResetFaultClearsTheFaultOfTheSimulatedI500()
+        {
+            // Reset fault runs the add-in's strategy: a rising edge of the control word's fault-reset bit.
+            Assert.Equal(new[] { (int)DriveFaultState.DriveFaulted, (int)DriveFaultState.DriveNotFaulted, 0 }, ProgramSession.Current.ResetFaultOfSimulatedI500());
+        }
     }
 
     /// <summary>

@@ -29,19 +29,19 @@ namespace Lanrovel.Tests.MainProgram
             (CommunicationAdapterSimulation)SystemManager.GetService<ICommunication>().GetAvailableChannels().Single(c => c.CommunicationAdapter is CommunicationAdapterSimulation).CommunicationAdapter;
 
         /// <summary>
-        /// Adds the simulated drive to the project, connects it to the simulated device and selects it while the
-        /// job runs; the drive is removed again afterwards.
+        /// Adds the simulated drive (or the device given) to the project, connects it to the simulated device
+        /// ("Device 1" or the one given) and selects it while the job runs; it is removed again afterwards.
         /// </summary>
-        private static T WithOnlineDrive<T>(Func<IDevice, T> job)
+        private static T WithOnlineDrive<T>(Func<IDevice, T> job, IDevice device = null, string connectionPath = "Device 1")
         {
             var communication = SystemManager.GetService<ICommunication>();
             var channel = communication.GetAvailableChannels().Single(c => c.CommunicationAdapter is CommunicationAdapterSimulation);
             communication.Open(channel);
-            var device = Lanrovel.Tests.Parameters.SimulatedDrive.Create();
+            device = device ?? Lanrovel.Tests.Parameters.SimulatedDrive.Create();
             var projectManager = SystemManager.GetService<IProjectManager>();
             var connectionManager = SystemManager.GetService<IConnectionManager>();
             projectManager.Insert(projectManager.CurrentProject, device);
-            connectionManager.Connect(device, communication.CreateConnection(channel, "Device 1").ResultObject);
+            connectionManager.Connect(device, communication.CreateConnection(channel, connectionPath).ResultObject);
             SystemManager.GetService<INavigator>().SelectElement(device);
             try
             {

@@ -42,7 +42,8 @@ namespace Lanrovel.Gui.Deviceixxx.DiagnosisDialogs
 
                 var read = parameterManager.Read(controlWord);
                 var value = read.HasError || read.ParameterValue?.Value == null ? 0 : Convert.ToInt32(read.ParameterValue.Value, CultureSettings.RegionalSettings);
-                foreach (var word in new[] { value & ~FaultResetBit, value | FaultResetBit, value & ~FaultResetBit })
+                // The control word is an UNSIGNED_16, written as such.
+                foreach (var word in new[] { (ushort)(value & ~FaultResetBit), (ushort)(value | FaultResetBit), (ushort)(value & ~FaultResetBit) })
                 {
                     var result = parameterManager.Write(parameterManager.CreateParameterValue(controlWord, word));
                     if (result.HasError)
