@@ -1,5 +1,8 @@
 using System;
 using System.Linq;
+using System.Numerics;
+using LoadIdentificationAddIn.ContainerClasses;
+using LoadIdentificationAddIn.Manager;
 using LoadIdentificationAddIn.Tools;
 using Xunit;
 
@@ -38,6 +41,74 @@ namespace Lanrovel.Tests.AddIns
 
             Assert.True(fit.converged);
             Assert.Equal(T, fit.Tsi, 4);
+        }
+    
+        [Fact]
+        public void ManagerTunesTheSpeedControllerFromRecordedPrbsPasses()
+        {
+            // A load of J = 0.01 kg·m² with viscous friction d = 0.1 Nm·s, sampled at 1 ms as the
+            // scope does: ω[n+1] = a·ω[n] + (1 - a)/d·T[n]. Five PRBS passes, the n-th holding each
+            // bit for n ms, each recorded over one period of 3200 samples once the load is settled.
+            const double J = 0.01, d = 0.1, dt = 1e-3, toRpm = 60 / (2 * Math.PI);
+            const int samples = 3200;
+            double a = Math.Exp(-d / J * dt);
+            uint lfsr = 0x1u;
+            var passes = Enumerable.Range(1, 5).Select(n =>
+            {
+                var torque = new double[samples];
+                for (int i = 0; i < samples; i++)
+                {
+                    if (i % n == 0)
+                        lfsr = (lfsr >> 1) ^ (uint)(-(int)(lfsr & 1u) & 0xB400u);
+                    torque[i] = (lfsr & 1u) == 1 ? 2.0 : -2.0;
+                }
+
+                var speed = new double[samples];
+                double omega = 0;
+                for (int i = 0; i < 2 * samples; i++)
+                {
+                    if (i >= samples)
+                        speed[i - samples] = omega * toRpm;
+                    omega = a * omega + (1 - a) / d * torque[i % samples];
+                }
+
+                return new PrbsPassScopeData { TorqueSetpoint = torque, MotorSpeedActual = speed };
+            }).ToArray();
+
+            var manager = new IdentificationManager();
+            AnalysisResultPrbs response = manager.AnalysePrbsData(new PrbsScopeData { Passes = passes }, 0, 1000);
+            const double crossOver = 30, phaseMargin = 60, filterTime = 0.001;
+            double tn = manager.CalculateResetTime(response, phaseMargin, crossOver, filterTime);
+            double vp = manager.CalculateGain(response, crossOver, tn, filterTime);
+
+            // The open loop with the load's own response crosses 0 dB at 30 Hz with 60° to spare.
+            double w = 2 * Math.PI * crossOver;
+            Complex z = Complex.Exp(new Complex(0, w * dt));
+            Complex load = toRpm * (1 - a) / d / (z - a);
+            Complex loop = vp * (1 + 1 / new Complex(0, w * tn)) * load / new Complex(1, w * filterTime);
+            Assert.Equal(1.0, loop.Magnitude, 3);
+            Assert.Equal(phaseMargin, 180 + loop.Phase * 180 / Math.PI, 2);
+            Assert.InRange(tn, 0.001, 1);
+        }
+
+        [Fact]
+        public void InertiaIsFittedFromTheForwardAndBackwardRun()
+        {
+            // A triangle to ±1500 rpm and back in 0.5 s each way, sampled at 1 ms; the torque is the
+            // inertia's J·dω/dt plus 0.3 Nm of friction against the motion.
+            const double J = 0.004;
+            Func<double, InertiaPassScopeData> run = sign =>
+            {
+                var speed = Enumerable.Range(0, 1000).Select(i => sign * 1500 * (i < 500 ? i : 1000 - i) / 500.0).ToArray();
+                var torque = Enumerable.Range(0, 1000).Select(i => J * sign * (i < 500 ? 1 : -1) * 3000 * 2 * Math.PI / 60 + sign * 0.3).ToArray();
+                return new InertiaPassScopeData { MotorSpeedActual = speed, MotorTorqueActual = torque };
+            };
+
+            var result = new IdentificationManager().AnalyseInertiaData(new InertiaScopeData { Passes = new[] { run(1), run(-1) }, SampleRate = 1 });
+
+            Assert.Equal(J, result.InertiaTotal, 4);
+            Assert.Equal(314.2, result.AccMax, 1);
+            Assert.Equal(0.3, result.FrictionTorque[250], 2);
         }
     }
 }
