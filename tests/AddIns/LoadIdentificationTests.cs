@@ -4,6 +4,7 @@ using System.Numerics;
 using LoadIdentificationAddIn.ContainerClasses;
 using LoadIdentificationAddIn.Manager;
 using LoadIdentificationAddIn.Tools;
+using Lanrovel.Tests.MainProgram;
 using Xunit;
 
 namespace Lanrovel.Tests.AddIns
@@ -12,8 +13,16 @@ namespace Lanrovel.Tests.AddIns
     /// The load identification add-in's analysis core (188): the frequency response of a recorded
     /// excitation and answer, and the model fit on it.
     /// </summary>
+    [Collection("MainProgram")]
     public class LoadIdentificationTests
     {
+        [Fact]
+        public void ProgramLoadsTheAddInWhosePageDrivesThe9400()
+        {
+            // Without the add-on installed the drive gets no tab; behind that check the add-in's page identifies on the 9400.
+            Assert.Equal(new[] { "False", "IdentificationControl", "IdentificationDevice9400" }, ProgramSession.Current.ShowLoadIdentificationPage("E94AFHB0000", "12.0.0.0"));
+        }
+
         [Fact]
         public void FourierAnalysisOfARecordedMultiSineFitsTheLagsTimeConstant()
         {

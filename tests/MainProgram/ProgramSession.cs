@@ -196,7 +196,7 @@ namespace Lanrovel.Tests.MainProgram
         /// type) to the project and selects it, as the user does in the project tree.
         /// </summary>
         /// <returns>Each tab of the device as "tab text: type of its control", each tab selected in turn.</returns>
-        public string[] SelectDeviceAndListTabs(string encodedType)
+        public string[] SelectDeviceAndListTabs(string encodedType, string version = null)
         {
             var ldp = new global::LanrovelDocumentPackage.LDP();
             ldp.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LDP", "SimulatedDrive.ldp"), FileAccess.Read);
@@ -204,6 +204,8 @@ namespace Lanrovel.Tests.MainProgram
             var lxd = ldp.GetLXD("SimulatedDrive.lxd", ldp.GetCulturesOfStringTables("SimulatedDrive.lxd"));
             ldp.Close();
             lxd.Device.Identity.LanrovelSoftwareIdentification.EncodedType = encodedType;
+            if (version != null)
+                lxd.Device.Identity.LanrovelSoftwareIdentification.Version = version;
             var description = (Lanrovel.Model.Device.IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
             var device = SystemManager.GetService<IDeviceManager>().CreateDevice(description);
             var projectManager = SystemManager.GetService<IProjectManager>();

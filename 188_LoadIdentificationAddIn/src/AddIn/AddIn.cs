@@ -59,10 +59,15 @@ namespace LoadIdentificationAddIn.AddIn
 
             // if device is not 8400HighLine and not 9400HighLine and not i700 and not i900
             // there will be nothing displayed
+#if MISSING_DEVICES
             if (!(!is8400TopLine &&
                   !is9400HighLine &&
                   !isi700) ||
                 is900)
+#else
+            // Only the 9400's identification device is built.
+            if (is9400HighLine)
+#endif
             {
                 var addInManager = SystemManager.GetService<IAddInManager>();
                 // The number 10000 is passed as the fourth argument when the control description

@@ -19,5 +19,7 @@ namespace LoadIdentificationAddIn.ContainerClasses
 
         public AnalysisResultStep StepResponseData_0 { get; set; }
         public AnalysisResultStep StepResponseData_1 { get; set; }
+
+        public AnalysisResultCurrentCtrl CurrentCtrlData { get; set; }
     }
 }

@@ -19,5 +19,22 @@ namespace LoadIdentificationAddIn.ContainerClasses
         public double[] MotorSpeedActualBackward { get; set; }
         public double[] MotorTorqueActualForward { get; set; }
         public double[] MotorTorqueActualBackward { get; set; }
+
+        /// <summary>The speed controller's settings (Tn, Tv, Tfilt in ms), switching frequency and motor temperature (°C) of the run.</summary>
+        public double Vp { get; set; }
+        public double Tn { get; set; }
+        public double Tv { get; set; }
+        public double Tfilt { get; set; }
+        public string Fchop { get; set; }
+        public double Temperature { get; set; }
+
+        public AnalysisResultInertia() { }
+
+        /// <summary>A copy kept for a chart slot.</summary>
+        public AnalysisResultInertia(AnalysisResultInertia other)
+        {
+            foreach (var property in typeof(AnalysisResultInertia).GetProperties())
+                property.SetValue(this, property.GetValue(other));
+        }
     }
 }

@@ -20,5 +20,14 @@ namespace LoadIdentificationAddIn.ContainerClasses
         public double Tv { get; set; }
         public double Tfilt { get; set; }
         public string Fchop { get; set; }
+
+        public AnalysisResultStep() { }
+
+        /// <summary>A copy kept for a chart slot.</summary>
+        public AnalysisResultStep(AnalysisResultStep other)
+        {
+            foreach (var property in typeof(AnalysisResultStep).GetProperties())
+                property.SetValue(this, property.GetValue(other));
+        }
     }
 }

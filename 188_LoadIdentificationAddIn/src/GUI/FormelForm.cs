@@ -3,7 +3,7 @@ namespace LoadIdentificationAddIn.GUI
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using Constants;
+    using static Constants;
 
     /// <summary>
     /// Dialog that shows the formula image of a fitted transfer function with up to eight value

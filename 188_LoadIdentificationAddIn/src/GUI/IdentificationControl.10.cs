@@ -7,15 +7,10 @@ using System.IO;
 using System.Globalization;
 using System.Windows.Forms;
 using ZedGraph;
-using Lanrovel.Model.ProjectManager.MachineEquipment;
 using Lanrovel.Model.GciManager;
 using Lanrovel.Model.AddInManagement;
 using Lanrovel.Model.ProjectManager;
-using Lanrovel.Gui.ParameterToolbox.Types;
-using Lanrovel.Services.Device.CommonInterfaces;
-using LoadIdentificationAddIn.Calculations;
 using LoadIdentificationAddIn.ContainerClasses;
-using LoadIdentificationAddIn.LasParser;
 using LoadIdentificationAddIn.Properties;
 
 

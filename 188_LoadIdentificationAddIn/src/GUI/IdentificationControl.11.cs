@@ -11,7 +11,6 @@ using Lanrovel.Services.Device;
 
 using Lanrovel.Model.AddInManagement;
 using Lanrovel.Model.Device;
-using Lanrovel.Model.Parameter.Containers;
 using Lanrovel.Model.GciManager;
 using Lanrovel.Model.ProjectManager;
 
@@ -766,15 +765,19 @@ namespace LoadIdentificationAddIn.GUI
             {
                 if (auswahlAchseA.Checked == true)
                 {
+#if MISSING_DEVICES
                     lblOvershootOld.Text = Resultsi700.OverShootOld_ErgebnisA;
                     lblRiseTimeOld.Text = Resultsi700.TanOld_ErgebnisA;
                     lblSettlingTimeOld.Text = Resultsi700.TausOld_ErgebnisA;
+#endif
                 }
                 else
                 {
+#if MISSING_DEVICES
                     lblOvershootOld.Text = Resultsi700.OverShootOld_ErgebnisB;
                     lblRiseTimeOld.Text = Resultsi700.TanOld_ErgebnisB;
                     lblSettlingTimeOld.Text = Resultsi700.TausOld_ErgebnisB;
+#endif
                 }
             }
         }
@@ -789,15 +792,19 @@ namespace LoadIdentificationAddIn.GUI
             {
                 if (auswahlAchseA.Checked == true)
                 {
+#if MISSING_DEVICES
                     lblOvershootNew.Text = Resultsi700.OverShootNew_ErgebnisA;
                     lblRiseTimeNew.Text = Resultsi700.TanNew_ErgebnisA;
                     lblSettlingTimeNew.Text = Resultsi700.TausNew_ErgebnisA;
+#endif
                 }
                 else
                 {
+#if MISSING_DEVICES
                     lblOvershootNew.Text = Resultsi700.OverShootNew_ErgebnisB;
                     lblRiseTimeNew.Text = Resultsi700.TanNew_ErgebnisB;
                     lblSettlingTimeNew.Text = Resultsi700.TausNew_ErgebnisB;
+#endif
                 }
             }
         }
@@ -818,7 +825,9 @@ namespace LoadIdentificationAddIn.GUI
                 // refreshed.
                 IdentManager.SetAxis(0);
 
+#if MISSING_DEVICES
                 Resultsi700.SchalteAufAchseB(false);
+#endif
 
                 PdoCheckBox.Text = Properties.Resources.PDO_abschalten;
                 Int32 LAF = Convert.ToInt32(IdentManager.GetParam(10276, 0, true).ParameterValue.Value); // Achtung Funktionbaustein
@@ -838,9 +847,11 @@ namespace LoadIdentificationAddIn.GUI
                 }
                 //---------Ad-Statusmerkungen aktualisieren
 
+#if MISSING_DEVICES
                 if (merkerDonePrbsA) { this.pbDonePrbs.BackColor = Color.LightGreen; Resultsi700.WerteUbernehmenPRBS(true); checkStepSettingsNew.Enabled = true; } else { this.pbDonePrbs.BackColor = Color.LightCoral; Resultsi700.WerteUbernehmenPRBS(false); checkStepSettingsNew.Enabled = false; checkStepSettingsNew.Checked = false; }
                 if (merkerDoneCCA) { this.pbDoneCurrentController.BackColor = Color.LightGreen; Resultsi700.WerteUbernehmenI(true); } else { this.pbDoneCurrentController.BackColor = Color.LightCoral; Resultsi700.WerteUbernehmenI(false); }
                 if (merkerDoneInertiaA) { this.pbDoneInertia.BackColor = Color.LightGreen; Resultsi700.WerteUbernehmenJ(true); } else { this.pbDoneInertia.BackColor = Color.LightCoral; Resultsi700.WerteUbernehmenJ(false); }
+#endif
                 // Green means the step test is marked done for axis A, and then its results are
                 // shown.
                 if (merkerDoneStepOldA) { this.pbDoneStepOld.BackColor = Color.LightGreen; WerteUbernehmenStepOld(true); } else { this.pbDoneStepOld.BackColor = Color.LightCoral; WerteUbernehmenStepOld(false); }

@@ -41,7 +41,9 @@ namespace LoadIdentificationAddIn.GUI
                 {
 
                     IdentManager.SetAxis(1);
+#if MISSING_DEVICES
                     Resultsi700.SchalteAufAchseB(true);
+#endif
 
                     PdoCheckBox.Text = Properties.Resources.PDO_abschalten;
 
@@ -68,13 +70,17 @@ namespace LoadIdentificationAddIn.GUI
                     if (merkerDonePrbsB)
                     {
                         pbDonePrbs.BackColor = Color.LightGreen;
+#if MISSING_DEVICES
                         Resultsi700.WerteUbernehmenPRBS(true);
+#endif
                         checkStepSettingsNew.Enabled = true;
                     }
                     else
                     {
                         pbDonePrbs.BackColor = Color.LightCoral;
+#if MISSING_DEVICES
                         Resultsi700.WerteUbernehmenPRBS(false);
+#endif
                         checkStepSettingsNew.Enabled = false;
                         // When PRBS is not done for axis B, the new step settings are also
                         // cleared, not just disabled.
@@ -84,23 +90,31 @@ namespace LoadIdentificationAddIn.GUI
                     if (merkerDoneCCB)
                     {
                         pbDoneCurrentController.BackColor = Color.LightGreen;
+#if MISSING_DEVICES
                         Resultsi700.WerteUbernehmenI(true);
+#endif
                     }
                     else
                     {
                         pbDoneCurrentController.BackColor = Color.LightCoral;
+#if MISSING_DEVICES
                         Resultsi700.WerteUbernehmenI(false);
+#endif
                     }
 
                     if (merkerDoneInertiaB)
                     {
                         pbDoneInertia.BackColor = Color.LightGreen;
+#if MISSING_DEVICES
                         Resultsi700.WerteUbernehmenJ(true);
+#endif
                     }
                     else
                     {
                         pbDoneInertia.BackColor = Color.LightCoral;
+#if MISSING_DEVICES
                         Resultsi700.WerteUbernehmenJ(false);
+#endif
                     }
 
                     if (merkerDoneStepOldB)

@@ -410,20 +410,24 @@ namespace LoadIdentificationAddIn.GUI
                     bezeichner = LoadIdentificationAddIn.Properties.Resources.Titel_FIT_Ergebnis_ZMS + " " + auswahl.ToString() + " + " + cnt1.ToString();
                     if (erg.Tsi != 0)
                     {
+#if MISSING_DIALOGS
                         FormelFormZMS neuesForm3 = new FormelFormZMS(LoadIdentificationAddIn.Properties.Resources.Formel_ZMS_mTz, bezeichner, erg.converged, ubergb2, erg.T1, erg.T2, erg.Th, erg.TM, erg.TL, erg.TC, erg.D, erg.Tsi, 
                             myKerbe);
                         neuesForm3.DeviceDescription = DeviceDescription;
                         neuesForm3.IdentManager = IdentManager;
                         neuesForm3.Show();
                         neuesForm3.AchsenAuswahl();
+#endif
                     }
                     else
                     {
+#if MISSING_DIALOGS
                         FormelFormZMS neuesForm3 = new FormelFormZMS(LoadIdentificationAddIn.Properties.Resources.Formel_ZMS, bezeichner, erg.converged, ubergb2, erg.T1, erg.T2, erg.Th, erg.TM, erg.TL, erg.TC, erg.D, erg.Tsi, myKerbe);
                         neuesForm3.DeviceDescription = DeviceDescription;
                         neuesForm3.IdentManager = IdentManager;
                         neuesForm3.Show();
                         neuesForm3.AchsenAuswahl();
+#endif
                     }
                 }
                 else if (fitChooseDMS.Checked == true)

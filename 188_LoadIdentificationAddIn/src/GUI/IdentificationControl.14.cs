@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 namespace LoadIdentificationAddIn.GUI
 {
@@ -59,9 +60,11 @@ namespace LoadIdentificationAddIn.GUI
             this.txtPrbsAmplitude = new System.Windows.Forms.TextBox();
             this.label71 = new System.Windows.Forms.Label();
             this.label74 = new System.Windows.Forms.Label();
+#if MISSING_DEVICES
             this.Controli900 = new LoadIdentificationAddIn.GUI.IdentificationControli900();
             this.Controli700 = new LoadIdentificationAddIn.GUI.IdentificationControli700();
             this.Control8400 = new LoadIdentificationAddIn.GUI.IdentificationControl8400();
+#endif
             this.Control9400 = new LoadIdentificationAddIn.GUI.IdentificationControl9400();
             this.PageMain = new System.Windows.Forms.TabPage();
             this.grpControlQuality = new System.Windows.Forms.GroupBox();
@@ -126,9 +129,13 @@ namespace LoadIdentificationAddIn.GUI
             this.btManJogNeg = new System.Windows.Forms.Button();
             this.btManJogStop = new System.Windows.Forms.Button();
             this.Results9400 = new LoadIdentificationAddIn.GUI.ResultsControl9400();
+#if MISSING_DEVICES
             this.Resultsi700 = new LoadIdentificationAddIn.GUI.ResultsControli700();
+#endif
             this.Results8400 = new LoadIdentificationAddIn.GUI.ResultsControl8400();
+#if MISSING_DEVICES
             this.Resultsi900 = new LoadIdentificationAddIn.GUI.ResultsControli900();
+#endif
             this.PageBodeChart = new System.Windows.Forms.TabPage();
             this.cBBodeHide11 = new System.Windows.Forms.CheckBox();
             this.fitChooseSTR = new System.Windows.Forms.RadioButton();
@@ -440,9 +447,11 @@ namespace LoadIdentificationAddIn.GUI
             this.PageSettings.Controls.Add(this.grpCurrentSettings);
             this.PageSettings.Controls.Add(this.grpInertiaSettings);
             this.PageSettings.Controls.Add(this.grpPRBSSettings);
+#if MISSING_DEVICES
             this.PageSettings.Controls.Add(this.Controli900);
             this.PageSettings.Controls.Add(this.Controli700);
             this.PageSettings.Controls.Add(this.Control8400);
+#endif
             this.PageSettings.Controls.Add(this.Control9400);
             resources.ApplyResources(this.PageSettings, "PageSettings");
             this.PageSettings.Name = "PageSettings";
@@ -746,18 +755,24 @@ namespace LoadIdentificationAddIn.GUI
             // 
             // Controli900
             // 
+#if MISSING_DEVICES
             resources.ApplyResources(this.Controli900, "Controli900");
             this.Controli900.Name = "Controli900";
+#endif
             // 
             // Controli700
             // 
+#if MISSING_DEVICES
             resources.ApplyResources(this.Controli700, "Controli700");
             this.Controli700.Name = "Controli700";
+#endif
             // 
             // Control8400
             // 
+#if MISSING_DEVICES
             resources.ApplyResources(this.Control8400, "Control8400");
             this.Control8400.Name = "Control8400";
+#endif
             // 
             // Control9400
             // 
@@ -771,9 +786,13 @@ namespace LoadIdentificationAddIn.GUI
             this.PageMain.Controls.Add(this.grpIdentControl);
             this.PageMain.Controls.Add(this.grpManJog);
             this.PageMain.Controls.Add(this.Results9400);
+#if MISSING_DEVICES
             this.PageMain.Controls.Add(this.Resultsi700);
+#endif
             this.PageMain.Controls.Add(this.Results8400);
+#if MISSING_DEVICES
             this.PageMain.Controls.Add(this.Resultsi900);
+#endif
             resources.ApplyResources(this.PageMain, "PageMain");
             this.PageMain.Name = "PageMain";
             // 
@@ -1234,8 +1253,10 @@ namespace LoadIdentificationAddIn.GUI
             // 
             // Resultsi700
             // 
+#if MISSING_DEVICES
             resources.ApplyResources(this.Resultsi700, "Resultsi700");
             this.Resultsi700.Name = "Resultsi700";
+#endif
             // 
             // Results8400
             // 
@@ -1244,8 +1265,10 @@ namespace LoadIdentificationAddIn.GUI
             // 
             // Resultsi900
             // 
+#if MISSING_DEVICES
             resources.ApplyResources(this.Resultsi900, "Resultsi900");
             this.Resultsi900.Name = "Resultsi900";
+#endif
             // 
             // PageBodeChart
             // 

@@ -63,20 +63,26 @@ namespace LoadIdentificationAddIn.GUI
 					// it.
 					if (DeviceCheck.Is8400TopLine(DeviceDescription))
 					{
+#if MISSING_DEVICES
 						IdentificationDevice8400 Device = new IdentificationDevice8400(this.Device);
 
 						Control8400.IdentificationDevice = Device;
 						IdentManager = new IdentificationManager();
 						IdentManager.Device = Device;
+#endif
+#if MISSING_DEVICES
 						Control8400.Visible = true;
+#endif
 						Results8400.Visible = true;
 						Control9400.Visible = false;
 						Results9400.Visible = false;
+#if MISSING_DEVICES
 						Controli700.Visible = false;
 						Resultsi700.Visible = false;
 						Controli900.Visible = false;
 						Resultsi900.Visible = false;
 						Control8400.ParamMonitor.Initialize(this.Device);
+#endif
 						Results8400.ParameterMonitor.Initialize(this.Device);
 						cbUnitInertia.Enabled = true;
 						cbUnitCurrent.Enabled = true;
@@ -132,14 +138,18 @@ namespace LoadIdentificationAddIn.GUI
 						Control9400.IdentificationDevice = Device9400;
 						IdentManager = new IdentificationManager();
 						IdentManager.Device = Device9400;
+#if MISSING_DEVICES
 						Control8400.Visible = false;
+#endif
 						Results8400.Visible = false;
 						Control9400.Visible = true;
 						Results9400.Visible = true;
+#if MISSING_DEVICES
 						Controli700.Visible = false;
 						Resultsi700.Visible = false;
 						Controli900.Visible = false;
 						Resultsi900.Visible = false;
+#endif
 						Control9400.ParamMonitor.Initialize(this.Device);
 						Results9400.ParameterMonitor.Initialize(this.Device);
 						label70.Text = Resources.C57_2;
@@ -188,20 +198,26 @@ namespace LoadIdentificationAddIn.GUI
 
 					else if (DeviceCheck.Isi700(DeviceDescription))
 					{
+#if MISSING_DEVICES
 						IdentificationDevicei700 Devicei700 = new IdentificationDevicei700(this.Device);
 						Controli700.IdentificationDevice = Devicei700;
+#endif
 						IdentManager = new IdentificationManager();
+#if MISSING_DEVICES
 						IdentManager.Device = Devicei700;
 						Control8400.Visible = false;
+#endif
 						Results8400.Visible = false;
 						Control9400.Visible = false;
 						Results9400.Visible = false;
+#if MISSING_DEVICES
 						Controli700.Visible = true;
 						Resultsi700.Visible = true;
 						Controli900.Visible = false;
 						Resultsi900.Visible = false;
 						Controli700.ParamMonitor.Initialize(this.Device);
 						Resultsi700.ParameterMonitor.Initialize(this.Device);
+#endif
 						label70.Text = Resources.C6076;
 						cbUnitInertia.Enabled = false;
 						cbUnitCurrent.Enabled = false;
@@ -302,7 +318,9 @@ namespace LoadIdentificationAddIn.GUI
 						if (Versonsnummer > 2130000000)
 						{
 							SW_Version = 0;
+#if MISSING_DEVICES
 							Controli700.ActivateMFESettingsPosDrz(true);
+#endif
 							radioBtnRa_MFE.Enabled = true;
 							radioBtnDo_MFE.Enabled = true;
 							radioBtnRa_LowMFE.Enabled = true;
@@ -315,7 +333,9 @@ namespace LoadIdentificationAddIn.GUI
 						}
 						else
 						{
+#if MISSING_DEVICES
 							Controli700.ActivateMFESettingsPosDrz(false);
+#endif
 							grpPRBSSettings.Text = Resources.DO_Parameter_kurz;
 							checkDoStage_PRBS.Text = Resources.Ueberschrift_DO_kurz;
 							chartBodeDrz.MasterPane.Title.Text = Resources.Bild_PRBS_kurz;
@@ -344,34 +364,44 @@ namespace LoadIdentificationAddIn.GUI
 							auswahlAchseA.Checked = true;
 							auswahlAchseA.Enabled = true;
 							auswahlAchseB.Enabled = true;
+#if MISSING_DEVICES
 							Controli700.InfoAchseB(true);
+#endif
 						}
 						else
 						{
 							auswahlAchseA.Checked = true;
 							auswahlAchseA.Enabled = false;
 							auswahlAchseB.Enabled = false;
+#if MISSING_DEVICES
 							Controli700.InfoAchseB(false);
+#endif
 						}
 					}
 					else if (DeviceCheck.Isi900(DeviceDescription))
 					{
 						// Device here is the outer property, since no local of that name is
 						// declared in this branch.
+#if MISSING_DEVICES
 						IdentificationDevicei900 Devicei900 = new IdentificationDevicei900(Device);
 						Controli900.IdentificationDevice = Devicei900;
+#endif
 						IdentManager = new IdentificationManager();
+#if MISSING_DEVICES
 						IdentManager.Device = Devicei900;
 						Control8400.Visible = false;
+#endif
 						Results8400.Visible = false;
 						Control9400.Visible = false;
 						Results9400.Visible = false;
+#if MISSING_DEVICES
 						Controli700.Visible = false;
 						Resultsi700.Visible = false;
 						Controli900.Visible = true;
 						Resultsi900.Visible = true;
 						Controli900.ParamMonitor.Initialize(this.Device);
 						Resultsi900.ParameterMonitor.Initialize(this.Device);
+#endif
 						label70.Text = Resources.C6076_i900;
 						cbUnitInertia.Enabled = false;
 						cbUnitCurrent.Enabled = false;
@@ -496,8 +526,10 @@ namespace LoadIdentificationAddIn.GUI
 
 					Results8400.Manager = IdentManager;
 					Results9400.Manager = IdentManager;
+#if MISSING_DEVICES
 					Resultsi700.Manager = IdentManager;
 					Resultsi900.Manager = IdentManager;
+#endif
 
 					parameterMonitor.Initialize(Device);
 
@@ -592,7 +624,9 @@ namespace LoadIdentificationAddIn.GUI
 				// Monitors start on every show, matching the stops in OnHideAddInControl.
 				if (DeviceCheck.Is8400TopLine(DeviceDescription))
 				{
+#if MISSING_DEVICES
 					Control8400.ParamMonitor.Start();
+#endif
 					Results8400.ParameterMonitor.Start();
 				}
 				else if (DeviceCheck.Is9400HighLine(DeviceDescription))
@@ -602,13 +636,17 @@ namespace LoadIdentificationAddIn.GUI
 				}
 				else if (DeviceCheck.Isi700(DeviceDescription))
 				{
+#if MISSING_DEVICES
 					Controli700.ParamMonitor.Start();
 					Resultsi700.ParameterMonitor.Start();
+#endif
 				}
 				else if (DeviceCheck.Isi900(DeviceDescription))
 				{
+#if MISSING_DEVICES
 					Controli900.ParamMonitor.Start();
 					Resultsi900.ParameterMonitor.Start();
+#endif
 				}
 
 				// Runs after the monitors start and after IdentManager exists, since the limit
@@ -658,10 +696,14 @@ namespace LoadIdentificationAddIn.GUI
 		{
 			// All monitors are stopped regardless of family; the ones never initialized are
 			// stopped as well.
+#if MISSING_DEVICES
 			Control8400.ParamMonitor.Stop();
+#endif
 			Control9400.ParamMonitor.Stop();
+#if MISSING_DEVICES
 			Controli700.ParamMonitor.Stop();
 			Controli900.ParamMonitor.Stop();
+#endif
 			parameterMonitor.Stop();
 		}
 

@@ -4,20 +4,14 @@ using System.Threading;
 
 using Lanrovel.Services.Parameter;
 using Lanrovel.Services.Device;
-using Lanrovel.Services.GciServices.Manager;
 
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
-using Lanrovel.Model.GciServices.Data;
 using Lanrovel.Model.AddInManagement;
 
 using Lanrovel.Engineering;
-using Lanrovel.Engineering.Project;
 
-using Lanrovel.Gui.Toolbox.ValueBox;
-using Lanrovel.Gui.Toolbox.Editors;
 
-using Reg = LoadIdentificationAddIn.Register;
 using Err = LoadIdentificationAddIn.Exceptions;
 using LoadIdentificationAddIn.ContainerClasses;
 using LoadIdentificationAddIn.Manager;
@@ -135,15 +129,19 @@ namespace LoadIdentificationAddIn.GUI
                 #region i700
                 else if (DeviceCheck.Isi700(DeviceDescription))
                 {
+#if MISSING_DEVICES
                     float tmp = this.Resultsi700.GetCalculatedVp();
                     speed = tmp;
+#endif
                 }
                 #endregion
                 #region i900
                 else if (DeviceCheck.Isi900(DeviceDescription))
                 {
+#if MISSING_DEVICES
                     float tmp = this.Resultsi900.GetCalculatedVp();
                     speed = tmp;
+#endif
                 }
                 #endregion
                 else
@@ -195,15 +193,19 @@ namespace LoadIdentificationAddIn.GUI
                 #region i700
                 else if (DeviceCheck.Isi700(DeviceDescription))
                 {
+#if MISSING_DEVICES
                     float tmp = this.Resultsi700.GetCalculatedTn();
                     speed = tmp;
+#endif
                 }
                 #endregion
                 #region i900
                 else if (DeviceCheck.Isi900(DeviceDescription))
                 {
+#if MISSING_DEVICES
                     float tmp = this.Resultsi900.GetCalculatedTn();
                     speed = tmp;
+#endif
                 }
                 #endregion
                 else
@@ -359,8 +361,10 @@ namespace LoadIdentificationAddIn.GUI
             // return to their defaults together.
             this.SetDefaultSettings();
 
+#if MISSING_DEVICES
             this.Controli700.SetDefaultSettings();
             this.Controli900.SetDefaultSettings();
+#endif
         }
 
         // Spezifische default-Settings werden übergeben
@@ -426,13 +430,17 @@ namespace LoadIdentificationAddIn.GUI
             // the current device.
             if (DeviceCheck.Isi900(DeviceDescription))
             {
+#if MISSING_DEVICES
                 vpActualForPRBS = Controli900.GetPrbsAmplitudeDrz();
                 tnActualForPRBS = Controli900.GetPrbsAmplitudePos();
+#endif
             }
             else if (DeviceCheck.Isi700(DeviceDescription))
             {
+#if MISSING_DEVICES
                 vpActualForPRBS = Controli700.GetPrbsAmplitudeDrz();
                 tnActualForPRBS = Controli700.GetPrbsAmplitudePos();
+#endif
             }
 
             // Combo index 0 means rpm. Any other index sends the speed as non-rpm units.

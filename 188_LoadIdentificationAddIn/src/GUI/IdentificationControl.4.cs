@@ -15,7 +15,6 @@ using System.Threading;
 using System.Windows.Forms;
 using ZedGraph;
 using AxisType = ZedGraph.AxisType;
-using LegendPosition = ZedGraph.LegendPosition;
 using Color = System.Drawing.Color;
 using PictureBox = System.Windows.Forms.PictureBox;
 
@@ -348,32 +347,40 @@ namespace LoadIdentificationAddIn.GUI
             }
             if (DeviceCheck.Isi700(DeviceDescription)) //falls ein i700 angeklemmt wurde
             {
+#if MISSING_DEVICES
                 Resultsi700.lblInertiaTotalResult.Text = Math.Round(data.InertiaTotal * 10000, 3) + " kg*cm²";
                 Resultsi700.lblInertiaTotalResult.Visible = true;
                 Resultsi700.uebernehmen_J.Enabled = true; //"Übernehmen-Button" für Gesamtträgheit wird freigegeben
                 Resultsi700.lblAccelerationResult.Text = data.AccMax + " 1/s²";
                 Resultsi700.lblAccelerationResult.Visible = true;
+#endif
                 // >>>Strom-Inkrement
                 if (auswahlAchseB.Checked)
                 {
+#if MISSING_DEVICES
                     Resultsi700.J_ErgebnisB = Resultsi700.lblInertiaTotalResult.Text;
                     Resultsi700.Acc_ErgebnisB = Resultsi700.lblAccelerationResult.Text;
+#endif
                 }
                 else
                 {
+#if MISSING_DEVICES
                     Resultsi700.J_ErgebnisA = Resultsi700.lblInertiaTotalResult.Text;
                     Resultsi700.Acc_ErgebnisA = Resultsi700.lblAccelerationResult.Text;
+#endif
                 }
                 // <<<Strom-Inkrement
             }
 
             if (DeviceCheck.Isi900(DeviceDescription)) //falls ein i900 angeklemmt wurde
             {
+#if MISSING_DEVICES
                 Resultsi900.lblInertiaTotalResult.Text = Math.Round(data.InertiaTotal * 10000, 3) + " kg*cm²";
                 Resultsi900.lblInertiaTotalResult.Visible = true;
                 Resultsi900.uebernehmen_J.Enabled = true; //"Übernehmen-Button" für Gesamtträgheit wird freigegeben
                 Resultsi900.lblAccelerationResult.Text = data.AccMax + " 1/s²";
                 Resultsi900.lblAccelerationResult.Visible = true;
+#endif
             }
         }
         /// <summary>
@@ -397,15 +404,19 @@ namespace LoadIdentificationAddIn.GUI
                     // Both give the same result only while exactly one of the two is checked.
                     if (auswahlAchseA.Checked)
                     {
+#if MISSING_DEVICES
                         Resultsi700.OverShootOld_ErgebnisA = lblOvershootOld.Text;
                         Resultsi700.TanOld_ErgebnisA = lblRiseTimeOld.Text;
                         Resultsi700.TausOld_ErgebnisA = lblSettlingTimeOld.Text;
+#endif
                     }
                     else
                     {
+#if MISSING_DEVICES
                         Resultsi700.OverShootOld_ErgebnisB = lblOvershootOld.Text;
                         Resultsi700.TanOld_ErgebnisB = lblRiseTimeOld.Text;
                         Resultsi700.TausOld_ErgebnisB = lblSettlingTimeOld.Text;
+#endif
                     }
                 }
             }
@@ -421,15 +432,19 @@ namespace LoadIdentificationAddIn.GUI
                 {
                     if (auswahlAchseA.Checked)
                     {
+#if MISSING_DEVICES
                         Resultsi700.OverShootNew_ErgebnisA = lblOvershootNew.Text;
                         Resultsi700.TanNew_ErgebnisA = lblRiseTimeNew.Text;
                         Resultsi700.TausNew_ErgebnisA = lblSettlingTimeNew.Text;
+#endif
                     }
                     else
                     {
+#if MISSING_DEVICES
                         Resultsi700.OverShootNew_ErgebnisB = lblOvershootNew.Text;
                         Resultsi700.TanNew_ErgebnisB = lblRiseTimeNew.Text;
                         Resultsi700.TausNew_ErgebnisB = lblSettlingTimeNew.Text;
+#endif
                     }
                 }
             }
@@ -456,11 +471,15 @@ namespace LoadIdentificationAddIn.GUI
                 }
                 if (DeviceCheck.Isi700(DeviceDescription)) //falls ein i700 angeklemmt wurde
                 {
+#if MISSING_DEVICES
                    Resultsi700.SetPrbsData(data.PrbsData);
+#endif
                 }
                 if (DeviceCheck.Isi900(DeviceDescription)) //falls ein i900 angeklemmt wurde
                 {
+#if MISSING_DEVICES
                    Resultsi900.SetPrbsData(data.PrbsData);
+#endif
                 }
                 // The option for a second step is enabled only after Prbs or current controller
                 // results exist.
@@ -491,11 +510,15 @@ namespace LoadIdentificationAddIn.GUI
                 }
                 if (DeviceCheck.Isi700(DeviceDescription)) //falls ein i700 angeklemmt wurde
                 {
+#if MISSING_DEVICES
                    Resultsi700.SetICtrlData(data.CurrentCtrlData);
+#endif
                 }
                 if (DeviceCheck.Isi900(DeviceDescription)) //falls ein i900 angeklemmt wurde
                 {
+#if MISSING_DEVICES
                    Resultsi900.SetICtrlData(data.CurrentCtrlData);
+#endif
                 }
                 checkStepSettingsNew.Enabled = true;
             }

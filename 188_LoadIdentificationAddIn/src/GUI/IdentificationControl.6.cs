@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Engineering;
 using Lanrovel.Model.AddInManagement;
 using LoadIdentificationAddIn.ContainerClasses;
-using LoadIdentificationAddIn.Controller;
 using ZedGraph;
 
 namespace LoadIdentificationAddIn.GUI

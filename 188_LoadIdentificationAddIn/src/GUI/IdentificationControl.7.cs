@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Drawing; 
 using System.Windows.Forms;
 using System.IO; 
-using LoadIdentificationAddIn.Models; 
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices; 
 using LoadIdentificationAddIn.Exceptions; 

@@ -6,32 +6,20 @@ using System.Windows.Forms;
 using Lanrovel.Model.AddInManagement;
 using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.Device;
-using Lanrovel.Services.Device.Models;
-using Lanrovel.Services.Device.Enumerations;
 using LoadIdentificationAddIn.Tools;
 using Lanrovel.Services.Parameter;
-using Lanrovel.Services.Parameter.Models;
-using Lanrovel.Services.Parameter.Enumerations;
-using Lanrovel.Services.Parameter.Values;
 using System.Xml.XPath;
-using Lanrovel.Engineering.ParameterDataManagement;
 using Lanrovel.Model.ProjectManager;
-using Lanrovel.Gui.ParameterToolbox.Common;
 using Lanrovel.Services.GciManager;
-using Lanrovel.Services.GciManager.GciInfos;
-using Lanrovel.Services.GciManager.GciParameter;
-using Lanrovel.Services.GciManager.GuiClasses;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 using LoadIdentificationAddIn.ContainerClasses;
-using Lanrovel.Model.AddInManagement.Enums;
 using LoadIdentificationAddIn.Properties;
 
 namespace LoadIdentificationAddIn.GUI
 {
 	public partial class IdentificationControl : UserControl, IAddInControl
 	{
-		// Flag wird gesetzt beim Erzeugen des Reibkurven-Signals zur korrekten Messungs-Kurven-Zuordnung
-		bool CurvesFrictionAlleGefuellt = false;
 
 		private void MessungAktivierenReibung(int CurvesFrictionCounter, string dateiname)
 		{

@@ -4,7 +4,6 @@ using Lanrovel.Model.AddInManagement;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.GciManager;
 using Lanrovel.Services.GciManager;
-using LoadIdentificationAddIn.Analysis;
 using LoadIdentificationAddIn.ContainerClasses;
 using LoadIdentificationAddIn.Manager;
 using System.ComponentModel;
@@ -12,6 +11,7 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 namespace LoadIdentificationAddIn.GUI
 {
@@ -194,9 +194,11 @@ namespace LoadIdentificationAddIn.GUI
         private Button btIdentAbort;
         private Button btIdentStart;
         private IdentificationControl9400 Control9400;
+#if MISSING_DEVICES
         private IdentificationControl8400 Control8400;
         private IdentificationControli700 Controli700;
         private IdentificationControli900 Controli900;
+#endif
         private TabPage PageBodeChart;
         private TabPage PageFrictionChart;
         private TabPage PageMotorCurrentTimeChart;
@@ -232,8 +234,10 @@ namespace LoadIdentificationAddIn.GUI
         private ProgressBar pBarStage;
         private ResultsControl9400 Results9400;
         private ResultsControl8400 Results8400;
+#if MISSING_DEVICES
         private ResultsControli700 Resultsi700;
         private ResultsControli900 Resultsi900;
+#endif
         private CheckBox checkDoStage_CurrentController;
         private PictureBox pbDoneCurrentController;
         private Button btContinue;

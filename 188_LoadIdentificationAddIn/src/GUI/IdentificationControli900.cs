@@ -14,7 +14,9 @@ namespace LoadIdentificationAddIn.GUI
     /// </summary>
     public class IdentificationControli900 : UserControl
     {
+#if MISSING_DEVICES
         public IdentificationDevicei900 IdentificationDevice;
+#endif
         public ParameterMonitorComponent ParamMonitor;
         private GroupBox grpMechanicalSettings;
         private ParameterControl pcMaximalmoment;

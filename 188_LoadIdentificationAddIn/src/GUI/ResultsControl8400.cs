@@ -60,6 +60,8 @@ namespace LoadIdentificationAddIn.GUI
         AnalysisResultPrbs PrbsData;
         int CurrentPhaseMargin = 60;
         int CurrentCrossOverFreq = 30;
+        /// <summary>The subindex of C497 holding the speed feedback filter time.</summary>
+        protected int FeedbackFilterSubIndex = 4;
 
         public ResultsControl8400()
         {
@@ -114,9 +116,9 @@ namespace LoadIdentificationAddIn.GUI
 
             double desiredPhaseMarginDouble = Convert.ToDouble(desiredPhaseMargin);
             double desiredCrossOverFreqDouble = Convert.ToDouble(desiredCrossOverFreq);
-            // Index 497, subindex 4 is read on every recalculation, so a changed drive value is
+            // C497 at FeedbackFilterSubIndex is read on every recalculation, so a changed drive value is
             // picked up on the next button click.
-            IParameterResult param = this.Manager.GetParam(497, 4, false);
+            IParameterResult param = this.Manager.GetParam(497, FeedbackFilterSubIndex, false);
             // The raw value is scaled by 0.001, so a raw value of 2 gives Tfd = 0.002.
             double Tfd = 0.001 * Convert.ToDouble(param.ParameterValue.Value);
 
@@ -148,7 +150,9 @@ namespace LoadIdentificationAddIn.GUI
             lblResetTimeResult.Text = (System.Math.Round(Tn * 1000, 3)).ToString() + " ms";
             lblPhaseMarginResult.Text = (System.Math.Round(desiredPhaseMarginDouble, 1)).ToString() + " °";
             lblCrossOverFreqResult.Text = (System.Math.Round(desiredCrossOverFreqDouble, 1)).ToString() + " Hz";
+#if MISSING_ANALYSIS
             lblSTimeResult.Text = Manager.GetMaxVerschliffzeit(data) + " s";
+#endif
 
             lblSTimeResult.Visible = true;
             lblGainResult.Visible = true;

@@ -101,11 +101,19 @@ namespace LoadIdentificationAddIn.Manager
             {
                 RunInertia(identParameters);
                 result.InertiaData = AnalyseInertiaData(Device.ProcessScopeData(identParameters, Stages.Inertia, 0, 0).InertiaData);
+                result.InertiaData.Vp = Device.GetVpN();
+                result.InertiaData.Tn = Device.GetTnN();
+                result.InertiaData.Tv = Device.GetTvN();
+                result.InertiaData.Tfilt = Device.GetTfiltN();
+                result.InertiaData.Fchop = Device.GetFchop();
+                result.InertiaData.Temperature = Device.GetMotortemperatur();
             }
             if ((stages & Stages.CurrentAnalysis) == Stages.CurrentAnalysis)
             {
                 RunCurrent(identParameters);
                 result.CurrentData = AnalyseCurrentData(Device.ProcessScopeData(identParameters, Stages.CurrentAnalysis, 0, 0).CurrentData.Passes[0].MotorCurrentActual, Constants.CurrentSampleRate);
+                result.CurrentData.SampleTime1 = result.CurrentData.SampleTime2 = Constants.CurrentSampleRate;
+                result.CurrentData.Fchop = Device.GetFchop();
             }
             if ((stages & Stages.Step) == Stages.Step)
             {
@@ -163,7 +171,23 @@ namespace LoadIdentificationAddIn.Manager
 
             OnProgress(Stages.ProcessResults, 0);
             var recorded = Device.ProcessScopeData(identParameters, stage, kindOfAnalysis, kindOfExitation);
-            return AnalysePrbsData(recorded.PrbsData, kindOfAnalysis, Constants.PrbsSampleRate);
+            var response = AnalysePrbsData(recorded.PrbsData, kindOfAnalysis, Constants.PrbsSampleRate);
+            response.SampleTime = Constants.PrbsSampleRate;
+            response.KindOfPlant = kindOfAnalysis;
+            response.KindOfExcitation = kindOfExitation;
+            response.N_rated = Device.GetRatedSpeedRPM();
+            response.M_rated = Device.GetRatedTorque();
+            response.M_excitation = Device.GetExcitationAmplitude();
+            response.M_offset = Device.GetExcitationOffset();
+            response.Fchop = Device.GetFchop();
+            response.Vp_Drz = Device.GetVpN();
+            response.Tn_Drz = Device.GetTnN();
+            response.Tv_Drz = Device.GetTvN();
+            response.Tfilt = Device.GetTfiltN();
+            response.Vp_Cur = Device.GetVpI();
+            response.Tn_Cur = Device.GetTnI();
+            response.Vp_Pos = Device.GetVpP();
+            return response;
         }
 
         /// <summary>A triangular speed profile forward and the same backward, each recorded once.</summary>
@@ -176,11 +200,11 @@ namespace LoadIdentificationAddIn.Manager
                 ChannelTypes.MotorSpeedActual, ChannelTypes.MotorTorqueActual, ChannelTypes.PositionerBusy);
         }
 
-        /// <summary>Constant speed for the current's spectrum, recorded once.</summary>
+        /// <summary>Constant speed for the current's spectrum, forward and backward.</summary>
         private void RunCurrent(StageParameters identParameters)
         {
             var profile = Device.GenerateProfile(ProfileTypes.SpeedAsTrapezoid, identParameters.CurrentTime, identParameters.CurrentSpeed, identParameters.CurrentSpeedIsRpm);
-            RunProfilePasses(Stages.CurrentAnalysis, profile, 1, new ScopeSettings { SampleRate = Constants.CurrentSampleRate / 1000.0, SampleCount = Device.SampleCountsCurrent },
+            RunProfilePasses(Stages.CurrentAnalysis, profile, 2, new ScopeSettings { SampleRate = Constants.CurrentSampleRate / 1000.0, SampleCount = Device.SampleCountsCurrent },
                 ChannelTypes.MotorCurrentActual, ChannelTypes.Inactive, ChannelTypes.Inactive);
         }
 
