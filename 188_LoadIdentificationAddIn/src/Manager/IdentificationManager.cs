@@ -117,8 +117,10 @@ namespace LoadIdentificationAddIn.Manager
             }
             if ((stages & Stages.Step) == Stages.Step)
             {
-                int passes = (stages & Stages.Step2) == Stages.Step2 ? 2 : 1;
-                var steps = RunStep(identParameters, passes);
+                // Step2: a step with the actual settings, then one with the calculated; Step_neu: one with the calculated only.
+                bool[] calculated = (stages & Stages.Step2) == Stages.Step2 ? new[] { false, true } : new[] { (stages & Stages.Step_neu) == Stages.Step_neu };
+                int passes = calculated.Length;
+                var steps = RunStep(identParameters, calculated);
                 var recorded = Device.ProcessScopeData(identParameters, Stages.Step, 0, 0).StepResponseData;
                 result.StepResponseData_0 = AnalyseStepData(recorded.Passes[0].MotorSpeedActual, Constants.StepSampleRate, identParameters.StepTolerance, steps[0]);
                 if (passes == 2)
@@ -209,25 +211,26 @@ namespace LoadIdentificationAddIn.Manager
         }
 
         /// <summary>
-        /// One speed step with the actual controller settings, and where a second one is asked for,
-        /// one with the calculated settings; gives the settings each step ran with.
+        /// One speed step per pass (held at constant speed, then braked within the brake time), each
+        /// with the actual or the calculated controller settings; gives the settings each step ran with.
         /// </summary>
-        private AnalysisResultStep[] RunStep(StageParameters identParameters, int passes)
+        private AnalysisResultStep[] RunStep(StageParameters identParameters, bool[] calculated)
         {
-            var profile = Device.GenerateProfile(ProfileTypes.SpeedAsStep, Constants.StepConstSpeedTime, identParameters.StepSpeed, identParameters.StepSpeedIsRpm);
+            var profile = Device.GenerateProfile(ProfileTypes.SpeedAsStep, identParameters.BrakeTime, identParameters.StepSpeed, identParameters.StepSpeedIsRpm);
             var settings = new ScopeSettings { SampleRate = Constants.StepSampleRate / 1000.0, SampleCount = Device.SampleCountsStep };
+            int passes = calculated.Length;
             var steps = new AnalysisResultStep[passes];
             Device.SetScopeParams(settings, ChannelTypes.MotorSpeedActual, ChannelTypes.PositionerBusy, ChannelTypes.Inactive);
             for (int pass = 1; pass <= passes; pass++)
             {
-                if (pass == 2)
+                if (calculated[pass - 1])
                     Device.SetSpeedCtrlParam(identParameters.StepVpCalculated, identParameters.StepTnCalculated);
                 steps[pass - 1] = new AnalysisResultStep { Vp = Device.GetVpN(), Tn = Device.GetTnN(), Tv = Device.GetTvN(), Tfilt = Device.GetTfiltN(), Fchop = Device.GetFchop() };
                 RecordProfilePass(Stages.Step, profile, pass);
                 OnProgress(Stages.Step, pass * 100 / passes);
             }
 
-            if (passes == 2)
+            if (calculated.Contains(true))
                 Device.SetSpeedCtrlParam(identParameters.StepVpActual, identParameters.StepTnActual);
             return steps;
         }
