@@ -34,6 +34,12 @@ namespace Lanrovel.Gui.ParameterToolbox
             public const int LabelUnitControl = ParameterToolbox.LanrovelLayout.Left;
         }
 
+        /// <summary>Named layouts of <see cref="LanrovelLayout"/> the ixxx sleep-and-rinse page sets.</summary>
+        public static class LayoutEnum
+        {
+            public const int ReadOnly = ParameterToolbox.LanrovelLayout.Left;
+        }
+
         private static readonly Color InvalidEntryColor = Color.MistyRose;
 
         private readonly LinkLabel labelName;

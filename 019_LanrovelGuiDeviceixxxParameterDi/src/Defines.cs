@@ -875,11 +875,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         Defines.PdIdLineVoltageSetup,
                         Resource.PdIdLineVoltageSetup,
                         typeof(LineVoltage.LineVoltageControl)),
+#endif
                     new ParameterDialogDescription(
                         Defines.PdIdAccelerationDecelerationAndFrequencyLimits,
                         Resource.PdIdAccelerationDecelerationAndFrequencyLimits,
                         typeof(AccDecAndFreqLimits.AccDecAndFreqLimitsControl)),
-#endif
                     new ParameterDialogDescription(
                         Defines.PdIdQuickStopSetup,
                         Resource.PdIdQuickStopSetup,
@@ -1097,23 +1097,21 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         Defines.PdIdDigitalOutputAndRelayOutputConfiguration,
                         Resource.PdIdDigitalOutputAndRelayOutputConfiguration,
                         typeof(DigitalOutput.DigitalOutputControl)),
+#endif
                     new ParameterDialogDescription(
                         Defines.PdIdAnalogOutputSetup,
                         Resource.PdIdAnalogOutputSetup,
                         typeof(AnalogOutput.AnalogOutputControl))
-#endif
                 });
 
             var processController = new List<ParameterDialogDescription>
                                     {
-#if PENDING
                                         new ParameterDialogDescription(
                                             Defines.PdIdSleepAndRinseSetup,
                                             Resource.PdIdSleepAndRinseSetup,
                                             typeof(
                                                 SleepAndRinse.
                                                     SleepAndRinseControl))
-#endif
                                     };
 
             var advanced = new List<ParameterDialogDescription>
@@ -1135,13 +1133,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 device,
                 indexIdWlanSetup ) )
             {
-#if PENDING
                 advanced.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdWLanSetup,
                         Resource.PdIdWLanSetup,
                         typeof(WlanSetup.WlanSetupControl)));
-#endif
             }
 
             advanced.AddRange(
@@ -1190,13 +1186,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 device,
                 indexIdDeviceCmds ) )
             {
-#if PENDING
                 advanced.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdAccessProtection,
                         Resource.PdIdAccessProtection,
                         typeof(Protection.WriteAccessProtectionControl)));
-#endif
             }
 
             advanced.AddRange(
@@ -1206,13 +1200,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         Defines.PdIdMultipleParameterSetSetup,
                         Resource.PdIdMultipleParameterSetSetup,
                         typeof(Psco.ParameterSetChangeoverControl)),
-#if PENDING
                     new ParameterDialogDescription(
                         Defines.PdIdMotorBrakeControl,
                         Resource.PdIdMotorBrakeControl,
                         typeof(
                             MotorBrakeControl.MotorBrakeControl)),
-#endif
                     new ParameterDialogDescription(
                         Defines.PdIdFlyingStartConfiguration,
                         Resource.PdIdFlyingStartConfiguration,
@@ -1364,21 +1356,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                new ParameterDialogDescription(
                                    Defines.PdIdBasicSetup,
                                    Resource.PdIdBasicSetup,
-#if PENDING
                                    typeof(Basic.BasicControl),
-#else
-                                   null,
-#endif
                                    motorSpeedPd),
                                new ParameterDialogDescription(
                                    Defines.PdIdMotorControl,
                                    Resource.PdIdMotorControl,
-#if PENDING
                                    typeof(
                                        MotorControl.MotorControlControl),
-#else
-                                   null,
-#endif
                                    motorControl),
                                new ParameterDialogDescription(
                                    Defines.PdIdFunctionAndIoSetup,

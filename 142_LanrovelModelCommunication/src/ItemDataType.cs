@@ -120,6 +120,7 @@ namespace Lanrovel.Model.Communication
 		TypeBool = Bool,
 		TypeInt8 = SByte,
 		TypeUint8 = Byte,
+		UI1 = Byte,
 		TypeInt16 = Int16,
 		TypeUint16 = UInt16,
 		UnsignedShort = UInt16,

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Basic;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs.InhibitStartStop;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
@@ -70,6 +71,19 @@ namespace Lanrovel.Tests.AddIns
             return (ParameterDialogContainer)addIn.GetControl(settings, device);
         }
 
+        private static void Connect(IDevice device)
+        {
+            var channel = ProgramDevice.OpenChannel();
+            SystemManager.GetService<IConnectionManager>().Connect(device, SystemManager.GetService<ICommunication>().CreateConnection(channel, "Device 2").ResultObject);
+        }
+
+        /// <summary>Types a value into a parameter control's box and confirms it, as the user does.</summary>
+        private static void Enter(TextBox box, string text)
+        {
+            box.Text = text;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+        }
+
         [Fact]
         public void SettingsTreeOfAnI500IsBuiltByDefines()
         {
@@ -92,8 +106,7 @@ namespace Lanrovel.Tests.AddIns
                 CultureManager.Language = System.Globalization.CultureInfo.GetCultureInfo("en-US");
             }
 
-            var channel = ProgramDevice.OpenChannel();
-            SystemManager.GetService<IConnectionManager>().Connect(device, SystemManager.GetService<ICommunication>().CreateConnection(channel, "Device 2").ResultObject);
+            Connect(device);
             var drive = ProgramDevice.Adapter.GetDevice("Device 2");
             using (var container = Settings(device))
             {
@@ -104,11 +117,35 @@ namespace Lanrovel.Tests.AddIns
                 var box = (TextBox)stopMethod.Controls.Find("textBoxValue", false).Single();
                 Assert.True(SpinWait.SpinUntil(() => box.Text == "0", 5000));
 
-                box.Text = "2";
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+                Enter(box, "2");
 
                 // The parameter manager writes on a worker thread.
                 Assert.True(SpinWait.SpinUntil(() => Equals(drive.GetParameterValue(new IndexId(0x2838, 3)), (byte)2), 5000));
+                container.OnHideAddInControl();
+            }
+        }
+
+        [Fact]
+        public void BasicSetupPageShowsAndWritesTheControlSource()
+        {
+            var device = I500();
+            Connect(device);
+            var drive = ProgramDevice.Adapter.GetDevice("Device 2");
+            using (var container = Settings(device))
+            {
+                Assert.True(container.NavigateTo(Defines.PdIdBasicSetup));
+                var page = Assert.IsType<BasicControl>(container.CurrentDialog);
+                container.OnShowAddInControl();
+                var controlSource = (ParameterControl)page.Controls.Find("parameterControl_282B_1_Flexible", true).Single();
+                var box = (TextBox)controlSource.Controls.Find("textBoxValue", false).Single();
+                // Other tests on the simulated drive may have changed its control source: the page shows the drive's value.
+                var shown = drive.GetParameterValue(new IndexId(0x282B, 1)).ToString();
+                Assert.True(SpinWait.SpinUntil(() => box.Text == shown, 5000));
+
+                var written = shown == "1" ? (byte)2 : (byte)1;
+                Enter(box, written.ToString());
+
+                Assert.True(SpinWait.SpinUntil(() => Equals(drive.GetParameterValue(new IndexId(0x282B, 1)), written), 5000));
                 container.OnHideAddInControl();
             }
         }

@@ -195,10 +195,10 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Basic
 			// The event can arrive on another thread. Invoke marshals the visibility change onto
 			// the thread that owns each picture box.
 			if (this.pictureBoxWarning1.InvokeRequired)
-				this.pictureBoxWarning1.Invoke(new Action(() => UpdateWarningPictureBoxVisibility(this.pictureBoxWarning1)));
+				this.pictureBoxWarning1.Invoke(new System.Action(() => UpdateWarningPictureBoxVisibility(this.pictureBoxWarning1)));
 
 			if (this.pictureBoxWarning2.InvokeRequired)
-				this.pictureBoxWarning2.Invoke(new Action(() => UpdateWarningPictureBoxVisibility(this.pictureBoxWarning2)));
+				this.pictureBoxWarning2.Invoke(new System.Action(() => UpdateWarningPictureBoxVisibility(this.pictureBoxWarning2)));
 		}
 
 		private void UpdateWarningPictureBoxVisibility(Control pictureBoxWarning)

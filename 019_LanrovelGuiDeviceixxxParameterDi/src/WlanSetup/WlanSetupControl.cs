@@ -8,6 +8,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.WlanSetup
     using System.Windows.Forms;
 
     using Lanrovel.Engineering;
+    using OEMManagement = Lanrovel.Engineering.OEMManagement;
     using Lanrovel.Gui.ParameterDialogs;
     using Lanrovel.Gui.ParameterToolbox;
     using Lanrovel.GuiToolbox;

@@ -14,6 +14,7 @@ namespace Lanrovel.Common.Resources
 
         public static System.Drawing.Bitmap ic_center_cursor_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_center_cursor_32x32", Culture);
         public static System.Drawing.Bitmap ic_copy_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_copy_32x32", Culture);
+        public static System.Drawing.Bitmap ic_login_logout_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_login_logout_32x32", Culture);
         public static System.Drawing.Bitmap ic_edit_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_edit_32x32", Culture);
         public static System.Drawing.Bitmap ic_export_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_export_32x32", Culture);
         public static System.Drawing.Bitmap ic_cursor_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_cursor_32x32", Culture);

@@ -40,5 +40,10 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int Amount1P0 = Left;
 
         public const int Amount21P4 = Left;
+
+        // The ixxx basic page's layouts.
+        public const int Overwrite = Left;
+
+        public const int Default = LCA1;
     }
 }

@@ -46,5 +46,8 @@ namespace Lanrovel.Model.Parameter
 
         // The diagnosis tab's name for a value read from the device.
         Unknown = Device,
+
+        // The min/max signal page's name for a value that is not the device's (shown as offline).
+        Net = OfflineValue,
     }
 }

@@ -35,5 +35,12 @@ namespace Lanrovel.Model.WriteAccessProtection
 
         // The parameter dialogs' name for no protection.
         UnProtected = NotProtected,
+
+        // The ixxx dialogs' names: no PIN set, and locked; view-only mode, which only the access protection page sets.
+        NotSet = NotProtected,
+        Disabled = NotProtected,
+        Off = NotProtected,
+        On = Locked,
+        ViewOnly = 10,
     }
 }

@@ -41,5 +41,10 @@ namespace Lanrovel.Services.ApplicationController
 
         /// <summary>The dual-rating page's name for <see cref="ViewOnly"/>.</summary>
         UserDisabled = ViewOnly,
+
+        /// <summary>The ixxx dialogs' names for <see cref="ViewOnly"/> (the min/max page stays write-protected while it is set).</summary>
+        ReadOnly = ViewOnly,
+        ViewOnlyProtection = ViewOnly,
+        FullAccess = ViewOnly,
     }
 }
