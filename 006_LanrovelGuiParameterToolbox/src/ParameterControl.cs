@@ -40,6 +40,14 @@ namespace Lanrovel.Gui.ParameterToolbox
             public const int ReadOnly = ParameterToolbox.LanrovelLayout.Left;
         }
 
+        /// <summary>Named layouts of <see cref="LanrovelLayout"/> the ixxx advanced motor setup page sets.</summary>
+        public static class LayoutType
+        {
+            public const int LFT70 = ParameterToolbox.LanrovelLayout.Left;
+
+            public const int LFT70HELP = ParameterToolbox.LanrovelLayout.Left;
+        }
+
         private static readonly Color InvalidEntryColor = Color.MistyRose;
 
         private readonly LinkLabel labelName;

@@ -1000,12 +1000,10 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                             MotorControlOptimization.
                                 MotorControlOptimizationControl),
                         details),
-#if PENDING
                     new ParameterDialogDescription(
                         Defines.PdIdAdvancedMotorSetup,
                         Resource.PdIdAdvancedMotorSetup,
                         typeof(AdvMotSetup.AdvMotSetupControl)),
-#endif
 #if MISSING_DIALOGS
                     new ParameterDialogDescription(
                         Defines.PdIdTorqueCtrlFreqLim,

@@ -33,6 +33,9 @@ namespace Lanrovel.Model.ConnectionManager
         // The 9400 logbook's name for a device in conflict with its project (none reports it).
         Conflict = 7,
         // The alarm suppression page's name for a connection that broke.
-        Lost = Error
+        Lost = Error,
+        // The advanced motor setup's names: online, and offline.
+        Available = Ok,
+        NotAvailable = NotConnected
     }
 }

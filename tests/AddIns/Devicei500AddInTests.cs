@@ -5,7 +5,9 @@ using System.Threading;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Basic;
+using Lanrovel.Gui.MotorAndEncoder;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs.InhibitStartStop;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
@@ -16,6 +18,7 @@ using Lanrovel.Services.Parameter;
 using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Tests.Communication;
+using Lanrovel.Tests.GuiCommon;
 using Lanrovel.Tests.MainProgram;
 using LanrovelDocumentPackage;
 using Xunit;
@@ -73,6 +76,11 @@ namespace Lanrovel.Tests.AddIns
 
         private static void Connect(IDevice device)
         {
+            if (CultureManager.Language == null)
+            {
+                CultureManager.Language = System.Globalization.CultureInfo.GetCultureInfo("en-US");
+            }
+
             var channel = ProgramDevice.OpenChannel();
             SystemManager.GetService<IConnectionManager>().Connect(device, SystemManager.GetService<ICommunication>().CreateConnection(channel, "Device 2").ResultObject);
         }
@@ -101,11 +109,6 @@ namespace Lanrovel.Tests.AddIns
         public void SettingsPageShowsAndWritesAParameter()
         {
             var device = I500();
-            if (CultureManager.Language == null)
-            {
-                CultureManager.Language = System.Globalization.CultureInfo.GetCultureInfo("en-US");
-            }
-
             Connect(device);
             var drive = ProgramDevice.Adapter.GetDevice("Device 2");
             using (var container = Settings(device))
@@ -121,6 +124,34 @@ namespace Lanrovel.Tests.AddIns
 
                 // The parameter manager writes on a worker thread.
                 Assert.True(SpinWait.SpinUntil(() => Equals(drive.GetParameterValue(new IndexId(0x2838, 3)), (byte)2), 5000));
+                container.OnHideAddInControl();
+            }
+        }
+
+        [Fact]
+        public void AdvancedMotorSetupNamesTheCalibrationParametersTheDeviceLacks()
+        {
+            var device = I500();
+            Connect(device);
+            using (var container = Settings(device))
+            {
+                Assert.True(container.NavigateTo(Defines.PdIdAdvancedMotorSetup));
+                var page = Assert.IsType<AdvMotSetupControl>(container.CurrentDialog);
+                container.OnShowAddInControl();
+
+                // Online and writable, the energized calibration may start; the simulated i500 lacks its parameters.
+                var energized = (Button)page.Controls.Find("btnEnergized", true).Single();
+                Assert.True(energized.Enabled);
+                string message = null;
+                FieldbusDrive.AnswerDialog<AbortMessageForm>(
+                    () => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(energized, new object[] { System.EventArgs.Empty }),
+                    dialog =>
+                    {
+                        message = string.Join(" ", dialog.Controls.OfType<Label>().Select(label => label.Text));
+                        dialog.Close();
+                    });
+                Assert.Contains(new IndexId(0x2823, 1).ToString(), message);
+                Assert.DoesNotContain(new IndexId(0x282B, 1).ToString(), message);
                 container.OnHideAddInControl();
             }
         }

@@ -17,6 +17,8 @@ using Lanrovel.Services.Parameter;
 using Lanrovel.Services.Motor;
 using Lanrovel.Services.WriteAccessProtection;
 using Lanrovel.Strategies.Motor;
+using Lanrovel.ParameterDialogs.Devicei900.Basic.Motor;
+using Lanrovel.Gui.MotorAndEncoder;
 
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup
 {

@@ -9,6 +9,7 @@ using Lanrovel.Gui.Common;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
+using Lanrovel.ParameterDialogs.Devicei900.Basic.Motor;
 using Lanrovel.SystemFacade.Parameter;
 
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Threading;
 using Lanrovel.Engineering;
+using Lanrovel.Engineering.ComponentModel;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Model.ProjectManager;
@@ -13,6 +14,7 @@ using Lanrovel.Services.Communication;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Motor;
 using Lanrovel.Services.Parameter;
+using Lanrovel.ParameterDialogs.Devicei900.Basic.Motor;
 using DorsaVo;
 
 #endregion

@@ -10,5 +10,8 @@ namespace Lanrovel.Engineering.ComponentModel
         ParsingFailed,
 
         NotAvailableInDevice,
+
+        /// <summary>The source value is not initialized or not verified yet.</summary>
+        NotInitializedOrVerified,
     }
 }

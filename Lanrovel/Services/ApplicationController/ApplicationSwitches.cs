@@ -46,5 +46,8 @@ namespace Lanrovel.Services.ApplicationController
         ReadOnly = ViewOnly,
         ViewOnlyProtection = ViewOnly,
         FullAccess = ViewOnly,
+
+        /// <summary>The device may not be commissioned from here (no start argument of the program sets it).</summary>
+        DeviceCommunicationDisabled = 128,
     }
 }

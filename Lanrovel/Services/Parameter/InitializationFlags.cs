@@ -14,5 +14,18 @@ namespace Lanrovel.Services.Parameter
         /// Only the parameters that have no value yet are initialized.
         /// </summary>
         OnlyInitializeMissingParameters = 1,
+
+        // The steps the ixxx advanced motor setup asks a motor commissioning strategy for.
+        DoNotInitializeControllerSettings = 1 << 20,
+        TuneSpeedController = 1 << 21,
+        TuneCurrentController = 1 << 22,
+        CalculateOptimalRunControl = 1 << 23,
+        VoltageDrop = 1 << 24,
+        SearchDirection = 1 << 25,
+        DecouplingSystem = 1 << 26,
+        ComponentsForFlowControl = 1 << 27,
+        ParametersForFlowControl = 1 << 28,
+        WriteFlowControlRegister = 1 << 29,
+        VoltageBoostForStaticBoost = 1 << 30,
     }
 }

@@ -29,5 +29,8 @@ namespace Lanrovel.Strategies.Motor
         IResult<IDictionary<ParameterId, IParameter>> GetInputParametersMonitoringSettingsInitialization(IDevice device, int parameterOffset);
 
         IResult<IDictionary<ParameterId, IResult<object, IParameterValue>>> InitializeMonitoringSettings(IDevice device, int parameterOffset, IList<IParameterValue> inputParameterValueList, IMotorDescription motorDescription);
+
+        /// <summary>Tells whether the device supports the control mode the motor needs.</summary>
+        IResult<bool> DeviceSupportsDesignatedControlMode(IDevice device, IMotorDescription motorDescription);
     }
 }

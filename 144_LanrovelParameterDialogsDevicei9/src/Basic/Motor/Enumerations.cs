@@ -17,6 +17,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
 
         /// <summary> Use-case that initialized the monitoring settings. </summary>
         InitializeMonitoringSettings,
+
+        /// <summary> Use-case that calibrates the motor without energizing it (the ixxx advanced motor setup). </summary>
+        NonEnergized,
     }
 
     /// <summary> result of the whole Use-case. </summary>

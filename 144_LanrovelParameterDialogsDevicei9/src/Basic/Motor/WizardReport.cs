@@ -19,7 +19,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
 			/// </summary>
 			Bold = 1,
 			Italic = 2,
-			Underlined = 4
+			Underlined = 4,
+			// The ixxx motor calibration wizard's name for a line it stresses.
+			Warning = Bold
 		}
 		/// <summary>
 		/// Stays Undefined after construction and after each new step until FinishStep, Abort or
