@@ -1023,14 +1023,12 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                       typeof(
                                           InhibitStartStop.
                                               InhibitingStartingStoppingControl)),
-#if PENDING
                                   new ParameterDialogDescription(
                                       Defines.PdIdSetpointSelection,
                                       Resource.PdIdSetpointSelection,
                                       typeof(
                                           SetpointSelection.
                                               SetpointSelectionControl)),
-#endif
 #if MISSING_DIALOGS
                                   new ParameterDialogDescription(
                                       Defines.PdIdFaultResetSetup,

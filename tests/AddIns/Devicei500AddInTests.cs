@@ -9,6 +9,7 @@ using Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Basic;
 using Lanrovel.Gui.MotorAndEncoder;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs.InhibitStartStop;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs.SetpointSelection;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Device;
@@ -159,24 +160,39 @@ namespace Lanrovel.Tests.AddIns
         [Fact]
         public void BasicSetupPageShowsAndWritesTheControlSource()
         {
+            PageShowsAndWrites<BasicControl>(Defines.PdIdBasicSetup, "parameterControl_282B_1_Flexible", new IndexId(0x282B, 1));
+        }
+
+        [Fact]
+        public void SetpointSelectionPageShowsAndWritesTheInputFunction()
+        {
+            PageShowsAndWrites<SetpointSelectionControl>(Defines.PdIdSetpointSelection, "parameterControl_2630_002", new IndexId(0x2630, 2));
+        }
+
+        /// <summary>
+        /// Opens a page of the connected simulated i500's settings, waits for the parameter control to show the drive's
+        /// value and enters another one, which the drive then holds.
+        /// </summary>
+        private static void PageShowsAndWrites<TPage>(string pageId, string controlName, IndexId parameter)
+        {
             var device = I500();
             Connect(device);
             var drive = ProgramDevice.Adapter.GetDevice("Device 2");
             using (var container = Settings(device))
             {
-                Assert.True(container.NavigateTo(Defines.PdIdBasicSetup));
-                var page = Assert.IsType<BasicControl>(container.CurrentDialog);
+                Assert.True(container.NavigateTo(pageId));
+                var page = Assert.IsType<TPage>(container.CurrentDialog);
                 container.OnShowAddInControl();
-                var controlSource = (ParameterControl)page.Controls.Find("parameterControl_282B_1_Flexible", true).Single();
-                var box = (TextBox)controlSource.Controls.Find("textBoxValue", false).Single();
-                // Other tests on the simulated drive may have changed its control source: the page shows the drive's value.
-                var shown = drive.GetParameterValue(new IndexId(0x282B, 1)).ToString();
+                var control = (ParameterControl)((Control)(object)page).Controls.Find(controlName, true).Single();
+                var box = (TextBox)control.Controls.Find("textBoxValue", false).Single();
+                // Other tests on the simulated drive may have changed the value: the page shows the drive's.
+                var shown = drive.GetParameterValue(parameter).ToString();
                 Assert.True(SpinWait.SpinUntil(() => box.Text == shown, 5000));
 
                 var written = shown == "1" ? (byte)2 : (byte)1;
                 Enter(box, written.ToString());
 
-                Assert.True(SpinWait.SpinUntil(() => Equals(drive.GetParameterValue(new IndexId(0x282B, 1)), written), 5000));
+                Assert.True(SpinWait.SpinUntil(() => Equals(drive.GetParameterValue(parameter), written), 5000));
                 container.OnHideAddInControl();
             }
         }

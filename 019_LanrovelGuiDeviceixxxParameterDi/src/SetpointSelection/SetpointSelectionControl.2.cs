@@ -20,7 +20,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
 
 using Resource = Lanrovel.Gui.Deviceixxx.ParameterDialogs.Resource;
-using DocumentPackage;
+using LanrovelDocumentPackage;
 
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.SetpointSelection
 {

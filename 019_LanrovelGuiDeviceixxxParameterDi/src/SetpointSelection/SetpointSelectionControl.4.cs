@@ -3,7 +3,6 @@
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Communication;
-using Writer = Lanrovel.SystemFacade.Parameter.Writer;
 
 #endregion
 
