@@ -1320,14 +1320,12 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
 
             var sequencer = new List<ParameterDialogDescription>
                             {
-#if PENDING
                                 new ParameterDialogDescription(
                                     Defines.PdIdSequencerBasicSetup,
                                     Resource.PdIdSequencerBasicSetup,
                                     typeof(
                                         Sequencer.
                                             BasicSetupControl)),
-#endif
 #if MISSING_DIALOGS
                                 new ParameterDialogDescription(
                                     Defines.PdIdSequencerSequencesSetup,
@@ -1335,13 +1333,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                     typeof(
                                         Sequencer.
                                             SequencesSetupControl)),
+#endif
                                 new ParameterDialogDescription(
                                     Defines.PdIdSequencerSegmentsSetup,
                                     Resource.PdIdSequencerSegmentsSetup,
                                     typeof(
                                         Sequencer.
                                             SegmentsSetupControl))
-#endif
                             };
 
             // These are the top-level nodes under the overview, and each takes one of the child
@@ -1513,11 +1511,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                     new ParameterDialogDescription(
                         Defines.PdIdSequencer,
                         Resource.PdIdSequencer,
-#if PENDING
                         typeof(Sequencer.SequencerControl),
-#else
-                        null,
-#endif
                         sequencer));
             }
 

@@ -36,6 +36,8 @@ namespace Lanrovel.Model.ConnectionManager
         Lost = Error,
         // The advanced motor setup's names: online, and offline.
         Available = Ok,
-        NotAvailable = NotConnected
+        NotAvailable = NotConnected,
+        // The sequencer's name for an online device.
+        Active = Ok
     }
 }

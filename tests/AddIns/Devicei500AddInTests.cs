@@ -9,6 +9,8 @@ using Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Basic;
 using Lanrovel.Gui.MotorAndEncoder;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs.InhibitStartStop;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Sequencer;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs.SetpointSelection;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
@@ -154,6 +156,21 @@ namespace Lanrovel.Tests.AddIns
                 Assert.Contains(new IndexId(0x2823, 1).ToString(), message);
                 Assert.DoesNotContain(new IndexId(0x282B, 1).ToString(), message);
                 container.OnHideAddInControl();
+            }
+        }
+
+        [Fact]
+        public void SequencerPagesOpenOnAnI500WithASequencer()
+        {
+            using (var container = Settings(I500()))
+            {
+                Assert.True(container.NavigateTo(Defines.PdIdSequencer));
+                Assert.IsType<SequencerControl>(container.CurrentDialog);
+                Assert.True(container.NavigateTo(Defines.PdIdSequencerBasicSetup));
+                Assert.IsType<BasicSetupControl>(container.CurrentDialog);
+                Assert.True(container.NavigateTo(Defines.PdIdSequencerSegmentsSetup));
+                var segments = Assert.IsType<SegmentsSetupControl>(container.CurrentDialog);
+                Assert.NotEmpty(segments.Controls.Find("grid", true).OfType<ParameterDataGridView>());
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Lanrovel.Gui.ParameterList;
+using CellEditControl = Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco.CellEditControl;
 
 namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Sequencer
 {

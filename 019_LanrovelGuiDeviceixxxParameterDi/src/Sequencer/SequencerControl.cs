@@ -65,7 +65,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Sequencer
             canIndicateWarning = e.CanIndicateWarning;
             if(pictureBoxWarning.InvokeRequired)
             {
-                pictureBoxWarning.Invoke(new Action(UpdateWarningPictureBoxVisibility));
+                pictureBoxWarning.Invoke(new System.Action(UpdateWarningPictureBoxVisibility));
             }
         }
 

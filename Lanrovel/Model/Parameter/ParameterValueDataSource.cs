@@ -49,5 +49,8 @@ namespace Lanrovel.Model.Parameter
 
         // The min/max signal page's name for a value that is not the device's (shown as offline).
         Net = OfflineValue,
+
+        // The sequencer's name for a value from the offline project.
+        OfflineController = OfflineValue,
     }
 }

@@ -42,5 +42,8 @@ namespace Lanrovel.Model.WriteAccessProtection
         Off = NotProtected,
         On = Locked,
         ViewOnly = 10,
+
+        // The sequencer page's name for no protection.
+        Unprotected = NotProtected,
     }
 }

@@ -49,5 +49,8 @@ namespace Lanrovel.Services.ApplicationController
 
         /// <summary>The device may not be commissioned from here (no start argument of the program sets it).</summary>
         DeviceCommunicationDisabled = 128,
+
+        /// <summary>The sequencer's name for <see cref="OfflineData"/>.</summary>
+        OfflineMode = OfflineData,
     }
 }
