@@ -23,11 +23,6 @@ namespace Lanrovel.Services.Action
         /// <summary>The same level, as the 8400 logbook names it (the user may reset and delete).</summary>
         Advanced = User,
 
-        /// <summary>The same level, as the sequencer's tables name it (they are edited only at this level).</summary>
-        TriggerActionsForSet = User,
-
-        Default = User,
-
         /// <summary>Values are shown, not written (the program does not run at this level).</summary>
         ViewOnly,
         /// <summary>The same level, as the slice-I/O controls name it for online writes.</summary>
@@ -41,5 +36,10 @@ namespace Lanrovel.Services.Action
 
         /// <summary>The same level, as the slice-I/O controls name it for reads.</summary>
         Idle = User,
+
+        /// <summary>The same level, as the sequencer's tables name it (they are edited only at this level).</summary>
+        TriggerActionsForSet = User,
+
+        Default = User,
     }
 }
