@@ -880,11 +880,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         Defines.PdIdLineVoltageSetup,
                         Resource.PdIdLineVoltageSetup,
                         typeof(LineVoltage.LineVoltageControl)),
+#endif
                     new ParameterDialogDescription(
                         Defines.PdIdAccelerationDecelerationAndFrequencyLimits,
                         Resource.PdIdAccelerationDecelerationAndFrequencyLimits,
                         typeof(AccDecAndFreqLimits.AccDecAndFreqLimitsControl)),
-#endif
                     new ParameterDialogDescription(
                         Defines.PdIdQuickStopSetup,
                         Resource.PdIdQuickStopSetup,
@@ -1005,12 +1005,10 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                             MotorControlOptimization.
                                 MotorControlOptimizationControl),
                         details),
-#if PENDING
                     new ParameterDialogDescription(
                         Defines.PdIdAdvancedMotorSetup,
                         Resource.PdIdAdvancedMotorSetup,
                         typeof(AdvMotSetup.AdvMotSetupControl)),
-#endif
 #if MISSING_DIALOGS
                     new ParameterDialogDescription(
                         Defines.PdIdTorqueCtrlFreqLim,
@@ -1030,14 +1028,12 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                       typeof(
                                           InhibitStartStop.
                                               InhibitingStartingStoppingControl)),
-#if PENDING
                                   new ParameterDialogDescription(
                                       Defines.PdIdSetpointSelection,
                                       Resource.PdIdSetpointSelection,
                                       typeof(
                                           SetpointSelection.
                                               SetpointSelectionControl)),
-#endif
 #if MISSING_DIALOGS
                                   new ParameterDialogDescription(
                                       Defines.PdIdFaultResetSetup,
@@ -1102,23 +1098,21 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         Defines.PdIdDigitalOutputAndRelayOutputConfiguration,
                         Resource.PdIdDigitalOutputAndRelayOutputConfiguration,
                         typeof(DigitalOutput.DigitalOutputControl)),
+#endif
                     new ParameterDialogDescription(
                         Defines.PdIdAnalogOutputSetup,
                         Resource.PdIdAnalogOutputSetup,
                         typeof(AnalogOutput.AnalogOutputControl))
-#endif
                 });
 
             var processController = new List<ParameterDialogDescription>
                                     {
-#if PENDING
                                         new ParameterDialogDescription(
                                             Defines.PdIdSleepAndRinseSetup,
                                             Resource.PdIdSleepAndRinseSetup,
                                             typeof(
                                                 SleepAndRinse.
                                                     SleepAndRinseControl))
-#endif
                                     };
 
             var advanced = new List<ParameterDialogDescription>
@@ -1140,13 +1134,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 device,
                 indexIdWlanSetup ) )
             {
-#if PENDING
                 advanced.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdWLanSetup,
                         Resource.PdIdWLanSetup,
                         typeof(WlanSetup.WlanSetupControl)));
-#endif
             }
 
             advanced.AddRange(
@@ -1195,13 +1187,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                 device,
                 indexIdDeviceCmds ) )
             {
-#if PENDING
                 advanced.Add(
                     new ParameterDialogDescription(
                         Defines.PdIdAccessProtection,
                         Resource.PdIdAccessProtection,
                         typeof(Protection.WriteAccessProtectionControl)));
-#endif
             }
 
             advanced.AddRange(
@@ -1211,13 +1201,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                         Defines.PdIdMultipleParameterSetSetup,
                         Resource.PdIdMultipleParameterSetSetup,
                         typeof(Psco.ParameterSetChangeoverControl)),
-#if PENDING
                     new ParameterDialogDescription(
                         Defines.PdIdMotorBrakeControl,
                         Resource.PdIdMotorBrakeControl,
                         typeof(
                             MotorBrakeControl.MotorBrakeControl)),
-#endif
                     new ParameterDialogDescription(
                         Defines.PdIdFlyingStartConfiguration,
                         Resource.PdIdFlyingStartConfiguration,
@@ -1337,14 +1325,12 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
 
             var sequencer = new List<ParameterDialogDescription>
                             {
-#if PENDING
                                 new ParameterDialogDescription(
                                     Defines.PdIdSequencerBasicSetup,
                                     Resource.PdIdSequencerBasicSetup,
                                     typeof(
                                         Sequencer.
                                             BasicSetupControl)),
-#endif
 #if MISSING_DIALOGS
                                 new ParameterDialogDescription(
                                     Defines.PdIdSequencerSequencesSetup,
@@ -1352,13 +1338,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                     typeof(
                                         Sequencer.
                                             SequencesSetupControl)),
+#endif
                                 new ParameterDialogDescription(
                                     Defines.PdIdSequencerSegmentsSetup,
                                     Resource.PdIdSequencerSegmentsSetup,
                                     typeof(
                                         Sequencer.
                                             SegmentsSetupControl))
-#endif
                             };
 
             // These are the top-level nodes under the overview, and each takes one of the child
@@ -1369,21 +1355,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                                new ParameterDialogDescription(
                                    Defines.PdIdBasicSetup,
                                    Resource.PdIdBasicSetup,
-#if PENDING
                                    typeof(Basic.BasicControl),
-#else
-                                   null,
-#endif
                                    motorSpeedPd),
                                new ParameterDialogDescription(
                                    Defines.PdIdMotorControl,
                                    Resource.PdIdMotorControl,
-#if PENDING
                                    typeof(
                                        MotorControl.MotorControlControl),
-#else
-                                   null,
-#endif
                                    motorControl),
                                new ParameterDialogDescription(
                                    Defines.PdIdFunctionAndIoSetup,
@@ -1518,11 +1496,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
                     new ParameterDialogDescription(
                         Defines.PdIdSequencer,
                         Resource.PdIdSequencer,
-#if PENDING
                         typeof(Sequencer.SequencerControl),
-#else
-                        null,
-#endif
                         sequencer));
             }
 

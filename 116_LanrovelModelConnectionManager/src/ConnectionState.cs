@@ -33,10 +33,15 @@ namespace Lanrovel.Model.ConnectionManager
         // The 9400 logbook's name for a device in conflict with its project (none reports it).
         Conflict = 7,
 
-        // The fieldbus pages' names: connected, not connected, and a connection that failed.
+        // The fieldbus pages' names: connected, not connected, and a connection that failed (also the alarm suppression page's).
         Connect = Ok,
         IsConnected = Ok,
         Disconnect = NotConnected,
         Lost = Error,
+        // The advanced motor setup's names: online, and offline.
+        Available = Ok,
+        NotAvailable = NotConnected,
+        // The sequencer's name for an online device.
+        Active = Ok
     }
 }

@@ -5,7 +5,13 @@ using System.Threading;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Basic;
+using Lanrovel.Gui.MotorAndEncoder;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs.InhibitStartStop;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Sequencer;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs.SetpointSelection;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Device;
@@ -15,6 +21,7 @@ using Lanrovel.Services.Parameter;
 using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Tests.Communication;
+using Lanrovel.Tests.GuiCommon;
 using Lanrovel.Tests.MainProgram;
 using LanrovelDocumentPackage;
 using Xunit;
@@ -77,6 +84,24 @@ namespace Lanrovel.Tests.AddIns
             return (ParameterDialogContainer)addIn.GetControl(settings, device);
         }
 
+        private static void Connect(IDevice device)
+        {
+            if (CultureManager.Language == null)
+            {
+                CultureManager.Language = System.Globalization.CultureInfo.GetCultureInfo("en-US");
+            }
+
+            var channel = ProgramDevice.OpenChannel();
+            SystemManager.GetService<IConnectionManager>().Connect(device, SystemManager.GetService<ICommunication>().CreateConnection(channel, "Device 2").ResultObject);
+        }
+
+        /// <summary>Types a value into a parameter control's box and confirms it, as the user does.</summary>
+        private static void Enter(TextBox box, string text)
+        {
+            box.Text = text;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+        }
+
         [Fact]
         public void SettingsTreeOfAnI500IsBuiltByDefines()
         {
@@ -94,13 +119,7 @@ namespace Lanrovel.Tests.AddIns
         public void SettingsPageShowsAndWritesAParameter()
         {
             var device = I500();
-            if (CultureManager.Language == null)
-            {
-                CultureManager.Language = System.Globalization.CultureInfo.GetCultureInfo("en-US");
-            }
-
-            var channel = ProgramDevice.OpenChannel();
-            SystemManager.GetService<IConnectionManager>().Connect(device, SystemManager.GetService<ICommunication>().CreateConnection(channel, "Device 2").ResultObject);
+            Connect(device);
             var drive = ProgramDevice.Adapter.GetDevice("Device 2");
             using (var container = Settings(device))
             {
@@ -111,11 +130,93 @@ namespace Lanrovel.Tests.AddIns
                 var box = (TextBox)stopMethod.Controls.Find("textBoxValue", false).Single();
                 Assert.True(SpinWait.SpinUntil(() => box.Text == "0", 5000));
 
-                box.Text = "2";
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+                Enter(box, "2");
 
                 // The parameter manager writes on a worker thread.
                 Assert.True(SpinWait.SpinUntil(() => Equals(drive.GetParameterValue(new IndexId(0x2838, 3)), (byte)2), 5000));
+                container.OnHideAddInControl();
+            }
+        }
+
+        [Fact]
+        public void AdvancedMotorSetupNamesTheCalibrationParametersTheDeviceLacks()
+        {
+            var device = I500();
+            Connect(device);
+            using (var container = Settings(device))
+            {
+                Assert.True(container.NavigateTo(Defines.PdIdAdvancedMotorSetup));
+                var page = Assert.IsType<AdvMotSetupControl>(container.CurrentDialog);
+                container.OnShowAddInControl();
+
+                // Online and writable, the energized calibration may start; the simulated i500 lacks its parameters.
+                var energized = (Button)page.Controls.Find("btnEnergized", true).Single();
+                Assert.True(energized.Enabled);
+                string message = null;
+                FieldbusDrive.AnswerDialog<AbortMessageForm>(
+                    () => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(energized, new object[] { System.EventArgs.Empty }),
+                    dialog =>
+                    {
+                        message = string.Join(" ", dialog.Controls.OfType<Label>().Select(label => label.Text));
+                        dialog.Close();
+                    });
+                Assert.Contains(new IndexId(0x2823, 1).ToString(), message);
+                Assert.DoesNotContain(new IndexId(0x282B, 1).ToString(), message);
+                container.OnHideAddInControl();
+            }
+        }
+
+        [Fact]
+        public void SequencerPagesOpenOnAnI500WithASequencer()
+        {
+            using (var container = Settings(I500()))
+            {
+                Assert.True(container.NavigateTo(Defines.PdIdSequencer));
+                Assert.IsType<SequencerControl>(container.CurrentDialog);
+                Assert.True(container.NavigateTo(Defines.PdIdSequencerBasicSetup));
+                Assert.IsType<BasicSetupControl>(container.CurrentDialog);
+                Assert.True(container.NavigateTo(Defines.PdIdSequencerSegmentsSetup));
+                var segments = Assert.IsType<SegmentsSetupControl>(container.CurrentDialog);
+                Assert.NotEmpty(segments.Controls.Find("grid", true).OfType<ParameterDataGridView>());
+            }
+        }
+
+        [Fact]
+        public void BasicSetupPageShowsAndWritesTheControlSource()
+        {
+            PageShowsAndWrites<BasicControl>(Defines.PdIdBasicSetup, "parameterControl_282B_1_Flexible", new IndexId(0x282B, 1));
+        }
+
+        [Fact]
+        public void SetpointSelectionPageShowsAndWritesTheInputFunction()
+        {
+            PageShowsAndWrites<SetpointSelectionControl>(Defines.PdIdSetpointSelection, "parameterControl_2630_002", new IndexId(0x2630, 2));
+        }
+
+        /// <summary>
+        /// Opens a page of the connected simulated i500's settings, waits for the parameter control to show the drive's
+        /// value and enters another one, which the drive then holds.
+        /// </summary>
+        private static void PageShowsAndWrites<TPage>(string pageId, string controlName, IndexId parameter)
+        {
+            var device = I500();
+            Connect(device);
+            var drive = ProgramDevice.Adapter.GetDevice("Device 2");
+            using (var container = Settings(device))
+            {
+                Assert.True(container.NavigateTo(pageId));
+                var page = Assert.IsType<TPage>(container.CurrentDialog);
+                container.OnShowAddInControl();
+                var control = (ParameterControl)((Control)(object)page).Controls.Find(controlName, true).Single();
+                var box = (TextBox)control.Controls.Find("textBoxValue", false).Single();
+                // Other tests on the simulated drive may have changed the value: the page shows the drive's.
+                var shown = drive.GetParameterValue(parameter).ToString();
+                Assert.True(SpinWait.SpinUntil(() => box.Text == shown, 5000));
+
+                var written = shown == "1" ? (byte)2 : (byte)1;
+                Enter(box, written.ToString());
+
+                Assert.True(SpinWait.SpinUntil(() => Equals(drive.GetParameterValue(parameter), written), 5000));
                 container.OnHideAddInControl();
             }
         }

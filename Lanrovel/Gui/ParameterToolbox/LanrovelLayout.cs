@@ -63,5 +63,9 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int STANDARD11 = Left;
 
         public const int STANDARD13 = Left;
+        // The ixxx basic page's layouts.
+        public const int Overwrite = Left;
+
+        public const int Default = LCA1;
     }
 }

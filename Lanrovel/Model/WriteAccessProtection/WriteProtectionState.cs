@@ -39,5 +39,13 @@ namespace Lanrovel.Model.WriteAccessProtection
         // The fieldbus pages' names for no protection: nothing set, values may be written.
         NotSet = NotProtected,
         Write = NotProtected,
+        // The ixxx dialogs' names: no PIN set, and locked; view-only mode, which only the access protection page sets.
+        Disabled = NotProtected,
+        Off = NotProtected,
+        On = Locked,
+        ViewOnly = 10,
+
+        // The sequencer page's name for no protection.
+        Unprotected = NotProtected,
     }
 }

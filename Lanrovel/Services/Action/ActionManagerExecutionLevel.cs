@@ -36,5 +36,10 @@ namespace Lanrovel.Services.Action
 
         /// <summary>The same level, as the slice-I/O controls name it for reads.</summary>
         Idle = User,
+
+        /// <summary>The same level, as the sequencer's tables name it (they are edited only at this level).</summary>
+        TriggerActionsForSet = User,
+
+        Default = User,
     }
 }

@@ -47,5 +47,14 @@ namespace Lanrovel.Services.ApplicationController
 
         /// <summary>The CANopen page's name for <see cref="UiSwitchOnlineOnly"/>.</summary>
         Online = UiSwitchOnlineOnly,
+        /// <summary>The ixxx dialogs' names for <see cref="ViewOnly"/> (the min/max page stays write-protected while it is set).</summary>
+        ViewOnlyProtection = ViewOnly,
+        FullAccess = ViewOnly,
+
+        /// <summary>The device may not be commissioned from here (no start argument of the program sets it).</summary>
+        DeviceCommunicationDisabled = 128,
+
+        /// <summary>The sequencer's name for <see cref="OfflineData"/>.</summary>
+        OfflineMode = OfflineData,
     }
 }
