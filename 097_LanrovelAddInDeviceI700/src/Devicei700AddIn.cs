@@ -21,6 +21,7 @@ namespace Lanrovel.AddIn.DeviceI700
         public void StartUpAddIn()
         {
             SystemManager.FunctionStrategyManager.RegisterFunctionStrategyFactory(new FunctionStrategyFactory());
+            SystemManager.FunctionStrategyManager.RegisterFunctionStrategyFactory(new I700MotorCommissioning.FunctionExtensions.FunctionStrategyFactory(i700EncodedType.IsI700));
         }
 
         public void ShutDownAddIn()
