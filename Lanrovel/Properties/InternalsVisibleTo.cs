@@ -13,6 +13,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.DriveServer")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.PropertyPages")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceI700")]
+[assembly: InternalsVisibleTo("Lanrovel.AddIn.I700ControllerSettings")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.Device8400.FunctionExtensions")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.IoTGateway")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.CustomTabs")]

@@ -7,6 +7,7 @@ using Lanrovel.Model.Motor;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Motor;
 using Lanrovel.Services.Parameter;
+using Lanrovel.Tests.MainProgram;
 using Lanrovel.Tests.Parameters;
 using Xunit;
 
@@ -23,7 +24,7 @@ namespace Lanrovel.Tests.AddIns
         public void I700AddInGivesTheThermalSensorExtensionThatRevisesTheSensorParameters()
         {
             DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.DeviceI700");
-            var device = SimulatedDrive.CreateOfTestDescription("SimulatedI700ThermalSensor");
+            var device = SimulatedDrive.CreateOfTestDescription("SimulatedI700");
             var extension = SystemManager.FunctionStrategyManager.GetFunctionStrategy<IMotorThermalSensorCommissioningExtension>(device);
 
             Assert.Equal("MotorThermalSensorCommissioningExtension", extension.GetType().Name);
@@ -55,6 +56,25 @@ namespace Lanrovel.Tests.AddIns
             Assert.Equal(6, revised.Count);
             Assert.Equal(7, revised[new IndexId(0x6041, 0).IdString]);
             Assert.Equal(new[] { 0, 0, 200, 1000, 1790 }, new[] { 1, 6, 7, 8, 9 }.Select(subIndex => revised[new IndexId(0x2D49, subIndex).IdString]));
+        }
+    }
+
+    /// <summary>
+    /// The i700 controller-settings add-in (206) as the program loads it from its AddIns folder.
+    /// </summary>
+    [Collection("MainProgram")]
+    public class I700ControllerSettingsTests
+    {
+        [Fact]
+        public void I700ControllerSettingsTabOffersTheAllowedModesAndShowsTheDevicesSignalFlow()
+        {
+            var shown = ProgramSession.Current.I700ControllerSettings("Controller settings");
+
+            // Servo control with the four modes, V/f with velocity and cyclic velocity only; no mode 0.
+            Assert.Equal(6 + 3, shown.Length);
+            Assert.Equal("flow: CsVelocityModeSmAsm", shown[7]);
+            Assert.Equal("named: Cyclic sync velocity mode (SM/ASM)", shown[8]);
+            Assert.Equal("chosen: Servo control [2] - Cyclic sync velocity mode [9]", shown[6]);
         }
     }
 }
