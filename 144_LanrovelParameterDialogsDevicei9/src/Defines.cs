@@ -10,6 +10,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Gui.ParameterToolbox;
 using ControllerPlatform = Lanrovel.Engineering.Device.ControllerPlatform;
 
+// MISSING_DIALOGS, never defined, leaves out the entries of the dialogs that no part holds (see README).
 namespace Lanrovel.ParameterDialogs.Devicei900
 {
   /// <summary>
@@ -469,16 +470,34 @@ namespace Lanrovel.ParameterDialogs.Devicei900
           // of them.
           List<IParameterDialogDescription> basicSubDialogs = new List<IParameterDialogDescription>
           {
+#if MISSING_DIALOGS
             new ParameterDialogDescription(PdIdEquipment, Resource.PdIdEquipment, typeof(Basic.Equipment.EquipmentControl), null, true),
+#endif
             new ParameterDialogDescription(PdIdPowerSupply, Resource.PdIdPowerSupply, typeof(Basic.PowerSupply.PowerSupplyControl), null, true),
+#if PENDING
             new ParameterDialogDescription(PdIdIoTerminals, Resource.PdIdIoTerminals, typeof(Basic.IoTerminals.IoTerminalsControl), null, true),
+#endif
+#if PENDING
             new ParameterDialogDescription(PdIdMotorBrake, Resource.PdIdMotorBrake, typeof(Basic.MotorBrake.MotorBrakeControl), null, true),
+#endif
+#if PENDING
             new ParameterDialogDescription(PdIdMotorFeedback, Resource.PdIdMotorFeedback, typeof(Basic.MotorFeedback.MotorFeedbackControl), null, true),
+#endif
+#if PENDING
             new ParameterDialogDescription(PdIdApplicationFeedback, Resource.PdIdApplicationFeedback, typeof(Basic.ApplicationFeedback.ApplicationFeedbackControl), null, true),
+#endif
+#if PENDING
             new ParameterDialogDescription(PdIdMotor, Resource.PdIdMotor, typeof(Basic.Motor.MotorControl), null, true),
+#endif
+#if PENDING
             new ParameterDialogDescription(PdIdQuickStop, Resource.PdIdQuickStop, typeof(Basic.QuickStop.QuickStopControl), null, true),
+#endif
+#if PENDING
             new ParameterDialogDescription(PdIdMotorControl, Resource.PdIdMotorControl, typeof(Basic.MotorControl.MotorControlControl), null, true),
+#endif
+#if MISSING_DIALOGS
             new ParameterDialogDescription(PdIdSystemTime, Resource.PdIdSystemTime, typeof(Basic.SystemTime.SystemTimeControl), null, true)
+#endif
           };
 
           // Communication
@@ -487,31 +506,51 @@ namespace Lanrovel.ParameterDialogs.Devicei900
           // none of the three bus parameters exists.
           if (ExistsParameter(device, new IndexId(0x2380, 0))) // 9088
           {
+#if PENDING
             equipmentSubDialogs.Add(new ParameterDialogDescription(PdIdProfinet, Resource.PdIdProfinet, typeof(Communication.Profinet.ProfinetControl), null, true));
+#endif
           }
 
           if (ExistsParameter(device,new IndexId(0x2360, 0))) // 9056
           {
+#if PENDING
             equipmentSubDialogs.Add(new ParameterDialogDescription(PdIdEtherCat, Resource.PdIdEtherCat, typeof(Communication.EtherCat.EtherCatControl), null, true));
+#endif
           }
 
           if (ExistsParameter(device, new IndexId(0x23A0, 0))) // 9120
           {
+#if PENDING
             equipmentSubDialogs.Add(new ParameterDialogDescription(PdIdEtherNetIP, Resource.PdIdEtherNetIP, typeof(Communication.EtherNetIP.EtherNetIpControl), null, true));
+#endif
           }
 
           // The system bus list always holds exactly one entry and is placed under onboard
           // EtherCAT, not under its own parent.
           List<ParameterDialogDescription> systembusSubDialogs = new List<ParameterDialogDescription>
           {
+#if PENDING
             new ParameterDialogDescription(PdIdSystemBus, Resource.PdIdSystembus, typeof(Communication.Systembus.SystembusControl), null, true),
+#endif
           };
 
           List<IParameterDialogDescription> communicationSubDialogs = new List<IParameterDialogDescription>
           {
-            new ParameterDialogDescription(PdIdFieldbus, Resource.PdIdFieldbus, typeof(Communication.Fieldbus.FieldbusControl), equipmentSubDialogs, true),
-            new ParameterDialogDescription(PdIdOnboardEtherCAT, Resource.PdIdOnboardEtherCAT, typeof(Communication.OnboardEtherCAT.OnboardEtherCATControl), systembusSubDialogs, true),
+            new ParameterDialogDescription(PdIdFieldbus, Resource.PdIdFieldbus,
+#if PENDING
+              typeof(Communication.Fieldbus.FieldbusControl), equipmentSubDialogs, true),
+#else
+              null, equipmentSubDialogs, true),
+#endif
+            new ParameterDialogDescription(PdIdOnboardEtherCAT, Resource.PdIdOnboardEtherCAT,
+#if PENDING
+              typeof(Communication.OnboardEtherCAT.OnboardEtherCATControl), systembusSubDialogs, true),
+#else
+              null, systembusSubDialogs, true),
+#endif
+#if PENDING
             new ParameterDialogDescription(PdIdEngineeringPort, Resource.PdIdEngineeringPort, typeof(Communication.EngineeringPort.EngineeringPortControl), null, true)
+#endif
           };
 
           // Motion
@@ -522,28 +561,44 @@ namespace Lanrovel.ParameterDialogs.Devicei900
           // different layouts.
           if (ExistsParameter(device,new IndexId(0x500D, 5))) // 20493
           {
+#if MISSING_DIALOGS
             motionSubDialogs.Add(new ParameterDialogDescription(PdIdLimits, Resource.PdIdLimits, typeof(MotionCiAAdvanced.LimitsControl), null, true));
+#endif
+#if PENDING
             motionSubDialogs.Add(new ParameterDialogDescription(PdIdMotionPositionController, Resource.PdIdMotionPositionController, typeof(MotionCiAAdvanced.PositionControllerControl), null, true));
+#endif
           }
           else
           {
+#if PENDING
             motionSubDialogs.Add(new ParameterDialogDescription(PdIdBasicMotion, Resource.PdIdBasicMotion, typeof(Motion.Basic.BasicControl),  null, true));
+#endif
+#if MISSING_DIALOGS
             motionSubDialogs.Add(new ParameterDialogDescription(PdIdManualJog, Resource.PdIdManualJog, typeof(Motion.ManualJogControl), null, true));
+#endif
             // Homing is offered when either 0x500A/70 or 0x500A/81 exists.
             if (ExistsParameter(device,new IndexId(0x500A, 70)) ||
                 ExistsParameter(device,new IndexId(0x500A, 81)))
             {
+#if PENDING
               motionSubDialogs.Add(new ParameterDialogDescription(PdIdHoming, Resource.PdIdHoming, typeof(Motion.HomingControl), null, true));
+#endif
             }
             // PdIdLimits is added in both branches, but with a different control type in each.
+#if PENDING
             motionSubDialogs.Add(new ParameterDialogDescription(PdIdLimits, Resource.PdIdLimits, typeof(Motion.LimitsControl), null, true));
+#endif
             // 0x5045/200 adds three VM dialogs, and also the VirtualMaster entries in the gearbox
             // and sync trees.
             if (ExistsParameter(device,new IndexId(0x5045, 200)))
             {
+#if PENDING
               motionSubDialogs.Add(new ParameterDialogDescription(PdIdBasicVM, Resource.PdIdBasicVM, typeof(Motion.BasicVM.BasicControlVM), null, true));
+#endif
               motionSubDialogs.Add(new ParameterDialogDescription(PdIdManualJogVM, Resource.PdIdManualJogVM, typeof(Motion.ManualJogControlVM), null, true));
+#if MISSING_DIALOGS
               motionSubDialogs.Add(new ParameterDialogDescription(PdIdLimitsVM, Resource.PdIdLimitsVM, typeof(Motion.LimitsControlVM), null, true));
+#endif
             }
             // PdIdMotionPositionController is optional here, but it is always added in the CiA
             // advanced branch.
@@ -551,8 +606,10 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             {
               // The Add order sets the children's order, so the position controller is placed
               // after the VM dialogs when both exist.
+#if PENDING
               motionSubDialogs.Add(new ParameterDialogDescription(PdIdMotionPositionController, 
                 Resource.PdIdMotionPositionController, typeof(Motion.PositionControllerControl), null, true));
+#endif
             }
           }
           
@@ -565,17 +622,23 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         // 0x5030/200 in ShowDialog.
         if (ExistsParameter(device,new IndexId(0x5030, 201)))
         {
+#if PENDING
           speedSubDialogs.Add(new ParameterDialogDescription(PdIdSpeedInterface, Resource.PdIdSpeedInterface, typeof(TechnologyApplication.Speed.InterfaceControl), null, true));
+#endif
         }
 
         if (ExistsParameter(device,new IndexId(0x5030, 202)))
         {
+#if MISSING_DIALOGS
           speedSubDialogs.Add(new ParameterDialogDescription(PdIdSpeedProfiles, Resource.PdIdSpeedProfiles, typeof(TechnologyApplication.Speed.ProfilesControl), null, true));
+#endif
         }
 
         if (ExistsParameter(device,new IndexId(0x5030, 203)))
         {
+#if MISSING_DIALOGS
           speedSubDialogs.Add(new ParameterDialogDescription(PdIdSpeedSignalFlow, Resource.PdIdSpeedSignalFlow, typeof(TechnologyApplication.Speed.SignalFlow), null, true));
+#endif
         }
 
         // The speed node is built for every device but added only when ShowDialog allows it. Its
@@ -583,7 +646,12 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         // replaced by null.
         ParameterDialogDescription speedControl = new ParameterDialogDescription(
                                                                  PdIdTechnologyApplicationSpeedControl, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationSpeedControl,
-                                                                 typeof(TechnologyApplication.Speed.SpeedControl),
+
+#if PENDING
+                                                                   typeof(TechnologyApplication.Speed.SpeedControl),
+#else
+                                                                   null,
+#endif
                                                                  speedSubDialogs, true);
 
 
@@ -594,20 +662,31 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         // 0x5030/204.
         if (ExistsParameter(device,new IndexId(0x5030, 205)))
         {
+#if MISSING_DIALOGS
           tablePositioningSubDialogs.Add(new ParameterDialogDescription(PdIdTablePositioningInterface, Resource.PdIdTablePositioningInterface, typeof(TechnologyApplication.TablePositioning.InterfaceControl), null, true));
+#endif
         }
         if (ExistsParameter(device,new IndexId(0x5030, 206)))
         {
+#if MISSING_DIALOGS
           tablePositioningSubDialogs.Add(new ParameterDialogDescription(PdIdTablePositioningProfiles, Resource.PdIdTablePositioningProfiles, typeof(TechnologyApplication.TablePositioning.ProfilesControl), null, true));
+#endif
         }
         if (ExistsParameter(device,new IndexId(0x5030, 207)))
         {
+#if MISSING_DIALOGS
           tablePositioningSubDialogs.Add(new ParameterDialogDescription(PdIdTablePositioningSignalFlow, Resource.PdIdTablePositioningSignalFlow, typeof(TechnologyApplication.TablePositioning.SignalFlowControl), null, true));
+#endif
         }
 
         ParameterDialogDescription tablePositioning = new ParameterDialogDescription(
                                                                  PdIdTechnologyApplicationTablePositioning, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationTablePositioning,
-                                                                 typeof(TechnologyApplication.TablePositioning.TablePosControl),
+
+#if MISSING_DIALOGS
+                                                                   typeof(TechnologyApplication.TablePositioning.TablePosControl),
+#else
+                                                                   null,
+#endif
                                                                  tablePositioningSubDialogs, true);
 
 
@@ -618,31 +697,46 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         // subindex is lower than clutching (203) and trimming (204).
         if (ExistsParameter(device,new IndexId(0x5040, 201)))
         {
+#if PENDING
           electronicGearboxSubDialogs.Add(new ParameterDialogDescription(PdIdElectronicGearboxInterface, Resource.PdIdElectronicGearboxInterface, typeof(TechnologyApplication.ElectronicGearbox.InterfaceControl), null, true));
+#endif
         }
         if (ExistsParameter(device,new IndexId(0x5040, 203)))
         {
+#if PENDING
           electronicGearboxSubDialogs.Add(new ParameterDialogDescription(PdIdElectronicGearboxClutching, Resource.PdIdElectronicGearboxClutching, typeof(TechnologyApplication.ElectronicGearbox.Clutching), null, true));
+#endif
         }
         if (ExistsParameter(device, new IndexId(0x5040, 204)))
         {
+#if MISSING_DIALOGS
           electronicGearboxSubDialogs.Add(new ParameterDialogDescription(PdIdElectronicGearboxTrimmingVelOffset, Resource.PdIdElectronicGearboxTrimming_VelOffset, typeof(TechnologyApplication.ElectronicGearbox.TrimmingAndVelocityOffset), null, true));
+#endif
         }
         // The same VirtualMaster control type is used here and under sync and correction, and both
         // are keyed by 0x5045/200. That parameter also adds the VM motion dialogs, so one
         // parameter adds VirtualMaster dialogs in up to three places with different ids.
         if (ExistsParameter(device, new IndexId(0x5045, 200)))
         {
+#if MISSING_DIALOGS
           electronicGearboxSubDialogs.Add(new ParameterDialogDescription(PdIdElectronicGearboxVirtualMaster, Resource.PdIdElectronicGearboxVirtualMaster, typeof(TechnologyApplication.Common.VirtualMaster), null, true));
+#endif
         }
         if (ExistsParameter(device,new IndexId(0x5040, 202)))
         {
+#if PENDING
           electronicGearboxSubDialogs.Add(new ParameterDialogDescription(PdIdElectronicGearboxSignalFlow, Resource.PdIdElectronicGearboxSignalFlow, typeof(TechnologyApplication.ElectronicGearbox.Signalflow), null, true));
+#endif
         }
 
         ParameterDialogDescription electronicGearbox = new ParameterDialogDescription(
                                                                  PdIdTechnologyApplicationElectronicGearbox, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationElectronicGearbox,
-                                                                 typeof(TechnologyApplication.ElectronicGearbox.ElectronicGearboxControl),
+
+#if PENDING
+                                                                   typeof(TechnologyApplication.ElectronicGearbox.ElectronicGearboxControl),
+#else
+                                                                   null,
+#endif
                                                                  electronicGearboxSubDialogs, true);
 
 
@@ -656,7 +750,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         {
           // Both winder trees use PdIdWinderInterface, but with different interface control types
           // and different gating subindices: 221 here and 201 for tension.
+#if MISSING_DIALOGS
           winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderInterface, Resource.PdIdWinderInterface, typeof(TechnologyApplication.WinderDancer.InterfaceControl), null, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 223)))
@@ -667,7 +763,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900
           // calculation nodes gain or lose this child together.
           if (ExistsParameter(device,new IndexId(0x5050, 214)))
           {
+#if MISSING_DIALOGS
             winderDancerSubSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDiameterAdaptation, Resource.PdIdWinderDiameterAdaptation, typeof(TechnologyApplication.Winder.SetDiameterApadtionCurve), null, true));
+#endif
           }
 
           // An empty sub-sub list is replaced with null so the diameter calculation node is built
@@ -678,56 +776,84 @@ namespace Lanrovel.ParameterDialogs.Devicei900
           }
           // The dancer diameter calculation uses DiameterCalculationDancer, while the tension tree
           // uses DiameterCalculationTension under the same id.
-          winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDancerDiameterCalculation, Resource.PdIdWinderDancerDiameterCalculation, typeof(TechnologyApplication.WinderDancer.DiameterCalculationDancer), winderDancerSubSubDialogs, true));
+          winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDancerDiameterCalculation, Resource.PdIdWinderDancerDiameterCalculation,
+#if PENDING
+            typeof(TechnologyApplication.WinderDancer.DiameterCalculationDancer), winderDancerSubSubDialogs, true));
+#else
+            null, winderDancerSubSubDialogs, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 202)))
         {
+#if MISSING_DIALOGS
           winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderJog, Resource.PdIdWinderJog, typeof(TechnologyApplication.Winder.ManualLineJogging), null, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 225)))
         {
+#if MISSING_DIALOGS
           winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDancerPosition, Resource.PdIdWinderDancerPosition, typeof(TechnologyApplication.WinderDancer.DancerPositionEvaluation), null, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 226)))
         {
+#if MISSING_DIALOGS
           winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDancerClosedLoopControl, Resource.PdIdWinderDancerClosedLoopControl, typeof(TechnologyApplication.WinderDancer.DancerControlClosedLoop), null, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 206)))
         {
+#if MISSING_DIALOGS
           winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderInertia, Resource.PdIdWinderInertia, typeof(TechnologyApplication.Winder.IdentificationOfMomentOfInertia), null, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 207)))
         {
+#if MISSING_DIALOGS
           winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderAcceleration, Resource.PdIdWinderAcceleration, typeof(TechnologyApplication.Winder.AccelerationCompensation), null, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 205)))
         {
+#if MISSING_DIALOGS
           winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderSpeedControl, Resource.PdIdWinderSpeedControl, typeof(TechnologyApplication.Winder.SpeedControlGainAdaption), null, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 224)))
         {
+#if MISSING_DIALOGS
           winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDancerDiameterIdentification, Resource.PdIdWinderDancerDiameterIdentification, typeof(TechnologyApplication.WinderDancer.DiameterIdent), null, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 222)))
         {
+#if MISSING_DIALOGS
           winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDancerSignalFlow, Resource.PdIdWinderDancerSignalFlow, typeof(TechnologyApplication.WinderDancer.SignalFlow), null, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 227)))
         {
+#if PENDING
           winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDancerMonitoring, Resource.PdIdWinderDancerMonitoring, typeof(TechnologyApplication.WinderDancer.MonitoringConfigurationDancer), null, true));
+#endif
         }
 
         // The winder dancer node is always built. It is added only when 0x5050/220 exists.
-        ParameterDialogDescription winderDancerPd = new ParameterDialogDescription(PdIdTechnologyApplicationWinderDancer, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationWinderDancer, typeof(TechnologyApplication.WinderDancer.WinderDancerControl), winderDancerSubDialogs, true);
+        ParameterDialogDescription winderDancerPd = new ParameterDialogDescription(PdIdTechnologyApplicationWinderDancer, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationWinderDancer,
+#if PENDING
+          typeof(TechnologyApplication.WinderDancer.WinderDancerControl), winderDancerSubDialogs, true);
+#else
+          null, winderDancerSubDialogs, true);
+#endif
 
 
         // Winder Tension
@@ -737,7 +863,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         // control follow the same gates as in the dancer tree: 202, 206, 207 and 205.
         if (ExistsParameter(device, new IndexId(0x5050, 201)))
         {
+#if PENDING
           winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderInterface, Resource.PdIdWinderInterface, typeof(TechnologyApplication.WinderTension.InterfaceControl), null, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 204)))
@@ -746,7 +874,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 
           if (ExistsParameter(device,new IndexId(0x5050, 214)))
           {
+#if MISSING_DIALOGS
             winderSubSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDiameterAdaptation, Resource.PdIdWinderDiameterAdaptation, typeof(TechnologyApplication.Winder.SetDiameterApadtionCurve), null, true));
+#endif
           }
 
           // In Tension (291) exist no maximumDiameter but there exist a Diameter Adaptation (214)
@@ -756,12 +886,19 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             // calculation node itself is still added whenever 0x5050/204 exists.
             winderSubSubDialogs = null;
           }
-          winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDancerDiameterCalculation, Resource.PdIdWinderDancerDiameterCalculation, typeof(TechnologyApplication.WinderTension.DiameterCalculationTension), winderSubSubDialogs, true));
+          winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDancerDiameterCalculation, Resource.PdIdWinderDancerDiameterCalculation,
+#if PENDING
+            typeof(TechnologyApplication.WinderTension.DiameterCalculationTension), winderSubSubDialogs, true));
+#else
+            null, winderSubSubDialogs, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 202)))
         {
+#if MISSING_DIALOGS
           winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderJog, Resource.PdIdWinderJog, typeof(TechnologyApplication.Winder.ManualLineJogging), null, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 213)))
@@ -770,12 +907,16 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 
           if (ExistsParameter(device,new IndexId(0x5050, 211)))
           {
+#if MISSING_DIALOGS
             winderTensionFrictionCompensationSubSubDialogs.Add(new ParameterDialogDescription(PdIdWinderTensionFrictionIdentification, Resource.PdIdWinderTensionFrictionIdentification, typeof(TechnologyApplication.WinderTension.FrictionIdentification), null, true));
+#endif
           }
 
           if (ExistsParameter(device,new IndexId(0x5050, 212)))
           {
+#if MISSING_DIALOGS
             winderTensionFrictionCompensationSubSubDialogs.Add(new ParameterDialogDescription(PdIdWinderTensionFrictionCurve, Resource.PdIdWinderTensionFrictionCurve, typeof(TechnologyApplication.WinderTension.FrictionCurve.FrictionCurveControl), null, true));
+#endif
           }
 
           if (winderTensionFrictionCompensationSubSubDialogs.Count == 0)
@@ -784,7 +925,12 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             // (212) exists. It is then added with null children.
             winderTensionFrictionCompensationSubSubDialogs = null;
           }
-          winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderTensionFrictionCompensation, Resource.PdIdWinderTensionFrictionCompensation, typeof(TechnologyApplication.WinderTension.FrictionCompensation), winderTensionFrictionCompensationSubSubDialogs, true));
+          winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderTensionFrictionCompensation, Resource.PdIdWinderTensionFrictionCompensation,
+#if PENDING
+            typeof(TechnologyApplication.WinderTension.FrictionCompensation), winderTensionFrictionCompensationSubSubDialogs, true));
+#else
+            null, winderTensionFrictionCompensationSubSubDialogs, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 209)))
@@ -793,7 +939,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 
           if (ExistsParameter(device,new IndexId(0x5050, 208)))
           {
+#if MISSING_DIALOGS
             winderTensionTensionCharsSubSubDialogs.Add(new ParameterDialogDescription(PdIdWinderTensionTensionChars, Resource.PdIdWinderTensionTensionChars, typeof(TechnologyApplication.WinderTension.TensionCharacteristic), null, true));
+#endif
           }
 
           if (winderTensionTensionCharsSubSubDialogs.Count == 0)
@@ -802,36 +950,56 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             // characteristic child appears only when 0x5050/208 also exists.
             winderTensionTensionCharsSubSubDialogs = null;
           }
-          winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderTensionControlLoop, Resource.PdIdWinderTensionControlLoop, typeof(TechnologyApplication.WinderTension.TensionControlLoop), winderTensionTensionCharsSubSubDialogs, true));
+          winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderTensionControlLoop, Resource.PdIdWinderTensionControlLoop,
+#if MISSING_DIALOGS
+            typeof(TechnologyApplication.WinderTension.TensionControlLoop), winderTensionTensionCharsSubSubDialogs, true));
+#else
+            null, winderTensionTensionCharsSubSubDialogs, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 206)))
         {
+#if MISSING_DIALOGS
           winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderInertia, Resource.PdIdWinderInertia, typeof(TechnologyApplication.Winder.IdentificationOfMomentOfInertia), null, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 207)))
         {
+#if MISSING_DIALOGS
           winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderAcceleration, Resource.PdIdWinderAcceleration, typeof(TechnologyApplication.Winder.AccelerationCompensation), null, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 205)))
         {
+#if MISSING_DIALOGS
           winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderSpeedControl, Resource.PdIdWinderSpeedControl, typeof(TechnologyApplication.Winder.SpeedControlGainAdaption), null, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 203)))
         {
+#if MISSING_DIALOGS
           winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderTensionSignalFlow, Resource.PdIdWinderTensionSignalFlow, typeof(TechnologyApplication.WinderTension.SignalFlow), null, true));
+#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 217)))
         {
+#if PENDING
           winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderTensionMonitoring, Resource.PdIdWinderTensionMonitoring, typeof(TechnologyApplication.WinderTension.MonitoringConfigurationTension), null, true));
+#endif
         }
 
         // The winder tension node is added only when 0x5050/200 exists.
-        ParameterDialogDescription winderPd = new ParameterDialogDescription(PdIdTechnologyApplicationWinderTension, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationWinderTension, typeof(TechnologyApplication.WinderTension.WinderTensionControl), winderSubDialogs, true);
+        ParameterDialogDescription winderPd = new ParameterDialogDescription(PdIdTechnologyApplicationWinderTension, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationWinderTension,
+#if MISSING_DIALOGS
+          typeof(TechnologyApplication.WinderTension.WinderTensionControl), winderSubDialogs, true);
+#else
+          null, winderSubDialogs, true);
+#endif
 
 
         // Syncronize and Correction
@@ -841,40 +1009,59 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         // clutching 209, master value 211, tool 213, VirtualMaster and signal flow 208.
         if (ExistsParameter(device, new IndexId(0x5040, 207)))
         {
+#if PENDING
           sncSubDialogs.Add(new ParameterDialogDescription(PdIdSynchronizeAndCorrectionInterface, Resource.PdIdSynchronizeAndCorrectionInterface, typeof(TechnologyApplication.SyncAndCorrection.InterfaceControl), null, true));
+#endif
         }
         if (ExistsParameter(device, new IndexId(0x5040, 210)))
         {
+#if PENDING
           sncSubDialogs.Add(new ParameterDialogDescription(PdIdSynchronizeAndCorrectionTrimmingOffset, Resource.PdIdSynchronizeAndCorrectionTrimmingOffset, typeof(TechnologyApplication.SyncAndCorrection.TrimmingAndPositionOffset), null, true));
+#endif
         }
         if (ExistsParameter(device, new IndexId(0x5040, 209)))
         {
+#if PENDING
           sncSubDialogs.Add(new ParameterDialogDescription(PdIdSynchronizeAndCorrectionClutching, Resource.PdIdSynchronizeAndCorrectionClutching, typeof(TechnologyApplication.SyncAndCorrection.Clutching), null, true));
+#endif
         }
         // same placement as in parameterulist
         if (ExistsParameter(device, new IndexId(0x5040, 211)))
         {
+#if MISSING_DIALOGS
           sncSubDialogs.Add(new ParameterDialogDescription(PdIdSynchronizeAndCorrectionMasterValue, Resource.PdIdSynchronizeAndCorrectionMasterValue, typeof(TechnologyApplication.SyncAndCorrection.MasterValueCorrection), null, true));
+#endif
         }
         if (ExistsParameter(device, new IndexId(0x5040, 213)))
         {
+#if PENDING
           sncSubDialogs.Add(new ParameterDialogDescription(PdIdSynchronizeAndCorrectionTool, Resource.PdIdSynchronizeAndCorrectionTool, typeof(TechnologyApplication.SyncAndCorrection.ToolCorrection), null, true));
+#endif
         }
         // in PL needed as parent, in PSCo top level dialog
         if (ExistsParameter(device, new IndexId(0x5045, 200)))
         {
           // This uses the same control type and gate as the gearbox VirtualMaster, but a different
           // dialog id. Each tree keeps its own id.
+#if MISSING_DIALOGS
           sncSubDialogs.Add(new ParameterDialogDescription(PdIdSynchronizeAndCorrectionVirtualMaster, Resource.PdIdSynchronizeAndCorrectionVirtualMaster, typeof(TechnologyApplication.Common.VirtualMaster), null, true));
+#endif
         }
         if (ExistsParameter(device, new IndexId(0x5040, 208)))
         {
+#if MISSING_DIALOGS
           sncSubDialogs.Add(new ParameterDialogDescription(PdIdSynchronizeAndCorrectionSignalFlow, Resource.PdIdSynchronizeAndCorrectionSignalFlow, typeof(TechnologyApplication.SyncAndCorrection.SignalFlow), null, true));
+#endif
         }
 
         // The sync node is added only when 0x5040/206 exists. The interface child uses a different
         // subindex (207).
-        ParameterDialogDescription syncPd = new ParameterDialogDescription(PdIdTechnologyApplicationSyncAndCorrection, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationSyncAndCorrection, typeof(TechnologyApplication.SyncAndCorrection.SyncAndCorrectionControl), sncSubDialogs, true);
+        ParameterDialogDescription syncPd = new ParameterDialogDescription(PdIdTechnologyApplicationSyncAndCorrection, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationSyncAndCorrection,
+#if MISSING_DIALOGS
+          typeof(TechnologyApplication.SyncAndCorrection.SyncAndCorrectionControl), sncSubDialogs, true);
+#else
+          null, sncSubDialogs, true);
+#endif
 
         // CiA402 Advanced
         // Homing
@@ -885,45 +1072,110 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         {
           // PdIdHoming is also used in the non-CiA motion branch with Motion.HomingControl. Here
           // it maps to the CiA402 control and is gated by 0x6098/0.
+#if PENDING
           TACiA402AdvancedSubDialogs.Add(new ParameterDialogDescription(PdIdHoming, Resource.PdIdHoming, typeof(TechnologyApplication.CiA402Advanced.HomingControl), null, true));
+#endif
         }
 
-        ParameterDialogDescription TACiA402Advanced = new ParameterDialogDescription(PdIdTechnologyApplicationCiAAdvanced, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationCiAAdvanced, typeof(TechnologyApplication.CiA402Advanced.TACiA402AdvancedControl), TACiA402AdvancedSubDialogs, true);
+        ParameterDialogDescription TACiA402Advanced = new ParameterDialogDescription(PdIdTechnologyApplicationCiAAdvanced, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationCiAAdvanced,
+#if MISSING_DIALOGS
+          typeof(TechnologyApplication.CiA402Advanced.TACiA402AdvancedControl), TACiA402AdvancedSubDialogs, true);
+#else
+          null, TACiA402AdvancedSubDialogs, true);
+#endif
 
         // The whole optimizing tree is static. Detail dialogs is the only entry built with false
         // as the last argument.
         List<ParameterDialogDescription> optimizingSubDialogs = new List<ParameterDialogDescription>
         {
-          new ParameterDialogDescription(PdIdOptimizing, Resource.PdIdOptimizing, typeof(Optimizing.OptimizingControl),
+          new ParameterDialogDescription(PdIdOptimizing, Resource.PdIdOptimizing,
+#if PENDING
+            typeof(Optimizing.OptimizingControl),
+#else
+            null,
+#endif
             new List<ParameterDialogDescription>
             {
+#if MISSING_DIALOGS
               new ParameterDialogDescription(PdIdServoControlCiAVelocityMode, Resource.PdIdServoControlCiAVelocityMode, typeof(Optimizing.ServoControlCiAVelocityModeControl), null, true),
+#endif
+#if MISSING_DIALOGS
               new ParameterDialogDescription(PdIdServoControlCyclicSyncVelocityMode, Resource.PdIdServoControlCyclicSyncVelocityMode, typeof(Optimizing.ServoControlCyclicSyncVelocityModeControl), null, true),
+#endif
+#if MISSING_DIALOGS
               new ParameterDialogDescription(PdIdServoControlCyclicSyncPositionMode, Resource.PdIdServoControlCyclicSyncPositionMode, typeof(Optimizing.ServoControlCyclicSyncPositionModeControl), null, true),
+#endif
+#if MISSING_DIALOGS
               new ParameterDialogDescription(PdIdServoControlCyclicSyncTorqueMode, Resource.PdIdServoControlCyclicSyncTorqueMode, typeof(Optimizing.ServoControlCyclicSyncTorqueModeControl), null, true),
+#endif
+#if MISSING_DIALOGS
               new ParameterDialogDescription(PdIdVfControlCiAVelocityMode, Resource.PdIdVfControlCiAVelocityMode, typeof(Optimizing.VfControlCiAVelocityModeControl), null, true),
+#endif
+#if MISSING_DIALOGS
               new ParameterDialogDescription(PdIdVfControlCyclicSyncVelocityMode, Resource.PdIdVfControlCyclicSyncVelocityMode, typeof(Optimizing.VfControlCyclicSyncVelocityModeControl), null, true),
-              new ParameterDialogDescription(PdIdDetailDialogs, Resource.PdIdDetailDialogs, typeof(Optimizing.DetailDialogsControl),
+#endif
+              new ParameterDialogDescription(PdIdDetailDialogs, Resource.PdIdDetailDialogs,
+#if MISSING_DIALOGS
+                typeof(Optimizing.DetailDialogsControl),
+#else
+                null,
+#endif
                 new List<ParameterDialogDescription>
                 {
+#if PENDING
                   new ParameterDialogDescription(PdIdRampFunctionVelocity1, Resource.PdIdRampFunctionVelocity1, typeof(Optimizing.RampFunctionVelocity1Control), null, true),
+#endif
+#if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdRampFunctionVelocity2, Resource.PdIdRampFunctionVelocity2, typeof(Optimizing.RampFunctionVelocity2Control), null, true),
+#endif
+#if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdInterpolationCyclicSyncVelocityMode, Resource.PdIdInterpolationCyclicSyncVelocityMode, typeof(Optimizing.InterpolationCyclicSyncVelocityModeControl), null, true),
+#endif
+#if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdInterpolationCyclicSyncPositionMode, Resource.PdIdInterpolationCyclicSyncPositionMode, typeof(Optimizing.InterpolationCyclicSyncPositionModeControl), null, true),
+#endif
+#if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdInterpolationCyclicSyncTorqueMode, Resource.PdIdInterpolationCyclicSyncTorqueMode, typeof(Optimizing.InterpolationCyclicSyncTorqueModeControl), null, true),
+#endif
+#if PENDING
                   new ParameterDialogDescription(PdIdInterpolationVelocity, Resource.PdIdInterpolationVelocity, typeof(Optimizing.InterpolationVelocityControl), null, true),
+#endif
+#if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdInterpolationTorqueOffset, Resource.PdIdInterpolationTorqueOffset, typeof(Optimizing.InterpolationTorqueOffsetControl), null, true),
+#endif
+#if PENDING
                   new ParameterDialogDescription(PdIdSpeedRangeLimitation, Resource.PdIdSpeedRangeLimitation, typeof(Optimizing.SpeedRangeLimitationControl), null, true),
+#endif
+#if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdSpeedLimitation, Resource.PdIdSpeedLimitation, typeof(Optimizing.SpeedLimitationControl), null, true),
+#endif
+#if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdTorqueLimitation, Resource.PdIdTorqueLimitation, typeof(Optimizing.TorqueLimitationControl), null, true),
+#endif
+#if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdCurrentLimitation, Resource.PdIdCurrentLimitation, typeof(Optimizing.CurrentLimitationControl), null, true),
+#endif
+#if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdOscillationDamping, Resource.PdIdOscillationDamping, typeof(Optimizing.OscillationDampingControl), null, true),
+#endif
+#if PENDING
                   new ParameterDialogDescription(PdIdPositionController, Resource.PdIdPositionController, typeof(Optimizing.PositionControllerControl), null, true),
+#endif
+#if PENDING
                   new ParameterDialogDescription(PdIdSpeedController, Resource.PdIdSpeedController, typeof(Optimizing.SpeedControllerControl), null, true),
+#endif
+#if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdVfCharacteristic, Resource.PdIdVfCharacteristic, typeof(Optimizing.VfCharacteristicControl), null, true),
+#endif
+#if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdFieldOrientedControlAsm, Resource.PdIdFieldOrientedControlAsm, typeof(Optimizing.FieldOrientedControlAsmControl), null, true),
+#endif
+#if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdFieldOrientedControlSm, Resource.PdIdFieldOrientedControlSm, typeof(Optimizing.FieldOrientedControlSmControl), null, true),
+#endif
+#if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdPwmDcBrakingFlyingRestart, Resource.PdIdPwmDcBrakingFlyingRestart, typeof(Optimizing.PwmDcBrakingFlyingRestartControl), null, true)
+#endif
                 }, false)
             }, true)
         };
@@ -933,8 +1185,18 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         // returns true.
         List<ParameterDialogDescription> subDialogs = new List<ParameterDialogDescription>
         {
-          new ParameterDialogDescription("PdIdBasicSetup", Resource.PdIdBasicSetup, typeof(Basic.BasicControl), basicSubDialogs, true),
-          new ParameterDialogDescription("PdIdCommunication", Resource.PdIdCommunication, typeof(Communication.CommunicationControl), communicationSubDialogs, true)
+          new ParameterDialogDescription("PdIdBasicSetup", Resource.PdIdBasicSetup,
+#if PENDING
+            typeof(Basic.BasicControl), basicSubDialogs, true),
+#else
+            null, basicSubDialogs, true),
+#endif
+          new ParameterDialogDescription("PdIdCommunication", Resource.PdIdCommunication,
+#if PENDING
+            typeof(Communication.CommunicationControl), communicationSubDialogs, true)
+#else
+            null, communicationSubDialogs, true)
+#endif
         };
 
         // The motion list is built above for every device and is simply dropped here when Motion
@@ -943,7 +1205,12 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         {
           subDialogs.AddRange(new List<ParameterDialogDescription>
           {
-            new ParameterDialogDescription("PdIdMotion", Resource.PdIdMotion, !ExistsParameter(device,new IndexId(0x500D, 5)) ? typeof(Motion.BasicMotionControl) : typeof(MotionCiAAdvanced.MotionControl), motionSubDialogs, true)
+            new ParameterDialogDescription("PdIdMotion", Resource.PdIdMotion,
+#if PENDING
+              !ExistsParameter(device,new IndexId(0x500D, 5)) ? typeof(Motion.BasicMotionControl) : typeof(MotionCiAAdvanced.MotionControl), motionSubDialogs, true)
+#else
+              null, motionSubDialogs, true)
+#endif
           });
         }
 
@@ -951,7 +1218,12 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         {
           subDialogs.AddRange(new List<ParameterDialogDescription>
           {
-            new ParameterDialogDescription("PdIdKinematics", Resource.PdIdKinematics, !ExistsParameter(device,new IndexId(0x500D, 37)) ? typeof(Kinematics.KinematicsControl) : typeof(KinematicsCiAAdvanced.KinematicsControl), null, true)
+            new ParameterDialogDescription("PdIdKinematics", Resource.PdIdKinematics,
+#if PENDING
+              !ExistsParameter(device,new IndexId(0x500D, 37)) ? typeof(Kinematics.KinematicsControl) : typeof(KinematicsCiAAdvanced.KinematicsControl), null, true)
+#else
+              null, null, true)
+#endif
           });
         }
 

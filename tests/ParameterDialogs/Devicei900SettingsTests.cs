@@ -7,6 +7,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Parameter;
+using Lanrovel.ParameterDialogs.Devicei900;
 using Lanrovel.ParameterDialogs.Devicei900.Basic.PowerSupply;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Tests.GuiCommon;
@@ -22,6 +23,32 @@ namespace Lanrovel.Tests.ParameterDialogs
     public class Devicei900SettingsTests
     {
         private readonly IParameterManager manager = SystemManager.GetService<IParameterManager>();
+
+        /// <summary>
+        /// Defines builds the i900's tree from what the device describes: the motion node for
+        /// 0x500A/30, no technology application.
+        /// </summary>
+        [Fact]
+        public void SettingsTreeOfAnI900IsBuiltByDefines()
+        {
+            var device = FieldbusDrive.Create(Variable(0x2380, "Profinet state") + FieldbusDrive.Record(0x500A, "Motion", FieldbusDrive.Entry(30, "Mode", "UNSIGNED_16", 0)));
+            using (var container = new ParameterDialogContainer())
+            {
+                container.Initialize(device, null, new Defines().SettingsOverview(device));
+                var top = container.DialogNodes.Cast<TreeNode>().ToList();
+                Assert.Equal(new[] { "PdIdBasicSetup", "PdIdCommunication", "PdIdMotion", "PdIdKinematics", "PdIdOptimizing" }, top.Select(node => node.Name));
+                var powerSupply = top[0].Nodes[Defines.PdIdPowerSupply];
+                Assert.Equal("Power supply", powerSupply.Text);
+                Assert.Equal(typeof(PowerSupplyControl), ((IParameterDialogDescription)powerSupply.Tag).ParameterDialogType);
+                Assert.NotNull(top[1].Nodes[Defines.PdIdFieldbus]);
+            }
+        }
+
+        private static string Variable(int index, string name)
+        {
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, @"
+      <Object Index=""{0}""><Name><![CDATA[{1}]]></Name><DataType Value=""UNSIGNED_8"" /><ParameterType Value=""LinearValue"" /><Default Value=""0"" /><ObjectAttributes AccessRead=""true"" AccessWrite=""true"" /></Object>", index, name);
+        }
 
         [Fact]
         public void PowerSupplyShowsTheFactoryLimitsAndWritesAnEnteredLimit()

@@ -9,7 +9,7 @@ namespace Lanrovel.Gui.ParameterDialogs
     /// </summary>
     public class ParameterDialogDescription : IParameterDialogDescription
     {
-        private readonly List<ParameterDialogDescription> subElements;
+        private readonly List<IParameterDialogDescription> subElements;
 
         public ParameterDialogDescription(string id, string displayName, Type parameterDialogType)
             : this(id, displayName, parameterDialogType, null, true)
@@ -21,12 +21,12 @@ namespace Lanrovel.Gui.ParameterDialogs
         {
         }
 
-        public ParameterDialogDescription(string id, string displayName, Type parameterDialogType, IEnumerable<ParameterDialogDescription> subElements, bool visible)
+        public ParameterDialogDescription(string id, string displayName, Type parameterDialogType, IEnumerable<IParameterDialogDescription> subElements, bool visible)
         {
             this.Id = id;
             this.DisplayName = displayName;
             this.ParameterDialogType = parameterDialogType;
-            this.subElements = subElements?.Where(element => element != null).ToList() ?? new List<ParameterDialogDescription>();
+            this.subElements = subElements?.Where(element => element != null).ToList() ?? new List<IParameterDialogDescription>();
             this.Visible = visible;
         }
 
