@@ -474,12 +474,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             new ParameterDialogDescription(PdIdEquipment, Resource.PdIdEquipment, typeof(Basic.Equipment.EquipmentControl), null, true),
 #endif
             new ParameterDialogDescription(PdIdPowerSupply, Resource.PdIdPowerSupply, typeof(Basic.PowerSupply.PowerSupplyControl), null, true),
-#if PENDING
             new ParameterDialogDescription(PdIdIoTerminals, Resource.PdIdIoTerminals, typeof(Basic.IoTerminals.IoTerminalsControl), null, true),
-#endif
-#if PENDING
             new ParameterDialogDescription(PdIdMotorBrake, Resource.PdIdMotorBrake, typeof(Basic.MotorBrake.MotorBrakeControl), null, true),
-#endif
 #if PENDING
             new ParameterDialogDescription(PdIdMotorFeedback, Resource.PdIdMotorFeedback, typeof(Basic.MotorFeedback.MotorFeedbackControl), null, true),
 #endif
@@ -506,23 +502,17 @@ namespace Lanrovel.ParameterDialogs.Devicei900
           // none of the three bus parameters exists.
           if (ExistsParameter(device, new IndexId(0x2380, 0))) // 9088
           {
-#if PENDING
             equipmentSubDialogs.Add(new ParameterDialogDescription(PdIdProfinet, Resource.PdIdProfinet, typeof(Communication.Profinet.ProfinetControl), null, true));
-#endif
           }
 
           if (ExistsParameter(device,new IndexId(0x2360, 0))) // 9056
           {
-#if PENDING
             equipmentSubDialogs.Add(new ParameterDialogDescription(PdIdEtherCat, Resource.PdIdEtherCat, typeof(Communication.EtherCat.EtherCatControl), null, true));
-#endif
           }
 
           if (ExistsParameter(device, new IndexId(0x23A0, 0))) // 9120
           {
-#if PENDING
             equipmentSubDialogs.Add(new ParameterDialogDescription(PdIdEtherNetIP, Resource.PdIdEtherNetIP, typeof(Communication.EtherNetIP.EtherNetIpControl), null, true));
-#endif
           }
 
           // The system bus list always holds exactly one entry and is placed under onboard
@@ -536,21 +526,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 
           List<IParameterDialogDescription> communicationSubDialogs = new List<IParameterDialogDescription>
           {
-            new ParameterDialogDescription(PdIdFieldbus, Resource.PdIdFieldbus,
-#if PENDING
-              typeof(Communication.Fieldbus.FieldbusControl), equipmentSubDialogs, true),
-#else
-              null, equipmentSubDialogs, true),
-#endif
-            new ParameterDialogDescription(PdIdOnboardEtherCAT, Resource.PdIdOnboardEtherCAT,
-#if PENDING
-              typeof(Communication.OnboardEtherCAT.OnboardEtherCATControl), systembusSubDialogs, true),
-#else
-              null, systembusSubDialogs, true),
-#endif
-#if PENDING
+            new ParameterDialogDescription(PdIdFieldbus, Resource.PdIdFieldbus, typeof(Communication.Fieldbus.FieldbusControl), equipmentSubDialogs, true),
+            new ParameterDialogDescription(PdIdOnboardEtherCAT, Resource.PdIdOnboardEtherCAT, typeof(Communication.OnboardEtherCAT.OnboardEtherCATControl), systembusSubDialogs, true),
             new ParameterDialogDescription(PdIdEngineeringPort, Resource.PdIdEngineeringPort, typeof(Communication.EngineeringPort.EngineeringPortControl), null, true)
-#endif
           };
 
           // Motion
@@ -564,9 +542,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 #if MISSING_DIALOGS
             motionSubDialogs.Add(new ParameterDialogDescription(PdIdLimits, Resource.PdIdLimits, typeof(MotionCiAAdvanced.LimitsControl), null, true));
 #endif
-#if PENDING
             motionSubDialogs.Add(new ParameterDialogDescription(PdIdMotionPositionController, Resource.PdIdMotionPositionController, typeof(MotionCiAAdvanced.PositionControllerControl), null, true));
-#endif
           }
           else
           {
@@ -646,11 +622,10 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         // replaced by null.
         ParameterDialogDescription speedControl = new ParameterDialogDescription(
                                                                  PdIdTechnologyApplicationSpeedControl, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationSpeedControl,
-
 #if PENDING
-                                                                   typeof(TechnologyApplication.Speed.SpeedControl),
+                                                                 typeof(TechnologyApplication.Speed.SpeedControl),
 #else
-                                                                   null,
+                                                                 null,
 #endif
                                                                  speedSubDialogs, true);
 
@@ -681,11 +656,10 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 
         ParameterDialogDescription tablePositioning = new ParameterDialogDescription(
                                                                  PdIdTechnologyApplicationTablePositioning, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationTablePositioning,
-
 #if MISSING_DIALOGS
-                                                                   typeof(TechnologyApplication.TablePositioning.TablePosControl),
+                                                                 typeof(TechnologyApplication.TablePositioning.TablePosControl),
 #else
-                                                                   null,
+                                                                 null,
 #endif
                                                                  tablePositioningSubDialogs, true);
 
@@ -731,11 +705,10 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 
         ParameterDialogDescription electronicGearbox = new ParameterDialogDescription(
                                                                  PdIdTechnologyApplicationElectronicGearbox, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationElectronicGearbox,
-
 #if PENDING
-                                                                   typeof(TechnologyApplication.ElectronicGearbox.ElectronicGearboxControl),
+                                                                 typeof(TechnologyApplication.ElectronicGearbox.ElectronicGearboxControl),
 #else
-                                                                   null,
+                                                                 null,
 #endif
                                                                  electronicGearboxSubDialogs, true);
 
@@ -886,12 +859,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             // calculation node itself is still added whenever 0x5050/204 exists.
             winderSubSubDialogs = null;
           }
-          winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDancerDiameterCalculation, Resource.PdIdWinderDancerDiameterCalculation,
-#if PENDING
-            typeof(TechnologyApplication.WinderTension.DiameterCalculationTension), winderSubSubDialogs, true));
-#else
-            null, winderSubSubDialogs, true));
-#endif
+          winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDancerDiameterCalculation, Resource.PdIdWinderDancerDiameterCalculation, typeof(TechnologyApplication.WinderTension.DiameterCalculationTension), winderSubSubDialogs, true));
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 202)))
@@ -1088,12 +1056,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         // as the last argument.
         List<ParameterDialogDescription> optimizingSubDialogs = new List<ParameterDialogDescription>
         {
-          new ParameterDialogDescription(PdIdOptimizing, Resource.PdIdOptimizing,
-#if PENDING
-            typeof(Optimizing.OptimizingControl),
-#else
-            null,
-#endif
+          new ParameterDialogDescription(PdIdOptimizing, Resource.PdIdOptimizing, typeof(Optimizing.OptimizingControl),
             new List<ParameterDialogDescription>
             {
 #if MISSING_DIALOGS
@@ -1191,12 +1154,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 #else
             null, basicSubDialogs, true),
 #endif
-          new ParameterDialogDescription("PdIdCommunication", Resource.PdIdCommunication,
-#if PENDING
-            typeof(Communication.CommunicationControl), communicationSubDialogs, true)
-#else
-            null, communicationSubDialogs, true)
-#endif
+          new ParameterDialogDescription("PdIdCommunication", Resource.PdIdCommunication, typeof(Communication.CommunicationControl), communicationSubDialogs, true)
         };
 
         // The motion list is built above for every device and is simply dropped here when Motion
@@ -1209,7 +1167,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 #if PENDING
               !ExistsParameter(device,new IndexId(0x500D, 5)) ? typeof(Motion.BasicMotionControl) : typeof(MotionCiAAdvanced.MotionControl), motionSubDialogs, true)
 #else
-              null, motionSubDialogs, true)
+              !ExistsParameter(device,new IndexId(0x500D, 5)) ? null : typeof(MotionCiAAdvanced.MotionControl), motionSubDialogs, true)
 #endif
           });
         }
@@ -1222,7 +1180,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 #if PENDING
               !ExistsParameter(device,new IndexId(0x500D, 37)) ? typeof(Kinematics.KinematicsControl) : typeof(KinematicsCiAAdvanced.KinematicsControl), null, true)
 #else
-              null, null, true)
+              !ExistsParameter(device,new IndexId(0x500D, 37)) ? null : typeof(KinematicsCiAAdvanced.KinematicsControl), null, true)
 #endif
           });
         }

@@ -24,6 +24,11 @@ namespace Lanrovel.Implementations.Actions
         public ActionManagerExecutionLevel ExecutionLevel { get; } = ActionManagerExecutionLevel.User;
 
         /// <summary>
+        /// Raised when the level changes, which nothing in the program does.
+        /// </summary>
+        public event EventHandler<ActionManagerEventArgs> ExecutionLevelChanged;
+
+        /// <summary>
         /// Adds an action under its name; a later action of the same name replaces it.
         /// </summary>
         public void Add(IAction action)

@@ -25,8 +25,8 @@ namespace Lanrovel.Tests.ParameterDialogs
         private readonly IParameterManager manager = SystemManager.GetService<IParameterManager>();
 
         /// <summary>
-        /// Defines builds the i900's tree from what the device describes: the motion node for
-        /// 0x500A/30, no technology application.
+        /// Defines builds the i900's tree from what the device describes: the Profinet page under the
+        /// fieldbus for 0x2380, the motion node for 0x500A/30, no technology application.
         /// </summary>
         [Fact]
         public void SettingsTreeOfAnI900IsBuiltByDefines()
@@ -40,7 +40,8 @@ namespace Lanrovel.Tests.ParameterDialogs
                 var powerSupply = top[0].Nodes[Defines.PdIdPowerSupply];
                 Assert.Equal("Power supply", powerSupply.Text);
                 Assert.Equal(typeof(PowerSupplyControl), ((IParameterDialogDescription)powerSupply.Tag).ParameterDialogType);
-                Assert.NotNull(top[1].Nodes[Defines.PdIdFieldbus]);
+                var fieldbus = top[1].Nodes[Defines.PdIdFieldbus];
+                Assert.Equal(new[] { Defines.PdIdProfinet }, fieldbus.Nodes.Cast<TreeNode>().Select(node => node.Name));
             }
         }
 

@@ -7,7 +7,6 @@ using Lanrovel.Gui.GraphicsToolbox;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Device;
-using Lanrovel.Services.WriteAccessProtection.Constants;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Engineering;
 

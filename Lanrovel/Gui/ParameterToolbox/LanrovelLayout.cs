@@ -40,5 +40,10 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int Amount1P0 = Left;
 
         public const int Amount21P4 = Left;
+
+        // The i900 pages' layouts.
+        public const int SingleLabel = Left;
+
+        public const int ThreeColumnsWithCheckbox = Left;
     }
 }

@@ -9,5 +9,10 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int Hexadecimal = LanrovelLayout.Left;
 
         public const int BinaryCoded = LanrovelLayout.Left;
+
+        // The i900 engineering port page's styles.
+        public const int Horizontal = LanrovelLayout.Left;
+
+        public const int Vertical = LanrovelLayout.Caption;
     }
 }

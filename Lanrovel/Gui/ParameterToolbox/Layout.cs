@@ -15,5 +15,8 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int Text11 = Text9;
         public const int Text13 = Text9;
         public const int Canopen = Text1;
+        // The i900 fieldbus page's layouts: the name above or left of the value.
+        public const int Top = Text9;
+        public const int Left = Text1;
     }
 }

@@ -12,6 +12,14 @@ namespace Lanrovel.Model.Parameter
         {
         }
 
+        /// <summary>
+        /// The index as the i900 pages parse it from its hexadecimal text.
+        /// </summary>
+        public IndexId(uint index, int subIndex)
+            : this((int)index, subIndex)
+        {
+        }
+
         public IndexId(int index, int subIndex)
         {
             this.Index = index;

@@ -36,5 +36,22 @@ namespace Lanrovel.Services.Action
 
         /// <summary>The same level, as the slice-I/O controls name it for reads.</summary>
         Idle = User,
+
+        // The i900 pages' names for the level at which they write and start device commands.
+        Connected = User,
+
+        ConfigurationView = User,
+
+        Normal = User,
+
+        HighLevelAccess = User,
+
+        Atomic = User,
+
+        Monitoring = User,
+
+        Full = User,
+
+        Default = User,
     }
 }

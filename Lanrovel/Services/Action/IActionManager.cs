@@ -16,6 +16,8 @@ namespace Lanrovel.Services.Action
 
         ActionManagerExecutionLevel ExecutionLevel { get; }
 
+        event System.EventHandler<ActionManagerEventArgs> ExecutionLevelChanged;
+
         /// <summary>
         /// Registers a control that runs actions of the given level itself.
         /// </summary>

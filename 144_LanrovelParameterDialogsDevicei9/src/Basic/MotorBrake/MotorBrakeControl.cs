@@ -13,11 +13,9 @@ using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Configuration;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
-using Lanrovel.Model.Parameter.Descriptions;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Configuration;
 using Lanrovel.Services.Parameter;
-using Lanrovel.Gui.ParameterToolbox.Mvc;
 
 
 namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorBrake

@@ -11,7 +11,6 @@ using DorsaVo;
 using Lanrovel.Engineering;
 using Lanrovel.Engineering.ComponentModel;
 using Lanrovel.Engineering.OEMManagement;
-using Lanrovel.Gui.Common.Controls;
 using Lanrovel.Model.Configuration;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Encoder;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using Lanrovel.Engineering.Device.ControllerPlatform.Gui;
-using Lanrovel.Engineering.ApplicationDialogs;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Model.Device;
