@@ -15,5 +15,7 @@ namespace Lanrovel.Gui.ParameterToolbox
         CustomColor,
         CustomColor2,
         PurpleRound,
+        // The i900 quick stop page's status LED.
+        Status = Green,
     }
 }

@@ -28,6 +28,23 @@ namespace Lanrovel.Gui.ParameterToolbox
             DoNotVisualizePhysicalUnit = 8,
         }
 
+        /// <summary>Named layouts of <see cref="LanrovelLayout"/> the i900 basic setup page sets: the value right of the name.</summary>
+        public static class Layout
+        {
+            public const int RightToLabel = ParameterToolbox.LanrovelLayout.Left;
+
+            public const int LabelToRight = ParameterToolbox.LanrovelLayout.Left;
+        }
+
+        /// <summary>Named layouts of <see cref="LanrovelLayout"/> the i900 limits page sets.</summary>
+        public static class ControlLayout
+        {
+            /// <summary>The name above the value.</summary>
+            public const int ValueVertical = ParameterToolbox.LanrovelLayout.Caption;
+
+            public const int Unit = ParameterToolbox.LanrovelLayout.Left;
+        }
+
         /// <summary>Named layouts of <see cref="LanrovelLayout"/> (see <see cref="ParameterToolbox.LanrovelLayout"/>).</summary>
         public static class ControlLanrovelLayout
         {

@@ -31,6 +31,14 @@ namespace Lanrovel.Model.ConnectionManager
         // The dual-rating page's name for a device that runs on its own (no connection reports it).
         Autonomous = 6,
         // The 9400 logbook's name for a device in conflict with its project (none reports it).
-        Conflict = 7
+        Conflict = 7,
+        // The i900 quick stop pages' names: online, a failed read or connection, no device.
+        Device = Ok,
+        DeviceReadError = Error,
+        DeviceReadFailed = Error,
+        ConnectionError = Error,
+        NoDevice = NotConnected,
+        IsOnline = Ok,
+        IsOffline = NotConnected
     }
 }

@@ -485,9 +485,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 #if PENDING
             new ParameterDialogDescription(PdIdMotor, Resource.PdIdMotor, typeof(Basic.Motor.MotorControl), null, true),
 #endif
-#if PENDING
             new ParameterDialogDescription(PdIdQuickStop, Resource.PdIdQuickStop, typeof(Basic.QuickStop.QuickStopControl), null, true),
-#endif
 #if PENDING
             new ParameterDialogDescription(PdIdMotorControl, Resource.PdIdMotorControl, typeof(Basic.MotorControl.MotorControlControl), null, true),
 #endif
@@ -519,9 +517,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
           // EtherCAT, not under its own parent.
           List<ParameterDialogDescription> systembusSubDialogs = new List<ParameterDialogDescription>
           {
-#if PENDING
             new ParameterDialogDescription(PdIdSystemBus, Resource.PdIdSystembus, typeof(Communication.Systembus.SystembusControl), null, true),
-#endif
           };
 
           List<IParameterDialogDescription> communicationSubDialogs = new List<IParameterDialogDescription>
@@ -561,9 +557,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 #endif
             }
             // PdIdLimits is added in both branches, but with a different control type in each.
-#if PENDING
             motionSubDialogs.Add(new ParameterDialogDescription(PdIdLimits, Resource.PdIdLimits, typeof(Motion.LimitsControl), null, true));
-#endif
             // 0x5045/200 adds three VM dialogs, and also the VirtualMaster entries in the gearbox
             // and sync trees.
             if (ExistsParameter(device,new IndexId(0x5045, 200)))
@@ -582,10 +576,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             {
               // The Add order sets the children's order, so the position controller is placed
               // after the VM dialogs when both exist.
-#if PENDING
               motionSubDialogs.Add(new ParameterDialogDescription(PdIdMotionPositionController, 
                 Resource.PdIdMotionPositionController, typeof(Motion.PositionControllerControl), null, true));
-#endif
             }
           }
           
@@ -1148,12 +1140,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         // returns true.
         List<ParameterDialogDescription> subDialogs = new List<ParameterDialogDescription>
         {
-          new ParameterDialogDescription("PdIdBasicSetup", Resource.PdIdBasicSetup,
-#if PENDING
-            typeof(Basic.BasicControl), basicSubDialogs, true),
-#else
-            null, basicSubDialogs, true),
-#endif
+          new ParameterDialogDescription("PdIdBasicSetup", Resource.PdIdBasicSetup, typeof(Basic.BasicControl), basicSubDialogs, true),
           new ParameterDialogDescription("PdIdCommunication", Resource.PdIdCommunication, typeof(Communication.CommunicationControl), communicationSubDialogs, true)
         };
 

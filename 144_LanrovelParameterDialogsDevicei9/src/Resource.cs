@@ -334,7 +334,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         internal static string ParameterizationFinishedSuccessfully => ResourceManager.GetString("ParameterizationFinishedSuccessfully", Culture);
         internal static string PdIdWinderDancerInertia => ResourceManager.GetString("PdIdWinderDancerInertia", Culture);
         internal static string PleaseSelect => ResourceManager.GetString("PleaseSelect", Culture);
-        internal static string Position_controller_800x350_ => ResourceManager.GetString("Position_controller_800x350_", Culture);
+        internal static System.Drawing.Bitmap Position_controller_800x350_ => (System.Drawing.Bitmap)ResourceManager.GetObject("Position_controller_800x350_", Culture);
         internal static System.Drawing.Bitmap Position_controller_825x350_ => (System.Drawing.Bitmap)ResourceManager.GetObject("Position_controller_825x350_", Culture);
         internal static System.Drawing.Bitmap Position_limits_500x225 => (System.Drawing.Bitmap)ResourceManager.GetObject("Position_limits_500x225", Culture);
         internal static string PresentToolVersionIsNotPrepared => ResourceManager.GetString("PresentToolVersionIsNotPrepared", Culture);

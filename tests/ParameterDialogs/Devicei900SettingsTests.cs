@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -42,6 +41,7 @@ namespace Lanrovel.Tests.ParameterDialogs
                 Assert.Equal(typeof(PowerSupplyControl), ((IParameterDialogDescription)powerSupply.Tag).ParameterDialogType);
                 var fieldbus = top[1].Nodes[Defines.PdIdFieldbus];
                 Assert.Equal(new[] { Defines.PdIdProfinet }, fieldbus.Nodes.Cast<TreeNode>().Select(node => node.Name));
+                Assert.Equal(Defines.PdIdSystemBus, top[1].Nodes[Defines.PdIdOnboardEtherCAT].Nodes.Cast<TreeNode>().Single().Name);
             }
         }
 
@@ -62,10 +62,8 @@ namespace Lanrovel.Tests.ParameterDialogs
             {
                 form.Controls.Add(container);
                 form.Show();
-                container.Initialize(device, null, new List<ParameterDialogDescription>
-                {
-                    new ParameterDialogDescription("PdIdPowerSupply", "Power supply", typeof(PowerSupplyControl)),
-                });
+                container.Initialize(device, null, new Defines().SettingsOverview(device));
+                Assert.True(container.NavigateTo(Defines.PdIdPowerSupply));
                 container.OnShowAddInControl();
                 var page = container.CurrentDialog;
                 Assert.Equal("400 V", FieldbusDrive.Find<Control>(page, "parameterDialogLabel0x2540Sub2").Text);

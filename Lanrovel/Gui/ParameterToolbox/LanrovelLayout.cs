@@ -45,5 +45,11 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int SingleLabel = Left;
 
         public const int ThreeColumnsWithCheckbox = Left;
+
+        public const int Vertical = Caption;
+
+        public const int Default = Left;
+
+        public const int Classic = Left;
     }
 }

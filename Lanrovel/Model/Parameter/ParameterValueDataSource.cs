@@ -46,5 +46,7 @@ namespace Lanrovel.Model.Parameter
 
         // The diagnosis tab's name for a value read from the device.
         Unknown = Device,
+        // The i900 system bus table's name of a source it does not take as the device's reading (no read reports it).
+        Wsc = 6,
     }
 }

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using Lanrovel.Engineering;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Model.Parameter;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco;
 using Lanrovel.Gui.ParameterList;
 
 namespace Lanrovel.ParameterDialogs.Devicei900.Communication.Systembus

@@ -151,5 +151,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
     {
         public double StopTime { get; set; }
         public double StopDistance { get; set; }
+        public double QuickStopTime => this.StopTime;
+        public double QuickStopDistance => this.StopDistance;
     }
 }

@@ -37,7 +37,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OfflineParameterControl));
             this.labelParameterName = new System.Windows.Forms.Label();
             this.labelUnit = new System.Windows.Forms.Label();
-            this.textBoxParameterValue = new Lanrovel.ParameterDialogs.Devicei900.ValueTextBoxControl();
+            this.textBoxParameterValue = new Lanrovel.ParameterDialogs.Devicei900.Motion.Basic.ValueTextBoxControl();
             this.SuspendLayout();
             // 
             // labelParameterName
@@ -52,7 +52,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
             // 
             // textBoxParameterValue
             // 
-            this.textBoxParameterValue.AppliedDeviceState = Model.Device.DeviceState.Unknown;
+            this.textBoxParameterValue.AppliedDeviceState = DeviceState.Unknown;
             this.textBoxParameterValue.BackColor = System.Drawing.Color.Yellow;
             resources.ApplyResources(this.textBoxParameterValue, "textBoxParameterValue");
             this.textBoxParameterValue.ForeColor = System.Drawing.SystemColors.WindowText;
