@@ -476,12 +476,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             new ParameterDialogDescription(PdIdPowerSupply, Resource.PdIdPowerSupply, typeof(Basic.PowerSupply.PowerSupplyControl), null, true),
             new ParameterDialogDescription(PdIdIoTerminals, Resource.PdIdIoTerminals, typeof(Basic.IoTerminals.IoTerminalsControl), null, true),
             new ParameterDialogDescription(PdIdMotorBrake, Resource.PdIdMotorBrake, typeof(Basic.MotorBrake.MotorBrakeControl), null, true),
-#if PENDING
             new ParameterDialogDescription(PdIdMotorFeedback, Resource.PdIdMotorFeedback, typeof(Basic.MotorFeedback.MotorFeedbackControl), null, true),
-#endif
-#if PENDING
             new ParameterDialogDescription(PdIdApplicationFeedback, Resource.PdIdApplicationFeedback, typeof(Basic.ApplicationFeedback.ApplicationFeedbackControl), null, true),
-#endif
 #if PENDING
             new ParameterDialogDescription(PdIdMotor, Resource.PdIdMotor, typeof(Basic.Motor.MotorControl), null, true),
 #endif

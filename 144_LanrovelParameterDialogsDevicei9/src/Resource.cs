@@ -424,7 +424,6 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         internal static System.Drawing.Bitmap ic_info_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_info_16x16", Culture);
         internal static System.Drawing.Bitmap ic_refresh_32x32 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_refresh_32x32", Culture);
         internal static System.Drawing.Bitmap ic_ta_electronic_gear_50x50 => (System.Drawing.Bitmap)ResourceManager.GetObject("ic_ta_electronic_gear_50x50", Culture);
-        internal static System.Drawing.Bitmap inverter_i900_B_125x175 => (System.Drawing.Bitmap)ResourceManager.GetObject("inverter_i900_B_125x175", Culture);
         internal static System.Drawing.Bitmap limited_150x100 => (System.Drawing.Bitmap)ResourceManager.GetObject("limited_150x100", Culture);
         internal static System.Drawing.Bitmap message_abort_20x20 => (System.Drawing.Bitmap)ResourceManager.GetObject("message_abort_20x20", Culture);
         internal static System.Drawing.Bitmap message_abort_40x40 => (System.Drawing.Bitmap)ResourceManager.GetObject("message_abort_40x40", Culture);

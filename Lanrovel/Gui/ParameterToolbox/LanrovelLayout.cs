@@ -48,7 +48,7 @@ namespace Lanrovel.Gui.ParameterToolbox
 
         public const int Vertical = Caption;
 
-        public const int Default = Left;
+        public const int Default = LCA1;
 
         public const int Classic = Left;
     }

@@ -18,5 +18,9 @@ namespace Lanrovel.Gui.ParameterToolbox
         // The i900 fieldbus page's layouts: the name above or left of the value.
         public const int Top = Text9;
         public const int Left = Text1;
+        // The i900 motor feedback page's layouts: the value right of the name.
+        public const int Desktop1 = Text1;
+        public const int Desktop3 = Text1;
+        public const int Desktop4Plus = Text1;
     }
 }

@@ -47,19 +47,19 @@ namespace Lanrovel.Services.ApplicationController
         DisableParameterWriteAccess = ViewOnly,
 
         /// <summary>A device report is being written: the i900 system bus table is not edited meanwhile.</summary>
-        IsDeviceReportProcessing = 128,
+        IsDeviceReportProcessing = 1 << 12,
 
         /// <summary>The technology application of an i900 may not be changed.</summary>
-        ChangeTechApplicationNotAllowed = 256,
+        ChangeTechApplicationNotAllowed = 1 << 13,
 
         /// <summary>The i900 quick stop page's name for <see cref="ViewOnly"/>.</summary>
         ReadOnly = ViewOnly,
 
         /// <summary>The velocity source of the i900 quick stop pages is fixed: by a technology application, a fieldbus,
         /// manual inverter operation or the program.</summary>
-        TAs = 512,
-        FB = 1024,
-        InverteroperationManual = 2048,
-        DisableI500ASub5Bit12_Radiobuttons = 4096,
+        TAs = 1 << 14,
+        FB = 1 << 15,
+        InverteroperationManual = 1 << 16,
+        DisableI500ASub5Bit12_Radiobuttons = 1 << 17,
     }
 }

@@ -115,5 +115,6 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback
         internal static System.Drawing.Bitmap message_warning_40x40 => (System.Drawing.Bitmap)ResourceManager.GetObject("message_warning_40x40", Culture);
         internal static System.Drawing.Bitmap reference_A_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("reference_A_16x16", Culture);
         internal static System.Drawing.Bitmap reference_B_16x16 => (System.Drawing.Bitmap)ResourceManager.GetObject("reference_B_16x16", Culture);
+        internal static System.Drawing.Bitmap inverter_i900_B_125x175 => (System.Drawing.Bitmap)ResourceManager.GetObject("inverter_i900_B_125x175", Culture);
     }
 }
