@@ -17,5 +17,8 @@ namespace Lanrovel.Gui.ParameterToolbox
         PurpleRound,
         // The i900 quick stop page's status LED.
         Status = Green,
+        // The i900 optimizing pages' LEDs.
+        solid_bl = Blue,
+        solid_g = Green,
     }
 }

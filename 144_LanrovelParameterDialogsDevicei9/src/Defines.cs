@@ -1073,9 +1073,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 #endif
                 new List<ParameterDialogDescription>
                 {
-#if PENDING
                   new ParameterDialogDescription(PdIdRampFunctionVelocity1, Resource.PdIdRampFunctionVelocity1, typeof(Optimizing.RampFunctionVelocity1Control), null, true),
-#endif
 #if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdRampFunctionVelocity2, Resource.PdIdRampFunctionVelocity2, typeof(Optimizing.RampFunctionVelocity2Control), null, true),
 #endif
@@ -1088,15 +1086,11 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 #if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdInterpolationCyclicSyncTorqueMode, Resource.PdIdInterpolationCyclicSyncTorqueMode, typeof(Optimizing.InterpolationCyclicSyncTorqueModeControl), null, true),
 #endif
-#if PENDING
                   new ParameterDialogDescription(PdIdInterpolationVelocity, Resource.PdIdInterpolationVelocity, typeof(Optimizing.InterpolationVelocityControl), null, true),
-#endif
 #if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdInterpolationTorqueOffset, Resource.PdIdInterpolationTorqueOffset, typeof(Optimizing.InterpolationTorqueOffsetControl), null, true),
 #endif
-#if PENDING
                   new ParameterDialogDescription(PdIdSpeedRangeLimitation, Resource.PdIdSpeedRangeLimitation, typeof(Optimizing.SpeedRangeLimitationControl), null, true),
-#endif
 #if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdSpeedLimitation, Resource.PdIdSpeedLimitation, typeof(Optimizing.SpeedLimitationControl), null, true),
 #endif
@@ -1109,12 +1103,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 #if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdOscillationDamping, Resource.PdIdOscillationDamping, typeof(Optimizing.OscillationDampingControl), null, true),
 #endif
-#if PENDING
                   new ParameterDialogDescription(PdIdPositionController, Resource.PdIdPositionController, typeof(Optimizing.PositionControllerControl), null, true),
-#endif
-#if PENDING
                   new ParameterDialogDescription(PdIdSpeedController, Resource.PdIdSpeedController, typeof(Optimizing.SpeedControllerControl), null, true),
-#endif
 #if MISSING_DIALOGS
                   new ParameterDialogDescription(PdIdVfCharacteristic, Resource.PdIdVfCharacteristic, typeof(Optimizing.VfCharacteristicControl), null, true),
 #endif

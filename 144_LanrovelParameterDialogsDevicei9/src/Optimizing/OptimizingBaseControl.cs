@@ -94,7 +94,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Optimizing
         {
             // DialogId is virtual, so each derived dialog passes its own id. The lamp state comes
             // from that id and the last cached values of 0x2C00 and 0x6061.
-            this.ledControlActiveInDevice.LedState = Deviceixxx.ParameterDialogs.Motorcontrol.ActiveSignalflow.IsActive(DialogId, this.value0x2C00, this.value0x6061);
+            this.ledControlActiveInDevice.LedState = ActiveSignalflow.IsActive(DialogId, this.value0x2C00, this.value0x6061);
         }
 
         #endregion

@@ -48,5 +48,7 @@ namespace Lanrovel.Model.Parameter
         Unknown = Device,
         // The i900 system bus table's name of a source it does not take as the device's reading (no read reports it).
         Wsc = 6,
+        // The i900 ramp function page's name for a value read from the device.
+        DeviceArray = Device,
     }
 }
