@@ -6,5 +6,7 @@ namespace Lanrovel.Gui.ParameterToolbox
         Right,
         Center,
         TopLeft = Left,
+        // The i900 speed page's LED text.
+        Top = Left,
     }
 }

@@ -610,11 +610,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         // replaced by null.
         ParameterDialogDescription speedControl = new ParameterDialogDescription(
                                                                  PdIdTechnologyApplicationSpeedControl, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationSpeedControl,
-#if PENDING
                                                                  typeof(TechnologyApplication.Speed.SpeedControl),
-#else
-                                                                 null,
-#endif
                                                                  speedSubDialogs, true);
 
 
@@ -665,9 +661,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         }
         if (ExistsParameter(device,new IndexId(0x5040, 203)))
         {
-#if PENDING
           electronicGearboxSubDialogs.Add(new ParameterDialogDescription(PdIdElectronicGearboxClutching, Resource.PdIdElectronicGearboxClutching, typeof(TechnologyApplication.ElectronicGearbox.Clutching), null, true));
-#endif
         }
         if (ExistsParameter(device, new IndexId(0x5040, 204)))
         {
@@ -686,18 +680,12 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         }
         if (ExistsParameter(device,new IndexId(0x5040, 202)))
         {
-#if PENDING
           electronicGearboxSubDialogs.Add(new ParameterDialogDescription(PdIdElectronicGearboxSignalFlow, Resource.PdIdElectronicGearboxSignalFlow, typeof(TechnologyApplication.ElectronicGearbox.Signalflow), null, true));
-#endif
         }
 
         ParameterDialogDescription electronicGearbox = new ParameterDialogDescription(
                                                                  PdIdTechnologyApplicationElectronicGearbox, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationElectronicGearbox,
-#if PENDING
                                                                  typeof(TechnologyApplication.ElectronicGearbox.ElectronicGearboxControl),
-#else
-                                                                 null,
-#endif
                                                                  electronicGearboxSubDialogs, true);
 
 

@@ -51,5 +51,7 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int Default = LCA1;
 
         public const int Classic = Left;
+
+        public const int L2007 = Left;
     }
 }

@@ -8,5 +8,14 @@ namespace Lanrovel.Gui.ParameterToolbox
     {
         /// <summary>The name on the left, the value to its right.</summary>
         public const int Layout2 = LanrovelLayout.Left;
+
+        // The i900 gearbox signal flow's layouts: the value with its unit, or the value alone.
+        public const int RightUnitFrame = LanrovelLayout.Left;
+
+        public const int OnlyValue = LanrovelLayout.None;
+
+        public const int OnlyTextBox = LanrovelLayout.None;
+
+        public const int OnlyStatusBar = LanrovelLayout.None;
     }
 }

@@ -50,5 +50,7 @@ namespace Lanrovel.Model.Parameter
         Wsc = 6,
         // The i900 ramp function page's name for a value read from the device.
         DeviceArray = Device,
+        // The i900 gearbox pages' name for a read-only value read from the device.
+        DeviceReadOnlyValue = Device,
     }
 }
