@@ -20,5 +20,9 @@ namespace Lanrovel.Gui.ParameterToolbox
         // The i900 optimizing pages' LEDs.
         solid_bl = Blue,
         solid_g = Green,
+        // The i900 motor control page's LEDs.
+        LedGreen = Green,
+        LedYellow = Yellow,
+        LedRed = Red,
     }
 }

@@ -482,9 +482,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             new ParameterDialogDescription(PdIdMotor, Resource.PdIdMotor, typeof(Basic.Motor.MotorControl), null, true),
 #endif
             new ParameterDialogDescription(PdIdQuickStop, Resource.PdIdQuickStop, typeof(Basic.QuickStop.QuickStopControl), null, true),
-#if PENDING
             new ParameterDialogDescription(PdIdMotorControl, Resource.PdIdMotorControl, typeof(Basic.MotorControl.MotorControlControl), null, true),
-#endif
 #if MISSING_DIALOGS
             new ParameterDialogDescription(PdIdSystemTime, Resource.PdIdSystemTime, typeof(Basic.SystemTime.SystemTimeControl), null, true)
 #endif

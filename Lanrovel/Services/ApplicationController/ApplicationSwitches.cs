@@ -61,5 +61,8 @@ namespace Lanrovel.Services.ApplicationController
         FB = 1 << 15,
         InverteroperationManual = 1 << 16,
         DisableI500ASub5Bit12_Radiobuttons = 1 << 17,
+
+        /// <summary>The program may not switch a device between offline and online: the i900 motor control page does not write.</summary>
+        OfflineOnlineSwitchOverForbidden = 1 << 18,
     }
 }

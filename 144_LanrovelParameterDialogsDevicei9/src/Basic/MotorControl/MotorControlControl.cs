@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.ParameterDialogs;
+using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.ApplicationController;
