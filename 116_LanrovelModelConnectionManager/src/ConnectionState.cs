@@ -42,6 +42,14 @@ namespace Lanrovel.Model.ConnectionManager
         Available = Ok,
         NotAvailable = NotConnected,
         // The sequencer's name for an online device.
-        Active = Ok
+        Active = Ok,
+        // The i900 quick stop pages' names: online, a failed read or connection, no device.
+        Device = Ok,
+        DeviceReadError = Error,
+        DeviceReadFailed = Error,
+        ConnectionError = Error,
+        NoDevice = NotConnected,
+        IsOnline = Ok,
+        IsOffline = NotConnected
     }
 }

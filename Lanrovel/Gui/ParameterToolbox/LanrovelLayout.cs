@@ -67,5 +67,16 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int Overwrite = Left;
 
         public const int Default = LCA1;
+        // The i900 pages' layouts.
+        public const int SingleLabel = Left;
+
+        public const int ThreeColumnsWithCheckbox = Left;
+
+        public const int Vertical = Caption;
+
+
+        public const int Classic = Left;
+
+        public const int L2007 = Left;
     }
 }

@@ -2,7 +2,7 @@ namespace Lanrovel.Gui.ParameterToolbox
 {
     /// <summary>
     /// Named layouts of <see cref="ParameterControl.LanrovelLayout"/> (see <see cref="LanrovelLayout"/>) that the
-    /// ixxx acceleration and frequency limits page sets: each shows the name with the value at its right.
+    /// ixxx acceleration and frequency limits page and the i900 EtherNet/IP page (its input and output assemblies) set: each shows the name with the value at its right.
     /// </summary>
     public static class LanrovelLayoutType
     {
@@ -17,5 +17,9 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int SelectionListWithLabelOfMinimalAndMaximalValue = LanrovelLayout.Left;
 
         public const int SelectionListWithLabelOfMinimalAndMaximalValueAndUnit = LanrovelLayout.Left;
+
+        public const int Input = LanrovelLayout.Left;
+
+        public const int Output = LanrovelLayout.Left;
     }
 }

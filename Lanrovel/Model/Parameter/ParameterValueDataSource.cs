@@ -52,5 +52,11 @@ namespace Lanrovel.Model.Parameter
 
         // The sequencer's name for a value from the offline project.
         OfflineController = OfflineValue,
+        // The i900 system bus table's name of a source it does not take as the device's reading (no read reports it).
+        Wsc = 6,
+        // The i900 ramp function page's name for a value read from the device.
+        DeviceArray = Device,
+        // The i900 gearbox pages' name for a read-only value read from the device.
+        DeviceReadOnlyValue = Device,
     }
 }

@@ -39,6 +39,20 @@ namespace Lanrovel.Services.Action
 
         /// <summary>The same level, as the sequencer's tables name it (they are edited only at this level).</summary>
         TriggerActionsForSet = User,
+        // The i900 pages' names for the level at which they write and start device commands.
+        Connected = User,
+
+        ConfigurationView = User,
+
+        Normal = User,
+
+        HighLevelAccess = User,
+
+        Atomic = User,
+
+        Monitoring = User,
+
+        Full = User,
 
         Default = User,
     }

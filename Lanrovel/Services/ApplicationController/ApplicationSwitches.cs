@@ -42,7 +42,7 @@ namespace Lanrovel.Services.ApplicationController
         /// <summary>The dual-rating page's name for <see cref="ViewOnly"/>.</summary>
         UserDisabled = ViewOnly,
 
-        /// <summary>The fieldbus pages' name for <see cref="ViewOnly"/>.</summary>
+        /// <summary>The fieldbus pages' and the i900 quick stop page's name for <see cref="ViewOnly"/>.</summary>
         ReadOnly = ViewOnly,
 
         /// <summary>The CANopen page's name for <see cref="UiSwitchOnlineOnly"/>.</summary>
@@ -56,5 +56,24 @@ namespace Lanrovel.Services.ApplicationController
 
         /// <summary>The sequencer's name for <see cref="OfflineData"/>.</summary>
         OfflineMode = OfflineData,
+        /// <summary>The i900 pages' names for <see cref="ViewOnly"/>.</summary>
+        SystemReadOnly = ViewOnly,
+        DisableParameterWriteAccess = ViewOnly,
+
+        /// <summary>A device report is being written: the i900 system bus table is not edited meanwhile.</summary>
+        IsDeviceReportProcessing = 1 << 12,
+
+        /// <summary>The technology application of an i900 may not be changed.</summary>
+        ChangeTechApplicationNotAllowed = 1 << 13,
+
+        /// <summary>The velocity source of the i900 quick stop pages is fixed: by a technology application, a fieldbus,
+        /// manual inverter operation or the program.</summary>
+        TAs = 1 << 14,
+        FB = 1 << 15,
+        InverteroperationManual = 1 << 16,
+        DisableI500ASub5Bit12_Radiobuttons = 1 << 17,
+
+        /// <summary>The program may not switch a device between offline and online: the i900 motor control page does not write.</summary>
+        OfflineOnlineSwitchOverForbidden = 1 << 18,
     }
 }

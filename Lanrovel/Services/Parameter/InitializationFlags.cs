@@ -27,5 +27,10 @@ namespace Lanrovel.Services.Parameter
         ParametersForFlowControl = 1 << 28,
         WriteFlowControlRegister = 1 << 29,
         VoltageBoostForStaticBoost = 1 << 30,
+        /// <summary>The i900 encoder wizard: the controller settings calculated from the chosen encoder.</summary>
+        AutoCalc = 2,
+
+        /// <summary>The i900 resolver wizard: the settings set again after the feedback changed.</summary>
+        SetAfterChangeEncoderFeedback = 4,
     }
 }
