@@ -49,6 +49,11 @@ namespace Lanrovel.Gui.DiagnosisControl
 
         IO = IOTerminal,
 
-        ApplicationController = ProcessController
+        ApplicationController = ProcessController,
+
+        // The i900 diagnosis tab's names.
+        Communication = FieldBus,
+
+        IoTerminalDiagnosis = IOTerminal
     }
 }

@@ -25,5 +25,7 @@ namespace Lanrovel.Model.Device
         Operational = Enabled,
         Inoperational = Disabled,
         Enable = Enabled,
+        // The i900 factory reset's name for the enabled inverter.
+        Run = Enabled,
     }
 }

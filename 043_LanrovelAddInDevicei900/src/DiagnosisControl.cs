@@ -6,10 +6,14 @@ using System.Text;
 using System.Windows;
 using System.Windows.Forms;
 using LanrovelDocumentPackage;
+#if MISSING_DIALOGS
 using Lanrovel.AddIn.DeviceI900.DiagnosticDialogs;
+#endif
 using Lanrovel.Engineering;
+#if MISSING_LOGBOOK_READER
 using Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf.View;
 using Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader;
+#endif
 using Lanrovel.Engineering.WpfInfrastructure;
 using Lanrovel.GUI.HelpManager;
 using Lanrovel.Gui.Common;
@@ -27,11 +31,15 @@ using Lanrovel.Services.HelpManager.Utilities;
 using Lanrovel.Services.Parameter;
 using DorsaVo;
 using Defines = Lanrovel.Engineering.Device.ControllerPlatform.Gui.Defines;
+#if MISSING_LOGBOOK_READER
 using LogbookReader = Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader;
 using ParameterDataType = Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader.ParameterDataType;
+#endif
 using Size = System.Drawing.Size;
 using SystemColors = System.Drawing.SystemColors;
 
+// MISSING_LOGBOOK_READER, never defined, leaves out what needs 034's logbook reader (out, README): the event
+// monitor's placeholders and the logbook window; MISSING_DIALOGS the forms no part holds.
 namespace Lanrovel.AddIn.DeviceI900
 {
     /// <summary>
@@ -50,7 +58,9 @@ namespace Lanrovel.AddIn.DeviceI900
         private long parameterValue0x2010Sub7Previous = -1;
         private bool retryFileRead;
 
+#if MISSING_LOGBOOK_READER
         public LogbookReader.DataEventMonitor DataEventMonitor { get; private set; }
+#endif
 
         /// <summary>
         /// Provides access to the interface for the parameter manager.
@@ -102,6 +112,7 @@ namespace Lanrovel.AddIn.DeviceI900
 
         private void OnFieldBusClicked()
         {
+#if MISSING_DIALOGS
             using (var dialog = new NetworkDiagnosisForm())
             {
                 FormLayout.InitializeCloseDialog(dialog, true);
@@ -109,6 +120,7 @@ namespace Lanrovel.AddIn.DeviceI900
                 dialog.Text = Strings.tsCommunicationText;
                 dialog.ShowDialog(this);
             }
+#endif
         }
 
         /// <summary>
@@ -116,6 +128,7 @@ namespace Lanrovel.AddIn.DeviceI900
         /// </summary>
         private void OnIOTerminalClicked()
         {
+#if MISSING_DIALOGS
             using (var dialog = new IoDiagnosisForm())
             {
                 FormLayout.InitializeCloseDialog(dialog).BringToFront();
@@ -123,6 +136,7 @@ namespace Lanrovel.AddIn.DeviceI900
                 dialog.Text = tsIOdiagnosis.Text;
                 dialog.ShowDialog(this);
             }
+#endif
         }
         
         private IDevice Device { get; set; }
@@ -214,9 +228,13 @@ namespace Lanrovel.AddIn.DeviceI900
 
             // Decides once, at initialization, which of the two event handlers (0x2010:5 or
             // 0x2010:7) fills the error text box.
+#if MISSING_LOGBOOK_READER
             placeholderAvailable = SubstituteEventTextPlaceholder.CheckPlaceholderFeature(device);
+#endif
             UpdateButtons();
+#if MISSING_DIALOGS
             InitializeCustomPage(device);
+#endif
         }
 
         
@@ -330,9 +348,11 @@ namespace Lanrovel.AddIn.DeviceI900
         /// </summary>
         private void OnLogbookClick()
         {
+#if MISSING_LOGBOOK_READER
             Window window = new LogbookWindow(Device);
             WindowInteropProvider.SetOwnerFromMainForm(window);
             window.ShowDialog();
+#endif
         }
 
         /// <summary>
@@ -340,12 +360,14 @@ namespace Lanrovel.AddIn.DeviceI900
         /// </summary>
         private void OnTimersAndCountersClicked()
         {
+#if MISSING_DIALOGS
             using (var dialog = new TimerAndCountersForm())
             {
                 FormLayout.InitializeCloseDialog(dialog, true);
                 dialog.Initialize(this.Device);
                 dialog.ShowDialog(this);
             }
+#endif
         }
 
         /// <summary>
@@ -353,12 +375,14 @@ namespace Lanrovel.AddIn.DeviceI900
         /// </summary>
         private void OnDeviceIdentificationClicked()
         {
+#if MISSING_DIALOGS
             using (var dialog = new DeviceIdentificationForm())
             {
                 FormLayout.InitializeCloseDialog(dialog, true);
                 dialog.Initialize(this.Device);
                 dialog.ShowDialog(this);
             }
+#endif
         }
 
         /// <summary>
@@ -368,17 +392,20 @@ namespace Lanrovel.AddIn.DeviceI900
         {
             if (!string.IsNullOrEmpty(ApplicationName))
             {
+#if MISSING_DIALOGS
                 using (var dialog = new TADiagnosisForm())
                 {
                     FormLayout.InitializeCloseDialog(dialog);
                     dialog.Initialize(this.Device);
                     dialog.ShowDialog(this);
                 }
+#endif
             }
         }
 
         private void OnSafetyDiagnosisClicked()
         {
+#if MISSING_LOGBOOK_READER
             using (var dialog = new SafetyForm())
             {
                 Screen currentScreen = Screen.FromControl(this);
@@ -390,6 +417,7 @@ namespace Lanrovel.AddIn.DeviceI900
                 dialog.Text = tsSafetyDiagnosis.Text;
                 dialog.ShowDialog(this);
             }
+#endif
         }
 
         #region overrides
@@ -741,7 +769,11 @@ namespace Lanrovel.AddIn.DeviceI900
             // "Err_0.0" is treated as the start-up event. Its "%s:" prefix is always removed, even
             // when placeholders are supported.
             bool isStartupError = errCode.Equals("Err_0.0");
+#if MISSING_LOGBOOK_READER
             bool featureIsAvailable = SubstituteEventTextPlaceholder.CheckPlaceholderFeature(device);
+#else
+            bool featureIsAvailable = false;
+#endif
             string result = null;
             // Returns null until Initialize has set the static description managers. Until then
             // every lookup gives null, and callers show their fallback text.
@@ -861,6 +893,7 @@ namespace Lanrovel.AddIn.DeviceI900
             return cultureLxdDictionary;
         }
 
+#if MISSING_LOGBOOK_READER
         /// <summary>
         /// This function replaces placeholder in a string with matching parameters from a DataEventMonitor File
         /// </summary>
@@ -1112,6 +1145,7 @@ namespace Lanrovel.AddIn.DeviceI900
             return placeHolder;
         }
 
+#endif
         #endregion device Error Info
 
         /// <summary>
@@ -1166,6 +1200,7 @@ namespace Lanrovel.AddIn.DeviceI900
                 // On success this sets DataEventMonitor and clears retryFileRead. If the upload
                 // returns null, the last DataEventMonitor is kept and the text below may come from
                 // older event data.
+#if MISSING_LOGBOOK_READER
                 GetDeviceEventMonitor();
 
                 string texttoDisplay = null;
@@ -1180,11 +1215,13 @@ namespace Lanrovel.AddIn.DeviceI900
                     // recorded in the event monitor file, in the order they appear.
                     eventName = ReplaceParameters(texttoDisplay, DataEventMonitor, Device);
                 }
+#endif
             }
 
             textBoxDeviceErrorInformation.Text = eventName;
         }
 
+#if MISSING_LOGBOOK_READER
         private void GetDeviceEventMonitor()
         {
             // Set first so that every early return below leaves a retry pending for the next
@@ -1213,6 +1250,7 @@ namespace Lanrovel.AddIn.DeviceI900
             // Cleared only here, after both the read and the checksum have succeeded.
             retryFileRead = false;
         }
+#endif
 
         /// <summary>
         /// Releases all resources used by the component.
@@ -1236,9 +1274,11 @@ namespace Lanrovel.AddIn.DeviceI900
 
         private void buttonDeviceErrorInformation_Click(object sender, EventArgs e)
         {
+#if MISSING_LOGBOOK_READER
             var form = new ErrorDetailsForm();
             form.Initialize(this.Device);
             form.ShowDialog(this);
+#endif
         }
 
         #region Windows Forms-Gestaltung

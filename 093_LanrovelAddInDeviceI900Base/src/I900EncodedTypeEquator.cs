@@ -24,7 +24,7 @@ namespace Lanrovel.AddIn.DeviceI900Base
         /// </summary>
         /// <param name="context">Context to be checked</param>
         /// <returns>True if encoded type is identified as i900 for the passed context</returns>
-        public static bool IsI900(object context)
+        public static bool IsI900(this object context)
         {
             string encodedType = GetEncodedType(context);
 

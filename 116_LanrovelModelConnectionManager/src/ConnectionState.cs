@@ -31,6 +31,9 @@ namespace Lanrovel.Model.ConnectionManager
         // The dual-rating page's name for a device that runs on its own (no connection reports it).
         Autonomous = 6,
         // The 9400 logbook's name for a device in conflict with its project (none reports it).
-        Conflict = 7
+        Conflict = 7,
+        // The i900 diagnosis tab's names.
+        ConnectedOnline = Ok,
+        ConnectedOffline = NotConnected
     }
 }

@@ -1,10 +1,12 @@
 using System;
 using System.Windows.Forms;
-using Lanrovel.AddIn.DeviceI900.Strings;
+using Lanrovel.AddIn.DeviceI900;
 using Lanrovel.Engineering;
 using Lanrovel.Engineering.CommonResources;
 using Lanrovel.Engineering.OEMManagement;
+#if PENDING
 using Lanrovel.Gui.FunctionStrategies.DeviceIxxx.Download;
+#endif
 using Lanrovel.Gui.Information;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;

@@ -1,7 +1,11 @@
 using Engineering.ComponentModel.FunctionStrategies;
+#if PENDING
 using Lanrovel.AddIn.DeviceI900.FunctionExtensions.DeviceApplicationFile;
+#endif
 using Lanrovel.AddIn.Devicei900.FunctionExtensions.FactorySettings;
+#if PENDING
 using Lanrovel.AddIn.DeviceI900.Identification;
+#endif
 using Lanrovel.AddIn.DeviceI900Base;
 using Lanrovel.Engineering;
 using Lanrovel.Engineering.Device.ControllerPlatform.FunctionStrategy;
@@ -12,28 +16,38 @@ using Lanrovel.FunctionExtensions.FactorySettings;
 using Lanrovel.FunctionExtensions.LFilesTransfer;
 using Lanrovel.FunctionExtensions.ParameterFileManager;
 using Lanrovel.FunctionExtensions.ParameterMenu;
+#if PENDING
 using Lanrovel.FunctionExtensions.ParameterSetTransfer;
+#endif
 using Lanrovel.FunctionExtensions.ServiceDataUpload;
 using Lanrovel.FunctionStrategies.Device;
 using Lanrovel.FunctionStrategies.DeviceApplication;
+#if PENDING
 using Lanrovel.FunctionStrategies.Parameter;
 using Lanrovel.FunctionStrategies.ParameterMenu;
+#endif
 using Lanrovel.Gui.ApplicationDialogs;
 using Lanrovel.Gui.DataTransfer;
 using Lanrovel.Gui.DiagnosisControl;
 using Lanrovel.Gui.FunctionExtensions;
+#if PENDING
 using Lanrovel.Gui.GciPathInformation;
+#endif
 using Lanrovel.Gui.Information;
 using Lanrovel.Gui.ParameterList;
 using Lanrovel.Gui.ParameterToolbox;
+#if PENDING
 using Lanrovel.Gui.ParameterToolbox.Dialogs;
 using Lanrovel.Gui.PreconfiguredDevice;
+#endif
 using Lanrovel.Gui.ServiceDataUpload;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.ErrorTextsExportManager;
 using Lanrovel.Services.Motor;
 
+#if PENDING
 using IDeviceApplicationTransfer = Lanrovel.FunctionStrategies.DeviceApplication.IDeviceApplicationTransfer;
+#endif
 
 namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
 {
@@ -54,10 +68,12 @@ namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
       if (I900EncodedTypeEquator.IsI900(context))
       {
         // Only return supported strategie implementations here otherwise you will break the installation.
+#if PENDING
         if (typeof(TStrategyType) == typeof(IParameterListExtension))
         {
           return new ParameterListExtension { Context = context } as TStrategyType;
         }
+#endif
         if (typeof(TStrategyType) == typeof(IParameterMenuExtension))
         {
             return new ParameterMenuExtension() { Context = context } as TStrategyType;
@@ -66,6 +82,7 @@ namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
         {
             return new DeviceDescriptionStatusExtension { Context = context } as TStrategyType;
         }
+#if PENDING
         if (typeof(TStrategyType) == typeof(IParameterFileExtension))
         {
             return new ParameterFileExtension { Context = context } as TStrategyType;
@@ -82,6 +99,7 @@ namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
           {
               return new ParameterMapperExtension { Context = context } as TStrategyType;
           }
+#endif
           if (typeof(TStrategyType) == typeof(IIdentificationObjectsFunctionExtension))
           {
             return new IdentificationObjectsCanOpen{ Context = context } as TStrategyType;
@@ -98,10 +116,12 @@ namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
           {
             return new FactorySettingsFunctionExtensioni900 { Context = context } as TStrategyType;
           }
+#if PENDING
           if (typeof(TStrategyType) == typeof(IDeviceApplicationUpload))
           {
               return new DeviceApplicationUpload { Context = context } as TStrategyType;
           }
+#endif
           if (typeof(TStrategyType) == typeof(IDeviceCompatibilityFunctionExtension))
           {
             return new DeviceCompatibilityFunctionExtension {Context = context} as TStrategyType;
@@ -114,6 +134,7 @@ namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
           {
               return new DriveFaultFunctionStrategy { Context = context as IDevice } as TStrategyType;
           }
+#if PENDING
           if (typeof(TStrategyType) == typeof(IGetVersionForInfoPanelExtension))
           {
               return new GetVersionForInfoPanelExtension() { Context = context as IDevice } as TStrategyType;
@@ -122,12 +143,14 @@ namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
           {
               return new DeviceApplicationParameterValues { Context = context as IDevice } as TStrategyType;
           }
+#endif
           if (typeof(TStrategyType) == typeof(IServiceDataFunctionExtension))
           {
             return new ServiceDataFunctionExtension(context as IDevice) as TStrategyType;
           }
         }
 
+#if PENDING
         // Check if you are interested in the device address
         if (I900EncodedTypeEquator.IsI900ExtendedSafety(context))
       {
@@ -136,6 +159,7 @@ namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
           return new DeviceApplicationTransfer { Context = context } as TStrategyType;
         }
       }
+#endif
 
       return null;
     }

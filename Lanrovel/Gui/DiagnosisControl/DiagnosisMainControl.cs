@@ -21,6 +21,7 @@ namespace Lanrovel.Gui.DiagnosisControl
         protected readonly ToolStripButton tsProcessController;
         protected readonly ToolStripButton tsSequencer;
         protected readonly ToolStripButton tsSafety;
+        protected readonly ToolStripButton tsTechnologyApplication;
 
         public DiagnosisMainControl()
         {
@@ -32,12 +33,14 @@ namespace Lanrovel.Gui.DiagnosisControl
             tsProcessController = AddButton(DiagnosisOption.ProcessController);
             tsSequencer = AddButton(DiagnosisOption.Sequencer);
             tsSafety = AddButton(DiagnosisOption.Safety);
+            tsTechnologyApplication = AddButton(DiagnosisOption.TechnologyApplication);
             // The logbook, fieldbus and I/O terminal buttons are shown unless a tab hides them; the others only where a tab shows them.
             tsDeviceIdentification.Available = false;
             tsTimersAndCounters.Available = false;
             tsProcessController.Available = false;
             tsSequencer.Available = false;
             tsSafety.Available = false;
+            tsTechnologyApplication.Available = false;
             Controls.Add(toolStrip);
         }
 
@@ -61,6 +64,13 @@ namespace Lanrovel.Gui.DiagnosisControl
 
         public bool SequencerVisible { get => tsSequencer.Available; set => tsSequencer.Available = value; }
         public bool SafetyDiagnosisVisible { get => tsSafety.Available; set => tsSafety.Available = value; }
+
+        public bool TechnologyApplicationVisible { get => tsTechnologyApplication.Available; set => tsTechnologyApplication.Available = value; }
+
+        // The i900 diagnosis tab's names of the I/O terminal and safety buttons.
+        protected ToolStripButton tsIOdiagnosis => tsIOTerminal;
+
+        protected ToolStripButton tsSafetyDiagnosis => tsSafety;
 
         public virtual void OnShowAddInControl()
         {

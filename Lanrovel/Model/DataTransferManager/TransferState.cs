@@ -30,5 +30,8 @@ namespace Lanrovel.Model.DataTransferManager
         Started = Running,
         Busy = Running,
         Succeeded = Successful,
+        // The i900 description upload's names.
+        Waiting = NotStarted,
+        Fulfilled = Successful,
     }
 }

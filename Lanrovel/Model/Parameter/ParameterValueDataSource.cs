@@ -46,5 +46,7 @@ namespace Lanrovel.Model.Parameter
 
         // The diagnosis tab's name for a value read from the device.
         Unknown = Device,
+        // The i900 diagnosis tab's name for a value read from the device.
+        DriveSystem = Device,
     }
 }

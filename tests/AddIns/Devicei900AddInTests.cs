@@ -1,0 +1,111 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Lanrovel.Engineering;
+using Lanrovel.FunctionExtensions.FactorySettings;
+using Lanrovel.Model.DataTransferManager;
+using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
+using Lanrovel.Services.Device;
+using Lanrovel.Services.ErrorTextsExportManager;
+using Lanrovel.Services.Parameter;
+using Lanrovel.Tests.MainProgram;
+using DorsaVo;
+using LanrovelDocumentPackage;
+using Moq;
+using Xunit;
+
+namespace Lanrovel.Tests.AddIns
+{
+    /// <summary>
+    /// The i900 add-in (043) as the program loads it from its AddIns folder, for the simulated drive described as an i900.
+    /// </summary>
+    [Collection("MainProgram")]
+    public class Devicei900AddInProgramTests
+    {
+        [Fact]
+        public void I900GetsItsDiagnosisTab()
+        {
+            var program = ProgramSession.Current;
+            Assert.Contains("DeviceI900AddIn", program.AddIns);
+            Assert.Contains("Diagnosis: DiagnosisControl", program.SelectDeviceAndListTabs("1900#01"));
+        }
+    }
+
+    /// <summary>
+    /// The i900 add-in's function extensions, for the shipped simulated descriptions under an i900 encoded type.
+    /// </summary>
+    [Collection("SystemManager")]
+    public class Devicei900FunctionExtensionTests
+    {
+        private static readonly string Folder = Path.GetDirectoryName(typeof(Devicei900FunctionExtensionTests).Assembly.Location);
+
+        private static IDevice I900(string package)
+        {
+            DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.DeviceI900");
+            var file = Path.Combine(Folder, "LDP", package + ".ldp");
+            var ldp = new LDP();
+            ldp.Open(file, FileAccess.Read);
+            var lxd = ldp.GetMainDocument(package + ".lxd");
+            ldp.Close();
+            // As an i900's package holds it: its encoded type, and parameter groups (here none).
+            lxd.FileInfo = new FileInfo(file);
+            lxd.Device.Identity.LanrovelSoftwareIdentification.EncodedType = "1900#01";
+            new LXDParameterGroupList(lxd.Device);
+            var description = (IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
+            return SystemManager.GetService<IDeviceManager>().CreateDevice(description);
+        }
+
+        [Fact]
+        public void OfflineFactoryResetWritesTheDefaults()
+        {
+            var device = I900("SimulatedI500");
+            var parameters = SystemManager.GetService<IParameterManager>();
+            var statusword = parameters.GetParameter(device, new IndexId(0x6041, 0));
+            parameters.Write(parameters.CreateParameterValue(statusword, (ushort)1));
+
+            var extension = SystemManager.FunctionStrategyManager.GetFunctionStrategy<IFactorySettingsFunctionExtension>(device);
+            Assert.Equal("ResetOptionsControli900Offline", extension.GetResetOptionControl.GetType().Name);
+            var transfer = extension.GetFactorySettingsTransfer(device);
+            transfer.Execute(Mock.Of<ITransferMessageHandler>());
+
+            Assert.Equal(TransferState.Completed, transfer.State);
+            Assert.Equal(32816, System.Convert.ToInt32(parameters.Read(statusword).ParameterValue.Value));
+        }
+
+        [Fact]
+        public void ErrorTextExportWritesTheDescriptionsErrors()
+        {
+            var device = I900("SimulatedDrive");
+            var file = Path.Combine(Path.GetTempPath(), "i900-error-texts.txt");
+            File.Delete(file);
+            var answered = false;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                // The export asks for the file in a save dialog: the path is typed and the dialog accepted, as is
+                // its question whether to save there.
+                timer.Tick += (sender, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Visible && form.AcceptButton != null);
+                    if (dialog != null && (answered || dialog.Text == "Save Error Text File"))
+                    {
+                        if (!answered)
+                        {
+                            FindComboBox(dialog).Text = file;
+                        }
+
+                        answered = true;
+                        dialog.BeginInvoke((System.Action)dialog.AcceptButton.PerformClick);
+                    }
+                };
+                timer.Start();
+                Assert.True(SystemManager.GetService<IExportProvider>().WriteExportErrorFile(new[] { device }));
+            }
+
+            Assert.Contains("Overtemperature", File.ReadAllText(file));
+        }
+
+        private static Control FindComboBox(Control control) =>
+            (control as ComboBox)?.DropDownStyle == ComboBoxStyle.DropDown ? control : control.Controls.Cast<Control>().Select(FindComboBox).FirstOrDefault(found => found != null);
+    }
+}
