@@ -15,5 +15,14 @@ namespace Lanrovel.Gui.ParameterToolbox
         CustomColor,
         CustomColor2,
         PurpleRound,
+        // The i900 quick stop page's status LED.
+        Status = Green,
+        // The i900 optimizing pages' LEDs.
+        solid_bl = Blue,
+        solid_g = Green,
+        // The i900 motor control page's LEDs.
+        LedGreen = Green,
+        LedYellow = Yellow,
+        LedRed = Red,
     }
 }

@@ -34,6 +34,14 @@ namespace Lanrovel.Model.ConnectionManager
         Conflict = 7,
         // The i900 diagnosis tab's names.
         ConnectedOnline = Ok,
-        ConnectedOffline = NotConnected
+        ConnectedOffline = NotConnected,
+        // The i900 quick stop pages' names: online, a failed read or connection, no device.
+        Device = Ok,
+        DeviceReadError = Error,
+        DeviceReadFailed = Error,
+        ConnectionError = Error,
+        NoDevice = NotConnected,
+        IsOnline = Ok,
+        IsOffline = NotConnected
     }
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -7,6 +6,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Parameter;
+using Lanrovel.ParameterDialogs.Devicei900;
 using Lanrovel.ParameterDialogs.Devicei900.Basic.PowerSupply;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Tests.GuiCommon;
@@ -23,6 +23,34 @@ namespace Lanrovel.Tests.ParameterDialogs
     {
         private readonly IParameterManager manager = SystemManager.GetService<IParameterManager>();
 
+        /// <summary>
+        /// Defines builds the i900's tree from what the device describes: the Profinet page under the
+        /// fieldbus for 0x2380, the motion node for 0x500A/30, no technology application.
+        /// </summary>
+        [Fact]
+        public void SettingsTreeOfAnI900IsBuiltByDefines()
+        {
+            var device = FieldbusDrive.Create(Variable(0x2380, "Profinet state") + FieldbusDrive.Record(0x500A, "Motion", FieldbusDrive.Entry(30, "Mode", "UNSIGNED_16", 0)));
+            using (var container = new ParameterDialogContainer())
+            {
+                container.Initialize(device, null, new Defines().SettingsOverview(device));
+                var top = container.DialogNodes.Cast<TreeNode>().ToList();
+                Assert.Equal(new[] { "PdIdBasicSetup", "PdIdCommunication", "PdIdMotion", "PdIdKinematics", "PdIdOptimizing" }, top.Select(node => node.Name));
+                var powerSupply = top[0].Nodes[Defines.PdIdPowerSupply];
+                Assert.Equal("Power supply", powerSupply.Text);
+                Assert.Equal(typeof(PowerSupplyControl), ((IParameterDialogDescription)powerSupply.Tag).ParameterDialogType);
+                var fieldbus = top[1].Nodes[Defines.PdIdFieldbus];
+                Assert.Equal(new[] { Defines.PdIdProfinet }, fieldbus.Nodes.Cast<TreeNode>().Select(node => node.Name));
+                Assert.Equal(Defines.PdIdSystemBus, top[1].Nodes[Defines.PdIdOnboardEtherCAT].Nodes.Cast<TreeNode>().Single().Name);
+            }
+        }
+
+        private static string Variable(int index, string name)
+        {
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, @"
+      <Object Index=""{0}""><Name><![CDATA[{1}]]></Name><DataType Value=""UNSIGNED_8"" /><ParameterType Value=""LinearValue"" /><Default Value=""0"" /><ObjectAttributes AccessRead=""true"" AccessWrite=""true"" /></Object>", index, name);
+        }
+
         [Fact]
         public void PowerSupplyShowsTheFactoryLimitsAndWritesAnEnteredLimit()
         {
@@ -34,10 +62,8 @@ namespace Lanrovel.Tests.ParameterDialogs
             {
                 form.Controls.Add(container);
                 form.Show();
-                container.Initialize(device, null, new List<ParameterDialogDescription>
-                {
-                    new ParameterDialogDescription("PdIdPowerSupply", "Power supply", typeof(PowerSupplyControl)),
-                });
+                container.Initialize(device, null, new Defines().SettingsOverview(device));
+                Assert.True(container.NavigateTo(Defines.PdIdPowerSupply));
                 container.OnShowAddInControl();
                 var page = container.CurrentDialog;
                 Assert.Equal("400 V", FieldbusDrive.Find<Control>(page, "parameterDialogLabel0x2540Sub2").Text);

@@ -40,5 +40,18 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int Amount1P0 = Left;
 
         public const int Amount21P4 = Left;
+
+        // The i900 pages' layouts.
+        public const int SingleLabel = Left;
+
+        public const int ThreeColumnsWithCheckbox = Left;
+
+        public const int Vertical = Caption;
+
+        public const int Default = LCA1;
+
+        public const int Classic = Left;
+
+        public const int L2007 = Left;
     }
 }

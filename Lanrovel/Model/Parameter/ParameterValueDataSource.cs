@@ -48,5 +48,11 @@ namespace Lanrovel.Model.Parameter
         Unknown = Device,
         // The i900 diagnosis tab's name for a value read from the device.
         DriveSystem = Device,
+        // The i900 system bus table's name of a source it does not take as the device's reading (no read reports it).
+        Wsc = 6,
+        // The i900 ramp function page's name for a value read from the device.
+        DeviceArray = Device,
+        // The i900 gearbox pages' name for a read-only value read from the device.
+        DeviceReadOnlyValue = Device,
     }
 }
