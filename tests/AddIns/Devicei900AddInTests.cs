@@ -24,11 +24,13 @@ namespace Lanrovel.Tests.AddIns
     public class Devicei900AddInProgramTests
     {
         [Fact]
-        public void I900GetsItsDiagnosisTab()
+        public void I900GetsItsDiagnosisAndSettingsTabs()
         {
             var program = ProgramSession.Current;
             Assert.Contains("DeviceI900AddIn", program.AddIns);
-            Assert.Contains("Diagnosis: DiagnosisControl", program.SelectDeviceAndListTabs("1900#01"));
+            var tabs = program.SelectDeviceAndListTabs("1900#01");
+            Assert.Contains("Diagnosis: DiagnosisControl", tabs);
+            Assert.Contains("Settings: ParameterDialogContainer", tabs);
         }
     }
 
