@@ -43,6 +43,9 @@ namespace Lanrovel.Model.ConnectionManager
         NotAvailable = NotConnected,
         // The sequencer's name for an online device.
         Active = Ok,
+        // The i900 diagnosis tab's names.
+        ConnectedOnline = Ok,
+        ConnectedOffline = NotConnected,
         // The i900 quick stop pages' names: online, a failed read or connection, no device.
         Device = Ok,
         DeviceReadError = Error,
