@@ -101,6 +101,51 @@ namespace Lanrovel.Tests.AddIns
         }
 
         [Fact]
+        public void ManagerFitsThePlantOfARecordedCurrentStep()
+        {
+            // A stator of R = 2.5 Ω and L = 12 mH behind a 0.1 ms current filter; the drive's PI
+            // current controller (Vp = 20 V/A, Tn = 2 ms, at 16 kHz) puts out its voltage a period
+            // late and at 85 %, as the 9400 does, and steps the current to 7.07 A at sample 40. The
+            // scope records each controller period; the motor's data sheet says 2 Ω and 10 mH.
+            const double R = 2.5, L = 0.012, T1 = 1e-4, vp = 20, tn = 0.002, ts = 62.5e-6, amplitude = 5 * 1.4142135623730951;
+            var set = Enumerable.Range(0, 160).Select(k => k < 40 ? 0 : amplitude).ToArray();
+            var actual = new double[160];
+            double coil = 0, measured = 0, integral = 0, output = 0;
+            for (int k = 32; k < 160; k++)
+            {
+                actual[k] = measured;
+                double applied = 0.85 * output, error = set[k] - measured;
+                integral += vp * ts / tn * error;
+                output = vp * error + integral;
+                for (int n = 0; n < 100; n++)
+                {
+                    coil += (applied - R * coil) / L * ts / 100;
+                    measured += (coil - measured) / T1 * ts / 100;
+                }
+            }
+
+            var data = new CurrentCtrlDataStorage
+            {
+                Geraet_Devicename = "9400", Geraet_Regelungsart = 1, Geraet_maxUCtrl = 400, Geraet_VpIRegler = vp, Geraet_TnIRegler = tn * 1000,
+                Motor_Staenderwiderstand = 2, Motor_Streuinduktivitaet = 0.01, Motor_ImaxLssSat = 10, StromAmplitude = amplitude,
+            };
+            data.Geraet_SetSchaltfrequenz("16kHz var");
+            data.Geraet_Set_nenn_Geraetestrom(10);
+            for (int i = 0; i < 16; i++)
+                data.Geraet_Set_WRK_I(i, 10 * (i + 1));
+            for (int i = 0; i < 17; i++)
+                data.Motor_SetLssKennlinie(i, 1);
+
+            var pass = new CurrentCtrlPassScopeData { ActualDirectCurrent = actual, DirectCurrentSet = set };
+            AnalysisResultCurrentCtrl controller = new IdentificationManager().AnalyseCurrentCtrlData(new CurrentCtrlScopeData { Passes = new[] { pass } }, data);
+
+            Assert.InRange(data.Strecke_Staenderwiderstand, 0.9 * R, 1.1 * R);
+            Assert.InRange(data.Strecke_Streuinduktivitaet, 0.95 * L, 1.05 * L);
+            Assert.Equal(data.Strecke_Streuinduktivitaet / 0.00034, controller.Vp, 6);
+            Assert.Equal(data.Strecke_Streuinduktivitaet / data.Strecke_Staenderwiderstand * 1000, controller.Tn, 6);
+        }
+
+        [Fact]
         public void InertiaIsFittedFromTheForwardAndBackwardRun()
         {
             // A triangle to ±1500 rpm and back in 0.5 s each way, sampled at 1 ms; the torque is the

@@ -89,6 +89,13 @@ namespace LoadIdentificationAddIn.Manager
             var stages = identParameters.StagesToExecute;
             var result = new AnalysisResult();
 
+            if ((stages & Stages.CurrentController) == Stages.CurrentController)
+            {
+                var currentCtrl = CurrentCtrlManager();
+                if (currentCtrl.ICtrl_Optimierung() != 0)
+                    throw new StageFailureException("The device did not record the current step.");
+                result.CurrentCtrlData = currentCtrl.AnalyseICtrlData(Device.ProcessScopeData(identParameters, Stages.CurrentController, 0, 0).CurrentCtrlData, identParameters);
+            }
             if ((stages & Stages.Prbs) == Stages.Prbs)
                 result.PrbsData = RunPrbs(identParameters, Stages.Prbs, 0, identParameters.PrbsAmplitude);
             if ((stages & Stages.Prbs_Current) == Stages.Prbs_Current)
@@ -128,7 +135,7 @@ namespace LoadIdentificationAddIn.Manager
             }
 
             // Only the stages that were run and analysed are marked as executed.
-            result.ExecutedStages = stages & (Stages.Prbs | Stages.Prbs_Current | Stages.Prbs_Speed | Stages.Prbs_Position | Stages.Inertia | Stages.CurrentAnalysis | Stages.Step | Stages.Step2);
+            result.ExecutedStages = stages & (Stages.CurrentController | Stages.Prbs | Stages.Prbs_Current | Stages.Prbs_Speed | Stages.Prbs_Position | Stages.Inertia | Stages.CurrentAnalysis | Stages.Step | Stages.Step2);
             OnProgress(Stages.ProcessResults, 100);
             Finished?.Invoke(this, new FinishedEventArgs(result));
             Tracer.LeaveMethod();
@@ -429,6 +436,22 @@ namespace LoadIdentificationAddIn.Manager
             result.SettlingTime = Math.Round((lastOutside + 1) * dt, 4);
             result.NeverSettled = lastOutside == speed.Length - 1;
             return result;
+        }
+
+        /// <summary>
+        /// The current controller's step: the plant fitted to it (written into data's Strecke values)
+        /// and the PI current controller for the fitted plant.
+        /// </summary>
+        public AnalysisResultCurrentCtrl AnalyseCurrentCtrlData(CurrentCtrlScopeData scopedata, CurrentCtrlDataStorage data)
+        {
+            return CurrentCtrlManager().AnalyseICtrlData(scopedata, data);
+        }
+
+        private ICtrlManager CurrentCtrlManager()
+        {
+            var currentCtrl = new ICtrlManager { Device = Device };
+            currentCtrl.ProgressChanged += (sender, e) => ProgressChanged?.Invoke(this, e);
+            return currentCtrl;
         }
 
         private static double[] TimePoints(double[] channel, double dt)
