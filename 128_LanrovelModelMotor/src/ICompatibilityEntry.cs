@@ -33,5 +33,8 @@ namespace Lanrovel.Model.Motor
 
         /// <summary>The name the motor index uses for an entry that is not a request.</summary>
         Provision = Information,
+
+        /// <summary>Mark as a warning for display.</summary>
+        Warning = 2,
     }
 }

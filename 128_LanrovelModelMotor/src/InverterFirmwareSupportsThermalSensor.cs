@@ -26,6 +26,9 @@ namespace Lanrovel.Model.Motor
         Unknown,
 
         /// <summary>The name the preset-values wizard uses: the inverter has no predefined characteristic for the sensor.</summary>
-        NoSpecificCharacteristic = False
+        NoSpecificCharacteristic = False,
+
+        /// <summary>The i900 motor selection's name for <see cref="True"/>.</summary>
+        Yes = True
     }
 }

@@ -38,6 +38,9 @@ namespace Lanrovel.Model.Motor
         Classified = LanrovelMotor,
 
         /// <summary>The 9400 thermal-sensor commissioning's name for a motor not classified yet.</summary>
-        NotClassified = NotInitialized
+        NotClassified = NotInitialized,
+
+        /// <summary>The i900 motor selection's name for a motor of the catalogue.</summary>
+        KnownMotor = LanrovelMotor
     }
 }

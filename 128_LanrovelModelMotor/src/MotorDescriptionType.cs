@@ -25,5 +25,8 @@ namespace Lanrovel.Model.Motor
         User = UserMotorDescription,
 
         UserMotor = UserMotorDescription,
+
+        /// <summary>The i900 motor selection's name for a user motor.</summary>
+        NonLanrovelMotor = UserMotorDescription,
     }
 }

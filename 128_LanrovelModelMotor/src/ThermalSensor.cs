@@ -63,5 +63,12 @@ namespace Lanrovel.Model.Motor
 
         /// <summary>The name the preset-values wizard uses for a sensor the tools do not know.</summary>
         Unknown = UndefinedSensor,
+
+        /// <summary>The i900 motor selection's names for the sensors above.</summary>
+        PT1000 = Pt1000,
+
+        PT1000And2xPTC = Pt1000And2XPtc,
+
+        NotKnown = UnknownType,
     }
 }

@@ -523,7 +523,11 @@ namespace Lanrovel.Model.Motor
             Pttc165 = 16,
 
             /// <summary>The 9400's NTC characteristic switching at 227 degrees.</summary>
-            Ntc227 = 17
+            Ntc227 = 17,
+
+            /// <summary>The i900 motor selection's names: the PT1000+2xPTC sensor through its 2xPTC part, or as PT1000.</summary>
+            PTC = Type2xPtc,
+            PT1000 = Pt1000
         }
         #endregion
     }

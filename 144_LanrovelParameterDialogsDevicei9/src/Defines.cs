@@ -478,9 +478,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             new ParameterDialogDescription(PdIdMotorBrake, Resource.PdIdMotorBrake, typeof(Basic.MotorBrake.MotorBrakeControl), null, true),
             new ParameterDialogDescription(PdIdMotorFeedback, Resource.PdIdMotorFeedback, typeof(Basic.MotorFeedback.MotorFeedbackControl), null, true),
             new ParameterDialogDescription(PdIdApplicationFeedback, Resource.PdIdApplicationFeedback, typeof(Basic.ApplicationFeedback.ApplicationFeedbackControl), null, true),
-#if PENDING
             new ParameterDialogDescription(PdIdMotor, Resource.PdIdMotor, typeof(Basic.Motor.MotorControl), null, true),
-#endif
             new ParameterDialogDescription(PdIdQuickStop, Resource.PdIdQuickStop, typeof(Basic.QuickStop.QuickStopControl), null, true),
             new ParameterDialogDescription(PdIdMotorControl, Resource.PdIdMotorControl, typeof(Basic.MotorControl.MotorControlControl), null, true),
 #if MISSING_DIALOGS

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
+using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.ParameterDialogs.Devicei900;
 using Lanrovel.ParameterDialogs.Devicei900.Basic.PowerSupply;
@@ -45,7 +46,7 @@ namespace Lanrovel.Tests.ParameterDialogs
             }
         }
 
-        private static string Variable(int index, string name)
+        internal static string Variable(int index, string name)
         {
             return string.Format(System.Globalization.CultureInfo.InvariantCulture, @"
       <Object Index=""{0}""><Name><![CDATA[{1}]]></Name><DataType Value=""UNSIGNED_8"" /><ParameterType Value=""LinearValue"" /><Default Value=""0"" /><ObjectAttributes AccessRead=""true"" AccessWrite=""true"" /></Object>", index, name);
@@ -56,16 +57,8 @@ namespace Lanrovel.Tests.ParameterDialogs
         {
             var device = FieldbusDrive.Create(FieldbusDrive.Record(0x2540, "Line voltage setup", string.Concat(Enumerable.Range(1, 7).Select(
                 sub => FieldbusDrive.Entry(sub, "Voltage " + sub, "UNSIGNED_16", sub == 2 ? 400 : sub == 5 ? 780 : 0)))));
-            using (FieldbusDrive.OnTestThread())
-            using (var form = new Form())
-            using (var container = new ParameterDialogContainer { Dock = DockStyle.Fill })
+            OnPage(device, Defines.PdIdPowerSupply, page =>
             {
-                form.Controls.Add(container);
-                form.Show();
-                container.Initialize(device, null, new Defines().SettingsOverview(device));
-                Assert.True(container.NavigateTo(Defines.PdIdPowerSupply));
-                container.OnShowAddInControl();
-                var page = container.CurrentDialog;
                 Assert.Equal("400 V", FieldbusDrive.Find<Control>(page, "parameterDialogLabel0x2540Sub2").Text);
                 Assert.Equal("780 V", FieldbusDrive.Find<Control>(page, "parameterDialogLabel0x2540Sub5").Text);
 
@@ -76,6 +69,24 @@ namespace Lanrovel.Tests.ParameterDialogs
                 box.Text = "430";
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
                 FieldbusDrive.WaitFor(() => 430.Equals(System.Convert.ToInt32(this.manager.Read(parameter).ParameterValue.Value)));
+            });
+        }
+
+        /// <summary>
+        /// Opens the device's settings tree in a shown form on the page given and runs the test on it.
+        /// </summary>
+        internal static void OnPage(IDevice device, string pageId, System.Action<Control> test)
+        {
+            using (FieldbusDrive.OnTestThread())
+            using (var form = new Form())
+            using (var container = new ParameterDialogContainer { Dock = DockStyle.Fill })
+            {
+                form.Controls.Add(container);
+                form.Show();
+                container.Initialize(device, null, new Defines().SettingsOverview(device));
+                Assert.True(container.NavigateTo(pageId));
+                container.OnShowAddInControl();
+                test(container.CurrentDialog);
             }
         }
     }

@@ -46,7 +46,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup
 
         private void OnDoWork(object sender, DoWorkEventArgs e)
         {
-            e.Result = WorkerLibrary.DoWork((BackgroundWorker)sender, (WorkerInput)e.Argument);
+            e.Result = this.DoWork((BackgroundWorker)sender, (WorkerInput)e.Argument);
+        }
+
+        /// <summary>Runs the use case: the advanced motor setup's; the i900 motor page's form runs its own.</summary>
+        protected virtual WorkerReport DoWork(BackgroundWorker backgroundWorker, WorkerInput input)
+        {
+            return WorkerLibrary.DoWork(backgroundWorker, input);
         }
 
         private void OnProgressChanged(object sender, ProgressChangedEventArgs e)

@@ -13,5 +13,8 @@ namespace Lanrovel.Engineering.ComponentModel
 
         /// <summary>The source value is not initialized or not verified yet.</summary>
         NotInitializedOrVerified,
+
+        /// <summary>The value of an enum or flag parameter does not apply to the device.</summary>
+        EnumOrFlagParameterIsNotApplicable,
     }
 }

@@ -75,5 +75,8 @@ namespace Lanrovel.Services.ApplicationController
 
         /// <summary>The program may not switch a device between offline and online: the i900 motor control page does not write.</summary>
         OfflineOnlineSwitchOverForbidden = 1 << 18,
+
+        /// <summary>The program runs as a demonstration: the i900 motor page does not initialize the controller (no start argument of the program sets it).</summary>
+        Demomode = 1 << 19,
     }
 }

@@ -32,5 +32,17 @@ namespace Lanrovel.Services.Parameter
 
         /// <summary>The i900 resolver wizard: the settings set again after the feedback changed.</summary>
         SetAfterChangeEncoderFeedback = 4,
+
+        // What the i900 motor page asks its motor commissioning strategy to initialize.
+        CurrentController = 1 << 3,
+        SpeedController = 1 << 4,
+        PolePositionIdentificationSystem = 1 << 5,
+        PolePositionIdentificationVoltage = 1 << 6,
+        PolePositionIdentificationCurrent = 1 << 7,
+        PolePositionIdentificationEncoderAvailable = 1 << 8,
+        FieldOrientedControl = 1 << 9,
+        FixedFrequencyFilter = 1 << 10,
+        RelativeSpeedControllerProportionalGain = 1 << 11,
+        TorqueConstant = 1 << 12,
     }
 }

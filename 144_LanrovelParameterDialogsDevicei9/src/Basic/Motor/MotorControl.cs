@@ -602,11 +602,11 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
 
                 if (this.connectionState == ConnectionState.Online)
                 {
-                    this.textBoxKe.BackColor = Colors.DeviceReadOnlyValue;
+                    this.textBoxKe.BackColor = Lanrovel.Gui.Common.Colors.DeviceReadOnlyValue;
                 }
                 else
                 {
-                    this.textBoxKe.BackColor = Colors.OfflineReadOnlyValue;
+                    this.textBoxKe.BackColor = Lanrovel.Gui.Common.Colors.OfflineReadOnlyValue;
                 }
             }
 

@@ -15,7 +15,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Engineering.OEMManagement;
 using Lanrovel.Gui.Common;
 
-using Resource=Lanrovel.ParameterDialogs.Devicei900.Properties.Resources;
+using Resource=Lanrovel.ParameterDialogs.Devicei900.Resource;
 
 namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
 {
@@ -2076,7 +2076,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
             // 
             // pictureBoxWarning
             // 
-            this.pictureBoxWarning.Image = Lanrovel.ParameterDialogs.Devicei900.Properties.Resources.message_warning_20x20;
+            this.pictureBoxWarning.Image = Lanrovel.ParameterDialogs.Devicei900.Resource.message_warning_20x20;
             resources.ApplyResources(this.pictureBoxWarning, "pictureBoxWarning");
             this.pictureBoxWarning.Name = "pictureBoxWarning";
             this.pictureBoxWarning.TabStop = false;

@@ -6,6 +6,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
     using System.Globalization;
     using System.Threading;
     using Lanrovel.Engineering;
+    using Lanrovel.Engineering.ComponentModel;
     using Lanrovel.Model.Device;
     using Lanrovel.Model.Parameter;
     using Lanrovel.Services;
