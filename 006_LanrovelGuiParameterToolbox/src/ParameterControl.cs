@@ -17,15 +17,14 @@ namespace Lanrovel.Gui.ParameterToolbox
     public class ParameterControl : UserControl, IParameterMonitorClient, IParameterResultNotification
     {
         /// <summary>
-        /// The parts of the control that <see cref="LanrovelLayout"/> shows, as bits.
+        /// The parts of the control that <see cref="LanrovelLayout"/> shows, as bits (ints, as the i700 feedback page sets them).
         /// </summary>
-        [Flags]
-        public enum LanrovelLayoutOptions
+        public static class LanrovelLayoutOptions
         {
-            VisualizedParameterName = 1,
-            VisualizedParameterValueRight = 2,
-            VisualizedParameterValueBottom = 4,
-            DoNotVisualizePhysicalUnit = 8,
+            public const int VisualizedParameterName = 1;
+            public const int VisualizedParameterValueRight = 2;
+            public const int VisualizedParameterValueBottom = 4;
+            public const int DoNotVisualizePhysicalUnit = 8;
         }
 
         /// <summary>Named layouts of <see cref="LanrovelLayout"/> the i900 basic setup page sets: the value right of the name.</summary>
@@ -75,7 +74,7 @@ namespace Lanrovel.Gui.ParameterToolbox
         private IParameter currentParameter;
         private string labelText;
         private string unitText;
-        private int lanrovelLayout = (int)LanrovelLayoutOptions.VisualizedParameterName;
+        private int lanrovelLayout = LanrovelLayoutOptions.VisualizedParameterName;
         private bool allowEdit = true;
         private bool writeProtected;
         private bool linkEnabled;
@@ -345,7 +344,7 @@ namespace Lanrovel.Gui.ParameterToolbox
 
         private void ApplyLayout()
         {
-            var options = (LanrovelLayoutOptions)this.lanrovelLayout;
+            var options = this.lanrovelLayout;
             var showName = (options & LanrovelLayoutOptions.VisualizedParameterName) != 0;
             var showUnit = (options & LanrovelLayoutOptions.DoNotVisualizePhysicalUnit) == 0;
             var valueBelow = (options & LanrovelLayoutOptions.VisualizedParameterValueBottom) != 0;

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Lanrovel.AddIn.I700MotorCommissioning.Motor;
+using Lanrovel.ParameterDialogs.Devicei900.Basic.Motor;
 using Lanrovel.AddIn.I700MotorCommissioning.Properties;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.ParameterToolbox;

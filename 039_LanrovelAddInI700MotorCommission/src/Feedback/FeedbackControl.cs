@@ -7,6 +7,7 @@ using Lanrovel.Gui.Common;
 using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
+using Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback;
 using Lanrovel.Services.Action;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Parameter;
@@ -619,10 +620,12 @@ namespace Lanrovel.AddIn.I700MotorCommissioning.Feedback
         private void btnIdentifyEncoder_Click(object sender, EventArgs e)
         {
             tracing.EnterMethod(sender, e);
+#if MISSING_DIALOGS
             EncoderIdentificationForm encoderIdentificationForm = new EncoderIdentificationForm();
             encoderIdentificationForm.Initialize(myDevice, myOffset, userRole);
             encoderIdentificationForm.ShowDialog();
             encoderIdentificationForm.Dispose();
+#endif
             tracing.LeaveMethod();
         }
 

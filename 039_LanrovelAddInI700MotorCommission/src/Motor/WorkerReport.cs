@@ -8,6 +8,7 @@ namespace Lanrovel.AddIn.I700MotorCommissioning.Motor
     using Lanrovel.Engineering;
     using Lanrovel.Model.Motor;
     using Lanrovel.Model.Parameter;
+    using Lanrovel.ParameterDialogs.Devicei900.Basic.Motor;
     using Lanrovel.Strategies.Motor;
     
     // IntDbFilter: No internationalization of texts required for report

@@ -13,7 +13,12 @@ namespace Lanrovel.AddIn.I700MotorCommissioning.Properties
 
         internal static System.Globalization.CultureInfo Culture { get; set; }
 
+        internal static string AbortReasonDriveModeIdentification => ResourceManager.GetString("AbortReasonDriveModeIdentification", Culture);
+        internal static string AbortReasonDriveStatus => ResourceManager.GetString("AbortReasonDriveStatus", Culture);
+        internal static string AbortReasonIdentificationRunning => ResourceManager.GetString("AbortReasonIdentificationRunning", Culture);
         internal static string Calculating => ResourceManager.GetString("Calculating", Culture);
+        internal static string ClickOnIdentifyEncoder => ResourceManager.GetString("ClickOnIdentifyEncoder", Culture);
+        internal static string CurrentlyParameterizationCanNotBeDone => ResourceManager.GetString("CurrentlyParameterizationCanNotBeDone", Culture);
         internal static string ErrorWhileCalculatingParameterValues => ResourceManager.GetString("ErrorWhileCalculatingParameterValues", Culture);
         internal static string ErrorWhileWritingParameter => ResourceManager.GetString("ErrorWhileWritingParameter", Culture);
         internal static string IdentifyingInputParameters => ResourceManager.GetString("IdentifyingInputParameters", Culture);
@@ -29,6 +34,13 @@ namespace Lanrovel.AddIn.I700MotorCommissioning.Properties
         internal static string StepTextFinish => ResourceManager.GetString("StepTextFinish", Culture);
         internal static string StepTextInitializeControlSettings => ResourceManager.GetString("StepTextInitializeControlSettings", Culture);
         internal static string StepTextSelectResolver => ResourceManager.GetString("StepTextSelectResolver", Culture);
+        internal static string ToolTipBtnIdentifyEncoder => ResourceManager.GetString("ToolTipBtnIdentifyEncoder", Culture);
+        internal static string ToolTipBtnInitializeCtrlSet => ResourceManager.GetString("ToolTipBtnInitializeCtrlSet", Culture);
+        internal static string ToolTipBtnInitializeSpeedControllerCtrlSet => ResourceManager.GetString("ToolTipBtnInitializeSpeedControllerCtrlSet", Culture);
+        internal static string ToolTipBtnSelectEncoder => ResourceManager.GetString("ToolTipBtnSelectEncoder", Culture);
+        internal static string ToolTipBtnSelectResolver => ResourceManager.GetString("ToolTipBtnSelectResolver", Culture);
+        internal static string ToolTipButtonExecuteCableCheck => ResourceManager.GetString("ToolTipButtonExecuteCableCheck", Culture);
+        internal static string ToolTipButtonStartPPI => ResourceManager.GetString("ToolTipButtonStartPPI", Culture);
         internal static string UserRefusedInitializingControl => ResourceManager.GetString("UserRefusedInitializingControl", Culture);
     }
 }

@@ -10,7 +10,7 @@ namespace Lanrovel.Gui.ParameterToolbox
     {
         public static int GetLanrovelLayoutValue(Dictionary<LanrovelLayoutOption, bool> options)
         {
-            var layout = (Options)0;
+            var layout = 0;
             if (options.TryGetValue(LanrovelLayoutOption.BaseMetrics, out var baseMetrics) && baseMetrics)
             {
                 layout = Options.VisualizedParameterName | Options.VisualizedParameterValueRight;
@@ -21,7 +21,7 @@ namespace Lanrovel.Gui.ParameterToolbox
                 layout = (layout & ~Options.VisualizedParameterValueRight) | Options.VisualizedParameterName | Options.VisualizedParameterValueBottom;
             }
 
-            return (int)layout;
+            return layout;
         }
     }
 }

@@ -44,6 +44,9 @@ namespace Lanrovel.Services.Action
 
         ConfigurationView = User,
 
+        /// <summary>The same level, as the i700 feedback page names it (it starts the encoder identification and cable check).</summary>
+        Configuration = User,
+
         Normal = User,
 
         HighLevelAccess = User,

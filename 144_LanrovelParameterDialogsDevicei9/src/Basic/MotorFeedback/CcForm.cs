@@ -69,6 +69,13 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback {
     #region public methodes
 
     /// <summary>
+    /// Initialize, as the i700 feedback page calls it: the user's role changes nothing on this form.
+    /// </summary>
+    public void Initialize(IDevice device, int offset, string userRole) {
+      this.Initialize(device, offset);
+    }
+
+    /// <summary>
     /// Initialize.
     /// </summary>
     public void Initialize(IDevice device, int offset) {
