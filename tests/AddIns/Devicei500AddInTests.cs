@@ -54,6 +54,16 @@ namespace Lanrovel.Tests.AddIns
             // Reset fault runs the add-in's strategy: a rising edge of the control word's fault-reset bit.
             Assert.Equal(new[] { (int)DriveFaultState.DriveFaulted, (int)DriveFaultState.DriveNotFaulted, 0 }, ProgramSession.Current.ResetFaultOfSimulatedI500());
         }
+
+        [Fact]
+        public void FactoryResetOnlineWithOptionsLoadsTheDefaultsOrTheSavedSet()
+        {
+            // As offered, the reset loads the factory setting: sequencer mode and stop method at their defaults. With
+            // "Load saved parameter set" the sequencer mode saved before keeps its value; the stop method, changed
+            // after the save, goes back.
+            var completed = (int)Lanrovel.Model.DataTransferManager.TransferState.Completed;
+            Assert.Equal(new[] { completed, 0, 0, completed, 3, 0 }, ProgramSession.Current.FactoryResetSimulatedI500Online());
+        }
     }
 
     /// <summary>

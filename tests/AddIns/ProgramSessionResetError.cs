@@ -25,12 +25,6 @@ namespace Lanrovel.Tests.MainProgram
         /// <returns>The program's drive fault state before and after the reset, and the drive's error code after it.</returns>
         public int[] ResetFaultOfSimulatedI500()
         {
-            var ldp = new global::LanrovelDocumentPackage.LDP();
-            ldp.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LDP", "SimulatedI500.ldp"), FileAccess.Read);
-            var lxd = ldp.GetMainDocument("SimulatedI500.lxd");
-            ldp.Close();
-            lxd.Device.Identity.LanrovelSoftwareIdentification.EncodedType = "i500_0001";
-            var i500 = SystemManager.GetService<IDeviceManager>().CreateDevice((IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd));
             return WithOnlineDrive(device =>
             {
                 var drive = Simulation.GetDevice("Device 2");
@@ -42,7 +36,20 @@ namespace Lanrovel.Tests.MainProgram
                 Answer("ResetErrorCommand", form => form.BeginInvoke((Action)form.Close) != null);
                 var after = faults.GetDriveFaultState(device, false).Result.Values.Single();
                 return new[] { (int)before, (int)after, Convert.ToInt32(drive.GetParameterValue(I500ErrorCode)) };
-            }, i500, "Device 2");
+            }, SimulatedI500(), "Device 2");
+        }
+
+        /// <summary>
+        /// A device with the simulated i500's description under an i500 encoded type, to be connected to "Device 2".
+        /// </summary>
+        private static IDevice SimulatedI500()
+        {
+            var ldp = new global::LanrovelDocumentPackage.LDP();
+            ldp.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LDP", "SimulatedI500.ldp"), FileAccess.Read);
+            var lxd = ldp.GetMainDocument("SimulatedI500.lxd");
+            ldp.Close();
+            lxd.Device.Identity.LanrovelSoftwareIdentification.EncodedType = "i500_0001";
+            return SystemManager.GetService<IDeviceManager>().CreateDevice((IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd));
         }
     }
 }
