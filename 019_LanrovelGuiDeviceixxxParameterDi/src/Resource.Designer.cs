@@ -76,6 +76,10 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
 
         internal static global::System.Drawing.Bitmap Configuration_5_AOx_0__20mA_200x200 => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Configuration_5_AOx_0__20mA_200x200", resourceCulture);
 
+        internal static global::System.Drawing.Bitmap Convert_A_to_pro_75x50 => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Convert_A_to_pro_75x50", resourceCulture);
+
+        internal static global::System.Drawing.Bitmap Convert_V_to_pro_75x50 => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Convert_V_to_pro_75x50", resourceCulture);
+
         internal static global::System.Drawing.Bitmap Convert_to_V_75x50 => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Convert_to_V_75x50", resourceCulture);
 
         internal static global::System.Drawing.Bitmap Convert_to_mA_75x50 => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Convert_to_mA_75x50", resourceCulture);

@@ -6,9 +6,7 @@ using System.Text;
 using System.Windows;
 using System.Windows.Forms;
 using LanrovelDocumentPackage;
-#if MISSING_DIALOGS
 using Lanrovel.AddIn.DeviceI900.DiagnosticDialogs;
-#endif
 using Lanrovel.Engineering;
 #if MISSING_LOGBOOK_READER
 using Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf.View;
@@ -31,6 +29,7 @@ using Lanrovel.Services.HelpManager.Utilities;
 using Lanrovel.Services.Parameter;
 using DorsaVo;
 using Defines = Lanrovel.Engineering.Device.ControllerPlatform.Gui.Defines;
+using DeviceIdentificationForm = Lanrovel.Gui.Deviceixxx.DiagnosisDialogs.DiagnosticDialogs.DeviceIdentificationForm;
 #if MISSING_LOGBOOK_READER
 using LogbookReader = Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader;
 using ParameterDataType = Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader.ParameterDataType;
@@ -128,7 +127,6 @@ namespace Lanrovel.AddIn.DeviceI900
         /// </summary>
         private void OnIOTerminalClicked()
         {
-#if MISSING_DIALOGS
             using (var dialog = new IoDiagnosisForm())
             {
                 FormLayout.InitializeCloseDialog(dialog).BringToFront();
@@ -136,7 +134,6 @@ namespace Lanrovel.AddIn.DeviceI900
                 dialog.Text = tsIOdiagnosis.Text;
                 dialog.ShowDialog(this);
             }
-#endif
         }
         
         private IDevice Device { get; set; }
@@ -375,14 +372,12 @@ namespace Lanrovel.AddIn.DeviceI900
         /// </summary>
         private void OnDeviceIdentificationClicked()
         {
-#if MISSING_DIALOGS
             using (var dialog = new DeviceIdentificationForm())
             {
                 FormLayout.InitializeCloseDialog(dialog, true);
                 dialog.Initialize(this.Device);
                 dialog.ShowDialog(this);
             }
-#endif
         }
 
         /// <summary>

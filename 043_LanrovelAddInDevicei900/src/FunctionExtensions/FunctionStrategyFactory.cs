@@ -95,11 +95,11 @@ namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
           {
               return new MotorThermalSensorCommissioningExtension { Context = context } as TStrategyType;
           }
+#endif
           if (typeof(TStrategyType) == typeof(IParameterMapperExtension))
           {
               return new ParameterMapperExtension { Context = context } as TStrategyType;
           }
-#endif
           if (typeof(TStrategyType) == typeof(IIdentificationObjectsFunctionExtension))
           {
             return new IdentificationObjectsCanOpen{ Context = context } as TStrategyType;

@@ -40,5 +40,10 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Common
         /// Association by bitmap.
         /// </summary>
         EBitmap,
+
+        /// <summary>
+        /// The i900 parameter mapper's name of the panel association: the panels a switch turns on and off.
+        /// </summary>
+        OnOff = EPanel,
     }
 }

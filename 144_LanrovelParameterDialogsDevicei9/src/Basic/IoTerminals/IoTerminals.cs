@@ -13,6 +13,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.IoTerminals
         /// Analog input AIn1.
         /// </summary>
         AIn = 2,
+        // The i900 I/O diagnosis form's name.
+        Ain1 = AIn,
     }
 
     /// <summary>
@@ -40,5 +42,10 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.IoTerminals
         /// Digital input DigIn4.
         /// </summary>
         DigIn4,
+        // The i900 I/O diagnosis form's names.
+        Di1 = DigIn1,
+        Di2 = DigIn2,
+        Di3 = DigIn3,
+        Di4 = DigIn4,
     }
 }
