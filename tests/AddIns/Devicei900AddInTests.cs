@@ -2,6 +2,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
+using Lanrovel.Gui.DiagnosisControl;
+using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.FunctionExtensions.FactorySettings;
 using Lanrovel.Model.DataTransferManager;
 using Lanrovel.Model.Device;
@@ -9,6 +11,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.ErrorTextsExportManager;
 using Lanrovel.Services.Parameter;
+using Lanrovel.Tests.GuiCommon;
 using Lanrovel.Tests.MainProgram;
 using DorsaVo;
 using LanrovelDocumentPackage;
@@ -109,5 +112,67 @@ namespace Lanrovel.Tests.AddIns
 
         private static Control FindComboBox(Control control) =>
             (control as ComboBox)?.DropDownStyle == ComboBoxStyle.DropDown ? control : control.Controls.Cast<Control>().Select(FindComboBox).FirstOrDefault(found => found != null);
+    }
+
+    /// <summary>
+    /// The i900's diagnosis tab as its add-in creates it, for a drive described as an i900 with its digital inputs (0x60FD).
+    /// </summary>
+    [Collection("SystemManager")]
+    public class Devicei900DiagnosisTests
+    {
+        [Fact]
+        public void IoDiagnosisShowsTheDigitalInputsOfTheDevice()
+        {
+            // DI1 and DI3 set; the I/O terminal button is the tool strip's third (its name is that of one of the option's several names).
+            var states = OpenDialog(2, "IoDiagnosisForm", (1 << 16) | (1 << 18), dialog =>
+            {
+                var leds = Enumerable.Range(16, 4).Select(bit => FieldbusDrive.Find<LedControl>(dialog, "ledControl_60FD_000_" + bit)).ToArray();
+                FieldbusDrive.WaitFor(() => leds[0].LedState);
+                return leds.Select(led => led.LedState).ToArray();
+            });
+            Assert.Equal(new[] { true, false, true, false }, states);
+        }
+
+        [Fact]
+        public void DeviceIdentificationShowsTheProductName()
+        {
+            Assert.Equal("Fieldbus drive", OpenDialog(3, "DeviceIdentificationForm", 0, dialog => FieldbusDrive.Find<Control>(dialog, "parameterDialogLabelType").Text));
+        }
+
+        /// <summary>
+        /// Clicks the tab's button and reads the dialog it opens before closing it.
+        /// </summary>
+        private static T OpenDialog<T>(int button, string dialogType, uint digitalInputs, System.Func<Form, T> read)
+        {
+            var device = FieldbusDrive.Create(@"
+      <Object Index=""24829""><Name><![CDATA[Digital inputs]]></Name><DataType Value=""UNSIGNED_32"" /><ParameterType Value=""LinearValue"" /><Default Value=""0"" /><ObjectAttributes AccessRead=""true"" AccessWrite=""true"" /></Object>", "1900#01");
+            var parameters = SystemManager.GetService<IParameterManager>();
+            parameters.Write(parameters.CreateParameterValue(parameters.GetParameter(device, new IndexId(0x60FD, 0)), digitalInputs));
+            var addIn = DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.DeviceI900");
+            var diagnosis = addIn.GetControlDescriptions(device).Single(description => description.SystemName == "Lanrovel.i900.Diagnosis");
+            var result = default(T);
+            using (FieldbusDrive.OnTestThread())
+            using (var form = new Form())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                var tab = (DiagnosisMainControl)addIn.GetControl(diagnosis, device);
+                form.Controls.Add(tab);
+                form.Show();
+                timer.Tick += (sender, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open.Visible && open.GetType().Name == dialogType);
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        result = read(dialog);
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                FieldbusDrive.Find<ToolStrip>(tab, "toolStrip").Items[button].PerformClick();
+            }
+
+            return result;
+        }
     }
 }
