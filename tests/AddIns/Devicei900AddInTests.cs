@@ -5,6 +5,7 @@ using Lanrovel.Engineering;
 using Lanrovel.Gui.DiagnosisControl;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.FunctionExtensions.FactorySettings;
+using Lanrovel.FunctionExtensions.LFilesTransfer;
 using Lanrovel.Model.DataTransferManager;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
@@ -108,6 +109,17 @@ namespace Lanrovel.Tests.AddIns
             }
 
             Assert.Contains("Overtemperature", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void ApplicationCreditIsReadFromTheDeviceNotTheProject()
+        {
+            // 0x2012:2 holds five credits in the project; the device, offline, cannot be read: none to count on.
+            var device = FieldbusDrive.Create(FieldbusDrive.Record(0x2012, "Application credit", FieldbusDrive.Entry(2, "Available credit", "UNSIGNED_32", 5)), "1900#01");
+            DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.DeviceI900");
+            var credit = SystemManager.FunctionStrategyManager.GetFunctionStrategy<IApplicationFilesTransferExtension>(device);
+            Assert.True(credit.HasApplicationCredit);
+            Assert.Equal(0u, credit.AvailableApplicationCredit);
         }
 
         private static Control FindComboBox(Control control) =>

@@ -87,10 +87,12 @@ namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
         {
             return new ParameterFileExtension { Context = context } as TStrategyType;
         }
+#endif
         if (typeof(TStrategyType) == typeof(IApplicationFilesTransferExtension))
         {
           return new ApplicationCreditExtension { Context = context } as TStrategyType;
         }
+#if PENDING
           if (typeof(TStrategyType) == typeof(IMotorThermalSensorCommissioningExtension))
           {
               return new MotorThermalSensorCommissioningExtension { Context = context } as TStrategyType;
