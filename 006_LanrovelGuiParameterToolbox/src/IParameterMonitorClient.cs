@@ -9,6 +9,8 @@ namespace Lanrovel.Gui.ParameterToolbox
     {
         string ParameterId { get; }
 
+        IParameterMonitor ParameterMonitor { get; set; }
+
         void Initialize(IParameter parameter);
 
         void Release(IParameter parameter);

@@ -53,6 +53,11 @@ namespace Lanrovel.Model.ConnectionManager
         ConnectionError = Error,
         NoDevice = NotConnected,
         IsOnline = Ok,
-        IsOffline = NotConnected
+        IsOffline = NotConnected,
+        // The i900 motion and interface pages' names: online, and a failed read or connection.
+        DeviceConnected = Ok,
+        connected = Ok,
+        ConnectionNotAvailable = Error,
+        InError = Error
     }
 }

@@ -536,9 +536,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
           }
           else
           {
-#if PENDING
             motionSubDialogs.Add(new ParameterDialogDescription(PdIdBasicMotion, Resource.PdIdBasicMotion, typeof(Motion.Basic.BasicControl),  null, true));
-#endif
 #if MISSING_DIALOGS
             motionSubDialogs.Add(new ParameterDialogDescription(PdIdManualJog, Resource.PdIdManualJog, typeof(Motion.ManualJogControl), null, true));
 #endif
@@ -546,9 +544,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             if (ExistsParameter(device,new IndexId(0x500A, 70)) ||
                 ExistsParameter(device,new IndexId(0x500A, 81)))
             {
-#if PENDING
               motionSubDialogs.Add(new ParameterDialogDescription(PdIdHoming, Resource.PdIdHoming, typeof(Motion.HomingControl), null, true));
-#endif
             }
             // PdIdLimits is added in both branches, but with a different control type in each.
             motionSubDialogs.Add(new ParameterDialogDescription(PdIdLimits, Resource.PdIdLimits, typeof(Motion.LimitsControl), null, true));
@@ -556,9 +552,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             // and sync trees.
             if (ExistsParameter(device,new IndexId(0x5045, 200)))
             {
-#if PENDING
               motionSubDialogs.Add(new ParameterDialogDescription(PdIdBasicVM, Resource.PdIdBasicVM, typeof(Motion.BasicVM.BasicControlVM), null, true));
-#endif
               motionSubDialogs.Add(new ParameterDialogDescription(PdIdManualJogVM, Resource.PdIdManualJogVM, typeof(Motion.ManualJogControlVM), null, true));
 #if MISSING_DIALOGS
               motionSubDialogs.Add(new ParameterDialogDescription(PdIdLimitsVM, Resource.PdIdLimitsVM, typeof(Motion.LimitsControlVM), null, true));
@@ -1014,9 +1008,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         {
           // PdIdHoming is also used in the non-CiA motion branch with Motion.HomingControl. Here
           // it maps to the CiA402 control and is gated by 0x6098/0.
-#if PENDING
           TACiA402AdvancedSubDialogs.Add(new ParameterDialogDescription(PdIdHoming, Resource.PdIdHoming, typeof(TechnologyApplication.CiA402Advanced.HomingControl), null, true));
-#endif
         }
 
         ParameterDialogDescription TACiA402Advanced = new ParameterDialogDescription(PdIdTechnologyApplicationCiAAdvanced, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationCiAAdvanced,
@@ -1123,11 +1115,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
           subDialogs.AddRange(new List<ParameterDialogDescription>
           {
             new ParameterDialogDescription("PdIdMotion", Resource.PdIdMotion,
-#if PENDING
               !ExistsParameter(device,new IndexId(0x500D, 5)) ? typeof(Motion.BasicMotionControl) : typeof(MotionCiAAdvanced.MotionControl), motionSubDialogs, true)
-#else
-              !ExistsParameter(device,new IndexId(0x500D, 5)) ? null : typeof(MotionCiAAdvanced.MotionControl), motionSubDialogs, true)
-#endif
           });
         }
 
@@ -1136,11 +1124,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
           subDialogs.AddRange(new List<ParameterDialogDescription>
           {
             new ParameterDialogDescription("PdIdKinematics", Resource.PdIdKinematics,
-#if PENDING
               !ExistsParameter(device,new IndexId(0x500D, 37)) ? typeof(Kinematics.KinematicsControl) : typeof(KinematicsCiAAdvanced.KinematicsControl), null, true)
-#else
-              !ExistsParameter(device,new IndexId(0x500D, 37)) ? null : typeof(KinematicsCiAAdvanced.KinematicsControl), null, true)
-#endif
           });
         }
 

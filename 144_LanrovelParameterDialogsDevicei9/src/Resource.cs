@@ -220,6 +220,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         internal static System.Drawing.Bitmap ASM_circuit_diagram_550x175 => (System.Drawing.Bitmap)ResourceManager.GetObject("ASM_circuit_diagram_550x175", Culture);
         internal static string AbortReasonDriveStatus => ResourceManager.GetString("AbortReasonDriveStatus", Culture);
         internal static string AbortReasonIdentificationRunning => ResourceManager.GetString("AbortReasonIdentificationRunning", Culture);
+        internal static string ApplicationQuickStop => ResourceManager.GetString("ApplicationQuickStop", Culture);
         internal static string ButtonMotorControlComplex => ResourceManager.GetString("ButtonMotorControlComplex", Culture);
         internal static string ButtonMotorControlSimple => ResourceManager.GetString("ButtonMotorControlSimple", Culture);
         internal static string Calculating => ResourceManager.GetString("Calculating", Culture);
@@ -249,6 +250,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         internal static System.Drawing.Bitmap EtherCATLogo_200x75 => (System.Drawing.Bitmap)ResourceManager.GetObject("EtherCATLogo_200x75", Culture);
         internal static System.Drawing.Bitmap FB_basic_setting_70x40 => (System.Drawing.Bitmap)ResourceManager.GetObject("FB_basic_setting_70x40", Culture);
         internal static System.Drawing.Bitmap FB_homing_70x401 => (System.Drawing.Bitmap)ResourceManager.GetObject("FB_homing_70x401", Culture);
+        internal static System.Drawing.Bitmap Following_error_325x300 => (System.Drawing.Bitmap)ResourceManager.GetObject("Following_error_325x300", Culture);
         internal static string False => ResourceManager.GetString("False", Culture);
         internal static System.Drawing.Bitmap Gearbox_switch_0_50x55 => (System.Drawing.Bitmap)ResourceManager.GetObject("Gearbox_switch_0_50x55", Culture);
         internal static System.Drawing.Bitmap Gearbox_switch_1_50x55 => (System.Drawing.Bitmap)ResourceManager.GetObject("Gearbox_switch_1_50x55", Culture);
@@ -427,6 +429,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         internal static System.Drawing.Bitmap limited_150x100 => (System.Drawing.Bitmap)ResourceManager.GetObject("limited_150x100", Culture);
         internal static System.Drawing.Bitmap message_abort_20x20 => (System.Drawing.Bitmap)ResourceManager.GetObject("message_abort_20x20", Culture);
         internal static System.Drawing.Bitmap message_abort_40x40 => (System.Drawing.Bitmap)ResourceManager.GetObject("message_abort_40x40", Culture);
+        internal static System.Drawing.Bitmap message_info_40x40 => (System.Drawing.Bitmap)ResourceManager.GetObject("message_info_40x40", Culture);
         internal static System.Drawing.Bitmap message_warning_20x20 => (System.Drawing.Bitmap)ResourceManager.GetObject("message_warning_20x20", Culture);
         internal static System.Drawing.Bitmap modulo_150x100 => (System.Drawing.Bitmap)ResourceManager.GetObject("modulo_150x100", Culture);
         internal static System.Drawing.Bitmap motor_control_out_of_the_box_500x75 => (System.Drawing.Bitmap)ResourceManager.GetObject("motor_control_out_of_the_box_500x75", Culture);

@@ -45,6 +45,54 @@ namespace Lanrovel.Tests.ParameterDialogs
             }
         }
 
+        /// <summary>
+        /// The homing page under the motion node (0x500A/70 describes homing, no 0x500D/5): it shows
+        /// the home position and writes an entered one.
+        /// </summary>
+        [Fact]
+        public void HomingPageOpenedFromTheTreeWritesTheHomePosition()
+        {
+            var device = FieldbusDrive.Create(FieldbusDrive.Record(0x500A, "Motion", string.Concat(new[] { 30, 70, 80, 81, 82, 84 }.Select(
+                sub => FieldbusDrive.Entry(sub, sub == 80 ? "Home position" : "Homing " + sub, "INTEGER_32", 0)))));
+            this.OnPage(device, Defines.PdIdHoming, page =>
+            {
+                Assert.IsType<Lanrovel.ParameterDialogs.Devicei900.Motion.HomingControl>(page);
+                this.EnterAndWaitForTheWrite(FieldbusDrive.Find<ParameterControl>(page, "parameterControl0x500A_080"), this.manager.GetParameter(device, new IndexId(0x500A, 80)), 1250);
+            });
+        }
+
+        /// <summary>
+        /// Opens the page of the id given from the device's settings tree in a shown container and
+        /// checks it.
+        /// </summary>
+        private void OnPage(Lanrovel.Model.Device.IDevice device, string pdId, System.Action<ParameterDialogBase> check)
+        {
+            using (FieldbusDrive.OnTestThread())
+            using (var form = new Form())
+            using (var container = new ParameterDialogContainer { Dock = DockStyle.Fill })
+            {
+                form.Controls.Add(container);
+                form.Show();
+                container.Initialize(device, null, new Defines().SettingsOverview(device));
+                Assert.True(container.NavigateTo(pdId));
+                container.OnShowAddInControl();
+                check(container.CurrentDialog);
+            }
+        }
+
+        /// <summary>
+        /// Waits until the control shows the parameter's value, then enters the value given and waits
+        /// until the parameter holds it.
+        /// </summary>
+        private void EnterAndWaitForTheWrite(ParameterControl control, IParameter parameter, int value)
+        {
+            FieldbusDrive.WaitFor(() => control.ValueText == this.manager.Read(parameter).ParameterValue.ValueText);
+            var box = (TextBox)control.Controls.Find("textBoxValue", false).Single();
+            box.Text = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+            FieldbusDrive.WaitFor(() => value.Equals(System.Convert.ToInt32(this.manager.Read(parameter).ParameterValue.Value)));
+        }
+
         private static string Variable(int index, string name)
         {
             return string.Format(System.Globalization.CultureInfo.InvariantCulture, @"
@@ -56,27 +104,13 @@ namespace Lanrovel.Tests.ParameterDialogs
         {
             var device = FieldbusDrive.Create(FieldbusDrive.Record(0x2540, "Line voltage setup", string.Concat(Enumerable.Range(1, 7).Select(
                 sub => FieldbusDrive.Entry(sub, "Voltage " + sub, "UNSIGNED_16", sub == 2 ? 400 : sub == 5 ? 780 : 0)))));
-            using (FieldbusDrive.OnTestThread())
-            using (var form = new Form())
-            using (var container = new ParameterDialogContainer { Dock = DockStyle.Fill })
+            this.OnPage(device, Defines.PdIdPowerSupply, page =>
             {
-                form.Controls.Add(container);
-                form.Show();
-                container.Initialize(device, null, new Defines().SettingsOverview(device));
-                Assert.True(container.NavigateTo(Defines.PdIdPowerSupply));
-                container.OnShowAddInControl();
-                var page = container.CurrentDialog;
                 Assert.Equal("400 V", FieldbusDrive.Find<Control>(page, "parameterDialogLabel0x2540Sub2").Text);
                 Assert.Equal("780 V", FieldbusDrive.Find<Control>(page, "parameterDialogLabel0x2540Sub5").Text);
 
-                var limit = FieldbusDrive.Find<ParameterControl>(page, "parameterControl0x2540Sub2");
-                var parameter = this.manager.GetParameter(device, new IndexId(0x2540, 2));
-                FieldbusDrive.WaitFor(() => limit.ValueText == this.manager.Read(parameter).ParameterValue.ValueText);
-                var box = (TextBox)limit.Controls.Find("textBoxValue", false).Single();
-                box.Text = "430";
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
-                FieldbusDrive.WaitFor(() => 430.Equals(System.Convert.ToInt32(this.manager.Read(parameter).ParameterValue.Value)));
-            }
+                this.EnterAndWaitForTheWrite(FieldbusDrive.Find<ParameterControl>(page, "parameterControl0x2540Sub2"), this.manager.GetParameter(device, new IndexId(0x2540, 2)), 430);
+            });
         }
     }
 }

@@ -249,7 +249,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Kinematics
             // parameterControl0x500ASub32a
             // 
             this.parameterControl0x500ASub32a.AllowEdit = false;
-            this.parameterControl0x500ASub32a.LanrovelLayout = Lanrovel.Gui.Common.LanrovelLayout.ParameterNameValueUnit;
+            this.parameterControl0x500ASub32a.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayout.ParameterNameValueUnit;
             resources.ApplyResources(this.parameterControl0x500ASub32a, "parameterControl0x500ASub32a");
             this.parameterControl0x500ASub32a.Name = "parameterControl0x500ASub32a";
             this.parameterControl0x500ASub32a.ParameterId = "I500A:32";
@@ -258,7 +258,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Kinematics
             // parameterControl0x608FSub1
             // 
             this.parameterControl0x608FSub1.AllowEdit = false;
-            this.parameterControl0x608FSub1.LanrovelLayout = Lanrovel.Gui.Common.LanrovelLayout.ParameterNameValueUnit;
+            this.parameterControl0x608FSub1.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayout.ParameterNameValueUnit;
             resources.ApplyResources(this.parameterControl0x608FSub1, "parameterControl0x608FSub1");
             this.parameterControl0x608FSub1.Name = "parameterControl0x608FSub1";
             this.parameterControl0x608FSub1.ParameterId = "I608F:1";
@@ -352,7 +352,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Kinematics
             // 
             // parameterControl0x500ASub30
             // 
-            this.parameterControl0x500ASub30.LanrovelLayout = Lanrovel.Gui.Common.LanrovelLayout.ParameterNameUnit;
+            this.parameterControl0x500ASub30.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayout.ParameterNameUnit;
             resources.ApplyResources(this.parameterControl0x500ASub30, "parameterControl0x500ASub30");
             this.parameterControl0x500ASub30.Name = "parameterControl0x500ASub30";
             this.parameterControl0x500ASub30.ParameterId = "I500A:30";
@@ -421,7 +421,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Kinematics
             // 
             // parameterControl0x500ASub35
             // 
-            this.parameterControl0x500ASub35.LanrovelLayout = Lanrovel.Gui.Common.LanrovelLayout.ParameterNameUnit;
+            this.parameterControl0x500ASub35.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayout.ParameterNameUnit;
             resources.ApplyResources(this.parameterControl0x500ASub35, "parameterControl0x500ASub35");
             this.parameterControl0x500ASub35.Name = "parameterControl0x500ASub35";
             this.parameterControl0x500ASub35.ParameterId = "I500A:35";
@@ -447,7 +447,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Kinematics
             // 
             // parameterControl0x500ASub29
             // 
-            this.parameterControl0x500ASub29.LanrovelLayout = Lanrovel.Gui.Common.LanrovelLayout.ParameterNameUnit;
+            this.parameterControl0x500ASub29.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayout.ParameterNameUnit;
             resources.ApplyResources(this.parameterControl0x500ASub29, "parameterControl0x500ASub29");
             this.parameterControl0x500ASub29.Name = "parameterControl0x500ASub29";
             this.parameterControl0x500ASub29.ParameterId = "I500A:29";
@@ -588,7 +588,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Kinematics
             // 
             // parameterControl0x500BSub30
             // 
-            this.parameterControl0x500BSub30.LanrovelLayout = Lanrovel.Gui.Common.LanrovelLayout.ParameterNameUnit;
+            this.parameterControl0x500BSub30.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayout.ParameterNameUnit;
             resources.ApplyResources(this.parameterControl0x500BSub30, "parameterControl0x500BSub30");
             this.parameterControl0x500BSub30.Name = "parameterControl0x500BSub30";
             this.parameterControl0x500BSub30.ParameterId = "I500B:30";
@@ -621,7 +621,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Kinematics
             // 
             // parameterControl0x500BSub35
             // 
-            this.parameterControl0x500BSub35.LanrovelLayout = Lanrovel.Gui.Common.LanrovelLayout.ParameterNameUnit;
+            this.parameterControl0x500BSub35.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayout.ParameterNameUnit;
             resources.ApplyResources(this.parameterControl0x500BSub35, "parameterControl0x500BSub35");
             this.parameterControl0x500BSub35.Name = "parameterControl0x500BSub35";
             this.parameterControl0x500BSub35.ParameterId = "I500B:35";
@@ -759,7 +759,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Kinematics
             // 
             // parameterControl0x500CSub30
             // 
-            this.parameterControl0x500CSub30.LanrovelLayout = Lanrovel.Gui.Common.LanrovelLayout.ParameterNameUnit;
+            this.parameterControl0x500CSub30.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayout.ParameterNameUnit;
             resources.ApplyResources(this.parameterControl0x500CSub30, "parameterControl0x500CSub30");
             this.parameterControl0x500CSub30.Name = "parameterControl0x500CSub30";
             this.parameterControl0x500CSub30.ParameterId = "I500C:30";

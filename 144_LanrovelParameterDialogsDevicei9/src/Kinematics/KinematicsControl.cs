@@ -8,6 +8,7 @@ using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.GuiToolbox;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
+using Colors = Lanrovel.Gui.Common.Colors;
 
 namespace Lanrovel.ParameterDialogs.Devicei900.Kinematics
 {

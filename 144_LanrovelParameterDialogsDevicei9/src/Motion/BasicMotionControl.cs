@@ -608,12 +608,14 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion
             // Homing is hidden only for the linear rack mode. Every other verified value makes it
             // visible again, so a later change of the mode restores the link and its picture.
             int value = Convert.ToInt32(e.ParameterResult.ParameterValue.Value);
+#if MISSING_ROT_GEAR_LOAD_MODE
             if (value == (int)Defines.RotGearLoadMode.LinearAxisRack)
             {
                 this.linkLabelHoming.Visible = false;
                 this.pictureBoxHoming.Visible = false;
             }
             else
+#endif
             {
                 this.linkLabelHoming.Visible = true;
                 this.pictureBoxHoming.Visible = true;

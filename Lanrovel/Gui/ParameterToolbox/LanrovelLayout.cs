@@ -78,5 +78,10 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int Classic = Left;
 
         public const int L2007 = Left;
+
+        // The i900 motion and kinematics pages' layouts: the name with the value and unit at its right.
+        public const int ParameterNameUnit = Left;
+
+        public const int ParameterNameValueUnit = Left;
     }
 }

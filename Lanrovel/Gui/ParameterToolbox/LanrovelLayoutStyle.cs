@@ -14,5 +14,8 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int Horizontal = LanrovelLayout.Left;
 
         public const int Vertical = LanrovelLayout.Caption;
+
+        // The i900 basic motion page's style.
+        public const int Compact = LanrovelLayout.Left;
     }
 }

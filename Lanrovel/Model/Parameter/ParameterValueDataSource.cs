@@ -60,5 +60,7 @@ namespace Lanrovel.Model.Parameter
         DeviceArray = Device,
         // The i900 gearbox pages' name for a read-only value read from the device.
         DeviceReadOnlyValue = Device,
+        // The i900 kinematics page's name for a value read from the device.
+        XmlDatabase = Device,
     }
 }

@@ -54,6 +54,9 @@ namespace Lanrovel.Services.ApplicationController
         /// <summary>The device may not be commissioned from here (no start argument of the program sets it).</summary>
         DeviceCommunicationDisabled = 128,
 
+        /// <summary>The i900 halt page keeps its velocity basis fixed (legacy quick stop; no start argument of the program sets it).</summary>
+        QstopLegacyMode = 1 << 20,
+
         /// <summary>The sequencer's name for <see cref="OfflineData"/>.</summary>
         OfflineMode = OfflineData,
         /// <summary>The i900 pages' names for <see cref="ViewOnly"/>.</summary>

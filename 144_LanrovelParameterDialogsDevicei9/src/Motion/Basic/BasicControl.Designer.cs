@@ -128,7 +128,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Image = global::Lanrovel.ParameterDialogs.Devicei900.Motion.Basic.Resource.Following_error_325x300;
+            this.pictureBox1.Image = global::Lanrovel.ParameterDialogs.Devicei900.Resource.Following_error_325x300;
             resources.ApplyResources(this.pictureBox1, "pictureBox1");
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.TabStop = false;
@@ -182,7 +182,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
             // 
             // parameterControl0x500ASub59
             // 
-            this.parameterControl0x500ASub59.LanrovelLayout = Lanrovel.Gui.Common.LanrovelLayoutStyle.Compact;
+            this.parameterControl0x500ASub59.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutStyle.Compact;
             resources.ApplyResources(this.parameterControl0x500ASub59, "parameterControl0x500ASub59");
             this.parameterControl0x500ASub59.Name = "parameterControl0x500ASub59";
             this.parameterControl0x500ASub59.ParameterId = "I500A:59";
@@ -204,7 +204,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
             // 
             // parameterControl0x500ASub54
             // 
-            this.parameterControl0x500ASub54.LanrovelLayout = Lanrovel.Gui.Common.LanrovelLayoutStyle.Compact;
+            this.parameterControl0x500ASub54.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutStyle.Compact;
             resources.ApplyResources(this.parameterControl0x500ASub54, "parameterControl0x500ASub54");
             this.parameterControl0x500ASub54.Name = "parameterControl0x500ASub54";
             this.parameterControl0x500ASub54.ParameterId = "I500A:54";
@@ -321,7 +321,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
             // 
             // pictureBox2
             // 
-            this.pictureBox2.Image = global::Lanrovel.ParameterDialogs.Devicei900.Motion.Basic.Resource.message_info_40x40;
+            this.pictureBox2.Image = global::Lanrovel.ParameterDialogs.Devicei900.Resource.message_info_40x40;
             resources.ApplyResources(this.pictureBox2, "pictureBox2");
             this.pictureBox2.Name = "pictureBox2";
             this.pictureBox2.TabStop = false;
@@ -340,7 +340,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
             // 
             // parameterControl0x500ASub107
             // 
-            this.parameterControl0x500ASub107.LanrovelLayout = Lanrovel.Gui.Common.LanrovelLayoutStyle.Compact;
+            this.parameterControl0x500ASub107.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutStyle.Compact;
             resources.ApplyResources(this.parameterControl0x500ASub107, "parameterControl0x500ASub107");
             this.parameterControl0x500ASub107.Name = "parameterControl0x500ASub107";
             this.parameterControl0x500ASub107.ParameterId = "I500A:107";

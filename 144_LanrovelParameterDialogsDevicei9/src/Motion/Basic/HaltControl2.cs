@@ -1,7 +1,6 @@
 using Lanrovel.Engineering;
 using Lanrovel.Gui.Common;
 using Lanrovel.Gui.ParameterToolbox;
-using Lanrovel.Gui.ParameterToolbox.Validation;
 using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.ApplicationController;

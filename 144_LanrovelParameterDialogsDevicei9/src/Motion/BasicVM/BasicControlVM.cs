@@ -248,7 +248,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.BasicVM
             this.parameterControl0x500CSub49 = new Lanrovel.Gui.ParameterToolbox.ParameterControl();
             this.parameterControl0x500CSub48 = new Lanrovel.Gui.ParameterToolbox.ParameterControl();
             this.expandablePanelFollowingError = new global::Lanrovel.GuiToolbox.ExpandablePanel();
-            this.haltVmControl2 = new Lanrovel.ParameterDialogs.Devicei900.Motion.BasicVM.HaltVmControl2();
+            this.haltVmControl2 = new Lanrovel.ParameterDialogs.Devicei900.Motion.Basic.HaltControl2();
             this.haltVmControl1 = new Lanrovel.ParameterDialogs.Devicei900.Motion.BasicVM.HaltVmControl1();
             this.parameterControl0x500CSub187 = new global::Lanrovel.Gui.ParameterToolbox.ParameterControl();
             this.parameterControl0x500CSub186 = new global::Lanrovel.Gui.ParameterToolbox.ParameterControl();
@@ -363,7 +363,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.BasicVM
         private global::Lanrovel.Gui.ParameterToolbox.ParameterControl parameterControl0x500CSub186;
         private QuickstopVmControl2 quickstopVmControl2;
         private QuickstopVmControl1 quickstopVmControl1;
-        private HaltVmControl2 haltVmControl2;
+        private Basic.HaltControl2 haltVmControl2;
         private HaltVmControl1 haltVmControl1;
         private ParameterValueComponent parameterValueComponent0x500CSub49;
         private ParameterValueComponent parameterValueComponent0x500CSub87;

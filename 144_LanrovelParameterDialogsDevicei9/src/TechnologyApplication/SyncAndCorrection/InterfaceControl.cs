@@ -2,7 +2,6 @@
 
 using System.Collections.Generic;
 
-using Lanrovel.ParameterDialogs.Devicei900.Properties;
 
 #endregion
 
