@@ -951,15 +951,11 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         }
         if (ExistsParameter(device, new IndexId(0x5040, 210)))
         {
-#if PENDING
           sncSubDialogs.Add(new ParameterDialogDescription(PdIdSynchronizeAndCorrectionTrimmingOffset, Resource.PdIdSynchronizeAndCorrectionTrimmingOffset, typeof(TechnologyApplication.SyncAndCorrection.TrimmingAndPositionOffset), null, true));
-#endif
         }
         if (ExistsParameter(device, new IndexId(0x5040, 209)))
         {
-#if PENDING
           sncSubDialogs.Add(new ParameterDialogDescription(PdIdSynchronizeAndCorrectionClutching, Resource.PdIdSynchronizeAndCorrectionClutching, typeof(TechnologyApplication.SyncAndCorrection.Clutching), null, true));
-#endif
         }
         // same placement as in parameterulist
         if (ExistsParameter(device, new IndexId(0x5040, 211)))
@@ -970,9 +966,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         }
         if (ExistsParameter(device, new IndexId(0x5040, 213)))
         {
-#if PENDING
           sncSubDialogs.Add(new ParameterDialogDescription(PdIdSynchronizeAndCorrectionTool, Resource.PdIdSynchronizeAndCorrectionTool, typeof(TechnologyApplication.SyncAndCorrection.ToolCorrection), null, true));
-#endif
         }
         // in PL needed as parent, in PSCo top level dialog
         if (ExistsParameter(device, new IndexId(0x5045, 200)))

@@ -83,5 +83,7 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int ParameterNameUnit = Left;
 
         public const int ParameterNameValueUnit = Left;
+
+        public const int SortingValueUnit = Left;
     }
 }

@@ -17,5 +17,10 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int OnlyTextBox = LanrovelLayout.None;
 
         public const int OnlyStatusBar = LanrovelLayout.None;
+
+        // The i900 tool correction page's layouts: the name as a caption above the value.
+        public const int Bottom = LanrovelLayout.Caption;
+
+        public const int BottomResize = LanrovelLayout.Caption;
     }
 }

@@ -17,6 +17,9 @@ namespace Lanrovel.Services.Action
         /// <summary>The same level, as the parameter-state manager names it (a user answers the program's questions).</summary>
         Interactive = User,
 
+        /// <summary>The same level, as the i900 table positioning grid names it.</summary>
+        Productive = User,
+
         /// <summary>The same level, as the i700 logbook names it (the user may write to the device).</summary>
         Write = User,
 

@@ -62,6 +62,8 @@ namespace Lanrovel.Services.ApplicationController
         /// <summary>The i900 pages' names for <see cref="ViewOnly"/>.</summary>
         SystemReadOnly = ViewOnly,
         DisableParameterWriteAccess = ViewOnly,
+        /// <summary>The i900 speed profiles grid's name for <see cref="ViewOnly"/>.</summary>
+        Read = ViewOnly,
 
         /// <summary>A device report is being written: the i900 system bus table is not edited meanwhile.</summary>
         IsDeviceReportProcessing = 1 << 12,

@@ -7,6 +7,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.Speed
     using System.Windows.Forms;
     using Lanrovel.Gui.ParameterDialogs;
     using Lanrovel.Gui.ParameterList;
+    using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco;
     using Lanrovel.Model.Parameter;
 
     #endregion

@@ -32,7 +32,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.Speed
             // re-enters itself there; the return keeps it from running twice.
             if (SystemManager.Main.InvokeRequired)
             {
-                SystemManager.Main.Invoke(new NotifyFinishedDelegate(NotifyFinished), result);
+                SystemManager.Main.Invoke(new NotifyFinishedDelegate(NotifyFinished), new object[] { result });
                 return;
             }
 

@@ -312,7 +312,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.SyncAndCorr
             // 
             // parameterControl0x5041Sub32
             // 
-            this.parameterControl0x5041Sub32.LanrovelLayout = Lanrovel.Gui.Common.LanrovelComponentLayout.SortingValueUnit;
+            this.parameterControl0x5041Sub32.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayout.SortingValueUnit;
             resources.ApplyResources(this.parameterControl0x5041Sub32, "parameterControl0x5041Sub32");
             this.parameterControl0x5041Sub32.Name = "parameterControl0x5041Sub32";
             this.parameterControl0x5041Sub32.ParameterId = "I5041:32";
@@ -320,7 +320,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.SyncAndCorr
             // 
             // parameterControl0x5041Sub31
             // 
-            this.parameterControl0x5041Sub31.LanrovelLayout = Lanrovel.Gui.Common.LanrovelComponentLayout.SortingValueUnit;
+            this.parameterControl0x5041Sub31.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayout.SortingValueUnit;
             resources.ApplyResources(this.parameterControl0x5041Sub31, "parameterControl0x5041Sub31");
             this.parameterControl0x5041Sub31.Name = "parameterControl0x5041Sub31";
             this.parameterControl0x5041Sub31.ParameterId = "I5041:31";
@@ -399,7 +399,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.SyncAndCorr
             // 
             // parameterControl0x5041Sub29
             // 
-            this.parameterControl0x5041Sub29.LanrovelLayout = Lanrovel.Gui.Common.LanrovelComponentLayout.SortingValueUnit;
+            this.parameterControl0x5041Sub29.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayout.SortingValueUnit;
             resources.ApplyResources(this.parameterControl0x5041Sub29, "parameterControl0x5041Sub29");
             this.parameterControl0x5041Sub29.Name = "parameterControl0x5041Sub29";
             this.parameterControl0x5041Sub29.ParameterId = "I5041:29";

@@ -4,6 +4,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.SyncAndCorr
     using Lanrovel.Gui.ParameterDialogs;
     using Lanrovel.Gui.ParameterToolbox;
     using Lanrovel.GuiToolbox;
+    using LanrovelLayouts = Lanrovel.Gui.ParameterToolbox.LanrovelLayouts;
     using Lanrovel.Model.Device;
     using Lanrovel.Model.Parameter;
     using System;
