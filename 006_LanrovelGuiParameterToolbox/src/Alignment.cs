@@ -8,5 +8,7 @@ namespace Lanrovel.Gui.ParameterToolbox
         TopLeft = Left,
         // The i900 speed page's LED text.
         Top = Left,
+        // The i900 friction compensation page's LED text.
+        MiddleLeft = Left,
     }
 }

@@ -63,6 +63,9 @@ namespace Lanrovel.Gui.ParameterToolbox
             public const int LFT70 = ParameterToolbox.LanrovelLayout.Left;
 
             public const int LFT70HELP = ParameterToolbox.LanrovelLayout.Left;
+
+            // The i900 tension monitoring page's layout.
+            public const int geo_160x160__0 = ParameterToolbox.LanrovelLayout.Left;
         }
 
         private static readonly Color InvalidEntryColor = Color.MistyRose;

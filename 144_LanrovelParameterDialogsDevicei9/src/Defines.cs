@@ -862,11 +862,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             winderTensionFrictionCompensationSubSubDialogs = null;
           }
           winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderTensionFrictionCompensation, Resource.PdIdWinderTensionFrictionCompensation,
-#if PENDING
             typeof(TechnologyApplication.WinderTension.FrictionCompensation), winderTensionFrictionCompensationSubSubDialogs, true));
-#else
-            null, winderTensionFrictionCompensationSubSubDialogs, true));
-#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 209)))
@@ -924,9 +920,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 
         if (ExistsParameter(device, new IndexId(0x5050, 217)))
         {
-#if PENDING
           winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderTensionMonitoring, Resource.PdIdWinderTensionMonitoring, typeof(TechnologyApplication.WinderTension.MonitoringConfigurationTension), null, true));
-#endif
         }
 
         // The winder tension node is added only when 0x5050/200 exists.

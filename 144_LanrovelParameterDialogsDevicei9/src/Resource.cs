@@ -250,6 +250,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         internal static System.Drawing.Bitmap EtherCATLogo_200x75 => (System.Drawing.Bitmap)ResourceManager.GetObject("EtherCATLogo_200x75", Culture);
         internal static System.Drawing.Bitmap FB_basic_setting_70x40 => (System.Drawing.Bitmap)ResourceManager.GetObject("FB_basic_setting_70x40", Culture);
         internal static System.Drawing.Bitmap FB_homing_70x401 => (System.Drawing.Bitmap)ResourceManager.GetObject("FB_homing_70x401", Culture);
+        internal static System.Drawing.Bitmap Friction_compensation_1450x350 => (System.Drawing.Bitmap)ResourceManager.GetObject("Friction_compensation_1450x350", Culture);
         internal static System.Drawing.Bitmap Following_error_325x300 => (System.Drawing.Bitmap)ResourceManager.GetObject("Following_error_325x300", Culture);
         internal static string False => ResourceManager.GetString("False", Culture);
         internal static System.Drawing.Bitmap Gearbox_switch_0_50x55 => (System.Drawing.Bitmap)ResourceManager.GetObject("Gearbox_switch_0_50x55", Culture);

@@ -62,5 +62,7 @@ namespace Lanrovel.Model.Parameter
         DeviceReadOnlyValue = Device,
         // The i900 kinematics page's name for a value read from the device.
         XmlDatabase = Device,
+        // The i900 tension monitoring page's name for a value read from the device.
+        DeviceByParameterRead = Device,
     }
 }

@@ -20,6 +20,9 @@ namespace Lanrovel.Services.Action
         /// <summary>The same level, as the i900 table positioning grid names it.</summary>
         Productive = User,
 
+        /// <summary>The same level, as the i900 friction curve grid names it.</summary>
+        Progress = User,
+
         /// <summary>The same level, as the i700 logbook names it (the user may write to the device).</summary>
         Write = User,
 

@@ -64,6 +64,8 @@ namespace Lanrovel.Services.ApplicationController
         DisableParameterWriteAccess = ViewOnly,
         /// <summary>The i900 speed profiles grid's name for <see cref="ViewOnly"/>.</summary>
         Read = ViewOnly,
+        /// <summary>The i900 friction curve grid's name for <see cref="ViewOnly"/>.</summary>
+        IoLocked = ViewOnly,
 
         /// <summary>A device report is being written: the i900 system bus table is not edited meanwhile.</summary>
         IsDeviceReportProcessing = 1 << 12,

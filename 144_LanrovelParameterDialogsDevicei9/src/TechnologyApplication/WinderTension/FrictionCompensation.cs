@@ -323,14 +323,14 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderTensi
             // 
             // pictureBox1
             // 
-            pictureBox1.Image = Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderTension.Resource.Friction_compensation_1450x350;
+            pictureBox1.Image = Lanrovel.ParameterDialogs.Devicei900.Resource.Friction_compensation_1450x350;
             resources.ApplyResources(pictureBox1, "pictureBox1");
             pictureBox1.Name = "pictureBox1";
             pictureBox1.TabStop = false;
             // 
             // pictureBox2
             // 
-            pictureBox2.Image = Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderTension.Resource.Signal_flow_switch_Lb_70x55;
+            pictureBox2.Image = Lanrovel.ParameterDialogs.Devicei900.Resource.Signal_flow_switch_Lb_70x55;
             resources.ApplyResources(pictureBox2, "pictureBox2");
             pictureBox2.Name = "pictureBox2";
             pictureBox2.TabStop = false;
@@ -438,7 +438,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderTensi
             // 
             // pictureBox3
             // 
-            pictureBox3.Image = Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderTension.Resource.Signal_flow_switch_Lb_70x55;
+            pictureBox3.Image = Lanrovel.ParameterDialogs.Devicei900.Resource.Signal_flow_switch_Lb_70x55;
             resources.ApplyResources(pictureBox3, "pictureBox3");
             pictureBox3.Name = "pictureBox3";
             pictureBox3.TabStop = false;
@@ -462,7 +462,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderTensi
             // 
             // pictureBox4
             // 
-            pictureBox4.Image = Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderTension.Resource.Signal_flow_switch_La_70x55;
+            pictureBox4.Image = Lanrovel.ParameterDialogs.Devicei900.Resource.Signal_flow_switch_La_70x55;
             resources.ApplyResources(pictureBox4, "pictureBox4");
             pictureBox4.Name = "pictureBox4";
             pictureBox4.TabStop = false;

@@ -139,7 +139,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderTensi
             // thread, so the lock keeps two rebuilds from interleaving on the same grid.
             lock (this.grid)
             {
-                this.grid.BeginInit();
+                ((ISupportInitialize)this.grid).BeginInit();
 
                 this.grid.Columns.Clear();
                 // Rows are cleared explicitly as well as columns, so that a rebuild never keeps
@@ -170,7 +170,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderTensi
 
                 // EndInit stays outside the try so that BeginInit is always balanced, even when
                 // building throws.
-                this.grid.EndInit();
+                ((ISupportInitialize)this.grid).EndInit();
             }
         }
 

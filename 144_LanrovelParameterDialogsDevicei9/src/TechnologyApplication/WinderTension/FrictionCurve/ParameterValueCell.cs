@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.ParameterList;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Parameter;
 
