@@ -718,11 +718,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
           // The dancer diameter calculation uses DiameterCalculationDancer, while the tension tree
           // uses DiameterCalculationTension under the same id.
           winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDancerDiameterCalculation, Resource.PdIdWinderDancerDiameterCalculation,
-#if PENDING
             typeof(TechnologyApplication.WinderDancer.DiameterCalculationDancer), winderDancerSubSubDialogs, true));
-#else
-            null, winderDancerSubSubDialogs, true));
-#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 202)))
@@ -783,18 +779,12 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 
         if (ExistsParameter(device, new IndexId(0x5050, 227)))
         {
-#if PENDING
           winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDancerMonitoring, Resource.PdIdWinderDancerMonitoring, typeof(TechnologyApplication.WinderDancer.MonitoringConfigurationDancer), null, true));
-#endif
         }
 
         // The winder dancer node is always built. It is added only when 0x5050/220 exists.
         ParameterDialogDescription winderDancerPd = new ParameterDialogDescription(PdIdTechnologyApplicationWinderDancer, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationWinderDancer,
-#if PENDING
           typeof(TechnologyApplication.WinderDancer.WinderDancerControl), winderDancerSubDialogs, true);
-#else
-          null, winderDancerSubDialogs, true);
-#endif
 
 
         // Winder Tension

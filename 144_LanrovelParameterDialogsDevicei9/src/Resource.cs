@@ -387,6 +387,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         internal static System.Drawing.Bitmap Table_positioning_switch_2_50x55 => (System.Drawing.Bitmap)ResourceManager.GetObject("Table_positioning_switch_2_50x55", Culture);
         internal static System.Drawing.Bitmap Table_positioning_switch_3_50x55 => (System.Drawing.Bitmap)ResourceManager.GetObject("Table_positioning_switch_3_50x55", Culture);
         internal static System.Drawing.Bitmap Table_positioning_switch_4_50x55 => (System.Drawing.Bitmap)ResourceManager.GetObject("Table_positioning_switch_4_50x55", Culture);
+        internal static System.Drawing.Bitmap Technology_application_1125x850 => (System.Drawing.Bitmap)ResourceManager.GetObject("Technology_application_1125x850", Culture);
+        internal static string TooltipIdentMInertia => ResourceManager.GetString("TooltipIdentMInertia", Culture);
         internal static System.Drawing.Bitmap Technology_application_1_1125x675 => (System.Drawing.Bitmap)ResourceManager.GetObject("Technology_application_1_1125x675", Culture);
         internal static System.Drawing.Bitmap Technology_application_2_700x275 => (System.Drawing.Bitmap)ResourceManager.GetObject("Technology_application_2_700x275", Culture);
         internal static string Timestamp => ResourceManager.GetString("Timestamp", Culture);

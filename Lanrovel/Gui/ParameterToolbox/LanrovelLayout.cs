@@ -85,5 +85,12 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int ParameterNameValueUnit = Left;
 
         public const int SortingValueUnit = Left;
+
+        // The i900 winder dancer pages' layouts: the name as a caption above the value, and the name with the value at its right.
+        public const int TrippleTop = Caption;
+
+        public const int DoubleTop = Caption;
+
+        public const int Single = Left;
     }
 }

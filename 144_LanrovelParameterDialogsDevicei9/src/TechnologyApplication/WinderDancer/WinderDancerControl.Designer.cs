@@ -184,7 +184,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderDance
             // 
             // pictureBoxSignalflow1
             // 
-            this.pictureBoxSignalflow1.Image = global::Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderDancer.Resource.Technology_application_1125x850;
+            this.pictureBoxSignalflow1.Image = global::Lanrovel.ParameterDialogs.Devicei900.Resource.Technology_application_1125x850;
             resources.ApplyResources(this.pictureBoxSignalflow1, "pictureBoxSignalflow1");
             this.pictureBoxSignalflow1.Name = "pictureBoxSignalflow1";
             this.pictureBoxSignalflow1.TabStop = false;
@@ -592,7 +592,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderDance
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Image = global::Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderDancer.Resource.Table_positioning_switch_1_50x55;
+            this.pictureBox1.Image = global::Lanrovel.ParameterDialogs.Devicei900.Resource.Table_positioning_switch_1_50x55;
             resources.ApplyResources(this.pictureBox1, "pictureBox1");
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.TabStop = false;

@@ -60,7 +60,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderDance
             this.linkLabelManualJog.Tag = "PdIdWinderJog";
             
             this.linkLabelQSP.Tag = "PdIdQuickStop";
-            this.linkLabelQSP.Text = Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderDancer.Resource.PdIdQuickStop;
+            this.linkLabelQSP.Text = Lanrovel.ParameterDialogs.Devicei900.Resource.PdIdQuickStop;
             
             // The halt, inertia and diameter links keep their text from the designer resources;
             // only Tag is set here.
@@ -89,7 +89,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderDance
             this.linkLabelVelGain.Text = Defines.GetDisplayName("PdIdWinderSpeedControl");
             
             //set dynamsic tooltip text
-            ledControl0x5051Sub1.TooltipText = Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderDancer.Resource.TooltipIdentMInertia;
+            ledControl0x5051Sub1.TooltipText = Lanrovel.ParameterDialogs.Devicei900.Resource.TooltipIdentMInertia;
         }
 
         #region Subroutine
