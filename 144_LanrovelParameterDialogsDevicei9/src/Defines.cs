@@ -534,9 +534,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
           }
           else
           {
-#if PENDING
             motionSubDialogs.Add(new ParameterDialogDescription(PdIdBasicMotion, Resource.PdIdBasicMotion, typeof(Motion.Basic.BasicControl),  null, true));
-#endif
 #if MISSING_DIALOGS
             motionSubDialogs.Add(new ParameterDialogDescription(PdIdManualJog, Resource.PdIdManualJog, typeof(Motion.ManualJogControl), null, true));
 #endif
@@ -544,9 +542,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             if (ExistsParameter(device,new IndexId(0x500A, 70)) ||
                 ExistsParameter(device,new IndexId(0x500A, 81)))
             {
-#if PENDING
               motionSubDialogs.Add(new ParameterDialogDescription(PdIdHoming, Resource.PdIdHoming, typeof(Motion.HomingControl), null, true));
-#endif
             }
             // PdIdLimits is added in both branches, but with a different control type in each.
             motionSubDialogs.Add(new ParameterDialogDescription(PdIdLimits, Resource.PdIdLimits, typeof(Motion.LimitsControl), null, true));
@@ -554,9 +550,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             // and sync trees.
             if (ExistsParameter(device,new IndexId(0x5045, 200)))
             {
-#if PENDING
               motionSubDialogs.Add(new ParameterDialogDescription(PdIdBasicVM, Resource.PdIdBasicVM, typeof(Motion.BasicVM.BasicControlVM), null, true));
-#endif
               motionSubDialogs.Add(new ParameterDialogDescription(PdIdManualJogVM, Resource.PdIdManualJogVM, typeof(Motion.ManualJogControlVM), null, true));
 #if MISSING_DIALOGS
               motionSubDialogs.Add(new ParameterDialogDescription(PdIdLimitsVM, Resource.PdIdLimitsVM, typeof(Motion.LimitsControlVM), null, true));
@@ -722,11 +716,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
           // The dancer diameter calculation uses DiameterCalculationDancer, while the tension tree
           // uses DiameterCalculationTension under the same id.
           winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDancerDiameterCalculation, Resource.PdIdWinderDancerDiameterCalculation,
-#if PENDING
             typeof(TechnologyApplication.WinderDancer.DiameterCalculationDancer), winderDancerSubSubDialogs, true));
-#else
-            null, winderDancerSubSubDialogs, true));
-#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 202)))
@@ -787,18 +777,12 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 
         if (ExistsParameter(device, new IndexId(0x5050, 227)))
         {
-#if PENDING
           winderDancerSubDialogs.Add(new ParameterDialogDescription(PdIdWinderDancerMonitoring, Resource.PdIdWinderDancerMonitoring, typeof(TechnologyApplication.WinderDancer.MonitoringConfigurationDancer), null, true));
-#endif
         }
 
         // The winder dancer node is always built. It is added only when 0x5050/220 exists.
         ParameterDialogDescription winderDancerPd = new ParameterDialogDescription(PdIdTechnologyApplicationWinderDancer, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationWinderDancer,
-#if PENDING
           typeof(TechnologyApplication.WinderDancer.WinderDancerControl), winderDancerSubDialogs, true);
-#else
-          null, winderDancerSubDialogs, true);
-#endif
 
 
         // Winder Tension
@@ -866,11 +850,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
             winderTensionFrictionCompensationSubSubDialogs = null;
           }
           winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderTensionFrictionCompensation, Resource.PdIdWinderTensionFrictionCompensation,
-#if PENDING
             typeof(TechnologyApplication.WinderTension.FrictionCompensation), winderTensionFrictionCompensationSubSubDialogs, true));
-#else
-            null, winderTensionFrictionCompensationSubSubDialogs, true));
-#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 209)))
@@ -928,9 +908,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
 
         if (ExistsParameter(device, new IndexId(0x5050, 217)))
         {
-#if PENDING
           winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderTensionMonitoring, Resource.PdIdWinderTensionMonitoring, typeof(TechnologyApplication.WinderTension.MonitoringConfigurationTension), null, true));
-#endif
         }
 
         // The winder tension node is added only when 0x5050/200 exists.
@@ -955,15 +933,11 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         }
         if (ExistsParameter(device, new IndexId(0x5040, 210)))
         {
-#if PENDING
           sncSubDialogs.Add(new ParameterDialogDescription(PdIdSynchronizeAndCorrectionTrimmingOffset, Resource.PdIdSynchronizeAndCorrectionTrimmingOffset, typeof(TechnologyApplication.SyncAndCorrection.TrimmingAndPositionOffset), null, true));
-#endif
         }
         if (ExistsParameter(device, new IndexId(0x5040, 209)))
         {
-#if PENDING
           sncSubDialogs.Add(new ParameterDialogDescription(PdIdSynchronizeAndCorrectionClutching, Resource.PdIdSynchronizeAndCorrectionClutching, typeof(TechnologyApplication.SyncAndCorrection.Clutching), null, true));
-#endif
         }
         // same placement as in parameterulist
         if (ExistsParameter(device, new IndexId(0x5040, 211)))
@@ -974,9 +948,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         }
         if (ExistsParameter(device, new IndexId(0x5040, 213)))
         {
-#if PENDING
           sncSubDialogs.Add(new ParameterDialogDescription(PdIdSynchronizeAndCorrectionTool, Resource.PdIdSynchronizeAndCorrectionTool, typeof(TechnologyApplication.SyncAndCorrection.ToolCorrection), null, true));
-#endif
         }
         // in PL needed as parent, in PSCo top level dialog
         if (ExistsParameter(device, new IndexId(0x5045, 200)))
@@ -1012,9 +984,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         {
           // PdIdHoming is also used in the non-CiA motion branch with Motion.HomingControl. Here
           // it maps to the CiA402 control and is gated by 0x6098/0.
-#if PENDING
           TACiA402AdvancedSubDialogs.Add(new ParameterDialogDescription(PdIdHoming, Resource.PdIdHoming, typeof(TechnologyApplication.CiA402Advanced.HomingControl), null, true));
-#endif
         }
 
         ParameterDialogDescription TACiA402Advanced = new ParameterDialogDescription(PdIdTechnologyApplicationCiAAdvanced, ControllerPlatform.Gui.Strings.PdIdTechnologyApplicationCiAAdvanced,
@@ -1121,11 +1091,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
           subDialogs.AddRange(new List<ParameterDialogDescription>
           {
             new ParameterDialogDescription("PdIdMotion", Resource.PdIdMotion,
-#if PENDING
               !ExistsParameter(device,new IndexId(0x500D, 5)) ? typeof(Motion.BasicMotionControl) : typeof(MotionCiAAdvanced.MotionControl), motionSubDialogs, true)
-#else
-              !ExistsParameter(device,new IndexId(0x500D, 5)) ? null : typeof(MotionCiAAdvanced.MotionControl), motionSubDialogs, true)
-#endif
           });
         }
 
@@ -1134,11 +1100,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
           subDialogs.AddRange(new List<ParameterDialogDescription>
           {
             new ParameterDialogDescription("PdIdKinematics", Resource.PdIdKinematics,
-#if PENDING
               !ExistsParameter(device,new IndexId(0x500D, 37)) ? typeof(Kinematics.KinematicsControl) : typeof(KinematicsCiAAdvanced.KinematicsControl), null, true)
-#else
-              !ExistsParameter(device,new IndexId(0x500D, 37)) ? null : typeof(KinematicsCiAAdvanced.KinematicsControl), null, true)
-#endif
           });
         }
 

@@ -78,5 +78,19 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int Classic = Left;
 
         public const int L2007 = Left;
+
+        // The i900 motion and kinematics pages' layouts: the name with the value and unit at its right.
+        public const int ParameterNameUnit = Left;
+
+        public const int ParameterNameValueUnit = Left;
+
+        public const int SortingValueUnit = Left;
+
+        // The i900 winder dancer pages' layouts: the name as a caption above the value, and the name with the value at its right.
+        public const int TrippleTop = Caption;
+
+        public const int DoubleTop = Caption;
+
+        public const int Single = Left;
     }
 }

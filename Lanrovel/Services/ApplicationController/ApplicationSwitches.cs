@@ -54,11 +54,18 @@ namespace Lanrovel.Services.ApplicationController
         /// <summary>The device may not be commissioned from here (no start argument of the program sets it).</summary>
         DeviceCommunicationDisabled = 128,
 
+        /// <summary>The i900 halt page keeps its velocity basis fixed (legacy quick stop; no start argument of the program sets it).</summary>
+        QstopLegacyMode = 1 << 20,
+
         /// <summary>The sequencer's name for <see cref="OfflineData"/>.</summary>
         OfflineMode = OfflineData,
         /// <summary>The i900 pages' names for <see cref="ViewOnly"/>.</summary>
         SystemReadOnly = ViewOnly,
         DisableParameterWriteAccess = ViewOnly,
+        /// <summary>The i900 speed profiles grid's name for <see cref="ViewOnly"/>.</summary>
+        Read = ViewOnly,
+        /// <summary>The i900 friction curve grid's name for <see cref="ViewOnly"/>.</summary>
+        IoLocked = ViewOnly,
 
         /// <summary>A device report is being written: the i900 system bus table is not edited meanwhile.</summary>
         IsDeviceReportProcessing = 1 << 12,
