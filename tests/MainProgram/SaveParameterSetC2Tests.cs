@@ -1,0 +1,26 @@
+using Xunit;
+
+namespace Lanrovel.Tests.MainProgram
+{
+    /// <summary>
+    /// Save parameter set through 160's C2 save strategy, which the strategy manager creates with the program's
+    /// error text manager, on a simulated 9400.
+    /// </summary>
+    [Collection("MainProgram")]
+    public class SaveParameterSetC2Tests
+    {
+        [Fact]
+        public void SaveWritesCommand11ToC2AndIsDoneWhenC3ReportsNoError()
+        {
+            Assert.Equal(new[] { "Done", string.Empty, "11" }, ProgramSession.Current.SaveParameterSetOfSimulated9400(0));
+        }
+
+        [Fact]
+        public void SaveFailingInTheDriveShowsTheErrorTextOfItsDescriptionOrItsClassAndCode()
+        {
+            var program = ProgramSession.Current;
+            Assert.Equal(new[] { "Error", ": Parameter set not saved", "11" }, program.SaveParameterSetOfSimulated9400(1));
+            Assert.Equal(": Error 0x100/0x8", program.SaveParameterSetOfSimulated9400(8)[1]);
+        }
+    }
+}
