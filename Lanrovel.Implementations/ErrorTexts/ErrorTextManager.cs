@@ -13,9 +13,10 @@ namespace Lanrovel.Implementations.ErrorTexts
     /// SDO abort codes, as class 4, that enum's <c>DS301</c>, and a device's own errors are its
     /// <c>Device</c> class, 0x100. No file gives the OPC server's own errors a class: they take
     /// 0x8000, the first bit that enum leaves free.
-    /// A device error is the text the description of a device in the program gives that number
-    /// in its error list; any other class and code, which no file gives a text for, is told by
-    /// its class and code.
+    /// A device error is the text the error lists of the descriptions of the program's devices
+    /// give that number (the manager is not told which device reports it, so where they give it
+    /// different texts, none is chosen); any other class and code, which no file gives a text
+    /// for, is told by its class and code.
     /// </summary>
     [Component]
     internal class ErrorTextManager : IErrorTextManager
@@ -33,14 +34,17 @@ namespace Lanrovel.Implementations.ErrorTexts
         {
             if (errorClass == this.ErrorClassDevice)
             {
+                // The error lists' texts lead with a "%s: " for the device's name, which the error-text export drops too.
                 var descriptions = SystemManager.GetService<ILxdDescriptionManager>();
-                var error = SystemManager.GetService<IDeviceManager>().Devices
+                var texts = SystemManager.GetService<IDeviceManager>().Devices
                     .SelectMany(device => descriptions.GetLxd(device)?.ErrorList?.Errors ?? Enumerable.Empty<DorsaVo.LXDError>())
-                    .FirstOrDefault(e => e.Number == errorCode);
-                if (error != null)
+                    .Where(error => error.Number == errorCode)
+                    .Select(error => error.CDATA.Replace("%s: ", string.Empty))
+                    .Distinct()
+                    .ToList();
+                if (texts.Count == 1)
                 {
-                    // The error lists' texts lead with a "%s: " for the device's name, as the error-text export drops it.
-                    return error.CDATA.Replace("%s: ", string.Empty);
+                    return texts[0];
                 }
             }
 

@@ -16,10 +16,10 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         [Fact]
-        public void SaveFailingInTheDriveShowsTheErrorTextOfItsDescriptionOrItsClassAndCode()
+        public void SaveFailingInTheDriveShowsTheErrorTextTheDescriptionsGiveOrItsClassAndCode()
         {
             var program = ProgramSession.Current;
-            Assert.Equal(new[] { "Error", ": Parameter set not saved", "11" }, program.SaveParameterSetOfSimulated9400(1));
+            Assert.Equal(new[] { "Error", ": Parameter set not saved", "11" }, program.SaveParameterSetOfSimulated9400(17));
             Assert.Equal(": Error 0x100/0x8", program.SaveParameterSetOfSimulated9400(8)[1]);
         }
     }
