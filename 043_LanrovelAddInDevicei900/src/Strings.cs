@@ -94,5 +94,13 @@ namespace Lanrovel.AddIn.DeviceI900
         internal static string tsFieldBusText => ResourceManager.GetString("tsFieldBusText");
 
         internal static string tsFieldBusToolTipText => ResourceManager.GetString("tsFieldBusToolTipText");
+
+        internal static string DeviceApplication => ResourceManager.GetString("DeviceApplication");
+
+        internal static string ErrorReadSafetyFirmwareVersion => ResourceManager.GetString("ErrorReadSafetyFirmwareVersion");
+
+        internal static string ErrorSafetyParameterOptionInvalid => ResourceManager.GetString("ErrorSafetyParameterOptionInvalid");
+
+        internal static string ParameterSetUploadFailed => ResourceManager.GetString("ParameterSetUploadFailed");
     }
 }

@@ -42,7 +42,7 @@ namespace Lanrovel.AddIn.DeviceI900Base
         /// </summary>
         /// <param name="context">Context to be checked</param>
         /// <returns>True if encoded type is identified as i900 - Extended Safety for the passed context</returns>
-        public static bool IsI900ExtendedSafety(object context)
+        public static bool IsI900ExtendedSafety(this object context)
         {
             string encodedType = GetEncodedType(context);
 

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Lanrovel.AddIn.DeviceI900.Strings;
+using Lanrovel.AddIn.DeviceI900;
 using Lanrovel.AddIn.DeviceI900Base;
 using Lanrovel.Engineering;
 using Lanrovel.FunctionStrategies.DeviceApplication;

@@ -22,6 +22,7 @@ using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.DeviceApplication;
 using Lanrovel.Services.PackageBuilder;
+using Lanrovel.Services.Parameter;
 using Unity;
 using Xceed.FileSystem;
 using Xceed.Tar;
@@ -242,8 +243,8 @@ namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
                 var deviceApplicationData = SystemManager.GetService<IDeviceApplicationData>();
                 deviceApplicationData?.ClassifyParameterValues(device,
                     parameterValues,
-                    ref containsCommunicationParameter,
-                    ref containsMotorParameter);
+                    out containsCommunicationParameter,
+                    out containsMotorParameter);
             }
             loaderConfigurationBuilder.ExcludeCommunicationParameter(loaderConfiguration, !containsCommunicationParameter);
             loaderConfigurationBuilder.ExcludeMotorParameter(loaderConfiguration, !containsMotorParameter);

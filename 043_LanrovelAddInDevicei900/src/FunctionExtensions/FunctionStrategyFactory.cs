@@ -1,7 +1,5 @@
 using Engineering.ComponentModel.FunctionStrategies;
-#if PENDING
 using Lanrovel.AddIn.DeviceI900.FunctionExtensions.DeviceApplicationFile;
-#endif
 using Lanrovel.AddIn.Devicei900.FunctionExtensions.FactorySettings;
 #if PENDING
 using Lanrovel.AddIn.DeviceI900.Identification;
@@ -45,9 +43,7 @@ using Lanrovel.Model.Device;
 using Lanrovel.Services.ErrorTextsExportManager;
 using Lanrovel.Services.Motor;
 
-#if PENDING
 using IDeviceApplicationTransfer = Lanrovel.FunctionStrategies.DeviceApplication.IDeviceApplicationTransfer;
-#endif
 
 namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
 {
@@ -118,12 +114,10 @@ namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
           {
             return new FactorySettingsFunctionExtensioni900 { Context = context } as TStrategyType;
           }
-#if PENDING
           if (typeof(TStrategyType) == typeof(IDeviceApplicationUpload))
           {
               return new DeviceApplicationUpload { Context = context } as TStrategyType;
           }
-#endif
           if (typeof(TStrategyType) == typeof(IDeviceCompatibilityFunctionExtension))
           {
             return new DeviceCompatibilityFunctionExtension {Context = context} as TStrategyType;
@@ -141,18 +135,17 @@ namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
           {
               return new GetVersionForInfoPanelExtension() { Context = context as IDevice } as TStrategyType;
           }
+#endif
           if (typeof(TStrategyType) == typeof(IDeviceApplicationParameterValues))
           {
               return new DeviceApplicationParameterValues { Context = context as IDevice } as TStrategyType;
           }
-#endif
           if (typeof(TStrategyType) == typeof(IServiceDataFunctionExtension))
           {
             return new ServiceDataFunctionExtension(context as IDevice) as TStrategyType;
           }
         }
 
-#if PENDING
         // Check if you are interested in the device address
         if (I900EncodedTypeEquator.IsI900ExtendedSafety(context))
       {
@@ -161,7 +154,6 @@ namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
           return new DeviceApplicationTransfer { Context = context } as TStrategyType;
         }
       }
-#endif
 
       return null;
     }

@@ -395,7 +395,7 @@ namespace Lanrovel.Implementations.DeviceApplication.DeviceStrategies
     /// <param name="parameter">Parameter to get the value for</param>
     /// <param name="valueBytes">Bytes</param>
     /// <returns>Value</returns>
-    private object GetValue(IParameter parameter, byte[] valueBytes)
+    internal static object GetValue(IParameter parameter, byte[] valueBytes)
     {
       ItemDataType dataType = parameter.ItemDataType;
       if (dataType == ItemDataType.VisibleString)

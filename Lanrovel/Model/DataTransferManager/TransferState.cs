@@ -33,5 +33,8 @@ namespace Lanrovel.Model.DataTransferManager
         // The i900 description upload's names.
         Waiting = NotStarted,
         Fulfilled = Successful,
+        // The i900 application upload's names.
+        Run = Running,
+        Passed = Successful,
     }
 }

@@ -15,6 +15,8 @@ namespace Lanrovel.Model.DeviceApplication
         Object = Index,
         Address = Index,
         Absolute = Index,
+        // The i900 upload's name.
+        IndexSubindex = Index,
         // The 9400 add-in's name for a device application's parameter set, addressed by codes.
         DeviceApplication = Code,
     }

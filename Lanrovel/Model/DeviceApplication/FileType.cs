@@ -18,6 +18,8 @@ namespace Lanrovel.Model.DeviceApplication
         DriveProfile,
         Custom,
         PasswordFile,
+        // A device description stored with the application (the i900's technology application description).
+        Description,
 
         Parameterset = ParameterSet,
         // The 9400 add-in's names for the files stored beside the internal ones (the custom area).

@@ -22,17 +22,18 @@ namespace Lanrovel.Services.DeviceApplication
 
         void AddLoaderConfigurationFile(IDeviceApplication deviceApplicationFile, ILoaderConfiguration loaderConfigurationFile);
 
-        IFileInformation AddFile(IDeviceApplication deviceApplication, FileInfo file, FileType fileType);
+        // The i900 upload names no type for the files of its parameter set folder: they go where the parameter set goes.
+        IFileInformation AddFile(IDeviceApplication deviceApplication, FileInfo file, FileType fileType = FileType.Parameterset);
 
         IFileInformation AddFile(IDeviceApplication deviceApplication, byte[] buffer, FileType fileType, string fileName);
 
         IEnumerable<IFileInformation> GetFiles(IDeviceApplication deviceApplication, FileType fileType);
 
-        bool FileExists(IDeviceApplication deviceApplication, string fileName, FileType fileType);
+        bool FileExists(IDeviceApplication deviceApplication, string fileName, FileType fileType = FileType.Parameterset);
 
         bool ContainsFiles(IDeviceApplication deviceApplication, FileType fileType);
 
-        Stream OpenFile(IDeviceApplication deviceApplication, string fileName, FileType fileType);
+        Stream OpenFile(IDeviceApplication deviceApplication, string fileName, FileType fileType = FileType.Parameterset);
 
         Stream OpenFile(IDeviceApplication deviceApplication, IFileInformation fileInformation);
 
