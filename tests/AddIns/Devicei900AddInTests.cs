@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
+using Lanrovel.Gui.DataTransfer;
 using Lanrovel.Gui.DiagnosisControl;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.FunctionExtensions.FactorySettings;
@@ -120,6 +121,20 @@ namespace Lanrovel.Tests.AddIns
             var credit = SystemManager.FunctionStrategyManager.GetFunctionStrategy<IApplicationFilesTransferExtension>(device);
             Assert.True(credit.HasApplicationCredit);
             Assert.Equal(0u, credit.AvailableApplicationCredit);
+        }
+
+        [Fact]
+        public void DeviceApplicationUploadFailsWhereTheDeviceCannotBuildItsArchive()
+        {
+            // The upload (041's UploadManager runs it) first has the device build its application archive over 0x2022:42; offline it cannot.
+            var device = FieldbusDrive.Create("", "1900#01");
+            DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.DeviceI900");
+            var transfer = SystemManager.FunctionStrategyManager.GetFunctionStrategy<IDeviceApplicationUpload>(device).GetDeviceApplicationUploadTransfer(device);
+            var handler = new Mock<ITransferMessageHandler>();
+            transfer.Execute(handler.Object);
+
+            Assert.Equal(TransferState.Failed, transfer.State);
+            handler.Verify(messages => messages.NotifyError(transfer, It.Is<string>(message => message.StartsWith("I2022Command 42 failed"))));
         }
 
         private static Control FindComboBox(Control control) =>
