@@ -1249,6 +1249,12 @@ namespace Lanrovel.Model.Firmware
         REV_2,
 
         REV_3,
+
+        /// <summary>The names the 9400 download gives a device's controller revision, by the firmware version made for it.</summary>
+        Undefined = Unknown,
+        DevCtrl94Rev1 = V1_1,
+        DevCtrl94Rev2 = V1_2,
+        DevCtrl94Rev3 = BF1,
     }
     /// <summary>
     /// Encapsulation of the functionaliy to handle the special boot protocol used on 8400s

@@ -85,6 +85,11 @@ namespace Lanrovel.Model.Firmware
         /// <summary>The name the OS loader's strategies use for <see cref="Info"/>.</summary>
         Information16 = Info,
 
+        /// <summary>The names the firmware downloads use for <see cref="Info"/> and <see cref="Warning"/>.</summary>
+        Information = Info,
+        FinalMessage = Info,
+        WarningMessage = Warning,
+
         /// <summary>
         /// value = 0x20
         /// </summary>

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using Lanrovel.Model.Firmware;
 using Lanrovel.OSLoader;
+using Lanrovel.Tests.Strategies;
 using Xunit;
 
 namespace Lanrovel.Tests.Firmware
@@ -37,6 +39,38 @@ namespace Lanrovel.Tests.Firmware
 
             Assert.Equal(File.ReadAllBytes(firmware), File.ReadAllBytes(Path.Combine(medium.FullName, "Controller.lfw")));
             Assert.Contains("100 %", output.ToString());
+        }
+
+        [Fact]
+        public void ABatchCommandLineIsCheckedByItsFamilysValidationBeforeTheDownload()
+        {
+            LogbookStrategyTests.RegisterStrategyLibraries();
+            var root = Path.Combine(Path.GetTempPath(), "OSLoaderTests", Guid.NewGuid().ToString("N"));
+            var firmware = FirmwareTests.WriteLfw(Path.Combine(root, "Firmware", "c500"), "Controller.lfw", "E84CX510x31xxxxx", new byte[1000]);
+            var medium = Directory.CreateDirectory(Path.Combine(root, "Medium"));
+            var log = Path.Combine(root, "Batch.log");
+
+            // An address that is neither an IP address nor a target folder is a syntax error.
+            Assert.Equal(Main.ExitUsage, Main.Run(new[] { "-i900batch", firmware, "device-10", log }));
+            Assert.Empty(medium.GetFiles());
+
+            Assert.Equal(Main.ExitDownloaded, Main.Run(new[] { "-i900batch", firmware, "TargetDir=" + medium.FullName, log }));
+            Assert.True(File.Exists(Path.Combine(medium.FullName, "Controller.lfw")));
+            Assert.Contains("Download of Controller.lfw: True", File.ReadAllText(log));
+        }
+
+        [Fact]
+        public void An8400FirmwareThroughTheDiagnosisAdapterEndsWithNoAdapterConnected()
+        {
+            LogbookStrategyTests.RegisterStrategyLibraries();
+            var root = Path.Combine(Path.GetTempPath(), "OSLoaderTests", Guid.NewGuid().ToString("N"));
+            var firmware = FirmwareTests.WriteLfw(Path.Combine(root, "Firmware", "8400"), "Drive.lfw", "E8484XXXx31xxxxx", new byte[1000]);
+            var log = Path.Combine(root, "OSLoader.log");
+
+            // The 8400 download opens the FTDI adapter by its serial number: none is attached here.
+            Assert.Equal(Main.ExitNotConnected, Main.Run(new[] { "/log:" + log, firmware, "DiagnosisAdapter", "FT000001" }));
+            var line = File.ReadAllLines(log).Single(l => l.Contains("No connection to FT000001"));
+            Assert.Contains("\t" + (int)FirmwareDownloadError.ENoDiagnosisAdaptorConnected + "\t", line);
         }
     }
 }

@@ -1,3 +1,4 @@
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("Lanrovel.Tests")]
+[assembly: InternalsVisibleTo("Lanrovel.StrategyLibrary.Engineering")]

@@ -3,6 +3,7 @@ namespace Lanrovel.OSLoader
     using System;
     using System.Collections.Generic;
     using System.IO;
+    using System.Reflection;
 
     using Lanrovel.Engineering;
 
@@ -13,9 +14,10 @@ namespace Lanrovel.OSLoader
     internal static class EnvironmentInitialisation
     {
         /// <summary>
-        /// The log the download strategies and helpers write to; without /log it writes nothing.
+        /// The log the download strategies and helpers write to; without /log (or a batch's log
+        /// file) it writes nothing.
         /// </summary>
-        internal static OldStyleLogFile LogFile { get; private set; } = new OldStyleLogFile(null, false);
+        internal static OldStyleLogFile LogFile { get; set; } = new OldStyleLogFile(null, false);
 
         /// <summary>
         /// Skips the checks of the device's codes before a download (/nocodecheck).
@@ -56,6 +58,19 @@ namespace Lanrovel.OSLoader
             {
                 SystemManager.Initialize(null);
                 SystemManager.LoadImplementations(AppDomain.CurrentDomain.BaseDirectory, exception => LogFile.WriteLogLineInternalError(0, exception.Message, 0));
+                // The strategy libraries next to the program, the firmware downloads among them.
+                foreach (var library in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*StrategyLibrary*.dll"))
+                {
+                    try
+                    {
+                        SystemManager.RegisterStrategyComponents(Assembly.LoadFile(library));
+                    }
+                    catch (Exception exception)
+                    {
+                        LogFile.WriteLogLineInternalError(0, exception.Message, 0);
+                    }
+                }
+
                 try
                 {
                     SystemManager.Startup();

@@ -2,6 +2,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
 {
     using System;
     using System.Collections.Generic;
+    using System.Collections.ObjectModel;
     using System.Text;
     using System.Linq;
     using Lanrovel.Model.Firmware;

@@ -9,6 +9,6 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
     {
         public uint Value { get; set; }
         public uint Status { get; set; }
-        public ReadOnlyCollection<byte> Data { get; set; }
+        public System.Collections.ObjectModel.ReadOnlyCollection<byte> Data { get; set; }
     }
 }

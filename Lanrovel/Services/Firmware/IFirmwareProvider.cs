@@ -26,6 +26,11 @@ namespace Lanrovel.Services.Firmware
 
         IFirmwareDownload GetDownloadStrategy(IFirmware firmware, string downloadCommunication);
 
+        /// <summary>
+        /// The validation of a batch command line for its switch (e.g. "-i900batch"); null for another argument.
+        /// </summary>
+        ICommandLineParser GetBatchValidationStrategy(string batchAttribut);
+
         ReadOnlyCollection<IRawCodeDescription> GetOpticalTrackingCodeSequence(IFirmware firmware, bool activate);
 
         ReadOnlyCollection<IRawCodeDescription> GetCodeSequenceByName(IFirmware firmware, string name, string subName);
