@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -9,10 +10,10 @@ using Xunit;
 namespace Lanrovel.Tests.PackageManager
 {
     /// <summary>
-    /// PackageManagerCmd.exe run through its Main in an application domain of its own, next to the
-    /// package system and its strategy libraries, as from a command line. Services of other areas
-    /// that the build does not hold yet come from the tests' doubles. In the SystemManager
-    /// collection, whose fixture writes the settings the programs read.
+    /// PackageManagerCmd.exe run as the README starts it, from its own folder; or through its Main in
+    /// an application domain of its own, next to the package system and its strategy libraries, as
+    /// from a command line. In the SystemManager collection, whose fixture writes the settings the
+    /// programs read.
     /// </summary>
     [Collection("SystemManager")]
     public class PackageManagerCmdTests
@@ -37,7 +38,7 @@ namespace Lanrovel.Tests.PackageManager
             // The domain is left loaded: Mono does not unload it safely while the repository's file
             // watcher runs in it.
             var domain = AppDomain.CreateDomain(program, null, new AppDomainSetup { ApplicationBase = Folder });
-            domain.DoCallBack(RegisterTestDoubles);
+            domain.DoCallBack(LoadImplementations);
             if (prepare != null)
             {
                 domain.DoCallBack(prepare);
@@ -47,19 +48,29 @@ namespace Lanrovel.Tests.PackageManager
         }
 
         /// <summary>
-        /// A path as the command line takes it: relative, because an argument that starts with "/"
-        /// is read as a switch.
+        /// The program in a process of its own, started from the folder the build leaves it in, in
+        /// the given working folder.
         /// </summary>
-        private static string Relative(string path)
+        private static int RunFromProgramFolder(string workingFolder, params string[] args)
         {
-            var current = new Uri(Environment.CurrentDirectory.TrimEnd('/') + "/");
-            return Uri.UnescapeDataString(current.MakeRelativeUri(new Uri(path)).ToString());
+            var program = Path.Combine(Folder, "..", "..", "..", "107_LanrovelPackageManagerCmd", "bin", Path.GetFileName(Folder), "PackageManagerCmd.exe");
+            var start = new ProcessStartInfo("mono", "\"" + program + "\" " + string.Join(" ", args))
+            {
+                WorkingDirectory = workingFolder,
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            using (var process = Process.Start(start))
+            {
+                process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return process.ExitCode;
+            }
         }
 
-        private static void RegisterTestDoubles()
+        private static void LoadImplementations()
         {
             SystemManager.Initialize(null, false);
-            SystemManager.RegisterComponents(typeof(PackageManagerCmdTests).Assembly);
             // Main loads the implementations next to Application.ExecutablePath, which in this
             // domain is the test runner; the program's folder is this one.
             SystemManager.LoadImplementations(Folder, null);
@@ -69,22 +80,22 @@ namespace Lanrovel.Tests.PackageManager
         public void ImportedDescriptionPackageIsInstalledIntoTheRepositoryAndRemoved()
         {
             var work = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "PackageManagerCmd" + Guid.NewGuid().ToString("N")));
-            var packageFile = Path.Combine(work.FullName, "SimulatedDrive.lpk");
+            File.Copy(Path.Combine(Folder, "LDP", "SimulatedDrive.ldp"), Path.Combine(work.FullName, "SimulatedDrive.ldp"));
             try
             {
-                Assert.Equal(0, RunMain("-Import", Relative(Path.Combine(Folder, "LDP", "SimulatedDrive.ldp")), Relative(packageFile)));
-                Assert.Equal(0, RunMain("-Install", Relative(packageFile)));
+                Assert.Equal(0, RunFromProgramFolder(work.FullName, "-Import", "SimulatedDrive.ldp", "SimulatedDrive.lpk"));
+                Assert.Equal(0, RunFromProgramFolder(work.FullName, "-Install", "SimulatedDrive.lpk"));
 
                 OEMSettings.Initialize();
                 var repository = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), OEMSettings.CompanyNameKey);
                 var installed = XDocument.Load(Path.Combine(repository, "packages.dictionary")).Root.Elements("PackageInfo")
                     .Single(package => package.Element("Modules").Elements("Module").Any(module => (string)module.Attribute("Name") == "SimulatedDrive.ldp"));
                 Assert.Equal("DeviceDescription", (string)installed.Element("Content"));
-                Assert.Equal(Relative(packageFile), (string)installed.Element("InstallationInfo").Element("Source"));
+                Assert.Equal("SimulatedDrive.lpk", (string)installed.Element("InstallationInfo").Element("Source"));
                 var moduleFile = Path.Combine(repository, "DeviceDescription", (string)installed.Element("Id"), "SimulatedDrive.ldp");
                 Assert.True(File.Exists(moduleFile));
 
-                Assert.Equal(0, RunMain("-Remove", (string)installed.Element("Id")));
+                Assert.Equal(0, RunFromProgramFolder(work.FullName, "-Remove", (string)installed.Element("Id")));
                 Assert.False(File.Exists(moduleFile));
             }
             finally
