@@ -39,16 +39,16 @@ namespace Lanrovel.PackageManagerSysTray
             // see createdNew false.
             using (new Mutex(true, sysTrayAppMutex, out createdNew))
             {
-                if (createdNew)
+                // Listens on the pipe so a later instance started with -close can ask this one to
+                // shut down through DoClose. Under Mono a named mutex is not shared between
+                // processes: there the pipe, which one process alone can hold, tells the first.
+                SingleApplicationManager manager = new SingleApplicationManager();
+                if (createdNew && manager.InitializeReceiver(pipeName))
                 {
                     // A first instance started with -close has nothing to close and exits with 0.
                     if (CloseRequested(args))
                         return 0;
 
-                    // Listens on the pipe so a later instance started with -close can ask this one
-                    // to shut down through DoClose.
-                    SingleApplicationManager manager = new SingleApplicationManager();
-                    manager.InitializeReceiver(pipeName);
                     SingleApplicationManager.DoClose += SingleApplicationManager_DoClose;
 
                     Application.EnableVisualStyles();

@@ -13,7 +13,8 @@ namespace Lanrovel.Engineering
 {
     internal class ApplicationRemoting : MarshalByRefObject
     {
-        public void InitializeReceiver(string name)
+        /// <returns>Whether this process now holds the receiver: only one process can hold a name's channel.</returns>
+        public bool InitializeReceiver(string name)
         {
             try
             {
@@ -25,12 +26,14 @@ namespace Lanrovel.Engineering
                     GetType(),
                     name,
                     WellKnownObjectMode.Singleton);
+                return true;
             }
             catch
             {
                 // Failure to register, for example when the channel already exists, is only
                 // logged.
                 WriteLog("Can not register server channel");
+                return false;
             }
         }
 
