@@ -49,6 +49,13 @@ namespace Lanrovel.Setup.Frame.HostExample
         /// </summary>
         protected override void Run()
         {
+            // Windows finds the msiexec.exe that the plug-ins run in its system folder, on the PATH; here the
+            // Windows Installer stand-in lies next to the host.
+            var hostFolder = Path.GetDirectoryName(typeof(SetupHost).Assembly.Location);
+            var path = Environment.GetEnvironmentVariable("PATH") ?? "";
+            if (!path.Split(Path.PathSeparator).Contains(hostFolder))
+                Environment.SetEnvironmentVariable("PATH", hostFolder + Path.PathSeparator + path);
+
             var variables = new WiXVariables(Engine);
             var translations = new WxlTranslations(variables.LocalisationFileName, WorkingFolder);
             Controller = new WiXSetupController(this, licenseAccess, variables, translations);

@@ -67,14 +67,15 @@ namespace Lanrovel.Setup.Plugin.Common
             {
                 config.LogMsg(sender, LogMessages.ProcessStart, LogLevelType.Information, file, p.StartInfo.Arguments);
                 // Handlers must be attached before Start and reading begun after it, otherwise
-                // early output is lost or an exception is thrown.
+                // early output is lost or an exception is thrown. The end of each stream comes as a
+                // null line, which is no output.
                 p.OutputDataReceived += (object s, DataReceivedEventArgs e) => 
                 {
-                    config.Log(e.Data, LogLevelType.Information, false);
+                    if (e.Data != null) config.Log(e.Data, LogLevelType.Information, false);
                 };
                 p.ErrorDataReceived += (object s, DataReceivedEventArgs e) => 
                 {
-                    config.Log(e.Data, LogLevelType.Error, false);
+                    if (e.Data != null) config.Log(e.Data, LogLevelType.Error, false);
                 };
                 p.Start();
                 p.BeginOutputReadLine();

@@ -31,6 +31,8 @@ namespace Lanrovel.Tests.Setup
             host.Start();
 
             Assert.Equal(ControllerState.QuitApplication, host.Controller.State);
+            // As on a machine without the old drivers, whose removal the Windows Installer stand-in answers.
+            Assert.False(host.Controller.GetHealth().HasFlag(ProgressHealth.Errors));
             Assert.Equal(InstallState.Absent, host.Controller.DetectedInstallationState);
             Assert.True(host.Controller.LicenseManager.IsTestLicenseRegistered);
             // The permanent runtime, the product and its translation; the prerequisite is the host's.
