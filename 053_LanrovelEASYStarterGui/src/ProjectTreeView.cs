@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Lanrovel.Engineering;
+using Lanrovel.Model.Device;
 using Lanrovel.Model.Navigator;
 using Lanrovel.Model.ProjectManager;
+using Lanrovel.Services.ApplicationLogic;
 using Lanrovel.Services.ProjectManager;
 
 namespace Lanrovel.EASYStarter.Gui
@@ -32,7 +35,11 @@ namespace Lanrovel.EASYStarter.Gui
         public Lanrovel.Engineering.ReadOnlyCollection<IProjectElement> SelectedElements =>
             new Lanrovel.Engineering.ReadOnlyCollection<IProjectElement>(SelectedNode?.Tag is IProjectElement element ? new[] { element } : new IProjectElement[0]);
 
-        public string GetDisplayText(IProjectElement element) => element.DisplayName;
+        /// <summary>
+        /// A device shows as the device tree shows it (its name and type, as the display mode gives them); another element by its name.
+        /// </summary>
+        public string GetDisplayText(IProjectElement element) =>
+            element is IDevice device ? SystemManager.GetService<IDeviceDisplayInfoProvider>().GetDeviceDisplayInfo(device).DisplayText : element.DisplayName;
 
         public IList<IProjectElement> GetSortedElements(IProjectElement parent) => projectManager.GetElements(parent).ToList();
 

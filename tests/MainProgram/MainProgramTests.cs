@@ -60,7 +60,12 @@ namespace Lanrovel.Tests.MainProgram
         [Fact]
         public void OnlineDeviceAddedThroughTheSimulatedAdapterIsSelectedWithItsTabs()
         {
-            Assert.Equal(new[] { "Device tab", "All parameters", "IoT gateway", "Drive settings" }, Program.AddOnlineDeviceAndListTabs());
+            // The simulation's Device 2 is identified by the description the program ships, the simulated i500: the
+            // tree shows it with its type, and the i500 add-in gives it its tabs.
+            var shown = Program.AddOnlineDeviceAndListTabs();
+            Assert.EndsWith("(Simulated i500)", shown[0]);
+            Assert.Contains("Diagnosis", shown);
+            Assert.Contains("Settings", shown);
         }
 
         [Fact]

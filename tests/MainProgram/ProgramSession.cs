@@ -165,10 +165,10 @@ namespace Lanrovel.Tests.MainProgram
             projectManager.Insert(projectManager.CurrentProject, Lanrovel.Tests.Parameters.SimulatedDrive.Create());
         }
         /// <summary>
-        /// Adds the simulation channel's "Device 1" as the Add online device command does once its connection is
+        /// Adds the simulation channel's "Device 2" as the Add online device command does once its connection is
         /// chosen: the identification dialog identifies it, the command inserts what was identified and selects it.
         /// </summary>
-        /// <returns>The texts of the selected online device's tabs.</returns>
+        /// <returns>The selected online device's text in the project tree, then the texts of its tabs.</returns>
         public string[] AddOnlineDeviceAndListTabs()
         {
             var communication = SystemManager.GetService<ICommunication>();
@@ -177,7 +177,7 @@ namespace Lanrovel.Tests.MainProgram
             var command = (AddDeviceCommand)mainForm.Commands.Single(c => c is AddDeviceCommand);
             using (var identification = new Lanrovel.Gui.DeviceInsertionControls.Online.IdentificationForm())
             {
-                identification.Initialize(new[] { communication.CreateConnection(channel, "Device 1").ResultObject });
+                identification.Initialize(new[] { communication.CreateConnection(channel, "Device 2").ResultObject });
                 identification.Show();
                 var end = DateTime.Now.AddSeconds(30);
                 while (!identification.IsFinished && DateTime.Now < end)
@@ -188,7 +188,7 @@ namespace Lanrovel.Tests.MainProgram
                 command.Insert(identification.IdentificationItems);
             }
 
-            return mainForm.AddInTabs.TabPages.Cast<System.Windows.Forms.TabPage>().Select(page => page.Text).ToArray();
+            return new[] { mainForm.ProjectTree.SelectedNode?.Text }.Concat(mainForm.AddInTabs.TabPages.Cast<System.Windows.Forms.TabPage>().Select(page => page.Text)).ToArray();
         }
 
         /// <summary>
