@@ -13,7 +13,7 @@ namespace Lanrovel.Tests.AddIns
         public void ShippedCustomTabShowsTheDrivesParameterValue()
         {
             Assert.Contains("Drive settings", ProgramSession.Current.ShowSimulatedDriveTabs());
-            // C11, the acceleration time: 5000 in the drive's units, shown as 5 (s).
+            // C11, the acceleration time: 5000 in the drive's units, shown as 5 (s), its box whole on the tab.
             Assert.Equal("5", ProgramSession.Current.OpenTabParameterValue("Drive settings"));
         }
     }

@@ -54,7 +54,8 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         /// <summary>
-        /// Opens the tab and gives the value its first parameter control shows, once shown.
+        /// Opens the tab and gives the value its first parameter control shows, once shown; nothing where the tab cuts
+        /// the value box off.
         /// </summary>
         public string OpenTabParameterValue(string tab)
         {
@@ -65,6 +66,14 @@ namespace Lanrovel.Tests.MainProgram
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(100);
+            }
+
+            for (Control shown = value; shown != mainForm.AddInTabs.SelectedTab; shown = shown.Parent)
+            {
+                if (!shown.Parent.ClientRectangle.Contains(shown.Bounds))
+                {
+                    return string.Empty;
+                }
             }
 
             return value.Text;
