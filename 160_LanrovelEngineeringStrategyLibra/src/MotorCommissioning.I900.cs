@@ -1,4 +1,3 @@
-using Engineering.Common;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Motor;
 using Lanrovel.Model.Parameter;

@@ -40,15 +40,17 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         /// <summary>
-        /// A device with the simulated i500's description under an i500 encoded type, to be connected to "Device 2".
+        /// A device with the simulated i500's description under an i500 encoded type, to be connected to "Device 2";
+        /// the description changed as given.
         /// </summary>
-        private static IDevice SimulatedI500()
+        private static IDevice SimulatedI500(Action<global::DorsaVo.LXD> change = null)
         {
             var ldp = new global::LanrovelDocumentPackage.LDP();
             ldp.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LDP", "SimulatedI500.ldp"), FileAccess.Read);
             var lxd = ldp.GetMainDocument("SimulatedI500.lxd");
             ldp.Close();
             lxd.Device.Identity.LanrovelSoftwareIdentification.EncodedType = "i500_0001";
+            change?.Invoke(lxd);
             return SystemManager.GetService<IDeviceManager>().CreateDevice((IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd));
         }
     }

@@ -149,7 +149,12 @@ namespace Lanrovel.Tests.MainProgram
         /// <summary>
         /// Runs the command; each answer is given to the dialog open on top until it takes it (returns true).
         /// </summary>
-        private void Answer(string commandName, params Func<Form, bool>[] answers)
+        private void Answer(string commandName, params Func<Form, bool>[] answers) => Answer(() => Run(commandName), answers);
+
+        /// <summary>
+        /// Runs the user's action; each answer is given to the dialog open on top until it takes it (returns true).
+        /// </summary>
+        private void Answer(Action action, params Func<Form, bool>[] answers)
         {
             var pending = new Queue<Func<Form, bool>>(answers);
             using (var timer = new Timer { Interval = 50 })
@@ -163,7 +168,7 @@ namespace Lanrovel.Tests.MainProgram
                     }
                 };
                 timer.Start();
-                Run(commandName);
+                action();
             }
         }
 

@@ -1321,8 +1321,10 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup
             ILxdDescriptionManager descriptionManager = SystemManager.GetService<ILxdDescriptionManager>();
             LXDDevice deviceLXD = descriptionManager.GetLxd(workerInput.Device);
 
+            // The use cases only ever lower the result and report success where it stays Success: the report
+            // (144's, whose own use cases start from Undefined) starts from Success here.
             return new WorkerReport(workerInput.MotorCommissioningStrategy, workerInput.RecentlySelectedMotor,
-                                    deviceLXD, workerInput.Device.DisplayName);
+                                    deviceLXD, workerInput.Device.DisplayName) { UseCaseResult = UseCaseResult.Success };
         }
 
         /// <summary>

@@ -7,6 +7,9 @@ namespace Lanrovel.Engineering.ComponentModel
     {
         ParameterNotFound,
 
+        /// <summary>The motor commissioning's name of <see cref="ParameterNotFound"/>.</summary>
+        NoParameter = ParameterNotFound,
+
         ParsingFailed,
 
         NotAvailableInDevice,

@@ -26,5 +26,10 @@ namespace Lanrovel.Model.Parameter
 
         // The parameter list's name for a value's usual text.
         Normalized = Default,
+
+        // The motor commissioning's names: a device value as the device holds it (plain decimal), and the usual text.
+        Source = Decimal,
+
+        DefaultFormat = Default,
     }
 }

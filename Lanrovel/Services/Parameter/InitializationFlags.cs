@@ -15,10 +15,11 @@ namespace Lanrovel.Services.Parameter
         /// </summary>
         OnlyInitializeMissingParameters = 1,
 
-        // The steps the ixxx advanced motor setup asks a motor commissioning strategy for.
+        // The steps the ixxx advanced motor setup asks a motor commissioning strategy for; tuning a controller and
+        // the static boost are the strategies' controller steps and fixed boost under the setup's names.
         DoNotInitializeControllerSettings = 1 << 20,
-        TuneSpeedController = 1 << 21,
-        TuneCurrentController = 1 << 22,
+        TuneSpeedController = SpeedController,
+        TuneCurrentController = CurrentController,
         CalculateOptimalRunControl = 1 << 23,
         VoltageDrop = 1 << 24,
         SearchDirection = 1 << 25,
@@ -44,5 +45,27 @@ namespace Lanrovel.Services.Parameter
         FixedFrequencyFilter = 1 << 10,
         RelativeSpeedControllerProportionalGain = 1 << 11,
         TorqueConstant = 1 << 12,
+
+        // The steps of 160's motor commissioning strategies (i500, i700, i900) besides the current and speed
+        // controllers; each strategy hands the flags on to its calculation library as its controller selection.
+        FieldController = 1 << 13,
+        FieldWeakController = 1 << 14,
+        FlyRestartController = 1 << 15,
+        IMaxController = 1 << 16,
+        ImaxController = IMaxController,
+        IminController = 1 << 17,
+        SlvcController = 1 << 18,
+        FixBoost = VoltageBoostForStaticBoost,
+        ProtectionSettings = 1 << 21,
+        VfcSettings = 1 << 22,
+
+        /// <summary>The motor's main inductance is not an input of the current controller (the i500's name).</summary>
+        SkipLmUpdate = 1 << 19,
+
+        /// <summary>The i700's name of <see cref="SkipLmUpdate"/>: the inductance was identified at standstill.</summary>
+        Standstill = SkipLmUpdate,
+
+        /// <summary>The i900's name of <see cref="SkipLmUpdate"/>: the motor identification ran.</summary>
+        IdentificationPerformed = SkipLmUpdate,
     }
 }

@@ -1,3 +1,4 @@
+using Lanrovel.Engineering.ComponentModel;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
