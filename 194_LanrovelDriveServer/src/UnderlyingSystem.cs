@@ -607,6 +607,9 @@ namespace Lanrovel.DriveServer
                 SystemManager.Initialize(this as ISynchronizeInvoke);
             }
 
+            // The core's licence service, which the licence check below asks.
+            SystemManager.RegisterComponent(typeof(Implementations.Licenses.LicenseService));
+
             // Implementation assemblies must be registered before Startup and InjectServices.
             // Otherwise the Dependency properties cannot be resolved.
             LoadImplementations(applicationDirectory.FullName, true);
@@ -746,9 +749,9 @@ namespace Lanrovel.DriveServer
                 var file = new FileInfo(filePath);
                 string fileName = file.Name.ToUpperInvariant();
 
-                // Only files named IMPLEMENTATIONS.*.DLL qualify. A load failure shows a message
+                // Only files named *IMPLEMENTATIONS.*.DLL qualify. A load failure shows a message
                 // box and continues with the next file.
-                if (!fileName.StartsWith("IMPLEMENTATIONS.", StringComparison.OrdinalIgnoreCase) ||
+                if (fileName.IndexOf("IMPLEMENTATIONS.", StringComparison.OrdinalIgnoreCase) < 0 ||
                     !fileName.EndsWith(".DLL", StringComparison.OrdinalIgnoreCase))
                 {
                     continue;
