@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Lanrovel.Adapters.Communication.Simulation;
+using Lanrovel.Engineering;
+using Lanrovel.Model.Parameter;
+using Lanrovel.Services.Communication;
+using Lanrovel.Setup.Frame.License;
+using Lanrovel.Tests.GuiCommon;
+using Microsoft.Win32;
+using Opc.Ua;
+using Opc.Ua.Configuration;
+using Opc.Ua.Server;
+
+namespace Lanrovel.Tests.DriveServer
+{
+    /// <summary>
+    /// The drive server started behind its Main (whose SDK licence the stand-in refuses), as Main goes on past it: its
+    /// application instance loads the configuration beside the program and starts the server. It runs in an application
+    /// domain of its own (the framework is static, one per domain) with a registry of its own, where a trial is
+    /// registered as the setup host example does when no licence is stored, or none.
+    /// </summary>
+    public class DriveServerSession : MarshalByRefObject
+    {
+        /// <summary>
+        /// The drive server's files that its start finds next to its exe (Application.StartupPath), which under the
+        /// tests is the runner's folder: they are put there from the test folder, which holds them as the program's
+        /// folder does.
+        /// </summary>
+        private static readonly string[] ProgramFiles =
+        {
+            "Lanrovel.Implementations.dll", "Lanrovel.Implementations.DeviceApplication.dll",
+            "Lanrovel.StrategyLibrary.Engineering.dll", "Lanrovel.Engineering.Device.ControllerPlatform.StrategyLibrary.dll",
+            "libwininet.so", "Simulation/SimulatedDrive.xml", "LDP/SimulatedDrive.ldp"
+        };
+
+        private readonly ManualResetEvent itemsAdded = new ManualResetEvent(false);
+
+        private Lanrovel.DriveServer.DriveServer server;
+
+        public override object InitializeLifetimeService() => null;
+
+        public static DriveServerSession Create(bool trial)
+        {
+            var folder = Path.GetDirectoryName(typeof(DriveServerSession).Assembly.Location);
+            var domain = AppDomain.CreateDomain("DriveServer", null, new AppDomainSetup { ApplicationBase = folder });
+            var session = (DriveServerSession)domain.CreateInstanceAndUnwrap(typeof(DriveServerSession).Assembly.FullName, typeof(DriveServerSession).FullName);
+            session.Prepare(Path.Combine(folder, trial ? "DriveServerTrialRegistry" : "DriveServerRegistry"), trial);
+            return session;
+        }
+
+        public void Prepare(string registry, bool trial)
+        {
+            if (Directory.Exists(registry))
+            {
+                Directory.Delete(registry, true);
+            }
+
+            // Mono reads the registry's place once in each domain, at its first use: this domain's is its own, and
+            // the run's place is set back at once for the others.
+            var runRegistry = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
+            Registry.LocalMachine.OpenSubKey("SOFTWARE")?.Close();
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", runRegistry);
+            if (trial)
+            {
+                var licenseAccess = new LicenseAccess();
+                licenseAccess.Register(licenseAccess.CreateLicense(Environment.UserName, "Example", "", true));
+            }
+
+            foreach (var file in ProgramFiles)
+            {
+                var target = Path.Combine(Application.StartupPath, file);
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                // A new file rather than one rewritten in place, which another run may have loaded.
+                File.Delete(target);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), target, true);
+            }
+
+            // The server's configuration file: the simulation channel and its "Device 1".
+            var configuration = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Lanrovel", "EASY Starter"));
+            File.WriteAllText(Path.Combine(configuration.FullName, "OPC_UA_Server_Config.xml"),
+                "<OpcUaServerConfig><Connection><Channel>SimulationChannel</Channel><Connection>Device 1</Connection></Connection></OpcUaServerConfig>");
+        }
+
+        private void Start()
+        {
+            var application = new ApplicationInstance { ApplicationType = ApplicationType.Server, ConfigSectionName = "LanrovelOPCUAServer" };
+            application.LoadApplicationConfiguration(true);
+            server = new Lanrovel.DriveServer.DriveServer();
+            server.UpdateStatus += (message, result) => itemsAdded.Set();
+            application.Start(server);
+        }
+
+        /// <summary>
+        /// Starts the server and waits until its node manager has built the address space of the devices it found.
+        /// </summary>
+        /// <returns>The parameters' nodes under the server's root: the folders' names and the node's name.</returns>
+        public string[] StartAndListParameterNodes()
+        {
+            Start();
+            if (!itemsAdded.WaitOne(TimeSpan.FromSeconds(60)))
+            {
+                return new string[0];
+            }
+
+            var variables = new List<string>();
+            Walk(Root, string.Empty, (path, variable) => variables.Add(path + variable.DisplayName));
+            return variables.ToArray();
+        }
+
+        /// <summary>
+        /// Reads the parameter through its node, writes the value given through it and reads it again.
+        /// </summary>
+        /// <returns>The values read, the write's status and the simulated "Device 1"'s value afterwards.</returns>
+        public string[] ReadAndWriteThroughNode(string displayName, int code, object value)
+        {
+            BaseVariableState node = null;
+            Walk(Root, string.Empty, (path, variable) => node = variable.DisplayName.Text == displayName ? variable : node);
+            var context = new OperationContext(new RequestHeader(), RequestType.Read, null);
+            var nodeManager = server.CurrentInstance.NodeManager;
+            var before = nodeManager.Read(context, node.NodeId).Value;
+            var written = nodeManager.Write(context, node.NodeId, value).StatusCode;
+            var after = nodeManager.Read(context, node.NodeId).Value;
+            var simulation = (CommunicationAdapterSimulation)SystemManager.GetService<ICommunication>().GetAvailableChannels()
+                .Single(channel => channel.CommunicationAdapter is CommunicationAdapterSimulation).CommunicationAdapter;
+            return new[] { before, written, after, simulation.GetDevice("Device 1").GetParameterValue(new CodeId(code)) }.Select(Convert.ToString).ToArray();
+        }
+
+        /// <summary>
+        /// Starts the server, answering the message box its start shows.
+        /// </summary>
+        /// <returns>The box's caption, the error the start ended in and whether the server runs.</returns>
+        public string[] StartAnsweringTheMessage()
+        {
+            string caption = null;
+            Exception error = null;
+            FieldbusDrive.AnswerDialog<Form>(() =>
+            {
+                try
+                {
+                    Start();
+                }
+                catch (Exception exception)
+                {
+                    error = exception;
+                }
+            }, box =>
+            {
+                caption = box.Text;
+                box.BeginInvoke((Action)box.Close);
+            });
+            return new[] { caption, error?.GetType().Name, error?.Message, server.IsRunning.ToString() };
+        }
+
+        private NodeState Root
+        {
+            get
+            {
+                var namespaceIndex = server.CurrentInstance.NamespaceUris.GetIndex("Lanrovel/OpcUaServer");
+                return server.CurrentInstance.NodeManager.FindNode(new NodeId("LanrovelOpcUaServer", (ushort)namespaceIndex));
+            }
+        }
+
+        /// <summary>Visits the variables below the node that are no properties, with the path of folders to each.</summary>
+        private static void Walk(NodeState node, string path, Action<string, BaseVariableState> visit)
+        {
+            var children = new List<BaseInstanceState>();
+            node.GetChildren(null, children);
+            foreach (var child in children.Where(child => !(child is PropertyState)))
+            {
+                if (child is BaseVariableState variable)
+                {
+                    visit(path, variable);
+                }
+                else
+                {
+                    Walk(child, path + child.DisplayName + "/", visit);
+                }
+            }
+        }
+    }
+}
