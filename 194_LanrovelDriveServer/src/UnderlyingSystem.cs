@@ -634,24 +634,6 @@ namespace Lanrovel.DriveServer
 
             Communication.Register(new CommunicationAdapterOpc());
 
-            var simulationDirectory = new DirectoryInfo(Path.Combine(applicationDirectory.FullName, "Simulation"));
-            // The simulation adapter is registered only when the Simulation folder exists. Any
-            // failure while setting it up is ignored.
-            if (simulationDirectory.Exists)
-            {
-                try
-                {
-                    DescriptionManager.LoadDescriptionIndex();
-                    var simulationAdapter = new CommunicationAdapterSimulation();
-                    Communication.Register(simulationAdapter);
-                    simulationAdapter.ConfigDirectory = simulationDirectory;
-                    simulationAdapter.ReadConfigDirectory();
-                }
-                catch (Exception)
-                {
-                }
-            }
-
             if (Configuration != null)
             {
                 string documentsPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
@@ -687,6 +669,25 @@ namespace Lanrovel.DriveServer
                 }
 
                 DisplayInvisible = Configuration.GetValue("OpcUaServer.DisplayInvisibleParameters", false);
+            }
+
+            var simulationDirectory = new DirectoryInfo(Path.Combine(applicationDirectory.FullName, "Simulation"));
+            // The simulation adapter is registered only when the Simulation folder exists, once the
+            // application directory is set, whose LDP folder describes its devices. Any failure while
+            // setting it up is ignored.
+            if (simulationDirectory.Exists)
+            {
+                try
+                {
+                    DescriptionManager.LoadDescriptionIndex();
+                    var simulationAdapter = new CommunicationAdapterSimulation();
+                    Communication.Register(simulationAdapter);
+                    simulationAdapter.ConfigDirectory = simulationDirectory;
+                    simulationAdapter.ReadConfigDirectory();
+                }
+                catch (Exception)
+                {
+                }
             }
 
             var descriptionManager = SystemManager.GetService<IDescriptionManager>();
@@ -844,17 +845,24 @@ namespace Lanrovel.DriveServer
                             connectionManager.GetDisplayAddressPath(connection)), 0, "");
                 }
 
-                // The scan counts as finished only when every identification that was started has
-                // reported back and Init has left its start loop. Without the allIdentsRunsStarted
-                // flag, a fast first thread would fire ScanDone while later connections were still
-                // being queued.
-                if (allIdentsRunsStarted && startedIdentifications.Count == 0)
-                {
-                    RemoveUnidentifiedDevices();
-                    LogFile.WriteLogLineInternalInfo(1,
-                        string.Format(CultureSettings.RegionalSettings, "Scan done event fired"), 0, "");
-                    ScanDone?.Invoke(this, new EventArgs());
-                }
+                RaiseScanDoneWhenAllReported();
+            }
+        }
+
+        /// <summary>
+        /// The scan counts as finished only when every identification that was started has reported back and Init
+        /// has left its start loop (without the allIdentsRunsStarted flag, a fast first thread would fire ScanDone
+        /// while later connections were still being queued). Called under the lock of startedIdentifications by
+        /// each identification that reports back and by Init once all are started.
+        /// </summary>
+        private void RaiseScanDoneWhenAllReported()
+        {
+            if (allIdentsRunsStarted && startedIdentifications.Count == 0)
+            {
+                RemoveUnidentifiedDevices();
+                LogFile.WriteLogLineInternalInfo(1,
+                    string.Format(CultureSettings.RegionalSettings, "Scan done event fired"), 0, "");
+                ScanDone?.Invoke(this, new EventArgs());
             }
         }
 
@@ -1108,10 +1116,14 @@ namespace Lanrovel.DriveServer
                 }
             }
 
-            // This is set only after every identification thread has been started. If all threads
-            // finished before this line, ScanDone is never raised, because OnIdentificated checks
-            // the flag only when a thread completes.
-            allIdentsRunsStarted = true;
+            // Set only after every identification thread has been started; those that have already
+            // reported back are counted here.
+            lock (startedIdentifications)
+            {
+                allIdentsRunsStarted = true;
+                RaiseScanDoneWhenAllReported();
+            }
+
             LogFile.WriteLogLineInternalInfo(1,
                 string.Format(CultureSettings.RegionalSettings, "All Ident Runs Started "), 0, "");
 
