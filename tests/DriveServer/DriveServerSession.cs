@@ -41,16 +41,39 @@ namespace Lanrovel.Tests.DriveServer
 
         private Lanrovel.DriveServer.DriveServer server;
 
+        private ApplicationInstance application;
+
         public override object InitializeLifetimeService() => null;
 
-        public static DriveServerSession Create(bool trial)
+        /// <summary>
+        /// Runs a session in a domain of its own, and afterwards stops its server as the program's Exit does and
+        /// unloads the domain, so that the framework it started (its services, the repository client it registered)
+        /// does not outlive it.
+        /// </summary>
+        public static void Run(bool trial, Action<DriveServerSession> use)
         {
             var folder = Path.GetDirectoryName(typeof(DriveServerSession).Assembly.Location);
             var domain = AppDomain.CreateDomain("DriveServer", null, new AppDomainSetup { ApplicationBase = folder });
-            var session = (DriveServerSession)domain.CreateInstanceAndUnwrap(typeof(DriveServerSession).Assembly.FullName, typeof(DriveServerSession).FullName);
-            session.Prepare(Path.Combine(folder, trial ? "DriveServerTrialRegistry" : "DriveServerRegistry"), trial);
-            return session;
+            try
+            {
+                var session = (DriveServerSession)domain.CreateInstanceAndUnwrap(typeof(DriveServerSession).Assembly.FullName, typeof(DriveServerSession).FullName);
+                session.Prepare(Path.Combine(folder, trial ? "DriveServerTrialRegistry" : "DriveServerRegistry"), trial);
+                try
+                {
+                    use(session);
+                }
+                finally
+                {
+                    session.Stop();
+                }
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
         }
+
+        public void Stop() => application?.Stop();
 
         public void Prepare(string registry, bool trial)
         {
@@ -88,7 +111,7 @@ namespace Lanrovel.Tests.DriveServer
 
         private void Start()
         {
-            var application = new ApplicationInstance { ApplicationType = ApplicationType.Server, ConfigSectionName = "LanrovelOPCUAServer" };
+            application = new ApplicationInstance { ApplicationType = ApplicationType.Server, ConfigSectionName = "LanrovelOPCUAServer" };
             application.LoadApplicationConfiguration(true);
             server = new Lanrovel.DriveServer.DriveServer();
             server.UpdateStatus += (message, result) => itemsAdded.Set();
