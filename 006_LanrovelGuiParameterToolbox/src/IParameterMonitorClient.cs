@@ -7,7 +7,7 @@ namespace Lanrovel.Gui.ParameterToolbox
     /// </summary>
     public interface IParameterMonitorClient
     {
-        string ParameterId { get; }
+        string ParameterId { get; set; }
 
         IParameterMonitor ParameterMonitor { get; set; }
 

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.Common;
+using Lanrovel.Gui.EditControls;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.AddInManagement;
 using Lanrovel.Model.Device;

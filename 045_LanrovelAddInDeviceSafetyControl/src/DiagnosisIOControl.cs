@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.Common;
+using Lanrovel.Gui.EditControls;
 using Lanrovel.Gui.DiagnosisControl;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.AddInManagement;

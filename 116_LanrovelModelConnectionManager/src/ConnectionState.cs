@@ -58,6 +58,8 @@ namespace Lanrovel.Model.ConnectionManager
         DeviceConnected = Ok,
         connected = Ok,
         ConnectionNotAvailable = Error,
-        InError = Error
+        InError = Error,
+        // The EtherCAT slice-I/O module controls' name for a connection being closed (none reports it).
+        Disconnecting = 8
     }
 }

@@ -29,6 +29,9 @@ namespace Lanrovel.Gui.Common
         /// <summary>Editable whatever the parameter's write access.</summary>
         Forced = ReadWrite,
 
+        /// <summary>Editable, as the EtherCAT slice-I/O multi-value box names it.</summary>
+        Editable = ReadWrite,
+
         /// <summary>Shown only: the value is read again when the parameters are reloaded.</summary>
         ReadWhenReloaded = Disabled,
 

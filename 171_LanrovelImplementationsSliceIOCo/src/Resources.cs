@@ -32,6 +32,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls
 
         internal static string Baudrate => ResourceManager.GetString("Baudrate", Culture);
 
+        internal static string BitLenEncoder => ResourceManager.GetString("BitLenEncoder", Culture);
+
         internal static string CancelGateFunction => ResourceManager.GetString("CancelGateFunction", Culture);
 
         internal static string ChannelInverting => ResourceManager.GetString("ChannelInverting", Culture);
@@ -68,6 +70,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls
 
         internal static string CurrentNumber => ResourceManager.GetString("CurrentNumber", Culture);
 
+        internal static string CycleDuration => ResourceManager.GetString("CycleDuration", Culture);
+
         internal static string CycleLength => ResourceManager.GetString("CycleLength", Culture);
 
         internal static string DataBitLength => ResourceManager.GetString("DataBitLength", Culture);
@@ -91,6 +95,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls
         internal static string EncoderTwoFold => ResourceManager.GetString("EncoderTwoFold", Culture);
 
         internal static string EndValue => ResourceManager.GetString("EndValue", Culture);
+
+        internal static System.Drawing.Bitmap EPM_S700_250x325 => (System.Drawing.Bitmap)ResourceManager.GetObject("EPM_S700_250x325", Culture);
 
         internal static string ErrorState => ResourceManager.GetString("ErrorState", Culture);
 
@@ -146,13 +152,23 @@ namespace Lanrovel.Implementations.SliceIO.Controls
 
         internal static string Hysteresis => ResourceManager.GetString("Hysteresis", Culture);
 
+        internal static string IdleTime => ResourceManager.GetString("IdleTime", Culture);
+
         internal static string Inhibit => ResourceManager.GetString("Inhibit", Culture);
 
         internal static string InputDelay => ResourceManager.GetString("InputDelay", Culture);
 
+        internal static string InterpulsePeriod => ResourceManager.GetString("InterpulsePeriod", Culture);
+
         internal static string LSBFirst => ResourceManager.GetString("LSBFirst", Culture);
 
         internal static string LatchValue => ResourceManager.GetString("LatchValue", Culture);
+
+        internal static string ModuleFilter => ResourceManager.GetString("ModuleFilter", Culture);
+
+        internal static string ModuleStatus => ResourceManager.GetString("ModuleStatus", Culture);
+
+        internal static string ModuleUnitTemp => ResourceManager.GetString("ModuleUnitTemp", Culture);
 
         internal static string MSBFirst => ResourceManager.GetString("MSBFirst", Culture);
 
@@ -169,6 +185,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls
         internal static string MonitoringMode => ResourceManager.GetString("MonitoringMode", Culture);
 
         internal static string Never => ResourceManager.GetString("Never", Culture);
+
+        internal static string NoDetailDiagnosisAvailableToolTipText => ResourceManager.GetString("NoDetailDiagnosisAvailableToolTipText", Culture);
 
         internal static string NoNewETS => ResourceManager.GetString("NoNewETS", Culture);
 
@@ -188,6 +206,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls
 
         internal static string OnceNoMainDirection => ResourceManager.GetString("OnceNoMainDirection", Culture);
 
+        internal static string OnlineConnectionNecessary => ResourceManager.GetString("OnlineConnectionNecessary", Culture);
+
         internal static string Option => ResourceManager.GetString("Option", Culture);
 
         internal static string Option1Setup => ResourceManager.GetString("Option1Setup", Culture);
@@ -197,6 +217,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls
         internal static string OutputPulseDuration => ResourceManager.GetString("OutputPulseDuration", Culture);
 
         internal static string OutputSwitches => ResourceManager.GetString("OutputSwitches", Culture);
+
+        internal static string PulseDuration => ResourceManager.GetString("PulseDuration", Culture);
 
         internal static string PWM => ResourceManager.GetString("PWM", Culture);
 
@@ -232,6 +254,10 @@ namespace Lanrovel.Implementations.SliceIO.Controls
 
         internal static string RisingEdgeOnce => ResourceManager.GetString("RisingEdgeOnce", Culture);
 
+        internal static string RunningNumber => ResourceManager.GetString("RunningNumber", Culture);
+
+        internal static string Scaling => ResourceManager.GetString("Scaling", Culture);
+
         internal static string SSIFunction => ResourceManager.GetString("SSIFunction", Culture);
 
         internal static string SetValue => ResourceManager.GetString("SetValue", Culture);
@@ -253,6 +279,10 @@ namespace Lanrovel.Implementations.SliceIO.Controls
         internal static string TickValueCurrentChannelStatus => ResourceManager.GetString("TickValueCurrentChannelStatus", Culture);
 
         internal static string Title => ResourceManager.GetString("Title", Culture);
+
+        internal static string tsFieldBusText => ResourceManager.GetString("tsFieldBusText", Culture);
+
+        internal static string tsFieldBusToolTipText => ResourceManager.GetString("tsFieldBusToolTipText", Culture);
 
         internal static string Unit => ResourceManager.GetString("Unit", Culture);
 

@@ -56,14 +56,28 @@ namespace Lanrovel.Implementations.SliceIO.Controls
             return type != null && (type.StartsWith("2550") || type.StartsWith("2520") || type.StartsWith("2750"));
         }
 
+        /// <summary>
+        /// The modules list of a CAN station with its grids, or of an EtherCAT station with the
+        /// EtherCAT grids.
+        /// </summary>
         public ISliceIOAddInControl CreateControl(IDevice device)
         {
+            if (this.IsIO1000EtherCAT(device))
+            {
+                return new ModulesConfiguration { CreateGrid = () => new IO1000EtherCAT.TabPages.ModuleGridControl() };
+            }
+
             return this.IsIO1000Can(device) ? new ModulesConfiguration() : null;
         }
 
         public ISliceIOModuleAddInControl CreateControl(IDeviceModule module)
         {
             var device = module == null ? null : this.DeviceModuleManager.GetDevice(module);
+            if (this.IsIO1000EtherCAT(device))
+            {
+                return new ModuleConfiguration { CreateGrid = () => new IO1000EtherCAT.TabPages.ModuleGridControl() };
+            }
+
             return this.IsIO1000Can(device) ? new ModuleConfiguration() : null;
         }
 

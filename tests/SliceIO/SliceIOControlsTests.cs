@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DorsaVo;
 using Lanrovel.Engineering;
@@ -9,10 +10,12 @@ using Lanrovel.Gui.Information.WarningSections;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.ProjectManager;
+using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.ParameterMenu;
 using Lanrovel.Tests.AddIns;
+using Lanrovel.Tests.Communication;
 using Lanrovel.Tests.Strategies;
 using Moq;
 using Xunit;
@@ -21,8 +24,9 @@ namespace Lanrovel.Tests.SliceIO
 {
     /// <summary>
     /// The slice-I/O add-ins as the program loads them from its AddIns folder, on a CAN station
-    /// (tests/SliceIO/IO1000CanStation.lxd) with a two-channel digital input module; their controls
-    /// come from the program's slice-I/O factory (171).
+    /// (tests/SliceIO/IO1000CanStation.lxd) with a two-channel digital input module and on the
+    /// simulated EtherCAT station (X130S, "Device X130S" on the simulation channel) with an EPM-S200;
+    /// their controls come from the program's slice-I/O factory (171).
     /// </summary>
     [Collection("SystemManager")]
     public class SliceIOControlsTests
@@ -85,6 +89,39 @@ namespace Lanrovel.Tests.SliceIO
             var result = Mock.Of<IIdentificationResult>(r => r.OnlineSoftwareVersion == new Version(2, 1));
             SystemManager.GetService<IConnectionManager>().StoreIdentificationResult((IConnectableElement)station, result);
             Assert.IsType<OldDeviceDescriptionSection>(DescriptionInformation.GetDescriptionWarnings(station).Single());
+        }
+
+        [Fact]
+        public void DeviceViewListsAnEtherCATStationsModuleWithTheSimulatedStationsValue()
+        {
+            var addIn = DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.SliceIO.DeviceView");
+            LogbookStrategyTests.RegisterStrategyLibraries();
+            if (CultureManager.Language == null)
+            {
+                CultureManager.Language = System.Globalization.CultureInfo.GetCultureInfo("en-US");
+            }
+
+            var channel = ProgramDevice.OpenChannel();
+            if (!ProgramDevice.Adapter.Devices.Any(simulated => simulated.Id == "Device X130S"))
+            {
+                ProgramDevice.Adapter.ReadConfigFile(Path.Combine(ProgramDevice.Folder, "Simulation", "SimulatedX130S.xml"));
+            }
+
+            var descriptionManager = SystemManager.GetService<IDescriptionManager>();
+            var description = descriptionManager.DeviceDescriptions.Single(d => d.Identity.EncodedType == "X130S");
+            var station = SystemManager.GetService<IDeviceManager>().CreateDevice(description);
+            var moduleManager = SystemManager.GetService<IDeviceModuleManager>();
+            moduleManager.InsertDeviceModule(descriptionManager.GetDeviceModuleDescriptions(description).Single(), moduleManager.GetSlots(station)[0]);
+            SystemManager.GetService<IConnectionManager>().Connect(station, SystemManager.GetService<ICommunication>().CreateConnection(channel, "Device X130S").ResultObject);
+
+            var control = addIn.GetControl(addIn.GetControlDescriptions(station).Single(), station);
+            Assert.Equal("Slot 01:  EPM-S200", Find<ListBox>(control.AddInControl).Items.Cast<object>().Single().ToString());
+            Assert.Equal(new[] { "Digital input", "", "Digital input 1", "Channel state", "", "Digital input 2", "Channel state" }, GridTitles(control.AddInControl));
+            var grid = Find<DataGridView>(control.AddInControl);
+            // The first input is on in the simulated station, the second off as its description's default.
+            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return Equals(grid.Rows[3].Cells[1].Value, "True"); }, 5000));
+            Assert.Equal("False", grid.Rows[6].Cells[1].Value);
+            addIn.ReleaseAddInControl(control);
         }
     }
 }

@@ -6,6 +6,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
   using System.Windows.Forms;
 
   using Lanrovel.Engineering;
+  using Lanrovel.Implementations.SliceIO.Controls.Common;
   using Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages;
   using Lanrovel.Model.AddInManagement;
   using Lanrovel.Model.Device;
@@ -48,6 +49,12 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
     #region Properties
 
     /// <summary>
+    /// Creates a module's grid: the CAN station's, unless the slice-I/O factory gives the EtherCAT
+    /// station's.
+    /// </summary>
+    internal Func<IModuleGridControl> CreateGrid { get; set; } = () => new ModuleGridControl();
+
+    /// <summary>
     /// Gets a reference to the Device Connection service. 
     /// </summary>
     [Dependency, Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -70,7 +77,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
 
       // A new grid is built on every Initialize; clearing the panel below makes it replace the
       // previous content rather than stack next to it.
-      var moduleControl = new Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages.ModuleGridControl { Dock = DockStyle.Fill };
+      var moduleControl = this.CreateGrid();
+      moduleControl.AddInControl.Dock = DockStyle.Fill;
       moduleControl.InitTabControl(device);
 
       //Subscribe to connection change event to combine parameters offline/online when possible
@@ -82,7 +90,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
 
       //Add all module content controls to WorkbenchPanel
       this.WorkbenchPanel.Controls.Clear();
-      this.WorkbenchPanel.Controls.Add(moduleControl);
+      this.WorkbenchPanel.Controls.Add(moduleControl.AddInControl);
     }
 
     #endregion //IModuleAddInControl Members
@@ -132,7 +140,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
 
     private void SetCurrentViewOffline()
     {
-      var controlList = WorkbenchPanel.Controls.OfType<ModuleGridControl>();
+      var controlList = WorkbenchPanel.Controls.OfType<IModuleGridControl>();
       foreach (var control in controlList)
       {
         control.SetOffline();
@@ -141,7 +149,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
 
     private void SetCurrentViewOnline()
     {
-      var controlList = WorkbenchPanel.Controls.OfType<ModuleGridControl>();
+      var controlList = WorkbenchPanel.Controls.OfType<IModuleGridControl>();
       foreach (var control in controlList)
       {
         control.SetOnline();
@@ -157,7 +165,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
     /// </summary>
     private void ParameterUpdateTimer_Tick(object sender, EventArgs e)
     {
-      var controlList = WorkbenchPanel.Controls.OfType<ModuleGridControl>();
+      var controlList = WorkbenchPanel.Controls.OfType<IModuleGridControl>();
       foreach (var control in controlList)
       {
         control.UpdateParameterSubscription();

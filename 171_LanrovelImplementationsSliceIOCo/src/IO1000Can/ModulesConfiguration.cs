@@ -6,6 +6,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
   using System.Windows.Forms;
 
   using Lanrovel.Engineering;
+  using Lanrovel.Implementations.SliceIO.Controls.Common;
   using Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages;
   using Lanrovel.Model.AddInManagement;
   using Lanrovel.Model.Device;
@@ -70,7 +71,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
       /// <summary>
       /// Gets or sets module content control.
       /// </summary>
-      public ModuleGridControl Control { get; set; }
+      public IModuleGridControl Control { get; set; }
 
       /// <summary>
       /// Returns a string that represents the current object.
@@ -105,6 +106,12 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
     #endregion  //Construction
 
     #region Properties
+
+    /// <summary>
+    /// Creates a module's grid: the CAN station's, unless the slice-I/O factory gives the EtherCAT
+    /// station's.
+    /// </summary>
+    internal Func<IModuleGridControl> CreateGrid { get; set; } = () => new ModuleGridControl();
 
     /// <summary>
     /// Gets a reference to the Device Connection service. 
@@ -238,7 +245,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
 
     private void SetCurrentViewOffline()
     {
-      var controlList = WorkbenchPanel.Controls.OfType<ModuleGridControl>();
+      var controlList = WorkbenchPanel.Controls.OfType<IModuleGridControl>();
       foreach (var control in controlList)
       {
         control.SetOffline();
@@ -247,7 +254,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
 
     private void SetCurrentViewOnline()
     {
-      var controlList = WorkbenchPanel.Controls.OfType<ModuleGridControl>();
+      var controlList = WorkbenchPanel.Controls.OfType<IModuleGridControl>();
       foreach (var control in controlList)
       {
         control.SetOnline();
@@ -283,7 +290,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
       // Each entry builds its grid once, so InitTabControl runs only once per module.
       if (entryNew.Control == null)
       {
-        entryNew.Control = new ModuleGridControl { Dock = DockStyle.Fill };
+        entryNew.Control = this.CreateGrid();
+        entryNew.Control.AddInControl.Dock = DockStyle.Fill;
         entryNew.Control.InitTabControl(entryNew.DeviceModule);
       }
 
@@ -292,7 +300,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
       this.SetCurrentViewOffline();
 
       this.WorkbenchPanel.Controls.Clear();
-      this.WorkbenchPanel.Controls.Add(entryNew.Control);
+      this.WorkbenchPanel.Controls.Add(entryNew.Control.AddInControl);
     }
 
     /// <summary>

@@ -53,5 +53,13 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT
     EPMS620 = 620,
     EPMS640 = 640,
     EPMS650 = 650,
+
+    // The diagnosis tab's names of the digital modules that offer a detail diagnosis; no
+    // identification gives them, so they take values of their own.
+    DigitalConfigurable1M_8 = 1,
+    DigitalInput1M_8 = 2,
+    DigitalConfigurable2M_4 = 3,
+    DigitalInput2M_4 = 4,
+    DigitalOutput2M_4 = 5,
   }
 }

@@ -64,5 +64,14 @@ namespace Lanrovel.Services.Action
         Full = User,
 
         Default = User,
+
+        /// <summary>The same level, as the EtherCAT slice-I/O controls name it (grid, module controls, combo boxes, multi-value boxes).</summary>
+        Engineering = User,
+
+        Synchronous = User,
+
+        OnlineChange = User,
+
+        PLC = User,
     }
 }

@@ -26,7 +26,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
     /// </summary>
     [HelpContextType(Lanrovel.Services.HelpManager.HelpTargetContext.Dialog)]
     [HelpDialogReferenceName("HI_00000023")]
-    public class ModuleGridControl : Lanrovel.GUI.HelpManager.BasicDialogHelpControl, IAddInControl, IParameterSubscriber
+    public class ModuleGridControl : Lanrovel.GUI.HelpManager.BasicDialogHelpControl, IAddInControl, IParameterSubscriber, IModuleGridControl
     {
         #region member fields
         private IModuleDataAccess moduleDataAccessStrategy;
@@ -910,7 +910,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
         /// <summary>
         /// Sets visual state of cells to online and invokes parameter subscription update
         /// </summary>
-        internal void SetOnline()
+        public void SetOnline()
         {
             UpdateParameterSubscription();
         }
@@ -918,7 +918,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
         /// <summary>
         /// Sets visual state of cells to offline, resets the value providers and unsubscribes from all subscribed parameters
         /// </summary>
-        internal void SetOffline()
+        public void SetOffline()
         {
             // A copy is iterated because the loop removes items from subscribedParameters.
             var subscriptionList = subscribedParameters.ToList();
@@ -1180,7 +1180,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
         /// <summary>
         /// Invokes update of subscriptions to parameters
         /// </summary>
-        internal void UpdateParameterSubscription()
+        public void UpdateParameterSubscription()
         {
             // Guard. Occurs when managers to be injected are not available and Injection fails
             if (this.ParameterManager == null) return;

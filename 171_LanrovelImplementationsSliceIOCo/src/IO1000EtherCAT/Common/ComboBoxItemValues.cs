@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using Lanrovel.Engineering.ExtensionMethods;
 using Lanrovel.Model.Parameter;
 
 namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Common

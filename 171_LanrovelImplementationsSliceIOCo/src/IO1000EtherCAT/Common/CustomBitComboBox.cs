@@ -1,5 +1,4 @@
 using Lanrovel.Engineering;
-using Lanrovel.Engineering.ExtensionMethods;
 using Lanrovel.Gui.Common;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Action;
@@ -11,7 +10,6 @@ using System.Drawing;
 using System.Linq;
 using System.Security.Permissions;
 using System.Windows.Forms;
-using Resources = Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Common.Resources;
 
 namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Common
 {
@@ -240,7 +238,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Common
             {
                 // Keeps the "not defined" text visible, since typing is suppressed and DropDown
                 // style would otherwise accept characters.
-                this.Text = Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Common.Resources.NotDefined;
+                this.Text = Resources.NotDefined;
             }
 
             // Swallows every character so no free text reaches the parameter.

@@ -235,7 +235,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Modules
         /// </summary>
         private void InitializeSlot()
         {
-            SlotPosition slotPosition = this.DeviceModuleManager.GetSlot(this.module);
+            ISlot slotPosition = this.DeviceModuleManager.GetSlot(this.module);
             // The container loads module controls only for offsets 1 to 63. GetParameter passes
             // this value minus one, so offset 3 becomes 2.
             this.slotOffset = slotPosition.Offset;

@@ -246,7 +246,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Modules
         /// <returns>Boolean value holds the module is valid or not</returns>
         private bool IsValidSlotOffset()
         {
-            SlotPosition slot = this.DeviceModuleManager.GetSlot(this.module);
+            ISlot slot = this.DeviceModuleManager.GetSlot(this.module);
             int slotNo = slot.Offset;
             // Inclusive range: offsets 0 and 64 are both out of range.
             return slotNo >= 1 && slotNo <= 63;

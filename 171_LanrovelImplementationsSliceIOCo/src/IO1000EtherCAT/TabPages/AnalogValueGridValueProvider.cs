@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using LanrovelEngineering = Lanrovel.Engineering;
 using LanrovelDevice = Lanrovel.Model.Device;
-using LanrovelException = Lanrovel.Engineering.LanrovelException;
 using LanrovelParameter = Lanrovel.Model.Parameter;
 using LanrovelAction = Lanrovel.Services.Action;
 using LanrovelUnity = Unity;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using LanrovelEngineering = Lanrovel.Engineering;
-using LanrovelException = Lanrovel.Engineering.LanrovelException;
 using LanrovelParameter = Lanrovel.Model.Parameter;
 using LanrovelParameterService = Lanrovel.Services.Parameter;
 using LanrovelAction = Lanrovel.Services.Action;

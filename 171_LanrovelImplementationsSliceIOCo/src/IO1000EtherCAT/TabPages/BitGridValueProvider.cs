@@ -6,7 +6,6 @@ using LanrovelParameter = Lanrovel.Model.Parameter;
 using LanrovelAction = Lanrovel.Services.Action;
 using LanrovelUnity = Unity;
 using LanrovelServices = Lanrovel.Engineering.SystemManager;
-using LanrovelException = Lanrovel.Engineering.LanrovelException;
 
 namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
 {

@@ -11,7 +11,6 @@ using LanrovelAction = Lanrovel.Services.Action;
 using LanrovelDevice = Lanrovel.Model.Device;
 using LanrovelUnity = Unity;
 using LanrovelServices = Lanrovel.Engineering.SystemManager;
-using LanrovelException = Lanrovel.Engineering.LanrovelException;
 
 namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
 {
@@ -147,12 +146,12 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
                 }
 
                // Shown when the value matches no item.
-               return Properties.Resources.NotDefined;
+               return Resources.NotDefined;
             }
             catch (System.Exception exc)
             {
                 this.tracing.Exception(exc);
-                return Properties.Resources.NotDefined;
+                return Resources.NotDefined;
             }
         }
 

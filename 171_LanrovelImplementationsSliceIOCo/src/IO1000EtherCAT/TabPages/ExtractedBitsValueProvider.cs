@@ -5,7 +5,6 @@ using System.Globalization;
 using Lanrovel.Gui.EditControls;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
-using Lanrovel.Services.Device.ParameterManagement;
 
 namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
 {

@@ -34,7 +34,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
     /// </summary>
     [HelpContextType(HelpTargetContext.Dialog)]
     [HelpDialogReferenceName("HI_00000027")] // SliceModuleParameter
-    public class ModuleGridControl : BasicDialogHelpControl, IAddInControl, IParameterSubscriber
+    public class ModuleGridControl : BasicDialogHelpControl, IAddInControl, IParameterSubscriber, IModuleGridControl
     {
         #region Fields
 
@@ -1014,7 +1014,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
         /// <summary>
         ///     Sets the module grid to online
         /// </summary>
-        internal void SetOnline()
+        public void SetOnline()
         {
             // Going online only adjusts the subscription set; the cells turn online when Notify
             // delivers device values.
@@ -1024,7 +1024,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
         /// <summary>
         ///     Sets the module grid to offline
         /// </summary>
-        internal void SetOffline()
+        public void SetOffline()
         {
             // The subscribed list is copied first because the loop removes entries from
             // subscribedParameters, and removing from the list being enumerated would throw.
@@ -1331,7 +1331,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             "Microsoft.Maintainability",
             "CA1502:AvoidExcessiveComplexity",
             Justification = "Reviewed. Suppression is OK here.")]
-        internal void UpdateParameterSubscription()
+        public void UpdateParameterSubscription()
         {
             // ParameterManager is null when services were not injected in the constructor; without
             // this exit the subscription calls below would throw.

@@ -1,0 +1,20 @@
+namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Modules
+{
+    using Lanrovel.Model.Device;
+
+    /// <summary>
+    /// The control of the SSI module EPM-S604: a plain control on the module base (the module grid,
+    /// <see cref="TabPages.ModuleGridControl"/>, shows the module's parameters).
+    /// </summary>
+    public class EPMS604Control : ModuleBaseControl
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="EPMS604Control"/> class.
+        /// </summary>
+        /// <param name="context">The module.</param>
+        public EPMS604Control(IDeviceModule context)
+            : base(context)
+        {
+        }
+    }
+}
