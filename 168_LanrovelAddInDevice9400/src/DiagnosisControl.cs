@@ -287,7 +287,7 @@ namespace Lanrovel.AddIn.Device9400
 
         protected override void OnDiagnosisOptionButtonClick(DiagnosisOption option)
         {
-            // Only the logbook is handled here. Three options go to the dialog maker, and any
+            // Only the logbook is handled here. Four options go to the dialog maker, and any
             // other option is ignored.
             switch (option)
             {
@@ -295,6 +295,7 @@ namespace Lanrovel.AddIn.Device9400
                     OnLogbookClick();
                     return;
 
+                case DiagnosisOption.FieldBus:
                 case DiagnosisOption.AlarmThresholds:
                 case DiagnosisOption.Watchdog:
                 case DiagnosisOption.Safety:

@@ -35,5 +35,14 @@ namespace Lanrovel.Tests.AddIns
         {
             Assert.Equal("If new entries occur, reading will be resumed", ProgramSession.Current.Read9400Logbook("E94AMHE0000"));
         }
+
+        [Fact]
+        public void FieldbusButtonOpensTheControlOfTheMxiSlotsModule()
+        {
+            Assert.Equal(new[] { "Device9400MxiEthernetIPFieldbusControl", "Extension module 1", "C13861:0" }, ProgramSession.Current.Open9400FieldbusDiagnosis(true));
+            // Without a module in the extension slot there is nothing to show.
+            Assert.Null(ProgramSession.Current.Open9400FieldbusDiagnosis(false));
+        }
     }
+
 }

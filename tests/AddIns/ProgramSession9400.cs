@@ -1,12 +1,17 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using DorsaVo;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.ParameterDialogs;
+using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.AddInManagement;
+using Lanrovel.Services.Device;
 using Lanrovel.Services.Navigator;
+using Lanrovel.Services.ProjectManager;
 
 namespace Lanrovel.Tests.MainProgram
 {
@@ -55,6 +60,49 @@ namespace Lanrovel.Tests.MainProgram
                 logbook.Close();
                 return state.Text;
             }
+        }
+
+        /// <summary>
+        /// Selects a 9400 with an MXI slot (tests/AddIns/Device9400Mxi.lxd), with or without a module in it, and
+        /// clicks its diagnosis tab's fieldbus button: gives the type, title and module status parameter of the
+        /// fieldbus control the dialog shows, null where no dialog opens.
+        /// </summary>
+        public string[] Open9400FieldbusDiagnosis(bool withModule)
+        {
+            var lxd = new LXDReader().Read(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "AddIns", "Device9400Mxi.lxd"));
+            var description = (IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
+            var device = SystemManager.GetService<IDeviceManager>().CreateDevice(description);
+            var moduleManager = SystemManager.GetService<IDeviceModuleManager>();
+            if (withModule)
+            {
+                moduleManager.InsertDeviceModule(SystemManager.GetService<IDescriptionManager>().GetDeviceModuleDescriptions(description).Single(), moduleManager.GetSlots(device).Single());
+            }
+
+            var projectManager = SystemManager.GetService<IProjectManager>();
+            projectManager.Insert(projectManager.CurrentProject, device);
+            SystemManager.GetService<INavigator>().SelectElement(device);
+            mainForm.AddInTabs.SelectedTab = mainForm.AddInTabs.TabPages.Cast<TabPage>().Single(page => page.Text == "Diagnosis");
+            var diagnosis = mainForm.AddInTabs.SelectedTab.Controls[0];
+            string[] opened = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open.Visible && open.Controls.Find("labelDiagnosisTitle", true).Any());
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        var control = dialog.Controls[0].Controls[0];
+                        opened = new[] { control.GetType().Name, control.Controls.Find("labelDiagnosisTitle", false).Single().Text, ((ParameterControl)control.Controls.Find("parameterControlCIPModuleStatus", false).Single()).ParameterId };
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                // The fieldbus button, the second of the diagnosis base's tool strip.
+                diagnosis.Controls.OfType<ToolStrip>().Single().Items[1].PerformClick();
+            }
+
+            return opened;
         }
     }
 }
