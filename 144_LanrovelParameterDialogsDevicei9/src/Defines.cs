@@ -576,9 +576,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         // 0x5030/200 in ShowDialog.
         if (ExistsParameter(device,new IndexId(0x5030, 201)))
         {
-#if PENDING
           speedSubDialogs.Add(new ParameterDialogDescription(PdIdSpeedInterface, Resource.PdIdSpeedInterface, typeof(TechnologyApplication.Speed.InterfaceControl), null, true));
-#endif
         }
 
         if (ExistsParameter(device,new IndexId(0x5030, 202)))
@@ -645,9 +643,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         // subindex is lower than clutching (203) and trimming (204).
         if (ExistsParameter(device,new IndexId(0x5040, 201)))
         {
-#if PENDING
           electronicGearboxSubDialogs.Add(new ParameterDialogDescription(PdIdElectronicGearboxInterface, Resource.PdIdElectronicGearboxInterface, typeof(TechnologyApplication.ElectronicGearbox.InterfaceControl), null, true));
-#endif
         }
         if (ExistsParameter(device,new IndexId(0x5040, 203)))
         {
@@ -792,9 +788,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         // control follow the same gates as in the dancer tree: 202, 206, 207 and 205.
         if (ExistsParameter(device, new IndexId(0x5050, 201)))
         {
-#if PENDING
           winderSubDialogs.Add(new ParameterDialogDescription(PdIdWinderInterface, Resource.PdIdWinderInterface, typeof(TechnologyApplication.WinderTension.InterfaceControl), null, true));
-#endif
         }
 
         if (ExistsParameter(device, new IndexId(0x5050, 204)))
@@ -927,9 +921,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900
         // clutching 209, master value 211, tool 213, VirtualMaster and signal flow 208.
         if (ExistsParameter(device, new IndexId(0x5040, 207)))
         {
-#if PENDING
           sncSubDialogs.Add(new ParameterDialogDescription(PdIdSynchronizeAndCorrectionInterface, Resource.PdIdSynchronizeAndCorrectionInterface, typeof(TechnologyApplication.SyncAndCorrection.InterfaceControl), null, true));
-#endif
         }
         if (ExistsParameter(device, new IndexId(0x5040, 210)))
         {

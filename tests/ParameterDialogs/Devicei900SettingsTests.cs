@@ -63,6 +63,30 @@ namespace Lanrovel.Tests.ParameterDialogs
         }
 
         /// <summary>
+        /// The speed control's interface page, reached from the technology application's node
+        /// (0x5030/200 and 201): the control word's bits on its LEDs, the global input switch and
+        /// value 11's switch on (subindex 1 = 3) open value 11 for entry and leave value 12 shut;
+        /// offline the switches stay locked.
+        /// </summary>
+        [Fact]
+        public void TechnologyApplicationInterfacePageFollowsItsInputSwitches()
+        {
+            var subIndices = new[] { 1, 101, 200, 201 }.Concat(Enumerable.Range(10, 8)).Concat(Enumerable.Range(110, 8));
+            var device = FieldbusDrive.Create(FieldbusDrive.Record(0x5030, "Speed control", string.Concat(subIndices.Select(
+                sub => FieldbusDrive.Entry(sub, "Speed control " + sub, "UNSIGNED_32", sub == 1 ? 3 : sub == 10 ? 4 : 0)))));
+            OnPage(device, Defines.PdIdSpeedInterface, page =>
+            {
+                Assert.IsType<Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.Speed.InterfaceControl>(page);
+                FieldbusDrive.WaitFor(() => FieldbusDrive.Find<ParameterControl>(page, "parameterControl0x50xxSub11").AllowEdit);
+                Assert.False(FieldbusDrive.Find<ParameterControl>(page, "parameterControl0x50xxSub12").AllowEdit);
+                Assert.True(FieldbusDrive.Find<LedControl>(page, "ledControl0x50xxSub10Bit2").LedState);
+                Assert.False(FieldbusDrive.Find<LedControl>(page, "ledControl0x50xxSub10Bit0").LedState);
+                Assert.False(FieldbusDrive.Find<BitCheckboxControl>(page, "bitCheckboxControl0x50xxSub1Bit0").Enabled);
+                Assert.False(FieldbusDrive.Find<BitCheckboxControl>(page, "bitCheckboxControl0x50xxSub1Bit1").Enabled);
+            });
+        }
+
+        /// <summary>
         /// Waits until the control shows the parameter's value, then enters the value given and waits
         /// until the parameter holds it.
         /// </summary>
