@@ -3,17 +3,23 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Lanrovel.Adapters.Communication.Simulation;
 using Lanrovel.Engineering;
 using Lanrovel.Model.DataTransferManager;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Model.ParameterSetTransfer;
+using Lanrovel.Services.Communication;
+using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.DataTransferManager;
+using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Services.ParameterFileManager;
 using Lanrovel.Services.ParameterSetTransfer;
 using Lanrovel.StrategyLibrary.ParameterSetTransfer;
+using Lanrovel.Tests.Communication;
 using Lanrovel.Tests.Parameters;
+using Lanrovel.Tests.Strategies;
 using Xunit;
 
 namespace Lanrovel.Tests.DataTransfer
@@ -55,6 +61,26 @@ namespace Lanrovel.Tests.DataTransfer
         public void NotifyAborting(ITransferProcess transferProcess) => this.Aborting.Set();
 
         public void NotifyProcessFinished(ITransferProcess transferProcess) => this.ProcessFinished.Set();
+    }
+
+    /// <summary>
+    /// A 9300's parameter set control (C358): it takes the command to activate a set, the set's number times 10000,
+    /// and clears itself once the set is active.
+    /// </summary>
+    internal class ParameterSetControl9300 : WriteHandler
+    {
+        public readonly List<object> Commands = new List<object>();
+
+        public override object HandleWrite(SimulatedDevice device, ParameterId parameterId, object newValue)
+        {
+            if (parameterId != new CodeId(358, 0))
+            {
+                return null;
+            }
+
+            this.Commands.Add(newValue);
+            return Convert.ChangeType(0, newValue.GetType());
+        }
     }
 
     [Collection("SystemManager")]
@@ -150,6 +176,41 @@ namespace Lanrovel.Tests.DataTransfer
             Assert.Equal(TransferState.Aborted, transfer.State);
             Assert.False(process.Successful);
             Assert.False(process.IsRunning);
+        }
+
+        /// <summary>
+        /// The four-set download of a simulated 9300 online (tests/Parameters/Simulated9300.lxd): a set is written, then
+        /// activated through C358; all sets go from 4 down to 1, those without values left out.
+        /// </summary>
+        [Fact]
+        public void NineThreeHundredDownloadWritesEachSetAndActivatesIt()
+        {
+            LogbookStrategyTests.RegisterStrategyLibraries();
+            var nineThreeHundred = SimulatedDrive.CreateOfTestDescription("Simulated9300");
+            var channel = ProgramDevice.OpenChannel();
+            var drive = ProgramDevice.Adapter.CreateDevice(ProgramDevice.Adapter.CalculateFreeDeviceId(), SystemManager.GetService<ILxdDescriptionManager>().GetLxd(nineThreeHundred));
+            var control = new ParameterSetControl9300();
+            drive.Register(control);
+            SystemManager.GetService<IConnectionManager>().Connect(nineThreeHundred, SystemManager.GetService<ICommunication>().CreateConnection(channel, drive.Id).ResultObject);
+            var maximumSpeed = this.parameters.GetParameter(nineThreeHundred, new CodeId(11, 0));
+            Func<uint, IEnumerable<IParameterValue>> set = speed => new[] { this.parameters.CreateParameterValue(maximumSpeed, speed) };
+            var download = SystemManager.GetService<ICompleteParameterSetDownload>();
+            Func<int, Dictionary<int, IEnumerable<IParameterValue>>, bool> run = (number, values) =>
+            {
+                var transfer = download.GetParameterSetDownloadTransfer(nineThreeHundred);
+                download.SetStartStopOptions(transfer, false, false, false, false);
+                download.SetValuesToDownload(transfer, number, values);
+                return this.Run(transfer, new RecordingHandler()).Successful;
+            };
+
+            Assert.True(run(2, new Dictionary<int, IEnumerable<IParameterValue>> { { 2, set(1500) } }));
+            Assert.Equal(1500u, drive.GetParameterValue(new CodeId(11, 0)));
+            Assert.Equal(new object[] { 20000u }, control.Commands);
+
+            control.Commands.Clear();
+            Assert.True(run(5, new Dictionary<int, IEnumerable<IParameterValue>> { { 1, set(1000) }, { 4, set(4000) } }));
+            Assert.Equal(new object[] { 40000u, 10000u }, control.Commands);
+            Assert.Equal(1000u, drive.GetParameterValue(new CodeId(11, 0)));
         }
     }
 }

@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Xml;
 using DorsaVo;
+using Lanrovel.Adapters.Communication.Simulation.WriteHandlers;
 using Lanrovel.Engineering;
 using Lanrovel.Engineering.StrategyLibrary;
 using Lanrovel.Engineering.StrategyLibrary.DeviceName;
@@ -25,6 +28,7 @@ using Lanrovel.SystemFacade.Parameter;
 using Lanrovel.Tests.Communication;
 using Lanrovel.Tests.DataTransfer;
 using Lanrovel.Tests.Device;
+using Moq;
 using Xunit;
 using IApplicationState = Lanrovel.Services.Device.IApplicationState;
 using IIdentification = Lanrovel.Strategies.Device.IIdentification;
@@ -230,6 +234,33 @@ namespace Lanrovel.Tests.Strategies
             public int AbsoluteRevolutions => 0;
             public int HiperfaceTypeId => 0;
             public int BootTime => 0;
+        }
+
+        /// <summary>
+        /// The 9400 application identification: an application parameter description is the device's
+        /// application when the IdInfo.dat of the device's project (read over GCI) carries its checksum.
+        /// </summary>
+        [Fact]
+        public void A9400ApplicationIsIdentifiedByTheChecksumInTheDevicesIdInfo()
+        {
+            var project = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(project, "IdInfo.dat"), "<IdInfo><ApplParDescCheckSum Value=\"0x5A3C\" /></IdInfo>");
+            var description = DeviceServicesTests.Description("SIMDRV", "IApplicationIdentification:IdApplParDesc9400");
+            var drive = ProgramDevice.Adapter.CreateDevice(ProgramDevice.Adapter.CalculateFreeDeviceId(), SystemManager.GetService<ILxdDescriptionManager>().GetLxd(description).Device);
+            var files = new XmlDocument();
+            files.LoadXml("<WriteHandler><FilenameReplace Old=\"Device:\\NVM\\Projects\\AP00001\" New=\"" + project + "\" /></WriteHandler>");
+            var gci = new GciWriteHandler();
+            gci.Initialize(files.DocumentElement);
+            drive.Register(gci);
+            var strategy = this.strategyManager.GetStrategy<IApplicationIdentification>(description);
+            strategy.Connection = SystemManager.GetService<ICommunication>().CreateConnection(this.channel, drive.Id).ResultObject;
+            Func<string, string, bool> compatible = (content, checksum) => strategy.IsCompatible(Mock.Of<IApplicationDescription>(application =>
+                application.PropertyBag == new Dictionary<string, string> { { "AdditionalContentInformation", content }, { "ApplParDescCheckSum", checksum } }));
+
+            Assert.True(compatible("ApplicationParameterDescription9400", "0x5A3C"));
+            Assert.False(compatible("ApplicationParameterDescription9400", "0x5A3D"));
+            Assert.False(compatible("ApplicationParameterDescriptionIpc", "0x5A3C"));
+            Directory.Delete(project, true);
         }
     }
 }

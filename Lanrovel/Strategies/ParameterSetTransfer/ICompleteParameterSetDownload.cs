@@ -1,16 +1,18 @@
 using System.Collections.Generic;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Parameter;
+using Lanrovel.Strategies.Device;
 using Lanrovel.SystemFacade.ParameterSetTransfer;
 using Xceed.FileSystem;
 
 namespace Lanrovel.Strategies.ParameterSetTransfer
 {
     /// <summary>
-    /// A device's way of writing a parameter set together with its safety-module data files.
+    /// A device's way of writing a parameter set together with its safety-module data files; the
+    /// strategy manager hands it its device.
     /// </summary>
     [Strategy]
-    public interface ICompleteParameterSetDownload
+    public interface ICompleteParameterSetDownload : IDeviceStrategy
     {
         bool HasParameterSetDownload { get; }
 
