@@ -22,7 +22,7 @@ namespace Lanrovel.Implementations.ApplicationData
         private readonly ApplicationDataType dataType = new ApplicationDataType();
         private IDictionary<ApplicationDataIndex, string> data;
 
-        public IReadOnlyCollection<string> ApplicationDataFiles
+        public Lanrovel.Engineering.IReadOnlyCollection<string> ApplicationDataFiles
         {
             get
             {
@@ -34,7 +34,7 @@ namespace Lanrovel.Implementations.ApplicationData
                 return null;
             }
         }
-        public IReadOnlyCollection<AbstractFile> ApplicationDataAbstractFiles
+        public Lanrovel.Engineering.IReadOnlyCollection<AbstractFile> ApplicationDataAbstractFiles
         {
             get
             {
@@ -127,7 +127,7 @@ namespace Lanrovel.Implementations.ApplicationData
             }
             return !tmpResultW;
         }
-        public IReadOnlyCollection<IApplicationFileDisplayData> FileInfo
+        public Lanrovel.Engineering.IReadOnlyCollection<IApplicationFileDisplayData> FileInfo
         {
             get
             {

@@ -38,7 +38,42 @@ namespace Lanrovel.Model.ApplicationData
         ParameterSetFile1 = GdcParameter,
         LanrovelC4P = 0x80,
         TemplateGdc = 0x100,
-        BlockParameter = 0x200
+        BlockParameter = 0x200,
+
+        // The application-data provider's (012) names for the kinds above: the file kinds it recognises
+        // (the lookup's loaders, and the indexes of its files), the kinds each file refuses or
+        // needs beside it in a download set, and the internal indexes of an archive that holds a
+        // single loader file or (a device application) nothing but its parameter set.
+        Index01 = LflApplication,
+        Index02 = BinProgram,
+        Index04 = LC9Curve,
+        Index08 = LC7Curve,
+        Index10 = GdcParameter,
+        LFileLoader = LflApplication,
+        Lfl = LflApplication,
+        ProgramFile = LflApplication,
+        FunctionBlock = LflApplication,
+        SocInterconnection = LflApplication,
+        BinFileLoader = BinProgram,
+        ConstructionDrawer = BinProgram,
+        Parameter = BinProgram,
+        CurveLC9FileLoader = LC9Curve,
+        DeviceConfigurationFile = LC9Curve,
+        SafetyDownload = LC9Curve,
+        Lxd = LC9Curve,
+        CurveLC7FileLoader = LC7Curve,
+        DiagnosticConsole = LC7Curve,
+        Setting = LC7Curve,
+        Ssk = LC7Curve,
+        GdcFileLoader = GdcParameter,
+        GdcParameterFile = GdcParameter,
+        CustomerFile = GdcParameter,
+        SafetyData = GdcParameter,
+        LDevAppFileLoader = LdaArchive,
+        Lda = LdaArchive,
+        LdaUnpacked = LdaXml,
+        ArchiveFileLoader = LdaXml,
+        Loader = LflApplication
     }
 
     ///////////////////////////////////////////////////////////////////////////////////////////////
@@ -59,6 +94,11 @@ namespace Lanrovel.Model.ApplicationData
 
         // The drive server's sources: the working directory, the program's own data
         Workingdirectory,
-        Own
+        Own,
+
+        // The provider's names: a set read against a PDB (GDC's description) or against an LDP/XLP (the program's own).
+        Unknown = Undetermined,
+        Pdb = GdcOrEqual,
+        Xlp = EngineerEasyStarterOrEqual,
     }
 }

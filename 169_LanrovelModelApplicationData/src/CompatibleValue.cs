@@ -7,6 +7,10 @@ namespace Lanrovel.Model.ApplicationData
     {
         PlcLicense = 0,
         IdentKey = 1,
-        None = 2
+        None = 2,
+
+        // The application-data provider's (012) names: the compatible type keys and their licences.
+        Type = IdentKey,
+        License = PlcLicense
     }
 }

@@ -10,7 +10,16 @@ namespace Lanrovel.Model.ApplicationData
     {
         None = 0,
         DuplicateReplacement = 1,
-        MotorCommunication = 2
+        MotorCommunication = 2,
+
+        // The application-data provider's (012) names: a file whose motor and communication parameters can be
+        // left out of its download, and one whose parameters cannot.
+        BaseParameterChangeable = MotorCommunication,
+        Changeable = MotorCommunication,
+        DataNotChangeable = MotorCommunication,
+        Unchangeable = None,
+        NotChangeable = None,
+        NoInformationAvailable = None
     }
 
     /// <summary>

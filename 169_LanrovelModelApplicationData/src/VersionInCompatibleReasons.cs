@@ -16,6 +16,14 @@ namespace Lanrovel.Model.ApplicationData
         /// against.
         /// </summary>
         WithoutSafetyNotSupported = 1,
-        VersionIncompatible = 2
+        VersionIncompatible = 2,
+
+        // The application-data provider's (012) names: a download the version supports, and a device
+        // application that leaves out the safety parameters the device (an IPC) must store.
+        NoReason = None,
+        NoError = None,
+        IsCompatible = None,
+        CompatibleOrUnknown = None,
+        ParameterStorageType = WithoutSafetyNotSupported
     }
 }

@@ -25,5 +25,7 @@ namespace Lanrovel.Model.DeviceApplication
         // The 9400 add-in's names for the files stored beside the internal ones (the custom area).
         External = Custom,
         User = Custom,
+        // The application-data provider's name for the application's own files (the passive area, beside its passwords).
+        AbstractFile = Binary,
     }
 }

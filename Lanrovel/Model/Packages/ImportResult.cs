@@ -21,6 +21,9 @@ namespace Lanrovel.Model.Packages
         Nothing = ImportSkipped,
         Fail = Failed,
         Error = Failed,
-        Invalid = Failed
+        Invalid = Failed,
+        // The application-data provider's names: a package already imported, and a failed import.
+        Updated = ImportSkipped,
+        ImportFailed = Failed
     }
 }

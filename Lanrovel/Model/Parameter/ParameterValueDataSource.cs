@@ -64,5 +64,7 @@ namespace Lanrovel.Model.Parameter
         XmlDatabase = Device,
         // The i900 tension monitoring page's name for a value read from the device.
         DeviceByParameterRead = Device,
+        // The application-data provider's name for the firmware version read from the device.
+        ReadCurrentParameterSet = Device,
     }
 }

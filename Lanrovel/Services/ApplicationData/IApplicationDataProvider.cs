@@ -19,5 +19,20 @@ namespace Lanrovel.Services.ApplicationData
         /// One result per check of the data set against the device.
         /// </summary>
         IReadOnlyCollection<IResult<int>> CheckDataDeviceCombination(IDevice device, IApplicationDataSet dataSet);
+
+        /// <summary>
+        /// A new download set without files.
+        /// </summary>
+        IApplicationDataSet CreateDataSet();
+
+        /// <summary>
+        /// What the device holds, to compare a download's data with.
+        /// </summary>
+        IDataContentDescription GetDataContentDescription(IDevice device);
+
+        /// <summary>
+        /// The compatible type keys or licences the file names for the device; null where it names none.
+        /// </summary>
+        ReadOnlyCollection<string> GetCompatibleValues(CompatibleValue compatibleValue, IDevice device, IApplicationDataFile dataFile);
     }
 }

@@ -32,6 +32,8 @@ namespace Lanrovel.Services.DeviceApplication
 
         IDevice CreateDevice(IDeviceApplicationPreview deviceApplicationPreview);
 
+        IDevice CreateDevice(IDeviceApplicationPreview deviceApplicationPreview, bool insertIntoProject);
+
         Version GetArchiveFormatVersion(IDevice device);
 
         void SaveDeviceApplicationFile(IDevice device, IDeviceApplication deviceApplication, FileInfo ldaFile, ModificationToolData toolData);
