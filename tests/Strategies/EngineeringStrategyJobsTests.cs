@@ -9,7 +9,9 @@ using Lanrovel.Engineering.StrategyLibrary.DeviceName;
 using Lanrovel.Engineering.StrategyLibrary.Logbook;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;
+using Lanrovel.Model.DataTransferManager;
 using Lanrovel.Model.Encoder;
+using Lanrovel.Model.LforceFilesTransfer;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
@@ -17,6 +19,7 @@ using Lanrovel.Services.CurveLC7FileTransfer;
 using Lanrovel.Services.DataTransferManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.Encoder;
+using Lanrovel.Services.LforceFilesTransfer;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Strategies.Device;
 using Lanrovel.Strategies.ServiceDataUpload;
@@ -180,6 +183,27 @@ namespace Lanrovel.Tests.Strategies
             Assert.Equal(1241u, communication.ReadUInt(device, new CodeId(504, 2)).ResultObject);
             Assert.Equal(123u, communication.ReadUInt(device, new CodeId(509, 0)).ResultObject);
             File.Delete(file);
+        }
+
+        [Fact]
+        public void TheLforceDownloadIsRefusedForADownloadCommunicationItDoesNotUse()
+        {
+            // The drive server's parameter with an application number names no download communication; the default
+            // download takes files only where none (the device's own communication) is named.
+            var device = Online(Device("ILforceFilesDownload:LforceFilesDownloadDefault"));
+            var download = SystemManager.GetService<ILforceProjectFilesDownload>();
+            var transfer = download.GetLforceProjectFilesDownloadTransfer(device);
+            download.SetValuesToDownload(transfer, null, new Lanrovel.DriveServer.LforceProjectsFilesDownloadParameter(1));
+            var handler = new RecordingHandler();
+            var transferManager = SystemManager.GetService<IDataTransferManager>();
+            var process = transferManager.CreateTransferProcess();
+            transferManager.Add(process, transfer);
+
+            Assert.Equal(NonBusServerCommunication.None, download.NonBusServerCommunicationType(device));
+            transferManager.Start(process, handler);
+            Assert.True(handler.ProcessFinished.WaitOne(30000));
+            Assert.Equal(TransferState.Failed, transfer.State);
+            Assert.Empty(handler.Errors);
         }
 
         /// <summary>The object 0x1018 (identity) of a device, read at identification.</summary>

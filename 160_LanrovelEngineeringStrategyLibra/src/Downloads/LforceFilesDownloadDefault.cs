@@ -345,7 +345,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
 								allFilesToDownload.AddRange(applicationDataFile.SafetyDataAbstractFiles.Keys);
 							}
 
-							Dictionary<string, long> fileSizeDictionary = GetPercentageFileSizeForDownloadProgress(new System.Collections.ObjectModel.ReadOnlyCollection<AbstractFile>(allFilesToDownload), out uint neededSpace);
+							Dictionary<string, long> fileSizeDictionary = GetPercentageFileSizeForDownloadProgress(new ReadOnlyCollection<AbstractFile>(allFilesToDownload), out uint neededSpace);
 							// The size query and the directory removal are only done for loaders
 							// that have the init step.
 							if (!notHasCmdInit)

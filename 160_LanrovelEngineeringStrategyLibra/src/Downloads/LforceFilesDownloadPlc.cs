@@ -140,7 +140,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
 
                     backupArchive.CreateFolder(PlcDesignerFolder);
 
-                    ReadOnlyCollection<byte> exportFolderContent = BackupFile.GetContent(parameter.BackUpData, plcAppPath);
+                    Engineering.ReadOnlyCollection<byte> exportFolderContent = BackupFile.GetContent(parameter.BackUpData, plcAppPath);
                     if (exportFolderContent != null)
                     {
                         Stream exportContent = new ZippedFile(diskFile, Path.Combine(PlcDesignerFolder, ExportFolderContent)).CreateWrite();
@@ -174,7 +174,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
                                 continue;
                             }
 
-                            ReadOnlyCollection<byte> fileOnServer = ftpHandler.ReadFileOnServer(singleUri.Key);
+                            Engineering.ReadOnlyCollection<byte> fileOnServer = ftpHandler.ReadFileOnServer(singleUri.Key);
                             Stream zipFile = new ZippedFile(diskFile, zipName).CreateWrite();
                             zipFile.Write(fileOnServer.ToArray(), 0, fileOnServer.Count);
                             zipFile.Close();
@@ -326,7 +326,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
 
                     backupArchive.CreateFolder(VisiWinNetFolder);
 
-                    ReadOnlyCollection<byte> exportFolderContent = BackupFile.GetContent(parameter.BackUpData, visuAppPath);
+                    Engineering.ReadOnlyCollection<byte> exportFolderContent = BackupFile.GetContent(parameter.BackUpData, visuAppPath);
                     if (exportFolderContent != null)
                     {
                         Stream exportContent = new ZippedFile(diskFile, Path.Combine(VisiWinNetFolder, ExportFolderContent)).CreateWrite();
@@ -362,7 +362,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
                                 continue;
                             }
 
-                            ReadOnlyCollection<byte> fileOnServer = ftpHandler.ReadFileOnServer(singleUri.Key);
+                            Engineering.ReadOnlyCollection<byte> fileOnServer = ftpHandler.ReadFileOnServer(singleUri.Key);
                             Stream zipFile = new ZippedFile(diskFile, zipName).CreateWrite();
                             zipFile.Write(fileOnServer.ToArray(), 0, fileOnServer.Count);
                             zipFile.Close();
@@ -690,7 +690,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
         {
             try
             {
-                ReadOnlyCollection<FileStruct> files = ftpHandler.ListContent(dir);
+                Engineering.ReadOnlyCollection<FileStruct> files = ftpHandler.ListContent(dir);
                 if (files == null || files.Count == 0)
                 {
                     return;
@@ -932,7 +932,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
 
             return new ChainCommandResult
             {
-                DownloadCmd = LforceProjectFilesDownloadHelper.DownloadChainCmds.CFinishCurveDownload,
+                DownloadCmd = (int)LforceProjectFilesDownloadHelper.DownloadChainCmds.CFinishCurveDownload,
                 HasError = false,
                 Done = true,
                 ErrorObject = null,

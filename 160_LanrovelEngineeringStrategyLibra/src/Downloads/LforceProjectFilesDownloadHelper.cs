@@ -45,6 +45,8 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
       CIgnoreErrorStep050 = 0x06D,
       CInitCurveTransfer = 0x4BA,
       CInitCurveDownload = 0x4BA,
+      // The PLC download's name for the command that starts the LC1 file's download.
+      CActivateLC1Download = CInitCurveDownload,
       CActivateCurveData = 0x04BB,
       CFinishCurveDownload = 0x04BC
     }
