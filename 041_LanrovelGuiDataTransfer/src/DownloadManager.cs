@@ -279,7 +279,7 @@ namespace Lanrovel.Gui.DataTransfer
         /// verified and non-null, and whose parameter id also exists on the target. The values are
         /// then rebuilt against the target's parameters.
         /// </summary>
-        private static Dictionary<int, IEnumerable<IParameterValue>> GetParameterSet(IDevice sourceDevice, IDevice targetDevice)
+        internal static Dictionary<int, IEnumerable<IParameterValue>> GetParameterSet(IDevice sourceDevice, IDevice targetDevice)
         {
             IParameterManager parameterManager = SystemManager.GetService<IParameterManager>();
             ReadOnlyCollection<IParameter> parameters = parameterManager.GetParameters(sourceDevice);

@@ -5,6 +5,96 @@ namespace Lanrovel.Gui.DataTransfer
     /// </summary>
     internal static class Resources
     {
+        /// <summary>
+        /// The titles of the application data's display lines (TextFor_DisplayData and the five-digit key), in
+        /// Resources.resx beside this file.
+        /// </summary>
+        internal static readonly System.Resources.ResourceManager ResourceManager = new System.Resources.ResourceManager("Lanrovel.Gui.DataTransfer.Resources", typeof(Resources).Assembly);
+
+        internal static string Abort => "Abort";
+
+        internal static string AbortButtonText => "Abort";
+
+        internal static string Aborting => "Aborting";
+
+        internal static string AbortTransfer => "Abort the transfer?";
+
+        internal static string ActivePassword => "The device is protected by a password.";
+
+        internal static string ApplicationCreditsNotSufficientText => "The device has {0} application credits; the application needs {1}. Continue?";
+
+        internal static string ApplicationFileAndDeviceMismatch => "The device application does not fit the device.";
+
+        internal static string CloseButtonText => "Close";
+
+        internal static string DataContainsSafetyData => "The device application contains safety data.";
+
+        internal static string DataDoesNotFitDevice => "The data does not fit the device (code {0}: {1})";
+
+        internal static string DownloadFormTitle => "Download";
+
+        internal static string ErrorAnalyzingParameterSetFile => "The parameter file could not be analysed.";
+
+        internal static string ErrorInvalidFile => "The file is no valid parameter file.";
+
+        internal static string ExcludeCommunicationParameters => "Leave out the communication parameters";
+
+        internal static string ExcludeMotorParameters => "Leave out the motor parameters";
+
+        internal static string Failed => "Failed";
+
+        internal static string Finished => "Finished";
+
+        internal static string Information => "Information";
+
+        internal static string InvalidFile => "The file cannot be read.";
+
+        internal static string InvalidValuesLeftOut => "Ready; {0} values do not fit the device and are left out";
+
+        internal static string No => "No";
+
+        internal static string ParameterFileAndDeviceMismatch => "The parameter file does not fit the devices.";
+
+        internal static string ParameterFileMismatch => "The parameter file does not fit the device.";
+
+        internal static string Ready => "Ready";
+
+        internal static string SaveParametersInDevice => "Save the parameters in the device";
+
+        internal static string SelectFile => "Select file";
+
+        internal static string SelectFileAxisText => "Select the axis whose parameters are downloaded.";
+
+        internal static string Source => "Source";
+
+        internal static string SourceFile => "A file";
+
+        internal static string SourceLinkedDevice => "The linked devices of the project";
+
+        internal static string SourceOfflineDevice => "An offline device of the project";
+
+        internal static string Started => "Started";
+
+        internal static string TypeDoesNotMatchTheSelectedOnlineDevice => "The type does not match the selected online device.";
+
+        internal static string Unknown => "Unknown";
+
+        internal static string UnknownParameterFile => "The parameter file is unknown.";
+
+        internal static string WaitForReboot => "Waiting for the device to restart";
+
+        internal static string WaitForRebootTimeout => "The device did not answer after its restart.";
+
+        internal static string Warning => "Warning";
+
+        internal static string WarningMultipleParametersets => "The file holds several parameter sets.";
+
+        internal static string WriteDeviceApplicationToDevice => "Write the device application to the devices";
+
+        internal static string WriteParametersetToDevice => "Write the parameter set to the devices";
+
+        internal static string Yes => "Yes";
+
         internal static string AllParameters => "All parameters";
 
         internal static string Axis => "Axis";

@@ -71,10 +71,10 @@ namespace Lanrovel.Gui.DataTransfer
             }
         }
 
-        private static RadioButton Radio(string name, string text, bool isChecked = false) =>
+        internal static RadioButton Radio(string name, string text, bool isChecked = false) =>
             new RadioButton { Name = name, Text = text, Checked = isChecked, AutoSize = true };
 
-        private static GroupBox Group(string text, params Control[] controls)
+        internal static GroupBox Group(string text, params Control[] controls)
         {
             var panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown };
             panel.Controls.AddRange(controls);

@@ -30,7 +30,7 @@ namespace Lanrovel.EASYStarter.Gui
         private static readonly KeyValuePair<string, string[]>[] Menus =
         {
             new KeyValuePair<string, string[]>("File", new[] { "OpenCommand", "SaveCommand", "SaveAsCommand", "SaveCopyAsCommand" }),
-            new KeyValuePair<string, string[]>("Device", new[] { "AddDeviceCommand", "UploadCommand", "SaveParametersetCommand", "RunPlcCommand", "StopPlcCommand", "ResetErrorCommand", "OpticalTrackingCommand", "RemoveProjectElementsCommand" }),
+            new KeyValuePair<string, string[]>("Device", new[] { "AddDeviceCommand", "UploadCommand", "DownloadCommand", "SaveParametersetCommand", "RunPlcCommand", "StopPlcCommand", "ResetErrorCommand", "OpticalTrackingCommand", "RemoveProjectElementsCommand" }),
             new KeyValuePair<string, string[]>("Extras", new[] { "SettingsCommand", "LicenseCommand", "SurveyCommand" }),
         };
 

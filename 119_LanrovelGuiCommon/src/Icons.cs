@@ -69,6 +69,11 @@ namespace Lanrovel.Gui.Common
     }
 
     /// <summary>
+    /// Gets the icon of the network dialogs: the form icon (no art of its own is in the files).
+    /// </summary>
+    public static Icon NetworkIcon => FormIcon;
+
+    /// <summary>
     /// Gets the error icon.
     /// </summary>
     public static Image ErrorIcon

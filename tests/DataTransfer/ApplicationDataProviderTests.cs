@@ -16,21 +16,31 @@ namespace Lanrovel.Tests.DataTransfer
     [Collection("SystemManager")]
     public class ApplicationDataProviderTests
     {
-        [Fact]
-        public void DeviceApplicationOfTheBuilderIsReadBackWithItsIdentCreditAndFiles()
+        /// <summary>
+        /// A device application the builder makes for the device type, as an upload does: its parameter set, its
+        /// loader configuration (version 1.0, 5 application credits) and a program file.
+        /// </summary>
+        internal static FileInfo DeviceApplicationFile(string encodedType)
         {
             var builder = SystemManager.GetService<IDeviceApplicationBuilder>();
             var application = builder.CreateDeviceApplication();
             var parameterset = builder.ParametersetBuilder.CreateParameterset(application, AddressType.Code);
-            builder.ParametersetBuilder.AddDeviceIdentification(parameterset, "SIMDRV", new Version(1, 0, 0, 0));
+            builder.ParametersetBuilder.AddDeviceIdentification(parameterset, encodedType, new Version(1, 0, 0, 0));
             builder.ParametersetBuilder.SetAndFillUpParameterValues(parameterset, new[] { new ParameterValue { Address = 11, SubAddress = 0, Value = 12500u } });
             builder.AddParametersetFile(application, parameterset);
-            var configuration = builder.LoaderConfigurationBuilder.Create("SIMDRV", "1.0");
+            var configuration = builder.LoaderConfigurationBuilder.Create(encodedType, "1.0");
             builder.LoaderConfigurationBuilder.SetApplicationCredit(configuration, "5");
             builder.AddLoaderConfigurationFile(application, configuration);
             builder.AddFile(application, new byte[] { 1, 2, 3 }, FileType.Binary, "program.bin");
             var file = new FileInfo(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".lda"));
             builder.Save(application, file, new ModificationToolData("Tests", new Version(1, 0)));
+            return file;
+        }
+
+        [Fact]
+        public void DeviceApplicationOfTheBuilderIsReadBackWithItsIdentCreditAndFiles()
+        {
+            var file = DeviceApplicationFile("SIMDRV");
 
             var data = SystemManager.GetService<IApplicationDataProvider>().DetermineApplicationDataType(file.FullName);
 

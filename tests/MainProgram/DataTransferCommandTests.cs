@@ -5,7 +5,7 @@ using Xunit;
 namespace Lanrovel.Tests.MainProgram
 {
     /// <summary>
-    /// Upload and Save parameter set in the main program's Device menu, on the simulated drive.
+    /// Upload, Download and Save parameter set in the main program's Device menu, on the simulated drive.
     /// </summary>
     [Collection("MainProgram")]
     public class DataTransferCommandTests
@@ -13,12 +13,20 @@ namespace Lanrovel.Tests.MainProgram
         private static ProgramSession Program => ProgramSession.Current;
 
         [Fact]
-        public void UploadWritesTheDeviceParameterSetToAFileThatDownloadsBack()
+        public void UploadedParameterSetFileEditedAndDownloadedChangesTheDrive()
         {
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".gdc");
 
-            Assert.Equal(12.5, Program.UploadToFileAndDownloadBack(file, 12.5, 3.0));
-            Assert.True(File.Exists(file));
+            Assert.Equal(20.0, Program.UploadEditAndDownload(file, 12.5, 20.0, 3.0));
+        }
+
+        [Fact]
+        public void DeviceApplicationOfAnotherTypeIsRefusedWithTheCheckCodesMessage()
+        {
+            var state = Program.DownloadDeviceApplicationOfAnotherType("OTHERTYPE");
+
+            Assert.Contains("The device application does not fit the device.", state);
+            Assert.Contains("(code 2: Simulated drive (SIMDRV), OTHERTYPE)", state);
         }
 
         [Fact]

@@ -24,7 +24,7 @@ namespace Lanrovel.Tests.MainProgram
         {
             Assert.True(Program.IsFrameworkInitialized);
             Assert.Contains(nameof(TestAddIn), Program.AddIns);
-            Assert.Equal(new[] { "Open", "Save", "Save as", "Save copy as", "Add online device", "Upload", "Save parameter set", "Run", "Stop", "Reset fault", "Optical tracking", "Remove", "Settings", "Licence", "Survey" }, Program.Commands);
+            Assert.Equal(new[] { "Open", "Save", "Save as", "Save copy as", "Add online device", "Upload", "Download", "Save parameter set", "Run", "Stop", "Reset fault", "Optical tracking", "Remove", "Settings", "Licence", "Survey" }, Program.Commands);
         }
 
         [Fact]

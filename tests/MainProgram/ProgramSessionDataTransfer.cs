@@ -60,27 +60,75 @@ namespace Lanrovel.Tests.MainProgram
 
         /// <summary>
         /// Sets the drive's C11, runs Upload (the parameter set, all parameters, saved in a new file the save
-        /// dialog is given), changes C11 and downloads the file's parameter set to the drive as its values are
-        /// evaluated for it.
+        /// dialog is given), edits C11 in the file (to the edited value, in the file's own number format), changes
+        /// the drive's C11 and runs Download (the parameter set, from the file the open dialog is given, to the
+        /// drive as the preparation shows it).
         /// </summary>
         /// <returns>C11 of the drive after the download.</returns>
-        public double UploadToFileAndDownloadBack(string file, double value, double changed) => WithOnlineDrive(device =>
+        public double UploadEditAndDownload(string file, double value, double edited, double changed) => WithOnlineDrive(device =>
         {
             WriteC11(device, value);
             Answer("UploadCommand",
                 form => Click(form as UploadSelectionForm, form?.AcceptButton),
                 form => Click(form as GenericTransferForm, Find<Button>(form, "applyButton", button => button.Enabled)),
                 form => SaveAs(form, file));
+            File.WriteAllText(file, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(file), @"(=11;0;)(\d+)(\.(\d+))?",
+                match => match.Groups[1].Value + edited.ToString("F" + match.Groups[4].Length, System.Globalization.CultureInfo.InvariantCulture)));
             WriteC11(device, changed);
-            var fileManager = SystemManager.GetService<IParameterFileManager>();
-            var set = fileManager.EvaluateParameterFile(fileManager.ReadParameterFile(new FileInfo(file)), device, true).ParameterSets.Single();
-            foreach (var parameterValue in set.ValidParameterValues)
-            {
-                ParameterManager.Write(parameterValue);
-            }
-
+            Answer("DownloadCommand",
+                form => Click(form as DownloadSelectionForm, form?.AcceptButton),
+                form => SaveAs(form, file, "Open"),
+                form => Click(form as DownloadParameterSetPreparationForm, form?.AcceptButton),
+                form => Finished(form as DownloadProgressForm, state => { }));
             return (double)ParameterManager.Read(C11(device)).ParameterValue.Value;
         });
+
+        /// <summary>
+        /// Runs Download of a device application on a drive whose description names the default project-files
+        /// download: the application is a file the builder made for another device type; gives what the
+        /// preparation shows for the drive (identified as the program identifies the devices it adds), once it has
+        /// checked the application against it.
+        /// </summary>
+        public string DownloadDeviceApplicationOfAnotherType(string encodedType) => WithOnlineDrive(device =>
+        {
+            // As the application logic does for a device it adds online: the connection's identification kept.
+            var connectionManager = SystemManager.GetService<IConnectionManager>();
+            connectionManager.StoreIdentificationResult(device, SystemManager.GetService<IIdentification>().Identify(connectionManager.GetConnection(device), null));
+            var file = Lanrovel.Tests.DataTransfer.ApplicationDataProviderTests.DeviceApplicationFile(encodedType);
+            string state = null;
+            Answer("DownloadCommand",
+                form => Click(Choose(form as DownloadSelectionForm, "deviceApplicationDownload"), form?.AcceptButton),
+                form => SaveAs(form, file.FullName, "Open"),
+                form => Refused(form as DownloadDeviceApplicationPreparationForm, text => state = text));
+            return state;
+        }, SystemManager.GetService<Lanrovel.Services.Device.IDeviceManager>().CreateDevice(Lanrovel.Tests.Device.DeviceServicesTests.Description("SIMDRV", "ILforceFilesDownload:LforceFilesDownloadDefault")));
+
+        private static T Choose<T>(T form, string radio) where T : Form
+        {
+            var button = Find<RadioButton>(form, radio, candidate => candidate.Enabled);
+            if (button == null)
+            {
+                return null;
+            }
+
+            button.Checked = true;
+            return form;
+        }
+
+        /// <summary>
+        /// The preparation whose OK is disabled: hands on the state its device shows and closes it.
+        /// </summary>
+        private static bool Refused(DownloadPreparationForm form, Action<string> state)
+        {
+            if (form == null || form.AcceptButton == null || ((Button)form.AcceptButton).Enabled)
+            {
+                return false;
+            }
+
+            state(Find<DataGridView>(form, "devices", grid => true).Rows[0].Cells["state"].Value as string);
+            form.BeginInvoke((Action)form.Close);
+            return true;
+        }
 
         /// <summary>
         /// Runs Save parameter set on the selected drive; gives its tooltip and the state the dialog shows.
@@ -228,12 +276,12 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         /// <summary>
-        /// Mono's save dialog: the file name typed in its name box and Save clicked.
+        /// Mono's save (or open) dialog: the file name typed in its name box and Save (Open) clicked.
         /// </summary>
-        private static bool SaveAs(Form form, string file)
+        private static bool SaveAs(Form form, string file, string button = "Save")
         {
             var name = form.Controls.OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown);
-            var save = form.Controls.OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", string.Empty) == "Save");
+            var save = form.Controls.OfType<Button>().FirstOrDefault(candidate => candidate.Text.Replace("&", string.Empty) == button);
             if (name == null || save == null)
             {
                 return false;

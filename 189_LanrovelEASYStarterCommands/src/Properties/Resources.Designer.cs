@@ -359,6 +359,18 @@ namespace Lanrovel.EASYStarter.Commands.Properties {
             }
         }
 
+        internal static string Download {
+            get {
+                return ResourceManager.GetString("Download", resourceCulture);
+            }
+        }
+
+        internal static string DownloadTooltip {
+            get {
+                return ResourceManager.GetString("DownloadTooltip", resourceCulture);
+            }
+        }
+
         internal static string Upload {
             get {
                 return ResourceManager.GetString("Upload", resourceCulture);

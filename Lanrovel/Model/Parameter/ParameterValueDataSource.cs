@@ -66,5 +66,7 @@ namespace Lanrovel.Model.Parameter
         DeviceByParameterRead = Device,
         // The application-data provider's name for the firmware version read from the device.
         ReadCurrentParameterSet = Device,
+        // The download dialogs' name for the value read from the device.
+        Hardware = Device,
     }
 }

@@ -4,9 +4,14 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.ParameterFileManager;
 
-namespace Lanrovel.DriveServer
+namespace Lanrovel.Model.ParameterSetTransfer
 {
-    internal class DownloadParameterSetData
+    /// <summary>
+    /// The values of a parameter file evaluated for a device, as a parameter-set download sends them: a GDC file's
+    /// fifth set, else all its sets; a parameter given twice is sent once. Used by the download dialogs (041), the
+    /// drive server (194) and the application loader (022).
+    /// </summary>
+    public class DownloadParameterSetData
     {
         private bool hasDuplicates;
 
