@@ -61,6 +61,10 @@ namespace   Lanrovel.Model.Configuration
         Persistent = GlobalUser,
         Session = ApplicationUser,
         Roaming = GlobalUser,
-        SessionOnly = ApplicationUser
+        SessionOnly = ApplicationUser,
+        /// <summary>
+        /// The application loader's name for <see cref="GlobalUser"/>: kept in the user's profile.
+        /// </summary>
+        UserProfile = GlobalUser
     }
 }

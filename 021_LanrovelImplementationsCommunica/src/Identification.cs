@@ -149,6 +149,14 @@ namespace Lanrovel.Implementations.Communication
         }
 
         /// <summary>
+        /// Without a process handler and progress reporting.
+        /// </summary>
+        public IIdentificationResult Identify(IConnection connection)
+        {
+            return this.Identify(connection, null);
+        }
+
+        /// <summary>
         /// Same as the three-argument overload, with no progress reporting.
         /// </summary>
         public IIdentificationResult Identify(IConnection connection, IIdentificationProcessHandler processHandler)

@@ -183,6 +183,12 @@ namespace Lanrovel.Model.ApplicationData
         VisuRuntimeDirectory = VisiWinExportFolderStorePath,
         PROJECT_FILES = PlcDesignerExportFolderNumberOfFiles,
         PROJECT_SIZE = PlcDesignerExportFolderDataSize,
+
+        // The application loader's (022) names: an archive's subtype, and the firmware versions its export
+        // folders' program and visualisation are made for, which the device's version is checked against.
+        ArchiveSubType = LforceLoaderSubType,
+        LFrameworkVersionCompatibilityInfo = PlcDesignerExportFolderIdentVersion,
+        JobApplicationVersionInfo = VisiWinExportFolderIdentVersion,
     }
 
     /// <summary>
@@ -197,5 +203,8 @@ namespace Lanrovel.Model.ApplicationData
 
         // The provider's name for an archive with included (export) folders, a controller's configuration.
         LcaConfig = LflIncludedFolders,
+
+        // The application loader's (022) name for it: the application's parameters, loaded over FTP.
+        LVisionApplicationParameters = LflIncludedFolders,
     }
 }

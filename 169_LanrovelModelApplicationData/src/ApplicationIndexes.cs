@@ -73,7 +73,29 @@ namespace Lanrovel.Model.ApplicationData
         Lda = LdaArchive,
         LdaUnpacked = LdaXml,
         ArchiveFileLoader = LdaXml,
-        Loader = LflApplication
+        Loader = LflApplication,
+
+        // The application loader's (022) names for the file kinds it downloads (the command file's program,
+        // curve, configuration, parameter set and project files) and for a project's inner kinds: an archive
+        // holding a parameter set (Gdc, LdaXml) is downloaded as one, its parameters saved afterwards.
+        Firmware = BinProgram,
+        ProgramBin = BinProgram,
+        LC9 = LC9Curve,
+        CurveDataBin = LC9Curve,
+        Curve_Data = LC9Curve,
+        Configuration = LC7Curve,
+        CurveDataLc7 = LC7Curve,
+        SetupDataFile = LC7Curve,
+        ParameterSetLanrovelDsc = GdcParameter,
+        LForceApplicationProjectFile = LflApplication,
+        LforceProject = LflApplication,
+        CtrlProcess = LflApplication,
+        LVisionUserInterface = LdaArchive,
+        LforcePackage = LdaArchive,
+        LforceStILProject = LdaArchive,
+        ParameterSet = LdaXml,
+        FieldbusMapping = LdaXml,
+        LforceStProjectAMP2 = LdaXml
     }
 
     ///////////////////////////////////////////////////////////////////////////////////////////////
@@ -100,5 +122,14 @@ namespace Lanrovel.Model.ApplicationData
         Unknown = Undetermined,
         Pdb = GdcOrEqual,
         Xlp = EngineerEasyStarterOrEqual,
+
+        // The application loader's (022) names: GDC's sets (an application's upload) are downloaded as they
+        // are, the engineering tools' (an export) completely, the backup's codes kept; none chosen.
+        Application = GdcOrEqual,
+        GDCApplicationUpload = GdcOrEqual,
+        Backup = EngineerEasyStarterOrEqual,
+        LVisionExport = EngineerEasyStarterOrEqual,
+        None = Undetermined,
+        Undefined = Undetermined,
     }
 }

@@ -11,6 +11,9 @@ namespace Lanrovel.Model.ApplicationData
 
         // The application-data provider's (012) names: the compatible type keys and their licences.
         Type = IdentKey,
-        License = PlcLicense
+        License = PlcLicense,
+
+        // The application loader's (022) name: the licences the device's AMP version (C186) is checked against.
+        AmpVersion = PlcLicense
     }
 }

@@ -7,11 +7,14 @@ namespace Lanrovel.Model.LforceFilesTransfer
     {
         Unknown,
         None,
-        BusServer,
-        RemoteStation,
         Sd,
         Ethernet,
-        FTP,
-        EHOOS,
+
+        // The application loader's and the drive server's names: the bus server's own connection (none other),
+        // a remote station reached over FTP, a store (an SD card) at an IP address.
+        BusServer = None,
+        RemoteStation = Ethernet,
+        FTP = Ethernet,
+        EHOOS = Sd,
     }
 }

@@ -11,6 +11,9 @@ namespace Lanrovel.Services.Communication
     [Service]
     public interface IIdentification
     {
+        /// <summary>The application loader's call: without a process handler.</summary>
+        IIdentificationResult Identify(IConnection connection);
+
         IIdentificationResult Identify(IConnection connection, IIdentificationProcessHandler processHandler);
         IIdentificationResult Identify(IConnection connection, IIdentificationProcessHandler processHandler, IProgress<Percentage> progress);
     }
