@@ -6,14 +6,15 @@ using Lanrovel.Model.LforceFilesTransfer;
 namespace Lanrovel.DriveServer
 {
   /// <summary>
-  /// Two modes, chosen by constructor: application number over the normal connection (UseFtp
-  /// false), or FTP (UseFtp true, ApplicationNumber 0).
+  /// Three modes, chosen by constructor: application number over the normal connection (UseFtp
+  /// false), FTP (UseFtp true, ApplicationNumber 0), or a store path at an IP address.
   /// </summary>
   public class LforceProjectsFilesDownloadParameter : ILforceProjectsFilesDownloadParameter
   {
     public LforceProjectsFilesDownloadParameter(uint applicationNo)
     {
       UseFtp = false;
+      DownloadCommunication = NonBusServerCommunication.BusServer;
       ApplicationNumber = applicationNo;
       User = string.Empty;
       // Authentication is null in this mode; only the FTP constructor sets it, holding the
@@ -26,6 +27,7 @@ namespace Lanrovel.DriveServer
     public LforceProjectsFilesDownloadParameter(string ftpIp, string ftpUser, string ftpPassword, bool backUp, IDataContentDescription backUpData = null)
     {
       UseFtp = true;
+      DownloadCommunication = NonBusServerCommunication.RemoteStation;
       ApplicationNumber = 0;
       Ip = ftpIp;
       User = ftpUser;
@@ -34,11 +36,16 @@ namespace Lanrovel.DriveServer
       BackUpData = backUpData;
     }
 
+    public LforceProjectsFilesDownloadParameter(string ip, string storePath)
+    {
+      DownloadCommunication = NonBusServerCommunication.Sd;
+      Ip = ip;
+      User = string.Empty;
+      TargetStorePath = storePath;
+    }
+
     public bool UseFtp { get; internal set; }
 
-    /// <summary>
-    /// Neither constructor assigns this, so it stays null unless set from inside the class.
-    /// </summary>
     public NonBusServerCommunication DownloadCommunication { get; private set; }
 
     public uint ApplicationNumber { get; internal set; }

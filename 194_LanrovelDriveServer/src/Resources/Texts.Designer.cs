@@ -54,6 +54,8 @@ namespace Lanrovel.DriveServer.Resources
 
         internal static string AccessUndefined { get { return ResourceManager.GetString("AccessUndefined", resourceCulture); } }
 
+        internal static string BatchHandler_Run_License_EASY_Advanced_or_higher_required_ { get { return ResourceManager.GetString("BatchHandler_Run_License_EASY_Advanced_or_higher_required_", resourceCulture); } }
+
         internal static string BatchLicenceWarning { get { return ResourceManager.GetString("BatchLicenceWarning", resourceCulture); } }
 
         internal static string CertInfo_Country { get { return ResourceManager.GetString("CertInfo_Country", resourceCulture); } }
@@ -77,6 +79,8 @@ namespace Lanrovel.DriveServer.Resources
         internal static string CertInfo_State { get { return ResourceManager.GetString("CertInfo_State", resourceCulture); } }
 
         internal static string CertInfo_Thumbprint { get { return ResourceManager.GetString("CertInfo_Thumbprint", resourceCulture); } }
+
+        internal static string CheckProfinetName { get { return ResourceManager.GetString("CheckProfinetName", resourceCulture); } }
 
         internal static string CommunicationParametersNotLoaded { get { return ResourceManager.GetString("CommunicationParametersNotLoaded", resourceCulture); } }
 
@@ -218,6 +222,15 @@ namespace Lanrovel.DriveServer.Resources
 
         internal static string InvalidParameterValue { get { return ResourceManager.GetString("InvalidParameterValue", resourceCulture); } }
 
+        internal static global::System.Drawing.Icon L_force_Loader
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("L_force_Loader", resourceCulture);
+                return ((global::System.Drawing.Icon)(obj));
+            }
+        }
+
         internal static string Main_Title { get { return ResourceManager.GetString("Main_Title", resourceCulture); } }
 
         internal static string MoreThanOneDeviceFound { get { return ResourceManager.GetString("MoreThanOneDeviceFound", resourceCulture); } }
@@ -282,6 +295,12 @@ namespace Lanrovel.DriveServer.Resources
         internal static string PropertyValueNotAccessed { get { return ResourceManager.GetString("PropertyValueNotAccessed", resourceCulture); } }
 
         internal static string ReconfiguringFailed { get { return ResourceManager.GetString("ReconfiguringFailed", resourceCulture); } }
+
+        internal static string SafeDataNeedsToBeActivated { get { return ResourceManager.GetString("SafeDataNeedsToBeActivated", resourceCulture); } }
+
+        internal static string SafeDataTransferFailed { get { return ResourceManager.GetString("SafeDataTransferFailed", resourceCulture); } }
+
+        internal static string SafeDataTransferSuccess { get { return ResourceManager.GetString("SafeDataTransferSuccess", resourceCulture); } }
 
         internal static string StaticPropertiesFolder { get { return ResourceManager.GetString("StaticPropertiesFolder", resourceCulture); } }
 
