@@ -22,7 +22,8 @@ using Lanrovel.Adapters.Communication.Opc;
 using Lanrovel.Adapters.Communication.SOLTANO;
 using Lanrovel.Model.ApplicationData;
 using Lanrovel.Services.ParameterFileManager;
-using Lanrovel.ApplicationLoader.Resources;
+using Lanrovel.DriveServer;
+using Lanrovel.DriveServer.Resources;
 using System.Globalization;
 using Lanrovel.Services.Communication;
 using System.Net.NetworkInformation;
@@ -306,7 +307,7 @@ namespace Lanrovel.ApplicationLoader
             {
                 NotifyIcon = new NotifyIcon()
                 {
-                    Icon = global::Lanrovel.ApplicationLoader.Resources.Texts.L_force_Loader,
+                    Icon = Texts.L_force_Loader,
                     Text = s1,
                     Visible = true
                 };

@@ -1,4 +1,4 @@
-using Lanrovel.ApplicationLoader.Resources;
+using Lanrovel.DriveServer.Resources;
 using Lanrovel.Engineering;
 using Lanrovel.Model.ApplicationData;
 using Lanrovel.Model.Communication;
@@ -15,7 +15,6 @@ using Lanrovel.Services.ParameterSetTransfer;
 using Lanrovel.Services.Password;
 using Lanrovel.Services.ProgramBinFileTransfer;
 using Lanrovel.Services.ProjectManager;
-using Lanrovel.Services.AddInManagement.ContentRegionOperations;
 using Lanrovel.Services.Licenses;
 using System;
 using System.Collections.Generic;

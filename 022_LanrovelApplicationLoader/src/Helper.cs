@@ -18,7 +18,8 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.LforceFilesTransfer;
 using Lanrovel.Services.Packages;
 using Lanrovel.Services.ParameterSetTransfer;
-using Lanrovel.ApplicationLoader.Resources;
+using Lanrovel.DriveServer;
+using Lanrovel.DriveServer.Resources;
 using Lanrovel.Model.DataTransferManager;
 using Lanrovel.Model.ParameterSetTransfer;
 using Lanrovel.Model.CurveLC7FileTransfer;
@@ -423,7 +424,8 @@ namespace Lanrovel.ApplicationLoader
             FtpUser,
             FtpPassword,
             BackupData,
-            StorePath
+            StorePath,
+            DuplicateParameterSet
         }
 
         /// <summary>

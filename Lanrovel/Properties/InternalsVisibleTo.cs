@@ -11,6 +11,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.Adapters.Communication.SOLTANO")]
 [assembly: InternalsVisibleTo("Lanrovel.EASYStarter")]
 [assembly: InternalsVisibleTo("Lanrovel.DriveServer")]
+[assembly: InternalsVisibleTo("Lanrovel.ApplicationLoader")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.PropertyPages")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.DeviceI700")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.I700ControllerSettings")]
