@@ -20,6 +20,7 @@ using Lanrovel.Model.Configuration;
 using Lanrovel.Model.Communication;
 using Lanrovel.Adapters.Communication.Opc;
 using Lanrovel.Adapters.Communication.SOLTANO;
+using Lanrovel.Adapters.Communication.Simulation;
 using Lanrovel.Model.ApplicationData;
 using Lanrovel.Services.ParameterFileManager;
 using Lanrovel.DriveServer;
@@ -1415,6 +1416,8 @@ namespace Lanrovel.ApplicationLoader
             }
             if (currentDirectory != null && !String.IsNullOrEmpty(currentDirectory.FullName))
             {
+                // The core's licence service, which the batch mode's licence check asks, as 194's start registers it.
+                SystemManager.RegisterComponent(typeof(Lanrovel.Implementations.Licenses.LicenseService));
                 SystemManager.LoadImplementations(currentDirectory.FullName, 
                                                   ex => 
                                                   { 
@@ -1451,6 +1454,15 @@ namespace Lanrovel.ApplicationLoader
                 if (descriptionManager != null)
                 {
                     descriptionManager.LoadDescriptionIndex();
+                }
+                // The simulated devices of the Simulation folder next to the program, as 194's start registers them.
+                DirectoryInfo simulationDirectory = new DirectoryInfo(Path.Combine(currentDirectory.FullName, "Simulation"));
+                if (simulationDirectory.Exists)
+                {
+                    CommunicationAdapterSimulation simulation = new CommunicationAdapterSimulation();
+                    Communication.Register(simulation);
+                    simulation.ConfigDirectory = simulationDirectory;
+                    simulation.ReadConfigDirectory();
                 }
                 // Loads every DLL next to the executable whose name contains "StrategyLibrary". A
                 // file that fails to load is skipped without stopping the startup.
