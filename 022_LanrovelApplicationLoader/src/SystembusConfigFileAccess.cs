@@ -7,8 +7,9 @@ namespace Lanrovel.ApplicationLoader
 
     /// <summary>
     /// The system bus server's configuration, an INI file read and written through the profile-string calls
-    /// (<see cref="NativeMethods"/>): <c>Lanrovel/Communication/Systembus/SystembusConfig.ini</c> in the common
-    /// application data, whose section <c>[Systembus]</c> names the active hardware (<c>ActiveHardware=0</c>) and
+    /// (<see cref="NativeMethods"/>): <c>Lanrovel/Communication/CAN/Systembuskonfigurator.ini</c> in the common
+    /// application data (the CAN settings file 182's setup saves there), whose section <c>[Systembus]</c> names
+    /// the active hardware (<c>ActiveHardware=0</c>) and
     /// whose sections <c>[Hardware0]</c>, <c>[Hardware1]</c>, ... give each hardware's <c>Baudrate</c> and
     /// <c>ParameterChannel</c>.
     /// </summary>
@@ -21,7 +22,7 @@ namespace Lanrovel.ApplicationLoader
         /// </summary>
         public bool OpenConfig()
         {
-            configFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Lanrovel", "Communication", "Systembus", "SystembusConfig.ini");
+            configFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Lanrovel", "Communication", "CAN", "Systembuskonfigurator.ini");
             return File.Exists(configFile);
         }
 
