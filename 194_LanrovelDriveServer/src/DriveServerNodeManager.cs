@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Threading;
 using System.Globalization;
+using System.Linq;
 using System.Dynamic;
 
 using Opc.Ua;
@@ -132,6 +133,10 @@ namespace Lanrovel.DriveServer
                             if (easyStarter.SupportsOpticalTracking(conId))
                             {
                                 AddOpticalTracking(connectionFolder, conId);
+                            }
+                            foreach (var download in easyStarter.GetSupportedDownloads(conId))
+                            {
+                                AddDownload(connectionFolder, conId, download);
                             }
                         }
                         if (UnderlyingSystem.BuildMenuTree)
@@ -434,6 +439,38 @@ namespace Lanrovel.DriveServer
             optTracking.OnCallMethod = new GenericMethodCalledEventHandler(OnOpticalTracking);
             parent.AddChild(optTracking);
             return optTracking;
+        }
+        /// <summary>
+        /// Adds a download the device supports (application, parameter set, program, curve data) as a method of its
+        /// connection folder: its input arguments are the files the download names, its handle the device, and a
+        /// client's call runs the download's <see cref="DownloadHandling.OnTransfer"/>.
+        /// </summary>
+        private MethodState AddDownload(NodeState parent, string connectionId, DownloadHandling download)
+        {
+            var method = new MethodState(parent);
+            var name = string.Format(CultureSettings.RegionalSettings, "{0}.Method{1}", parent.NodeId, download.Transfer);
+            method.NodeId = new NodeId(name, this.NamespaceIndex);
+            method.BrowseName = new QualifiedName(name, this.NamespaceIndex);
+            method.DisplayName = (LocalizedText)download.ActionName;
+            method.ReferenceTypeId = ReferenceTypeIds.HasComponent;
+            method.UserExecutable = true;
+            method.Executable = true;
+            method.Handle = new DownloadHandling.DownloadDataStruct { Device = easyStarter.GetDevice(connectionId), Type = download.Transfer };
+            method.InputArguments = new PropertyState<Argument[]>(method)
+            {
+                NodeId = new NodeId(string.Format(CultureSettings.RegionalSettings, "{0}.{1}", method.NodeId, "InputArguments"), this.NamespaceIndex),
+                BrowseName = (QualifiedName)BrowseNames.InputArguments,
+                DisplayName = (LocalizedText)"Input parameters",
+                TypeDefinitionId = Opc.Ua.VariableTypeIds.PropertyType,
+                ReferenceTypeId = Opc.Ua.ReferenceTypeIds.HasProperty,
+                DataType = DataTypeIds.Argument,
+                ValueRank = ValueRanks.OneDimension,
+                Value = download.ArgumentNames.Select(name => new Argument { Name = name, DataType = DataTypeIds.String, ValueRank = ValueRanks.Scalar }).ToArray()
+            };
+            method.AddChild(method.InputArguments);
+            method.OnCallMethod = new GenericMethodCalledEventHandler(download.OnTransfer);
+            parent.AddChild(method);
+            return method;
         }
         private ServiceResult OnOpticalTracking(ISystemContext context, MethodState method, IList<object> inputarguments, IList<object> outputarguments)
         {

@@ -927,6 +927,7 @@ namespace Lanrovel.DriveServer
             {
                 DisplayParameterNames = Configuration.GetValue("OpcUaServer.DisplayParameterNames", true);
                 BuildMenuTree = Configuration.GetValue("OpcUaServer.BuildTreeStruct", true);
+                AddMethods = Configuration.GetValue("OpcUaServer.AddMethods", true);
             }
 
             if (Configuration == null)
