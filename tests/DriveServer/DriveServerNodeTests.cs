@@ -10,9 +10,14 @@ namespace Lanrovel.Tests.DriveServer
     [Collection("SystemManager")]
     public class DriveServerNodeTests
     {
+        /// <summary>
+        /// One session with a trial: Mono does not survive unloading a second domain that held the simulation's
+        /// service host, so the server's jobs on the drive are tried in one.
+        /// </summary>
         [Fact]
-        public void NodeManagerBuildsTheSimulatedDrivesParametersWhoseNodesReadAndWriteTheDevice()
+        public void NodeManagerBuildsTheSimulatedDrivesParametersWhoseNodesReadWriteAndDownloadToTheDevice()
         {
+            var file = Lanrovel.Tests.ApplicationLoader.ApplicationLoaderBatchTests.ParameterSetFile(1);
             DriveServerSession.Run(true, session =>
             {
                 const string Folder = "Simulation/Device 1: Simulated drive/All parameters/";
@@ -23,6 +28,9 @@ namespace Lanrovel.Tests.DriveServer
                 }, session.StartAndListParameterNodes());
                 // The operating mode is "Off" (0) on the device; written through its node, the device holds 1.
                 Assert.Equal(new[] { "0", "Good", "1", "1" }, session.ReadAndWriteThroughNode("[C00012:000] - Operating mode", 12, 1));
+                // The device's download node for parameter sets, called with a file whose acceleration time is 20 s: the
+                // device holds it in thousandths (its display factor).
+                Assert.Equal(new[] { "Good", "20000" }, session.DownloadThroughNode("Parameter set download", file, 11, "20000"));
             });
         }
 

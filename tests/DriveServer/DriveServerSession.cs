@@ -77,6 +77,45 @@ namespace Lanrovel.Tests.DriveServer
 
         public void Prepare(string registry, bool trial)
         {
+            UseRegistry(registry, trial);
+            foreach (var file in ProgramFiles)
+            {
+                var target = Path.Combine(Application.StartupPath, file);
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                // A new file rather than one rewritten in place, which another run may have loaded.
+                File.Delete(target);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), target, true);
+            }
+
+            // The server's configuration file: the simulation channel and its "Device 1".
+            var configuration = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Lanrovel", "EASY Starter"));
+            File.WriteAllText(Path.Combine(configuration.FullName, "OPC_UA_Server_Config.xml"),
+                "<OpcUaServerConfig><Connection><Channel>SimulationChannel</Channel><Connection>Device 1</Connection></Connection></OpcUaServerConfig>");
+        }
+
+        /// <summary>
+        /// A registry of its own in the folder given, for a program run in a process of its own: with a trial
+        /// registered, or none. It is written from a domain of its own, whose registry it is.
+        /// </summary>
+        public static string PrepareRegistry(string name, bool trial)
+        {
+            var folder = Path.GetDirectoryName(typeof(DriveServerSession).Assembly.Location);
+            var domain = AppDomain.CreateDomain(name, null, new AppDomainSetup { ApplicationBase = folder });
+            try
+            {
+                ((DriveServerSession)domain.CreateInstanceAndUnwrap(typeof(DriveServerSession).Assembly.FullName, typeof(DriveServerSession).FullName))
+                    .UseRegistry(Path.Combine(folder, name), trial);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+
+            return Path.Combine(folder, name);
+        }
+
+        private void UseRegistry(string registry, bool trial)
+        {
             if (Directory.Exists(registry))
             {
                 Directory.Delete(registry, true);
@@ -93,20 +132,6 @@ namespace Lanrovel.Tests.DriveServer
                 var licenseAccess = new LicenseAccess();
                 licenseAccess.Register(licenseAccess.CreateLicense(Environment.UserName, "Example", "", true));
             }
-
-            foreach (var file in ProgramFiles)
-            {
-                var target = Path.Combine(Application.StartupPath, file);
-                Directory.CreateDirectory(Path.GetDirectoryName(target));
-                // A new file rather than one rewritten in place, which another run may have loaded.
-                File.Delete(target);
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), target, true);
-            }
-
-            // The server's configuration file: the simulation channel and its "Device 1".
-            var configuration = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Lanrovel", "EASY Starter"));
-            File.WriteAllText(Path.Combine(configuration.FullName, "OPC_UA_Server_Config.xml"),
-                "<OpcUaServerConfig><Connection><Channel>SimulationChannel</Channel><Connection>Device 1</Connection></Connection></OpcUaServerConfig>");
         }
 
         private void Start()
@@ -148,9 +173,28 @@ namespace Lanrovel.Tests.DriveServer
             var before = nodeManager.Read(context, node.NodeId).Value;
             var written = nodeManager.Write(context, node.NodeId, value).StatusCode;
             var after = nodeManager.Read(context, node.NodeId).Value;
-            var simulation = (CommunicationAdapterSimulation)SystemManager.GetService<ICommunication>().GetAvailableChannels()
-                .Single(channel => channel.CommunicationAdapter is CommunicationAdapterSimulation).CommunicationAdapter;
-            return new[] { before, written, after, simulation.GetDevice("Device 1").GetParameterValue(new CodeId(code)) }.Select(Convert.ToString).ToArray();
+            return new[] { before, written, after, Simulation.GetDevice("Device 1").GetParameterValue(new CodeId(code)) }.Select(Convert.ToString).ToArray();
+        }
+
+        private static CommunicationAdapterSimulation Simulation => (CommunicationAdapterSimulation)SystemManager.GetService<ICommunication>().GetAvailableChannels()
+            .Single(channel => channel.CommunicationAdapter is CommunicationAdapterSimulation).CommunicationAdapter;
+
+        /// <summary>
+        /// Calls the download node of the simulated "Device 1" with a file, as a client calls it, and waits until
+        /// the download has written the code's value to the device.
+        /// </summary>
+        /// <returns>The call's status and the device's value afterwards.</returns>
+        public string[] DownloadThroughNode(string displayName, string file, int code, string expected)
+        {
+            var node = Find<MethodState>(Root, displayName);
+            var status = server.CurrentInstance.NodeManager.Call(new OperationContext(new RequestHeader(), RequestType.Call, null), node.NodeId, new List<object> { file }, new List<object>());
+            var device = Simulation.GetDevice("Device 1");
+            for (var wait = 0; wait < 100 && Convert.ToString(device.GetParameterValue(new CodeId(code))) != expected; wait++)
+            {
+                Thread.Sleep(100);
+            }
+
+            return new[] { status.StatusCode.ToString(), Convert.ToString(device.GetParameterValue(new CodeId(code))) };
         }
 
         /// <summary>
@@ -186,6 +230,15 @@ namespace Lanrovel.Tests.DriveServer
                 var namespaceIndex = server.CurrentInstance.NamespaceUris.GetIndex("Lanrovel/OpcUaServer");
                 return server.CurrentInstance.NodeManager.FindNode(new NodeId("LanrovelOpcUaServer", (ushort)namespaceIndex));
             }
+        }
+
+        /// <summary>The first node of the type and name below the node.</summary>
+        private static T Find<T>(NodeState node, string displayName) where T : NodeState
+        {
+            var children = new List<BaseInstanceState>();
+            node.GetChildren(null, children);
+            return children.OfType<T>().FirstOrDefault(child => child.DisplayName.Text == displayName)
+                ?? children.Select(child => Find<T>(child, displayName)).FirstOrDefault(found => found != null);
         }
 
         /// <summary>Visits the variables below the node that are no properties, with the path of folders to each.</summary>
