@@ -725,6 +725,9 @@ namespace Lanrovel.AddIn.DeviceIPC
             if (path == null)
                 return null;
             path = Path.Combine(path, "MotionControls");
+            // Pages of their own (an assembly without a factory, such as the motion parameter list) are added to
+            // the pages of every node type.
+            var pages = new List<IMotionControlInfo>();
             // A missing MotionControls folder throws here. LoadConfigurationDocument catches that
             // and shows it, and the help provider is then not registered.
             string[] files = Directory.GetFiles(path);
@@ -744,7 +747,13 @@ namespace Lanrovel.AddIn.DeviceIPC
                         continue;
                     }
 
-                    foreach (var type in assembly.GetExportedTypes())
+                    var exportedTypes = assembly.GetExportedTypes();
+                    if (exportedTypes.All(type => type.GetInterface("IMotionControlFactory") == null))
+                    {
+                        pages.AddRange(exportedTypes.Where(type => !type.IsAbstract && type.GetInterface("IMotionControlInfo") != null).Select(type => Activator.CreateInstance(type) as IMotionControlInfo).Where(page => page != null));
+                    }
+
+                    foreach (var type in exportedTypes)
                     {
                         // Types are matched by the interface's short name. The `as` cast yields
                         // null for a type whose interface only shares that name. Activator needs a
@@ -793,6 +802,11 @@ namespace Lanrovel.AddIn.DeviceIPC
                     }
                 }
             }
+            foreach (var key in tempFactory2.MotionSettingsTypeTable.Keys.ToList())
+            {
+                tempFactory2.MotionSettingsTypeTable[key] = tempFactory2.MotionSettingsTypeTable[key].Concat(pages).ToArray();
+            }
+
             // With no plug-ins, this returns a factory with empty tables rather than null. Null is
             // returned only when the executable's directory cannot be determined.
             return tempFactory2;

@@ -28,8 +28,9 @@ namespace Lanrovel.Tests.AddIns
             var menu = Path.Combine(Path.GetTempPath(), "SoftPlcEasyStarterConfig.xml");
             File.WriteAllText(menu, "<Menu><SubMenu><Name><![CDATA[Axis 1]]></Name><Index Value=\"8192\"/><NodeType><![CDATA[AXIS_REF_VIRTUAL]]></NodeType></SubMenu></Menu>");
             var result = ProgramSession.Current.OpenVirtualAxisPage(menu);
-            Assert.Equal(new[] { "MechanicDataName", "BasicSettingsName", "Axis_MechanicData_VirtDrive" }, result.Take(3));
-            Assert.Equal(new[] { "Cycle length", "Traversing range" }, result.Skip(3));
+            // The axis' pages, with the motion parameter list (155) the folder holds beside the factory's pages.
+            Assert.Equal(new[] { "MechanicDataName", "BasicSettingsName", "Parameter list", "Axis_MechanicData_VirtDrive" }, result.Take(4));
+            Assert.Equal(new[] { "Cycle length", "Traversing range" }, result.Skip(4));
         }
     }
 }

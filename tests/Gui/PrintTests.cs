@@ -54,7 +54,7 @@ namespace Lanrovel.Tests.Gui
         /// machine has not, so the report maker's page set-up is left out and its data part is run
         /// above.
         /// </summary>
-        private static int Preview(PrintDocument document)
+        internal static int Preview(PrintDocument document)
         {
             var flags = BindingFlags.Instance | BindingFlags.NonPublic;
             var pages = 0;

@@ -60,7 +60,7 @@ namespace Lanrovel.Tests.MainProgram
         [Fact]
         public void OnlineDeviceAddedThroughTheSimulatedAdapterIsSelectedWithItsTabs()
         {
-            Assert.Equal(new[] { "Device tab", "All parameters", "IoT gateway", "Drive settings" }, Program.AddOnlineDeviceAndListTabs());
+            Assert.Equal(new[] { "Device tab", "All parameters", "IoT gateway", "Drive settings", "Datalogger" }, Program.AddOnlineDeviceAndListTabs());
         }
 
         [Fact]

@@ -8,5 +8,8 @@ namespace Lanrovel.Gui.CustomPrintDialog
         Left,
         Center,
         Right,
+
+        // The datalogger report's name for it.
+        Centered = Center,
     }
 }

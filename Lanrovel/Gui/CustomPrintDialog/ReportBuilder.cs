@@ -32,6 +32,11 @@ namespace Lanrovel.Gui.CustomPrintDialog
         /// </summary>
         public void StartLinearLayout()
         {
+            this.StartLinearLayout(Direction.Down);
+        }
+
+        public void StartLinearLayout(Direction direction)
+        {
             this.CurrentDocument.Sections.Clear();
             this.CurrentDocument.PageHeaderSections.Clear();
             this.CurrentDocument.PageFooterSections.Clear();
@@ -44,7 +49,7 @@ namespace Lanrovel.Gui.CustomPrintDialog
 
         public void AddPageHeader(Image image)
         {
-            this.CurrentDocument.PageHeaderSections.Add(new ImageSection(image));
+            this.CurrentDocument.PageHeaderSections.Add(new SectionImage(image));
         }
 
         public void AddPageHeader(string text, HorizontalAlignment alignment)
@@ -72,7 +77,17 @@ namespace Lanrovel.Gui.CustomPrintDialog
 
         public void AddText(string text)
         {
-            this.CurrentDocument.Sections.Add(new TextSection(TextStyle.Normal, HorizontalAlignment.Left, text));
+            this.AddText(text, TextStyle.Normal);
+        }
+
+        public void AddText(string text, TextStyle style)
+        {
+            this.AddSection(new TextSection(style, HorizontalAlignment.Left, text));
+        }
+
+        public void AddSection(ReportSection section)
+        {
+            this.CurrentDocument.Sections.Add(section);
         }
 
         public void AddPageBreak()

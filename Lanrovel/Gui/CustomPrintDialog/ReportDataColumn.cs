@@ -6,6 +6,11 @@ namespace Lanrovel.Gui.CustomPrintDialog
     /// </summary>
     public class ReportDataColumn
     {
+        public ReportDataColumn(string columnName, float width)
+            : this(columnName, string.Empty, width, true)
+        {
+        }
+
         public ReportDataColumn(string columnName, string headerText, float width, bool autoWrap)
         {
             this.ColumnName = columnName;

@@ -24,6 +24,11 @@ namespace Lanrovel.Gui.CustomPrintDialog
         /// </summary>
         public PrintDialogProperties PrintDialogProperties { get; } = new PrintDialogProperties();
 
+        /// <summary>
+        /// Gets the size, in percent, at which images are printed.
+        /// </summary>
+        public float GetScale { get; } = 100f;
+
         public Pen ThinPen { get; } = new Pen(Color.Black, 0.5f);
 
         public Pen NormalPen { get; } = new Pen(Color.Black, 1f);
@@ -74,11 +79,6 @@ namespace Lanrovel.Gui.CustomPrintDialog
             var graphics = e.Graphics;
             var bounds = e.MarginBounds;
             this.pageNumber++;
-            if (this.blocks == null)
-            {
-                this.blocks = this.Sections.SelectMany(section => section.Layout(graphics, bounds.Width)).ToList();
-            }
-
             var top = (float)bounds.Top;
             foreach (var block in this.PageHeaderSections.SelectMany(section => section.Layout(graphics, bounds.Width)))
             {
@@ -91,6 +91,11 @@ namespace Lanrovel.Gui.CustomPrintDialog
             {
                 bottom -= block.Height;
                 block.Draw(graphics, new RectangleF(bounds.Left, bottom, bounds.Width, block.Height), this.pageNumber);
+            }
+
+            if (this.blocks == null)
+            {
+                this.blocks = this.Sections.SelectMany(section => section.Layout(graphics, bounds.Width, bottom - top)).ToList();
             }
 
             var first = true;

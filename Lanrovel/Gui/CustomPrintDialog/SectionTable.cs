@@ -27,6 +27,11 @@ namespace Lanrovel.Gui.CustomPrintDialog
         public IList<ReportDataColumn> Columns { get; } = new List<ReportDataColumn>();
 
         /// <summary>
+        /// Gets the style of the table's rows, which the columns added to it take.
+        /// </summary>
+        public TextStyle DetailRowTextStyle { get; } = new TextStyle(TextStyle.TableRow);
+
+        /// <summary>
         /// Gets or sets whether the header row is drawn again on each page the table runs onto.
         /// </summary>
         public bool RepeatHeaderRow { get; set; }
@@ -52,6 +57,15 @@ namespace Lanrovel.Gui.CustomPrintDialog
         /// </summary>
         public IEnumerable<string[]> RowTexts => this.DataView.Cast<DataRowView>().Select(row => this.Columns.Select(column => CellText(row, column)).ToArray());
 
+        /// <summary>
+        /// Adds a column, its rows in the table's row style.
+        /// </summary>
+        public void AddColumn(ReportDataColumn column)
+        {
+            column.DetailRowTextStyle = column.AlternatingRowTextStyle = this.DetailRowTextStyle;
+            this.Columns.Add(column);
+        }
+
         internal override IEnumerable<ReportBlock> Layout(Graphics graphics, float width)
         {
             if (this.Columns.Count == 0)
@@ -65,15 +79,16 @@ namespace Lanrovel.Gui.CustomPrintDialog
             ReportBlock header = null;
             if (!this.SuppressHeaderRow)
             {
-                header = this.Row(graphics, widths, this.Columns.Select(column => column.HeaderText).ToArray(), this.Columns.Select(column => column.HeaderTextStyle).ToArray(), this.InnerPenHeaderBottom);
+                header = this.Row(graphics, widths, this.Columns.Select(column => column.HeaderText).ToArray(), this.Columns.Select(column => column.HeaderTextStyle).ToArray(), new Image[this.Columns.Count], this.InnerPenHeaderBottom);
                 yield return header;
             }
 
             var index = 0;
-            foreach (var texts in this.RowTexts)
+            foreach (var dataRow in this.DataView.Cast<DataRowView>())
             {
                 var styles = this.Columns.Select(column => index % 2 == 0 ? column.DetailRowTextStyle : column.AlternatingRowTextStyle).ToArray();
-                var row = this.Row(graphics, widths, texts, styles, this.InnerPenRow);
+                var images = this.Columns.Select(column => column is ReportImageColumn ? dataRow[column.ColumnName] as Image : null).ToArray();
+                var row = this.Row(graphics, widths, this.Columns.Select(column => CellText(dataRow, column)).ToArray(), styles, images, this.InnerPenRow);
                 row.RepeatedHeader = this.RepeatHeaderRow ? header : null;
                 yield return row;
                 index++;
@@ -82,10 +97,16 @@ namespace Lanrovel.Gui.CustomPrintDialog
 
         private static string CellText(DataRowView row, ReportDataColumn column)
         {
-            return Convert.ToString(row[column.ColumnName], CultureInfo.CurrentCulture);
+            return column is ReportImageColumn ? string.Empty : Convert.ToString(row[column.ColumnName], CultureInfo.CurrentCulture);
         }
 
-        private ReportBlock Row(Graphics graphics, float[] widths, string[] texts, TextStyle[] styles, Pen bottomPen)
+        private static SizeF ImageSize(ReportDataColumn column)
+        {
+            var imageColumn = (ReportImageColumn)column;
+            return new SizeF(imageColumn.ImageWidth * 100f, imageColumn.ImageHeight * 100f);
+        }
+
+        private ReportBlock Row(Graphics graphics, float[] widths, string[] texts, TextStyle[] styles, Image[] images, Pen bottomPen)
         {
             var fonts = styles.Select(style => style.CreateFont()).ToArray();
             var height = 0f;
@@ -96,6 +117,10 @@ namespace Lanrovel.Gui.CustomPrintDialog
                     ? graphics.MeasureString(text, fonts[i], (int)Math.Max(1, widths[i] - (2 * CellPadding)))
                     : graphics.MeasureString(text, fonts[i]);
                 height = Math.Max(height, size.Height + (2 * CellPadding));
+                if (images[i] != null)
+                {
+                    height = Math.Max(height, ImageSize(this.Columns[i]).Height + (2 * CellPadding));
+                }
             }
 
             return new ReportBlock(height, (g, area, page) =>
@@ -111,6 +136,11 @@ namespace Lanrovel.Gui.CustomPrintDialog
 
                     var format = new StringFormat(this.Columns[i].AutoWrap ? 0 : StringFormatFlags.NoWrap) { Trimming = StringTrimming.EllipsisCharacter };
                     g.DrawString(texts[i] ?? string.Empty, fonts[i], styles[i].Brush, RectangleF.Inflate(cell, -CellPadding, -CellPadding), format);
+                    if (images[i] != null)
+                    {
+                        g.DrawImage(images[i], new RectangleF(new PointF(cell.Left + CellPadding, cell.Top + CellPadding), ImageSize(this.Columns[i])));
+                    }
+
                     left += widths[i];
                 }
 

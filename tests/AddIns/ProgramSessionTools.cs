@@ -1,0 +1,134 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Lanrovel.Datalogger.Contracts.Model.Application;
+using Lanrovel.Datalogger.Contracts.Services;
+using Lanrovel.Datalogger.Contracts.Session;
+using Lanrovel.Datalogger.Core;
+using Lanrovel.Datalogger.Implementation.Services;
+using Lanrovel.Datalogger.Implementations.Adapters;
+using Lanrovel.Gui.CustomPrintDialog;
+using Lanrovel.Gui.Print;
+using Lanrovel.Model.Device;
+using Lanrovel.Tests.Datalogger;
+
+namespace Lanrovel.Tests.MainProgram
+{
+    /// <summary>
+    /// The tools' tabs (oscilloscope and datalogger) of a device selected in the main program, opened as the user opens
+    /// them.
+    /// </summary>
+    public partial class ProgramSession
+    {
+        private Control OpenTab(string tab)
+        {
+            var page = mainForm.AddInTabs.TabPages.Cast<TabPage>().Single(p => p.Text == tab);
+            mainForm.AddInTabs.SelectedTab = page;
+            return page.Controls.Cast<Control>().Single();
+        }
+
+        private static T Property<T>(object owner, string name) =>
+            (T)owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
+
+        private static void Click(Control owner, string button) => Find<ToolStrip>(owner).Items[button].PerformClick();
+
+        /// <summary>
+        /// In the selected drive's Datalogger tab: chooses the drive's parameter at the code for channel 1 (the variable
+        /// the session's device operations give for it) and records it with the tab's Start until the samples are drawn.
+        /// </summary>
+        private OnlineDataSet RecordInDataloggerTab(IDevice device, int code, int samples)
+        {
+            var control = OpenTab("Datalogger");
+            var online = Property<OnlineDataSet>(control, "OnlineDataSet");
+            var session = Property<ISession>(control, "Session");
+            online.Channels.CreateChannel(1, session.GetSystemService<IDeviceOperations>().GetCodeIndexedVariable(code, 0, false, -1, true, Utility.GetDeviceIdentityFromDevice(device)));
+            using (var drawn = new ManualResetEvent(false))
+            {
+                EventHandler changed = (sender, e) =>
+                {
+                    if (online.Channels.GetChannel(1).CurvePointCollection.Count >= samples)
+                    {
+                        drawn.Set();
+                    }
+                };
+                online.CurvesDataChanged += changed;
+                Click(control, "startButton");
+                var end = DateTime.Now.AddSeconds(30);
+                while (!drawn.WaitOne(10) && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                }
+
+                online.CurvesDataChanged -= changed;
+            }
+
+            Click(control, "stopButton");
+            return online;
+        }
+
+        /// <summary>
+        /// Sets the online drive's C11 and records it in its Datalogger tab.
+        /// </summary>
+        /// <returns>The samples of the channel.</returns>
+        public int[] RecordDriveInDataloggerTab(double value) => WithOnlineDrive(device =>
+        {
+            WriteC11(device, value);
+            return DataloggerTests.Values(RecordInDataloggerTab(device, 11, 3).Channels.GetChannel(1));
+        });
+
+        /// <summary>
+        /// Records the online drive's C11 in its Datalogger tab, then prints the recording through the print dialog the
+        /// session's host gives: its report is made and drawn onto pages, as a preview does.
+        /// </summary>
+        /// <returns>The report's texts and table cells, then its number of images and of pages.</returns>
+        public string[] PrintDataloggerRecording() => WithOnlineDrive(device =>
+        {
+            var online = RecordInDataloggerTab(device, 11, 2);
+            var control = mainForm.AddInTabs.SelectedTab.Controls[0];
+            var engineer = Property<ISession>(control, "Session").GetSystemService<EngineerService>();
+            var channel = online.Channels.GetChannel(1);
+            var printData = new PrintData { Graph = engineer.GetGraphBitmap(Find<AxTrView20Lib.AxTrend>(control), true, false), TimeConfiguration = "Sample rate: 100 ms", TriggerConfiguration = string.Empty };
+            printData.SetChannelConfigurations(new IChannelConfiguration[] { new ChannelConfiguration { ChannelNumber = 1, ChannelName = channel.Variable.DisplayName, DeviceName = "Drive", Unit = channel.Variable.UserUnit } });
+            printData.SetLegends(new ILegend[] { new Legend { ChannelNumber = 1, ChannelSymbol = new Bitmap(16, 16), CurveColor = Color.Blue } });
+            using (var dialog = (CommonPrintDialog)engineer.GetPrintDialog(printData))
+            {
+                var document = (ReportDocument)typeof(CommonPrintDialog).GetProperty("Document", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                // Under Mono the page set-up wants an installed printer, which this machine has not: the report's
+                // parts are made as the maker makes them after it.
+                var builder = new ReportBuilder(document);
+                builder.StartLinearLayout(Direction.Down);
+                foreach (var part in new[] { "AddTimeConfiguration", "AddChannelConfiguration", "AddGraph" })
+                {
+                    document.ReportMaker.GetType().GetMethod(part, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(document.ReportMaker, new object[] { builder });
+                }
+
+                builder.FinishLinearLayout();
+                var texts = document.Sections.Concat(document.PageHeaderSections).OfType<TextSection>().SelectMany(section => section.Texts)
+                    .Concat(document.Sections.OfType<SectionTable>().SelectMany(table => table.RowTexts.SelectMany(row => row)));
+                var images = document.Sections.OfType<SectionImage>().Count() + document.Sections.OfType<SectionTable>().Count(table => table.Columns.Any(column => column is ReportImageColumn));
+                return texts.Concat(new[] { images.ToString(), Gui.PrintTests.Preview(document).ToString() }).ToArray();
+            }
+        });
+
+        private sealed class ChannelConfiguration : IChannelConfiguration
+        {
+            public int ChannelNumber { get; set; }
+            public string ChannelName { get; set; }
+            public string DeviceName { get; set; }
+            public string Unit { get; set; }
+            public string YDiv { get; set; }
+            public string YOffset { get; set; }
+            public string YPosition { get; set; }
+        }
+
+        private sealed class Legend : ILegend
+        {
+            public int ChannelNumber { get; set; }
+            public Image ChannelSymbol { get; set; }
+            public Color CurveColor { get; set; }
+        }
+    }
+}

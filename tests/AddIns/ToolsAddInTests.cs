@@ -1,0 +1,43 @@
+using System.Linq;
+using Lanrovel.Tests.MainProgram;
+using Xunit;
+
+namespace Lanrovel.Tests.AddIns
+{
+    /// <summary>
+    /// The tools' tabs (Lanrovel.AddIn.Tools) as the program loads them from its AddIns folder: the oscilloscope of a
+    /// device family that has a tool (ToolLoader, 147's adapters, 068's view), the datalogger of any device (158's data
+    /// sets in a session on 191's adapters and host adapter).
+    /// </summary>
+    [Collection("MainProgram")]
+    public class ToolsAddInTests
+    {
+        [Fact]
+        public void DeviceFamilyWithoutToolGetsTheDataloggerTabAlone()
+        {
+            var tabs = ProgramSession.Current.SelectDeviceAndListTabs("SIMDRV");
+            Assert.Contains("Datalogger: DataloggerAddInControl", tabs);
+            Assert.DoesNotContain(tabs, tab => tab.StartsWith("Oscilloscope"));
+        }
+
+        [Fact]
+        public void DataloggerTabRecordsAParameterOfTheOnlineDrive()
+        {
+            var samples = ProgramSession.Current.RecordDriveInDataloggerTab(12.0);
+            Assert.True(samples.Length >= 3);
+            Assert.Equal(12, samples.Distinct().Single());
+        }
+
+        [Fact]
+        public void DataloggerRecordingPrintedThroughTheHostsPrintDialog()
+        {
+            var report = ProgramSession.Current.PrintDataloggerRecording();
+            // The time and channel configurations, the channel's legend (its symbol in an image column) and the graph
+            // (an image on a page of its own).
+            Assert.Contains("Sample rate: 100 ms", report);
+            Assert.Contains(report, text => text.Contains("Acceleration time"));
+            Assert.Contains("Channel 1:", report);
+            Assert.Equal(new[] { "2", "2" }, report.Skip(report.Length - 2));
+        }
+    }
+}
