@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -10,9 +11,18 @@ using Lanrovel.Datalogger.Contracts.Session;
 using Lanrovel.Datalogger.Core;
 using Lanrovel.Datalogger.Implementation.Services;
 using Lanrovel.Datalogger.Implementations.Adapters;
+using Lanrovel.Engineering;
 using Lanrovel.Gui.CustomPrintDialog;
 using Lanrovel.Gui.Print;
 using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
+using Lanrovel.Oscilloscope2.Contracts.Model.Data;
+using Lanrovel.Oscilloscope2.Contracts.Model.Oscillogram;
+using Lanrovel.Oscilloscope2.Contracts.Presenter;
+using Lanrovel.Oscilloscope2.Contracts.View;
+using Lanrovel.Services.ConnectionManager;
+using Lanrovel.Services.Navigator;
+using Lanrovel.Services.ProjectManager;
 using Lanrovel.Tests.Datalogger;
 
 namespace Lanrovel.Tests.MainProgram
@@ -112,6 +122,39 @@ namespace Lanrovel.Tests.MainProgram
                 return texts.Concat(new[] { images.ToString(), Gui.PrintTests.Preview(document).ToString() }).ToArray();
             }
         });
+
+        /// <summary>
+        /// Adds the simulation's "Device 2" online as the Add online device command does (the identification dialog
+        /// identifies the simulated i500), sets its output frequency, opens its Oscilloscope tab and records the output
+        /// frequency on channel 1 (ten values) with the toolbar's Start recording, then loads the recording with its Load
+        /// oscillogram, as the toolbar's buttons do; the device is removed again afterwards.
+        /// </summary>
+        /// <returns>The tabs of the device, then the channel's recorded values.</returns>
+        public string[] RecordI500InOscilloscopeTab(double frequency)
+        {
+            var tabs = AddOnlineDeviceAndListTabs().Skip(1);
+            var device = (IDevice)SystemManager.GetService<INavigator>().SelectedElements.Single();
+            try
+            {
+                var outputFrequency = ParameterManager.GetParameter(device, new IndexId(11741, 0));
+                ParameterManager.Write(ParameterManager.CreateParameterValue(outputFrequency, frequency));
+                var view = (IOscilloscopeView)OpenTab("Oscilloscope");
+                var tool = view.ToolBase;
+                var oscillogram = (IOnlineOscillogram)tool.Oscillograms.SelectedOscillogram;
+                oscillogram.Channels[1u].SignalSource = tool.DeviceFacade.GetSignalSourceCollection("AllDeviceParameters")[tool.ModelFactory.CreateAddress<IIndexAddress>(11741, 0)].Clone();
+                oscillogram.SampleRate = 125000;
+                oscillogram.TimeBase = 112500;
+                var toolbar = (IToolBarPresenter)view.ToolBarView.Presenter;
+                toolbar.CommandClicked("StartRecording");
+                toolbar.CommandClicked("LoadOscillogram");
+                return tabs.Concat(oscillogram.Channels[1u].RecordedValues.Select(value => value.Value.ToDouble().ToString(CultureInfo.InvariantCulture))).ToArray();
+            }
+            finally
+            {
+                SystemManager.GetService<IConnectionManager>().Disconnect(device);
+                SystemManager.GetService<IProjectManager>().Remove(device);
+            }
+        }
 
         private sealed class ChannelConfiguration : IChannelConfiguration
         {

@@ -13,6 +13,17 @@ namespace Lanrovel.Tests.AddIns
     public class ToolsAddInTests
     {
         [Fact]
+        public void I500OscilloscopeTabRecordsTheDevicesValues()
+        {
+            // The simulated i500 as the program identifies it online; its output frequency, 12.5 Hz, is 125 in the
+            // device.
+            var shown = ProgramSession.Current.RecordI500InOscilloscopeTab(12.5);
+            Assert.Contains("Oscilloscope", shown);
+            Assert.Contains("Datalogger", shown);
+            Assert.Equal(Enumerable.Repeat("125", 10), shown.SkipWhile(text => !char.IsDigit(text[0])));
+        }
+
+        [Fact]
         public void DeviceFamilyWithoutToolGetsTheDataloggerTabAlone()
         {
             var tabs = ProgramSession.Current.SelectDeviceAndListTabs("SIMDRV");

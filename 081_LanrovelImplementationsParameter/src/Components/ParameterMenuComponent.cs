@@ -422,8 +422,9 @@ namespace Lanrovel.Implementations.ParameterMenu.Components
 
         private void CollectParameters(IDevice device, IMenuDescription menuDescription, Dictionary<ParameterId, IParameter> parameters)
         {
-            // Later duplicates overwrite earlier ones by id, so each parameter appears once.
-            foreach (var parameter in ((MenuDescriptionBase)menuDescription).GetParameters(device))
+            // Later duplicates overwrite earlier ones by id, so each parameter appears once. A menu whose parameters
+            // cannot be read (null) adds none.
+            foreach (var parameter in ((MenuDescriptionBase)menuDescription).GetParameters(device) ?? new List<IParameter>())
             {
                 parameters[parameter.Id] = parameter;
             }

@@ -102,11 +102,11 @@ namespace Lanrovel.Oscilloscope2.Implementations
         }
 
         /// <summary>
-        /// The number set of the value's own type (int: DINT, sbyte: SINT, bool: BOOL), or null.
+        /// The number set of the value's own type (int: DINT, sbyte: SINT, bool: BOOL, byte[]: BYTEARRAY), or null.
         /// </summary>
         public INumberSet GetFittingNumberSet(object number)
         {
-            return number is bool ? GetNumberSet("BOOL") : GetNumberSet(number?.GetType().Name);
+            return number is bool ? GetNumberSet("BOOL") : number is byte[] ? GetNumberSet("BYTEARRAY") : GetNumberSet(number?.GetType().Name);
         }
 
         public INumber CreateNumber(object number)
