@@ -98,6 +98,23 @@ namespace Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader
         /// <summary>
         /// Instance path (each element has a fixed size of 4 bytes)
         /// </summary>
-        InstancePath
+        InstancePath,
+
+        /// <summary>
+        /// Text reference as a bit field, UINT32: the text id in the lower, the text list in the upper 16 bits.
+        /// Its code is in no file: the next free value.
+        /// </summary>
+        LowerUpperBitFieldIdRef,
+
+        // The i900 diagnosis' names of these types (the event monitor's parameters).
+        Boolean = Bool,
+        Integer8 = Signed8,
+        Integer16 = Signed16,
+        Integer32 = Signed32,
+        Integer64 = Signed64,
+        StringUtf8 = UnicodeString,
+        StringAscii = AsciiString,
+        ErrorNumber = TextRefId,
+        ErrorCode = LowerUpperBitFieldIdRef
     }
 }

@@ -34,6 +34,20 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         [Fact]
+        public void ServiceInformationOfTheI900HoldsItsLogbook()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+
+            var text = Program.UploadServiceInformationOfSimulatedI900(file);
+
+            // The controller platform's logbook strategy: its columns, then the device's entries with their texts.
+            Assert.Contains("Number;Time;Counter;Severity;Id;Event;Layer", text);
+            Assert.Contains("2;12/13/2026 08:05:30.000;3;", text);
+            Assert.Contains(";0x00010002;Overcurrent: 42 A;Motor", text);
+            Assert.Contains(";0x00010003;Motor overtemperature;Motor", text);
+        }
+
+        [Fact]
         public void PrintParameterListUploadsTheDeviceParameterSetFirst()
         {
             Assert.Contains("Acceleration time: 12.5", Program.PrintParameterListAfterUpload(12.5));

@@ -49,7 +49,8 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
 			XmlNodeList filenameReplaceNodes = xmlElement.GetElementsByTagName("FilenameReplace");
 			foreach (XmlElement filenameReplace in filenameReplaceNodes)
 			{
-				this.filenameReplaces.Add(filenameReplace.GetAttribute("Old"), filenameReplace.GetAttribute("New"));
+				// Without New, the device's folder Old is the host's temporary folder.
+				this.filenameReplaces.Add(filenameReplace.GetAttribute("Old"), filenameReplace.HasAttribute("New") ? filenameReplace.GetAttribute("New") : Path.GetTempPath());
 			}
 		}
 
@@ -112,7 +113,7 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
 
 		#region FileSystemEmulation
 
-		private string GetFilename(string filename)
+		internal string GetFilename(string filename)
 		{
 			foreach (KeyValuePair<string, string> entry in this.filenameReplaces)
 			{

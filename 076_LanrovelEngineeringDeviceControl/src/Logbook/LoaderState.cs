@@ -33,7 +33,16 @@ namespace Lanrovel.Engineering.Device.ControllerPlatform.Logbook
 		/// <summary>
 		/// Loading was aborted.
 		/// </summary>
-		Aborted
+		Aborted,
 
+		/// <summary>
+		/// The strategies' name for <see cref="Initializing"/>.
+		/// </summary>
+		Connecting = Initializing,
+
+		/// <summary>
+		/// The strategies' name for <see cref="Finished"/>.
+		/// </summary>
+		Ready = Finished
 	}
 }
