@@ -57,3 +57,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.ParameterList")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.UserMenu")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.Devicec500")]
+[assembly: InternalsVisibleTo("Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf")]

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 using System.Windows;
-using Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf.Properties;
 using Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader;
 using Lanrovel.Engineering.Device.ControllerPlatform.Logbook;
 using Lanrovel.Engineering.Infrastructure.DateAndTime;
@@ -16,11 +15,13 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.HelpManager;
 using Lanrovel.Services.HelpManager.Utilities;
 using Lanrovel.Services.Parameter;
-using Lanrovel.Services.Tracing;
 using Microsoft.Win32;
 
 namespace Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf.ViewModel
 {
+	// Inside the namespace: the core's ControllerPlatform.Gui.Resources would be found first otherwise.
+	using Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf.Properties;
+
 	/// <summary>
 	/// Commands of the logbook window; their enabled state depends on the view model's reading and
 	/// communication state.

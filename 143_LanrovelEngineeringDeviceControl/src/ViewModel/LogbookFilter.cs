@@ -1,12 +1,14 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf.Properties;
 using Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader;
 using Lanrovel.Engineering.WpfInfrastructure;
 
 namespace Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf.ViewModel
 {
+	// Inside the namespace: the core's ControllerPlatform.Gui.Resources would be found first otherwise.
+	using Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf.Properties;
+
 	/// <summary>
 	/// Severity and layer filter for the logbook view; every change calls the refresh action so the
 	/// view re-applies Filter.

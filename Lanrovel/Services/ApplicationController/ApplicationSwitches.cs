@@ -36,6 +36,9 @@ namespace Lanrovel.Services.ApplicationController
         /// <summary>The main program's name for <see cref="ViewOnly"/>.</summary>
         ViewOnlyMode = ViewOnly,
 
+        /// <summary>The controller platform's logbook window's name for <see cref="ViewOnly"/>.</summary>
+        ViewModeRequested = ViewOnly,
+
         /// <summary>The device's error may not be reset while it operates.</summary>
         DisallowErrorResetDuringOperation = 64,
 
