@@ -8,10 +8,8 @@ using System.Windows.Forms;
 using LanrovelDocumentPackage;
 using Lanrovel.AddIn.DeviceI900.DiagnosticDialogs;
 using Lanrovel.Engineering;
-#if MISSING_LOGBOOK_READER
 using Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf.View;
 using Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader;
-#endif
 using Lanrovel.Engineering.WpfInfrastructure;
 using Lanrovel.GUI.HelpManager;
 using Lanrovel.Gui.Common;
@@ -30,15 +28,12 @@ using Lanrovel.Services.Parameter;
 using DorsaVo;
 using Defines = Lanrovel.Engineering.Device.ControllerPlatform.Gui.Defines;
 using DeviceIdentificationForm = Lanrovel.Gui.Deviceixxx.DiagnosisDialogs.DiagnosticDialogs.DeviceIdentificationForm;
-#if MISSING_LOGBOOK_READER
 using LogbookReader = Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader;
 using ParameterDataType = Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader.ParameterDataType;
-#endif
 using Size = System.Drawing.Size;
 using SystemColors = System.Drawing.SystemColors;
 
-// MISSING_LOGBOOK_READER, never defined, leaves out what needs 034's logbook reader (out, README): the event
-// monitor's placeholders and the logbook window; MISSING_DIALOGS the forms no part holds.
+// MISSING_DIALOGS, never defined, leaves out the forms no part holds.
 namespace Lanrovel.AddIn.DeviceI900
 {
     /// <summary>
@@ -57,9 +52,7 @@ namespace Lanrovel.AddIn.DeviceI900
         private long parameterValue0x2010Sub7Previous = -1;
         private bool retryFileRead;
 
-#if MISSING_LOGBOOK_READER
         public LogbookReader.DataEventMonitor DataEventMonitor { get; private set; }
-#endif
 
         /// <summary>
         /// Provides access to the interface for the parameter manager.
@@ -225,9 +218,7 @@ namespace Lanrovel.AddIn.DeviceI900
 
             // Decides once, at initialization, which of the two event handlers (0x2010:5 or
             // 0x2010:7) fills the error text box.
-#if MISSING_LOGBOOK_READER
             placeholderAvailable = SubstituteEventTextPlaceholder.CheckPlaceholderFeature(device);
-#endif
             UpdateButtons();
 #if MISSING_DIALOGS
             InitializeCustomPage(device);
@@ -345,11 +336,9 @@ namespace Lanrovel.AddIn.DeviceI900
         /// </summary>
         private void OnLogbookClick()
         {
-#if MISSING_LOGBOOK_READER
             Window window = new LogbookWindow(Device);
             WindowInteropProvider.SetOwnerFromMainForm(window);
             window.ShowDialog();
-#endif
         }
 
         /// <summary>
@@ -400,7 +389,7 @@ namespace Lanrovel.AddIn.DeviceI900
 
         private void OnSafetyDiagnosisClicked()
         {
-#if MISSING_LOGBOOK_READER
+#if MISSING_DIALOGS
             using (var dialog = new SafetyForm())
             {
                 Screen currentScreen = Screen.FromControl(this);
@@ -764,11 +753,7 @@ namespace Lanrovel.AddIn.DeviceI900
             // "Err_0.0" is treated as the start-up event. Its "%s:" prefix is always removed, even
             // when placeholders are supported.
             bool isStartupError = errCode.Equals("Err_0.0");
-#if MISSING_LOGBOOK_READER
             bool featureIsAvailable = SubstituteEventTextPlaceholder.CheckPlaceholderFeature(device);
-#else
-            bool featureIsAvailable = false;
-#endif
             string result = null;
             // Returns null until Initialize has set the static description managers. Until then
             // every lookup gives null, and callers show their fallback text.
@@ -888,7 +873,6 @@ namespace Lanrovel.AddIn.DeviceI900
             return cultureLxdDictionary;
         }
 
-#if MISSING_LOGBOOK_READER
         /// <summary>
         /// This function replaces placeholder in a string with matching parameters from a DataEventMonitor File
         /// </summary>
@@ -1140,7 +1124,6 @@ namespace Lanrovel.AddIn.DeviceI900
             return placeHolder;
         }
 
-#endif
         #endregion device Error Info
 
         /// <summary>
@@ -1195,7 +1178,6 @@ namespace Lanrovel.AddIn.DeviceI900
                 // On success this sets DataEventMonitor and clears retryFileRead. If the upload
                 // returns null, the last DataEventMonitor is kept and the text below may come from
                 // older event data.
-#if MISSING_LOGBOOK_READER
                 GetDeviceEventMonitor();
 
                 string texttoDisplay = null;
@@ -1210,13 +1192,11 @@ namespace Lanrovel.AddIn.DeviceI900
                     // recorded in the event monitor file, in the order they appear.
                     eventName = ReplaceParameters(texttoDisplay, DataEventMonitor, Device);
                 }
-#endif
             }
 
             textBoxDeviceErrorInformation.Text = eventName;
         }
 
-#if MISSING_LOGBOOK_READER
         private void GetDeviceEventMonitor()
         {
             // Set first so that every early return below leaves a retry pending for the next
@@ -1245,7 +1225,6 @@ namespace Lanrovel.AddIn.DeviceI900
             // Cleared only here, after both the read and the checksum have succeeded.
             retryFileRead = false;
         }
-#endif
 
         /// <summary>
         /// Releases all resources used by the component.
@@ -1269,11 +1248,9 @@ namespace Lanrovel.AddIn.DeviceI900
 
         private void buttonDeviceErrorInformation_Click(object sender, EventArgs e)
         {
-#if MISSING_LOGBOOK_READER
             var form = new ErrorDetailsForm();
             form.Initialize(this.Device);
             form.ShowDialog(this);
-#endif
         }
 
         #region Windows Forms-Gestaltung

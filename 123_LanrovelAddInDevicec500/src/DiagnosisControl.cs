@@ -11,9 +11,7 @@ using Lanrovel.AddIn.Devicec500.DiagnosticDialogs.FieldbusControls;
 #endif
 using Lanrovel.Engineering;
 using Lanrovel.Engineering.ComponentModel;
-#if MISSING_DIALOGS
 using Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf.View;
-#endif
 using Lanrovel.Engineering.WpfInfrastructure;
 using Lanrovel.Gui.Common;
 using Lanrovel.Gui.DiagnosisControl;
@@ -32,8 +30,7 @@ using Lanrovel.Services.Parameter;
 using LanrovelDocumentPackage;
 using DorsaVo;
 
-// MISSING_DIALOGS, never defined, leaves out the calls of the diagnosis forms that no part holds,
-// and of 143's logbook window, which is out (see README).
+// MISSING_DIALOGS, never defined, leaves out the calls of the diagnosis forms that no part holds (see README).
 
 namespace Lanrovel.AddIn.Devicec500
 {
@@ -166,13 +163,11 @@ namespace Lanrovel.AddIn.Devicec500
 
         private void OnLogbookClick()
         {
-#if MISSING_DIALOGS
             var window = new LogbookWindow(Device);
             // LogbookWindow is a WPF window, so its owner is taken from the WinForms main form to
             // keep it modal above the tool.
             WindowInteropProvider.SetOwnerFromMainForm(window);
             window.ShowDialog();
-#endif
         }
 
         private void OnFieldBusClicked()

@@ -175,6 +175,14 @@ namespace Lanrovel.Tests.AddIns
       <Object Index=""24829""><Name><![CDATA[Digital inputs]]></Name><DataType Value=""UNSIGNED_32"" /><ParameterType Value=""LinearValue"" /><Default Value=""0"" /><ObjectAttributes AccessRead=""true"" AccessWrite=""true"" /></Object>", "1900#01");
             var parameters = SystemManager.GetService<IParameterManager>();
             parameters.Write(parameters.CreateParameterValue(parameters.GetParameter(device, new IndexId(0x60FD, 0)), digitalInputs));
+            return OpenDialog(device, tab => FieldbusDrive.Find<ToolStrip>(tab, "toolStrip").Items[button].PerformClick(), dialogType, read);
+        }
+
+        /// <summary>
+        /// Shows the device's diagnosis tab, clicks on it and reads the dialog the click opens before closing it.
+        /// </summary>
+        internal static T OpenDialog<T>(IDevice device, System.Action<Control> click, string dialogType, System.Func<Form, T> read)
+        {
             var addIn = DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.DeviceI900");
             var diagnosis = addIn.GetControlDescriptions(device).Single(description => description.SystemName == "Lanrovel.i900.Diagnosis");
             var result = default(T);
@@ -196,7 +204,7 @@ namespace Lanrovel.Tests.AddIns
                     }
                 };
                 timer.Start();
-                FieldbusDrive.Find<ToolStrip>(tab, "toolStrip").Items[button].PerformClick();
+                click(tab);
             }
 
             return result;

@@ -92,5 +92,8 @@ namespace Lanrovel.Gui.ParameterToolbox
         public const int DoubleTop = Caption;
 
         public const int Single = Left;
+
+        // The i900 error details' layout: the name with the value at its right.
+        public const int ReadOnlyValueLabelAndValueParameterIdDescriptionRight = Left;
     }
 }

@@ -1,0 +1,134 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Lanrovel.Engineering;
+using Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf.ViewModel;
+using Lanrovel.Engineering.Device.ControllerPlatform.Logbook;
+using Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader;
+using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
+using Lanrovel.Services.Communication;
+using Lanrovel.Services.ConnectionManager;
+using Lanrovel.Services.Device;
+using Lanrovel.Tests.Communication;
+using Lanrovel.Tests.GuiCommon;
+using LanrovelDocumentPackage;
+using Xunit;
+
+namespace Lanrovel.Tests.AddIns
+{
+    /// <summary>
+    /// The simulated i900 ("Device 4" on the simulation channel): a device with its shipped description.
+    /// </summary>
+    internal static class SimulatedI900
+    {
+        public const string ConnectionPath = "Device 4";
+
+        public static IDevice Create()
+        {
+            // The descriptions are read in the program's language.
+            if (CultureManager.Language == null)
+            {
+                CultureManager.Language = CultureInfo.GetCultureInfo("en-US");
+            }
+
+            var file = Path.Combine(ProgramDevice.Folder, "LDP", "SimulatedI900.ldp");
+            var ldp = new LDP();
+            ldp.Open(file, FileAccess.Read);
+            var lxd = ldp.GetMainDocument("SimulatedI900.lxd");
+            ldp.Close();
+            // As the package holds it, so that its error texts are read from it.
+            lxd.FileInfo = new FileInfo(file);
+            return SystemManager.GetService<IDeviceManager>().CreateDevice((IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd));
+        }
+
+        /// <summary>
+        /// The device connected to the tests' simulation.
+        /// </summary>
+        public static IDevice Online()
+        {
+            var device = Create();
+            var channel = ProgramDevice.OpenChannel();
+            // The simulation reads its i900 once the descriptions can be read (a simulation set up earlier skipped it).
+            if (!ProgramDevice.Adapter.Devices.Any(simulated => simulated.Id == ConnectionPath))
+            {
+                ProgramDevice.Adapter.ReadConfigFile(Path.Combine(ProgramDevice.Folder, "Simulation", "SimulatedI900.xml"));
+            }
+
+            SystemManager.GetService<IConnectionManager>().Connect(device, SystemManager.GetService<ICommunication>().CreateConnection(channel, ConnectionPath).ResultObject);
+            return device;
+        }
+    }
+
+    /// <summary>
+    /// The controller platform's logbook (076's loader, 034's reader, 143's filter) and the i900's error details, on
+    /// the simulated i900.
+    /// </summary>
+    [Collection("SystemManager")]
+    public class Devicei900LogbookTests
+    {
+        [Fact]
+        public void ALogbookFileWhoseChecksumDoesNotMatchIsRefused()
+        {
+            var loader = new Loader(SimulatedI900.Online(), CultureInfo.InvariantCulture, CultureInfo.InvariantCulture);
+            var file = loader.UploadLogFile();
+            // The last entry's own checksum, which the reader does not check: the file reads, its checksum fails.
+            file[file.Length - 1] ^= 0xFF;
+            var failures = new List<string>();
+            loader.StateChanged += (sender, e) =>
+            {
+                if (e.State == LoaderState.Failed)
+                {
+                    failures.Add(e.Message);
+                }
+            };
+
+            Assert.False(loader.ReadLogFile(file));
+            Assert.Equal(new[] { Engineering.Device.ControllerPlatform.LogbookReader.Properties.Resources.InvalidChecksum }, failures);
+            Assert.Null(loader.Logbook);
+        }
+
+        [Fact]
+        public void TheLogbookFilterShowsTheEntriesOfTheLayerAndSeveritiesChosen()
+        {
+            var device = SimulatedI900.Online();
+            var loader = new Loader(device, CultureInfo.InvariantCulture, CultureInfo.InvariantCulture);
+            loader.LoadLogbook();
+            var parser = new LogbookItemParser(new ErrorDescriptionProvider(device), CultureInfo.InvariantCulture);
+            var items = loader.Logbook.Items.Select(item => new LogbookItemViewModel(item, parser)).ToList();
+            var refreshed = 0;
+            var filter = new LogbookFilter(() => refreshed++);
+            string[] Shown() => items.Where(filter.Filter).Select(item => item.EventText).ToArray();
+
+            // Layer 2 is the motor's (its name from 0x2010:1's values).
+            filter.SelectedLayer = new LayerFilterItem(2, parser.GetLayerText(2));
+            Assert.Equal("Motor", filter.SelectedLayer.Text);
+            Assert.Equal(new[] { "Overcurrent: 42 A", "Motor overtemperature" }, Shown());
+            filter.ShowFault = false;
+            Assert.Equal(new[] { "Motor overtemperature" }, Shown());
+            Assert.Null(filter.ShowAll);
+            filter.ResetFilterCommand.Execute(null);
+            Assert.Equal(new[] { "Device started", "Overcurrent: 42 A", "Motor overtemperature" }, Shown());
+            Assert.True(filter.ShowAll);
+            Assert.True(refreshed >= 3);
+        }
+
+        [Fact]
+        public void ErrorDetailsShowTheTextOfTheCurrentError()
+        {
+            var device = SimulatedI900.Online();
+            // The device's current event: text list 1, event 3.
+            ProgramDevice.Adapter.GetDevice(SimulatedI900.ConnectionPath).SetParameterValue(new IndexId(0x2010, 5), 0x00010003u);
+            var text = Devicei900DiagnosisTests.OpenDialog(device, tab => FieldbusDrive.Find<Button>(tab, "buttonDeviceErrorInformation").PerformClick(), "ErrorDetailsForm", dialog =>
+            {
+                var box = FieldbusDrive.Find<TextBox>(dialog, "textBoxDeviceErrorInformation");
+                FieldbusDrive.WaitFor(() => box.Text == "Motor overtemperature");
+                return box.Text;
+            });
+
+            Assert.Equal("Motor overtemperature", text);
+        }
+    }
+}
