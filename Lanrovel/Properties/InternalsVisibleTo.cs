@@ -58,3 +58,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.UserMenu")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.Devicec500")]
 [assembly: InternalsVisibleTo("Lanrovel.AddIn.Tools")]
+[assembly: InternalsVisibleTo("Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf")]
