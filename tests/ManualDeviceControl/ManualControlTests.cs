@@ -89,6 +89,13 @@ namespace Lanrovel.Tests.ManualDeviceControl
             var take = Task.Run(() => strategy.TakeControl(0, CancellationToken.None));
             this.Answer(KeypadControl, 2, ActiveControlSource, 9);
             take.Wait();
+            // The states reach the strategy through its parameter subscription, polled in the background.
+            var until = DateTime.Now.AddSeconds(5);
+            while (!strategy.GetPreconditions(0).All(p => p.GetResult()) && DateTime.Now < until)
+            {
+                Thread.Sleep(20);
+            }
+
             Assert.True(strategy.GetPreconditions(0).All(p => p.GetResult()));
 
             var run = Task.Run(() => strategy.Run(0, 50.0, CancellationToken.None));
