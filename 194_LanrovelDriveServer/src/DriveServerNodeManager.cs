@@ -413,29 +413,18 @@ namespace Lanrovel.DriveServer
             optTracking.Executable = true;
             optTracking.Handle = connectionId;
 
-            optTracking.InputArguments = new PropertyState<Argument[]>(optTracking)
+            optTracking.InputArguments = AddInputArguments(optTracking, new Argument[]
             {
-                NodeId = new NodeId(string.Format(CultureSettings.RegionalSettings, "{0}.{1}", optTracking.NodeId, "InputArguments"), this.NamespaceIndex),
-                BrowseName = (QualifiedName)BrowseNames.InputArguments,
-                DisplayName = (LocalizedText)"Input parameters",
-                TypeDefinitionId = Opc.Ua.VariableTypeIds.PropertyType,
-                ReferenceTypeId = Opc.Ua.ReferenceTypeIds.HasProperty,
-                DataType = DataTypeIds.Argument,
-                ValueRank = ValueRanks.OneDimension,
-                Value = new Argument[]
+                new Argument()
                 {
-                    new Argument()
-                    {
-                        // One UInt16 argument, the tracking time in seconds; the handler falls
-                        // back to 10 when it is missing or cannot be converted.
-                        Name = "Time",
-                        DataType = DataTypeIds.UInt16,
-                        ValueRank = ValueRanks.Scalar,
-                        Description = (LocalizedText) "Tracking time in seconds."
-                    }
+                    // One UInt16 argument, the tracking time in seconds; the handler falls
+                    // back to 10 when it is missing or cannot be converted.
+                    Name = "Time",
+                    DataType = DataTypeIds.UInt16,
+                    ValueRank = ValueRanks.Scalar,
+                    Description = (LocalizedText) "Tracking time in seconds."
                 }
-            };
-            optTracking.AddChild(optTracking.InputArguments);
+            });
             optTracking.OnCallMethod = new GenericMethodCalledEventHandler(OnOpticalTracking);
             parent.AddChild(optTracking);
             return optTracking;
@@ -456,7 +445,18 @@ namespace Lanrovel.DriveServer
             method.UserExecutable = true;
             method.Executable = true;
             method.Handle = new DownloadHandling.DownloadDataStruct { Device = easyStarter.GetDevice(connectionId), Type = download.Transfer };
-            method.InputArguments = new PropertyState<Argument[]>(method)
+            method.InputArguments = AddInputArguments(method, download.ArgumentNames
+                .Select(file => new Argument { Name = file, DataType = DataTypeIds.String, ValueRank = ValueRanks.Scalar }).ToArray());
+            method.OnCallMethod = new GenericMethodCalledEventHandler(download.OnTransfer);
+            parent.AddChild(method);
+            return method;
+        }
+        /// <summary>
+        /// Adds a method's input arguments property, holding the arguments given.
+        /// </summary>
+        private PropertyState<Argument[]> AddInputArguments(MethodState method, Argument[] arguments)
+        {
+            var inputArguments = new PropertyState<Argument[]>(method)
             {
                 NodeId = new NodeId(string.Format(CultureSettings.RegionalSettings, "{0}.{1}", method.NodeId, "InputArguments"), this.NamespaceIndex),
                 BrowseName = (QualifiedName)BrowseNames.InputArguments,
@@ -465,12 +465,10 @@ namespace Lanrovel.DriveServer
                 ReferenceTypeId = Opc.Ua.ReferenceTypeIds.HasProperty,
                 DataType = DataTypeIds.Argument,
                 ValueRank = ValueRanks.OneDimension,
-                Value = download.ArgumentNames.Select(name => new Argument { Name = name, DataType = DataTypeIds.String, ValueRank = ValueRanks.Scalar }).ToArray()
+                Value = arguments
             };
-            method.AddChild(method.InputArguments);
-            method.OnCallMethod = new GenericMethodCalledEventHandler(download.OnTransfer);
-            parent.AddChild(method);
-            return method;
+            method.AddChild(inputArguments);
+            return inputArguments;
         }
         private ServiceResult OnOpticalTracking(ISystemContext context, MethodState method, IList<object> inputarguments, IList<object> outputarguments)
         {
