@@ -14,7 +14,6 @@ namespace Lanrovel.DriveServer
     public LforceProjectsFilesDownloadParameter(uint applicationNo)
     {
       UseFtp = false;
-      DownloadCommunication = NonBusServerCommunication.BusServer;
       ApplicationNumber = applicationNo;
       User = string.Empty;
       // Authentication is null in this mode; only the FTP constructor sets it, holding the
@@ -27,7 +26,6 @@ namespace Lanrovel.DriveServer
     public LforceProjectsFilesDownloadParameter(string ftpIp, string ftpUser, string ftpPassword, bool backUp, IDataContentDescription backUpData = null)
     {
       UseFtp = true;
-      DownloadCommunication = NonBusServerCommunication.RemoteStation;
       ApplicationNumber = 0;
       Ip = ftpIp;
       User = ftpUser;
@@ -38,7 +36,6 @@ namespace Lanrovel.DriveServer
 
     public LforceProjectsFilesDownloadParameter(string ip, string storePath)
     {
-      DownloadCommunication = NonBusServerCommunication.Sd;
       Ip = ip;
       User = string.Empty;
       TargetStorePath = storePath;
@@ -46,6 +43,9 @@ namespace Lanrovel.DriveServer
 
     public bool UseFtp { get; internal set; }
 
+    /// <summary>
+    /// No constructor assigns this, so it stays Unknown unless set from inside the class.
+    /// </summary>
     public NonBusServerCommunication DownloadCommunication { get; private set; }
 
     public uint ApplicationNumber { get; internal set; }
