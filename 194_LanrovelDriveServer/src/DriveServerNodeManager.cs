@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Threading;
 using System.Globalization;
+using System.Linq;
 using System.Dynamic;
 
 using Opc.Ua;
@@ -132,6 +133,10 @@ namespace Lanrovel.DriveServer
                             if (easyStarter.SupportsOpticalTracking(conId))
                             {
                                 AddOpticalTracking(connectionFolder, conId);
+                            }
+                            foreach (var download in easyStarter.GetSupportedDownloads(conId))
+                            {
+                                AddDownload(connectionFolder, conId, download);
                             }
                         }
                         if (UnderlyingSystem.BuildMenuTree)
@@ -408,32 +413,62 @@ namespace Lanrovel.DriveServer
             optTracking.Executable = true;
             optTracking.Handle = connectionId;
 
-            optTracking.InputArguments = new PropertyState<Argument[]>(optTracking)
+            optTracking.InputArguments = AddInputArguments(optTracking, new Argument[]
             {
-                NodeId = new NodeId(string.Format(CultureSettings.RegionalSettings, "{0}.{1}", optTracking.NodeId, "InputArguments"), this.NamespaceIndex),
+                new Argument()
+                {
+                    // One UInt16 argument, the tracking time in seconds; the handler falls
+                    // back to 10 when it is missing or cannot be converted.
+                    Name = "Time",
+                    DataType = DataTypeIds.UInt16,
+                    ValueRank = ValueRanks.Scalar,
+                    Description = (LocalizedText) "Tracking time in seconds."
+                }
+            });
+            optTracking.OnCallMethod = new GenericMethodCalledEventHandler(OnOpticalTracking);
+            parent.AddChild(optTracking);
+            return optTracking;
+        }
+        /// <summary>
+        /// Adds a download the device supports (application, parameter set, program, curve data) as a method of its
+        /// connection folder: its input arguments are the files the download names, its handle the device, and a
+        /// client's call runs the download's <see cref="DownloadHandling.OnTransfer"/>.
+        /// </summary>
+        private MethodState AddDownload(NodeState parent, string connectionId, DownloadHandling download)
+        {
+            var method = new MethodState(parent);
+            var name = string.Format(CultureSettings.RegionalSettings, "{0}.Method{1}", parent.NodeId, download.Transfer);
+            method.NodeId = new NodeId(name, this.NamespaceIndex);
+            method.BrowseName = new QualifiedName(name, this.NamespaceIndex);
+            method.DisplayName = (LocalizedText)download.ActionName;
+            method.ReferenceTypeId = ReferenceTypeIds.HasComponent;
+            method.UserExecutable = true;
+            method.Executable = true;
+            method.Handle = new DownloadHandling.DownloadDataStruct { Device = easyStarter.GetDevice(connectionId), Type = download.Transfer };
+            method.InputArguments = AddInputArguments(method, download.ArgumentNames
+                .Select(file => new Argument { Name = file, DataType = DataTypeIds.String, ValueRank = ValueRanks.Scalar }).ToArray());
+            method.OnCallMethod = new GenericMethodCalledEventHandler(download.OnTransfer);
+            parent.AddChild(method);
+            return method;
+        }
+        /// <summary>
+        /// Adds a method's input arguments property, holding the arguments given.
+        /// </summary>
+        private PropertyState<Argument[]> AddInputArguments(MethodState method, Argument[] arguments)
+        {
+            var inputArguments = new PropertyState<Argument[]>(method)
+            {
+                NodeId = new NodeId(string.Format(CultureSettings.RegionalSettings, "{0}.{1}", method.NodeId, "InputArguments"), this.NamespaceIndex),
                 BrowseName = (QualifiedName)BrowseNames.InputArguments,
                 DisplayName = (LocalizedText)"Input parameters",
                 TypeDefinitionId = Opc.Ua.VariableTypeIds.PropertyType,
                 ReferenceTypeId = Opc.Ua.ReferenceTypeIds.HasProperty,
                 DataType = DataTypeIds.Argument,
                 ValueRank = ValueRanks.OneDimension,
-                Value = new Argument[]
-                {
-                    new Argument()
-                    {
-                        // One UInt16 argument, the tracking time in seconds; the handler falls
-                        // back to 10 when it is missing or cannot be converted.
-                        Name = "Time",
-                        DataType = DataTypeIds.UInt16,
-                        ValueRank = ValueRanks.Scalar,
-                        Description = (LocalizedText) "Tracking time in seconds."
-                    }
-                }
+                Value = arguments
             };
-            optTracking.AddChild(optTracking.InputArguments);
-            optTracking.OnCallMethod = new GenericMethodCalledEventHandler(OnOpticalTracking);
-            parent.AddChild(optTracking);
-            return optTracking;
+            method.AddChild(inputArguments);
+            return inputArguments;
         }
         private ServiceResult OnOpticalTracking(ISystemContext context, MethodState method, IList<object> inputarguments, IList<object> outputarguments)
         {

@@ -6,8 +6,8 @@ using Lanrovel.Model.LforceFilesTransfer;
 namespace Lanrovel.DriveServer
 {
   /// <summary>
-  /// Two modes, chosen by constructor: application number over the normal connection (UseFtp
-  /// false), or FTP (UseFtp true, ApplicationNumber 0).
+  /// Three modes, chosen by constructor: application number over the normal connection (UseFtp
+  /// false), FTP (UseFtp true, ApplicationNumber 0), or a store path at an IP address.
   /// </summary>
   public class LforceProjectsFilesDownloadParameter : ILforceProjectsFilesDownloadParameter
   {
@@ -34,10 +34,17 @@ namespace Lanrovel.DriveServer
       BackUpData = backUpData;
     }
 
+    public LforceProjectsFilesDownloadParameter(string ip, string storePath)
+    {
+      Ip = ip;
+      User = string.Empty;
+      TargetStorePath = storePath;
+    }
+
     public bool UseFtp { get; internal set; }
 
     /// <summary>
-    /// Neither constructor assigns this, so it stays null unless set from inside the class.
+    /// No constructor assigns this, so it stays Unknown unless set from inside the class.
     /// </summary>
     public NonBusServerCommunication DownloadCommunication { get; private set; }
 
