@@ -1,16 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using Lanrovel.Datalogger.Contracts.Model.Application;
-using Lanrovel.Datalogger.Contracts.Services;
 using Lanrovel.Datalogger.Contracts.Session;
 using Lanrovel.Datalogger.Core;
+using Lanrovel.Datalogger.Core.Controls;
 using Lanrovel.Datalogger.Implementation.Services;
-using Lanrovel.Datalogger.Implementations.Adapters;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.CustomPrintDialog;
 using Lanrovel.Gui.Print;
@@ -40,21 +41,39 @@ namespace Lanrovel.Tests.MainProgram
             return page.Controls.Cast<Control>().Single();
         }
 
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(Nodes(node.Nodes)));
+
         private static T Property<T>(object owner, string name) =>
             (T)owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
 
         private static void Click(Control owner, string button) => Find<ToolStrip>(owner).Items[button].PerformClick();
 
         /// <summary>
-        /// In the selected drive's Datalogger tab: chooses the drive's parameter at the code for channel 1 (the variable
-        /// the session's device operations give for it) and records it with the tab's Start until the samples are drawn.
+        /// In the selected drive's Datalogger tab: chooses channel 1 in the channel grid (its row selected as a right
+        /// click does, then the menu's Choose channel), selects the drive's parameter at the code in the dialog's
+        /// parameter tree and confirms; records it with the tab's Start until the samples are drawn.
         /// </summary>
-        private OnlineDataSet RecordInDataloggerTab(IDevice device, int code, int samples)
+        private OnlineDataSet RecordInDataloggerTab(int code, int samples)
         {
             var control = OpenTab("Datalogger");
             var online = Property<OnlineDataSet>(control, "OnlineDataSet");
-            var session = Property<ISession>(control, "Session");
-            online.Channels.CreateChannel(1, session.GetSystemService<IDeviceOperations>().GetCodeIndexedVariable(code, 0, false, -1, true, Utility.GetDeviceIdentityFromDevice(device)));
+            var channels = Find<ChannelControl>(control);
+            var grid = Find<Xceed.Grid.GridControl>(channels);
+            grid.SelectedRows.Clear();
+            grid.SelectedRows.Add(grid.DataRows[0]);
+            var choose = (ToolStripMenuItem)typeof(ChannelControl).GetField("toolStripMenuItemChooseChannel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(channels);
+            Answer(choose.PerformClick, form =>
+            {
+                var tree = Find<TreeView>(form, "treeView", candidate => true);
+                var parameter = tree == null ? null : Nodes(tree.Nodes).FirstOrDefault(node => (node.Tag as XmlNode)?.Attributes["code"]?.Value == code.ToString(CultureInfo.InvariantCulture));
+                if (parameter == null)
+                {
+                    return false;
+                }
+
+                parameter.TreeView.SelectedNode = parameter;
+                return Click(form, Find<Button>(form, "btnOk", button => button.Enabled));
+            });
             using (var drawn = new ManualResetEvent(false))
             {
                 EventHandler changed = (sender, e) =>
@@ -86,7 +105,7 @@ namespace Lanrovel.Tests.MainProgram
         public int[] RecordDriveInDataloggerTab(double value) => WithOnlineDrive(device =>
         {
             WriteC11(device, value);
-            return DataloggerTests.Values(RecordInDataloggerTab(device, 11, 3).Channels.GetChannel(1));
+            return DataloggerTests.Values(RecordInDataloggerTab(11, 3).Channels.GetChannel(1));
         });
 
         /// <summary>
@@ -96,7 +115,7 @@ namespace Lanrovel.Tests.MainProgram
         /// <returns>The report's texts and table cells, then its number of images and of pages.</returns>
         public string[] PrintDataloggerRecording() => WithOnlineDrive(device =>
         {
-            var online = RecordInDataloggerTab(device, 11, 2);
+            var online = RecordInDataloggerTab(11, 2);
             var control = mainForm.AddInTabs.SelectedTab.Controls[0];
             var engineer = Property<ISession>(control, "Session").GetSystemService<EngineerService>();
             var channel = online.Channels.GetChannel(1);

@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Windows.Forms;
 using System.Xml;
+using System.Xml.Serialization;
 
 using Lanrovel.Datalogger.Contracts.Model.DomainModel;
 using Lanrovel.Datalogger.Contracts.Services;
 using Lanrovel.Datalogger.Contracts.Session;
+using Lanrovel.Datalogger.Implementations.Adapters.DomainModel;
 
 namespace Lanrovel.Datalogger.Core.Dialogs
 {
@@ -29,6 +32,7 @@ namespace Lanrovel.Datalogger.Core.Dialogs
         private Dictionary<string, int> dictComponentImages = new Dictionary<string, int>();
         private string selectedDeviceName = string.Empty;
         private string selectedDeviceDisplayName = string.Empty;
+        private IDeviceIdentity selectedDeviceIdentity;
 
         #endregion Private Fields
 
@@ -193,7 +197,7 @@ namespace Lanrovel.Datalogger.Core.Dialogs
             {
                 TreeNode newTreeNode = treeNodes.Add(node.Attributes["displayname"].Value);
 
-                int imageIndex = GetImage(node.Attributes["systemname"].Value);
+                int imageIndex = GetImage(node.Attributes["systemname"].Value, node);
                 newTreeNode.ImageIndex = imageIndex;
                 newTreeNode.SelectedImageIndex = imageIndex;
                 newTreeNode.Tag = node;
@@ -212,7 +216,7 @@ namespace Lanrovel.Datalogger.Core.Dialogs
         /// One image slot per distinct system name: "A" gets 0, "B" gets 1, and a second "A" reuses
         /// 0.
         /// </summary>
-        private int GetImage(string deviceSystemName)
+        private int GetImage(string deviceSystemName, XmlNode node)
         {
             int imagesIndex = -1;
 
@@ -222,12 +226,21 @@ namespace Lanrovel.Datalogger.Core.Dialogs
             }
             else
             {
-                Image deviceImage = null;
+                Image deviceImage = session.GetSystemService<IEngineerService>().GetComponentImage(GetDeviceIdentity(node), node.Attributes["displayname"].Value);
                 imagesComponent.Images.Add(deviceImage);
                 imagesIndex = imagesComponent.Images.Count - 1;
                 dictComponentImages.Add(deviceSystemName, imagesIndex);
             }
             return imagesIndex;
+        }
+
+        /// <summary>
+        /// The device's identity, as the host's component hierarchy serializes it; none for a node that is not a device.
+        /// </summary>
+        private static IDeviceIdentity GetDeviceIdentity(XmlNode node)
+        {
+            string identity = node.Attributes["deviceidentity"].Value;
+            return string.IsNullOrEmpty(identity) ? null : (IDeviceIdentity)new XmlSerializer(typeof(DeviceIdentity)).Deserialize(new StringReader(identity));
         }
 
         private void treeComponent_BeforeSelect(object sender, TreeViewCancelEventArgs e)
@@ -259,8 +272,9 @@ namespace Lanrovel.Datalogger.Core.Dialogs
                     // Kept for btnOk_Click, which builds the variable for this device.
                     selectedDeviceName = node.Attributes["systemname"].Value;
                     selectedDeviceDisplayName = node.Attributes["displayname"].Value;
+                    selectedDeviceIdentity = GetDeviceIdentity(node);
 
-                    XmlDocument xmlCodeIndex = null;
+                    XmlDocument xmlCodeIndex = this.session.GetSystemService<IDeviceOperations>().GetParametersHierarchy(selectedDeviceIdentity);
                     this.parameterListVariables.LoadVariablesFromXml(xmlCodeIndex);
                 }
                 else
@@ -317,7 +331,7 @@ namespace Lanrovel.Datalogger.Core.Dialogs
             }
 
             variable = this.session.GetSystemService<IDeviceOperations>().GetCodeIndexedVariable(
-                selectedDeviceDisplayName, selectedDeviceName, null, code, subcode, isBitwise, bitnumber, isProEp);
+                selectedDeviceDisplayName, selectedDeviceName, selectedDeviceIdentity, code, subcode, isBitwise, bitnumber, isProEp);
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

@@ -1,5 +1,6 @@
 namespace Lanrovel.Datalogger.Contracts.Services
 {
+    using System.Xml;
     using Lanrovel.Datalogger.Contracts.Model;
     using Lanrovel.Datalogger.Contracts.Model.DomainModel;
     using Lanrovel.Datalogger.Contracts.Model.Specification;
@@ -18,6 +19,8 @@ namespace Lanrovel.Datalogger.Contracts.Services
         short MaximumChannels { get; }
 
         ITriggerSource GetTriggerSource(TriggerType triggerType, object parameter);
+
+        XmlDocument GetParametersHierarchy(IDeviceIdentity deviceIdentity);
 
         IVariable GetCodeIndexedVariable(string deviceDisplayName, string deviceSystemName, IDeviceIdentity deviceReferenceId, int code, int subCode, bool isBitMeaning, int bitNumber, bool isCodeVariable);
 

@@ -1,6 +1,7 @@
 namespace Lanrovel.Datalogger.Contracts.Services
 {
     using System.Collections.ObjectModel;
+    using System.Drawing;
     using System.Windows.Forms;
     using System.Xml;
     using Lanrovel.Datalogger.Contracts.Model;
@@ -19,6 +20,8 @@ namespace Lanrovel.Datalogger.Contracts.Services
         XmlDocument GetComponentHierarchy { get; }
 
         ImageList GetVariableImageList { get; }
+
+        Image GetComponentImage(IDeviceIdentity deviceIdentity, string componentName);
 
         bool ParameterListViewShowTreeView { get; set; }
 
