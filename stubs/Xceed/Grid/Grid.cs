@@ -1,6 +1,7 @@
 // Stand-in for Xceed.Grid (with Xceed.Grid.Editors, Xceed.Grid.Viewers and Xceed.Utils.Collections;
 // not served by any registry): a plain WinForms control holding columns, rows and cell values,
-// with the properties and events the designer code sets; it draws nothing of its own.
+// with the properties and events the designer code sets; it draws a plain header and the rows' values,
+// and hands a click or double-click on a cell to that cell's events.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -89,6 +90,82 @@ namespace Xceed.Grid
 
         public void EndInit()
         {
+        }
+
+        private int RowHeight => Font.Height + 4;
+
+        private Column[] VisibleColumns => Columns.Where(column => column.Visible).ToArray();
+
+        /// <summary>The cell at a point of the grid (the header is the first line), or none.</summary>
+        private Cell CellAt(Point point)
+        {
+            var line = point.Y / RowHeight - 1;
+            var rows = DataRows.Where(row => row.Visible).ToArray();
+            var x = 0;
+            foreach (var column in VisibleColumns)
+            {
+                if (point.X >= x && point.X < x + column.Width && line >= 0 && line < rows.Length)
+                {
+                    return rows[line].Cells[column.FieldName];
+                }
+                x += column.Width;
+            }
+            return null;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var y = 0;
+            foreach (var row in new Row[] { null }.Concat(DataRows.Where(row => row.Visible)))
+            {
+                var x = 0;
+                foreach (var column in VisibleColumns)
+                {
+                    var bounds = new Rectangle(x, y, column.Width, RowHeight);
+                    var value = row == null ? column.Title : (row as CellRow).Cells[column.FieldName]?.Value;
+                    if (row != null && row.IsSelected)
+                    {
+                        e.Graphics.FillRectangle(SystemBrushes.Highlight, bounds);
+                    }
+                    if (value is Color color)
+                    {
+                        using (var brush = new SolidBrush(color))
+                        {
+                            e.Graphics.FillRectangle(brush, Rectangle.Inflate(bounds, -3, -3));
+                        }
+                    }
+                    else if (value is Image image)
+                    {
+                        e.Graphics.DrawImage(image, bounds.X + 2, bounds.Y + 2, Math.Min(image.Width, RowHeight - 4), Math.Min(image.Height, RowHeight - 4));
+                    }
+                    else
+                    {
+                        TextRenderer.DrawText(e.Graphics, Convert.ToString(value), Font, bounds, row != null && row.IsSelected ? SystemColors.HighlightText : ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                    }
+                    e.Graphics.DrawRectangle(SystemPens.ControlDark, bounds);
+                    x += column.Width;
+                }
+                y += RowHeight;
+            }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            var cell = CellAt(e.Location);
+            if (cell != null)
+            {
+                CurrentCell = cell;
+                cell.RaiseMouseDown(e);
+                Invalidate();
+            }
+        }
+
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            CellAt(PointToClient(MousePosition))?.RaiseDoubleClick();
         }
     }
 
@@ -242,6 +319,7 @@ namespace Xceed.Grid
                 {
                     this.value = value;
                     ValueChanged?.Invoke(this, EventArgs.Empty);
+                    ParentRow?.Grid?.Invalidate();
                 }
             }
         }
@@ -259,6 +337,10 @@ namespace Xceed.Grid
         public event EventHandler MouseLeave;
 
         public void Initialize(string fieldName) => FieldName = fieldName;
+
+        internal void RaiseMouseDown(MouseEventArgs e) => MouseDown?.Invoke(this, e);
+
+        internal void RaiseDoubleClick() => DoubleClick?.Invoke(this, EventArgs.Empty);
 
         /// <summary>Puts the value into the editor's control and hands the control to the listeners.</summary>
         public void EnterEdit()
