@@ -34,22 +34,35 @@ namespace Lanrovel.ApplicationLoader
 
         public int GetBaudrateByIndex(int index)
         {
-            return Read("Hardware" + index.ToString(CultureInfo.InvariantCulture), "Baudrate", 0);
+            return Read(Hardware(index), "Baudrate", 0);
         }
 
         public int GetParameterChannelByIndex(int index)
         {
-            return Read("Hardware" + index.ToString(CultureInfo.InvariantCulture), "ParameterChannel", 0);
+            return Read(Hardware(index), "ParameterChannel", 0);
         }
 
         public void SetBaudrateByHardwareIndex(int index, int baudrate)
         {
-            NativeMethods.WritePrivateProfileString("Hardware" + index.ToString(CultureInfo.InvariantCulture), "Baudrate", baudrate.ToString(CultureInfo.InvariantCulture), configFile);
+            Write(Hardware(index), "Baudrate", baudrate);
         }
 
         public void SetParameterChannelByHardwareIndex(int index, int channel)
         {
-            NativeMethods.WritePrivateProfileString("Hardware" + index.ToString(CultureInfo.InvariantCulture), "ParameterChannel", channel.ToString(CultureInfo.InvariantCulture), configFile);
+            Write(Hardware(index), "ParameterChannel", channel);
+        }
+
+        /// <summary>
+        /// The section of the hardware at the index.
+        /// </summary>
+        private static string Hardware(int index)
+        {
+            return "Hardware" + index.ToString(CultureInfo.InvariantCulture);
+        }
+
+        private void Write(string section, string key, int value)
+        {
+            NativeMethods.WritePrivateProfileString(section, key, value.ToString(CultureInfo.InvariantCulture), configFile);
         }
 
         private int Read(string section, string key, int missing)
