@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Lanrovel.Model.Firmware;
@@ -25,20 +26,25 @@ namespace Lanrovel.Tests.Firmware
             Assert.Contains("cannot be downloaded over FTP", File.ReadAllText(log));
             Assert.Empty(medium.GetFiles());
 
-            var output = new StringWriter();
-            var console = Console.Out;
-            Console.SetOut(output);
-            try
+            // The download as the README starts it: the program in a process of its own from the folder the build leaves it in.
+            var folder = Path.GetDirectoryName(typeof(OSLoaderTests).Assembly.Location);
+            var program = Path.Combine(folder, "..", "..", "..", "096_LanrovelOSLoader", "bin", Path.GetFileName(folder), "OSLoader.exe");
+            var downloadLog = Path.Combine(root, "Download.log");
+            var start = new ProcessStartInfo("mono", $"\"{program}\" \"/log:{downloadLog}\" \"{firmware}\" RemovableDataMedia \"{medium.FullName}\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(root, "Registry");
+            using (var process = Process.Start(start))
             {
-                Assert.Equal(Main.ExitDownloaded, Main.Run(new[] { firmware, "RemovableDataMedia", medium.FullName }));
-            }
-            finally
-            {
-                Console.SetOut(console);
+                var output = process.StandardOutput.ReadToEnd();
+                Assert.True(process.WaitForExit(120000), "the OS loader did not end");
+                Assert.Equal(Main.ExitDownloaded, process.ExitCode);
+                Assert.Contains("100 %", output);
             }
 
             Assert.Equal(File.ReadAllBytes(firmware), File.ReadAllBytes(Path.Combine(medium.FullName, "Controller.lfw")));
-            Assert.Contains("100 %", output.ToString());
+            // Its start registers the services the components it loads resolve.
+            var logText = File.ReadAllText(downloadLog);
+            Assert.DoesNotContain("Resolution failed", logText);
+            Assert.Contains("Download of Controller.lfw: True", logText);
         }
 
         [Fact]

@@ -6,6 +6,7 @@ namespace Lanrovel.OSLoader
     using System.Reflection;
 
     using Lanrovel.Engineering;
+    using Lanrovel.Implementations.Licenses;
 
     /// <summary>
     /// The OS loader's environment: the program's switches (/log:file, /debug, /nocodecheck), its
@@ -57,6 +58,13 @@ namespace Lanrovel.OSLoader
             if (!SystemManager.IsInitialized)
             {
                 SystemManager.Initialize(null);
+                // The core's licence service and its features, which components it loads resolve, registered
+                // one by one as the main program's start registers them.
+                foreach (var type in new[] { typeof(LicenseService), typeof(LicenseConverter), typeof(LicenseFeatureSet) })
+                {
+                    SystemManager.RegisterComponent(type);
+                }
+
                 SystemManager.LoadImplementations(AppDomain.CurrentDomain.BaseDirectory, exception => LogFile.WriteLogLineInternalError(0, exception.Message, 0));
                 // The strategy libraries next to the program, the firmware downloads among them.
                 foreach (var library in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*StrategyLibrary*.dll"))

@@ -103,6 +103,7 @@ namespace Lanrovel.OSLoader
                 if (connected.HasError)
                 {
                     log.WriteLogLineInternalError(0, string.Format(CultureInfo.InvariantCulture, "No connection to {0}: {1}", address, connected.ErrorObject), strategy.LastError);
+                    strategy.Disconnect();
                     return ExitNotConnected;
                 }
             }
