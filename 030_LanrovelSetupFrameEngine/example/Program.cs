@@ -16,15 +16,24 @@ namespace Lanrovel.Setup.Frame.HostExample
     {
         public static int Main(string[] args)
         {
-            var folder = args.FirstOrDefault() ?? Path.Combine(Path.GetTempPath(), "LanrovelSetupExample");
-            var host = new SetupHost(new LicenseAccess(), LaunchAction.Install, BundleVariables(folder), new HashSet<string>());
-            host.Start();
+            var host = Run(args.FirstOrDefault() ?? Path.Combine(Path.GetTempPath(), "LanrovelSetupExample"));
 
             Console.WriteLine($"State {host.Controller.State}, health {host.Controller.GetHealth()}, exit code {host.ExitCode}");
             foreach (var p in host.Controller.Content.Packages)
                 Console.WriteLine($"  {p.Id}: {p.CurrentState} -> {p.RequestedState}");
             Console.WriteLine($"Logs in {host.Controller.TempFolder}");
             return host.ExitCode;
+        }
+
+        /// <summary>
+        /// Installs the bundle, or repairs it (Burn's /repair) where the host has applied it in the folder before.
+        /// </summary>
+        public static SetupHost Run(string folder)
+        {
+            var action = SetupHost.AppliedPackages(folder).Any() ? LaunchAction.Repair : LaunchAction.Install;
+            var host = new SetupHost(new LicenseAccess(), action, BundleVariables(folder), folder);
+            host.Start();
+            return host;
         }
 
         /// <summary>The example bundle's variables: install, program files and log folders under the given folder.</summary>

@@ -1,7 +1,9 @@
 // The host's part of a setup, as the Burn engine plays it: a plain stand-in, not the engine.
 // It keeps the bundle's variables, knows the bundle's packages from its BootstrapperApplicationData.xml
 // and runs detect, plan and apply over them, raising the events a bootstrapper application gets;
-// executing a package only records its new state. It creates the setup frame's controller on Run.
+// executing a package only records its new state, in a file of the setup's folder, where the next
+// run detects it, as the engine registers what it applied on the machine. It creates the setup
+// frame's controller on Run.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,11 +25,11 @@ namespace Lanrovel.Setup.Frame.HostExample
         /// <param name="licenseAccess">The licence access the setup frame uses.</param>
         /// <param name="action">The action the bundle is started with.</param>
         /// <param name="variables">The bundle's string variables.</param>
-        /// <param name="installed">The packages already on this machine, as a stand-in for the machine's state.</param>
-        public SetupHost(ILicenseAccess licenseAccess, LaunchAction action, IDictionary<string, string> variables, ISet<string> installed)
+        /// <param name="folder">The setup's folder, where the host remembers the packages it applied, as a stand-in for the machine's state.</param>
+        public SetupHost(ILicenseAccess licenseAccess, LaunchAction action, IDictionary<string, string> variables, string folder)
         {
             this.licenseAccess = licenseAccess;
-            engine = new HostEngine(this, variables, installed);
+            engine = new HostEngine(this, variables, folder);
             Engine = engine;
             Command = new HostCommand(action);
         }
@@ -42,10 +44,19 @@ namespace Lanrovel.Setup.Frame.HostExample
 
         public void Start() => Run();
 
+        /// <summary>The packages the host has applied in the folder, one id a line of its file.</summary>
+        public static ISet<string> AppliedPackages(string folder)
+        {
+            var file = Path.Combine(folder, AppliedPackagesFileName);
+            return new HashSet<string>(File.Exists(file) ? File.ReadAllLines(file) : new string[0]);
+        }
+
+        private const string AppliedPackagesFileName = "AppliedPackages.txt";
+
         /// <summary>
-        /// Creates the controller and detects; then does the wizard's part on a new install: a trial
-        /// licence where none is stored, the install folder and the terms, and installs when the
-        /// licence suffices for the packages.
+        /// Creates the controller and detects; then does the wizard's part: a trial licence where none
+        /// is stored, the install folder and the terms, and installs (or repairs) when the licence
+        /// suffices for the packages.
         /// </summary>
         protected override void Run()
         {
@@ -151,13 +162,14 @@ namespace Lanrovel.Setup.Frame.HostExample
         private class HostEngine : Microsoft.Tools.WindowsInstallerXml.Bootstrapper.Engine
         {
             private readonly SetupHost host;
-            private readonly ISet<string> installed;
+            private readonly string folder;
             private readonly Dictionary<string, RequestState> plan = new Dictionary<string, RequestState>();
+            private ISet<string> installed;
 
-            public HostEngine(SetupHost host, IDictionary<string, string> variables, ISet<string> installed)
+            public HostEngine(SetupHost host, IDictionary<string, string> variables, string folder)
             {
                 this.host = host;
-                this.installed = installed;
+                this.folder = folder;
                 StringVariables = new Variables<string>(variables);
                 NumericVariables = new Variables<long>(variables.ToDictionary(a => a.Key, a => long.TryParse(a.Value, out var n) ? n : 0));
             }
@@ -176,9 +188,21 @@ namespace Lanrovel.Setup.Frame.HostExample
                 }
             }
 
-            public override void Detect() { host.RaiseDetect(Packages, installed.Contains); }
+            public override void Detect()
+            {
+                installed = AppliedPackages(folder);
+                host.RaiseDetect(Packages, installed.Contains);
+            }
+
             public override void Plan(LaunchAction action) { host.RaisePlan(Packages, plan); }
-            public override void Apply(IntPtr hwndParent) { host.RaiseApply(plan, installed); }
+
+            public override void Apply(IntPtr hwndParent)
+            {
+                host.RaiseApply(plan, installed);
+                Directory.CreateDirectory(folder);
+                File.WriteAllLines(Path.Combine(folder, AppliedPackagesFileName), installed);
+            }
+
             public override void Quit(int exitCode) { host.Quit(exitCode); }
         }
 

@@ -25,10 +25,9 @@ namespace Lanrovel.Tests.Setup
         {
             var debugLog = Path.Combine(Path.GetTempPath(), "SetupDebugLog.txt");
             File.Delete(debugLog);
-            var installed = new HashSet<string>();
-            var host = new SetupHost(new LicenseAccess(), LaunchAction.Install, Program.BundleVariables(Folder), installed);
+            if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
 
-            host.Start();
+            var host = Program.Run(Folder);
 
             Assert.Equal(ControllerState.QuitApplication, host.Controller.State);
             // As on a machine without the old drivers, whose removal the Windows Installer stand-in answers.
@@ -36,7 +35,7 @@ namespace Lanrovel.Tests.Setup
             Assert.Equal(InstallState.Absent, host.Controller.DetectedInstallationState);
             Assert.True(host.Controller.LicenseManager.IsTestLicenseRegistered);
             // The permanent runtime, the product and its translation; the prerequisite is the host's.
-            Assert.Equal(new[] { "Engineering", "Engineering_de", "Runtime" }, installed.OrderBy(a => a));
+            Assert.Equal(new[] { "Engineering", "Engineering_de", "Runtime" }, SetupHost.AppliedPackages(Folder).OrderBy(a => a));
 
             // Each step's block opens with a "#####" line naming the step and tells the controller's state.
             var lines = File.ReadAllLines(debugLog);
@@ -47,6 +46,25 @@ namespace Lanrovel.Tests.Setup
                 "OnStep1PreInitialize State Initializing", "OnStep2Initialized State Collected", "OnStep3LicenseChange State Collected",
                 "OnStep4PlanningComplete State Working", "OnStep6InstallationDone State FinalizeInstallation"
             }, steps);
+        }
+
+        [Fact]
+        public void ASecondRunOnTheSameFolderFindsThePackagesInstalledAndTakesThePluginsRepairBranch()
+        {
+            var folder = Path.Combine(Folder, "Repair");
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Program.Run(folder);
+
+            var host = Program.Run(folder);
+
+            Assert.Equal(LaunchActionType.Repair, host.Controller.BootstrapperAction);
+            Assert.Equal(InstallState.Present, host.Controller.DetectedInstallationState);
+            Assert.All(host.Controller.Content.Packages, p => Assert.Equal((PackageStateType.Installed, RequestStateType.Repair), (p.CurrentState, p.RequestedState)));
+            Assert.True(host.Controller.IsAnyInstallationOrRepair());
+            // Only that branch starts the package managers, which the install folder does not hold.
+            var warnings = host.Controller.GetLogs(ProgressHealth.Warnings).Select(e => e.Message).ToArray();
+            Assert.Contains(warnings, w => w.StartsWith("JalreRio: Failed to start PackageManager"));
+            Assert.Contains(warnings, w => w.StartsWith("EASY STARTER: Failed to start packagemanager"));
         }
 
         [Fact]
@@ -67,7 +85,7 @@ namespace Lanrovel.Tests.Setup
             Directory.CreateDirectory(Path.Combine(source, "sub"));
             File.WriteAllText(Path.Combine(source, "a.txt"), "a");
             File.WriteAllText(Path.Combine(source, "sub", "b.txt"), "b");
-            var host = new SetupHost(new LicenseAccess(), LaunchAction.Install, Program.BundleVariables(Folder), new HashSet<string>());
+            var host = new SetupHost(new LicenseAccess(), LaunchAction.Install, Program.BundleVariables(Folder), Folder);
             var variables = new WiXVariables(host.Engine);
             var controller = new WiXSetupController(host, new LicenseAccess(), variables, new WxlTranslations(variables.LocalisationFileName, SetupHost.WorkingFolder));
             var log = new List<string>();
