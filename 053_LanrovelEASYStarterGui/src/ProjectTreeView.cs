@@ -3,17 +3,21 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
+using Lanrovel.Gui.DeviceTree.Properties;
+using Lanrovel.Gui.DeviceTree.Rename;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Navigator;
 using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.ApplicationLogic;
+using Lanrovel.Services.Device;
 using Lanrovel.Services.ProjectManager;
 
 namespace Lanrovel.EASYStarter.Gui
 {
     /// <summary>
     /// The main window's project tree: the project's folders and devices, online and offline. It is the
-    /// navigator's navigation control, so its selection is the program's selection.
+    /// navigator's navigation control, so its selection is the program's selection. Its context menu offers the
+    /// device tree's rename (072) for the selected device.
     /// </summary>
     public class ProjectTreeView : TreeView, INavigationControl
     {
@@ -26,6 +30,14 @@ namespace Lanrovel.EASYStarter.Gui
             AfterSelect += (sender, e) => SelectionChanged?.Invoke(this, EventArgs.Empty);
             projectManager.ProjectElementAdded += (sender, e) => Reload();
             projectManager.ProjectElementsRemoved += (sender, e) => Reload();
+            SystemManager.GetService<IDeviceManager>().DeviceDisplayNameChanged += (sender, e) => ShowDisplayText(e.Device);
+            // A right click selects the device it is on before the menu opens, so that the menu acts on it.
+            MouseDown += (sender, e) => SelectedNode = e.Button == MouseButtons.Right ? GetNodeAt(e.Location) ?? SelectedNode : SelectedNode;
+            var rename = new RenameCommand();
+            var renameItem = new ToolStripMenuItem(Resources.Rename, null, (sender, e) => rename.Execute(null)) { Name = "rename" };
+            ContextMenuStrip = new ContextMenuStrip();
+            ContextMenuStrip.Items.Add(renameItem);
+            ContextMenuStrip.Opening += (sender, e) => renameItem.Enabled = rename.CanExecute(null);
         }
 
         public event EventHandler<EventArgs> SelectionChanged;
@@ -70,6 +82,26 @@ namespace Lanrovel.EASYStarter.Gui
             }
 
             DisplayTextsChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Shows the device's new display text (its name read or written); the device manager may tell of it on
+        /// the identification's thread.
+        /// </summary>
+        private void ShowDisplayText(IDevice device)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<IDevice>(ShowDisplayText), device);
+                return;
+            }
+
+            var node = FindNode(Nodes, device);
+            if (node != null)
+            {
+                node.Text = GetDisplayText(device);
+                DisplayTextsChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         private void AddNodes(TreeNodeCollection nodes, IProjectElement parent)

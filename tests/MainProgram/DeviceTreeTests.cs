@@ -3,7 +3,8 @@ using Xunit;
 namespace Lanrovel.Tests.MainProgram
 {
     /// <summary>
-    /// The open-files dialog and the device tree's toolbar, run in the main program as their WPF windows run them.
+    /// The open-files dialog and the device tree's toolbar, run in the main program as their WPF windows run them, and
+    /// the devices' names in the project tree.
     /// </summary>
     [Collection("MainProgram")]
     public class DeviceTreeTests
@@ -20,6 +21,15 @@ namespace Lanrovel.Tests.MainProgram
         public void AddDeviceAddsTheIdentifiedDeviceToAnOnlineFolder()
         {
             Assert.True(Program.AddIdentifiedDevice());
+        }
+
+        [Fact]
+        public void RenamingADeviceInTheTreeWritesItsNameToTheDevice()
+        {
+            // The drive's name is its C13, the i500's and the c550's their object 0x2001.
+            Assert.Equal(new[] { "Drive (Simulated drive)", "Axis 7 (Simulated drive)", "Axis 7" }, Program.AddOnlineDeviceAndRename("Device 1", "Axis 7"));
+            Assert.Equal(new[] { "Inverter (Simulated i500)", "Conveyor (Simulated i500)", "Conveyor" }, Program.AddOnlineDeviceAndRename("Device 2", "Conveyor"));
+            Assert.Equal(new[] { "Controller (Simulated c550)", "PLC 1 (Simulated c550)", "PLC 1" }, Program.AddOnlineDeviceAndRename("Device 3", "PLC 1"));
         }
 
         [Fact]

@@ -165,11 +165,21 @@ namespace Lanrovel.Tests.MainProgram
             projectManager.Insert(projectManager.CurrentProject, Lanrovel.Tests.Parameters.SimulatedDrive.Create());
         }
         /// <summary>
-        /// Adds the simulation channel's "Device 2" as the Add online device command does once its connection is
-        /// chosen: the identification dialog identifies it, the command inserts what was identified and selects it.
+        /// Adds the simulation channel's "Device 2" as the Add online device command does.
         /// </summary>
         /// <returns>The selected online device's text in the project tree, then the texts of its tabs.</returns>
         public string[] AddOnlineDeviceAndListTabs()
+        {
+            AddOnlineDevice("Device 2");
+            return new[] { mainForm.ProjectTree.SelectedNode?.Text }.Concat(mainForm.AddInTabs.TabPages.Cast<System.Windows.Forms.TabPage>().Select(page => page.Text)).ToArray();
+        }
+
+        /// <summary>
+        /// Adds the simulation channel's device at the connection as the Add online device command does once its
+        /// connection is chosen: the identification dialog identifies it, the command inserts what was identified and
+        /// selects it.
+        /// </summary>
+        private void AddOnlineDevice(string connectionPath)
         {
             var communication = SystemManager.GetService<ICommunication>();
             var channel = communication.GetAvailableChannels().Single(c => c.CommunicationAdapter is CommunicationAdapterSimulation);
@@ -177,7 +187,7 @@ namespace Lanrovel.Tests.MainProgram
             var command = (AddDeviceCommand)mainForm.Commands.Single(c => c is AddDeviceCommand);
             using (var identification = new Lanrovel.Gui.DeviceInsertionControls.Online.IdentificationForm())
             {
-                identification.Initialize(new[] { communication.CreateConnection(channel, "Device 2").ResultObject });
+                identification.Initialize(new[] { communication.CreateConnection(channel, connectionPath).ResultObject });
                 identification.Show();
                 var end = DateTime.Now.AddSeconds(30);
                 while (!identification.IsFinished && DateTime.Now < end)
@@ -187,8 +197,6 @@ namespace Lanrovel.Tests.MainProgram
 
                 command.Insert(identification.IdentificationItems);
             }
-
-            return new[] { mainForm.ProjectTree.SelectedNode?.Text }.Concat(mainForm.AddInTabs.TabPages.Cast<System.Windows.Forms.TabPage>().Select(page => page.Text)).ToArray();
         }
 
         /// <summary>
