@@ -99,10 +99,17 @@ namespace Lanrovel.Tests.Device
             var lxd = ldp.GetMainDocument("SimulatedDrive.lxd");
             ldp.Close();
             lxd.Device.Identity.LanrovelSoftwareIdentification.EncodedType = encodedType;
-            // Each strategy is given as "interface name:implementation name".
+            // Each strategy is given as "interface name:implementation name", in place of the one the shipped
+            // description names for that interface.
             var strategyList = strategies.Length > 0 ? lxd.Device.StrategyList ?? new LXDStrategyList(lxd.Device) : null;
             foreach (var names in strategies.Select(s => s.Split(':')))
             {
+                var shipped = strategyList.GetStrategy(names[0]);
+                if (shipped != null)
+                {
+                    strategyList.RemoveChild(shipped);
+                }
+
                 new LXDImplementation(new LXDStrategy(strategyList) { Name = names[0] }) { Name = names[1] };
             }
             return (IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
@@ -168,7 +175,8 @@ namespace Lanrovel.Tests.Device
         {
             var deviceManager = SystemManager.GetService<IDeviceManager>();
             var projectManager = SystemManager.GetService<IProjectManager>();
-            var device = Device("SIMDRV");
+            // The description names a device name strategy that nothing registers.
+            var device = Device("SIMDRV", "IDeviceName:None");
             IDevice added = null, removed = null;
             deviceManager.DeviceAdded += (s, e) => added = e.Device;
             deviceManager.DevicesRemoved += (s, e) => removed = e.Devices.Single();
