@@ -22,7 +22,7 @@ namespace Lanrovel.Tests.ApplicationLoader
         internal static string ParameterSetFile(int operatingMode)
         {
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".gdc");
-            File.WriteAllText(file, "VarHeader\n{\nPdbName=SIMDRV.pdb\nVarVersion=1.1\nPDBId=PDBSIMDRV\nName=Simulated drive\n}\n\n" +
+            File.WriteAllText(file, "VarHeader\n{\nPdbName=SIMDRV.pdb\nVarVersion=1.1\nPDBId=PDBSIMDRV0000V010\nName=Simulated drive\n}\n\n" +
                 "ParamSet1\n{\nIdCount=2\nId0=11;0;20.0\nId1=12;0;" + operatingMode + "\n}\n");
             return file;
         }

@@ -40,7 +40,7 @@ namespace Lanrovel.Tests.Parameters
 
             var info = this.fileManager.ReadParameterFile(file);
             Assert.Equal(ParameterSetFileFormat.Gdc, info.ParameterSetFileFormat);
-            Assert.Equal("PDBSIMDRV", info.PdbId);
+            Assert.Equal("PDBSIMDRV0000V010", info.PdbId);
             Assert.Equal(3, info.ParameterValueCount);
 
             var set = Assert.Single(this.fileManager.EvaluateParameterFile(info, this.device, true).ParameterSets);
