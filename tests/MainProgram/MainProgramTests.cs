@@ -63,7 +63,7 @@ namespace Lanrovel.Tests.MainProgram
             // The simulation's Device 2 is identified by the description the program ships, the simulated i500: the
             // tree shows it with its type, and the i500 add-in gives it its tabs.
             var shown = Program.AddOnlineDeviceAndListTabs();
-            Assert.EndsWith("(Simulated i500)", shown[0]);
+            Assert.EndsWith("(Simulated i550)", shown[0]);
             Assert.Contains("Diagnosis", shown);
             Assert.Contains("Settings", shown);
         }

@@ -49,12 +49,12 @@ namespace Lanrovel.Implementations.ApplicationLogic.DeviceFiles {
 
         /// <summary>
         /// updateProjectData is ignored here. The current device values are always written to the
-        /// parameter file.
+        /// parameter file: read from the device where it is connected, else its offline values.
         /// </summary>
         public override void Write(IDevice device, bool updateProjectData) {
             var parameterManager = SystemManager.GetService<IParameterManager>();
             var parameters = parameterManager.GetParameters(device);
-            var result = parameterManager.Read(parameters, ParameterValueDataSource.Device);
+            var result = parameterManager.Read(parameters);
             var valuesToWrite = new List<Model.Parameter.IParameterValue>(result.Count);
             foreach (var parameterResult in result) {
                 valuesToWrite.Add(parameterResult.ParameterValue);
