@@ -28,7 +28,7 @@ namespace Lanrovel.Tests.MainProgram
         {
             // The drive's name is its C13, the i500's and the c550's their object 0x2001.
             Assert.Equal(new[] { "Drive (Simulated drive)", "Axis 7 (Simulated drive)", "Axis 7" }, Program.AddOnlineDeviceAndRename("Device 1", "Axis 7"));
-            Assert.Equal(new[] { "Inverter (Simulated i500)", "Conveyor (Simulated i500)", "Conveyor" }, Program.AddOnlineDeviceAndRename("Device 2", "Conveyor"));
+            Assert.Equal(new[] { "Inverter (Simulated i550)", "Conveyor (Simulated i550)", "Conveyor" }, Program.AddOnlineDeviceAndRename("Device 2", "Conveyor"));
             Assert.Equal(new[] { "Controller (Simulated c550)", "PLC 1 (Simulated c550)", "PLC 1" }, Program.AddOnlineDeviceAndRename("Device 3", "PLC 1"));
         }
 
