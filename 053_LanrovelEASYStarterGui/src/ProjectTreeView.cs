@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
+using Lanrovel.Gui.DeviceToolbox.DeviceViewModel;
 using Lanrovel.Gui.DeviceTree.Properties;
 using Lanrovel.Gui.DeviceTree.Rename;
 using Lanrovel.Model.Device;
@@ -48,10 +49,13 @@ namespace Lanrovel.EASYStarter.Gui
             new Lanrovel.Engineering.ReadOnlyCollection<IProjectElement>(SelectedNode?.Tag is IProjectElement element ? new[] { element } : new IProjectElement[0]);
 
         /// <summary>
-        /// A device shows as the device tree shows it (its name and type, as the display mode gives them); another element by its name.
+        /// A device shows as the device tree shows it (its name and type, as the display mode gives them), an unidentified
+        /// device by its address, as 072's view model shows it; another element by its name.
         /// </summary>
         public string GetDisplayText(IProjectElement element) =>
-            element is IDevice device ? SystemManager.GetService<IDeviceDisplayInfoProvider>().GetDeviceDisplayInfo(device).DisplayText : element.DisplayName;
+            element is IDevice device ? SystemManager.GetService<IDeviceDisplayInfoProvider>().GetDeviceDisplayInfo(device).DisplayText
+            : element is IUnidentifiedDevice unidentifiedDevice ? new UnidentifiedDevice(unidentifiedDevice).Text
+            : element.DisplayName;
 
         public IList<IProjectElement> GetSortedElements(IProjectElement parent) => projectManager.GetElements(parent).ToList();
 

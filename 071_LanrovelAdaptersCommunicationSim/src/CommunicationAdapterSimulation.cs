@@ -662,8 +662,8 @@ namespace Lanrovel.Adapters.Communication.Simulation
         {
             tracing.EnterMethod(id);
 
-            // Throws KeyNotFoundException for an unknown id.
-            var device = devices[id];
+            // Null for an address no simulated device has, as the connections and items that look a device up expect.
+            devices.TryGetValue(id, out var device);
 
             tracing.LeaveMethod(device);
             return device;

@@ -2,12 +2,14 @@ namespace Lanrovel.Gui.Information
 {
     using System.Collections.Generic;
     using Lanrovel.Engineering;
+    using Lanrovel.Gui.Information.WarningSections;
     using Lanrovel.Model.Device;
     using Lanrovel.Model.ProjectManager;
+    using Lanrovel.Services.ConnectionManager;
 
     /// <summary>
     /// The warnings about a device's description, as its add-in's
-    /// <see cref="IDeviceDescriptionStatusExtension"/> gives them.
+    /// <see cref="IDeviceDescriptionStatusExtension"/> gives them, and why an unidentified device has none.
     /// </summary>
     public static class DescriptionInformation
     {
@@ -23,12 +25,16 @@ namespace Lanrovel.Gui.Information
         }
 
         /// <summary>
-        /// Gets the warnings the description-status extensions give for a device that was found but not identified.
+        /// Gets why a device that was found but not identified has no description, from the identification result
+        /// the connection manager keeps for it (the device families' status extensions judge identified devices).
         /// </summary>
         public static ICollection<IWarningSection> GetWarnings(IUnidentifiedDevice unidentifiedDevice)
         {
-            var extension = SystemManager.FunctionStrategyManager?.GetFunctionStrategy<IDeviceDescriptionStatusExtension>(unidentifiedDevice);
-            return extension?.WarningSections ?? new List<IWarningSection>();
+            var connectionManager = SystemManager.GetService<IConnectionManager>();
+            var section = NotIdentifiedSection.CreateWarningSection(
+                connectionManager.GetIdentificationResult(unidentifiedDevice),
+                connectionManager.GetDisplayAddressPath(connectionManager.GetConnection(unidentifiedDevice)));
+            return section == null ? new List<IWarningSection>() : new List<IWarningSection> { section };
         }
     }
 }
