@@ -137,7 +137,11 @@ namespace Lanrovel.Tests.Communication
             var channel = ProgramDevice.OpenChannel();
 
             Assert.Null(connectionManager.CreateConnection(new ConnectionInformation("Device 1", "NoSuchChannel")));
-            Assert.True(communication.CreateConnection(channel, "No such device").HasError);
+            // An address no simulated device has opens a connection that nothing answers on.
+            var nowhere = communication.CreateConnection(channel, "No such device");
+            Assert.False(nowhere.HasError);
+            var c11 = communication.CreateItemDefinitionByCode(nowhere.ResultObject, 11, 0, ItemDataType.UInt32).ResultObject;
+            Assert.Equal("Device not found.", communication.Read(channel, c11).ErrorObject);
 
             Assert.Equal("The connections file was not found.", connectionManager.LoadConnections(new FileInfo(Path.Combine(ProgramDevice.Folder, "none.xml"))).ErrorObject);
             var file = new FileInfo(Path.GetTempFileName());
