@@ -9,24 +9,30 @@ using Lanrovel.Engineering.Device.ControllerPlatform.Logbook;
 using Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
+using Lanrovel.Services.ApplicationLogic;
 using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Tests.Communication;
 using Lanrovel.Tests.GuiCommon;
+using Lanrovel.Tests.Strategies;
 using LanrovelDocumentPackage;
 using Xunit;
 
 namespace Lanrovel.Tests.AddIns
 {
     /// <summary>
-    /// The simulated i900 ("Device 4" on the simulation channel): a device with its shipped description.
+    /// The simulated i900 ("Device 4" on the simulation channel).
     /// </summary>
     internal static class SimulatedI900
     {
         public const string ConnectionPath = "Device 4";
 
-        public static IDevice Create()
+        /// <summary>
+        /// The device on the tests' simulation, identified as the program identifies the devices it adds online (by the
+        /// shipped description's identification strategy) and connected.
+        /// </summary>
+        public static IDevice Online()
         {
             // The descriptions are read in the program's language.
             if (CultureManager.Language == null)
@@ -34,22 +40,7 @@ namespace Lanrovel.Tests.AddIns
                 CultureManager.Language = CultureInfo.GetCultureInfo("en-US");
             }
 
-            var file = Path.Combine(ProgramDevice.Folder, "LDP", "SimulatedI900.ldp");
-            var ldp = new LDP();
-            ldp.Open(file, FileAccess.Read);
-            var lxd = ldp.GetMainDocument("SimulatedI900.lxd");
-            ldp.Close();
-            // As the package holds it, so that its error texts are read from it.
-            lxd.FileInfo = new FileInfo(file);
-            return SystemManager.GetService<IDeviceManager>().CreateDevice((IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd));
-        }
-
-        /// <summary>
-        /// The device connected to the tests' simulation.
-        /// </summary>
-        public static IDevice Online()
-        {
-            var device = Create();
+            LogbookStrategyTests.RegisterStrategyLibraries();
             var channel = ProgramDevice.OpenChannel();
             // The simulation reads its i900 once the descriptions can be read (a simulation set up earlier skipped it).
             if (!ProgramDevice.Adapter.Devices.Any(simulated => simulated.Id == ConnectionPath))
@@ -57,7 +48,9 @@ namespace Lanrovel.Tests.AddIns
                 ProgramDevice.Adapter.ReadConfigFile(Path.Combine(ProgramDevice.Folder, "Simulation", "SimulatedI900.xml"));
             }
 
-            SystemManager.GetService<IConnectionManager>().Connect(device, SystemManager.GetService<ICommunication>().CreateConnection(channel, ConnectionPath).ResultObject);
+            var connection = SystemManager.GetService<ICommunication>().CreateConnection(channel, ConnectionPath).ResultObject;
+            var device = SystemManager.GetService<IApplicationLogic>().CreateDevice(SystemManager.GetService<IIdentification>().Identify(connection));
+            SystemManager.GetService<IConnectionManager>().Connect(device, connection);
             return device;
         }
     }

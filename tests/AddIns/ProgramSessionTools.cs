@@ -170,8 +170,7 @@ namespace Lanrovel.Tests.MainProgram
             }
             finally
             {
-                SystemManager.GetService<IConnectionManager>().Disconnect(device);
-                SystemManager.GetService<IProjectManager>().Remove(device);
+                RemoveSelectedDevice();
             }
         }
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Lanrovel.Tests.MainProgram
@@ -57,15 +58,45 @@ namespace Lanrovel.Tests.MainProgram
             Assert.False(Program.CanExecute("OpenCommand"));
         }
 
-        [Fact]
-        public void OnlineDeviceAddedThroughTheSimulatedAdapterIsSelectedWithItsTabs()
+        /// <summary>
+        /// One row a device of the simulation's Simulation folder: its connection, the type (its description's product)
+        /// and name (read through its family's device-name strategy; none where its description names none) the tree
+        /// shows it with, and the tabs its family's add-ins give it, each as "tab" or "tab: a text it shows once opened".
+        /// </summary>
+        [Theory]
+        [InlineData("Device 1", "Simulated drive", null, new[] { "Drive settings" })]
+        [InlineData("Device 2", "Simulated i500", null, new[] { "Diagnosis: Not ready to switch on", "Settings" })]
+        [InlineData("Device 3", "Simulated c550", null, new[] { "Diagnosis", "Settings" })]
+        [InlineData("Device 4", "Simulated i900", "Servo inverter", new[] { "Diagnosis: Switch on disabled", "Settings: Servo inverter" })]
+        [InlineData("Device X130S", "Simulated IO1000 EtherCAT station", "I/O station", new[] { "Modules: True" })]
+        public void AddsTheSimulationsDevicesThroughTheIdentificationDialogAsTheCommandDoesAndChecksEachFamilysDeviceIsIdentifiedWithItsNameAndItsAddInsTabs(
+            string connection, string type, string name, string[] tabs)
         {
-            // The simulation's Device 2 is identified by the description the program ships, the simulated i500: the
-            // tree shows it with its type, and the i500 add-in gives it its tabs.
-            var shown = Program.AddOnlineDeviceAndListTabs();
-            Assert.EndsWith("(Simulated i500)", shown[0]);
-            Assert.Contains("Diagnosis", shown);
-            Assert.Contains("Settings", shown);
+            var shown = Program.AddOnlineDeviceAndListTabs(connection);
+            try
+            {
+                if (name == null)
+                {
+                    Assert.EndsWith($"({type})", shown[0]);
+                }
+                else
+                {
+                    Assert.Equal($"{name} ({type})", shown[0]);
+                }
+
+                foreach (var tab in tabs.Select(entry => entry.Split(new[] { ": " }, 2, System.StringSplitOptions.None)))
+                {
+                    Assert.Contains(tab[0], shown.Skip(1));
+                    if (tab.Length > 1)
+                    {
+                        Assert.Contains(tab[1], Program.OpenTabAndReadTexts(tab[0], tab[1]));
+                    }
+                }
+            }
+            finally
+            {
+                Program.RemoveSelectedDevice();
+            }
         }
 
         [Fact]

@@ -165,11 +165,12 @@ namespace Lanrovel.Tests.MainProgram
             projectManager.Insert(projectManager.CurrentProject, Lanrovel.Tests.Parameters.SimulatedDrive.Create());
         }
         /// <summary>
-        /// Adds the simulation channel's "Device 2" as the Add online device command does once its connection is
-        /// chosen: the identification dialog identifies it, the command inserts what was identified and selects it.
+        /// Adds the simulation channel's device on the connection given (by default "Device 2") as the Add online device
+        /// command does once its connection is chosen: the identification dialog identifies it, the command inserts what
+        /// was identified and selects it.
         /// </summary>
         /// <returns>The selected online device's text in the project tree, then the texts of its tabs.</returns>
-        public string[] AddOnlineDeviceAndListTabs()
+        public string[] AddOnlineDeviceAndListTabs(string connection = "Device 2")
         {
             var communication = SystemManager.GetService<ICommunication>();
             var channel = communication.GetAvailableChannels().Single(c => c.CommunicationAdapter is CommunicationAdapterSimulation);
@@ -177,7 +178,7 @@ namespace Lanrovel.Tests.MainProgram
             var command = (AddDeviceCommand)mainForm.Commands.Single(c => c is AddDeviceCommand);
             using (var identification = new Lanrovel.Gui.DeviceInsertionControls.Online.IdentificationForm())
             {
-                identification.Initialize(new[] { communication.CreateConnection(channel, "Device 2").ResultObject });
+                identification.Initialize(new[] { communication.CreateConnection(channel, connection).ResultObject });
                 identification.Show();
                 var end = DateTime.Now.AddSeconds(30);
                 while (!identification.IsFinished && DateTime.Now < end)
@@ -189,6 +190,42 @@ namespace Lanrovel.Tests.MainProgram
             }
 
             return new[] { mainForm.ProjectTree.SelectedNode?.Text }.Concat(mainForm.AddInTabs.TabPages.Cast<System.Windows.Forms.TabPage>().Select(page => page.Text)).ToArray();
+        }
+
+        /// <summary>
+        /// Opens the selected element's tab and reads the texts it shows (its boxes', labels', lists' and grid cells'),
+        /// until the text awaited is among them or ten seconds have passed.
+        /// </summary>
+        public string[] OpenTabAndReadTexts(string tab, string awaited)
+        {
+            mainForm.AddInTabs.SelectedTab = mainForm.AddInTabs.TabPages.Cast<System.Windows.Forms.TabPage>().Single(page => page.Text == tab);
+            var end = DateTime.Now.AddSeconds(10);
+            string[] texts;
+            do
+            {
+                System.Windows.Forms.Application.DoEvents();
+                texts = Texts(mainForm.AddInTabs.SelectedTab).ToArray();
+            }
+            while (!texts.Contains(awaited) && DateTime.Now < end);
+            return texts;
+        }
+
+        private static System.Collections.Generic.IEnumerable<string> Texts(System.Windows.Forms.Control control)
+        {
+            var own = control is System.Windows.Forms.DataGridView grid
+                ? grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().SelectMany(row => row.Cells.Cast<System.Windows.Forms.DataGridViewCell>()).Select(cell => cell.Value as string)
+                : control is System.Windows.Forms.ListBox list ? list.Items.Cast<object>().Select(item => item.ToString()) : new[] { control.Text };
+            return own.Concat(control.Controls.Cast<System.Windows.Forms.Control>().Where(child => child.Visible).SelectMany(Texts));
+        }
+
+        /// <summary>
+        /// Removes the selected online device from the project, as Remove does.
+        /// </summary>
+        public void RemoveSelectedDevice()
+        {
+            var device = (Lanrovel.Model.Device.IDevice)SystemManager.GetService<INavigator>().SelectedElements.Single();
+            SystemManager.GetService<IConnectionManager>().Disconnect(device);
+            SystemManager.GetService<IProjectManager>().Remove(device);
         }
 
         /// <summary>

@@ -11,18 +11,26 @@ namespace Lanrovel.Tests.MainProgram
     public partial class ProgramSession
     {
         /// <summary>
-        /// With the i900 online and selected: runs Upload, chooses service information, starts the transfer and saves
-        /// what it read in the file given.
+        /// With the i900 added online as Add online device adds it, and selected: runs Upload, chooses service
+        /// information, starts the transfer and saves what it read in the file given; the device is removed again.
         /// </summary>
         /// <returns>The file's text.</returns>
-        public string UploadServiceInformationOfSimulatedI900(string file) => WithOnlineDrive(device =>
+        public string UploadServiceInformationOfSimulatedI900(string file)
         {
-            Answer("UploadCommand",
-                form => ChooseServiceInformation(form as UploadSelectionForm),
-                form => Click(form as GenericTransferForm, Find<Button>(form, "applyButton", button => button.Enabled)),
-                form => SaveAs(form, file));
-            return File.ReadAllText(file);
-        }, SimulatedI900.Create(), SimulatedI900.ConnectionPath);
+            AddOnlineDeviceAndListTabs(SimulatedI900.ConnectionPath);
+            try
+            {
+                Answer("UploadCommand",
+                    form => ChooseServiceInformation(form as UploadSelectionForm),
+                    form => Click(form as GenericTransferForm, Find<Button>(form, "applyButton", button => button.Enabled)),
+                    form => SaveAs(form, file));
+                return File.ReadAllText(file);
+            }
+            finally
+            {
+                RemoveSelectedDevice();
+            }
+        }
 
         private static bool ChooseServiceInformation(UploadSelectionForm form)
         {

@@ -10,6 +10,7 @@ using Lanrovel.Gui.Information.WarningSections;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.ProjectManager;
+using Lanrovel.Services.ApplicationLogic;
 using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
@@ -25,7 +26,7 @@ namespace Lanrovel.Tests.SliceIO
     /// <summary>
     /// The slice-I/O add-ins as the program loads them from its AddIns folder, on a CAN station
     /// (tests/SliceIO/IO1000CanStation.lxd) with a two-channel digital input module and on the
-    /// simulated EtherCAT station (X130S, "Device X130S" on the simulation channel) with an EPM-S200;
+    /// simulated EtherCAT station (X130S, "Device X130S" on the simulation channel, identified online) with an EPM-S200;
     /// their controls come from the program's slice-I/O factory (171).
     /// </summary>
     [Collection("SystemManager")]
@@ -107,12 +108,11 @@ namespace Lanrovel.Tests.SliceIO
                 ProgramDevice.Adapter.ReadConfigFile(Path.Combine(ProgramDevice.Folder, "Simulation", "SimulatedX130S.xml"));
             }
 
-            var descriptionManager = SystemManager.GetService<IDescriptionManager>();
-            var description = descriptionManager.DeviceDescriptions.Single(d => d.Identity.EncodedType == "X130S");
-            var station = SystemManager.GetService<IDeviceManager>().CreateDevice(description);
-            var moduleManager = SystemManager.GetService<IDeviceModuleManager>();
-            moduleManager.InsertDeviceModule(descriptionManager.GetDeviceModuleDescriptions(description).Single(), moduleManager.GetSlots(station)[0]);
-            SystemManager.GetService<IConnectionManager>().Connect(station, SystemManager.GetService<ICommunication>().CreateConnection(channel, "Device X130S").ResultObject);
+            // Identified as the program identifies the devices it adds online: the station by its description's
+            // identification, its module in slot 1 by the modules the station reports.
+            var connection = SystemManager.GetService<ICommunication>().CreateConnection(channel, "Device X130S").ResultObject;
+            var station = SystemManager.GetService<IApplicationLogic>().CreateDevice(SystemManager.GetService<IIdentification>().Identify(connection));
+            SystemManager.GetService<IConnectionManager>().Connect(station, connection);
 
             var control = addIn.GetControl(addIn.GetControlDescriptions(station).Single(), station);
             Assert.Equal("Slot 01:  EPM-S200", Find<ListBox>(control.AddInControl).Items.Cast<object>().Single().ToString());

@@ -6,8 +6,8 @@ using Lanrovel.Model.Parameter;
 namespace Lanrovel.Adapters.Communication.Simulation.ReadHandlers
 {
     /// <summary>
-    /// Reports the device identity's EncodedType for one configured parameter and returns null for
-    /// every other parameter.
+    /// Reports the device identity's EncodedType for one configured parameter (as its product code where the
+    /// parameter is a number) and returns null for every other parameter.
     /// </summary>
     public class EncodedType : ReadHandler
     {
@@ -52,7 +52,29 @@ namespace Lanrovel.Adapters.Communication.Simulation.ReadHandlers
                 return null;
             }
 
-            return device.LxdDevice.Identity.LanrovelSoftwareIdentification.EncodedType;
+            var encodedType = device.LxdDevice.Identity.LanrovelSoftwareIdentification.EncodedType;
+            // A parameter the description gives a 32-bit number (the controller platform's product code in 0x1018/2)
+            // reads the identity's number; any other reads its text.
+            return storedValue is uint ? ProductCode(encodedType) : encodedType;
+        }
+
+        /// <summary>
+        /// The product code of an encoded type of the form TTTT#IIIIII#RR, as the controller platform's
+        /// identification reads it: the hexadecimal type, its six index bits, then the reserved (or technology
+        /// application) number in the low 10 bits, 0 where it is none (e.g. "Neutral"). Null for another form.
+        /// </summary>
+        private static object ProductCode(string encodedType)
+        {
+            var parts = encodedType.Split('#');
+            if (parts.Length != 3 || parts[1].Length != 6 ||
+                !uint.TryParse(parts[0], NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var type))
+            {
+                return null;
+            }
+
+            var index = Convert.ToUInt32(parts[1], 2);
+            uint.TryParse(parts[2], NumberStyles.None, CultureInfo.InvariantCulture, out var reserved);
+            return (((type << 6) + index) << 10) + reserved;
         }
     }
 }

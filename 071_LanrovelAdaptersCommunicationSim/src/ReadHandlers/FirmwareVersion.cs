@@ -6,8 +6,8 @@ using Lanrovel.Model.Parameter;
 namespace Lanrovel.Adapters.Communication.Simulation.ReadHandlers
 {
     /// <summary>
-    /// Reports the device identity's Version for one configured parameter and returns null for
-    /// every other parameter.
+    /// Reports the device identity's Version for one configured parameter (as a number where the parameter is
+    /// one) and returns null for every other parameter.
     /// </summary>
     public class FirmwareVersion : ReadHandler
     {
@@ -52,7 +52,12 @@ namespace Lanrovel.Adapters.Communication.Simulation.ReadHandlers
                 return null;
             }
 
-            return device.LxdDevice.Identity.LanrovelSoftwareIdentification.Version;
+            var identification = device.LxdDevice.Identity.LanrovelSoftwareIdentification;
+            // A parameter the description gives a 32-bit number (a revision such as 0x1018/3 or 0x2018/3) reads the
+            // major version in the high and the minor in the low 16 bits, as the identifications split it.
+            return storedValue is uint
+                ? (object)(((uint)identification.TypedVersion.Major << 16) | (uint)identification.TypedVersion.Minor)
+                : identification.Version;
         }
     }
 }
