@@ -13,6 +13,7 @@ using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.ErrorTextsExportManager;
 using Lanrovel.Services.Parameter;
+using Lanrovel.Tests.Communication;
 using Lanrovel.Tests.GuiCommon;
 using Lanrovel.Tests.MainProgram;
 using DorsaVo;
@@ -142,7 +143,7 @@ namespace Lanrovel.Tests.AddIns
     }
 
     /// <summary>
-    /// The i900's diagnosis tab as its add-in creates it, for a drive described as an i900 with its digital inputs (0x60FD).
+    /// The i900's diagnosis tab as its add-in creates it, for the simulated i900 identified online.
     /// </summary>
     [Collection("SystemManager")]
     public class Devicei900DiagnosisTests
@@ -150,8 +151,10 @@ namespace Lanrovel.Tests.AddIns
         [Fact]
         public void IoDiagnosisShowsTheDigitalInputsOfTheDevice()
         {
-            // DI1 and DI3 set; the I/O terminal button is the tool strip's third (its name is that of one of the option's several names).
-            var states = OpenDialog(2, "IoDiagnosisForm", (1 << 16) | (1 << 18), dialog =>
+            var device = SimulatedI900.Online();
+            // DI1 and DI3 set in the device's digital inputs (0x60FD); the I/O terminal button is the tool strip's third.
+            ProgramDevice.Adapter.GetDevice(SimulatedI900.ConnectionPath).SetParameterValue(new IndexId(0x60FD, 0), (1u << 16) | (1u << 18));
+            var states = OpenDialog(device, tab => FieldbusDrive.Find<ToolStrip>(tab, "toolStrip").Items[2].PerformClick(), "IoDiagnosisForm", dialog =>
             {
                 var leds = Enumerable.Range(16, 4).Select(bit => FieldbusDrive.Find<LedControl>(dialog, "ledControl_60FD_000_" + bit)).ToArray();
                 FieldbusDrive.WaitFor(() => leds[0].LedState);
@@ -163,19 +166,8 @@ namespace Lanrovel.Tests.AddIns
         [Fact]
         public void DeviceIdentificationShowsTheProductName()
         {
-            Assert.Equal("Fieldbus drive", OpenDialog(3, "DeviceIdentificationForm", 0, dialog => FieldbusDrive.Find<Control>(dialog, "parameterDialogLabelType").Text));
-        }
-
-        /// <summary>
-        /// Clicks the tab's button and reads the dialog it opens before closing it.
-        /// </summary>
-        private static T OpenDialog<T>(int button, string dialogType, uint digitalInputs, System.Func<Form, T> read)
-        {
-            var device = FieldbusDrive.Create(@"
-      <Object Index=""24829""><Name><![CDATA[Digital inputs]]></Name><DataType Value=""UNSIGNED_32"" /><ParameterType Value=""LinearValue"" /><Default Value=""0"" /><ObjectAttributes AccessRead=""true"" AccessWrite=""true"" /></Object>", "1900#01");
-            var parameters = SystemManager.GetService<IParameterManager>();
-            parameters.Write(parameters.CreateParameterValue(parameters.GetParameter(device, new IndexId(0x60FD, 0)), digitalInputs));
-            return OpenDialog(device, tab => FieldbusDrive.Find<ToolStrip>(tab, "toolStrip").Items[button].PerformClick(), dialogType, read);
+            Assert.Equal("Simulated i900", OpenDialog(SimulatedI900.Online(), tab => FieldbusDrive.Find<ToolStrip>(tab, "toolStrip").Items[3].PerformClick(), "DeviceIdentificationForm",
+                dialog => FieldbusDrive.Find<Control>(dialog, "parameterDialogLabelType").Text));
         }
 
         /// <summary>
