@@ -15,7 +15,8 @@ namespace Lanrovel.Implementations.ParameterSetTransfer
 
         internal static string NoParameterValues => "There are no parameter values to download.";
 
-        internal static string NoUploadStrategy => "The device has no parameter set upload.";
+        // The upload and the save in the device both report a missing strategy with this text.
+        internal static string NoUploadStrategy => "The device has no strategy for this parameter set transfer.";
 
         internal static string NotSupported => "The device does not support this transfer.";
 

@@ -55,8 +55,9 @@ namespace Lanrovel.Tests.ApplicationLoader
 
             Assert.Contains("Number of devices: 1|0", run.Item2);
             Assert.Contains("Info_ParameterDownload_Success|0", run.Item2);
-            // The loader then saves the drive's parameters, which the simulated drive cannot: the parameter download failed.
-            Assert.Equal(11, run.Item1);
+            // The loader then has the drive save its parameters (its C2 save command).
+            Assert.Contains("Info_ParameterSet_Saved|0", run.Item2);
+            Assert.Equal(0, run.Item1);
         }
 
         [Fact]

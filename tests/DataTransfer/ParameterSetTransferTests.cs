@@ -150,9 +150,11 @@ namespace Lanrovel.Tests.DataTransfer
         [Fact]
         public void SaveInADeviceWithoutSaveStrategyEndsInError()
         {
+            // The simulated c550 names no save strategy.
+            var device = SimulatedDrive.CreateOfPackage("SimulatedC550");
             var save = SystemManager.GetService<ISaveParameterSet>();
-            Assert.False(save.CanSaveParameterSet(this.device));
-            var transfer = save.GetSaveParameterSetTransfer(this.device);
+            Assert.False(save.CanSaveParameterSet(device));
+            var transfer = save.GetSaveParameterSetTransfer(device);
             var handler = new RecordingHandler();
 
             Assert.False(this.Run(transfer, handler).Successful);

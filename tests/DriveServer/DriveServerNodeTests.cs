@@ -23,6 +23,7 @@ namespace Lanrovel.Tests.DriveServer
                 const string Folder = "Simulation/Device 1: Simulated drive/All parameters/";
                 Assert.Equal(new[]
                 {
+                    Folder + "[C00002:000] - Device command", Folder + "[C00008:000] - Status of the device command",
                     Folder + "[C00011:000] - Acceleration time", Folder + "[C00012:000] - Operating mode",
                     Folder + "[C00013:000] - Device name", Folder + "[C00014:000] - Control word"
                 }, session.StartAndListParameterNodes());

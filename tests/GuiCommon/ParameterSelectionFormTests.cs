@@ -42,7 +42,7 @@ namespace Lanrovel.Tests.GuiCommon
 
                 Find<Button>(form, "buttonRight").PerformClick();
                 // Moving them again adds nothing: a parameter stands once in the selection.
-                offered.Rows[0].Selected = true;
+                offered.Rows.Cast<DataGridViewRow>().First(row => (string)row.Cells[0].Value == "C11:0").Selected = true;
                 Find<Button>(form, "buttonRight").PerformClick();
 
                 Assert.Empty(Find<ParameterSelectionControl>(form, "parameterSelection").SelectedParameters);

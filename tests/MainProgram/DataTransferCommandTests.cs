@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Lanrovel.Tests.MainProgram
@@ -30,9 +31,19 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         [Fact]
+        public void SaveParameterSetOnTheSimulatedDriveWritesItsSaveCommand()
+        {
+            Assert.Equal(new[] { "Save the parameter set of the selected devices", "Done", string.Empty }, Program.SaveParameterSet("SimulatedDrive", "Device 1"));
+            Assert.Equal("11", Program.DeviceCommandOf("Device 1"));
+        }
+
+        [Fact]
         public void SaveParameterSetOnADeviceWithoutSaveEndsInError()
         {
-            Assert.Equal(new[] { "The selected device does not support saving its parameter set", "Error" }, Program.SaveParameterSet());
+            var save = Program.SaveParameterSet("SimulatedC550", "Device 3");
+
+            Assert.Equal(new[] { "The selected device does not support saving its parameter set", "Error" }, save.Take(2));
+            Assert.EndsWith(": The device has no strategy for this parameter set transfer.", save[2]);
         }
 
         [Fact]

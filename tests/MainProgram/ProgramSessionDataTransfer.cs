@@ -131,15 +131,26 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         /// <summary>
-        /// Runs Save parameter set on the selected drive; gives its tooltip and the state the dialog shows.
+        /// Runs Save parameter set on the selected device (the package's device, connected to the simulated device
+        /// given); gives its tooltip and the state and message the dialog shows.
         /// </summary>
-        public string[] SaveParameterSet() => WithOnlineDrive(device =>
+        public string[] SaveParameterSet(string package, string connectionPath) => WithOnlineDrive(device =>
         {
             var tooltip = mainForm.Commands.Single(c => c.GetType().Name == "SaveParametersetCommand").Tooltip;
             string state = null;
-            Answer("SaveParametersetCommand", form => Finished(form as SaveParameterSetForm, row => state = row));
-            return new[] { tooltip, state };
-        });
+            string message = null;
+            Answer("SaveParametersetCommand", form => Finished(form as SaveParameterSetForm, row =>
+            {
+                state = row;
+                message = Find<Label>(form, "message", label => true).Text;
+            }));
+            return new[] { tooltip, state, message };
+        }, Lanrovel.Tests.Parameters.SimulatedDrive.CreateOfPackage(package), connectionPath);
+
+        /// <summary>
+        /// The device command (C2) the simulated device of the connection holds.
+        /// </summary>
+        public string DeviceCommandOf(string connectionPath) => Simulation.Devices.Single(d => d.Id == connectionPath).GetParameterValue(new CodeId(2, 0)).ToString();
 
         /// <summary>
         /// Runs Upload on the selected drive, each parameter read slowly, and closes the transfer dialog at once,

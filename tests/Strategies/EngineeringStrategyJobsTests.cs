@@ -89,7 +89,8 @@ namespace Lanrovel.Tests.Strategies
         public void OpticalTrackingIsOfferedWhereCode2SelectsIt()
         {
             var description = DeviceServicesTests.Description("SIMDRV", "IOpticalTracking:OpticalTrackingC2Sub0");
-            var code2 = new LXDCode(SystemManager.GetService<ILxdDescriptionManager>().GetLxd(description).Device.CodeList) { Number = 2 };
+            // The drive's device command (C2) with 27 among its values.
+            var code2 = SystemManager.GetService<ILxdDescriptionManager>().GetLxd(description).Device.CodeList.GetCode(2);
             new LXDSelectText(new LXDSelectList(code2)) { Value = "27" };
             var device = Online(SystemManager.GetService<IDeviceManager>().CreateDevice(description));
             var opticalTracking = SystemManager.GetService<IOpticalTracking>();
