@@ -86,12 +86,15 @@ namespace Lanrovel.DriveServer
             if (fileInfo.Exists)
             {
                 Helper helper = new Helper();
+                // The helper hands each step it writes to the server's log on to its listeners; the server, like its
+                // transfer notifications here, shows none of them.
+                helper.Message += (messageType, message, error) => { };
                 if (method != null && method.Handle != null)
                 {
                     DownloadDataStruct dsHandle = method.Handle as DownloadDataStruct;
                     if (dsHandle != null)
                     {
-                        helper.DoDownload(fileInfo.FullName, false, false, dsHandle.Device, null, this, null);
+                        helper.DoDownload(fileInfo.FullName, false, false, dsHandle.Device, null, this, UnderlyingSystem.LogFile);
                         return StatusCodes.Good;
                     }
                 }

@@ -99,10 +99,16 @@ namespace Lanrovel.Tests.Device
             var lxd = ldp.GetMainDocument("SimulatedDrive.lxd");
             ldp.Close();
             lxd.Device.Identity.LanrovelSoftwareIdentification.EncodedType = encodedType;
-            // Each strategy is given as "interface name:implementation name".
+            // Each strategy is given as "interface name:implementation name"; "interface name:" leaves the shipped one out.
             var strategyList = strategies.Length > 0 ? lxd.Device.StrategyList ?? new LXDStrategyList(lxd.Device) : null;
             foreach (var names in strategies.Select(s => s.Split(':')))
             {
+                if (names[1].Length == 0)
+                {
+                    strategyList.RemoveChild(strategyList.GetStrategy(names[0]));
+                    continue;
+                }
+
                 new LXDImplementation(new LXDStrategy(strategyList) { Name = names[0] }) { Name = names[1] };
             }
             return (IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
@@ -314,7 +320,7 @@ namespace Lanrovel.Tests.Device
         [Fact]
         public void StateServicesWithoutAStrategyReportSoAndKeepWhatTheyAreNotified()
         {
-            var device = Device("SIMDRV");
+            var device = Device("SIMDRV", "IApplicationState:");
 
             var sto = SystemManager.GetService<ISTOState>();
             Assert.False(sto.HasSTOState(device));

@@ -25,7 +25,7 @@ namespace Lanrovel.Tests.DriveServer
                 {
                     Folder + "[C00002:000] - Device command", Folder + "[C00008:000] - Status of the device command",
                     Folder + "[C00011:000] - Acceleration time", Folder + "[C00012:000] - Operating mode",
-                    Folder + "[C00013:000] - Device name", Folder + "[C00014:000] - Control word"
+                    Folder + "[C00013:000] - Device name", Folder + "[C00014:000] - Control word", Folder + "[C02108:000] - Application state"
                 }, session.StartAndListParameterNodes());
                 // The operating mode is "Off" (0) on the device; written through its node, the device holds 1.
                 Assert.Equal(new[] { "0", "Good", "1", "1" }, session.ReadAndWriteThroughNode("[C00012:000] - Operating mode", 12, 1));

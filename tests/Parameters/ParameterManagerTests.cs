@@ -24,7 +24,7 @@ namespace Lanrovel.Tests.Parameters
         public void DeviceParametersAreBuiltFromItsDescription()
         {
             Assert.Same(this.manager, SystemManager.GetService<ICodeParameterManager>());
-            Assert.Equal(new[] { "C11:0", "C12:0", "C13:0", "C14:0", "C2:0", "C8:0" }, this.manager.GetParameters(this.device).Select(p => p.Id.IdString).OrderBy(id => id));
+            Assert.Equal(new[] { "C11:0", "C12:0", "C13:0", "C14:0", "C2:0", "C2108:0", "C8:0" }, this.manager.GetParameters(this.device).Select(p => p.Id.IdString).OrderBy(id => id));
 
             var acceleration = ((ICodeParameterManager)this.manager).GetCodeParameter(this.device, 11, 0);
             Assert.Equal("s", acceleration.Unit);

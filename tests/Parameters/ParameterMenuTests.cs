@@ -25,8 +25,8 @@ namespace Lanrovel.Tests.Parameters
             var allParameters = Assert.Single(root.SubMenus);
             Assert.Equal("All parameters", allParameters.Text);
             Assert.Equal(1, allParameters.Index);
-            Assert.Equal(new[] { "C2:0", "C8:0", "C11:0", "C12:0", "C13:0", "C14:0" }, parameterMenu.GetParameters(this.device, allParameters).Select(p => p.Id.IdString));
-            Assert.Equal(6, parameterMenu.GetParameters(this.device, root).Count);
+            Assert.Equal(new[] { "C2:0", "C8:0", "C11:0", "C12:0", "C13:0", "C14:0", "C2108:0" }, parameterMenu.GetParameters(this.device, allParameters).Select(p => p.Id.IdString));
+            Assert.Equal(7, parameterMenu.GetParameters(this.device, root).Count);
         }
 
         [Fact]
