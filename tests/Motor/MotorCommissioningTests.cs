@@ -33,6 +33,17 @@ namespace Lanrovel.Tests.Motor
         }
 
         [Fact]
+        public void SelectMotorListsTheShippedMotorAndChoosingItWritesItsValuesToTheDrive()
+        {
+            var result = ProgramSession.Current.SelectShippedMotorForSimulatedI500();
+
+            Assert.Contains("Simulated motor 0.75 kW", result);
+            Assert.Equal("Success", result[result.Length - 7]);
+            // Its name, the control mode of its type (ASM: 6), 0.75 kW, 1435 rpm, 1.9 A and 18, in the device's units.
+            Assert.Equal(new[] { "Simulated motor 0.75 kW", "6", "75", "1435", "1900", "18" }, result.Skip(result.Length - 6));
+        }
+
+        [Fact]
         public void AMotorParameterTheDeviceLacksIsReportedAndNothingIsCalculated()
         {
             var result = ProgramSession.Current.InitializeSpeedControllerOfSimulatedI500(true);

@@ -54,29 +54,14 @@ namespace Lanrovel.Tests.MainProgram
                 File.Delete(before);
                 File.Delete(after);
 
-                var settings = mainForm.AddInTabs.TabPages.Cast<TabPage>().Single(page => page.Text == "Settings");
-                mainForm.AddInTabs.SelectedTab = settings;
-                var container = settings.Controls.OfType<ParameterDialogContainer>().Single();
-                container.NavigateTo(Defines.PdIdAdvancedMotorSetup);
-                var initialize = Find<Button>((Control)container.CurrentDialog, "btnInitializeSpeedSCASM", button => button.Enabled);
                 string[] report = null;
                 var tracing = (Lanrovel.Engineering.Adapter.TracingBase)SystemManager.CurrentTraceAdapter;
                 tracing.IsDebugEnabled = true;
                 try
                 {
-                    Answer(
-                        () => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(initialize, new object[] { EventArgs.Empty }),
-                        form =>
-                        {
-                            if (!(form is ReportWithProgressForm progress) || Find<Button>(form, "buttonClose", close => close.Enabled) == null)
-                            {
-                                return false;
-                            }
-
-                            report = new[] { progress.WorkerReport?.UseCaseResult.ToString(), progress.WorkerReport?.RtfStringBuilderText ?? Find<Control>(form, "labelStep", label => true).Text };
-                            form.BeginInvoke((Action)form.Close);
-                            return true;
-                        });
+                    ClickInAdvancedMotorSetup(
+                        "btnInitializeSpeedSCASM",
+                        form => Ended(form, progress => report = new[] { progress.WorkerReport?.UseCaseResult.ToString(), progress.WorkerReport?.RtfStringBuilderText ?? Find<Control>(form, "labelStep", label => true).Text }));
                 }
                 finally
                 {
@@ -86,6 +71,71 @@ namespace Lanrovel.Tests.MainProgram
                 return report.Concat(new[] { drive.GetParameterValue(SpeedControllerGain), drive.GetParameterValue(SpeedControllerResetTime) }.Select(Convert.ToString))
                     .Concat(new[] { before, after }.Select(file => File.Exists(file) ? File.ReadAllText(file) : null)).ToArray();
             }, device, "Device 2");
+        }
+
+        /// <summary>
+        /// With the i500 online and selected (its motor control mode another than the motor's): opens the advanced
+        /// motor setup in its settings tab, clicks "Select Motor", chooses the simulated motor the program ships in
+        /// the catalogue and closes the report once the assignment has ended.
+        /// </summary>
+        /// <returns>The motors the catalogue lists, then the use case's result, then the drive's motor name, motor
+        /// control mode, rated power, rated speed, rated current and motor moment of inertia afterwards.</returns>
+        public string[] SelectShippedMotorForSimulatedI500()
+        {
+            GiveDomainAnEntryAssembly();
+            return WithOnlineDrive(online =>
+            {
+                var drive = Simulation.GetDevice("Device 2");
+                drive.SetParameterValue(new IndexId(0x2C00, 0), (byte)2);
+                string[] motors = null;
+                string result = null;
+                ClickInAdvancedMotorSetup(
+                    "btnSelectMotor",
+                    form =>
+                    {
+                        var list = form is SelectMotorFromIndexForm ? Find<ListBox>(form, "listBoxMotors", box => true) : null;
+                        if (list == null)
+                        {
+                            return false;
+                        }
+
+                        motors = list.Items.Cast<object>().Select(item => item.ToString()).ToArray();
+                        list.SelectedIndex = Array.IndexOf(motors, "Simulated motor 0.75 kW");
+                        return Click(form, form.AcceptButton);
+                    },
+                    form => Ended(form, progress => result = progress.WorkerReport?.UseCaseResult.ToString()));
+                return motors.Concat(new[] { result }).Concat(new[] { new IndexId(0x2C01, 10), new IndexId(0x2C00, 0), new IndexId(0x2C01, 6), new IndexId(0x2C01, 4), new IndexId(0x6075, 0), MotorInertia }
+                    .Select(id => Convert.ToString(drive.GetParameterValue(id), System.Globalization.CultureInfo.InvariantCulture))).ToArray();
+            }, SimulatedI500(), "Device 2");
+        }
+
+        /// <summary>
+        /// Opens the advanced motor setup in the selected device's settings tab and clicks one of its buttons, each
+        /// dialog it opens answered in turn.
+        /// </summary>
+        private void ClickInAdvancedMotorSetup(string buttonName, params Func<Form, bool>[] answers)
+        {
+            var settings = mainForm.AddInTabs.TabPages.Cast<TabPage>().Single(page => page.Text == "Settings");
+            mainForm.AddInTabs.SelectedTab = settings;
+            var container = settings.Controls.OfType<ParameterDialogContainer>().Single();
+            container.NavigateTo(Defines.PdIdAdvancedMotorSetup);
+            var button = Find<Button>((Control)container.CurrentDialog, buttonName, candidate => candidate.Enabled);
+            Answer(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty }), answers);
+        }
+
+        /// <summary>
+        /// Once the report's use case has ended (its Close button enabled): hands the report on and closes it.
+        /// </summary>
+        private static bool Ended(Form form, Action<ReportWithProgressForm> report)
+        {
+            if (!(form is ReportWithProgressForm progress) || Find<Button>(form, "buttonClose", close => close.Enabled) == null)
+            {
+                return false;
+            }
+
+            report(progress);
+            form.BeginInvoke((Action)form.Close);
+            return true;
         }
 
         /// <summary>
