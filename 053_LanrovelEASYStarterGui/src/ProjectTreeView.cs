@@ -22,12 +22,13 @@ namespace Lanrovel.EASYStarter.Gui
     public class ProjectTreeView : TreeView, INavigationControl
     {
         private readonly IProjectManager projectManager;
+        private bool reloading;
 
         public ProjectTreeView(IProjectManager projectManager)
         {
             this.projectManager = projectManager;
             HideSelection = false;
-            AfterSelect += (sender, e) => SelectionChanged?.Invoke(this, EventArgs.Empty);
+            AfterSelect += (sender, e) => { if (!reloading) SelectionChanged?.Invoke(this, EventArgs.Empty); };
             projectManager.ProjectElementAdded += (sender, e) => Reload();
             projectManager.ProjectElementsRemoved += (sender, e) => Reload();
             SystemManager.GetService<IDeviceManager>().DeviceDisplayNameChanged += (sender, e) => ShowDisplayText(e.Device);
@@ -62,25 +63,32 @@ namespace Lanrovel.EASYStarter.Gui
         }
 
         /// <summary>
-        /// Shows the current project's elements again, keeping the selection.
+        /// Shows the current project's elements again, keeping the selection. The nodes the tree selects while its old
+        /// nodes are cleared, which may stand for removed elements, are not handed on as the selection.
         /// </summary>
         public void Reload()
         {
             var selected = SelectedElements.FirstOrDefault();
-            BeginUpdate();
-            Nodes.Clear();
-            if (projectManager.CurrentProject != null)
+            reloading = true;
+            try
             {
-                AddNodes(Nodes, projectManager.CurrentProject);
+                BeginUpdate();
+                Nodes.Clear();
+                if (projectManager.CurrentProject != null)
+                {
+                    AddNodes(Nodes, projectManager.CurrentProject);
+                }
+
+                ExpandAll();
+                EndUpdate();
+                SelectedNode = selected == null ? null : FindNode(Nodes, selected);
+            }
+            finally
+            {
+                reloading = false;
             }
 
-            ExpandAll();
-            EndUpdate();
-            if (selected != null)
-            {
-                SelectedNode = FindNode(Nodes, selected);
-            }
-
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
             DisplayTextsChanged?.Invoke(this, EventArgs.Empty);
         }
 

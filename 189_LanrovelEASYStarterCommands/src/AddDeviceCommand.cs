@@ -74,13 +74,18 @@ namespace Lanrovel.EASYStarter.Commands
 
         /// <summary>
         /// Adds the identified devices to the project's online devices, the others as unidentified devices, and
-        /// selects them.
+        /// selects them; without a licence no more than the licence's number of devices.
         /// </summary>
         public void Insert(IEnumerable<IdentificationItem> items)
         {
             var inserted = new List<IProjectElement>();
             foreach (var item in items.Where(item => !item.Aborted && item.IdentificationResult != null))
             {
+                if (IsDeviceLimitReached)
+                {
+                    break;
+                }
+
                 if (item.Device != null)
                 {
                     ApplicationLogic.AddDevice(item.Device);

@@ -56,6 +56,9 @@ namespace Lanrovel.Tests.MainProgram
             Assert.True(Program.CanExecute("OpenCommand"));
             Program.AddDevice();
             Assert.False(Program.CanExecute("OpenCommand"));
+
+            // Two devices identified together: the command inserts the one the licence allows.
+            Assert.Equal(1, Program.AddOnlineDevicesTogether("Device 1", "Device 3"));
         }
 
         /// <summary>

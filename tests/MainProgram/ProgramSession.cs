@@ -181,15 +181,28 @@ namespace Lanrovel.Tests.MainProgram
         /// connection is chosen: the identification dialog identifies it, the command inserts what was identified and
         /// selects it.
         /// </summary>
-        private void AddOnlineDevice(string connectionPath)
+        private void AddOnlineDevice(params string[] connectionPaths)
         {
+            // Without a licence the command inserts one device: the devices earlier tests left are removed first.
+            var projectManager = SystemManager.GetService<IProjectManager>();
+            var connectionManager = SystemManager.GetService<IConnectionManager>();
+            foreach (var device in projectManager.GetElementsByType<Lanrovel.Model.Device.IDevice>(projectManager.CurrentProject, true).ToList())
+            {
+                if (connectionManager.GetConnection(device) != null)
+                {
+                    connectionManager.Disconnect(device);
+                }
+
+                projectManager.Remove(device);
+            }
+
             var communication = SystemManager.GetService<ICommunication>();
             var channel = communication.GetAvailableChannels().Single(c => c.CommunicationAdapter is CommunicationAdapterSimulation);
             communication.Open(channel);
             var command = (AddDeviceCommand)mainForm.Commands.Single(c => c is AddDeviceCommand);
             using (var identification = new Lanrovel.Gui.DeviceInsertionControls.Online.IdentificationForm())
             {
-                identification.Initialize(new[] { communication.CreateConnection(channel, connectionPath).ResultObject });
+                identification.Initialize(connectionPaths.Select(path => communication.CreateConnection(channel, path).ResultObject).ToArray());
                 identification.Show();
                 var end = DateTime.Now.AddSeconds(30);
                 while (!identification.IsFinished && DateTime.Now < end)
@@ -199,6 +212,25 @@ namespace Lanrovel.Tests.MainProgram
 
                 command.Insert(identification.IdentificationItems);
             }
+        }
+
+        /// <summary>
+        /// Adds the simulation's devices at the connections together, as the Add online device command does with several
+        /// identified, and removes again what it inserted.
+        /// </summary>
+        /// <returns>How many devices were inserted.</returns>
+        public int AddOnlineDevicesTogether(params string[] connectionPaths)
+        {
+            AddOnlineDevice(connectionPaths);
+            var projectManager = SystemManager.GetService<IProjectManager>();
+            var inserted = projectManager.GetElementsByType<Lanrovel.Model.Device.IDevice>(projectManager.CurrentProject, true).ToList();
+            foreach (var device in inserted)
+            {
+                SystemManager.GetService<IConnectionManager>().Disconnect(device);
+                projectManager.Remove(device);
+            }
+
+            return inserted.Count;
         }
 
         /// <summary>
