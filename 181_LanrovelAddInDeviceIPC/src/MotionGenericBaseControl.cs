@@ -1,3 +1,4 @@
+using System;
 using System.Collections.ObjectModel;
 using System.Windows.Forms;
 using Lanrovel.Gui.MotionControlBase;
@@ -76,7 +77,8 @@ namespace Lanrovel.AddIn.DeviceIPC
         }
 
         /// <summary>
-        /// Opens the page of a clicked entry: the host's tree selects its node, which shows the page.
+        /// Opens the page of a clicked entry: the host's tree selects its node, which shows the page. The page replaces
+        /// this control, the clicked entry with it, so the node is selected once the click is handled.
         /// </summary>
         private void OpenNewControl(object sender)
         {
@@ -86,8 +88,11 @@ namespace Lanrovel.AddIn.DeviceIPC
                 return;
             }
 
-            (MotionControlHandler as MotionSettings.MotionSettingsAddInControl)?.SetSelectedNode(null, menu);
-            (MotionControlHandler as MotionDiagnosisControl)?.SetSelectedNode(null, menu);
+            BeginInvoke((Action)(() =>
+            {
+                (MotionControlHandler as MotionSettings.MotionSettingsAddInControl)?.SetSelectedNode(null, menu);
+                (MotionControlHandler as MotionDiagnosisControl)?.SetSelectedNode(null, menu);
+            }));
         }
     }
 }

@@ -198,11 +198,11 @@ namespace LanrovelDocumentPackage
         /// <summary>The names of the data files of a main document.</summary>
         public IList<string> GetDataFileNames(string name) => this.GetEntryNames(name + DataFolder);
 
-        /// <summary>Writes data files of a main document into a folder; returns their paths.</summary>
+        /// <summary>Writes data files of a main document (all of them where none are named) into a folder; returns their paths.</summary>
         public IList<string> ExportDataFiles(string name, IList<string> dataFileNames, string targetDirectory)
         {
             Directory.CreateDirectory(targetDirectory);
-            return dataFileNames.Select(file => this.Export(name + DataFolder + file, Path.Combine(targetDirectory, file))).ToList();
+            return (dataFileNames ?? this.GetDataFileNames(name)).Select(file => this.Export(name + DataFolder + file, Path.Combine(targetDirectory, file))).ToList();
         }
 
         /// <summary>Writes a main document into a folder; returns its path.</summary>

@@ -24,7 +24,7 @@ namespace Lanrovel.Tests.AddIns
         public void I700AddInGivesTheThermalSensorExtensionThatRevisesTheSensorParameters()
         {
             DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.DeviceI700");
-            var device = SimulatedDrive.CreateOfTestDescription("SimulatedI700");
+            var device = SimulatedDrive.CreateOfPackage("SimulatedI700");
             var extension = SystemManager.FunctionStrategyManager.GetFunctionStrategy<IMotorThermalSensorCommissioningExtension>(device);
 
             Assert.Equal("MotorThermalSensorCommissioningExtension", extension.GetType().Name);

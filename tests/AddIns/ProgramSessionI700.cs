@@ -9,12 +9,12 @@ namespace Lanrovel.Tests.MainProgram
     public partial class ProgramSession
     {
         /// <summary>
-        /// Selects the tab of the given text for a simulated i700 (tests/Parameters/SimulatedI700.lxd); gives the
+        /// Selects the tab of the given text for a simulated i700 (LDP/SimulatedI700.ldp); gives the
         /// modes its combo box offers, the one chosen, and the signal flow shown.
         /// </summary>
         public string[] I700ControllerSettings(string tabText)
         {
-            mainForm.ShowAddInTabs(Parameters.SimulatedDrive.CreateOfTestDescription("SimulatedI700"));
+            mainForm.ShowAddInTabs(Parameters.SimulatedDrive.CreateOfPackage("SimulatedI700"));
             mainForm.AddInTabs.SelectedTab = mainForm.AddInTabs.TabPages.Cast<TabPage>().Single(page => page.Text == tabText);
             var tab = mainForm.AddInTabs.SelectedTab;
             var modes = (ComboBox)tab.Controls.Find("cbOperationMode", true).Single();

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -8,25 +7,18 @@ using Lanrovel.Gui.MotionControlBase;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.AddInManagement;
-using Lanrovel.Services.Device;
 using Lanrovel.Services.Navigator;
 using Lanrovel.Services.ProjectManager;
 
 namespace Lanrovel.Tests.MainProgram
 {
     /// <summary>
-    /// An IPC controller (the shipped simulated drive's description with the family "IPC") in the main program,
-    /// described in tests/Motion/SimulatedIpc.lxd, with the IPC add-in (181) and the motion pages (125) it finds in its
-    /// MotionControls folder.
+    /// An IPC controller in the main program, the simulated IPC the program ships (LDP/SimulatedIpc.ldp) as an offline
+    /// device, with the IPC add-in (181) and the motion pages (125) it finds in its MotionControls folder.
     /// </summary>
     public partial class ProgramSession
     {
-        private static IDevice CreateIpcDevice()
-        {
-            var lxd = new global::DorsaVo.LXDReader().Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Motion", "SimulatedIpc.lxd"));
-            var description = (IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
-            return SystemManager.GetService<IDeviceManager>().CreateDevice(description);
-        }
+        private static IDevice CreateIpcDevice() => Parameters.SimulatedDrive.CreateOfPackage("SimulatedIpc");
 
         /// <summary>Selects an IPC in the project tree; gives its tabs as "tab text: type of its control".</summary>
         public string[] SelectIpcAndListTabs()
@@ -49,14 +41,6 @@ namespace Lanrovel.Tests.MainProgram
         /// <returns>The axis' pages, then the opened page's type and the index parameters its fields show.</returns>
         public string[] OpenVirtualAxisPage(string menuDocument)
         {
-            // The add-in finds the motion pages in the MotionControls folder next to the program's exe.
-            var motionControls = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "MotionControls");
-            Directory.CreateDirectory(motionControls);
-            foreach (var file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MotionControls")))
-            {
-                File.Copy(file, Path.Combine(motionControls, Path.GetFileName(file)), true);
-            }
-
             var addIn = SystemManager.GetService<IAddInManager>().AddIns.Single(item => item.GetType().Name == "MotionSettingsIpcAddIn");
             var device = CreateIpcDevice();
             var configuration = Activator.CreateInstance(addIn.GetType().Assembly.GetType("Lanrovel.AddIn.DeviceIPC.MotionParameterConfiguration"), device);

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using DorsaVo;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.Information;
 using Lanrovel.Gui.Information.WarningSections;
@@ -23,26 +22,23 @@ using Xunit;
 namespace Lanrovel.Tests.SliceIO
 {
     /// <summary>
-    /// The slice-I/O add-ins as the program loads them from its AddIns folder, on a CAN station
-    /// (tests/SliceIO/IO1000CanStation.lxd) with a two-channel digital input module and on the
+    /// The slice-I/O add-ins as the program loads them from its AddIns folder, on the simulated CAN station the program
+    /// ships (LDP/SimulatedIO1000Can.ldp) with a two-channel digital input module and on the
     /// simulated EtherCAT station (X130S, "Device X130S" on the simulation channel) with an EPM-S200;
     /// their controls come from the program's slice-I/O factory (171).
     /// </summary>
     [Collection("SystemManager")]
     public class SliceIOControlsTests
     {
-        private static readonly string Folder = Path.GetDirectoryName(typeof(SliceIOControlsTests).Assembly.Location);
-
         private static readonly string[] DigitalInputRows =
             { "Digital input", "", "Digital input 1", "Channel state", "Channel inverting", "", "Digital input 2", "Channel state", "Channel inverting" };
 
         private static IDeviceModule StationModule()
         {
             LogbookStrategyTests.RegisterStrategyLibraries();
-            var lxd = new LXDReader().Read(Path.Combine(Folder, "SliceIO", "IO1000CanStation.lxd"));
             var descriptionManager = SystemManager.GetService<IDescriptionManager>();
             descriptionManager.LoadDescriptionIndex();
-            var description = (IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
+            var description = descriptionManager.DeviceDescriptions.Single(d => d.Identity.EncodedType == "SIMIO");
             var device = SystemManager.GetService<IDeviceManager>().CreateDevice(description);
             var moduleManager = SystemManager.GetService<IDeviceModuleManager>();
             return moduleManager.InsertDeviceModule(descriptionManager.GetDeviceModuleDescriptions(description).Single(), moduleManager.GetSlots(device)[0]);

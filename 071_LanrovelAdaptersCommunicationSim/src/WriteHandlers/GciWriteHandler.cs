@@ -49,8 +49,15 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
 			XmlNodeList filenameReplaceNodes = xmlElement.GetElementsByTagName("FilenameReplace");
 			foreach (XmlElement filenameReplace in filenameReplaceNodes)
 			{
-				// Without New, the device's folder Old is the host's temporary folder.
-				this.filenameReplaces.Add(filenameReplace.GetAttribute("Old"), filenameReplace.HasAttribute("New") ? filenameReplace.GetAttribute("New") : Path.GetTempPath());
+				// Without New, the device's folder Old is the host's temporary folder; a New that is no rooted path is
+				// beside the simulation file (read from a file, the element has its address).
+				string replacement = filenameReplace.HasAttribute("New") ? filenameReplace.GetAttribute("New") : Path.GetTempPath();
+				if (!Path.IsPathRooted(replacement) && !String.IsNullOrEmpty(xmlElement.BaseURI))
+				{
+					replacement = Path.Combine(Path.GetDirectoryName(new Uri(xmlElement.BaseURI).LocalPath), replacement);
+				}
+
+				this.filenameReplaces.Add(filenameReplace.GetAttribute("Old"), replacement);
 			}
 		}
 

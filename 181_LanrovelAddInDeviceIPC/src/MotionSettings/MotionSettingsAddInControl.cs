@@ -481,14 +481,23 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
                 {
                     motionControl.StopCommunication();
                 }
-                else
+                else if (control is UserControl)
                 {
-                    var listControl = control as ParameterListControl;
-                    if (listControl != null)
-                    {
-                        listControl.SuspendCommunication();
-                    }
+                    SuspendListCommunication(control);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Suspends the communication of a parameter list. Apart, as the list holds a WPF view: a runtime without WPF
+        /// (Mono) cannot load its type, and only a user control of the panel asks for it.
+        /// </summary>
+        private static void SuspendListCommunication(object control)
+        {
+            var listControl = control as ParameterListControl;
+            if (listControl != null)
+            {
+                listControl.SuspendCommunication();
             }
         }
 

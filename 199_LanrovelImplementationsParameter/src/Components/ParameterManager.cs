@@ -558,7 +558,8 @@ namespace Lanrovel.Implementations.Parameter.Components
                     return;
                 }
 
-                subscription.Remove(parameters);
+                // As Subscribe, a parameter the device does not have (null) is none of the subscription's.
+                subscription.Remove(parameters.Where(parameter => parameter != null));
                 if (subscription.IsEmpty)
                 {
                     this.subscriptions.Remove(subscription);
