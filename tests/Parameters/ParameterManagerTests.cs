@@ -116,14 +116,15 @@ namespace Lanrovel.Tests.Parameters
             var mode = this.manager.GetParameter(this.device, new CodeId(12, 0));
             var subscriber = new Subscriber();
 
-            this.manager.Subscribe(subscriber, new[] { acceleration });
+            // A parameter the device does not have (null), as a page that subscribes all of its fields gives it, is none of the subscription's.
+            this.manager.Subscribe(subscriber, new[] { acceleration, null });
             Assert.Equal(5.0, Assert.Single(subscriber.Results).ParameterValue.Value);
 
             this.manager.Write(this.manager.CreateParameterValue(acceleration, 7.5));
             this.manager.Write(this.manager.CreateParameterValue(mode, 1));
             Assert.Equal(new object[] { 5.0, 7.5 }, subscriber.Results.Select(r => r.ParameterValue.Value));
 
-            this.manager.Unsubscribe(subscriber);
+            this.manager.Unsubscribe(subscriber, new[] { acceleration, null });
             this.manager.Write(this.manager.CreateParameterValue(acceleration, 8.0));
             Assert.Equal(2, subscriber.Results.Count);
         }
