@@ -19,7 +19,7 @@ namespace Lanrovel.Tests.Parameters
         public static IDevice Create() => CreateOfPackage("SimulatedDrive");
 
         /// <summary>
-        /// Creates a project device of a shipped description package (LDP/NAME.ldp).
+        /// Creates a project device of a description the program ships (LDP/NAME.ldp), read from the package as the program reads it.
         /// </summary>
         public static IDevice CreateOfPackage(string name) => Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LDP", name + ".ldp"));
 
