@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using AxTrView20Lib;
+using Lanrovel.Datalogger.Contracts.Model;
 using Lanrovel.Datalogger.Core;
 using Lanrovel.Datalogger.Core.Controls;
 using Lanrovel.Datalogger.Implementation.Services;
@@ -38,9 +39,14 @@ namespace Lanrovel.AddIn.Tools
             this.startButton.Click += (sender, e) => this.Start();
             this.stopButton.Click += (sender, e) => this.OnlineDataSet.StopDatalogger();
             this.OnlineDataSet.MeasurementFinished += (sender, e) => this.ShowMeasuring(false);
+            // As the datalogger window does, the curves are drawn again whenever their data change.
+            this.OnlineDataSet.CurvesDataChanged += (sender, e) => this.OnlineDataSet.DrawCurves(CurveDraw.All);
             this.Controls.Add(this.trend);
             this.Controls.Add(this.channelControl);
-            this.Controls.Add(new ToolStrip(this.startButton, this.stopButton) { Dock = DockStyle.Top });
+            // The buttons are added to the tool bar's items: Mono's tool bar does not draw the items its constructor is given.
+            var toolBar = new ToolStrip { Dock = DockStyle.Top };
+            toolBar.Items.AddRange(new ToolStripItem[] { this.startButton, this.stopButton });
+            this.Controls.Add(toolBar);
         }
 
         public DataloggerSession Session { get; }

@@ -46,8 +46,9 @@ namespace Lanrovel.EASYStarter.Gui
         {
             tracing = SystemManager.GetTracing(this);
             Text = "EASY Starter";
-            Width = 1000;
-            Height = 700;
+            // The window opens over the screen's working area, as a maximized window has it.
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.PrimaryScreen.WorkingArea;
             AddInTabs.SelectedIndexChanged += (sender, e) => ShowAddInControl(AddInTabs.SelectedTab);
             split.Panel2.Controls.Add(AddInTabs);
             split.Panel2.Controls.Add(MonitorViewArea);

@@ -19,7 +19,6 @@ using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Oscilloscope2.Contracts.Model.Data;
 using Lanrovel.Oscilloscope2.Contracts.Model.Oscillogram;
-using Lanrovel.Oscilloscope2.Contracts.Presenter;
 using Lanrovel.Oscilloscope2.Contracts.View;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Navigator;
@@ -144,9 +143,11 @@ namespace Lanrovel.Tests.MainProgram
 
         /// <summary>
         /// Adds the simulation's "Device 2" online as the Add online device command does (the identification dialog
-        /// identifies the simulated i500), sets its output frequency, opens its Oscilloscope tab and records the output
-        /// frequency on channel 1 (ten values) with the toolbar's Start recording, then loads the recording with its Load
-        /// oscillogram, as the toolbar's buttons do; the device is removed again afterwards.
+        /// identifies the simulated i500), sets its output frequency, opens its Oscilloscope tab (declining the offer to
+        /// load the recording the device holds) and records the output frequency on channel 1 (ten values): the channel's
+        /// signal source chosen in the channel list (its name double-clicked, the parameter selected in the signal
+        /// source dialog), then the settings view's Start recording and the tool bar's Load oscillogram; the device is
+        /// removed again afterwards.
         /// </summary>
         /// <returns>The tabs of the device, then the channel's recorded values.</returns>
         public string[] RecordI500InOscilloscopeTab(double frequency)
@@ -157,15 +158,19 @@ namespace Lanrovel.Tests.MainProgram
             {
                 var outputFrequency = ParameterManager.GetParameter(device, new IndexId(11741, 0));
                 ParameterManager.Write(ParameterManager.CreateParameterValue(outputFrequency, frequency));
-                var view = (IOscilloscopeView)OpenTab("Oscilloscope");
-                var tool = view.ToolBase;
-                var oscillogram = (IOnlineOscillogram)tool.Oscillograms.SelectedOscillogram;
-                oscillogram.Channels[1u].SignalSource = tool.DeviceFacade.GetSignalSourceCollection("AllDeviceParameters")[tool.ModelFactory.CreateAddress<IIndexAddress>(11741, 0)].Clone();
+                var control = OpenTab("Oscilloscope");
+                var view = (IOscilloscopeView)control;
+                Answer(() => WaitUntil(() => control.Enabled), form => Click(form, form.Controls.Find("AutoUploadCheckBox", true).Any() ? form.CancelButton : null));
+                var channels = Find<DataGridView>(control, "dataGridView", grid => true);
+                Answer(
+                    () => typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(channels, new object[] { new DataGridViewCellEventArgs(channels.Columns["NameColumn"].Index, 0) }),
+                    form => ChooseSignalSource(form, "Output frequency"));
+                var oscillogram = (IOnlineOscillogram)view.ToolBase.Oscillograms.SelectedOscillogram;
                 oscillogram.SampleRate = 125000;
                 oscillogram.TimeBase = 112500;
-                var toolbar = (IToolBarPresenter)view.ToolBarView.Presenter;
-                toolbar.CommandClicked("StartRecording");
-                toolbar.CommandClicked("LoadOscillogram");
+                ToolStripItem Button(string name) => Descendants(control).OfType<ToolStrip>().Select(strip => strip.Items[name]).Single(item => item != null);
+                Button("tsStartRecording").PerformClick();
+                Button("tsLoadOscillogram").PerformClick();
                 return tabs.Concat(oscillogram.Channels[1u].RecordedValues.Select(value => value.Value.ToDouble().ToString(CultureInfo.InvariantCulture))).ToArray();
             }
             finally
@@ -173,6 +178,32 @@ namespace Lanrovel.Tests.MainProgram
                 SystemManager.GetService<IConnectionManager>().Disconnect(device);
                 SystemManager.GetService<IProjectManager>().Remove(device);
             }
+        }
+
+        private static void WaitUntil(Func<bool> done)
+        {
+            var end = DateTime.Now.AddSeconds(30);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// The signal source dialog: the signal source of that name selected in its list and OK clicked.
+        /// </summary>
+        private static bool ChooseSignalSource(Form form, string name)
+        {
+            var row = Descendants(form).OfType<DataGridView>().SelectMany(grid => grid.Rows.Cast<DataGridViewRow>())
+                .FirstOrDefault(candidate => candidate.Tag is ISignalSource && ((candidate.Cells[0].Value as string)?.EndsWith(name) ?? false));
+            if (row == null)
+            {
+                return false;
+            }
+
+            row.Selected = true;
+            return Click(form, form.AcceptButton);
         }
 
         private sealed class ChannelConfiguration : IChannelConfiguration

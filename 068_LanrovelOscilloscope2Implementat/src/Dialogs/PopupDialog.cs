@@ -52,9 +52,11 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Dialogs
                 _viewPanel.Controls.Clear();
                 if (_view is Control control)
                 {
+                    // The dialog takes the view's own size, read before the view fills its panel.
+                    var size = new Size(Math.Max(_view.Width, 200), _view.Height + _buttonPanel.PreferredSize.Height);
                     control.Dock = DockStyle.Fill;
                     _viewPanel.Controls.Add(control);
-                    ClientSize = new Size(Math.Max(_view.Width, 200), _view.Height + _buttonPanel.PreferredSize.Height);
+                    ClientSize = size;
                 }
                 if (_view != null)
                 {

@@ -2040,7 +2040,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
         /// <summary>
         /// Name absorbs all spare width: one pixel per visible column for the grid line plus a
         /// 5-pixel margin. For example, a client width of 800 with visible columns totalling 700
-        /// including the extra pixels adds 95 to Name; a narrower client subtracts width instead.
+        /// including the extra pixels adds 95 to Name; a narrower client subtracts width instead, down to
+        /// Name's minimum width (the grid then scrolls).
         /// </summary>
         private void AlignColumnsSize()
         {
@@ -2054,7 +2055,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
             }
 
             int difference = dataGridView.ClientSize.Width - visibleColumnsWidth - 5;
-            NameColumn.Width += difference;
+            NameColumn.Width = System.Math.Max(NameColumn.MinimumWidth, NameColumn.Width + difference);
 
         }
         #endregion Methods
