@@ -575,7 +575,7 @@ namespace Lanrovel.Gui.DeviceInsertionControls.Online
 
             if (name.StartsWith("Lanrovel ", StringComparison.InvariantCulture))
             {
-                name = name.Substring(6);
+                name = name.Substring("Lanrovel ".Length);
             }
 
             return name;
