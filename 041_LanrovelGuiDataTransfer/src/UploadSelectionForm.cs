@@ -32,8 +32,9 @@ namespace Lanrovel.Gui.DataTransfer
         public UploadSelectionForm()
         {
             Text = Resources.UploadFormTitle;
-            ClientSize = new Size(420, 330);
-            var layout = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 290, FlowDirection = FlowDirection.TopDown };
+            // The three groups stand one below the other (92 + 116 + 116 pixels with their margins), above OK and Cancel.
+            ClientSize = new Size(420, 390);
+            var layout = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 350, FlowDirection = FlowDirection.TopDown };
             layout.Controls.Add(Group(Resources.UploadFormTitle, parameterUpload, serviceInformationUpload, deviceApplicationUpload));
             layout.Controls.Add(Group(Resources.ParameterSet, allParameters, settings, settingsDifferentFromFactory, userDefined));
             layout.Controls.Add(Group(Resources.Target, saveNew, modifyLinkedDevice, modifyDeviceApplication, print));
