@@ -153,7 +153,9 @@ namespace Lanrovel.Gui.ParameterDialogs
             if (!this.dialogs.TryGetValue(description, out var dialog))
             {
                 dialog = (ParameterDialogBase)Activator.CreateInstance(description.ParameterDialogType);
+                // The dialog fills the page and scrolls where its content is larger.
                 dialog.Dock = DockStyle.Fill;
+                dialog.AutoScroll = true;
                 dialog.Initialize(this.Device, description, this);
                 this.dialogs.Add(description, dialog);
             }
