@@ -100,7 +100,7 @@ namespace Lanrovel.Tests.Device
             ldp.Close();
             lxd.Device.Identity.LanrovelSoftwareIdentification.EncodedType = encodedType;
             // Each strategy is given as "interface name:implementation name", in place of the one the shipped
-            // description names for that interface.
+            // description names for that interface; "interface name:" leaves the shipped one out.
             var strategyList = strategies.Length > 0 ? lxd.Device.StrategyList ?? new LXDStrategyList(lxd.Device) : null;
             foreach (var names in strategies.Select(s => s.Split(':')))
             {
@@ -108,6 +108,11 @@ namespace Lanrovel.Tests.Device
                 if (shipped != null)
                 {
                     strategyList.RemoveChild(shipped);
+                }
+
+                if (names[1].Length == 0)
+                {
+                    continue;
                 }
 
                 new LXDImplementation(new LXDStrategy(strategyList) { Name = names[0] }) { Name = names[1] };
@@ -322,7 +327,7 @@ namespace Lanrovel.Tests.Device
         [Fact]
         public void StateServicesWithoutAStrategyReportSoAndKeepWhatTheyAreNotified()
         {
-            var device = Device("SIMDRV");
+            var device = Device("SIMDRV", "IApplicationState:");
 
             var sto = SystemManager.GetService<ISTOState>();
             Assert.False(sto.HasSTOState(device));
