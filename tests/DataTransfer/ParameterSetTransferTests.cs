@@ -179,14 +179,14 @@ namespace Lanrovel.Tests.DataTransfer
         }
 
         /// <summary>
-        /// The four-set download of a simulated 9300 online (tests/Parameters/Simulated9300.lxd): a set is written, then
+        /// The four-set download of a simulated 9300 online (Lanrovel/Data/LDP/Simulated9300): a set is written, then
         /// activated through C358; all sets go from 4 down to 1, those without values left out.
         /// </summary>
         [Fact]
         public void NineThreeHundredDownloadWritesEachSetAndActivatesIt()
         {
             LogbookStrategyTests.RegisterStrategyLibraries();
-            var nineThreeHundred = SimulatedDrive.CreateOfTestDescription("Simulated9300");
+            var nineThreeHundred = SimulatedDrive.CreateOfProgramDescription("Simulated9300");
             var channel = ProgramDevice.OpenChannel();
             var drive = ProgramDevice.Adapter.CreateDevice(ProgramDevice.Adapter.CalculateFreeDeviceId(), SystemManager.GetService<ILxdDescriptionManager>().GetLxd(nineThreeHundred));
             var control = new ParameterSetControl9300();

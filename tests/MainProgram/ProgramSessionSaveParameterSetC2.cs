@@ -8,7 +8,7 @@ using Lanrovel.Services.Device;
 namespace Lanrovel.Tests.MainProgram
 {
     /// <summary>
-    /// Save parameter set of the Device menu on a simulated 9400 (tests/Parameters/Simulated9400.lxd, with 071's
+    /// Save parameter set of the Device menu on a simulated 9400 (Lanrovel/Data/LDP/Simulated9400, with 071's
     /// 9400 C2 write handler), whose description names 160's C2 save strategy.
     /// </summary>
     public partial class ProgramSession
@@ -20,7 +20,7 @@ namespace Lanrovel.Tests.MainProgram
         /// <returns>The state the dialog shows, its message, and the command the drive got in C2.</returns>
         public string[] SaveParameterSetOfSimulated9400(uint status)
         {
-            var device = Lanrovel.Tests.Parameters.SimulatedDrive.CreateOfTestDescription("Simulated9400");
+            var device = Lanrovel.Tests.Parameters.SimulatedDrive.CreateOfProgramDescription("Simulated9400");
             var drive = Simulation.CreateDevice(Simulation.CalculateFreeDeviceId(), SystemManager.GetService<ILxdDescriptionManager>().GetLxd(device));
             drive.Register(new Device9400C2Handler());
             drive.SetParameterValue(new CodeId(3, 0), status);

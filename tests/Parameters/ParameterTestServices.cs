@@ -16,7 +16,12 @@ namespace Lanrovel.Tests.Parameters
         /// Creates a project device of the shipped simulated drive, with a description of its own
         /// read from the package as the program reads it.
         /// </summary>
-        public static IDevice Create() => Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LDP", "SimulatedDrive.ldp"));
+        public static IDevice Create() => CreateOfProgramDescription("SimulatedDrive");
+
+        /// <summary>
+        /// Creates a project device of a description the program ships (LDP/NAME.ldp).
+        /// </summary>
+        public static IDevice CreateOfProgramDescription(string name) => Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LDP", name + ".ldp"));
 
         /// <summary>
         /// Creates a project device of a description the tests ship (Parameters/NAME.lxd), packed as the program's packages are.
