@@ -54,7 +54,7 @@ namespace Lanrovel.Gui.ParameterToolbox
 
 				switch (thermometerScale)
 				{
-					// Both scales span 80 pixels: 100 * 0.8 = 80 and 200 * 0.4 = 80.
+					// Each scale spans 80 pixels: 100 * 0.8 = 80, 200 * 0.4 = 80 and 600 * 80 / 600 = 80.
 					case ThermometerScaleStyle.Scale100:
 						this.BackImage = global::Lanrovel.Gui.ParameterToolbox.Properties.Resources.thermometer_0_100_60x95;
 						this.scaleFactor = 0.8;
@@ -62,6 +62,10 @@ namespace Lanrovel.Gui.ParameterToolbox
 					case ThermometerScaleStyle.Scale200:
 						this.BackImage = global::Lanrovel.Gui.ParameterToolbox.Properties.Resources.thermometer_0_200_60x95;
 						this.scaleFactor = 0.4;
+						break;
+					case ThermometerScaleStyle.SixHundred:
+						this.BackImage = global::Lanrovel.Gui.ParameterToolbox.Properties.Resources.thermometer_0_600_60x95;
+						this.scaleFactor = 80.0 / 600;
 						break;
 				}
 			}
@@ -111,6 +115,17 @@ namespace Lanrovel.Gui.ParameterToolbox
 
 					// On this scale the red threshold is 150, not the scale end of 200.
 					if ((value < 0) || (value > 150.0))
+					{
+						return global::Lanrovel.Gui.ParameterToolbox.Properties.Resources.thermometer_scale_red;
+					}
+					else
+					{
+						return global::Lanrovel.Gui.ParameterToolbox.Properties.Resources.thermometer_scale_black;
+					}
+				case ThermometerScaleStyle.SixHundred:
+
+					// As on Scale100, the column turns red outside the scale, below 0 or above 600.
+					if ((value < 0) || (value > 600.0))
 					{
 						return global::Lanrovel.Gui.ParameterToolbox.Properties.Resources.thermometer_scale_red;
 					}

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using DorsaVo;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
@@ -63,15 +61,14 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         /// <summary>
-        /// Selects a 9400 with an MXI slot (tests/AddIns/Device9400Mxi.lxd), with or without a module in it, and
-        /// clicks its diagnosis tab's fieldbus button: gives the type, title and module status parameter of the
+        /// Selects the simulated 9400 with its MXI slot (Lanrovel/Data/LDP/Simulated9400), with or without a module in
+        /// it, and clicks its diagnosis tab's fieldbus button: gives the type, title and module status parameter of the
         /// fieldbus control the dialog shows, null where no dialog opens.
         /// </summary>
         public string[] Open9400FieldbusDiagnosis(bool withModule)
         {
-            var lxd = new LXDReader().Read(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "AddIns", "Device9400Mxi.lxd"));
-            var description = (IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
-            var device = SystemManager.GetService<IDeviceManager>().CreateDevice(description);
+            var device = Lanrovel.Tests.Parameters.SimulatedDrive.CreateOfProgramDescription("Simulated9400");
+            var description = SystemManager.GetService<IDescriptionManager>().GetDescription(device);
             var moduleManager = SystemManager.GetService<IDeviceModuleManager>();
             if (withModule)
             {

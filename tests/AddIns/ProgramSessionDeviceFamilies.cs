@@ -2,8 +2,14 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Lanrovel.EASYStarter.Commands;
 using Lanrovel.Engineering;
+using Lanrovel.Gui.ParameterToolbox;
+using Lanrovel.Model.Device;
+using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
+using Lanrovel.Services.Navigator;
+using Lanrovel.Services.ProjectManager;
 
 namespace Lanrovel.Tests.MainProgram
 {
@@ -23,6 +29,70 @@ namespace Lanrovel.Tests.MainProgram
             var description = (Lanrovel.Model.Device.IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
             mainForm.ShowAddInTabs(SystemManager.GetService<IDeviceManager>().CreateDevice(description));
             return mainForm.AddInTabs.TabPages.Cast<TabPage>().Select(page => page.Text).ToArray();
+        }
+
+        /// <summary>
+        /// Adds the simulation channel's device on the connection through the identification dialog (as
+        /// AddOnlineDeviceAndListTabs does), opens its tab given and reads what its control of the parameter shows
+        /// once the tab's monitor has read it; the device is removed again afterwards.
+        /// </summary>
+        /// <returns>The device's text in the project tree, its tabs, the value shown and the Device menu's commands
+        /// Run, Stop and Reset fault that are enabled for it.</returns>
+        public string[] AddSimulatedDevice(string connection, string tab, string parameterId)
+        {
+            var shown = AddOnlineDeviceAndListTabs(connection);
+            return WithSelectedDevice(device =>
+            {
+                string value = null;
+                if (tab != null)
+                {
+                    mainForm.AddInTabs.SelectedTab = mainForm.AddInTabs.TabPages.Cast<TabPage>().Single(page => page.Text == tab);
+                    var control = Descendants(mainForm.AddInTabs.SelectedTab).OfType<ParameterControl>().First(c => c.ParameterId?.Trim() == parameterId);
+                    for (var end = DateTime.Now.AddSeconds(10); string.IsNullOrEmpty(control.ValueText) && DateTime.Now < end;)
+                    {
+                        Application.DoEvents();
+                    }
+
+                    value = control.ValueText;
+                }
+
+                var commands = mainForm.Commands.Where(c => (c is RunPlcCommand || c is StopPlcCommand || c is EASYStarter.Commands.ResetErrorCommand) && c.CanExecute(null));
+                return new[] { shown[0], string.Join(", ", shown.Skip(1)), value, string.Join(", ", commands.Select(c => c.Text)) };
+            });
+        }
+
+        /// <summary>
+        /// Adds the simulation channel's device on the connection through the identification dialog, stops its
+        /// application and starts it again through the application state the Run and Stop commands set.
+        /// </summary>
+        /// <returns>The state read from the device before, after the stop and after the start.</returns>
+        public ApplicationState[] StopAndRunApplication(string connection)
+        {
+            AddOnlineDeviceAndListTabs(connection);
+            return WithSelectedDevice(device =>
+            {
+                var applicationState = SystemManager.GetService<IApplicationState>();
+                Func<ApplicationState> read = () => applicationState.GetApplicationState(device, false).Result;
+                var before = read();
+                applicationState.SetApplicationState(device, ApplicationState.Stopped);
+                var stopped = read();
+                applicationState.SetApplicationState(device, ApplicationState.Running);
+                return new[] { before, stopped, read() };
+            });
+        }
+
+        private static T WithSelectedDevice<T>(Func<IDevice, T> job)
+        {
+            var device = SystemManager.GetService<INavigator>().SelectedDevices.Single();
+            try
+            {
+                return job(device);
+            }
+            finally
+            {
+                SystemManager.GetService<IConnectionManager>().Disconnect(device);
+                SystemManager.GetService<IProjectManager>().Remove(device);
+            }
         }
     }
 }

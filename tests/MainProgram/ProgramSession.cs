@@ -165,11 +165,12 @@ namespace Lanrovel.Tests.MainProgram
             projectManager.Insert(projectManager.CurrentProject, Lanrovel.Tests.Parameters.SimulatedDrive.Create());
         }
         /// <summary>
-        /// Adds the simulation channel's "Device 2" as the Add online device command does once its connection is
-        /// chosen: the identification dialog identifies it, the command inserts what was identified and selects it.
+        /// Adds the simulation channel's device ("Device 2" or the one given) as the Add online device command does once
+        /// its connection is chosen: the identification dialog identifies it, the command inserts what was identified
+        /// and selects it.
         /// </summary>
         /// <returns>The selected online device's text in the project tree, then the texts of its tabs.</returns>
-        public string[] AddOnlineDeviceAndListTabs()
+        public string[] AddOnlineDeviceAndListTabs(string connection = "Device 2")
         {
             var communication = SystemManager.GetService<ICommunication>();
             var channel = communication.GetAvailableChannels().Single(c => c.CommunicationAdapter is CommunicationAdapterSimulation);
@@ -177,7 +178,7 @@ namespace Lanrovel.Tests.MainProgram
             var command = (AddDeviceCommand)mainForm.Commands.Single(c => c is AddDeviceCommand);
             using (var identification = new Lanrovel.Gui.DeviceInsertionControls.Online.IdentificationForm())
             {
-                identification.Initialize(new[] { communication.CreateConnection(channel, "Device 2").ResultObject });
+                identification.Initialize(new[] { communication.CreateConnection(channel, connection).ResultObject });
                 identification.Show();
                 var end = DateTime.Now.AddSeconds(30);
                 while (!identification.IsFinished && DateTime.Now < end)

@@ -19,8 +19,8 @@ namespace Lanrovel.Tests.MainProgram
         public void SaveFailingInTheDriveShowsTheErrorTextTheDescriptionsGiveOrItsClassAndCode()
         {
             var program = ProgramSession.Current;
-            Assert.Equal(new[] { "Error", ": Parameter set not saved", "11" }, program.SaveParameterSetOfSimulated9400(17));
-            Assert.Equal(": Error 0x100/0x8", program.SaveParameterSetOfSimulated9400(8)[1]);
+            Assert.Equal(new[] { "Error", "Drive 9400: Parameter set not saved", "11" }, program.SaveParameterSetOfSimulated9400(17));
+            Assert.Equal("Drive 9400: Error 0x100/0x8", program.SaveParameterSetOfSimulated9400(8)[1]);
         }
     }
 }

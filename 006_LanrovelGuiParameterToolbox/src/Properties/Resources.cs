@@ -30,6 +30,7 @@ namespace Lanrovel.Gui.ParameterToolbox.Properties
         internal static System.Drawing.Bitmap no_inverter => (System.Drawing.Bitmap)ResourceManager.GetObject("no_inverter", Culture);
         internal static System.Drawing.Bitmap thermometer_0_100_60x95 => (System.Drawing.Bitmap)ResourceManager.GetObject("thermometer_0_100_60x95", Culture);
         internal static System.Drawing.Bitmap thermometer_0_200_60x95 => (System.Drawing.Bitmap)ResourceManager.GetObject("thermometer_0_200_60x95", Culture);
+        internal static System.Drawing.Bitmap thermometer_0_600_60x95 => (System.Drawing.Bitmap)ResourceManager.GetObject("thermometer_0_600_60x95", Culture);
         internal static System.Drawing.Bitmap thermometer_scale_black => (System.Drawing.Bitmap)ResourceManager.GetObject("thermometer_scale_black", Culture);
         internal static System.Drawing.Bitmap thermometer_scale_red => (System.Drawing.Bitmap)ResourceManager.GetObject("thermometer_scale_red", Culture);
     }

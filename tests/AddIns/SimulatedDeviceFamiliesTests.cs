@@ -1,0 +1,42 @@
+using Lanrovel.Model.Device;
+using Lanrovel.Tests.MainProgram;
+using Xunit;
+
+namespace Lanrovel.Tests.AddIns
+{
+    /// <summary>
+    /// The simulation channel's devices of the families whose add-ins the program loads (9400 with its MXI module, 8400,
+    /// 9300, DrivePLC), each added through the identification dialog as Add online device adds it: identified by the
+    /// strategy its description names, named by its family's device-name parameter, with its family's tabs and
+    /// function strategies.
+    /// </summary>
+    [Collection("MainProgram")]
+    public class SimulatedDeviceFamiliesTests
+    {
+        [Theory]
+        [InlineData("Device 9400", "Drive 9400 (Simulated 9400)", "Diagnosis", "C166", "No error", "Run, Stop, Reset fault")]
+        [InlineData("Device 8400", "Drive 8400 (Simulated 8400)", "Oscilloscope", null, null, "Reset fault")]
+        [InlineData("Device 9300", "Drive 9300 (Simulated 9300)", null, null, null, "Reset fault")]
+        [InlineData("Device PLC", "PLC (Simulated DrivePLC)", "Diagnosis", "C179", "830", "Run, Stop, Reset fault")]
+        public void SimulatedDeviceIsIdentifiedNamedAndShowsItsFamilysTabs(string connection, string treeText, string familyTab, string parameterId, string value, string commands)
+        {
+            var shown = ProgramSession.Current.AddSimulatedDevice(connection, parameterId == null ? null : familyTab, parameterId);
+            Assert.Equal(treeText, shown[0]);
+            if (familyTab != null)
+            {
+                Assert.Contains(familyTab, shown[1].Split(new[] { ", " }, System.StringSplitOptions.None));
+            }
+
+            Assert.Equal(value, shown[2]);
+            Assert.Equal(commands, shown[3]);
+        }
+
+        [Theory]
+        [InlineData("Device 9400")]
+        [InlineData("Device PLC")]
+        public void ApplicationIsStoppedAndStartedAgain(string connection)
+        {
+            Assert.Equal(new[] { ApplicationState.Running, ApplicationState.Stopped, ApplicationState.Running }, ProgramSession.Current.StopAndRunApplication(connection));
+        }
+    }
+}
