@@ -36,17 +36,22 @@ namespace Lanrovel.Tests.MainProgram
         /// AddOnlineDeviceAndListTabs does), opens its tab given and reads what its control of the parameter shows
         /// once the tab's monitor has read it; the device is removed again afterwards.
         /// </summary>
-        /// <returns>The device's text in the project tree, its tabs, the value shown and the Device menu's commands
-        /// Run, Stop and Reset fault that are enabled for it.</returns>
+        /// <returns>The device's text in the project tree, its tabs, the type of the given tab's control, the value
+        /// shown and the Device menu's commands Run, Stop and Reset fault that are enabled for it.</returns>
         public string[] AddSimulatedDevice(string connection, string tab, string parameterId)
         {
             var shown = AddOnlineDeviceAndListTabs(connection);
             return WithSelectedDevice(device =>
             {
-                string value = null;
+                string shownControl = null, value = null;
                 if (tab != null)
                 {
                     mainForm.AddInTabs.SelectedTab = mainForm.AddInTabs.TabPages.Cast<TabPage>().Single(page => page.Text == tab);
+                    shownControl = mainForm.AddInTabs.SelectedTab.Controls.Cast<Control>().FirstOrDefault()?.GetType().Name;
+                }
+
+                if (parameterId != null)
+                {
                     var control = Descendants(mainForm.AddInTabs.SelectedTab).OfType<ParameterControl>().First(c => c.ParameterId?.Trim() == parameterId);
                     for (var end = DateTime.Now.AddSeconds(10); string.IsNullOrEmpty(control.ValueText) && DateTime.Now < end;)
                     {
@@ -57,7 +62,7 @@ namespace Lanrovel.Tests.MainProgram
                 }
 
                 var commands = mainForm.Commands.Where(c => (c is RunPlcCommand || c is StopPlcCommand || c is EASYStarter.Commands.ResetErrorCommand) && c.CanExecute(null));
-                return new[] { shown[0], string.Join(", ", shown.Skip(1)), value, string.Join(", ", commands.Select(c => c.Text)) };
+                return new[] { shown[0], string.Join(", ", shown.Skip(1)), shownControl, value, string.Join(", ", commands.Select(c => c.Text)) };
             });
         }
 

@@ -14,21 +14,20 @@ namespace Lanrovel.Tests.AddIns
     public class SimulatedDeviceFamiliesTests
     {
         [Theory]
-        [InlineData("Device 9400", "Drive 9400 (Simulated 9400)", "Diagnosis", "C166", "No error", "Run, Stop, Reset fault")]
-        [InlineData("Device 8400", "Drive 8400 (Simulated 8400)", "Oscilloscope", null, null, "Reset fault")]
-        [InlineData("Device 9300", "Drive 9300 (Simulated 9300)", null, null, null, "Reset fault")]
-        [InlineData("Device PLC", "PLC (Simulated DrivePLC)", "Diagnosis", "C179", "830", "Run, Stop, Reset fault")]
-        public void SimulatedDeviceIsIdentifiedNamedAndShowsItsFamilysTabs(string connection, string treeText, string familyTab, string parameterId, string value, string commands)
+        [InlineData("Device 9400", "Drive 9400 (Simulated 9400)", "Diagnosis", "DiagnosisControl", "C179", "1250", "Run, Stop, Reset fault")]
+        [InlineData("Device 8400", "Drive 8400 (Simulated 8400)", "Oscilloscope", "OscilloscopeView", null, null, "Reset fault")]
+        [InlineData("Device 9300", "Drive 9300 (Simulated 9300)", null, null, null, null, "Reset fault")]
+        [InlineData("Device PLC", "PLC (Simulated DrivePLC)", "Diagnosis", "DiagnosisControl", "C179", "830", "Run, Stop, Reset fault")]
+        public void SimulatedDeviceIsIdentifiedNamedAndShowsItsFamilysTabs(string connection, string treeText, string familyTab, string control, string parameterId, string value, string commands)
         {
-            var shown = ProgramSession.Current.AddSimulatedDevice(connection, parameterId == null ? null : familyTab, parameterId);
+            var shown = ProgramSession.Current.AddSimulatedDevice(connection, familyTab, parameterId);
             Assert.Equal(treeText, shown[0]);
             if (familyTab != null)
             {
                 Assert.Contains(familyTab, shown[1].Split(new[] { ", " }, System.StringSplitOptions.None));
             }
 
-            Assert.Equal(value, shown[2]);
-            Assert.Equal(commands, shown[3]);
+            Assert.Equal(new[] { control, value, commands }, new[] { shown[2], shown[3], shown[4] });
         }
 
         [Theory]
