@@ -24,8 +24,8 @@ namespace Lanrovel.EASYStarter.Gui
             this.projectManager = projectManager;
             HideSelection = false;
             AfterSelect += (sender, e) => SelectionChanged?.Invoke(this, EventArgs.Empty);
-            projectManager.ProjectElementAdded += (sender, e) => Reload();
-            projectManager.ProjectElementsRemoved += (sender, e) => Reload();
+            projectManager.ProjectElementAdded += (sender, e) => ReloadOnOwnThread();
+            projectManager.ProjectElementsRemoved += (sender, e) => ReloadOnOwnThread();
         }
 
         public event EventHandler<EventArgs> SelectionChanged;
@@ -70,6 +70,21 @@ namespace Lanrovel.EASYStarter.Gui
             }
 
             DisplayTextsChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Reloads on the thread of the tree: the identification adds a device's modules to the project on its own thread.
+        /// </summary>
+        private void ReloadOnOwnThread()
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke((MethodInvoker)Reload);
+            }
+            else
+            {
+                Reload();
+            }
         }
 
         private void AddNodes(TreeNodeCollection nodes, IProjectElement parent)

@@ -33,7 +33,8 @@ namespace Lanrovel.Tests.AddIns
         [Fact]
         public void LogbookIsReadToItsEndAndWaitsForNewEntries()
         {
-            Assert.Equal("If new entries occur, reading will be resumed", ProgramSession.Current.Read9400Logbook("E94AMHE0000"));
+            // The simulated 9400's log over GCI: its two entries with their texts.
+            Assert.Equal(new[] { "If new entries occur, reading will be resumed", "DC-bus undervoltage", "Motor temperature too high" }, ProgramSession.Current.Read9400Logbook());
         }
 
         [Fact]

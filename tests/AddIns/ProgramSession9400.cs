@@ -42,22 +42,30 @@ namespace Lanrovel.Tests.MainProgram
             return new[] { container.DialogNodes[0].Text, node.Text, container.CurrentDialog.GetType().Name };
         }
 
-        /// <summary>Opens the logbook dialog as the diagnosis tab does, and gives its state text once reading ended.</summary>
-        public string Read9400Logbook(string encodedType)
+        /// <summary>
+        /// Adds the simulation's 9400 ("Device 9400") through the identification dialog, opens the logbook dialog as its
+        /// diagnosis tab does, and gives its state text once reading ended, then the texts of the entries read.
+        /// </summary>
+        public string[] Read9400Logbook()
         {
-            var device = Select9400Device(encodedType);
-            using (var logbook = (Form)System.Activator.CreateInstance(Device9400AddIn.GetType("Lanrovel.AddIn.Device9400.Logbook.LogbookControl"), true))
+            AddOnlineDeviceAndListTabs("Device 9400");
+            return WithSelectedDevice(device =>
             {
-                logbook.GetType().GetMethod("Init").Invoke(logbook, new object[] { device });
-                var state = logbook.Controls.Find("labelState", true).Single();
-                for (var wait = 0; wait < 100 && (state.Text.Length == 0 || state.Text == "Reading Logbook"); wait++)
+                using (var logbook = (Form)System.Activator.CreateInstance(Device9400AddIn.GetType("Lanrovel.AddIn.Device9400.Logbook.LogbookControl"), true))
                 {
-                    Thread.Sleep(100);
-                }
+                    logbook.GetType().GetMethod("Init").Invoke(logbook, new object[] { device });
+                    var state = logbook.Controls.Find("labelState", true).Single();
+                    for (var wait = 0; wait < 100 && (state.Text.Length == 0 || state.Text == "Reading Logbook"); wait++)
+                    {
+                        Thread.Sleep(100);
+                    }
 
-                logbook.Close();
-                return state.Text;
-            }
+                    var entries = ((ListView)logbook.Controls.Find("listView", true).Single()).Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text);
+                    var read = new[] { state.Text }.Concat(entries).ToArray();
+                    logbook.Close();
+                    return read;
+                }
+            });
         }
 
         /// <summary>

@@ -17,6 +17,11 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
 
 		private readonly Dictionary<string, string> filenameReplaces = new Dictionary<string, string>();
 
+		/// <summary>
+		/// The entries of the device's log by their index, as its XML lists them (LogLine elements).
+		/// </summary>
+		private readonly List<XmlElement> logLines = new List<XmlElement>();
+
 		#region FileManagement
 
 		private uint freeFileHandle = 1;
@@ -51,6 +56,11 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
 			{
 				// Without New, the device's folder Old is the host's temporary folder.
 				this.filenameReplaces.Add(filenameReplace.GetAttribute("Old"), filenameReplace.HasAttribute("New") ? filenameReplace.GetAttribute("New") : Path.GetTempPath());
+			}
+
+			foreach (XmlElement logLine in xmlElement.GetElementsByTagName("LogLine"))
+			{
+				this.logLines.Add(logLine);
 			}
 		}
 
@@ -100,6 +110,14 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
 
 				case 0xd1:
 					this.GetSegmentSize(gciRequest, gciReply);
+					break;
+
+				case GciService.GSV_GetLogLineByIndex:
+					this.GetLogLineByIndex(gciRequest, gciReply);
+					break;
+
+				case GciService.GSV_GetLogText:
+					this.GetLogText(gciRequest, gciReply);
 					break;
 
 				default:
@@ -215,6 +233,51 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
 			{
 				gciReply.State = 0x9000;
 			}
+		}
+
+		#endregion
+
+		#region Log
+
+		/// <summary>
+		/// The log entry at the index of parameter 3: its error code, power-up time, time stamp (seconds, milliseconds)
+		/// and event counter, as the log line's attributes give them; past the last entry an empty one, which ends the log.
+		/// </summary>
+		private void GetLogLineByIndex(GciService gciRequest, GciService gciReply)
+		{
+			int index = gciRequest.GetParameterAsShort(3)[0];
+			byte[] data = new byte[15];
+			if (index < this.logLines.Count)
+			{
+				XmlElement logLine = this.logLines[index];
+				BitConverter.GetBytes(LogValue(logLine, "ErrorCode")).CopyTo(data, 0);
+				BitConverter.GetBytes(LogValue(logLine, "PowerUpTime")).CopyTo(data, 4);
+				BitConverter.GetBytes(LogValue(logLine, "Seconds")).CopyTo(data, 8);
+				BitConverter.GetBytes((ushort)LogValue(logLine, "Milliseconds")).CopyTo(data, 12);
+				data[14] = (byte)LogValue(logLine, "Count");
+			}
+
+			gciReply.SetData(data);
+		}
+
+		/// <summary>
+		/// The text of the log entries with the error code of parameter 3; a code no entry has is refused.
+		/// </summary>
+		private void GetLogText(GciService gciRequest, GciService gciReply)
+		{
+			XmlElement logLine = this.logLines.Find(line => LogValue(line, "ErrorCode") == gciRequest.P3);
+			if (logLine == null)
+			{
+				gciReply.State = 0x9000;
+				return;
+			}
+
+			gciReply.SetDataFromString(logLine.GetAttribute("Text"));
+		}
+
+		private static uint LogValue(XmlElement logLine, string name)
+		{
+			return logLine.HasAttribute(name) ? uint.Parse(logLine.GetAttribute(name), System.Globalization.CultureInfo.InvariantCulture) : 0;
 		}
 
 		#endregion
