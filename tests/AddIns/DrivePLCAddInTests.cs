@@ -17,5 +17,12 @@ namespace Lanrovel.Tests.AddIns
             Assert.Contains("Diagnosis: DiagnosisControl", program.SelectDeviceAndListTabs("9391I_0000"));
             Assert.DoesNotContain("Diagnosis: DiagnosisControl", program.SelectDeviceAndListTabs("SIMDRV"));
         }
+
+        [Fact]
+        public void DiagnosisTabsDeleteButtonClearsTheFaultLog()
+        {
+            // The simulated DrivePLC's latest fault, 71, is gone once C167 is written.
+            Assert.Equal(new[] { "71", "0" }, ProgramSession.Current.DeleteDrivePLCFaultLog());
+        }
     }
 }

@@ -31,6 +31,15 @@ namespace Lanrovel.Tests.AddIns
         }
 
         [Theory]
+        [InlineData("Device 8400", 2, 19, 0, "1")]
+        [InlineData("Device 9300", 43, 0, 5, "0")]
+        [InlineData("Device PLC", 43, 0, 5, "0")]
+        public void ResetFaultWritesTheFamilysResetCode(string connection, int code, int subCode, int fault, string reset)
+        {
+            Assert.Equal(reset, ProgramSession.Current.ResetFaultOfSimulatedDevice(connection, code, subCode, fault));
+        }
+
+        [Theory]
         [InlineData("Device 9400")]
         [InlineData("Device PLC")]
         public void ApplicationIsStoppedAndStartedAgain(string connection)
