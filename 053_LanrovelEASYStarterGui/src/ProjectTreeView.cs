@@ -30,8 +30,8 @@ namespace Lanrovel.EASYStarter.Gui
             this.projectManager = projectManager;
             HideSelection = false;
             AfterSelect += (sender, e) => { if (!reloading) SelectionChanged?.Invoke(this, EventArgs.Empty); };
-            projectManager.ProjectElementAdded += (sender, e) => Reload();
-            projectManager.ProjectElementsRemoved += (sender, e) => Reload();
+            projectManager.ProjectElementAdded += (sender, e) => ReloadOnOwnThread();
+            projectManager.ProjectElementsRemoved += (sender, e) => ReloadOnOwnThread();
             SystemManager.GetService<IDeviceManager>().DeviceDisplayNameChanged += (sender, e) => ShowDisplayText(e.Device);
             // A right click selects the device it is on before the menu opens, so that the menu acts on it.
             MouseDown += (sender, e) => SelectedNode = e.Button == MouseButtons.Right ? GetNodeAt(e.Location) ?? SelectedNode : SelectedNode;
@@ -113,6 +113,21 @@ namespace Lanrovel.EASYStarter.Gui
             {
                 node.Text = GetDisplayText(device);
                 DisplayTextsChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Reloads on the thread of the tree: the identification adds a device's modules to the project on its own thread.
+        /// </summary>
+        private void ReloadOnOwnThread()
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke((MethodInvoker)Reload);
+            }
+            else
+            {
+                Reload();
             }
         }
 

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using DorsaVo;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
@@ -44,34 +42,41 @@ namespace Lanrovel.Tests.MainProgram
             return new[] { container.DialogNodes[0].Text, node.Text, container.CurrentDialog.GetType().Name };
         }
 
-        /// <summary>Opens the logbook dialog as the diagnosis tab does, and gives its state text once reading ended.</summary>
-        public string Read9400Logbook(string encodedType)
+        /// <summary>
+        /// Adds the simulation's 9400 ("Device 9400") through the identification dialog, opens the logbook dialog as its
+        /// diagnosis tab does, and gives its state text once reading ended, then the texts of the entries read.
+        /// </summary>
+        public string[] Read9400Logbook()
         {
-            var device = Select9400Device(encodedType);
-            using (var logbook = (Form)System.Activator.CreateInstance(Device9400AddIn.GetType("Lanrovel.AddIn.Device9400.Logbook.LogbookControl"), true))
+            AddOnlineDeviceAndListTabs("Device 9400");
+            return WithSelectedDevice(device =>
             {
-                logbook.GetType().GetMethod("Init").Invoke(logbook, new object[] { device });
-                var state = logbook.Controls.Find("labelState", true).Single();
-                for (var wait = 0; wait < 100 && (state.Text.Length == 0 || state.Text == "Reading Logbook"); wait++)
+                using (var logbook = (Form)System.Activator.CreateInstance(Device9400AddIn.GetType("Lanrovel.AddIn.Device9400.Logbook.LogbookControl"), true))
                 {
-                    Thread.Sleep(100);
-                }
+                    logbook.GetType().GetMethod("Init").Invoke(logbook, new object[] { device });
+                    var state = logbook.Controls.Find("labelState", true).Single();
+                    for (var wait = 0; wait < 100 && (state.Text.Length == 0 || state.Text == "Reading Logbook"); wait++)
+                    {
+                        Thread.Sleep(100);
+                    }
 
-                logbook.Close();
-                return state.Text;
-            }
+                    var entries = ((ListView)logbook.Controls.Find("listView", true).Single()).Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text);
+                    var read = new[] { state.Text }.Concat(entries).ToArray();
+                    logbook.Close();
+                    return read;
+                }
+            });
         }
 
         /// <summary>
-        /// Selects a 9400 with an MXI slot (tests/AddIns/Device9400Mxi.lxd), with or without a module in it, and
-        /// clicks its diagnosis tab's fieldbus button: gives the type, title and module status parameter of the
+        /// Selects the simulated 9400 with its MXI slot (Lanrovel/Data/LDP/Simulated9400), with or without a module in
+        /// it, and clicks its diagnosis tab's fieldbus button: gives the type, title and module status parameter of the
         /// fieldbus control the dialog shows, null where no dialog opens.
         /// </summary>
         public string[] Open9400FieldbusDiagnosis(bool withModule)
         {
-            var lxd = new LXDReader().Read(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "AddIns", "Device9400Mxi.lxd"));
-            var description = (IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
-            var device = SystemManager.GetService<IDeviceManager>().CreateDevice(description);
+            var device = Lanrovel.Tests.Parameters.SimulatedDrive.CreateOfPackage("Simulated9400");
+            var description = SystemManager.GetService<IDescriptionManager>().GetDescription(device);
             var moduleManager = SystemManager.GetService<IDeviceModuleManager>();
             if (withModule)
             {

@@ -12,11 +12,18 @@ namespace Lanrovel.Tests.MainProgram
     {
         private static ProgramSession Program => ProgramSession.Current;
 
-        [Fact]
-        public void RunAndStopOnTheSimulatedDriveAskAndChangeItsApplicationState()
+        /// <summary>
+        /// One row an application-state strategy: the drive's C2108 value, the 9400's C2 commands with the state in C155,
+        /// the IPC's PLC commands of C18 with the state in C620.
+        /// </summary>
+        [Theory]
+        [InlineData("SimulatedDrive", "Device 1")]
+        [InlineData("Simulated9400", "Device 9400")]
+        [InlineData("SimulatedIpc", "Device IPC")]
+        public void RunAndStopAskAndChangeTheApplicationState(string package, string connection)
         {
-            // The first Run leaves the drive running, whatever state the other tests left it in.
-            var results = Program.RunAndStop("SimulatedDrive", "Device 1", "Run", "Stop?", "Stop", "Run");
+            // The first Run leaves the device running, whatever state the other tests left it in.
+            var results = Program.RunAndStop(package, connection, "Run", "Stop?", "Stop", "Run");
 
             Assert.Equal("True/True", results[0]);
             Assert.EndsWith(": Running", results[1]);
