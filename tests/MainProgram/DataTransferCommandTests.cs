@@ -57,7 +57,7 @@ namespace Lanrovel.Tests.MainProgram
         {
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
 
-            var text = Program.UploadServiceInformationOfSimulatedI900(file);
+            var text = Program.UploadServiceInformation("Device 4", file);
 
             // The controller platform's logbook strategy: its columns, then the device's entries with their texts.
             Assert.Contains("Number;Time;Counter;Severity;Id;Event;Layer", text);
