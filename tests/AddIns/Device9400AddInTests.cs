@@ -30,6 +30,18 @@ namespace Lanrovel.Tests.AddIns
             Assert.Equal(new[] { "Overview", "Basic setup", "BasicSetupControl" }, ProgramSession.Current.Open9400SettingsPage("E94AMHE0000", "PdIdBasicSetup"));
         }
 
+        /// <summary>
+        /// The settings tab's pages of the simulated 9400 (Lanrovel/Data/LDP/Simulated9400) in the running program: each
+        /// shows the drive's value, and a value entered in the page's control is written to the drive and read back.
+        /// </summary>
+        [Theory]
+        [InlineData("PdIdBasicSetup", "parameterControl_0174_000", "300", 174, 0, "285")]
+        [InlineData("PdIdBrakeControl", "parameterControl_2582_000", "250", 2582, 0, "100")]
+        public void SettingsPageWritesAValueEnteredInItsControlToTheDrive(string pageId, string control, string entry, int code, int subCode, string shown)
+        {
+            Assert.Equal(new[] { shown, entry, entry }, ProgramSession.Current.Write9400SettingsPage(pageId, control, entry, code, subCode));
+        }
+
         [Fact]
         public void LogbookIsReadToItsEndAndWaitsForNewEntries()
         {

@@ -1,8 +1,13 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
+using Lanrovel.Engineering.OEMManagement;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Device;
@@ -40,6 +45,72 @@ namespace Lanrovel.Tests.MainProgram
             container.NavigateTo(pageId);
             var node = container.DialogNodes.Cast<TreeNode>().SelectMany(Flatten).Single(n => ((IParameterDialogDescription)n.Tag).Id == pageId);
             return new[] { container.DialogNodes[0].Text, node.Text, container.CurrentDialog.GetType().Name };
+        }
+
+        /// <summary>
+        /// Adds the simulation's 9400 ("Device 9400") through the identification dialog, with the OEM function
+        /// SettingsPage9400 its settings tab needs (a brand file beside the core that adds it, as a brand ships it),
+        /// opens the settings tab at the page and enters the value into the page's control named.
+        /// </summary>
+        /// <returns>The value the control shows first, the one the simulated drive holds in its parameter after the entry
+        /// (code and subcode), and the one the control shows once the page has been left and opened again.</returns>
+        public string[] Write9400SettingsPage(string pageId, string controlName, string entry, int code, int subCode)
+        {
+            UseBrandFunctions("SettingsPage9400");
+            try
+            {
+                AddOnlineDeviceAndListTabs("Device 9400");
+                return WithSelectedDevice(device =>
+                {
+                    mainForm.AddInTabs.SelectedTab = mainForm.AddInTabs.TabPages.Cast<TabPage>().Single(page => page.Text == "Settings");
+                    var container = Descendants(mainForm.AddInTabs.SelectedTab).OfType<ParameterDialogContainer>().Single();
+                    TextBox ValueBox()
+                    {
+                        container.NavigateTo(pageId);
+                        var box = container.CurrentDialog.Controls.Find(controlName, true).Single().Controls.Find("textBoxValue", false).OfType<TextBox>().Single();
+                        WaitUntil(() => box.Text.Length > 0);
+                        return box;
+                    }
+
+                    var value = ValueBox();
+                    var shown = value.Text;
+                    value.Text = entry;
+                    typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(value, new object[] { new KeyEventArgs(Keys.Enter) });
+                    var parameter = new Lanrovel.Model.Parameter.CodeId(code, subCode);
+                    var drive = Simulation.GetDevice("Device 9400");
+                    WaitUntil(() => Convert.ToString(drive.GetParameterValue(parameter), CultureInfo.InvariantCulture) == entry);
+                    var written = Convert.ToString(drive.GetParameterValue(parameter), CultureInfo.InvariantCulture);
+                    container.NavigateTo(Device9400AddIn.GetType("Lanrovel.AddIn.Device9400.Defines").GetField("PdIdOverview").GetValue(null).ToString());
+                    return new[] { shown, written, ValueBox().Text };
+                });
+            }
+            finally
+            {
+                UseBrandFunctions();
+            }
+        }
+
+        /// <summary>
+        /// Reads the brand's functions from a brand file beside the core that adds the ones given (none: no function
+        /// added), as the program's start does.
+        /// </summary>
+        private static void UseBrandFunctions(params string[] functions)
+        {
+            var brandFile = Path.Combine(Path.GetDirectoryName(typeof(OEMSettings).Assembly.Location), "brand.cfg");
+            using (var zip = ZipFile.Open(brandFile, ZipArchiveMode.Create))
+            using (var writer = new StreamWriter(zip.CreateEntry("OEMSettings.xml").Open()))
+            {
+                writer.Write("<Branding><Functions><Add>" + string.Concat(functions.Select(name => $"<Function Name=\"{name}\" />")) + "</Add></Functions></Branding>");
+            }
+
+            try
+            {
+                OEMSettings.Initialize();
+            }
+            finally
+            {
+                File.Delete(brandFile);
+            }
         }
 
         /// <summary>
