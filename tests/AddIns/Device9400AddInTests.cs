@@ -37,6 +37,8 @@ namespace Lanrovel.Tests.AddIns
         [Theory]
         [InlineData("PdIdBasicSetup", "parameterControl_0174_000", "300", 174, 0, "285")]
         [InlineData("PdIdBrakeControl", "parameterControl_2582_000", "250", 2582, 0, "100")]
+        // The fieldbus setup page of the PROFINET module in the first extension slot.
+        [InlineData("PdIdFieldbusSetup", "parameterControl_13880_001", "500", 13880, 1, "300")]
         public void SettingsPageWritesAValueEnteredInItsControlToTheDrive(string pageId, string control, string entry, int code, int subCode, string shown)
         {
             Assert.Equal(new[] { shown, entry, entry }, ProgramSession.Current.Write9400SettingsPage(pageId, control, entry, code, subCode));
