@@ -371,9 +371,13 @@ namespace Lanrovel.Gui.ParameterToolbox
             this.labelUnit.SetBounds(this.textBoxValue.Right + 2, this.textBoxValue.Top, Math.Max(0, unitWidth - 2), rowHeight);
         }
 
-        protected override void OnResize(EventArgs e)
+        /// <summary>
+        /// Lays the parts out on every layout of the control, also the one that follows the scaling
+        /// of a dialog to its font (which scales the parts too).
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
         {
-            base.OnResize(e);
+            base.OnLayout(e);
             this.ApplyLayout();
         }
 

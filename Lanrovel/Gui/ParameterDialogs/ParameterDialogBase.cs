@@ -32,8 +32,10 @@ namespace Lanrovel.Gui.ParameterDialogs
         public virtual IEnumerable<ToolStripItem> ToolStripItems => Enumerable.Empty<ToolStripItem>();
 
         /// <summary>
-        /// Binds the dialog to the device: every parameter monitor the dialog holds resolves its
-        /// controls' parameters on this device.
+        /// Binds the dialog to the device: the dialog's own parameter monitor resolves its controls'
+        /// parameters on this device. The dialog's further monitors are the dialog's to bind once its
+        /// controls are set up (the analog output page hands its min/max controls the device first);
+        /// those it leaves unbound are bound when it is first shown.
         /// </summary>
         public virtual void Initialize(IDevice device, IParameterDialogDescription description, IParameterDialogContainer container)
         {
@@ -41,10 +43,7 @@ namespace Lanrovel.Gui.ParameterDialogs
             this.Description = description;
             this.ParameterDialogContainer = container;
             this.parameterMonitors = this.FindParameterMonitors();
-            foreach (var monitor in this.parameterMonitors)
-            {
-                monitor.Initialize(device);
-            }
+            this.parameterMonitorComponent.Initialize(device);
         }
 
         /// <summary>
@@ -54,6 +53,11 @@ namespace Lanrovel.Gui.ParameterDialogs
         {
             foreach (var monitor in this.parameterMonitors)
             {
+                if (monitor.Device == null)
+                {
+                    monitor.Initialize(this.Device);
+                }
+
                 monitor.Start();
             }
         }

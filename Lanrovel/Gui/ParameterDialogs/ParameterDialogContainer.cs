@@ -175,6 +175,11 @@ namespace Lanrovel.Gui.ParameterDialogs
 
             this.CurrentDialog = dialog;
             this.dialogPanel.Controls.Add(dialog);
+
+            // The dialog fills the panel, which scrolls to the dialog's controls that lie beyond it.
+            this.dialogPanel.AutoScrollMinSize = dialog.Controls.Cast<Control>().Aggregate(
+                System.Drawing.Size.Empty,
+                (extent, control) => new System.Drawing.Size(Math.Max(extent.Width, control.Right), Math.Max(extent.Height, control.Bottom)));
             if (this.shown)
             {
                 dialog.OnShow();
