@@ -192,6 +192,17 @@ namespace Lanrovel.Tests.AddIns
         }
 
         [Fact]
+        public void AnalogOutputPageOpensWithItsMinMaxControlsBoundToTheDevice()
+        {
+            // The page hands its min/max controls the device before it binds their monitors.
+            using (var container = Settings(I500()))
+            {
+                Assert.True(container.NavigateTo(Defines.PdIdAnalogOutputSetup));
+                Assert.IsType<Lanrovel.Gui.Deviceixxx.ParameterDialogs.AnalogOutput.AnalogOutputControl>(container.CurrentDialog);
+            }
+        }
+
+        [Fact]
         public void BasicSetupPageShowsAndWritesTheControlSource()
         {
             PageShowsAndWrites<BasicControl>(Defines.PdIdBasicSetup, "parameterControl_282B_1_Flexible", new IndexId(0x282B, 1));

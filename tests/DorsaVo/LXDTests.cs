@@ -103,6 +103,20 @@ namespace Lanrovel.Tests.DorsaVo
         }
 
         [Fact]
+        public void RecordSubObjectsTakeTheirOwnDefaultElseTheObjects()
+        {
+            var lxd = new LXD();
+            var record = new LXDObject(new LXDObjectList(new LXDDevice(lxd))) { Index = 0x2631 };
+            new LXDElement(record, "Default").AddAttribute("Value", "0");
+            var subObjects = new LXDSubObjectRecord(record);
+            new LXDElement(new LXDSingleRecordSubObject(subObjects) { SubIndex = 2 }, "Default").AddAttribute("Value", "11");
+            new LXDSingleRecordSubObject(subObjects) { SubIndex = 3 };
+
+            Assert.Equal("11", LXDServiceProvider.GetDefaultValue(record, 2));
+            Assert.Equal("0", LXDServiceProvider.GetDefaultValue(record, 3));
+        }
+
+        [Fact]
         public void TextMissingInACultureFallsBackToTheDocumentText()
         {
             var lxd = CreateDevice();

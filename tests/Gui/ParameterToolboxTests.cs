@@ -44,6 +44,22 @@ namespace Lanrovel.Tests.Gui
             }
         }
 
+        [Fact]
+        public void ParameterControlKeepsItsValueBoxInsideWhenItsDialogScales()
+        {
+            using (var form = new Form())
+            using (var control = new ParameterControl { Width = 300 })
+            {
+                form.Controls.Add(control);
+                form.Show();
+                control.Scale(new System.Drawing.SizeF(1.5f, 1.5f));
+
+                var box = control.Controls.Find("textBoxValue", false).Single();
+                Assert.Equal(450, control.Width);
+                Assert.True(box.Right <= control.Width, box.Right + " > " + control.Width);
+            }
+        }
+
         [Theory]
         [InlineData("1000")]
         [InlineData("-1")]
