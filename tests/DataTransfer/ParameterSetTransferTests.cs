@@ -150,9 +150,11 @@ namespace Lanrovel.Tests.DataTransfer
         [Fact]
         public void SaveInADeviceWithoutSaveStrategyEndsInError()
         {
+            // The simulated c550 names no save strategy.
+            var device = SimulatedDrive.CreateOfPackage("SimulatedC550");
             var save = SystemManager.GetService<ISaveParameterSet>();
-            Assert.False(save.CanSaveParameterSet(this.device));
-            var transfer = save.GetSaveParameterSetTransfer(this.device);
+            Assert.False(save.CanSaveParameterSet(device));
+            var transfer = save.GetSaveParameterSetTransfer(device);
             var handler = new RecordingHandler();
 
             Assert.False(this.Run(transfer, handler).Successful);
@@ -179,14 +181,14 @@ namespace Lanrovel.Tests.DataTransfer
         }
 
         /// <summary>
-        /// The four-set download of a simulated 9300 online (tests/Parameters/Simulated9300.lxd): a set is written, then
+        /// The four-set download of a simulated 9300 online (Lanrovel/Data/LDP/Simulated9300): a set is written, then
         /// activated through C358; all sets go from 4 down to 1, those without values left out.
         /// </summary>
         [Fact]
         public void NineThreeHundredDownloadWritesEachSetAndActivatesIt()
         {
             LogbookStrategyTests.RegisterStrategyLibraries();
-            var nineThreeHundred = SimulatedDrive.CreateOfTestDescription("Simulated9300");
+            var nineThreeHundred = SimulatedDrive.CreateOfPackage("Simulated9300");
             var channel = ProgramDevice.OpenChannel();
             var drive = ProgramDevice.Adapter.CreateDevice(ProgramDevice.Adapter.CalculateFreeDeviceId(), SystemManager.GetService<ILxdDescriptionManager>().GetLxd(nineThreeHundred));
             var control = new ParameterSetControl9300();

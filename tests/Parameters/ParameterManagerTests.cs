@@ -24,7 +24,7 @@ namespace Lanrovel.Tests.Parameters
         public void DeviceParametersAreBuiltFromItsDescription()
         {
             Assert.Same(this.manager, SystemManager.GetService<ICodeParameterManager>());
-            Assert.Equal(new[] { "C11:0", "C12:0", "C13:0", "C14:0" }, this.manager.GetParameters(this.device).Select(p => p.Id.IdString).OrderBy(id => id));
+            Assert.Equal(new[] { "C11:0", "C12:0", "C13:0", "C14:0", "C2:0", "C2108:0", "C8:0" }, this.manager.GetParameters(this.device).Select(p => p.Id.IdString).OrderBy(id => id));
 
             var acceleration = ((ICodeParameterManager)this.manager).GetCodeParameter(this.device, 11, 0);
             Assert.Equal("s", acceleration.Unit);
@@ -116,14 +116,15 @@ namespace Lanrovel.Tests.Parameters
             var mode = this.manager.GetParameter(this.device, new CodeId(12, 0));
             var subscriber = new Subscriber();
 
-            this.manager.Subscribe(subscriber, new[] { acceleration });
+            // A parameter the device does not have (null), as a page that subscribes all of its fields gives it, is none of the subscription's.
+            this.manager.Subscribe(subscriber, new[] { acceleration, null });
             Assert.Equal(5.0, Assert.Single(subscriber.Results).ParameterValue.Value);
 
             this.manager.Write(this.manager.CreateParameterValue(acceleration, 7.5));
             this.manager.Write(this.manager.CreateParameterValue(mode, 1));
             Assert.Equal(new object[] { 5.0, 7.5 }, subscriber.Results.Select(r => r.ParameterValue.Value));
 
-            this.manager.Unsubscribe(subscriber);
+            this.manager.Unsubscribe(subscriber, new[] { acceleration, null });
             this.manager.Write(this.manager.CreateParameterValue(acceleration, 8.0));
             Assert.Equal(2, subscriber.Results.Count);
         }

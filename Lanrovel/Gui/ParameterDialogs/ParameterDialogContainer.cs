@@ -153,7 +153,9 @@ namespace Lanrovel.Gui.ParameterDialogs
             if (!this.dialogs.TryGetValue(description, out var dialog))
             {
                 dialog = (ParameterDialogBase)Activator.CreateInstance(description.ParameterDialogType);
+                // The dialog fills the page and scrolls where its content is larger.
                 dialog.Dock = DockStyle.Fill;
+                dialog.AutoScroll = true;
                 dialog.Initialize(this.Device, description, this);
                 this.dialogs.Add(description, dialog);
             }
@@ -175,11 +177,6 @@ namespace Lanrovel.Gui.ParameterDialogs
 
             this.CurrentDialog = dialog;
             this.dialogPanel.Controls.Add(dialog);
-
-            // The dialog fills the panel, which scrolls to the dialog's controls that lie beyond it.
-            this.dialogPanel.AutoScrollMinSize = dialog.Controls.Cast<Control>().Aggregate(
-                System.Drawing.Size.Empty,
-                (extent, control) => new System.Drawing.Size(Math.Max(extent.Width, control.Right), Math.Max(extent.Height, control.Bottom)));
             if (this.shown)
             {
                 dialog.OnShow();
