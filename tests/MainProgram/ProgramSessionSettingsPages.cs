@@ -6,10 +6,7 @@ using System.Windows.Forms;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
-using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
-using Lanrovel.Services.Navigator;
-using Lanrovel.Services.ProjectManager;
 
 namespace Lanrovel.Tests.MainProgram
 {
@@ -30,7 +27,6 @@ namespace Lanrovel.Tests.MainProgram
         public string[] EnterOnSettingsPage(string connectionPath, string pageId, params string[] controlsAndEntries)
         {
             AddOnlineDevice(connectionPath);
-            var device = (IDevice)SystemManager.GetService<INavigator>().SelectedElements.Single();
             try
             {
                 var tab = mainForm.AddInTabs.TabPages.Cast<TabPage>().Single(page => page.Text == "Settings");
@@ -60,7 +56,7 @@ namespace Lanrovel.Tests.MainProgram
             }
             finally
             {
-                SystemManager.GetService<IProjectManager>().Remove(device);
+                RemoveSelectedDevice();
             }
         }
 

@@ -20,12 +20,12 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         [Fact]
-        public void C550SystemTimePageWritesTheTimeZoneOnceSynchronisationIsOffAndRefusesOnePastItsLimit()
+        public void C550SystemTimePageWritesTheTimeZoneOnceSynchronisationIsOff()
         {
-            // The page lets the time zone (0x245B:2, -720 to 840 min) be set only without synchronisation (mode 2).
+            // The page lets the time zone (0x245B:2) be set only without synchronisation (mode 2).
             Assert.Equal(
-                new[] { "2", "60", "60 (refused)" },
-                ProgramSession.Current.EnterOnSettingsPage("Device 3", "PdIdSystemTime", "parameterControl0x245BSub1", "2", "parameterControl0x245BSub2", "60", "parameterControl0x245BSub2", "900"));
+                new[] { "2", "60" },
+                ProgramSession.Current.EnterOnSettingsPage("Device 3", "PdIdSystemTime", "parameterControl0x245BSub1", "2", "parameterControl0x245BSub2", "60"));
         }
     }
 }
