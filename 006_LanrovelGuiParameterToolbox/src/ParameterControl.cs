@@ -358,6 +358,8 @@ namespace Lanrovel.Gui.ParameterToolbox
             var unitWidth = showUnit ? 40 : 0;
             if (showName && valueBelow)
             {
+                // The value's row below the name's: the control is as tall as the two rows.
+                this.Height = Math.Max(this.Height, 2 * rowHeight);
                 this.labelName.SetBounds(0, 0, this.Width, rowHeight);
                 this.textBoxValue.SetBounds(0, rowHeight, this.Width - unitWidth, rowHeight);
             }

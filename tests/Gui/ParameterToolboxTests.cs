@@ -44,11 +44,14 @@ namespace Lanrovel.Tests.Gui
             }
         }
 
-        [Fact]
-        public void ParameterControlKeepsItsValueBoxInsideWhenItsDialogScales()
+        [Theory]
+        [InlineData(ParameterControl.LanrovelLayoutOptions.VisualizedParameterName)]
+        [InlineData(LayoutTypes.Vertical)]
+        public void ParameterControlKeepsItsValueBoxInsideWhenItsDialogScales(int layout)
         {
+            // The analog output page's vertical controls are 26 high: their value's row lay below them.
             using (var form = new Form())
-            using (var control = new ParameterControl { Width = 300 })
+            using (var control = new ParameterControl { Width = 300, Height = 26, LanrovelLayout = layout })
             {
                 form.Controls.Add(control);
                 form.Show();
@@ -56,7 +59,7 @@ namespace Lanrovel.Tests.Gui
 
                 var box = control.Controls.Find("textBoxValue", false).Single();
                 Assert.Equal(450, control.Width);
-                Assert.True(box.Right <= control.Width, box.Right + " > " + control.Width);
+                Assert.True(box.Right <= control.Width && box.Bottom <= control.Height, box.Bounds + " outside " + control.Size);
             }
         }
 
