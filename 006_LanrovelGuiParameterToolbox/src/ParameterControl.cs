@@ -245,7 +245,15 @@ namespace Lanrovel.Gui.ParameterToolbox
             // The parameter manager writes on a worker thread.
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(new Action<IParameterResult>(this.NotifyFinished), result);
+                try
+                {
+                    this.BeginInvoke(new Action<IParameterResult>(this.NotifyFinished), result);
+                }
+                catch (InvalidOperationException)
+                {
+                    // The page was closed while the write ran (its device removed): its handle is gone.
+                }
+
                 return;
             }
 

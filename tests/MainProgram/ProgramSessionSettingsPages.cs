@@ -47,8 +47,8 @@ namespace Lanrovel.Tests.MainProgram
                     box.Text = controlsAndEntries[i + 1];
                     typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
                     var refused = box.BackColor != System.Drawing.SystemColors.Window;
-                    // The parameter manager writes on a worker thread.
-                    Pump(() => refused || ValueText(control.Parameter) != before);
+                    // The parameter manager writes on a worker thread, which hands the control its result.
+                    Pump(() => refused || (ValueText(control.Parameter) != before && box.Text == ValueText(control.Parameter)));
                     results.Add(ValueText(control.Parameter) + (refused ? " (refused)" : string.Empty));
                 }
 
