@@ -45,6 +45,25 @@ namespace Lanrovel.Tests.Gui
         }
 
         [Theory]
+        [InlineData(ParameterControl.LanrovelLayoutOptions.VisualizedParameterName)]
+        [InlineData(LayoutTypes.Vertical)]
+        public void ParameterControlKeepsItsValueBoxInsideWhenItsDialogScales(int layout)
+        {
+            // The analog output page's vertical controls are 26 high: their value's row lay below them.
+            using (var form = new Form())
+            using (var control = new ParameterControl { Width = 300, Height = 26, LanrovelLayout = layout })
+            {
+                form.Controls.Add(control);
+                form.Show();
+                control.Scale(new System.Drawing.SizeF(1.5f, 1.5f));
+
+                var box = control.Controls.Find("textBoxValue", false).Single();
+                Assert.Equal(450, control.Width);
+                Assert.True(box.Right <= control.Width && box.Bottom <= control.Height, box.Bounds + " outside " + control.Size);
+            }
+        }
+
+        [Theory]
         [InlineData("1000")]
         [InlineData("-1")]
         [InlineData("fast")]
