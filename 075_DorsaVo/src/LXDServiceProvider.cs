@@ -111,11 +111,12 @@ namespace DorsaVo
 
         /// <summary>
         /// The default value of a code or object (its Default element, through templates), or of
-        /// one of its array sub-codes (the sub-code's own default where it has one).
+        /// one of its array sub-codes or record sub-objects (the sub's own default where it has one).
         /// </summary>
         public static string GetDefaultValue(LXDElement lxdElement, int sub)
         {
-            string subDefault = (lxdElement as LXDCode)?.GetArraySubCode(sub)?.DefaultValue;
+            string subDefault = (lxdElement as LXDCode)?.GetArraySubCode(sub)?.DefaultValue
+                ?? ResolveTemplateElement((lxdElement as LXDObject)?.GetRecordSubObject(sub), "Default")?.GetAttributeValue("Value");
             return subDefault ?? ResolveTemplateElement(lxdElement, "Default")?.GetAttributeValue("Value");
         }
 

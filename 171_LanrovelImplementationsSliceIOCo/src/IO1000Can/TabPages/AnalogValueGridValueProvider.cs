@@ -204,8 +204,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             }
 
             // Clearing the panel first leaves only this text box in the editing panel.
-            this.Cell.DataGridView.EditingPanel.Controls.Clear();
-            this.Cell.DataGridView.EditingPanel.Controls.Add(this.editTextBox);
+            this.Cell.DataGridView.EditorPanel().Controls.Clear();
+            this.Cell.DataGridView.EditorPanel().Controls.Add(this.editTextBox);
         }
 
         /// <inheritdoc />

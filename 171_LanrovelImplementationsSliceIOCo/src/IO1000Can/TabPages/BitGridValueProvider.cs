@@ -103,12 +103,12 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             this.control.PreviewKeyDown += this.control_PreviewKeyDown;
             this.control.SelectedIndexChanged += this.control_SelectedIndexChanged;
 
-            base.Cell.DataGridView.EditingPanel.Controls.Clear();
-            base.Cell.DataGridView.EditingPanel.Controls.Add(control);
+            base.Cell.DataGridView.EditorPanel().Controls.Clear();
+            base.Cell.DataGridView.EditorPanel().Controls.Add(control);
 
-            if (base.Cell.DataGridView.EditingPanel.Controls[0] is System.Windows.Forms.ComboBox)
+            if (base.Cell.DataGridView.EditorPanel().Controls[0] is System.Windows.Forms.ComboBox)
             {
-                base.Cell.DataGridView.EditingPanel.Controls[0].Focus();
+                base.Cell.DataGridView.EditorPanel().Controls[0].Focus();
             }
 
             previousSelection = this.control.SelectedItem.ToString();

@@ -85,10 +85,10 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             control.EditCanceled += control_EditCanceled;
 
             // add the control onto the datagridview
-            Cell.DataGridView.EditingPanel.Controls.Clear();
+            Cell.DataGridView.EditorPanel().Controls.Clear();
             // The panel is cleared first so the new control is always Controls[0], which the focus
             // code below and SetFocus rely on.
-            Cell.DataGridView.EditingPanel.Controls.Add(control);
+            Cell.DataGridView.EditorPanel().Controls.Add(control);
 
             // move the focus to the control
             control.Initialize(ParameterValue.Parameter, ParameterValue);
@@ -99,16 +99,16 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
 
             // The inner editor is reached as the first child of the hosted control, so this
             // assumes ValueEditControl has at least one child after Initialize.
-            if (Cell.DataGridView.EditingPanel.Controls[0].Controls[0] is ComboBox)
+            if (Cell.DataGridView.EditorPanel().Controls[0].Controls[0] is ComboBox)
             {
-                Cell.DataGridView.EditingPanel.Controls[0].Controls[0].Focus();
+                Cell.DataGridView.EditorPanel().Controls[0].Controls[0].Focus();
             }
-            else if (Cell.DataGridView.EditingPanel.Controls[0].Controls[0] is TextBox)
+            else if (Cell.DataGridView.EditorPanel().Controls[0].Controls[0] is TextBox)
             {
                 // A text editor gets its content selected so typing replaces the old value instead
                 // of appending to it.
-                Cell.DataGridView.EditingPanel.Controls[0].Controls[0].Focus();        
-                ((TextBox)(Cell.DataGridView.EditingPanel.Controls[0].Controls[0])).SelectAll();
+                Cell.DataGridView.EditorPanel().Controls[0].Controls[0].Focus();        
+                ((TextBox)(Cell.DataGridView.EditorPanel().Controls[0].Controls[0])).SelectAll();
             }
         }
 
@@ -140,14 +140,14 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
 
             // The Count check guards an empty panel, but the inner Controls[0] is still assumed to
             // exist once a control is present.
-            if (Cell.DataGridView.EditingPanel.Controls.Count > 0 && (Cell.DataGridView.EditingPanel.Controls[0].Controls[0] is ComboBox))
+            if (Cell.DataGridView.EditorPanel().Controls.Count > 0 && (Cell.DataGridView.EditorPanel().Controls[0].Controls[0] is ComboBox))
             {
-                Cell.DataGridView.EditingPanel.Controls[0].Controls[0].Focus();
+                Cell.DataGridView.EditorPanel().Controls[0].Controls[0].Focus();
             }
-            else if (Cell.DataGridView.EditingPanel.Controls.Count > 0 && (Cell.DataGridView.EditingPanel.Controls[0].Controls[0] is TextBox))
+            else if (Cell.DataGridView.EditorPanel().Controls.Count > 0 && (Cell.DataGridView.EditorPanel().Controls[0].Controls[0] is TextBox))
             {
-                Cell.DataGridView.EditingPanel.Controls[0].Controls[0].Focus();
-                ((TextBox)(Cell.DataGridView.EditingPanel.Controls[0].Controls[0])).SelectAll();
+                Cell.DataGridView.EditorPanel().Controls[0].Controls[0].Focus();
+                ((TextBox)(Cell.DataGridView.EditorPanel().Controls[0].Controls[0])).SelectAll();
             }
         }
 

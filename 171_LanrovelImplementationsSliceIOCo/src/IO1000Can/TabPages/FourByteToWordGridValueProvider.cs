@@ -128,15 +128,15 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             counterTextBox.Text = Cell.Value.ToString();
 
             // add the control onto the datagridview
-            Cell.DataGridView.EditingPanel.Controls.Clear();
+            Cell.DataGridView.EditorPanel().Controls.Clear();
             // After Clear the text box is the only control, so textEditorIndex 0 always finds it.
-            Cell.DataGridView.EditingPanel.Controls.Add(counterTextBox);
+            Cell.DataGridView.EditorPanel().Controls.Add(counterTextBox);
 
-            if (Cell.DataGridView.EditingPanel.Controls[textEditorIndex] is TextBox)
+            if (Cell.DataGridView.EditorPanel().Controls[textEditorIndex] is TextBox)
             {
                 // move the focus to the textbox and select its content
-                Cell.DataGridView.EditingPanel.Controls[textEditorIndex].Focus();
-                (Cell.DataGridView.EditingPanel.Controls[textEditorIndex] as TextBox).SelectAll();
+                Cell.DataGridView.EditorPanel().Controls[textEditorIndex].Focus();
+                (Cell.DataGridView.EditorPanel().Controls[textEditorIndex] as TextBox).SelectAll();
             }
         }
 

@@ -222,8 +222,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             control.SelectedIndexChanged += new EventHandler(control_SelectedIndexChanged);
 
             // The editing panel holds only this combo box during the edit.
-            Cell.DataGridView.EditingPanel.Controls.Clear();
-            Cell.DataGridView.EditingPanel.Controls.Add(control);
+            Cell.DataGridView.EditorPanel().Controls.Clear();
+            Cell.DataGridView.EditorPanel().Controls.Add(control);
         }
 
         public void EndEdit()

@@ -248,8 +248,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             // Handler is attached after the initial selection, so setting it does not write.
             this._control.SelectedIndex = _control.FindString(Cell.Value.ToString());
             this._control.SelectedIndexChanged += this.control_SelectedIndexChanged;
-            Cell.DataGridView.EditingPanel.Controls.Clear();
-            Cell.DataGridView.EditingPanel.Controls.Add(_control);
+            Cell.DataGridView.EditorPanel().Controls.Clear();
+            Cell.DataGridView.EditorPanel().Controls.Add(_control);
 
         }
 

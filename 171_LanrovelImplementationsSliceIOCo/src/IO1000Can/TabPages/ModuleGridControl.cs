@@ -1017,7 +1017,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             }
 
             // Removes editor controls a provider added, so none are left over for the next cell.
-            grid.EditingPanel.Controls.Clear();
+            grid.EditorPanel().Controls.Clear();
         }
 
         /// <summary>

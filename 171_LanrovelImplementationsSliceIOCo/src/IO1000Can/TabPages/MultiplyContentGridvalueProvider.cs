@@ -53,13 +53,13 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
         public override void BeginEdit()
         {
             this.counterTextBox.Text = Convert.ToString(Cell.Value);
-            Cell.DataGridView.EditingPanel.Controls.Clear();
-            Cell.DataGridView.EditingPanel.Controls.Add(this.counterTextBox);
+            Cell.DataGridView.EditorPanel().Controls.Clear();
+            Cell.DataGridView.EditorPanel().Controls.Add(this.counterTextBox);
             const int index = 0;
-            if (Cell.DataGridView.EditingPanel.Controls[index] is TextBox)
+            if (Cell.DataGridView.EditorPanel().Controls[index] is TextBox)
             {
-                Cell.DataGridView.EditingPanel.Controls[index].Focus();
-                (Cell.DataGridView.EditingPanel.Controls[index] as System.Windows.Forms.TextBox).SelectAll();
+                Cell.DataGridView.EditorPanel().Controls[index].Focus();
+                (Cell.DataGridView.EditorPanel().Controls[index] as System.Windows.Forms.TextBox).SelectAll();
             }
 
             // These handlers are attached to the reused text box on every BeginEdit. EndEdit must

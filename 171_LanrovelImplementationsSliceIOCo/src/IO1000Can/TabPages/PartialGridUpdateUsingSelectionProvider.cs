@@ -107,12 +107,12 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             // The cell and the editor start on the same item.
             cell.Value = string.IsNullOrEmpty(previousSelection) ? comboBoxItems[0] : previousSelection;
 
-            Cell.DataGridView.EditingPanel.Controls.Clear();
-            Cell.DataGridView.EditingPanel.Controls.Add(control);
+            Cell.DataGridView.EditorPanel().Controls.Clear();
+            Cell.DataGridView.EditorPanel().Controls.Add(control);
 
-            if (Cell.DataGridView.EditingPanel.Controls[0] is ComboBox)
+            if (Cell.DataGridView.EditorPanel().Controls[0] is ComboBox)
             {
-                Cell.DataGridView.EditingPanel.Controls[0].Focus();
+                Cell.DataGridView.EditorPanel().Controls[0].Focus();
             }
 
             previousSelection = Convert.ToString(control.SelectedItem);
@@ -135,9 +135,9 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
                 return;
             }
 
-            if (Cell.DataGridView.EditingPanel.Controls.Count <= 0 || !(Cell.DataGridView.EditingPanel.Controls[0] is ComboBox)) return;
+            if (Cell.DataGridView.EditorPanel().Controls.Count <= 0 || !(Cell.DataGridView.EditorPanel().Controls[0] is ComboBox)) return;
 
-            Cell.DataGridView.EditingPanel.Controls[0].Focus();
+            Cell.DataGridView.EditorPanel().Controls[0].Focus();
         }
 
         private void control_KeyDown(Object sender, KeyEventArgs e)
