@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
+using Lanrovel.Gui.DeviceToolbox.DeviceViewModel;
 using Lanrovel.Gui.DeviceTree.Properties;
 using Lanrovel.Gui.DeviceTree.Rename;
 using Lanrovel.Model.Device;
@@ -29,8 +30,8 @@ namespace Lanrovel.EASYStarter.Gui
             this.projectManager = projectManager;
             HideSelection = false;
             AfterSelect += (sender, e) => { if (!reloading) SelectionChanged?.Invoke(this, EventArgs.Empty); };
-            projectManager.ProjectElementAdded += (sender, e) => Reload();
-            projectManager.ProjectElementsRemoved += (sender, e) => Reload();
+            projectManager.ProjectElementAdded += (sender, e) => ReloadOnOwnThread();
+            projectManager.ProjectElementsRemoved += (sender, e) => ReloadOnOwnThread();
             SystemManager.GetService<IDeviceManager>().DeviceDisplayNameChanged += (sender, e) => ShowDisplayText(e.Device);
             // A right click selects the device it is on before the menu opens, so that the menu acts on it.
             MouseDown += (sender, e) => SelectedNode = e.Button == MouseButtons.Right ? GetNodeAt(e.Location) ?? SelectedNode : SelectedNode;
@@ -49,10 +50,13 @@ namespace Lanrovel.EASYStarter.Gui
             new Lanrovel.Engineering.ReadOnlyCollection<IProjectElement>(SelectedNode?.Tag is IProjectElement element ? new[] { element } : new IProjectElement[0]);
 
         /// <summary>
-        /// A device shows as the device tree shows it (its name and type, as the display mode gives them); another element by its name.
+        /// A device shows as the device tree shows it (its name and type, as the display mode gives them), an unidentified
+        /// device by its address, as 072's view model shows it; another element by its name.
         /// </summary>
         public string GetDisplayText(IProjectElement element) =>
-            element is IDevice device ? SystemManager.GetService<IDeviceDisplayInfoProvider>().GetDeviceDisplayInfo(device).DisplayText : element.DisplayName;
+            element is IDevice device ? SystemManager.GetService<IDeviceDisplayInfoProvider>().GetDeviceDisplayInfo(device).DisplayText
+            : element is IUnidentifiedDevice unidentifiedDevice ? new UnidentifiedDevice(unidentifiedDevice).Text
+            : element.DisplayName;
 
         public IList<IProjectElement> GetSortedElements(IProjectElement parent) => projectManager.GetElements(parent).ToList();
 
@@ -109,6 +113,21 @@ namespace Lanrovel.EASYStarter.Gui
             {
                 node.Text = GetDisplayText(device);
                 DisplayTextsChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Reloads on the thread of the tree: the identification adds a device's modules to the project on its own thread.
+        /// </summary>
+        private void ReloadOnOwnThread()
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke((MethodInvoker)Reload);
+            }
+            else
+            {
+                Reload();
             }
         }
 

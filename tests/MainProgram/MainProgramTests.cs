@@ -72,6 +72,15 @@ namespace Lanrovel.Tests.MainProgram
         [InlineData("Device 3", "Simulated c550", "Controller", new[] { "Diagnosis", "Settings" })]
         [InlineData("Device 4", "Simulated i900", "Servo inverter", new[] { "Diagnosis: Switch on disabled", "Settings: Servo inverter" })]
         [InlineData("Device X130S", "Simulated IO1000 EtherCAT station", "I/O station", new[] { "Modules: True" })]
+        [InlineData("Device I700", "Simulated i700", "Servo axis", new[] { "Diagnosis", "Controller settings" })]
+        [InlineData("Device I400", "Simulated i400", "Conveyor", new[] { "Diagnosis", "Settings" })]
+        [InlineData("Device IPC", "Simulated IPC", "Cell controller", new[] { "Diagnosis", "TabPageNameSettings" })]
+        [InlineData("Device Safety", "Simulated safety controller", "Safety", new[] { "Diagnosis" })]
+        [InlineData("Device IO1000", "Simulated slice-I/O station (CAN)", "Station 1", new[] { "Modules" })]
+        [InlineData("Device 9400", "Simulated 9400", "Drive 9400", new[] { "Diagnosis: 1250" })]
+        [InlineData("Device 8400", "Simulated 8400", "Drive 8400", new[] { "Oscilloscope" })]
+        [InlineData("Device 9300", "Simulated 9300", "Drive 9300", new string[0])]
+        [InlineData("Device PLC", "Simulated DrivePLC", "PLC", new[] { "Diagnosis: 830" })]
         public void AddsTheSimulationsDevicesThroughTheIdentificationDialogAsTheCommandDoesAndChecksEachFamilysDeviceIsIdentifiedWithItsNameAndItsAddInsTabs(
             string connection, string type, string name, string[] tabs)
         {
