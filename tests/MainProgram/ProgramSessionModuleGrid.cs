@@ -1,0 +1,50 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Lanrovel.Engineering;
+using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
+using Lanrovel.Services.Navigator;
+using Lanrovel.Services.ProjectManager;
+
+namespace Lanrovel.Tests.MainProgram
+{
+    /// <summary>
+    /// A slice-I/O station's Modules tab in the running program: a value of the module grid chosen in the editor its
+    /// cell opens.
+    /// </summary>
+    public partial class ProgramSession
+    {
+        /// <summary>
+        /// Adds the simulation's station at the connection as Add online device does, opens its Modules tab, clicks
+        /// the grid's value cell of the row and chooses the entry in the editor the cell opens, as a user picks it
+        /// from the list; the station is removed again afterwards.
+        /// </summary>
+        /// <returns>The station's value of the parameter (index, sub-index) once the choice is written.</returns>
+        public string ChooseInModuleGrid(string connectionPath, int row, string entry, int index, int subIndex)
+        {
+            AddOnlineDevice(connectionPath);
+            var device = (IDevice)SystemManager.GetService<INavigator>().SelectedElements.Single();
+            try
+            {
+                mainForm.AddInTabs.SelectedTab = mainForm.AddInTabs.TabPages.Cast<TabPage>().Single(page => page.Text == "Modules");
+                var grid = FindControls<DataGridView>(mainForm.AddInTabs.SelectedTab).Single();
+                var parameter = ParameterManager.GetParameter(device, new IndexId(index, subIndex));
+                Pump(() => grid.Rows.Count > row && grid.Rows[row].Cells[1].Value != null);
+                var before = ValueText(parameter);
+                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, row) });
+                FindControls<ComboBox>(grid).Single().SelectedItem = entry;
+                // The parameter manager writes on a worker thread.
+                Pump(() => ValueText(parameter) != before);
+                return ValueText(parameter);
+            }
+            finally
+            {
+                SystemManager.GetService<IProjectManager>().Remove(device);
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<T> FindControls<T>(Control control) where T : Control =>
+            (control is T found ? new[] { found } : new T[0]).Concat(control.Controls.Cast<Control>().SelectMany(FindControls<T>));
+    }
+}
