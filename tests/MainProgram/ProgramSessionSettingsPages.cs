@@ -41,27 +41,38 @@ namespace Lanrovel.Tests.MainProgram
                     throw new InvalidOperationException("No page " + pageId);
                 }
 
-                var results = new List<string>();
-                for (var i = 0; i + 1 < controlsAndEntries.Length; i += 2)
-                {
-                    var control = (ParameterControl)container.CurrentDialog.Controls.Find(controlsAndEntries[i], true).Single();
-                    var box = (TextBox)control.Controls.Find("textBoxValue", false).Single();
-                    Pump(() => control.Parameter != null && !box.ReadOnly && box.Text == ValueText(control.Parameter));
-                    var before = ValueText(control.Parameter);
-                    box.Text = controlsAndEntries[i + 1];
-                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
-                    var refused = box.BackColor != System.Drawing.SystemColors.Window;
-                    // The parameter manager writes on a worker thread.
-                    Pump(() => refused || ValueText(control.Parameter) != before);
-                    results.Add(ValueText(control.Parameter) + (refused ? " (refused)" : string.Empty));
-                }
-
-                return results.ToArray();
+                return EnterIntoControls(container.CurrentDialog, controlsAndEntries);
             }
             finally
             {
                 SystemManager.GetService<IProjectManager>().Remove(device);
             }
+        }
+
+        /// <summary>
+        /// Enters each value into the page's control named before it (pairs of control name and entry), as a user
+        /// types it and presses Enter once the control shows the device's value and takes entries.
+        /// </summary>
+        /// <returns>For each entry, the device's value of the control's parameter once the entry is settled, with
+        /// " (refused)" where the control marked the entry as refused.</returns>
+        private static string[] EnterIntoControls(Control page, string[] controlsAndEntries)
+        {
+            var results = new List<string>();
+            for (var i = 0; i + 1 < controlsAndEntries.Length; i += 2)
+            {
+                var control = (ParameterControl)page.Controls.Find(controlsAndEntries[i], true).Single();
+                var box = (TextBox)control.Controls.Find("textBoxValue", false).Single();
+                Pump(() => control.Parameter != null && !box.ReadOnly && box.Text == ValueText(control.Parameter));
+                var before = ValueText(control.Parameter);
+                box.Text = controlsAndEntries[i + 1];
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+                var refused = box.BackColor != System.Drawing.SystemColors.Window;
+                // The parameter manager writes on a worker thread.
+                Pump(() => refused || ValueText(control.Parameter) != before);
+                results.Add(ValueText(control.Parameter) + (refused ? " (refused)" : string.Empty));
+            }
+
+            return results.ToArray();
         }
 
         private static string ValueText(IParameter parameter) => ParameterManager.Read(parameter, ParameterValueDataSource.Device).ParameterValue?.ValueText;

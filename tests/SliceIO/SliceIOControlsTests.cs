@@ -25,7 +25,8 @@ namespace Lanrovel.Tests.SliceIO
     /// <summary>
     /// The slice-I/O add-ins as the program loads them from its AddIns folder, on the simulated CAN station the program
     /// ships (LDP/SimulatedIO1000Can.ldp) with a two-channel digital input module and on the
-    /// simulated EtherCAT station (X130S, "Device X130S" on the simulation channel, identified online) with an EPM-S200;
+    /// simulated EtherCAT station (X130S, "Device X130S" on the simulation channel, identified online) with an EPM-S200 and an
+    /// EPM-S300;
     /// their controls come from the program's slice-I/O factory (171).
     /// </summary>
     [Collection("SystemManager")]
@@ -111,7 +112,7 @@ namespace Lanrovel.Tests.SliceIO
             SystemManager.GetService<IConnectionManager>().Connect(station, connection);
 
             var control = addIn.GetControl(addIn.GetControlDescriptions(station).Single(), station);
-            Assert.Equal("Slot 01:  EPM-S200", Find<ListBox>(control.AddInControl).Items.Cast<object>().Single().ToString());
+            Assert.Equal(new[] { "Slot 01:  EPM-S200", "Slot 02:  EPM-S300" }, Find<ListBox>(control.AddInControl).Items.Cast<object>().Select(item => item.ToString()));
             Assert.Equal(new[] { "Digital input", "", "Digital input 1", "Channel state", "", "Digital input 2", "Channel state" }, GridTitles(control.AddInControl));
             var grid = Find<DataGridView>(control.AddInControl);
             // The first input is on in the simulated station, the second off as its description's default.

@@ -165,8 +165,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             // panel.
             if (this.Cell.ReadOnly)
                 return;
-            if (this.Cell.DataGridView.EditingPanel.Controls.Count > 0)
-                this.Cell.DataGridView.EditingPanel.Controls[0].Focus();
+            if (this.Cell.DataGridView.EditorPanel().Controls.Count > 0)
+                this.Cell.DataGridView.EditorPanel().Controls[0].Focus();
         }
 
         #endregion Methods

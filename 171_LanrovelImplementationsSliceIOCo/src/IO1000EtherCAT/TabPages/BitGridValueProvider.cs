@@ -118,10 +118,10 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
 
             // Any editor left by another provider is removed, so Controls[0] is always this combo
             // box.
-            this.Cell.DataGridView.EditingPanel.Controls.Clear();
-            this.Cell.DataGridView.EditingPanel.Controls.Add(control);
-            if (this.Cell.DataGridView.EditingPanel.Controls[0] is ComboBox)
-                this.Cell.DataGridView.EditingPanel.Controls[0].Focus();
+            this.Cell.DataGridView.EditorPanel().Controls.Clear();
+            this.Cell.DataGridView.EditorPanel().Controls.Add(control);
+            if (this.Cell.DataGridView.EditorPanel().Controls[0] is ComboBox)
+                this.Cell.DataGridView.EditorPanel().Controls[0].Focus();
 
             // This value is the baseline for IsValueChanged. Pressing Return without changing the
             // selection then writes nothing.

@@ -320,10 +320,10 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             this.control.SelectedIndexChanged += control_SelectedIndexChanged;
             this.control.KeyDown += new KeyEventHandler(control_KeyDown);
             this.control.PreviewKeyDown += new PreviewKeyDownEventHandler(control_PreviewKeyDown);
-            this.Cell.DataGridView.EditingPanel.Controls.Clear();
-            this.Cell.DataGridView.EditingPanel.Controls.Add(this.control);
+            this.Cell.DataGridView.EditorPanel().Controls.Clear();
+            this.Cell.DataGridView.EditorPanel().Controls.Add(this.control);
             // Controls[0] is this combo box, because the panel was cleared just before.
-            this.Cell.DataGridView.EditingPanel.Controls[0].Focus();
+            this.Cell.DataGridView.EditorPanel().Controls[0].Focus();
         }
 
         /// <summary>
@@ -347,8 +347,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
         {
             if (this.Cell.ReadOnly)
                 return;
-            if (this.Cell.DataGridView.EditingPanel.Controls.Count > 0)
-                this.Cell.DataGridView.EditingPanel.Controls[0].Focus();
+            if (this.Cell.DataGridView.EditorPanel().Controls.Count > 0)
+                this.Cell.DataGridView.EditorPanel().Controls[0].Focus();
         }
 
         public ReadOnlyCollection<LanrovelParameter.IParameterValue> Parameters

@@ -68,8 +68,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             control.EditCanceled += control_EditCanceled;
             // Any editor left from a previous cell is removed first, so Controls[0] below is
             // always the control just added.
-            Cell.DataGridView.EditingPanel.Controls.Clear();
-            Cell.DataGridView.EditingPanel.Controls.Add(control);
+            Cell.DataGridView.EditorPanel().Controls.Clear();
+            Cell.DataGridView.EditorPanel().Controls.Add(control);
             // Initialize runs after the control is on the panel and before the handlers are
             // attached, so events raised while it fills in the value do not trigger a write.
             control.Initialize(ParameterValue.Parameter, ParameterValue);
@@ -78,16 +78,16 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
 
             // The check looks at the first child of the edit control; when it is a combo box, only
             // focus is given and the text is not selected.
-            if (Cell.DataGridView.EditingPanel.Controls[0].Controls[0] is ComboBox)
+            if (Cell.DataGridView.EditorPanel().Controls[0].Controls[0] is ComboBox)
             {
-                Cell.DataGridView.EditingPanel.Controls[0].Controls[0].Focus();
+                Cell.DataGridView.EditorPanel().Controls[0].Controls[0].Focus();
                 return;
             }
 
-            if (Cell.DataGridView.EditingPanel.Controls[0].Controls[0] is TextBox)
+            if (Cell.DataGridView.EditorPanel().Controls[0].Controls[0] is TextBox)
             {
-                Cell.DataGridView.EditingPanel.Controls[0].Controls[0].Focus();
-                ((TextBox)Cell.DataGridView.EditingPanel.Controls[0].Controls[0]).SelectAll();
+                Cell.DataGridView.EditorPanel().Controls[0].Controls[0].Focus();
+                ((TextBox)Cell.DataGridView.EditorPanel().Controls[0].Controls[0]).SelectAll();
             }
         }
 
@@ -113,18 +113,18 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
         public override void SetFocus()
         {
             if (Cell.ReadOnly) return;
-            if (Cell.DataGridView.EditingPanel.Controls.Count > 0 &&
-                Cell.DataGridView.EditingPanel.Controls[0].Controls[0] is ComboBox)
+            if (Cell.DataGridView.EditorPanel().Controls.Count > 0 &&
+                Cell.DataGridView.EditorPanel().Controls[0].Controls[0] is ComboBox)
             {
-                Cell.DataGridView.EditingPanel.Controls[0].Controls[0].Focus();
+                Cell.DataGridView.EditorPanel().Controls[0].Controls[0].Focus();
                 return;
             }
 
-            if (Cell.DataGridView.EditingPanel.Controls.Count > 0 &&
-                Cell.DataGridView.EditingPanel.Controls[0].Controls[0] is TextBox)
+            if (Cell.DataGridView.EditorPanel().Controls.Count > 0 &&
+                Cell.DataGridView.EditorPanel().Controls[0].Controls[0] is TextBox)
             {
-                Cell.DataGridView.EditingPanel.Controls[0].Controls[0].Focus();
-                ((TextBox)Cell.DataGridView.EditingPanel.Controls[0].Controls[0]).SelectAll();
+                Cell.DataGridView.EditorPanel().Controls[0].Controls[0].Focus();
+                ((TextBox)Cell.DataGridView.EditorPanel().Controls[0].Controls[0]).SelectAll();
             }
         }
 

@@ -1135,7 +1135,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
 
             // The editing panel's controls are cleared after the provider finishes, removing any
             // editor it placed there.
-            grid.EditingPanel.Controls.Clear();
+            grid.EditorPanel().Controls.Clear();
         }
 
         /// <summary>

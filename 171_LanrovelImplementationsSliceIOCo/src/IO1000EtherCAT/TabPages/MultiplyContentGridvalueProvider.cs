@@ -45,13 +45,13 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
         {
             int cells = 0;
             counterTextBox.Text = Convert.ToString(Cell.Value);
-            Cell.DataGridView.EditingPanel.Controls.Clear();
-            Cell.DataGridView.EditingPanel.Controls.Add(counterTextBox);
+            Cell.DataGridView.EditorPanel().Controls.Clear();
+            Cell.DataGridView.EditorPanel().Controls.Add(counterTextBox);
             // Index 0 is the box added just above, since the panel was cleared first.
-            if (Cell.DataGridView.EditingPanel.Controls[cells] is TextBox)
+            if (Cell.DataGridView.EditorPanel().Controls[cells] is TextBox)
             {
-                Cell.DataGridView.EditingPanel.Controls[cells].Focus();
-                (Cell.DataGridView.EditingPanel.Controls[cells] as TextBox).SelectAll();
+                Cell.DataGridView.EditorPanel().Controls[cells].Focus();
+                (Cell.DataGridView.EditorPanel().Controls[cells] as TextBox).SelectAll();
             }
             // Handlers are attached after the initial text is set, so filling the box does not
             // trigger validation or recolouring.

@@ -39,8 +39,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             control.KeyDown += control_KeyDown;
             control.PreviewKeyDown += control_PreviewKeyDown;
             control.SelectedIndexChanged += control_SelectedIndexChanged;
-            Cell.DataGridView.EditingPanel.Controls.Clear();
-            Cell.DataGridView.EditingPanel.Controls.Add(control);
+            Cell.DataGridView.EditorPanel().Controls.Clear();
+            Cell.DataGridView.EditorPanel().Controls.Add(control);
             control.Focus();
             previousSelection = Convert.ToString(control.SelectedItem);
         }

@@ -157,11 +157,11 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             // The cell is set before the handlers can fire for this edit, so it matches the
             // selection shown.
             cell.Value = string.IsNullOrEmpty(previousSelection) ? comboBoxItems[0] : previousSelection;
-            Cell.DataGridView.EditingPanel.Controls.Clear();
-            Cell.DataGridView.EditingPanel.Controls.Add(control);
-            if (Cell.DataGridView.EditingPanel.Controls[0] is ComboBox)
+            Cell.DataGridView.EditorPanel().Controls.Clear();
+            Cell.DataGridView.EditorPanel().Controls.Add(control);
+            if (Cell.DataGridView.EditorPanel().Controls[0] is ComboBox)
             {
-                Cell.DataGridView.EditingPanel.Controls[0].Focus();
+                Cell.DataGridView.EditorPanel().Controls[0].Focus();
             }
             // The baseline is read back from the combo, so an unknown earlier value resets to the
             // first entry.
@@ -188,10 +188,10 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             {
                 return;
             }
-            if ((Cell.DataGridView.EditingPanel.Controls.Count > 0)
-                && Cell.DataGridView.EditingPanel.Controls[0] is ComboBox)
+            if ((Cell.DataGridView.EditorPanel().Controls.Count > 0)
+                && Cell.DataGridView.EditorPanel().Controls[0] is ComboBox)
             {
-                Cell.DataGridView.EditingPanel.Controls[0].Focus();
+                Cell.DataGridView.EditorPanel().Controls[0].Focus();
             }
         }
     }
