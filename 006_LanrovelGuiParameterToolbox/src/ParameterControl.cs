@@ -366,6 +366,8 @@ namespace Lanrovel.Gui.ParameterToolbox
             var unitWidth = showUnit ? 40 : 0;
             if (showName && valueBelow)
             {
+                // The value's row below the name's: the control is as tall as the two rows.
+                this.Height = Math.Max(this.Height, 2 * rowHeight);
                 this.labelName.SetBounds(0, 0, this.Width, rowHeight);
                 this.textBoxValue.SetBounds(0, rowHeight, this.Width - unitWidth, rowHeight);
             }
@@ -379,9 +381,13 @@ namespace Lanrovel.Gui.ParameterToolbox
             this.labelUnit.SetBounds(this.textBoxValue.Right + 2, this.textBoxValue.Top, Math.Max(0, unitWidth - 2), rowHeight);
         }
 
-        protected override void OnResize(EventArgs e)
+        /// <summary>
+        /// Lays the parts out on every layout of the control, also the one that follows the scaling
+        /// of a dialog to its font (which scales the parts too).
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
         {
-            base.OnResize(e);
+            base.OnLayout(e);
             this.ApplyLayout();
         }
 
