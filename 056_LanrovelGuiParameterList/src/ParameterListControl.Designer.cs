@@ -21,7 +21,7 @@ namespace Lanrovel.Gui.ParameterList
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             this.panelInfo = new System.Windows.Forms.Panel();
-            this.elementHostInfoBox = new System.Windows.Forms.Integration.ElementHost();
+            this.elementHostInfoBox = this.parameterDetailsControl.Control;
             this.dragDropTimer = new System.Windows.Forms.Timer(this.components);
             this.panelFilterActive = new System.Windows.Forms.Panel();
             this.labelFilterActive = new System.Windows.Forms.Label();
@@ -44,7 +44,6 @@ namespace Lanrovel.Gui.ParameterList
             // 
             resources.ApplyResources(this.elementHostInfoBox, "elementHostInfoBox");
             this.elementHostInfoBox.Name = "elementHostInfoBox";
-            this.elementHostInfoBox.Child = null;
             // 
             // dragDropTimer
             // 
@@ -147,6 +146,6 @@ namespace Lanrovel.Gui.ParameterList
         private System.Windows.Forms.Panel panelParameterGrid;
         private CustomDataGridView grid;
         private System.Windows.Forms.Label labelFilterActive;
-        private System.Windows.Forms.Integration.ElementHost elementHostInfoBox;
+        private System.Windows.Forms.Control elementHostInfoBox;
     }
 }

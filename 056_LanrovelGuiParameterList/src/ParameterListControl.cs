@@ -39,7 +39,7 @@ namespace Lanrovel.Gui.ParameterList
         /// </summary>
         private const string UpdateLock = "LockObject";
 
-        private readonly ParameterDetailsControl parameterDetailsControl;
+        private readonly ParameterDetailsBox parameterDetailsControl = ParameterDetailsBox.Create();
         private IParameterFileManager parameterFileManager;
         private bool IsInitializing;
         private readonly ITracing tracing;
@@ -100,10 +100,6 @@ namespace Lanrovel.Gui.ParameterList
                 Configuration = SystemManager.GetService<Services.Configuration.IConfiguration>();
                 ConnectionManager.ConnectionStateChanged += ConnectionManager_ConnectionStateChanged;
             }
-
-            parameterDetailsControl = new ParameterDetailsControl();
-            parameterDetailsControl.InitializeComponent();
-            elementHostInfoBox.Child = parameterDetailsControl;
         }
 
         /// <summary>
@@ -1430,6 +1426,9 @@ namespace Lanrovel.Gui.ParameterList
                     ConnectionManager = null;
                 }
 
+                // Mono's grid clears its selection while it is disposed: the list's owner, already
+                // disposed, is not told of it.
+                grid.SelectionChanged -= grid_SelectionChanged;
                 grid.Dispose();
                 components?.Dispose();
             }

@@ -1152,6 +1152,12 @@ namespace Lanrovel.Adapters.Communication.Simulation
           defaultValue = GetDeviceDefaultValue(lxdObject, indexId.SubIndex);
         }
 
+        // An octet string's empty default is no bytes (a text does not convert to a byte array).
+        if (deviceDataType == typeof(byte[]) && defaultValue == string.Empty)
+        {
+          return new byte[0];
+        }
+
         // Some descriptions give "0" as the default of a boolean parameter, which would not parse
         // as a bool.
         if (deviceDataType == typeof(bool) && defaultValue == "0") //// LXD-Schema 1.10 from V01.13.00.00.XXXX is more sensible with the datatype of 9400 c17, which is boolean

@@ -111,11 +111,14 @@ namespace DorsaVo
 
         /// <summary>
         /// The default value of a code or object (its Default element, through templates), or of
-        /// one of its array sub-codes (the sub-code's own default where it has one).
+        /// one of its sub-codes or sub-objects (an array one's own default, a record one's Default element, where it has one).
         /// </summary>
         public static string GetDefaultValue(LXDElement lxdElement, int sub)
         {
-            string subDefault = (lxdElement as LXDCode)?.GetArraySubCode(sub)?.DefaultValue;
+            var code = lxdElement as LXDCode;
+            var lxdObject = lxdElement as LXDObject;
+            string subDefault = code?.GetArraySubCode(sub)?.DefaultValue ?? lxdObject?.GetArraySubObject(sub)?.DefaultValue
+                ?? ResolveTemplateElement((LXDElement)code?.GetRecordSubCode(sub) ?? lxdObject?.GetRecordSubObject(sub), "Default")?.GetAttributeValue("Value");
             return subDefault ?? ResolveTemplateElement(lxdElement, "Default")?.GetAttributeValue("Value");
         }
 

@@ -461,7 +461,8 @@ namespace Lanrovel.Gui.CommonDialogs
                 {
                     // Positions are 1-based and row indexes 0-based; position p sits in row p - 1.
                     var countOfVisibleRows = this.grid.DisplayedRowCount(false);
-                    var firstVisibleRow = this.grid.FirstDisplayedCell.RowIndex;
+                    // The first displayed row's index (Mono's grid gives no first displayed cell once its selection is cleared).
+                    var firstVisibleRow = this.grid.FirstDisplayedScrollingRowIndex;
                     var lastVisibleRow = firstVisibleRow + countOfVisibleRows - 1;
 
                     //Scroll to bottom

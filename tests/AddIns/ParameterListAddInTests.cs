@@ -4,31 +4,35 @@ using Xunit;
 namespace Lanrovel.Tests.AddIns
 {
     /// <summary>
-    /// The parameter list (114) and user menu (120) add-ins as the program loads them from its AddIns folder. Both
-    /// pages hold 056's list control, whose WPF details view Mono cannot load: the program leaves their tabs empty,
-    /// and what the pages show is followed through the code.
+    /// The parameter list (114) and user menu (120) add-ins as the program loads them from its AddIns folder, their
+    /// pages holding 056's list control (its WPF details box left out under Mono).
     /// </summary>
     [Collection("MainProgram")]
     public class ParameterListAddInTests
     {
-        private const string ListControlNotLoaded = "ParameterListControl:parameterDetailsControl";
-
         [Fact]
         public void ParameterListTabIsOfferedForADevice()
         {
             var program = ProgramSession.Current;
-            Assert.Contains("All parameters: ", program.SelectDeviceAndListTabs("SIMDRV"));
-            Assert.Contains(ListControlNotLoaded, program.GetSelectedDeviceTabControl("All parameters"));
+            Assert.Contains("All parameters: ParameterListAddInControl", program.SelectDeviceAndListTabs("SIMDRV"));
             Assert.DoesNotContain("All parameters", program.SelectOfflineFolderAndListTabs());
         }
 
         [Fact]
-        public void UserMenuTabIsOfferedForADeviceWithAUserMenu()
+        public void UserMenuTabListsTheParametersTheDrivesUserMenuCodeNames()
         {
-            var program = ProgramSession.Current;
-            Assert.DoesNotContain("User menu: ", program.SelectDeviceAndListTabs("SIMDRV"));
-            Assert.Contains("User menu: ", program.SelectDeviceWithUserMenuAndListTabs());
-            Assert.Contains(ListControlNotLoaded, program.GetSelectedDeviceTabControl("User menu"));
+            Assert.Equal(new[] { "Acceleration time", "Operating mode", "Device name" }, ProgramSession.Current.ReadUserMenuTab("Device 1", "Device name"));
+        }
+
+        [Fact]
+        public void TwoParametersAddedToTheI500sFavouritesAreListedInItsUserMenuTab()
+        {
+            var names = ProgramSession.Current.AddToFavouritesAndReadUserMenuTab("Device name", "Firmware version");
+
+            // Its eight keypad favourites, then the two added.
+            Assert.Equal(10, names.Length);
+            Assert.Equal("Output frequency", names[0]);
+            Assert.Equal(new[] { "Device name", "Firmware version" }, new[] { names[8], names[9] });
         }
     }
 }

@@ -1,11 +1,8 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Lanrovel.Engineering;
-using Lanrovel.Model.Device;
-using Lanrovel.Services.AddInManagement;
-using Lanrovel.Services.Navigator;
-using Lanrovel.Tests.Parameters;
+using Lanrovel.Gui.CommonDialogs;
+using Lanrovel.Gui.ParameterList;
 
 namespace Lanrovel.Tests.MainProgram
 {
@@ -15,39 +12,76 @@ namespace Lanrovel.Tests.MainProgram
     public partial class ProgramSession
     {
         /// <summary>
-        /// Selects the simulated drive, gives it a device add-in with a user menu (codes 13 and 11) and shows its tabs
-        /// again, each selected in turn.
+        /// Adds the simulation's device at the connection online, as Add online device does, and reads the names its
+        /// User menu tab lists once the name awaited is among them; the device is removed again.
         /// </summary>
-        /// <returns>Each tab as "tab text: type of its control".</returns>
-        public string[] SelectDeviceWithUserMenuAndListTabs()
+        public string[] ReadUserMenuTab(string connection, string awaited)
         {
-            SelectDeviceAndListTabs("SIMDRV");
-            var device = SystemManager.GetService<INavigator>().SelectedElements.OfType<IDevice>().Single();
-            SystemManager.FunctionStrategyManager.RegisterFunctionStrategyFactory(new UserMenuDeviceAddIn(device));
-            mainForm.ShowAddInTabs(device);
-            return mainForm.AddInTabs.TabPages.Cast<TabPage>().ToArray().Select(page =>
+            AddOnlineDeviceAndListTabs(connection);
+            try
             {
-                mainForm.AddInTabs.SelectedTab = page;
-                return page.Text + ": " + page.Controls.Cast<Control>().FirstOrDefault()?.GetType().Name;
-            }).ToArray();
+                return UserMenuNames(awaited);
+            }
+            finally
+            {
+                RemoveSelectedDevice();
+            }
         }
 
         /// <summary>
-        /// Asks the add-in of the selected device's tab for its control, as the main window does when the tab is opened.
+        /// Adds the simulated i500 online; in its All parameters tab chooses its menu's group 0, the favourites, runs
+        /// the tab's Config User Menu, adds the parameters named in the selection dialog and confirms; then reads the
+        /// names its User menu tab lists. The device is removed again.
         /// </summary>
-        /// <returns>The type of the control, or of the exception that stopped its creation.</returns>
-        public string GetSelectedDeviceTabControl(string tab)
+        public string[] AddToFavouritesAndReadUserMenuTab(params string[] names)
         {
-            var device = SystemManager.GetService<INavigator>().SelectedElements.OfType<IDevice>().Single();
-            var description = SystemManager.GetService<IAddInManager>().GetAddInControlDescriptions(device).Single(d => d.Text == tab);
+            AddOnlineDeviceAndListTabs("Device 2");
             try
             {
-                return description.AddIn.GetControl(description, device).GetType().Name;
+                var page = OpenTab("All parameters");
+                var tree = Descendants(page).OfType<TreeView>().Single();
+                tree.ExpandAll();
+                tree.SelectedNode = Nodes(tree.Nodes).Single(node => node.Text == "Group 0 - Favorites");
+                var configure = Descendants(page).OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Single(item => item.Name == "tsbConfigUserMenu");
+                Answer(configure.PerformClick, form => AddParameters(form as ParameterSelectionForm, names));
+                return UserMenuNames(names.Last());
             }
-            catch (Exception e)
+            finally
             {
-                return e.GetType().Name + ": " + e.Message;
+                RemoveSelectedDevice();
             }
+        }
+
+        /// <summary>
+        /// The selection dialog: each parameter named chosen among the device's and added, then OK.
+        /// </summary>
+        private static bool AddParameters(ParameterSelectionForm form, string[] names)
+        {
+            if (form == null)
+            {
+                return false;
+            }
+
+            var offered = Find<ParameterSelectionControl>(form, "parameterSelection", control => true).DataGridViewParameterSelect;
+            foreach (var name in names)
+            {
+                offered.ClearSelection();
+                offered.Rows.Cast<DataGridViewRow>().First(row => (string)row.Cells[1].Value == name).Selected = true;
+                Find<Button>(form, "buttonRight", button => true).PerformClick();
+            }
+
+            return Click(form, form.AcceptButton);
+        }
+
+        /// <summary>
+        /// Opens the User menu tab and reads the names its list shows, once the name awaited is among them.
+        /// </summary>
+        private string[] UserMenuNames(string awaited)
+        {
+            OpenTabAndReadTexts("User menu", awaited);
+            var grid = Descendants(mainForm.AddInTabs.SelectedTab).OfType<DataGridView>().First(candidate => candidate.Visible);
+            var name = grid.Columns.Cast<DataGridViewColumn>().Single(column => column.HeaderText == "Name").Index;
+            return grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[name].Value as string).ToArray();
         }
     }
 }

@@ -79,6 +79,18 @@ namespace Lanrovel.Tests.Communication
         }
 
         [Fact]
+        public void SubParametersHaveTheirOwnDefaultsAndAnOctetStringWithoutOneHoldsNoBytes()
+        {
+            var i500 = ProgramDevice.Adapter.GetDevice("Device 2");
+
+            // A record's sub-object, an array's sub-object (its user menu entry: index and subindex), an octet string.
+            Assert.Equal("I55AE155F", i500.ReadParameter(new IndexId(0x2000, 1)));
+            Assert.Equal(0x60410000u, i500.ReadParameter(new IndexId(0x261C, 3)));
+            Assert.Equal(0u, i500.ReadParameter(new IndexId(0x261C, 9)));
+            Assert.Equal(new byte[0], i500.ReadParameter(new IndexId(0x2619, 1)));
+        }
+
+        [Fact]
         public void IdentificationReadsAndWritesTheDeviceParameters()
         {
             var channel = ProgramDevice.OpenChannel();

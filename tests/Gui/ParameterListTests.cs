@@ -32,7 +32,8 @@ namespace Lanrovel.Tests.Gui
                     controller.InitializeRow(row, (IParameter)row.Tag);
                 }
 
-                Assert.Equal(new[] { "Acceleration time", "Operating mode", "Device name", "Control word", "Device command", "Application state", "Status of the device command" }, grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[3].Value));
+                Assert.Equal(new[] { "Acceleration time", "Operating mode", "Device name", "Control word", "Device command", "Application state", "Device type", "Software version" }.Concat(Enumerable.Repeat("User menu", 8)).Concat(new[] { "Status of the device command" }),
+                    grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[3].Value));
                 var acceleration = grid.Rows[0];
                 var cell = acceleration.Cells[controller.EditColumnIndex];
                 Assert.True(controller.IsEditAllowed(cell));

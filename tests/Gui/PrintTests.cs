@@ -42,7 +42,7 @@ namespace Lanrovel.Tests.Gui
 
                 var table = document.Sections.OfType<SectionTable>().Last();
                 Assert.Equal(
-                    values.Select(value => new[] { string.Format(CultureInfo.InvariantCulture, "C{0:D5}", ((ICodeParameter)value.Parameter).Code), "0", value.Parameter.DisplayName, value.ValueText, value.Parameter.Unit ?? string.Empty }),
+                    values.Select(value => new[] { string.Format(CultureInfo.InvariantCulture, "C{0:D5}", ((ICodeParameter)value.Parameter).Code), ((ICodeParameter)value.Parameter).SubCode.ToString(CultureInfo.InvariantCulture), value.Parameter.DisplayName, value.ValueText, value.Parameter.Unit ?? string.Empty }),
                     table.RowTexts);
                 Assert.Contains(table.RowTexts, row => row[2] == "Acceleration time");
             }

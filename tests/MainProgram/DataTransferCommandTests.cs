@@ -53,17 +53,48 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         [Fact]
-        public void ServiceInformationOfTheI900HoldsItsLogbook()
+        public void ServiceInformationOfTheI900HoldsItsIdentificationAndLogbook()
         {
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
 
-            var text = Program.UploadServiceInformationOfSimulatedI900(file);
+            var text = Program.UploadServiceInformation("Device 4", file);
 
+            // The add-in's service data: the parameters of the device's identification menu.
+            Assert.Contains("0x2001,0,Servo inverter,", text);
             // The controller platform's logbook strategy: its columns, then the device's entries with their texts.
             Assert.Contains("Number;Time;Counter;Severity;Id;Event;Layer", text);
             Assert.Contains("2;12/13/2026 08:05:30.000;3;", text);
             Assert.Contains(";0x00010002;Overcurrent: 42 A;Motor", text);
             Assert.Contains(";0x00010003;Motor overtemperature;Motor", text);
+        }
+
+        [Fact]
+        public void ServiceInformationOfTheDriveHoldsItsIdentificationAndTheLogbookItGivesLineByLine()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+
+            var text = Program.UploadServiceInformation("Device 1", file);
+
+            // The parameters of its identification menu, then its logbook (code 171 selects a line, 167 gives it) up to
+            // the first empty line, with the texts of its error list.
+            Assert.Contains("Number of parameters,3", text);
+            Assert.Contains("4,0,01.00.00.00,", text);
+            Assert.Contains("1;X;3;Trouble;Unknown;Overcurrent;00001.02.05;02.0000.00001;", text);
+            Assert.Contains("2;;1;Warning;Unknown;Overtemperature;00002.00.00;05.0000.00002;", text);
+            Assert.DoesNotContain("3;", text.Substring(text.IndexOf("No.;", StringComparison.Ordinal)));
+        }
+
+        [Fact]
+        public void DeviceApplicationFileOfTheI900HoldsTheApplicationItsArchiveGives()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".lda");
+
+            var application = Program.UploadDeviceApplication("Device 4", file);
+
+            // The device's identity, and the values of the parameter set its application archive holds.
+            Assert.Equal("1900#000001#01", application[0]);
+            Assert.Contains("I2001:0: Servo inverter", application);
+            Assert.Contains("I2540:2: 430", application);
         }
 
         [Fact]

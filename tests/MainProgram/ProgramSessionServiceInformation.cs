@@ -1,23 +1,23 @@
 using System.IO;
 using System.Windows.Forms;
 using Lanrovel.Gui.DataTransfer;
-using Lanrovel.Tests.AddIns;
 
 namespace Lanrovel.Tests.MainProgram
 {
     /// <summary>
-    /// Upload of service information in the Device menu, on the simulated i900 ("Device 4").
+    /// Upload of service information in the Device menu, on the simulation's devices.
     /// </summary>
     public partial class ProgramSession
     {
         /// <summary>
-        /// With the i900 added online as Add online device adds it, and selected: runs Upload, chooses service
-        /// information, starts the transfer and saves what it read in the file given; the device is removed again.
+        /// With the simulation's device of the connection added online as Add online device adds it, and selected:
+        /// runs Upload, chooses service information, starts the transfer and saves what it read in the file given;
+        /// the device is removed again.
         /// </summary>
         /// <returns>The file's text.</returns>
-        public string UploadServiceInformationOfSimulatedI900(string file)
+        public string UploadServiceInformation(string connectionPath, string file)
         {
-            AddOnlineDeviceAndListTabs(SimulatedI900.ConnectionPath);
+            AddOnlineDeviceAndListTabs(connectionPath);
             try
             {
                 Answer("UploadCommand",

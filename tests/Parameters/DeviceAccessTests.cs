@@ -78,9 +78,11 @@ namespace Lanrovel.Tests.Parameters
             var userMenu = SystemManager.GetService<IUserMenu>();
             var withMenu = SimulatedDrive.Create();
             SystemManager.FunctionStrategyManager.RegisterFunctionStrategyFactory(new UserMenuDeviceAddIn(withMenu));
+            // The controller names no user-menu strategy, and no add-in gives it one.
+            var withoutMenu = SimulatedDrive.CreateOfPackage("SimulatedC550");
 
-            Assert.False(userMenu.SupportsUserMenu(this.device));
-            Assert.Empty(userMenu.GetParameters(this.device));
+            Assert.False(userMenu.SupportsUserMenu(withoutMenu));
+            Assert.Empty(userMenu.GetParameters(withoutMenu));
             Assert.True(userMenu.SupportsUserMenu(withMenu));
             Assert.Equal(new[] { "C13:0", "C11:0" }, userMenu.GetParameters(withMenu).Select(p => p.Id.IdString));
         }

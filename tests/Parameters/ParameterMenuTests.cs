@@ -22,11 +22,14 @@ namespace Lanrovel.Tests.Parameters
             var parameterMenu = SystemManager.GetService<IParameterMenu>();
 
             var root = parameterMenu.GetParameterMenu(this.device);
-            var allParameters = Assert.Single(root.SubMenus);
-            Assert.Equal("All parameters", allParameters.Text);
+            Assert.Equal(new[] { "All parameters", "Identification" }, root.SubMenus.Select(menu => menu.Text));
+            var allParameters = root.SubMenus[0];
             Assert.Equal(1, allParameters.Index);
-            Assert.Equal(new[] { "C2:0", "C8:0", "C11:0", "C12:0", "C13:0", "C14:0", "C2108:0" }, parameterMenu.GetParameters(this.device, allParameters).Select(p => p.Id.IdString));
-            Assert.Equal(7, parameterMenu.GetParameters(this.device, root).Count);
+            // The code range's parameters in order, C517 with its eight sub-codes; the identification's codes as listed.
+            Assert.Equal(new[] { "C2:0", "C3:0", "C4:0", "C8:0", "C11:0", "C12:0", "C13:0", "C14:0" }.Concat(Enumerable.Range(1, 8).Select(sub => "C517:" + sub)).Concat(new[] { "C2108:0" }),
+                parameterMenu.GetParameters(this.device, allParameters).Select(p => p.Id.IdString));
+            Assert.Equal(new[] { "C3:0", "C4:0", "C13:0" }, parameterMenu.GetParameters(this.device, root.SubMenus[1]).Select(p => p.Id.IdString));
+            Assert.Equal(17, parameterMenu.GetParameters(this.device, root).Count);
         }
 
         [Fact]

@@ -34,6 +34,9 @@ namespace Lanrovel.Adapters.Communication.Simulation.Threads
 
 		private int numberOfMessages = 32;
 
+		/// <summary>The object of the diagnosis messages: the EtherCAT diagnosis history 0x10F3, or the configuration's Index (hexadecimal).</summary>
+		private int index = 0x10F3;
+
 		public LogbookDevicei700(SimulatedDevice device)
 			: base(device)
 		{
@@ -60,9 +63,14 @@ namespace Lanrovel.Adapters.Communication.Simulation.Threads
 				this.numberOfMessages = messages;
 			}
 
+			if (xmlElement.HasAttribute("Index"))
+			{
+				this.index = Int32.Parse(xmlElement.GetAttribute("Index"), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+			}
+
 			for (var i = 1; i <= 37; i++)
 			{
-				var logbookReadHandler = new LogbookReadHandler(new IndexId(0x10F3, i)) { Initialized = i < 6, ReadDelay = this.readDelay };
+				var logbookReadHandler = new LogbookReadHandler(new IndexId(this.index, i)) { Initialized = i < 6, ReadDelay = this.readDelay };
 				this.Device.Register(logbookReadHandler);
 				this.logbookReadHandlers.Add(i, logbookReadHandler);
 			}
@@ -103,7 +111,7 @@ namespace Lanrovel.Adapters.Communication.Simulation.Threads
 
 			// Remember number of last log entry
 			const byte NumberOfLastEntryIndex = 2;
-			var lastEntryIndex = new IndexId(0x10F3, NumberOfLastEntryIndex);
+			var lastEntryIndex = new IndexId(this.index, NumberOfLastEntryIndex);
 			var logEntryIndex = this.counter % 32 + 6;
 			var bytes = this.CreateLogbookEntry();
 			if (this.logbookReadHandlers.ContainsKey(logEntryIndex))
@@ -113,16 +121,16 @@ namespace Lanrovel.Adapters.Communication.Simulation.Threads
 				logbookReadHandler.Initialized = true;
 			}
 
-			this.Device.SetParameterValue(lastEntryIndex, Convert.ChangeType(logEntryIndex, typeof(ushort), CultureInfo.InvariantCulture));
+			this.Device.SetParameterValue(lastEntryIndex, Convert.ChangeType(logEntryIndex, typeof(byte), CultureInfo.InvariantCulture));
 
 			// Remember number of current log entry
 			const byte NumberOfCurrentEntryIndex = 0;
-			var currentEntryIndex = new IndexId(0x10F3, NumberOfCurrentEntryIndex);
+			var currentEntryIndex = new IndexId(this.index, NumberOfCurrentEntryIndex);
 
 			// First 32 entries are created only
 			if (this.counter < 32)
 			{
-				this.Device.SetParameterValue(currentEntryIndex, Convert.ChangeType(this.counter + 6, typeof(ushort), CultureInfo.InvariantCulture));
+				this.Device.SetParameterValue(currentEntryIndex, Convert.ChangeType(this.counter + 6, typeof(byte), CultureInfo.InvariantCulture));
 			}
 
 			this.counter++;

@@ -17,6 +17,12 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
 
 		private readonly Dictionary<string, string> filenameReplaces = new Dictionary<string, string>();
 
+		/// <summary>
+		/// The device's current folder, which a file name without a folder is in (the configuration's Folder; none
+		/// where it gives none).
+		/// </summary>
+		private string folder;
+
 		#region FileManagement
 
 		private uint freeFileHandle = 1;
@@ -44,6 +50,11 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
 			if (!String.IsNullOrEmpty(segmentSize))
 			{
 				uint.TryParse(segmentSize, out this.segmentSize);
+			}
+
+			if (xmlElement.HasAttribute("Folder"))
+			{
+				this.folder = xmlElement.GetAttribute("Folder");
 			}
 
 			XmlNodeList filenameReplaceNodes = xmlElement.GetElementsByTagName("FilenameReplace");
@@ -115,6 +126,11 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
 
 		internal string GetFilename(string filename)
 		{
+			if (this.folder != null && !filename.StartsWith("/", StringComparison.Ordinal))
+			{
+				filename = this.folder + filename;
+			}
+
 			foreach (KeyValuePair<string, string> entry in this.filenameReplaces)
 			{
 				filename = filename.Replace(entry.Key, entry.Value);

@@ -1,13 +1,14 @@
 using Lanrovel.Engineering;
 using Lanrovel.Model.ServiceDataUpload;
+using Lanrovel.Strategies.Device;
 
 namespace Lanrovel.Strategies.ServiceDataUpload
 {
     /// <summary>
-    /// How a kind of device reads, converts and deletes its logbook.
+    /// How a kind of device reads, converts and deletes its logbook; the strategy manager hands it its device.
     /// </summary>
     [Strategy]
-    public interface ILogbookStrategy
+    public interface ILogbookStrategy : IDeviceStrategy
     {
         ILogbook Read(ILogbookReaderObserver subscriber);
 
