@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
+using Lanrovel.Gui.DeviceToolbox.DeviceViewModel;
 using Lanrovel.Gui.DeviceTree.Properties;
 using Lanrovel.Gui.DeviceTree.Rename;
 using Lanrovel.Model.Device;
@@ -22,14 +23,15 @@ namespace Lanrovel.EASYStarter.Gui
     public class ProjectTreeView : TreeView, INavigationControl
     {
         private readonly IProjectManager projectManager;
+        private bool reloading;
 
         public ProjectTreeView(IProjectManager projectManager)
         {
             this.projectManager = projectManager;
             HideSelection = false;
-            AfterSelect += (sender, e) => SelectionChanged?.Invoke(this, EventArgs.Empty);
-            projectManager.ProjectElementAdded += (sender, e) => Reload();
-            projectManager.ProjectElementsRemoved += (sender, e) => Reload();
+            AfterSelect += (sender, e) => { if (!reloading) SelectionChanged?.Invoke(this, EventArgs.Empty); };
+            projectManager.ProjectElementAdded += (sender, e) => ReloadOnOwnThread();
+            projectManager.ProjectElementsRemoved += (sender, e) => ReloadOnOwnThread();
             SystemManager.GetService<IDeviceManager>().DeviceDisplayNameChanged += (sender, e) => ShowDisplayText(e.Device);
             // A right click selects the device it is on before the menu opens, so that the menu acts on it.
             MouseDown += (sender, e) => SelectedNode = e.Button == MouseButtons.Right ? GetNodeAt(e.Location) ?? SelectedNode : SelectedNode;
@@ -48,10 +50,13 @@ namespace Lanrovel.EASYStarter.Gui
             new Lanrovel.Engineering.ReadOnlyCollection<IProjectElement>(SelectedNode?.Tag is IProjectElement element ? new[] { element } : new IProjectElement[0]);
 
         /// <summary>
-        /// A device shows as the device tree shows it (its name and type, as the display mode gives them); another element by its name.
+        /// A device shows as the device tree shows it (its name and type, as the display mode gives them), an unidentified
+        /// device by its address, as 072's view model shows it; another element by its name.
         /// </summary>
         public string GetDisplayText(IProjectElement element) =>
-            element is IDevice device ? SystemManager.GetService<IDeviceDisplayInfoProvider>().GetDeviceDisplayInfo(device).DisplayText : element.DisplayName;
+            element is IDevice device ? SystemManager.GetService<IDeviceDisplayInfoProvider>().GetDeviceDisplayInfo(device).DisplayText
+            : element is IUnidentifiedDevice unidentifiedDevice ? new UnidentifiedDevice(unidentifiedDevice).Text
+            : element.DisplayName;
 
         public IList<IProjectElement> GetSortedElements(IProjectElement parent) => projectManager.GetElements(parent).ToList();
 
@@ -62,25 +67,32 @@ namespace Lanrovel.EASYStarter.Gui
         }
 
         /// <summary>
-        /// Shows the current project's elements again, keeping the selection.
+        /// Shows the current project's elements again, keeping the selection. The nodes the tree selects while its old
+        /// nodes are cleared, which may stand for removed elements, are not handed on as the selection.
         /// </summary>
         public void Reload()
         {
             var selected = SelectedElements.FirstOrDefault();
-            BeginUpdate();
-            Nodes.Clear();
-            if (projectManager.CurrentProject != null)
+            reloading = true;
+            try
             {
-                AddNodes(Nodes, projectManager.CurrentProject);
+                BeginUpdate();
+                Nodes.Clear();
+                if (projectManager.CurrentProject != null)
+                {
+                    AddNodes(Nodes, projectManager.CurrentProject);
+                }
+
+                ExpandAll();
+                EndUpdate();
+                SelectedNode = selected == null ? null : FindNode(Nodes, selected);
+            }
+            finally
+            {
+                reloading = false;
             }
 
-            ExpandAll();
-            EndUpdate();
-            if (selected != null)
-            {
-                SelectedNode = FindNode(Nodes, selected);
-            }
-
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
             DisplayTextsChanged?.Invoke(this, EventArgs.Empty);
         }
 
@@ -101,6 +113,21 @@ namespace Lanrovel.EASYStarter.Gui
             {
                 node.Text = GetDisplayText(device);
                 DisplayTextsChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Reloads on the thread of the tree: the identification adds a device's modules to the project on its own thread.
+        /// </summary>
+        private void ReloadOnOwnThread()
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke((MethodInvoker)Reload);
+            }
+            else
+            {
+                Reload();
             }
         }
 
