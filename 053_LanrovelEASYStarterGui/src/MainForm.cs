@@ -40,6 +40,7 @@ namespace Lanrovel.EASYStarter.Gui
         private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
         private readonly Dictionary<CommandBase, List<ToolStripItem>> commandItems = new Dictionary<CommandBase, List<ToolStripItem>>();
         private readonly List<IAddInControl> addInControls = new List<IAddInControl>();
+        private IAddInControl shownAddInControl;
         private object addInContext;
 
         public MainForm()
@@ -232,6 +233,10 @@ namespace Lanrovel.EASYStarter.Gui
 
         private void ShowAddInControl(TabPage page)
         {
+            // The tab left is hidden and a tab chosen again shown again, so that its control reloads what it shows (the user menu's).
+            shownAddInControl?.OnHideAddInControl();
+            shownAddInControl = addInControls.FirstOrDefault(control => page != null && control.AddInControl.Parent == page);
+            shownAddInControl?.OnShowAddInControl();
             if (page == null || page.Controls.Count > 0 || !(page.Tag is IAddInControlDescription description))
             {
                 return;
@@ -255,6 +260,7 @@ namespace Lanrovel.EASYStarter.Gui
                 addInControl.AddInControl.Dock = DockStyle.Fill;
                 page.Controls.Add(addInControl.AddInControl);
                 addInControl.OnShowAddInControl();
+                shownAddInControl = addInControl;
             }
         }
 
@@ -267,6 +273,7 @@ namespace Lanrovel.EASYStarter.Gui
             }
 
             addInControls.Clear();
+            shownAddInControl = null;
         }
 
         protected override void OnLoad(EventArgs e)

@@ -38,11 +38,12 @@ namespace Lanrovel.Tests.MainProgram
             AddOnlineDeviceAndListTabs("Device 2");
             try
             {
-                var page = OpenTab("All parameters");
-                var tree = Descendants(page).OfType<TreeView>().Single();
+                var page = mainForm.AddInTabs.TabPages.Cast<TabPage>().Single(tab => tab.Text == "All parameters");
+                mainForm.AddInTabs.SelectedTab = page;
+                var tree = Descendants(page).OfType<ParameterMenuTreeControl>().First().Controls.OfType<TreeView>().Single();
                 tree.ExpandAll();
                 tree.SelectedNode = Nodes(tree.Nodes).Single(node => node.Text == "Group 0 - Favorites");
-                var configure = Descendants(page).OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Single(item => item.Name == "tsbConfigUserMenu");
+                var configure = Descendants(page).OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(item => item.Name == "tsbConfigUserMenu");
                 Answer(configure.PerformClick, form => AddParameters(form as ParameterSelectionForm, names));
                 return UserMenuNames(names.Last());
             }

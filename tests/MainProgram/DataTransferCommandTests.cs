@@ -81,7 +81,7 @@ namespace Lanrovel.Tests.MainProgram
             Assert.Contains("4,0,01.00.00.00,", text);
             Assert.Contains("1;X;3;Trouble;Unknown;Overcurrent;00001.02.05;02.0000.00001;", text);
             Assert.Contains("2;;1;Warning;Unknown;Overtemperature;00002.00.00;05.0000.00002;", text);
-            Assert.DoesNotContain("3;", text.Substring(text.IndexOf("No.;", StringComparison.Ordinal)));
+            Assert.Equal(2, text.Substring(text.IndexOf("No.;", StringComparison.Ordinal)).Split('\n').Skip(1).Count(line => line.Trim().Length > 0));
         }
 
         [Fact]

@@ -25,7 +25,7 @@ namespace Lanrovel.Tests.Parameters
         {
             Assert.Same(this.manager, SystemManager.GetService<ICodeParameterManager>());
             // C517 is an array code: a parameter for each of its eight sub-codes.
-            Assert.Equal(new[] { "C11:0", "C12:0", "C13:0", "C14:0", "C2:0", "C2108:0", "C3:0", "C4:0" }.Concat(Enumerable.Range(1, 8).Select(sub => "C517:" + sub)).Concat(new[] { "C8:0" }),
+            Assert.Equal(new[] { "C11:0", "C12:0", "C13:0", "C14:0", "C2108:0", "C2:0", "C3:0", "C4:0" }.Concat(Enumerable.Range(1, 8).Select(sub => "C517:" + sub)).Concat(new[] { "C8:0" }),
                 this.manager.GetParameters(this.device).Select(p => p.Id.IdString).OrderBy(id => id, StringComparer.Ordinal));
 
             var acceleration = ((ICodeParameterManager)this.manager).GetCodeParameter(this.device, 11, 0);
