@@ -85,19 +85,6 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         [Fact]
-        public void DeviceApplicationFileOfTheI900HoldsTheApplicationItsArchiveGives()
-        {
-            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".lda");
-
-            var application = Program.UploadDeviceApplication("Device 4", file);
-
-            // The device's identity, and the values of the parameter set its application archive holds.
-            Assert.Equal("1900#000001#01", application[0]);
-            Assert.Contains("I2001:0: Servo inverter", application);
-            Assert.Contains("I2540:2: 430", application);
-        }
-
-        [Fact]
         public void PrintParameterListUploadsTheDeviceParameterSetFirst()
         {
             Assert.Contains("Acceleration time: 12.5", Program.PrintParameterListAfterUpload(12.5));

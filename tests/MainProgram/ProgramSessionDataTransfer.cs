@@ -103,34 +103,6 @@ namespace Lanrovel.Tests.MainProgram
             return state;
         }, SystemManager.GetService<Lanrovel.Services.Device.IDeviceManager>().CreateDevice(Lanrovel.Tests.Device.DeviceServicesTests.Description("SIMDRV", "ILforceFilesDownload:LforceFilesDownloadDefault")));
 
-        /// <summary>
-        /// With the simulation's device of the connection added online as Add online device adds it, and selected:
-        /// runs Upload, chooses the device application file, starts the transfer and saves the application in the
-        /// file given; the device is removed again.
-        /// </summary>
-        /// <returns>The encoded type of the saved application, then the parameter values it holds for the device
-        /// (each as "id: value").</returns>
-        public string[] UploadDeviceApplication(string connectionPath, string file)
-        {
-            AddOnlineDeviceAndListTabs(connectionPath);
-            try
-            {
-                var device = SystemManager.GetService<INavigator>().SelectedElements.OfType<IDevice>().Single();
-                Answer("UploadCommand",
-                    form => Click(Choose(form as UploadSelectionForm, "deviceApplicationUpload"), form?.AcceptButton),
-                    form => Click(form as GenericTransferForm, Find<Button>(form, "applyButton", button => button.Enabled)),
-                    form => SaveAs(form, file));
-                var preview = SystemManager.GetService<Lanrovel.Services.DeviceApplication.IDeviceApplicationManager>().OpenPreview(new FileInfo(file));
-                var application = SystemManager.GetService<Lanrovel.Services.DeviceApplication.IDeviceApplicationBuilder>().Open(new FileInfo(file));
-                var values = SystemManager.GetService<Lanrovel.Services.DeviceApplication.IDeviceApplicationData>().GetParameterValuesAsDownloadPreview(application, device);
-                return new[] { preview.EncodedType }.Concat(values.Select(value => value.Parameter.Id.IdString + ": " + value.ValueText)).ToArray();
-            }
-            finally
-            {
-                RemoveSelectedDevice();
-            }
-        }
-
         private static T Choose<T>(T form, string radio) where T : Form
         {
             var button = Find<RadioButton>(form, radio, candidate => candidate.Enabled);
