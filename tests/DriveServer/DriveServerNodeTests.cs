@@ -23,9 +23,13 @@ namespace Lanrovel.Tests.DriveServer
                 const string Folder = "Simulation/Device 1: Simulated drive/All parameters/";
                 Assert.Equal(new[]
                 {
-                    Folder + "[C00002:000] - Device command", Folder + "[C00008:000] - Status of the device command",
+                    Folder + "[C00002:000] - Device command", Folder + "[C00003:000] - Device type", Folder + "[C00004:000] - Software version",
+                    Folder + "[C00008:000] - Status of the device command",
                     Folder + "[C00011:000] - Acceleration time", Folder + "[C00012:000] - Operating mode",
-                    Folder + "[C00013:000] - Device name", Folder + "[C00014:000] - Control word", Folder + "[C02108:000] - Application state"
+                    Folder + "[C00013:000] - Device name", Folder + "[C00014:000] - Control word",
+                    Folder + "[C00517:001] - User menu", Folder + "[C00517:002] - User menu", Folder + "[C00517:003] - User menu", Folder + "[C00517:004] - User menu",
+                    Folder + "[C00517:005] - User menu", Folder + "[C00517:006] - User menu", Folder + "[C00517:007] - User menu", Folder + "[C00517:008] - User menu",
+                    Folder + "[C02108:000] - Application state"
                 }, session.StartAndListParameterNodes());
                 // The operating mode is "Off" (0) on the device; written through its node, the device holds 1.
                 Assert.Equal(new[] { "0", "Good", "1", "1" }, session.ReadAndWriteThroughNode("[C00012:000] - Operating mode", 12, 1));
