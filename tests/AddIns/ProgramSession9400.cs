@@ -72,10 +72,8 @@ namespace Lanrovel.Tests.MainProgram
                         return box;
                     }
 
-                    var value = ValueBox();
-                    var shown = value.Text;
-                    value.Text = entry;
-                    typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(value, new object[] { new KeyEventArgs(Keys.Enter) });
+                    var shown = ValueBox().Text;
+                    EnterIntoControls(container.CurrentDialog, new[] { controlName, entry });
                     var parameter = new Lanrovel.Model.Parameter.CodeId(code, subCode);
                     var drive = Simulation.GetDevice("Device 9400");
                     WaitUntil(() => Convert.ToString(drive.GetParameterValue(parameter), CultureInfo.InvariantCulture) == entry);
