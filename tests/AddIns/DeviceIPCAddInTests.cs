@@ -32,5 +32,14 @@ namespace Lanrovel.Tests.AddIns
             Assert.Equal(new[] { "MechanicDataName", "BasicSettingsName", "Parameter list", "Axis_MechanicData_VirtDrive" }, result.Take(4));
             Assert.Equal(new[] { "Cycle length", "Traversing range" }, result.Skip(4));
         }
+
+        [Fact]
+        public void LogReaderReportsAReadThatFailed()
+        {
+            // The drive's description holds no log description, so the reader's work fails before it reads the log.
+            var messages = ProgramSession.Current.ReadLogWithIpcLogReader("Device 1");
+
+            Assert.Equal(new[] { "ReadLogBookFailed" }, messages);
+        }
     }
 }

@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
+using Lanrovel.FunctionExtensions.ServiceDataUpload;
 using Lanrovel.Gui.MotionControlBase;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Device;
@@ -54,6 +57,33 @@ namespace Lanrovel.Tests.MainProgram
             // Each field shows the name of the parameter it found on the device.
             var fields = ((Control)page).Controls.OfType<ParameterControl>().Select(field => field.Controls["labelName"].Text);
             return axis.ControlList.Select(entry => entry.NodeName).Concat(new[] { page.GetType().Name }).Concat(fields).ToArray();
+        }
+
+        /// <summary>
+        /// Adds the simulation's device on the connection through the identification dialog and reads its log with the IPC
+        /// add-in's log reader, as the add-in's logbook does, until the reader's work ends.
+        /// </summary>
+        /// <returns>The messages the reader showed.</returns>
+        public string[] ReadLogWithIpcLogReader(string connection)
+        {
+            AddOnlineDeviceAndListTabs(connection);
+            return WithSelectedDevice(device =>
+            {
+                var addIn = SystemManager.GetService<IAddInManager>().AddIns.Single(item => item.GetType().Name == "DeviceIPCAddIn");
+                var readerType = addIn.GetType().Assembly.GetType("Lanrovel.AddIn.DeviceIPC.Logbook.LogReader");
+                var reader = (BackgroundWorker)Activator.CreateInstance(readerType, device);
+                var messages = new List<string>();
+                readerType.GetEvent("ShowMessage").AddEventHandler(reader, new EventHandler<LogbookDataEventArgs>((sender, e) => messages.Add(e.MessageText)));
+                var ended = false;
+                reader.RunWorkerCompleted += (sender, e) => ended = true;
+                reader.RunWorkerAsync();
+                for (var end = DateTime.Now.AddSeconds(20); !ended && DateTime.Now < end;)
+                {
+                    Application.DoEvents();
+                }
+
+                return messages.ToArray();
+            });
         }
     }
 }

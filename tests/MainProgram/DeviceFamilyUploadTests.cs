@@ -34,13 +34,15 @@ namespace Lanrovel.Tests.MainProgram
         /// One row a way of reading the service data: the identification menu of the description and the 9400's
         /// logbook over GCI, the 9300's fault history C168-C170 (its description's adapter list names the strategy),
         /// the i700's EtherCAT diagnosis history 0x10F3; the i500 add-in's identification objects and the
-        /// i500 platform's diagnosis history 0x2006 on the i400.
+        /// i500 platform's diagnosis history 0x2006 on the i400; the IPC's log file (its add-in's logbook function
+        /// extension: the C18 export command, the file over GCI, the texts of its description's LogDescription.xml).
         /// </summary>
         [Theory]
         [InlineData("Device 9400", "199,0,Drive 9400,", ";DC-bus undervoltage;1;1:02:05;")]
         [InlineData("Device 9300", "1216,0,Drive 9300,", "11;1210;2")]
         [InlineData("Device I700", "0x1008,0,i700 servo inverter,", ";Mains phase failure")]
         [InlineData("Device I400", "0x2000,1,I4DAE137F,", ";Mains phase failure")]
+        [InlineData("Device IPC", "13,0,Cell controller,", ";Axis 1: following error of 250 increments.;Motion;00000520;Axis;Warning")]
         public void ServiceInformationHoldsTheIdentificationAndTheLogbook(string connection, string identification, string logbookEntry)
         {
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");

@@ -66,9 +66,9 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
 			foreach (XmlElement filenameReplace in filenameReplaceNodes)
 			{
 				// Without New, the device's folder Old is the host's temporary folder; a New that is no rooted path is
-				// beside the simulation file (read from a file, the element has its address).
+				// beside the simulation file (read from a file, the element has its address); an empty New removes Old.
 				string replacement = filenameReplace.HasAttribute("New") ? filenameReplace.GetAttribute("New") : Path.GetTempPath();
-				if (!Path.IsPathRooted(replacement) && !String.IsNullOrEmpty(xmlElement.BaseURI))
+				if (replacement.Length > 0 && !Path.IsPathRooted(replacement) && !String.IsNullOrEmpty(xmlElement.BaseURI))
 				{
 					replacement = Path.Combine(Path.GetDirectoryName(new Uri(xmlElement.BaseURI).LocalPath), replacement);
 				}

@@ -438,8 +438,14 @@ namespace Lanrovel.AddIn.DeviceIPC.Logbook
         private void LogReader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Entries are only published when the run was not cancelled and produced an array; a
-            // null result from a failed upload publishes nothing.
-            if (!e.Cancelled)
+            // null result from a failed upload publishes nothing. A failed run (its result then
+            // throws) is reported as a failed upload is.
+            if (e.Error != null)
+            {
+                SystemManager.GetTracing(this).Exception("Upload IPC logbook failed!", e.Error);
+                this.NotifyShowMessage(this.currentResourceSet.GetString("ReadLogBookFailed"));
+            }
+            else if (!e.Cancelled)
             {
                 LogEntry[] logEntries = e.Result as LogEntry[];
                 if (logEntries != null)
@@ -894,7 +900,8 @@ namespace Lanrovel.AddIn.DeviceIPC.Logbook
                             widthSpecifier = match.Value[indexBeginSpecifier + 1];
                         }
 
-                        char type = match.Value[indexBeginSpecifier + 2];
+                        // The type is the letter before the closing '!', after the width where there is one.
+                        char type = match.Value[match.Value.Length - 2];
                         return new Placeholder(widthSpecifier, type, match.Value);
                     }
                 }
