@@ -14,8 +14,8 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
   /// The log file commands of a simulated IPC's code 18, as its logbook reader writes them: 301 writes the log entries
   /// whose numbers lie from the first to the last number its arguments (code 18, subcodes 1 and 2) give into the file
   /// the third names (a device path, mapped to the host by the device's GCI handler, which serves the file); 303
-  /// deletes that file. The command status, code 19, then reads 0 (done). Named after the PLC command handler, whose
-  /// status for a command it does not know this one overwrites.
+  /// deletes that file. The command status, code 19, then reads 0 (done); listed after the PLC command handler in a
+  /// device's XML, it overwrites the error status that handler sets for a command it does not know.
   /// The file is laid out as the reader reads it: a header of 40 bytes (magic word, the checksum over the file with its
   /// first 8 bytes zeroed, firmware and data versions, two times, the number of entries, the header's size; those the
   /// reader passes over are 0), then the entries, each with its size, number, application, process, time (UTC file
