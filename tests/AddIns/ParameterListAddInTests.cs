@@ -1,3 +1,4 @@
+using System.Linq;
 using Lanrovel.Tests.MainProgram;
 using Xunit;
 
@@ -18,10 +19,16 @@ namespace Lanrovel.Tests.AddIns
             Assert.DoesNotContain("All parameters", program.SelectOfflineFolderAndListTabs());
         }
 
-        [Fact]
-        public void UserMenuTabListsTheParametersTheDrivesUserMenuCodeNames()
+        /// <summary>
+        /// The drive's user menu is its code C517's values; the 9400's the file UserMenu.xml of its project folder, listed and
+        /// read over GCI.
+        /// </summary>
+        [Theory]
+        [InlineData("Device 1", "Acceleration time", "Operating mode", "Device name")]
+        [InlineData("Device 9400", "Actual speed", "DC-bus voltage", "Device name")]
+        public void UserMenuTabListsTheParametersOfTheDevicesUserMenu(string connection, params string[] names)
         {
-            Assert.Equal(new[] { "Acceleration time", "Operating mode", "Device name" }, ProgramSession.Current.ReadUserMenuTab("Device 1", "Device name"));
+            Assert.Equal(names, ProgramSession.Current.ReadUserMenuTab(connection, names.Last()));
         }
 
         [Fact]

@@ -138,6 +138,18 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
 					this.GetLogText(gciRequest, gciReply);
 					break;
 
+				case GciService.GSV_FileChangeDir:
+					this.ChangeDir(gciRequest, gciReply);
+					break;
+
+				case GciService.GSV_FileReadDirStart:
+					this.ReadDirStart(gciRequest, gciReply);
+					break;
+
+				case GciService.GSV_FileReadDirNext:
+					this.ReadDirNext(gciRequest, gciReply);
+					break;
+
 				default:
 					return null;
 			}
@@ -256,6 +268,98 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
 			{
 				gciReply.State = 0x9000;
 			}
+		}
+
+		#endregion
+
+		#region Directories
+
+		/// <summary>
+		/// The device's current directory, as the last change of directory named it (a device path).
+		/// </summary>
+		private string currentDirectory;
+
+		/// <summary>
+		/// The entries of each open directory listing that are not read yet, by the listing's handle.
+		/// </summary>
+		private readonly Dictionary<uint, Queue<string>> directoryListings = new Dictionary<uint, Queue<string>>();
+
+		/// <summary>
+		/// Makes the device directory the request's data names the current one; a directory the host does not hold is refused.
+		/// </summary>
+		private void ChangeDir(GciService gciRequest, GciService gciReply)
+		{
+			string path = gciRequest.GetStringFromData();
+			if (!Directory.Exists(this.GetFilename(path)))
+			{
+				gciReply.State = 0x9000;
+				return;
+			}
+
+			this.currentDirectory = path;
+		}
+
+		/// <summary>
+		/// Opens a listing of the directory the request's data names (a drive alone, as "FFS1:", lists the current directory):
+		/// its handle in parameter 3 and the name of its first entry as data.
+		/// </summary>
+		private void ReadDirStart(GciService gciRequest, GciService gciReply)
+		{
+			string path = gciRequest.GetStringFromData();
+			if (path.EndsWith(":", StringComparison.Ordinal) && this.currentDirectory != null)
+			{
+				path = this.currentDirectory;
+			}
+
+			try
+			{
+				var entries = new Queue<string>();
+				foreach (string entry in Directory.GetFileSystemEntries(this.GetFilename(path)))
+				{
+					entries.Enqueue(Path.GetFileName(entry));
+				}
+
+				uint directoryHandle = this.freeFileHandle;
+				this.freeFileHandle++;
+				this.directoryListings.Add(directoryHandle, entries);
+				gciReply.P3 = directoryHandle;
+				this.ReadDirEntry(directoryHandle, gciReply);
+			}
+			catch (Exception)
+			{
+				gciReply.State = 0x9000;
+			}
+		}
+
+		/// <summary>
+		/// The name of the next entry of the listing whose handle parameter 3 gives.
+		/// </summary>
+		private void ReadDirNext(GciService gciRequest, GciService gciReply)
+		{
+			if (!this.directoryListings.ContainsKey(gciRequest.P3))
+			{
+				gciReply.State = 0x9000;
+				return;
+			}
+
+			this.ReadDirEntry(gciRequest.P3, gciReply);
+		}
+
+		/// <summary>
+		/// Takes the listing's next entry name into the reply; past its last entry an empty name, which ends the listing and
+		/// closes it.
+		/// </summary>
+		private void ReadDirEntry(uint directoryHandle, GciService gciReply)
+		{
+			Queue<string> entries = this.directoryListings[directoryHandle];
+			if (entries.Count == 0)
+			{
+				this.directoryListings.Remove(directoryHandle);
+				gciReply.SetDataFromString(String.Empty);
+				return;
+			}
+
+			gciReply.SetDataFromString(entries.Dequeue());
 		}
 
 		#endregion
