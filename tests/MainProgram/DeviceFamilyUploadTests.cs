@@ -15,11 +15,13 @@ namespace Lanrovel.Tests.MainProgram
 
         /// <summary>
         /// One row a family's upload: the 8400's (its parameter set upload strategy on the code parameters, its write
-        /// options asked), the i400's (its parameter set upload strategy on the objects, the i500 platform's file).
+        /// options asked), the i400's (its parameter set upload strategy on the objects, the i500 platform's file), the
+        /// 9400's (its add-in's upload of the project files over GCI, the parameter set from Par000.psf).
         /// </summary>
         [Theory]
         [InlineData("Device 8400", true, "E84AFGS0000", "C199:1: Drive 8400")]
         [InlineData("Device I400", false, "IOFW52_0001", "I2001:0: Conveyor")]
+        [InlineData("Device 9400", true, "E94AFHB0000", "C199:0: Drive 9400")]
         public void DeviceApplicationFileHoldsTheDeviceParameterSet(string connection, bool asksWriteOptions, string encodedType, string name)
         {
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".lda");
