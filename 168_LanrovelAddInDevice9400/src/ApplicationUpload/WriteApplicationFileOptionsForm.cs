@@ -17,9 +17,10 @@ namespace Lanrovel.AddIn.Device9400.ApplicationUpload
             Text = "Write device application file";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             AutoSize = true;
+            AutoSizeMode = AutoSizeMode.GrowAndShrink;
             var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Name = "buttonOk" };
             var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Name = "buttonCancel" };
-            var layout = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Dock = DockStyle.Fill };
+            var layout = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Dock = DockStyle.Fill, WrapContents = false };
             layout.Controls.AddRange(new Control[] { excludeCommunication, excludeMotor, excludeSafety, new Label { Text = "Loader password", AutoSize = true }, loaderPassword, ok, cancel });
             Controls.Add(layout);
             AcceptButton = ok;
