@@ -149,7 +149,7 @@ namespace Lanrovel.Tests.MainProgram
             var moduleManager = SystemManager.GetService<IDeviceModuleManager>();
             if (withModule)
             {
-                moduleManager.InsertDeviceModule(SystemManager.GetService<IDescriptionManager>().GetDeviceModuleDescriptions(description).Single(), moduleManager.GetSlots(device).Single());
+                moduleManager.InsertDeviceModule(SystemManager.GetService<IDescriptionManager>().GetDeviceModuleDescriptions(description).Single(), moduleManager.GetSlot(device, "Slot_ExtensionModule_1"));
             }
 
             var projectManager = SystemManager.GetService<IProjectManager>();
