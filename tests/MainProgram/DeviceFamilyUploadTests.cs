@@ -15,11 +15,14 @@ namespace Lanrovel.Tests.MainProgram
 
         /// <summary>
         /// One row a family's upload: the 8400's (its parameter set upload strategy on the code parameters, its write
-        /// options asked), the i400's (its parameter set upload strategy on the objects, the i500 platform's file).
+        /// options asked), the i400's (its parameter set upload strategy on the objects, the i500 platform's file), the
+        /// i900's (the application archive the device builds on 0x2022:42, read over GCI and unpacked: its parameter set
+        /// gives the values, its device name as text).
         /// </summary>
         [Theory]
         [InlineData("Device 8400", true, "E84AFGS0000", "C199:1: Drive 8400")]
         [InlineData("Device I400", false, "IOFW52_0001", "I2001:0: Conveyor")]
+        [InlineData("Device 4", false, "1900#000001#01", "I2001:0: Servo inverter")]
         public void DeviceApplicationFileHoldsTheDeviceParameterSet(string connection, bool asksWriteOptions, string encodedType, string name)
         {
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".lda");

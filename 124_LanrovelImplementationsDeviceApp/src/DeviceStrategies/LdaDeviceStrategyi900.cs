@@ -398,7 +398,7 @@ namespace Lanrovel.Implementations.DeviceApplication.DeviceStrategies
     internal static object GetValue(IParameter parameter, byte[] valueBytes)
     {
       ItemDataType dataType = parameter.ItemDataType;
-      if (dataType == ItemDataType.VisibleString)
+      if (dataType == ItemDataType.OctetString)
       {
         return valueBytes;
       }
@@ -439,7 +439,7 @@ namespace Lanrovel.Implementations.DeviceApplication.DeviceStrategies
         return unchecked((sbyte)valueBytes[0]);
       }
 
-      if (dataType == ItemDataType.OctetString)
+      if (dataType == ItemDataType.VisibleString)
       {
         string str = Encoding.ASCII.GetString(valueBytes);
         int firstIndex = str.IndexOf('\0');
