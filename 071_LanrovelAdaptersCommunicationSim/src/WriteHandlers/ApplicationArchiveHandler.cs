@@ -21,7 +21,7 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
   /// The parameter set is laid out as the i-series parameter set files are: file type 2, version 1, the sizes, the
   /// product id and revision of the device's identity, the offset and size of the parameter block, the file's CRC
   /// (computed with the field at 0), then the block's header and its entries (size, index, subindex and the value's
-  /// bytes, little-endian; a text's characters).
+  /// bytes in its described type, little-endian; a text's characters).
   /// </summary>
   public class ApplicationArchiveHandler : WriteHandler
   {
@@ -78,7 +78,15 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
       var entryWriter = new BinaryWriter(entries);
       foreach (IndexId id in ObjectIds(device.LxdDevice))
       {
-        byte[] value = GetBytes(device.GetParameterValue(id));
+        // A value in the size of its described type: a handler may hold another (a command's status as a byte).
+        object deviceValue = device.GetParameterValue(id);
+        Type type = device.GetDeviceDataType(device.GetLxdObject(id), id.SubIndex);
+        if (deviceValue is IConvertible && type != null && typeof(IConvertible).IsAssignableFrom(type))
+        {
+          deviceValue = Convert.ChangeType(deviceValue, type, CultureInfo.InvariantCulture);
+        }
+
+        byte[] value = GetBytes(deviceValue);
         if (value != null)
         {
           // An empty value is one zero byte of size 1.
