@@ -130,6 +130,13 @@ namespace Lanrovel.Implementations.ProjectManager
             }
             lock (this.sync)
             {
+                // An element already in the project moves: a device file's device is inserted into the project
+                // as it is created (141's DeviceFileLda), then into its offline folder.
+                if (this.parents.TryGetValue(projectElement, out var previous))
+                {
+                    this.children[previous].Remove(projectElement);
+                }
+
                 this.parents[projectElement] = parent;
                 if (!this.children.TryGetValue(parent, out var list))
                 {

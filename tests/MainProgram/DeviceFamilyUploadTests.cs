@@ -31,6 +31,23 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         /// <summary>
+        /// The i500's device application (the parameter set upload strategy its description names), taken back by
+        /// File > Open where the brand adds the function: the offline device holds the uploaded value its description
+        /// has no default for.
+        /// </summary>
+        [Fact]
+        public void DeviceApplicationFileOfTheI500OpensOfflineWithItsValues()
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            Program.UploadDeviceApplicationWithOptions("Device 2", false, Path.Combine(folder, "i500.lda"));
+
+            var opened = Program.OpenDeviceApplicationWhereTheBrandAddsIt(folder);
+
+            Assert.Equal("i500_0001", opened[0]);
+            Assert.Contains("I2598:29: 2048", opened);
+        }
+
+        /// <summary>
         /// One row a way of reading the service data: the identification menu of the description and the 9400's
         /// logbook over GCI, the 9300's fault history C168-C170 (its description's adapter list names the strategy),
         /// the i700's EtherCAT diagnosis history 0x10F3; the i500 add-in's identification objects and the

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.DataTransfer;
 using Lanrovel.Model.Device;
+using Lanrovel.Model.Parameter;
+using Lanrovel.Services.Device;
 using Lanrovel.Services.DeviceApplication;
 using Lanrovel.Services.Navigator;
 
@@ -50,6 +52,27 @@ namespace Lanrovel.Tests.MainProgram
             finally
             {
                 RemoveSelectedDevice();
+            }
+        }
+
+        /// <summary>
+        /// Opens the folder with File > Open in the project of a new start, with a brand that adds the function
+        /// AddLDAOffline (File > Open lists device application files only then); the offline data is closed again.
+        /// </summary>
+        /// <returns>The encoded type of the offline device opened, then its parameter values (each as "id: value").</returns>
+        public string[] OpenDeviceApplicationWhereTheBrandAddsIt(string folder)
+        {
+            UseBrandFunctions("AddLDAOffline");
+            try
+            {
+                var opened = OpenInNewStart(folder);
+                return new[] { SystemManager.GetService<IDescriptionManager>().GetDescription(opened).Identity.EncodedType }.Concat(ParameterManager.GetParameters(opened).Select(parameter =>
+                    parameter.Id.IdString + ": " + ParameterManager.Read(parameter, ParameterValueDataSource.OfflineValue).ParameterValue?.ValueText)).ToArray();
+            }
+            finally
+            {
+                UseBrandFunctions();
+                OfflineFrameFacade.CloseOfflineData();
             }
         }
     }
