@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using Lanrovel.Engineering;
@@ -129,6 +130,48 @@ namespace Lanrovel.Tests.Parameters
             this.manager.Unsubscribe(subscriber, new[] { acceleration, null });
             this.manager.Write(this.manager.CreateParameterValue(acceleration, 8.0));
             Assert.Equal(2, subscriber.Results.Count);
+        }
+
+        /// <summary>The program's UI thread as its main synchronization object: each caller is on another thread.</summary>
+        private class UiThread : ISynchronizeInvoke
+        {
+            public Queue<Delegate> Handed { get; } = new Queue<Delegate>();
+
+            public bool InvokeRequired => true;
+
+            public IAsyncResult BeginInvoke(Delegate method, object[] args)
+            {
+                this.Handed.Enqueue(method);
+                return null;
+            }
+
+            public object EndInvoke(IAsyncResult result) => null;
+
+            public object Invoke(Delegate method, object[] args) => method.DynamicInvoke(args);
+        }
+
+        [Fact]
+        public void SubscriberIsToldOfAWriteFromAnotherThreadOnTheUIThread()
+        {
+            var acceleration = this.manager.GetParameter(this.device, new CodeId(11, 0));
+            var subscriber = new Subscriber();
+            this.manager.Subscribe(subscriber, new[] { acceleration });
+            var main = SystemManager.Main;
+            var ui = new UiThread();
+            SystemManager.Main = ui;
+            try
+            {
+                // A background worker's write (the advanced motor setup's): the pages' controls are told on the UI thread.
+                this.manager.Write(this.manager.CreateParameterValue(acceleration, 7.5));
+                Assert.Single(subscriber.Results);
+                ui.Handed.Dequeue().DynamicInvoke();
+                Assert.Equal(7.5, subscriber.Results.Last().ParameterValue.Value);
+            }
+            finally
+            {
+                SystemManager.Main = main;
+                this.manager.Unsubscribe(subscriber, new[] { acceleration });
+            }
         }
     }
 }

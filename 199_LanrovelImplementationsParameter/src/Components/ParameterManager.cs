@@ -587,7 +587,7 @@ namespace Lanrovel.Implementations.Parameter.Components
         }
 
         /// <summary>
-        /// Hands results to a subscriber, on its own thread where it has one (a control).
+        /// Hands results to a subscriber, on its own thread where it has one (a control), else on the UI thread.
         /// </summary>
         internal static void ThreadSafeNotify(IParameterSubscriber subscriber, IEnumerable<IParameterResult> results)
         {
@@ -612,7 +612,9 @@ namespace Lanrovel.Implementations.Parameter.Components
                 }
             };
 
-            var synchronizeInvoke = subscriber as ISynchronizeInvoke;
+            // As the program's other notifications, a subscriber's notification runs on the UI thread (the main
+            // synchronization object) where the subscriber is not a synchronization object itself.
+            var synchronizeInvoke = subscriber as ISynchronizeInvoke ?? SystemManager.Main;
             if (synchronizeInvoke != null && synchronizeInvoke.InvokeRequired)
             {
                 synchronizeInvoke.BeginInvoke(notify, null);
