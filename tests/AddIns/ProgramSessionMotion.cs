@@ -77,11 +77,7 @@ namespace Lanrovel.Tests.MainProgram
                 var ended = false;
                 reader.RunWorkerCompleted += (sender, e) => ended = true;
                 reader.RunWorkerAsync();
-                for (var end = DateTime.Now.AddSeconds(20); !ended && DateTime.Now < end;)
-                {
-                    Application.DoEvents();
-                }
-
+                WaitUntil(() => ended);
                 return messages.ToArray();
             });
         }
