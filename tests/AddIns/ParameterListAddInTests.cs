@@ -20,11 +20,12 @@ namespace Lanrovel.Tests.AddIns
         }
 
         /// <summary>
-        /// The drive's user menu is its code C517's values; the 9400's the file UserMenu.xml of its project folder, listed and
-        /// read over GCI.
+        /// The drive's and the 9300's user menu is their code C517's values; the 9400's the file UserMenu.xml of its project
+        /// folder, listed and read over GCI.
         /// </summary>
         [Theory]
         [InlineData("Device 1", "Acceleration time", "Operating mode", "Device name")]
+        [InlineData("Device 9300", "Maximum speed", "Actual speed", "Device name")]
         [InlineData("Device 9400", "Actual speed", "DC-bus voltage", "Device name")]
         public void UserMenuTabListsTheParametersOfTheDevicesUserMenu(string connection, params string[] names)
         {

@@ -14,6 +14,7 @@ namespace Lanrovel.Tests.AddIns
         [Theory]
         [InlineData("Device 8400", 2, 19, 0, "1")]
         [InlineData("Device 9300", 43, 0, 5, "0")]
+        [InlineData("Device 9400", 2, 0, 0, "43")]
         public void ResetFaultWritesTheFamilysResetCode(string connection, int code, int subCode, int fault, string reset)
         {
             Assert.Equal(reset, ProgramSession.Current.ResetFaultOfSimulatedDevice(connection, code, subCode, fault));

@@ -298,7 +298,9 @@ namespace Lanrovel.Implementations.Parameter.Components
         }
 
         /// <summary>
-        /// Creates a value from its physical value or from its raw device value.
+        /// Creates a value from its physical value or from its raw device value. A whole number of
+        /// another type (a literal such as 43 for an unsigned code) is taken in the parameter's
+        /// numeric type where it fits; one that does not fit stays as given and is refused.
         /// </summary>
         public IParameterValue CreateParameterValue(IParameter parameter, object parameterValue, object targetValue)
         {
@@ -307,7 +309,26 @@ namespace Lanrovel.Implementations.Parameter.Components
                 throw new ArgumentNullException(nameof(parameter));
             }
 
-            return new ParameterValue(parameter, parameterValue, targetValue);
+            return new ParameterValue(parameter, AsValueType(parameterValue, parameter.ValueDataType), targetValue);
+        }
+
+        private static object AsValueType(object value, Type type)
+        {
+            var from = Convert.GetTypeCode(value);
+            var to = type == null ? TypeCode.Empty : Type.GetTypeCode(type);
+            if (from < TypeCode.SByte || from > TypeCode.UInt64 || to < TypeCode.SByte || to > TypeCode.Decimal || value.GetType() == type)
+            {
+                return value;
+            }
+
+            try
+            {
+                return Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+            }
+            catch (OverflowException)
+            {
+                return value;
+            }
         }
 
         /// <summary>
