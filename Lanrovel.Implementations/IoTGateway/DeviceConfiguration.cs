@@ -43,8 +43,12 @@ namespace Lanrovel.Implementations.IoTGateway
 
         public IEnumerable<GatewayTopicNode> Topics => config.Topics.Where(topic => topic.DeviceId == Device.Id);
 
+        /// <summary>
+        /// Adds the topic to the device; one without a client id takes the device's, which the file keeps on it.
+        /// </summary>
         public void AddTopic(GatewayTopicNode node)
         {
+            node.ClientId = node.ClientId ?? ClientId;
             node.DeviceId = Device.Id;
             config.Topics.Add(node);
         }

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
+using Lanrovel.Implementations.IoTGateway;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.Navigator;
 using Lanrovel.Services.ProjectManager;
@@ -18,7 +19,7 @@ namespace Lanrovel.Tests.MainProgram
         /// parameter list shows and adds them to the topic with the button between list and tree; the device is removed
         /// again afterwards.
         /// </summary>
-        /// <returns>The topic's node text, then the texts of its parameter nodes.</returns>
+        /// <returns>The topic's node text, the texts of its parameter nodes, then the client id the file keeps on the topic.</returns>
         public string[] AddOnlineDeviceAndAddTopicParameters(string connectionPath, string topic, params string[] parameterIds)
         {
             AddOnlineDevice(connectionPath);
@@ -44,7 +45,8 @@ namespace Lanrovel.Tests.MainProgram
 
                 ((Button)page.Controls.Find("buttonRight", true).Single()).PerformClick();
                 var topicNode = tree.SelectedNode;
-                return new[] { topicNode.Text }.Concat(topicNode.Nodes.Cast<TreeNode>().Select(node => node.Text)).ToArray();
+                var clientId = IoTConfigurationData.GetInstance(device).IoTConfiguration.GetConfig(device.Id).Topics.Single().ClientId;
+                return new[] { topicNode.Text }.Concat(topicNode.Nodes.Cast<TreeNode>().Select(node => node.Text)).Concat(new[] { clientId }).ToArray();
             }
             finally
             {
