@@ -62,6 +62,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
 
             var oscillogram = ToolBase.ModelFactory.CreateOscillogram<IOnlineOscillogram>(
                 ToolBase.ModelFactory.CreateChannelList(channels));
+            // Named by the device it records (its tab's title, the file name Save proposes).
+            oscillogram.DeviceIdentificationData = ToolBase.DeviceFacade.DeviceAdapter?.DeviceIdentificationData;
             // The oscillogram is added and selected before the views are created, so the views
             // find it selected from the start.
             ToolBase.Oscillograms.Add(oscillogram);

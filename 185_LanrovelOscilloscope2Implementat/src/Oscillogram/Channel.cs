@@ -25,6 +25,11 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
         private string _unit;
         private int _color;
         private bool _isVisible = true;
+        private bool _isInverted;
+        private bool _isAutoScaled;
+        private INumber _offset;
+        private INumber _position;
+        private INumber _div;
 
         public Channel(uint number)
             : this(number, null)
@@ -81,9 +86,17 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
             set { _isVisible = value; OnPropertyChanged(nameof(IsVisible)); }
         }
 
-        public bool IsInverted { get; set; }
+        public bool IsInverted
+        {
+            get { return _isInverted; }
+            set { _isInverted = value; OnPropertyChanged(nameof(IsInverted)); }
+        }
 
-        public bool IsAutoScaled { get; set; }
+        public bool IsAutoScaled
+        {
+            get { return _isAutoScaled; }
+            set { _isAutoScaled = value; OnPropertyChanged(nameof(IsAutoScaled)); }
+        }
 
         public ReadOnlyCollection<IRecordedValue> RecordedValues
         {
@@ -100,11 +113,23 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
             set { _unit = value; OnPropertyChanged(nameof(Unit)); }
         }
 
-        public INumber Offset { get; set; }
+        public INumber Offset
+        {
+            get { return _offset; }
+            set { _offset = value; OnPropertyChanged(nameof(Offset)); }
+        }
 
-        public INumber Position { get; set; }
+        public INumber Position
+        {
+            get { return _position; }
+            set { _position = value; OnPropertyChanged(nameof(Position)); }
+        }
 
-        public INumber Div { get; set; }
+        public INumber Div
+        {
+            get { return _div; }
+            set { _div = value; OnPropertyChanged(nameof(Div)); }
+        }
 
         public IOscillogram ParentOscillogram { get; set; }
 

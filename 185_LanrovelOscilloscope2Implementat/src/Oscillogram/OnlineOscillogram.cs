@@ -58,6 +58,15 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
 
         public IOscillogramSettings RecordSetup { get; private set; }
 
+        /// <summary>
+        /// Named by the device it records, as its identification gives it (the tab's title and
+        /// the proposed file name).
+        /// </summary>
+        public override string ToString()
+        {
+            return DeviceIdentificationData?.Name ?? string.Empty;
+        }
+
         public bool IsChangedByUser
         {
             get

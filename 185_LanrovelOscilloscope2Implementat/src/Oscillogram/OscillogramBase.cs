@@ -113,7 +113,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
 
         public ulong ViewTimeBase { get; set; }
 
-        public string Comments { get; set; }
+        /// <summary>The user's comments; a new oscillogram has none.</summary>
+        public string Comments { get; set; } = string.Empty;
 
         public bool IsZoomingActive { get; set; }
 
