@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -142,42 +143,96 @@ namespace Lanrovel.Tests.MainProgram
         });
 
         /// <summary>
-        /// Adds the simulation's "Device 2" online as the Add online device command does (the identification dialog
-        /// identifies the simulated i500), sets its output frequency, opens its Oscilloscope tab (declining the offer to
-        /// load the recording the device holds) and records the output frequency on channel 1 (ten values): the channel's
-        /// signal source chosen in the channel list (its name double-clicked, the parameter selected in the signal
-        /// source dialog), then the settings view's Start recording and the tool bar's Load oscillogram; the device is
-        /// removed again afterwards.
+        /// Adds the simulation's device at the connection online as the Add online device command does (the
+        /// identification dialog identifies it), has the caller set its values, opens its Oscilloscope tab (declining
+        /// the offer to load the recording the device holds) and records the signal sources named on channels 1, 2, ...
+        /// (ten values each): each channel's signal source chosen in the channel list (its name double-clicked, the
+        /// source selected in the signal source dialog) and its Auto box ticked, then the settings view's Start
+        /// recording and the tool bar's Load oscillogram; then the caller's step on the tab; the device is removed again
+        /// afterwards.
         /// </summary>
-        /// <returns>The tabs of the device, then the channel's recorded values.</returns>
-        public string[] RecordI500InOscilloscopeTab(double frequency)
+        /// <returns>The tabs of the device; each channel's recorded values; the numbers of the channels whose colour the
+        /// chart shows, as drawn on a picture of it; then what the caller's step gives.</returns>
+        public string[][] RecordInOscilloscopeTab(string connection, Action<IDevice> prepare, string[] signalSources, Func<Control, string[][]> then = null)
         {
-            var tabs = AddOnlineDeviceAndListTabs().Skip(1);
+            var tabs = AddOnlineDeviceAndListTabs(connection).Skip(1).ToArray();
             var device = (IDevice)SystemManager.GetService<INavigator>().SelectedElements.Single();
             try
             {
-                var outputFrequency = ParameterManager.GetParameter(device, new IndexId(11741, 0));
-                ParameterManager.Write(ParameterManager.CreateParameterValue(outputFrequency, frequency));
+                prepare(device);
                 var control = OpenTab("Oscilloscope");
                 var view = (IOscilloscopeView)control;
                 Answer(() => WaitUntil(() => control.Enabled), form => Click(form, form.Controls.Find("AutoUploadCheckBox", true).Any() ? form.CancelButton : null));
                 var channels = Find<DataGridView>(control, "dataGridView", grid => true);
-                Answer(
-                    () => typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(channels, new object[] { new DataGridViewCellEventArgs(channels.Columns["NameColumn"].Index, 0) }),
-                    form => ChooseSignalSource(form, "Output frequency"));
+                for (var row = 0; row < signalSources.Length; row++)
+                {
+                    var source = signalSources[row];
+                    Answer(
+                        () => typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(channels, new object[] { new DataGridViewCellEventArgs(channels.Columns["NameColumn"].Index, row) }),
+                        form => ChooseSignalSource(form, source));
+                    channels.Rows[row].Cells["AutoScaleColumn"].Value = true;
+                }
+
                 var oscillogram = (IOnlineOscillogram)view.ToolBase.Oscillograms.SelectedOscillogram;
                 oscillogram.SampleRate = 125000;
                 oscillogram.TimeBase = 112500;
-                ToolStripItem Button(string name) => Descendants(control).OfType<ToolStrip>().Select(strip => strip.Items[name]).Single(item => item != null);
-                Button("tsStartRecording").PerformClick();
-                Button("tsLoadOscillogram").PerformClick();
-                return tabs.Concat(oscillogram.Channels[1u].RecordedValues.Select(value => value.Value.ToDouble().ToString(CultureInfo.InvariantCulture))).ToArray();
+                Button(control, "tsStartRecording").PerformClick();
+                Button(control, "tsLoadOscillogram").PerformClick();
+                var recorded = oscillogram.Channels.Where(channel => channel.SignalSource != null).ToList();
+                var chart = Find<AxTrView20Lib.AxTrend>(control);
+                using (var picture = new Bitmap(chart.Width, chart.Height))
+                {
+                    chart.DrawToBitmap(picture, new Rectangle(Point.Empty, chart.Size));
+                    var colours = new HashSet<int>(Enumerable.Range(0, picture.Width).SelectMany(x => Enumerable.Range(0, picture.Height).Select(y => picture.GetPixel(x, y).ToArgb())));
+                    return new[] { tabs }
+                        .Concat(recorded.Select(channel => channel.RecordedValues.Select(value => value.Value.ToDouble().ToString(CultureInfo.InvariantCulture)).ToArray()))
+                        .Concat(new[] { recorded.Where(channel => colours.Contains(channel.Color)).Select(channel => channel.Number.ToString(CultureInfo.InvariantCulture)).ToArray() })
+                        .Concat(then?.Invoke(control) ?? new string[0][]).ToArray();
+                }
             }
             finally
             {
                 RemoveSelectedDevice();
             }
         }
+
+        /// <summary>
+        /// Records the simulated i500's ("Device 2") output frequency, set to the value given, and its status word in its
+        /// Oscilloscope tab (see RecordInOscilloscopeTab).
+        /// </summary>
+        public string[][] RecordI500InOscilloscopeTab(double frequency, Func<Control, string[][]> then = null) => RecordInOscilloscopeTab(
+            "Device 2",
+            device => ParameterManager.Write(ParameterManager.CreateParameterValue(ParameterManager.GetParameter(device, new IndexId(11741, 0)), frequency)),
+            new[] { "Output frequency", "Statusword" },
+            then);
+
+        /// <summary>
+        /// Records the simulated i500 in its Oscilloscope tab, saves the recording with the tool bar's Save, the comment
+        /// box left empty, into a new file chosen in the file dialog, and loads that file with the tool bar's Load.
+        /// </summary>
+        /// <returns>After what RecordInOscilloscopeTab gives: the recording's tab title and the file name Save proposes;
+        /// the loaded oscillogram's comments; then each of its channels' values.</returns>
+        public string[][] SaveI500RecordingAndLoadIt(double frequency) => RecordI500InOscilloscopeTab(frequency, control =>
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".los");
+            var oscillograms = ((IOscilloscopeView)control).ToolBase.Oscillograms;
+            var titles = Descendants(control).OfType<TabControl>().Single(tabControl => tabControl.TabPages.Cast<TabPage>().Any(page => page.Tag is IOscillogram));
+            var title = titles.SelectedTab.Text;
+            string proposed = null;
+            Answer(Button(control, "tsSave").PerformClick, form =>
+            {
+                proposed = proposed ?? form.Controls.OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown)?.Text;
+                return SaveAs(form, file);
+            });
+            Answer(Button(control, "tsLoad").PerformClick, form => SaveAs(form, file, "Open"));
+            var loaded = oscillograms.Oscillograms.OfType<IArchivedOscillogram>().Single();
+            File.Delete(file);
+            return new[] { new[] { title, proposed }, new[] { loaded.Comments } }
+                .Concat(loaded.Channels.Where(channel => channel.SignalSource != null).Select(channel => channel.RecordedValues.Select(value => value.Value.ToDouble().ToString(CultureInfo.InvariantCulture)).ToArray()))
+                .ToArray();
+        });
+
+        private static ToolStripItem Button(Control control, string name) => Descendants(control).OfType<ToolStrip>().Select(strip => strip.Items[name]).Single(item => item != null);
 
         private static void WaitUntil(Func<bool> done)
         {

@@ -16,11 +16,24 @@ namespace Lanrovel.Tests.AddIns
         public void I500OscilloscopeTabRecordsTheDevicesValues()
         {
             // The simulated i500 as the program identifies it online; its output frequency, 12.5 Hz, is 125 in the
-            // device.
+            // device, its status word 32816. Both channels drawn, each on the scale autoscale gives it.
             var shown = ProgramSession.Current.RecordI500InOscilloscopeTab(12.5);
-            Assert.Contains("Oscilloscope", shown);
-            Assert.Contains("Datalogger", shown);
-            Assert.Equal(Enumerable.Repeat("125", 10), shown.SkipWhile(text => !char.IsDigit(text[0])));
+            Assert.Contains("Oscilloscope", shown[0]);
+            Assert.Contains("Datalogger", shown[0]);
+            Assert.Equal(Enumerable.Repeat("125", 10), shown[1]);
+            Assert.Equal(Enumerable.Repeat("32816", 10), shown[2]);
+            Assert.Equal(new[] { "1", "2" }, shown[3]);
+        }
+
+        [Fact]
+        public void I500RecordingSavedWithoutCommentLoadsBack()
+        {
+            var shown = ProgramSession.Current.SaveI500RecordingAndLoadIt(12.5);
+            // The online oscillogram is named by its device (tab title, proposed file name); the file loaded back has
+            // no comments and both channels' values.
+            Assert.Equal(new[] { "Inverter", "Inverter.los" }, shown[4]);
+            Assert.Equal(new[] { string.Empty }, shown[5]);
+            Assert.Equal(new[] { shown[1], shown[2] }, shown.Skip(6));
         }
 
         [Fact]

@@ -326,7 +326,8 @@ namespace Lanrovel.Oscilloscope2.Tool.i500.Device
         /// MinimumSampleRate (8); the value count split by the delay into the values before and
         /// after the trigger (5, 6, 7); the trigger (2 condition: -1 for a whole parameter, else
         /// the mask of its bit; 3 edge code; 4 value; 9 source as index and sub-index; a forced
-        /// trigger as 0, 20, 0); and each channel's parameter as index, sub-index and bit width.
+        /// trigger as 0, 20, 0); each channel's parameter as index, sub-index and bit width; and
+        /// the channels in autoscale mode (32, bit 15 + the channel's number).
         /// </summary>
         public void WriteOscillogramSettings(IOnlineOscillogram oscillogram)
         {
@@ -371,13 +372,17 @@ namespace Lanrovel.Oscilloscope2.Tool.i500.Device
                     this.DeviceAdapter.WriteParameterValue(Code(4), this.int32NumberSet.CreateNumber(0));
                 }
 
+                var autoScaled = 0u;
                 foreach (var channel in oscillogram.Channels)
                 {
                     // Empty and virtual channels take no place in the device's buffer.
                     var address = channel.SignalSource is IVirtualSignalSource ? null : channel.SignalSource?.Address as IIndexAddress;
                     var slot = address == null ? 0u : Packed(address, (uint)channel.SignalSource.NumberSet.ByteLength * 8);
                     this.DeviceAdapter.WriteParameterValue(Code(((int)channel.Number * 2) + 9), this.int32NumberSet.CreateNumber((int)slot));
+                    autoScaled |= channel.IsAutoScaled && channel.Number > 0 ? 1u << ((int)channel.Number + 15) : 0u;
                 }
+
+                this.DeviceAdapter.WriteParameterValue(Code(32), this.uint32NumberSet.CreateNumber(autoScaled));
 
                 this.DeviceAdapter.CommitWritingParameterValues();
             }
