@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
 using Lanrovel.Model.Parameter;
 using CellEditControl = Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco.CellEditControl;
@@ -70,6 +71,16 @@ namespace Lanrovel.Gui.ParameterList
         {
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
 
+            // Mono's text box cell sets a text box of its own in the grid in place of the control of the
+            // cell's edit type, which took the typed text into the cell unparsed and unwritten: the cell's
+            // editor is set back.
+            if (!(this.DataGridView.EditingControl is CellEditControl) && EditingControlInternal != null)
+            {
+                var editor = new CellEditControl { EditingControlDataGridView = this.DataGridView };
+                EditingControlInternal.SetValue(this.DataGridView, editor);
+                editor.ApplyCellStyleToEditingControl(dataGridViewCellStyle);
+            }
+
             var control = this.DataGridView.EditingControl as CellEditControl;
             if (control == null) return;
 
@@ -83,8 +94,25 @@ namespace Lanrovel.Gui.ParameterList
 
         public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
         {
-            return formattedValue;
+            // Mono's grid commits an edit through this parsing alone and raises no CellParsing, where the list
+            // writes a confirmed value or takes the current one back: it is raised here as the framework's grid
+            // raises it before the cell parses (there, a handler that applied its parsing leaves this unused).
+            var args = new DataGridViewCellParsingEventArgs(RowIndex, ColumnIndex, formattedValue, ValueType, cellStyle);
+            OnCellParsing.Invoke(DataGridView, new object[] { args });
+            return args.ParsingApplied ? args.Value : formattedValue;
         }
+
+        /// <summary>
+        /// Mono's grid's internal setter of its editing control (none in the framework's grid).
+        /// </summary>
+        private static readonly PropertyInfo EditingControlInternal =
+            typeof(DataGridView).GetProperty("EditingControlInternal", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>
+        /// The grid's protected CellParsing raiser.
+        /// </summary>
+        private static readonly MethodInfo OnCellParsing =
+            typeof(DataGridView).GetMethod("OnCellParsing", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(DataGridViewCellParsingEventArgs) }, null);
 
         #endregion
     }

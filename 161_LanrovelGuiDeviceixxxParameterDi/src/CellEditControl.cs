@@ -54,6 +54,14 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
     /// <param name="selectAll"> true to select all of the cell's content; otherwise, false.</param>
     public void PrepareEditingControlForEdit(bool selectAll)
     {
+      // Mono's grid leaves the focus to the editing control: the editor takes it, its text selected
+      // where asked, so that typing replaces the value.
+      SelectNextControl(null, true, true, true, false);
+      var textBox = ActiveControl is ContainerControl editor ? editor.ActiveControl as TextBoxBase : null;
+      if (selectAll && textBox != null)
+      {
+        textBox.SelectAll();
+      }
     }
 
     /// <summary>

@@ -165,6 +165,14 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
 					text = this.Text;
 				}
 
+				// The edited parameter's own value is the parsed one: the device value of a scaled
+				// parameter has the device's type, which a conversion to the value's type (double)
+				// lost, and the device refused the write.
+				if (this.editedParameterValue == this.editedParameter)
+				{
+					return this.parameterManager.Parse(this.editedParameter, text, Engineering.CultureSettings.RegionalSettings).Value;
+				}
+
 				// Parsing uses editedParameter, but the result is converted to
 				// editedParameterValue's data type and built on that parameter, because the value
 				// is written to that parameter.

@@ -31,6 +31,16 @@ namespace Lanrovel.Tests.AddIns
             Assert.Equal(names, ProgramSession.Current.ReadUserMenuTab(connection, names.Last()));
         }
 
+        /// <summary>
+        /// A value typed into the drive's Acceleration time cell (C11, 0 to 999.999 s) is written and read back from the
+        /// device; one past its limit is taken back unwritten, as the pages refuse it.
+        /// </summary>
+        [Fact]
+        public void ParameterListWritesAnEditedValueAndRefusesOnePastItsLimit()
+        {
+            Assert.Equal(new[] { "3", "3 (refused)" }, ProgramSession.Current.EnterInParameterList("Device 1", "Acceleration time", "3", "1000"));
+        }
+
         [Fact]
         public void TwoParametersAddedToTheI500sFavouritesAreListedInItsUserMenuTab()
         {

@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Lanrovel.Gui.CommonDialogs;
 using Lanrovel.Gui.ParameterList;
+using Lanrovel.Model.Parameter;
 
 namespace Lanrovel.Tests.MainProgram
 {
@@ -49,6 +53,54 @@ namespace Lanrovel.Tests.MainProgram
             }
             finally
             {
+                RemoveSelectedDevice();
+            }
+        }
+
+        /// <summary>
+        /// Adds the simulation's device at the connection online and, in its All parameters tab, enters each value into the
+        /// value cell of the parameter named as a user does: clicks the cell, types the value into the cell's editor and
+        /// presses Enter. The device's value is written back and the device removed again.
+        /// </summary>
+        /// <returns>For each entry, the device's value once the list's cell shows it, with " (refused)" where the list
+        /// took the entry back without writing it.</returns>
+        public string[] EnterInParameterList(string connection, string name, params string[] entries)
+        {
+            AddOnlineDeviceAndListTabs(connection);
+            IParameterValue original = null;
+            try
+            {
+                var page = mainForm.AddInTabs.TabPages.Cast<TabPage>().Single(tab => tab.Text == "All parameters");
+                mainForm.AddInTabs.SelectedTab = page;
+                var grid = Descendants(page).OfType<DataGridView>().First(candidate => candidate.Visible);
+                var row = grid.Rows.Cast<DataGridViewRow>().Single(candidate => (candidate.Tag as IParameter)?.DisplayName == name);
+                var parameter = (IParameter)row.Tag;
+                original = ParameterManager.Read(parameter, ParameterValueDataSource.Device).ParameterValue;
+                var cell = row.Cells[grid.Columns.Cast<DataGridViewColumn>().Single(column => column.HeaderText == "Value").Index];
+                var results = new List<string>();
+                foreach (var entry in entries)
+                {
+                    grid.CurrentCell = cell;
+                    typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(cell.ColumnIndex, row.Index) });
+                    var box = Descendants(grid.EditingControl).OfType<TextBox>().Single();
+                    box.Text = entry;
+                    var enter = Message.Create(box.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+                    box.PreProcessControlMessage(ref enter);
+                    // The list marks a value it writes until the parameter manager's worker hands it the result.
+                    var written = cell.Style.ForeColor != Color.Empty;
+                    Pump(() => cell.Style.ForeColor == Color.Empty && cell.FormattedValue as string == ValueText(parameter));
+                    results.Add(ValueText(parameter) + (written ? string.Empty : " (refused)"));
+                }
+
+                return results.ToArray();
+            }
+            finally
+            {
+                if (original != null)
+                {
+                    ParameterManager.Write(original);
+                }
+
                 RemoveSelectedDevice();
             }
         }
