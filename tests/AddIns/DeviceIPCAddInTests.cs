@@ -19,7 +19,7 @@ namespace Lanrovel.Tests.AddIns
             var tabs = program.SelectIpcAndListTabs();
             Assert.Contains("Diagnosis: DiagnosisControl", tabs);
             // The motion settings tab, empty while the controller holds no motion description.
-            Assert.Contains("TabPageNameSettings: ", tabs);
+            Assert.Contains("Settings: ", tabs);
         }
 
         [Fact]

@@ -25,7 +25,7 @@ namespace Lanrovel.Tests.MainProgram
         // The i700's controller settings tab (206): the mode of operation 0x6060 in its signal flow's operation mode panel.
         [InlineData("Device I700", new[] { "Controller settings" }, "pcOperationMode", "8", "Cyclic sync position mode [8]")]
         // The IPC's motion settings tab (181 with 125's pages): the virtual axis' mechanics, its cycle length.
-        [InlineData("Device IPC", new[] { "TabPageNameSettings", "Axis 1", "Settings", "MechanicDataName" }, "pcCycleLength", "360", "360")]
+        [InlineData("Device IPC", new[] { "Settings", "Axis 1", "Settings", "MechanicDataName" }, "pcCycleLength", "360", "360")]
         public void DeviceTabPageWritesAnEnteredValue(string connection, string[] path, string control, string entry, string readBack)
         {
             Assert.Equal(new[] { readBack }, ProgramSession.Current.EnterOnTab(connection, path, control, entry));

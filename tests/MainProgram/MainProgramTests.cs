@@ -74,7 +74,7 @@ namespace Lanrovel.Tests.MainProgram
         [InlineData("Device X130S", "Simulated IO1000 EtherCAT station", "I/O station", new[] { "Modules: True" })]
         [InlineData("Device I700", "Simulated i700", "Servo axis", new[] { "Diagnosis", "Controller settings" })]
         [InlineData("Device I400", "Simulated i400", "Conveyor", new[] { "Diagnosis", "Settings" })]
-        [InlineData("Device IPC", "Simulated IPC", "Cell controller", new[] { "Diagnosis", "TabPageNameSettings" })]
+        [InlineData("Device IPC", "Simulated IPC", "Cell controller", new[] { "Diagnosis", "Settings" })]
         [InlineData("Device Safety", "Simulated safety controller", "Safety", new[] { "Diagnosis" })]
         [InlineData("Device IO1000", "Simulated slice-I/O station (CAN)", "Station 1", new[] { "Modules" })]
         [InlineData("Device 9400", "Simulated 9400", "Drive 9400", new[] { "Diagnosis: 1250" })]

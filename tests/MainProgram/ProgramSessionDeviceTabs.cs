@@ -26,14 +26,18 @@ namespace Lanrovel.Tests.MainProgram
             var device = (IDevice)SystemManager.GetService<INavigator>().SelectedElements.Single();
             try
             {
+                // Each step is looked for below the tab page chosen before it (the IPC's tab and a page in it are
+                // both "Settings").
+                Control within = mainForm.AddInTabs;
                 foreach (var step in path)
                 {
                     Control shown = null;
-                    Pump(() => (shown = FindControls<Control>(mainForm.AddInTabs).FirstOrDefault(control =>
+                    Pump(() => (shown = FindControls<Control>(within).Skip(1).FirstOrDefault(control =>
                         control.Text == step && (control is TabPage || (control is LinkLabel && control.Visible)))) != null);
                     if (shown is TabPage page)
                     {
                         ((TabControl)page.Parent).SelectedTab = page;
+                        within = page;
                     }
                     else
                     {
