@@ -1124,7 +1124,7 @@ namespace BusserverLogCtrl
                     // a literal path, whichever radio button is checked.
                     if (this.radioButton_userCan.Checked || !this._useIniCan)
                     {
-                        // If directory is missed "\" is appended!
+                        // If directory is missed "/" is appended!
                         if (!this.txtLogFileCAN.Text.EndsWith(Properties.Resources.Form1_UpdateLogPath__) && !this.txtLogFileCAN.Text.EndsWith(@"/"))
                             this.txtLogFileCAN.Text += Properties.Resources.Form1_UpdateLogPath__;
 
@@ -1143,7 +1143,7 @@ namespace BusserverLogCtrl
                     }
                     if (this.radioButton_userDiag.Checked || !this._useIniDiag)
                     {
-                        // If directory is missed "\" is appended!
+                        // If directory is missed "/" is appended!
                         if (!this.txtLogFileDiag.Text.EndsWith(Properties.Resources.Form1_UpdateLogPath__) && !this.txtLogFileDiag.Text.EndsWith(@"/"))
                             this.txtLogFileDiag.Text += Properties.Resources.Form1_UpdateLogPath__;
 
@@ -1162,7 +1162,7 @@ namespace BusserverLogCtrl
                     }
                     if (this.radioButton_userEth.Checked || !this._useIniEth)
                     {
-                        // If directory is missed "\" is appended!
+                        // If directory is missed "/" is appended!
                         if (!this.txtLogFileEth.Text.EndsWith(Properties.Resources.Form1_UpdateLogPath__) && !this.txtLogFileEth.Text.EndsWith(@"/"))
                             this.txtLogFileEth.Text += Properties.Resources.Form1_UpdateLogPath__;
 
@@ -1181,7 +1181,7 @@ namespace BusserverLogCtrl
                     }
                     if (this.radioButton_userEthCatAds.Checked || !this._useIniEthCatAds)
                     {
-                        // If directory is missed "\" is appended!
+                        // If directory is missed "/" is appended!
                         if (!this.txtLogFileEthCatAds.Text.EndsWith(Properties.Resources.Form1_UpdateLogPath__) && !this.txtLogFileEthCatAds.Text.EndsWith(@"/"))
                             this.txtLogFileEthCatAds.Text += Properties.Resources.Form1_UpdateLogPath__;
 
@@ -1200,7 +1200,7 @@ namespace BusserverLogCtrl
                     }
                     if (this.radioButton_userIpConfig.Checked || !this._useIniIpConfig)
                     {
-                        // If directory is missed "\" is appended!
+                        // If directory is missed "/" is appended!
                         if (!this.txtLogFileIpConfig.Text.EndsWith(Properties.Resources.Form1_UpdateLogPath__) && !this.txtLogFileIpConfig.Text.EndsWith(@"/"))
                             this.txtLogFileIpConfig.Text += Properties.Resources.Form1_UpdateLogPath__;
 
@@ -1219,7 +1219,7 @@ namespace BusserverLogCtrl
                     }
                     if (this.radioButton_userSoltano.Checked || !this._useIniSoltano)
                     {
-                        // If directory is missed "\" is appended!
+                        // If directory is missed "/" is appended!
                         if (!this.txtLogFileSoltano.Text.EndsWith(Properties.Resources.Form1_UpdateLogPath__) && !this.txtLogFileSoltano.Text.EndsWith(@"/"))
                             this.txtLogFileSoltano.Text += Properties.Resources.Form1_UpdateLogPath__;
 
@@ -1240,7 +1240,7 @@ namespace BusserverLogCtrl
 
                     if (this.radioButton_userDS.Checked || !this._useIniDs)
                     {
-                        // If directory is missed "\" is appended!
+                        // If directory is missed "/" is appended!
                         if (!this.txtLogFileDS.Text.EndsWith(Properties.Resources.Form1_UpdateLogPath__) && !this.txtLogFileDS.Text.EndsWith(@"/"))
                             this.txtLogFileDS.Text += Properties.Resources.Form1_UpdateLogPath__;
 
