@@ -149,7 +149,7 @@ namespace Lanrovel.Oscilloscope2.Tool.D8400 {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Msp_FormulaMonitoring.
+        ///   Looks up a localized string similar to Formulae.
         /// </summary>
         internal static string Formulae {
             get {

@@ -201,8 +201,67 @@ namespace Lanrovel.Tests.MainProgram
                 return false;
             }
 
+            // Its tab is selected first (which fills its list anew), the row then taken on the next turn.
+            var page = (TabPage)Ancestors(row.DataGridView).FirstOrDefault(parent => parent is TabPage);
+            if (page != null && ((TabControl)page.Parent).SelectedTab != page)
+            {
+                ((TabControl)page.Parent).SelectedTab = page;
+                return false;
+            }
+
             row.Selected = true;
             return Click(form, form.AcceptButton);
+        }
+
+        private static IEnumerable<Control> Ancestors(Control control) => control.Parent == null ? Enumerable.Empty<Control>() : new[] { control.Parent }.Concat(Ancestors(control.Parent));
+
+        /// <summary>
+        /// Adds the simulation's "Device 8400" online as the Add online device command does, opens its Oscilloscope tab
+        /// and records the signal sources of those names on channels 1, 2, ... (each chosen in the channel list: its name
+        /// double-clicked, the source selected in its tab of the signal source dialog) every millisecond for a second:
+        /// the settings view's Start recording, then, once the device has recorded, the tool's offer to load its new
+        /// recording accepted; the device is removed again afterwards.
+        /// </summary>
+        /// <returns>The tabs of the signal source dialog, then each channel's recorded values (one line a channel).</returns>
+        public string[] Record8400InOscilloscopeTab(params string[] sources)
+        {
+            AddOnlineDeviceAndListTabs("Device 8400");
+            try
+            {
+                var control = OpenTab("Oscilloscope");
+                var view = (IOscilloscopeView)control;
+                Func<Form, Func<Form, IButtonControl>, bool> offer = (form, button) => Click(form, form.Controls.Find("AutoUploadCheckBox", true).Any() ? button(form) : null);
+                Answer(() => WaitUntil(() => control.Enabled), form => offer(form, f => f.CancelButton));
+                var channels = Find<DataGridView>(control, "dataGridView", grid => true);
+                var tabs = new List<string>();
+                for (var channel = 0; channel < sources.Length; channel++)
+                {
+                    Answer(
+                        () => typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(channels, new object[] { new DataGridViewCellEventArgs(channels.Columns["NameColumn"].Index, channel) }),
+                        form =>
+                        {
+                            tabs = Descendants(form).OfType<TabControl>().SelectMany(tab => tab.TabPages.Cast<TabPage>()).Select(page => page.Text).ToList();
+                            return ChooseSignalSource(form, sources[channel]);
+                        });
+                }
+
+                var oscillogram = (IOnlineOscillogram)view.ToolBase.Oscillograms.SelectedOscillogram;
+                oscillogram.SampleRate = 1000000;
+                oscillogram.TimeBase = 100000000;
+                var recorded = Enumerable.Range(1, sources.Length).Select(number => oscillogram.Channels[(uint)number]).ToList();
+                Answer(
+                    () =>
+                    {
+                        Descendants(control).OfType<ToolStrip>().Select(strip => strip.Items["tsStartRecording"]).Single(item => item != null).PerformClick();
+                        WaitUntil(() => recorded.All(channel => channel.RecordedValues?.Count > 0));
+                    },
+                    form => offer(form, f => f.AcceptButton));
+                return tabs.Concat(recorded.Select(channel => string.Join(" ", (channel.RecordedValues ?? Enumerable.Empty<IRecordedValue>()).Select(value => value.Value.ToDouble().ToString(CultureInfo.InvariantCulture))))).ToArray();
+            }
+            finally
+            {
+                RemoveSelectedDevice();
+            }
         }
 
         private sealed class ChannelConfiguration : IChannelConfiguration

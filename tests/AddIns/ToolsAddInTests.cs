@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using Lanrovel.Tests.MainProgram;
 using Xunit;
@@ -21,6 +22,20 @@ namespace Lanrovel.Tests.AddIns
             Assert.Contains("Oscilloscope", shown);
             Assert.Contains("Datalogger", shown);
             Assert.Equal(Enumerable.Repeat("125", 10), shown.SkipWhile(text => !char.IsDigit(text[0])));
+        }
+
+        [Fact]
+        public void Device8400OscilloscopeTabRecordsTwoOfItsVariables()
+        {
+            // The simulated 8400's motor control variables: its output frequency C50, which moves (0 to 500, 0.1 Hz),
+            // and its DC-bus voltage C53 (560 V); the dialog's tabs are titled from the tool's texts.
+            var shown = ProgramSession.Current.Record8400InOscilloscopeTab("nOutputFrequency", "nDCBusVoltage");
+            Assert.Equal(new[] { "Application Variables", "Motor Control Variables", "Formulae" }, shown.Take(3));
+            var frequency = shown[3].Split(' ').Select(value => double.Parse(value, CultureInfo.InvariantCulture)).ToList();
+            Assert.Equal(1001, frequency.Count);
+            Assert.All(frequency, value => Assert.InRange(value, 0, 500));
+            Assert.True(frequency.Distinct().Count() > 1);
+            Assert.Equal(Enumerable.Repeat("560", 1001), shown[4].Split(' '));
         }
 
         [Fact]

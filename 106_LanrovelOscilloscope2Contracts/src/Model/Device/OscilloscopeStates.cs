@@ -56,7 +56,8 @@ namespace Lanrovel.Oscilloscope2.Contracts.Model.Device
         NoGtbActive = 2048,
         // The spellings of the tools that name the same states.
         None = Ready,
-        Done = RecordingFinished,
+        // The 8400 tool's recording done, with its data in memory: its presenter loads it as new data.
+        Done = DataValid,
         IsNewData = DataValid,
         // The i-series tools' spellings: each tool's status bits map to distinct flags.
         Undefined = Ready,
