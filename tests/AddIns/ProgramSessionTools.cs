@@ -220,10 +220,12 @@ namespace Lanrovel.Tests.MainProgram
         /// and records the signal sources of those names on channels 1, 2, ... (each chosen in the channel list: its name
         /// double-clicked, the source selected in its tab of the signal source dialog) every millisecond for a second:
         /// the settings view's Start recording, then, once the device has recorded, the tool's offer to load its new
-        /// recording accepted; the device is removed again afterwards.
+        /// recording accepted; the device is removed again afterwards. Where a value is given, the recording is triggered
+        /// by channel 1 rising through it, half of it before the trigger (delay -50 %); else it is forced.
         /// </summary>
-        /// <returns>The tabs of the signal source dialog, then each channel's recorded values (one line a channel).</returns>
-        public string[] Record8400InOscilloscopeTab(params string[] sources)
+        /// <returns>The tabs of the signal source dialog, each channel's recorded values (one line a channel), then the
+        /// uploaded trigger's index.</returns>
+        public string[] Record8400InOscilloscopeTab(int? risingThrough, params string[] sources)
         {
             AddOnlineDeviceAndListTabs("Device 8400");
             try
@@ -249,6 +251,16 @@ namespace Lanrovel.Tests.MainProgram
                 oscillogram.SampleRate = 1000000;
                 oscillogram.TimeBase = 100000000;
                 var recorded = Enumerable.Range(1, sources.Length).Select(number => oscillogram.Channels[(uint)number]).ToList();
+                if (risingThrough.HasValue)
+                {
+                    var trigger = view.ToolBase.ModelFactory.CreateTrigger<IChannelTrigger>();
+                    trigger.TriggerChannel = recorded[0];
+                    trigger.TriggerEdge = TriggerEdge.Rising;
+                    trigger.TriggerValue = recorded[0].SignalSource.NumberSet.CreateNumber(risingThrough.Value);
+                    trigger.Delay = -50;
+                    oscillogram.Trigger = trigger;
+                }
+
                 Answer(
                     () =>
                     {
@@ -256,7 +268,8 @@ namespace Lanrovel.Tests.MainProgram
                         WaitUntil(() => recorded.All(channel => channel.RecordedValues?.Count > 0));
                     },
                     form => offer(form, f => f.AcceptButton));
-                return tabs.Concat(recorded.Select(channel => string.Join(" ", (channel.RecordedValues ?? Enumerable.Empty<IRecordedValue>()).Select(value => value.Value.ToDouble().ToString(CultureInfo.InvariantCulture))))).ToArray();
+                return tabs.Concat(recorded.Select(channel => string.Join(" ", (channel.RecordedValues ?? Enumerable.Empty<IRecordedValue>()).Select(value => value.Value.ToDouble().ToString(CultureInfo.InvariantCulture)))))
+                    .Concat(new[] { oscillogram.Trigger.TriggerIndex.ToString(CultureInfo.InvariantCulture) }).ToArray();
             }
             finally
             {

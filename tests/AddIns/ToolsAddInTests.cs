@@ -29,13 +29,24 @@ namespace Lanrovel.Tests.AddIns
         {
             // The simulated 8400's motor control variables: its output frequency C50, which moves (0 to 500, 0.1 Hz),
             // and its DC-bus voltage C53 (560 V); the dialog's tabs are titled from the tool's texts.
-            var shown = ProgramSession.Current.Record8400InOscilloscopeTab("nOutputFrequency", "nDCBusVoltage");
+            var shown = ProgramSession.Current.Record8400InOscilloscopeTab(null, "nOutputFrequency", "nDCBusVoltage");
             Assert.Equal(new[] { "Application Variables", "Motor Control Variables", "Formulae" }, shown.Take(3));
             var frequency = shown[3].Split(' ').Select(value => double.Parse(value, CultureInfo.InvariantCulture)).ToList();
             Assert.Equal(1001, frequency.Count);
             Assert.All(frequency, value => Assert.InRange(value, 0, 500));
             Assert.True(frequency.Distinct().Count() > 1);
             Assert.Equal(Enumerable.Repeat("560", 1001), shown[4].Split(' '));
+        }
+
+        [Fact]
+        public void Device8400OscilloscopeTriggersOnTheRisingEdgeWithTheValuesBeforeIt()
+        {
+            // The output frequency rising through 25.0 Hz: half of the 1001 values before the trigger, which is at 500.
+            var shown = ProgramSession.Current.Record8400InOscilloscopeTab(250, "nOutputFrequency");
+            var frequency = shown[3].Split(' ').Select(value => double.Parse(value, CultureInfo.InvariantCulture)).ToList();
+            Assert.Equal("500", shown[4]);
+            Assert.Equal(1001, frequency.Count);
+            Assert.True(frequency[499] < 250 && frequency[500] >= 250);
         }
 
         [Fact]

@@ -21,8 +21,8 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
   /// forced, 1 edge off, 2 falling, 3 rising edge of the variable of sub-code 1 through the value C743/1; a system
   /// event, 4-8, does not occur in the simulation) fires once the samples before it are recorded: a negative delay
   /// C742/1 is that part of the value count C731/1 in percent, a positive one the part skipped after the trigger. Its
-  /// state C747/1 reads bits 1 and 3 (prepared, awaiting the trigger), then 1 and 2 (triggered), then 2 and 5 (done),
-  /// 0 once stopped. Done, the recording is the file its GCI file services serve (\DEV0\OszData.bin, or the
+  /// state C747/1 reads bits 1 and 3 (prepared, awaiting the trigger), then 1 and 2 (triggered), then 2 and 5 (done,
+  /// new data) until the recording is opened to be read, 0 then and once stopped. Done, the recording is the file its GCI file services serve (\DEV0\OszData.bin, or the
   /// configuration's File): "LOSC", version 3, the header (length, trigger index, its time stamp in µs, the time after
   /// it in µs, value count, channel count, start index 0, offsets of the scale factors and of the data, configuration
   /// counter), each channel's scale factor 1 and data type, the channels' values one channel after another (each block
@@ -69,6 +69,18 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
     /// <returns>Null: the written command is stored as it is</returns>
     public override object HandleWrite(SimulatedDevice device, ParameterId parameterId, object newValue)
     {
+      if (parameterId == SimulatedDevice.GciItemId)
+      {
+        // Its recording opened to be read (GCI file open): the data is no longer new.
+        var request = new GciService((byte[])newValue);
+        if (request.Gsv == 0x8e && request.GetStringFromData() == file && Convert.ToInt32(device.GetParameterValue(new CodeId(State, 1))) == ((1 << 2) | (1 << 5)))
+        {
+          SetState(device, 0);
+        }
+
+        return null;
+      }
+
       CodeId codeId = parameterId as CodeId;
       if (codeId == null || codeId.Code != Command || codeId.SubCode != 1)
       {
