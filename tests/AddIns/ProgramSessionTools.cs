@@ -179,6 +179,52 @@ namespace Lanrovel.Tests.MainProgram
             }
         }
 
+        /// <summary>
+        /// Adds the simulation's device at the connection online as the Add online device command does, opens its
+        /// Oscilloscope tab and records the signal sources named on its first channels, one a channel (each chosen as
+        /// the i500's step chooses it), the values at the sample rate given (ns) with Start recording, then, once the
+        /// device holds the recording, the tool bar's Load oscillogram; the device is removed again afterwards.
+        /// </summary>
+        /// <returns>The tabs of the device, then each channel's recorded values.</returns>
+        public string[][] RecordInOscilloscopeTab(string connection, ulong sampleRate, uint values, params string[] sources)
+        {
+            var tabs = AddOnlineDeviceAndListTabs(connection).Skip(1).ToArray();
+            try
+            {
+                var control = OpenTab("Oscilloscope");
+                var view = (IOscilloscopeView)control;
+                Answer(() => WaitUntil(() => control.Enabled), form => Click(form, form.Controls.Find("AutoUploadCheckBox", true).Any() ? form.CancelButton : null));
+                var channels = Find<DataGridView>(control, "dataGridView", grid => true);
+                for (var row = 0; row < sources.Length; row++)
+                {
+                    Answer(
+                        () => typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(channels, new object[] { new DataGridViewCellEventArgs(channels.Columns["NameColumn"].Index, row) }),
+                        form => ChooseSignalSource(form, sources[row]));
+                }
+
+                var oscillogram = (IOnlineOscillogram)view.ToolBase.Oscillograms.SelectedOscillogram;
+                oscillogram.SampleRate = sampleRate;
+                oscillogram.TimeBase = (values - 1) * sampleRate / 10;
+                ToolStripItem Button(string name) => Descendants(control).OfType<ToolStrip>().Select(strip => strip.Items[name]).Single(item => item != null);
+                // A message (an error, no recording to load) is closed, and the values are missing.
+                Func<Form, bool> close = form => form.BeginInvoke((Action)form.Close) != null;
+                Answer(Button("tsStartRecording").PerformClick, close);
+                // Until the device has written its recording (without the messages that would offer to load it).
+                var end = DateTime.Now.AddSeconds(30);
+                while (!view.ToolBase.DeviceFacade.CheckIfOscillogramIsAvailable() && DateTime.Now < end)
+                {
+                    Thread.Sleep(10);
+                }
+
+                Answer(Button("tsLoadOscillogram").PerformClick, close);
+                return new[] { tabs }.Concat(oscillogram.Channels.Take(sources.Length).Select(channel => (channel.RecordedValues ?? Enumerable.Empty<IRecordedValue>()).Select(value => value.Value.ToDouble().ToString(CultureInfo.InvariantCulture)).ToArray())).ToArray();
+            }
+            finally
+            {
+                RemoveSelectedDevice();
+            }
+        }
+
         private static void WaitUntil(Func<bool> done)
         {
             var end = DateTime.Now.AddSeconds(30);

@@ -24,6 +24,19 @@ namespace Lanrovel.Tests.AddIns
         }
 
         [Fact]
+        public void I900OscilloscopeTabRecordsTwoOfTheDevicesValues()
+        {
+            // The simulated i900 as the program identifies it online, 200 values a millisecond apart: its velocity
+            // actual value moves (a sine of amplitude 3000 in steps of 20 ms), its DC link voltage stays at 565 V.
+            var shown = ProgramSession.Current.RecordInOscilloscopeTab("Device 4", 1000000, 200, "Velocity actual value", "DC link circuit voltage");
+            Assert.Contains("Oscilloscope", shown[0]);
+            Assert.Equal(200, shown[1].Length);
+            Assert.True(shown[1].Distinct().Count() > 2);
+            Assert.All(shown[1], value => Assert.InRange(double.Parse(value, System.Globalization.CultureInfo.InvariantCulture), -3000, 3000));
+            Assert.Equal(Enumerable.Repeat("565", 200), shown[2]);
+        }
+
+        [Fact]
         public void DeviceFamilyWithoutToolGetsTheDataloggerTabAlone()
         {
             var tabs = ProgramSession.Current.SelectDeviceAndListTabs("SIMDRV");
