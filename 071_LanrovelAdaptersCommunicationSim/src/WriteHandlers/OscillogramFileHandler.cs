@@ -101,11 +101,11 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
       long triggeredAt = -1;
       long sample = 0;
       var clock = Stopwatch.StartNew();
-      while (recording == number)
+      while (Volatile.Read(ref recording) == number)
       {
         // The samples due by now, each of the values the parameters hold when it is taken.
         long due = (long)(clock.Elapsed.TotalMilliseconds * 1000000 / period) + 1;
-        for (; sample < due && recording == number; sample++)
+        for (; sample < due && Volatile.Read(ref recording) == number; sample++)
         {
           for (int channel = 0; channel < channels.Count; channel++)
           {
