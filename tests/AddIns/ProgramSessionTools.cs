@@ -185,8 +185,27 @@ namespace Lanrovel.Tests.MainProgram
         /// the i500's step chooses it), the values at the sample rate given (ns) with Start recording, then, once the
         /// device holds the recording, the tool bar's Load oscillogram; the device is removed again afterwards.
         /// </summary>
-        /// <returns>The tabs of the device, then each channel's recorded values.</returns>
-        public string[][] RecordInOscilloscopeTab(string connection, ulong sampleRate, uint values, params string[] sources)
+        /// <returns>The tabs of the device, then each channel's recorded values, then the uploaded trigger's index.</returns>
+        public string[][] RecordInOscilloscopeTab(string connection, ulong sampleRate, uint values, params string[] sources) =>
+            RecordInOscilloscopeTab(connection, sampleRate, values, null, sources);
+
+        /// <summary>
+        /// Records as the step above, triggered by the rising edge of the first channel's value across the set point,
+        /// with the delay given (in percent of the values, negative: before the trigger). The tab sets no channel
+        /// trigger's channel: the trigger is given to the oscillogram as an upload gives it.
+        /// </summary>
+        public string[][] RecordWithRisingTriggerInOscilloscopeTab(string connection, ulong sampleRate, uint values, int setPoint, int delay, params string[] sources) =>
+            RecordInOscilloscopeTab(connection, sampleRate, values, (toolBase, oscillogram) =>
+            {
+                var trigger = toolBase.ModelFactory.CreateTrigger<IChannelTrigger>();
+                trigger.TriggerChannel = oscillogram.Channels.First();
+                trigger.TriggerEdge = TriggerEdge.Rising;
+                trigger.TriggerValue = trigger.TriggerChannel.SignalSource.NumberSet.CreateNumber(setPoint);
+                trigger.Delay = delay;
+                oscillogram.Trigger = trigger;
+            }, sources);
+
+        private string[][] RecordInOscilloscopeTab(string connection, ulong sampleRate, uint values, Action<Lanrovel.Oscilloscope2.Contracts.IToolBase, IOnlineOscillogram> trigger, string[] sources)
         {
             var tabs = AddOnlineDeviceAndListTabs(connection).Skip(1).ToArray();
             try
@@ -205,6 +224,7 @@ namespace Lanrovel.Tests.MainProgram
                 var oscillogram = (IOnlineOscillogram)view.ToolBase.Oscillograms.SelectedOscillogram;
                 oscillogram.SampleRate = sampleRate;
                 oscillogram.TimeBase = (values - 1) * sampleRate / 10;
+                trigger?.Invoke(view.ToolBase, oscillogram);
                 ToolStripItem Button(string name) => Descendants(control).OfType<ToolStrip>().Select(strip => strip.Items[name]).Single(item => item != null);
                 // A message (an error, no recording to load) is closed, and the values are missing.
                 Func<Form, bool> close = form => form.BeginInvoke((Action)form.Close) != null;
@@ -217,7 +237,8 @@ namespace Lanrovel.Tests.MainProgram
                 }
 
                 Answer(Button("tsLoadOscillogram").PerformClick, close);
-                return new[] { tabs }.Concat(oscillogram.Channels.Take(sources.Length).Select(channel => (channel.RecordedValues ?? Enumerable.Empty<IRecordedValue>()).Select(value => value.Value.ToDouble().ToString(CultureInfo.InvariantCulture)).ToArray())).ToArray();
+                return new[] { tabs }.Concat(oscillogram.Channels.Take(sources.Length).Select(channel => (channel.RecordedValues ?? Enumerable.Empty<IRecordedValue>()).Select(value => value.Value.ToDouble().ToString(CultureInfo.InvariantCulture)).ToArray()))
+                    .Concat(new[] { new[] { oscillogram.Trigger.TriggerIndex.ToString(CultureInfo.InvariantCulture) } }).ToArray();
             }
             finally
             {

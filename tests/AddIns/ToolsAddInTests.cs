@@ -37,6 +37,17 @@ namespace Lanrovel.Tests.AddIns
         }
 
         [Fact]
+        public void I900RecordingHoldsTheValuesBeforeAndAfterTheRisingEdgeOfItsTriggerChannel()
+        {
+            // Half of the 200 values before the moving velocity rises through 0.
+            var shown = ProgramSession.Current.RecordWithRisingTriggerInOscilloscopeTab("Device 4", 1000000, 200, 0, -50, "Velocity actual value");
+            var values = shown[1].Select(value => double.Parse(value, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            Assert.Equal(200, values.Length);
+            Assert.Equal("100", shown.Last().Single());
+            Assert.True(values[99] < 0 && values[100] >= 0);
+        }
+
+        [Fact]
         public void DeviceFamilyWithoutToolGetsTheDataloggerTabAlone()
         {
             var tabs = ProgramSession.Current.SelectDeviceAndListTabs("SIMDRV");
