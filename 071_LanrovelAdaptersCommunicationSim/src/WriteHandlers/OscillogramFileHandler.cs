@@ -20,9 +20,7 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
   /// the share recorded before the trigger, positive the values skipped after it. The state 9750: bit 1 armed, 2
   /// triggered, then bits 0 (ready) and 3 (recorded) once the recording is in the file OszData.bin of the device's
   /// current folder (its GciWriteHandler's), which the tool uploads; a stop (3) ends the recording: ready, no file.
-  /// The file is laid out as the tool reads it: "LOSC", version 3, the header, a scale factor (1) and data type (size
-  /// in bytes, 0x100 signed) per channel, each channel's values in the ring buffer's order (the oldest at the start
-  /// index), padded to 4 bytes, then the CRC-32 of all before it, which 9751:1 also gives.
+  /// The file is the ring buffer as OscillogramFile writes it (the oldest at the start index), its CRC-32 also in 9751:1.
   /// </summary>
   public class OscillogramFileHandler : WriteHandler
   {
@@ -95,7 +93,7 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
 
       Func<Tuple<int, IndexId, int>, object> value = channel => device.GetParameterValue(channel.Item2);
       ushort[] types = channels.Select(channel => channel.Item3 >= 0 ? (ushort)1 : DataType(value(channel))).ToArray();
-      var buffer = new long[count, channels.Count];
+      long[][] buffer = Enumerable.Range(0, count).Select(sample => new long[channels.Count]).ToArray();
       int trigger = channels.FindIndex(channel => channel.Item1 == triggerChannel);
       long previous = 0;
       long triggeredAt = -1;
@@ -111,12 +109,12 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
           {
             long read = Convert.ToInt64(value(channels[channel]));
             int bit = channels[channel].Item3;
-            buffer[sample % count, channel] = bit >= 0 ? (read >> bit) & 1 : read;
+            buffer[sample % count][channel] = bit >= 0 ? (read >> bit) & 1 : read;
           }
 
           // An edge of the trigger channel's value across the set point since the sample before, once the values
           // before the trigger are recorded; another trigger type at once.
-          long current = trigger >= 0 ? buffer[sample % count, trigger] : 0;
+          long current = trigger >= 0 ? buffer[sample % count][trigger] : 0;
           bool rising = sample > 0 && previous < setPoint && current >= setPoint;
           bool falling = sample > 0 && previous > setPoint && current <= setPoint;
           bool triggered = triggerType == 1 ? falling : triggerType == 2 ? rising : triggerType == 3 ? rising || falling : true;
@@ -131,7 +129,7 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
           {
             int start = (int)((sample + 1) % count);
             int triggerIndex = after > 0 ? start : (int)(triggeredAt % count);
-            byte[] data = OscillogramFile(buffer, types, start, triggerIndex, (uint)(after * period / 1000));
+            byte[] data = OscillogramFile(buffer, types, start, triggerIndex, 0, (uint)(after * period / 1000));
             File.WriteAllBytes(file, data);
             device.SetParameterValue(new IndexId(9751, 1), BitConverter.ToUInt32(data, data.Length - 4));
             device.SetParameterValue(new IndexId(State, 0), (ushort)9);
@@ -171,25 +169,27 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
     }
 
     /// <summary>
-    /// The recording as the oscillogram file holds it (version 3).
+    /// A recording as the oscillogram file holds it (version 3, as 212's OscillogramDocument reads it; the simulated
+    /// i900's and 8400's): "LOSC", the header, a scale factor (1) and data type (size in bytes, 0x100 signed) per
+    /// channel, each channel's values in the buffer's order, padded to 4 bytes, then the CRC-32 of all before it.
     /// </summary>
-    /// <param name="buffer">The ring buffer: a row of the channels' values per sample</param>
+    /// <param name="samples">The buffer: a row of the channels' values per sample</param>
     /// <param name="types">The channels' data types</param>
-    /// <param name="start">The index of the oldest sample</param>
+    /// <param name="start">The index of the oldest sample (0 where the buffer starts with it)</param>
     /// <param name="triggerIndex">The index of the trigger's sample</param>
-    /// <param name="postTrigger">The time skipped after the trigger in µs</param>
-    public static byte[] OscillogramFile(long[,] buffer, ushort[] types, int start, int triggerIndex, uint postTrigger)
+    /// <param name="triggerTime">The time stamp of the trigger in µs</param>
+    /// <param name="postTrigger">The header's time after the trigger in µs</param>
+    public static byte[] OscillogramFile(IList<long[]> samples, ushort[] types, int start, int triggerIndex, ulong triggerTime, uint postTrigger)
     {
-      int count = buffer.GetLength(0);
       var stream = new MemoryStream();
       var writer = new BinaryWriter(stream);
       writer.Write(Encoding.ASCII.GetBytes("LOSC"));
       writer.Write(3u);
       writer.Write(0u);
       writer.Write((uint)triggerIndex);
-      writer.Write(0ul);
+      writer.Write(triggerTime);
       writer.Write(postTrigger);
-      writer.Write((uint)count);
+      writer.Write((uint)samples.Count);
       writer.Write((uint)types.Length);
       writer.Write((uint)start);
       writer.Write((uint)HeaderSize);
@@ -200,14 +200,14 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
       for (int channel = 0; channel < types.Length; channel++)
       {
         int size = types[channel] & 0xF;
-        for (int sample = 0; sample < count; sample++)
+        foreach (long[] sample in samples)
         {
-          writer.Write(BitConverter.GetBytes(buffer[sample, channel]), 0, size);
+          writer.Write(BitConverter.GetBytes(sample[channel]), 0, size);
         }
 
         if (channel < types.Length - 1)
         {
-          writer.Write(new byte[(4 - (count * size % 4)) % 4]);
+          writer.Write(new byte[(4 - (samples.Count * size % 4)) % 4]);
         }
       }
 

@@ -8,7 +8,6 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
   using System.Linq;
   using System.Threading;
   using System.Xml;
-  using DorsaVo;
   using Model.Parameter;
 
   /// <summary>
@@ -23,18 +22,14 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
   /// C742/1 is that part of the value count C731/1 in percent, a positive one the part skipped after the trigger. Its
   /// state C747/1 reads bits 1 and 3 (prepared, awaiting the trigger), then 1 and 2 (triggered), then 2 and 5 (done,
   /// new data) until the recording is opened to be read, 0 then and once stopped. Done, the recording is the file its GCI file services serve (\DEV0\OszData.bin, or the
-  /// configuration's File): "LOSC", version 3, the header (length, trigger index, its time stamp in µs, the time after
-  /// it in µs, value count, channel count, start index 0, offsets of the scale factors and of the data, configuration
-  /// counter), each channel's scale factor 1 and data type, the channels' values one channel after another (each block
-  /// filled up to four bytes), then the CRC-32.
+  /// configuration's File), as OscillogramFileHandler.OscillogramFile writes it: its values in the order sampled (start
+  /// index 0), the trigger's time stamp and the time recorded after it in µs.
   /// </summary>
   public class Oscilloscope8400Handler : WriteHandler
   {
     private const int Command = 732;
 
     private const int State = 747;
-
-    private const int HeaderSize = 50;
 
     private readonly Dictionary<long, CodeId> variables = new Dictionary<long, CodeId>();
 
@@ -178,48 +173,11 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
       }
 
       Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
-      File.WriteAllBytes(path, Oscillogram(samples, channels.Select(channel => channel.Item2).ToList(), triggerIndex, triggerTime, (count - triggerIndex) * sampleTime));
+      File.WriteAllBytes(path, OscillogramFileHandler.OscillogramFile(samples, channels.Select(channel => channel.Item2).ToArray(), 0, triggerIndex, (ulong)triggerTime, (uint)((count - triggerIndex) * sampleTime)));
       if (run == recording)
       {
         SetState(device, (1 << 2) | (1 << 5));
       }
-    }
-
-    private static byte[] Oscillogram(List<long[]> samples, List<ushort> types, int triggerIndex, long triggerTime, long postTrigger)
-    {
-      var data = new MemoryStream();
-      for (int channel = 0; channel < types.Count; channel++)
-      {
-        foreach (long[] sample in samples)
-        {
-          data.Write(BitConverter.GetBytes(sample[channel]), 0, types[channel] & 0xF);
-        }
-
-        while (channel < types.Count - 1 && data.Length % 4 != 0)
-        {
-          data.WriteByte(0);
-        }
-      }
-
-      var stream = new MemoryStream();
-      var writer = new BinaryWriter(stream);
-      writer.Write("LOSC".ToCharArray());
-      writer.Write(3u);
-      writer.Write((uint)(HeaderSize + (6 * types.Count) + data.Length));
-      writer.Write((uint)triggerIndex);
-      writer.Write((ulong)triggerTime);
-      writer.Write((uint)postTrigger);
-      writer.Write((uint)samples.Count);
-      writer.Write((uint)types.Count);
-      writer.Write(0u);
-      writer.Write((uint)HeaderSize);
-      writer.Write((uint)(HeaderSize + (6 * types.Count)));
-      writer.Write((ushort)1);
-      types.ForEach(type => writer.Write(1f));
-      types.ForEach(writer.Write);
-      writer.Write(data.ToArray());
-      byte[] content = stream.ToArray();
-      return content.Concat(BitConverter.GetBytes(~Checksum.GetCRCChecksum(content))).ToArray();
     }
   }
 }
