@@ -145,50 +145,85 @@ namespace Lanrovel.Tests.MainProgram
         /// <summary>
         /// Adds the simulation's device at the connection online as the Add online device command does (the
         /// identification dialog identifies it), has the caller set its values, opens its Oscilloscope tab (declining
-        /// the offer to load the recording the device holds) and records the signal sources named on channels 1, 2, ...
-        /// (ten values each): each channel's signal source chosen in the channel list (its name double-clicked, the
-        /// source selected in the signal source dialog) and its Auto box ticked, then the settings view's Start
-        /// recording and the tool bar's Load oscillogram; then the caller's step on the tab; the device is removed again
+        /// the offer to load the recording the device holds) and records the signal sources named on channels 1, 2, ...:
+        /// each channel's signal source chosen in the channel list (its name double-clicked, the source selected in its
+        /// tab of the signal source dialog), where asked its Auto box ticked; the values at the sample rate given (ns),
+        /// with the caller's trigger, by the settings view's Start recording, then, once the device holds the recording,
+        /// the tool bar's Load oscillogram (a message is closed, and the values are missing), or, where asked, the tool's
+        /// offer to load its new recording accepted; then the caller's step on the tab; the device is removed again
         /// afterwards.
         /// </summary>
-        /// <returns>The tabs of the device; each channel's recorded values; the numbers of the channels whose colour the
-        /// chart shows, as drawn on a picture of it; then what the caller's step gives.</returns>
-        public string[][] RecordInOscilloscopeTab(string connection, Action<IDevice> prepare, string[] signalSources, Func<Control, string[][]> then = null)
+        /// <returns>The tabs of the device; the tabs of the signal source dialog; each channel's recorded values; then
+        /// what the caller's step gives.</returns>
+        private string[][] RecordInOscilloscopeTab(
+            string connection,
+            string[] sources,
+            ulong sampleRate,
+            uint values,
+            Action<IDevice> prepare = null,
+            bool autoScale = false,
+            Action<Lanrovel.Oscilloscope2.Contracts.IToolBase, IOnlineOscillogram> trigger = null,
+            bool loadWhenOffered = false,
+            Func<Control, IOnlineOscillogram, IEnumerable<string[]>> then = null)
         {
             var tabs = AddOnlineDeviceAndListTabs(connection).Skip(1).ToArray();
             var device = (IDevice)SystemManager.GetService<INavigator>().SelectedElements.Single();
             try
             {
-                prepare(device);
+                prepare?.Invoke(device);
                 var control = OpenTab("Oscilloscope");
                 var view = (IOscilloscopeView)control;
-                Answer(() => WaitUntil(() => control.Enabled), form => Click(form, form.Controls.Find("AutoUploadCheckBox", true).Any() ? form.CancelButton : null));
+                Func<Form, Func<Form, IButtonControl>, bool> offer = (form, button) => Click(form, form.Controls.Find("AutoUploadCheckBox", true).Any() ? button(form) : null);
+                Answer(() => WaitUntil(() => control.Enabled), form => offer(form, f => f.CancelButton));
                 var channels = Find<DataGridView>(control, "dataGridView", grid => true);
-                for (var row = 0; row < signalSources.Length; row++)
+                var sourceTabs = new string[0];
+                for (var row = 0; row < sources.Length; row++)
                 {
-                    var source = signalSources[row];
                     Answer(
                         () => typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(channels, new object[] { new DataGridViewCellEventArgs(channels.Columns["NameColumn"].Index, row) }),
-                        form => ChooseSignalSource(form, source));
-                    channels.Rows[row].Cells["AutoScaleColumn"].Value = true;
+                        form =>
+                        {
+                            sourceTabs = Descendants(form).OfType<TabControl>().SelectMany(tab => tab.TabPages.Cast<TabPage>()).Select(page => page.Text).ToArray();
+                            return ChooseSignalSource(form, sources[row]);
+                        });
+                    if (autoScale)
+                    {
+                        channels.Rows[row].Cells["AutoScaleColumn"].Value = true;
+                    }
                 }
 
                 var oscillogram = (IOnlineOscillogram)view.ToolBase.Oscillograms.SelectedOscillogram;
-                oscillogram.SampleRate = 125000;
-                oscillogram.TimeBase = 112500;
-                Button(control, "tsStartRecording").PerformClick();
-                Button(control, "tsLoadOscillogram").PerformClick();
-                var recorded = oscillogram.Channels.Where(channel => channel.SignalSource != null).ToList();
-                var chart = Find<AxTrView20Lib.AxTrend>(control);
-                using (var picture = new Bitmap(chart.Width, chart.Height))
+                oscillogram.SampleRate = sampleRate;
+                oscillogram.TimeBase = (values - 1) * sampleRate / 10;
+                trigger?.Invoke(view.ToolBase, oscillogram);
+                var recorded = oscillogram.Channels.Take(sources.Length).ToList();
+                if (loadWhenOffered)
                 {
-                    chart.DrawToBitmap(picture, new Rectangle(Point.Empty, chart.Size));
-                    var colours = new HashSet<int>(Enumerable.Range(0, picture.Width).SelectMany(x => Enumerable.Range(0, picture.Height).Select(y => picture.GetPixel(x, y).ToArgb())));
-                    return new[] { tabs }
-                        .Concat(recorded.Select(channel => channel.RecordedValues.Select(value => value.Value.ToDouble().ToString(CultureInfo.InvariantCulture)).ToArray()))
-                        .Concat(new[] { recorded.Where(channel => colours.Contains(channel.Color)).Select(channel => channel.Number.ToString(CultureInfo.InvariantCulture)).ToArray() })
-                        .Concat(then?.Invoke(control) ?? new string[0][]).ToArray();
+                    Answer(
+                        () =>
+                        {
+                            Button(control, "tsStartRecording").PerformClick();
+                            WaitUntil(() => recorded.All(channel => channel.RecordedValues?.Count > 0));
+                        },
+                        form => offer(form, f => f.AcceptButton));
                 }
+                else
+                {
+                    Func<Form, bool> close = form => form.BeginInvoke((Action)form.Close) != null;
+                    Answer(Button(control, "tsStartRecording").PerformClick, close);
+                    // Until the device has written its recording (without the messages that would offer to load it).
+                    var end = DateTime.Now.AddSeconds(30);
+                    while (!view.ToolBase.DeviceFacade.CheckIfOscillogramIsAvailable() && DateTime.Now < end)
+                    {
+                        Thread.Sleep(10);
+                    }
+
+                    Answer(Button(control, "tsLoadOscillogram").PerformClick, close);
+                }
+
+                return new[] { tabs, sourceTabs }
+                    .Concat(recorded.Select(channel => (channel.RecordedValues ?? Enumerable.Empty<IRecordedValue>()).Select(value => value.Value.ToDouble().ToString(CultureInfo.InvariantCulture)).ToArray()))
+                    .Concat(then?.Invoke(control, oscillogram) ?? new string[0][]).ToArray();
             }
             finally
             {
@@ -197,20 +232,63 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         /// <summary>
-        /// Records the simulated i500's ("Device 2") output frequency, set to the value given, and its status word in its
-        /// Oscilloscope tab (see RecordInOscilloscopeTab).
+        /// The trigger of a recording: channel 1's value rising through the set point, half of the values before it
+        /// (delay -50 %); none (forced) where no set point is given. The tab sets no channel trigger's channel: the
+        /// trigger is given to the oscillogram as an upload gives it.
+        /// </summary>
+        private static Action<Lanrovel.Oscilloscope2.Contracts.IToolBase, IOnlineOscillogram> RisingTrigger(int? setPoint)
+        {
+            if (setPoint == null)
+            {
+                return null;
+            }
+
+            return (toolBase, oscillogram) =>
+            {
+                var trigger = toolBase.ModelFactory.CreateTrigger<IChannelTrigger>();
+                trigger.TriggerChannel = oscillogram.Channels.First();
+                trigger.TriggerEdge = TriggerEdge.Rising;
+                trigger.TriggerValue = trigger.TriggerChannel.SignalSource.NumberSet.CreateNumber(setPoint.Value);
+                trigger.Delay = -50;
+                oscillogram.Trigger = trigger;
+            };
+        }
+
+        /// <summary>
+        /// The uploaded trigger's index, read after a recording.
+        /// </summary>
+        private static IEnumerable<string[]> TriggerIndex(Control control, IOnlineOscillogram oscillogram) =>
+            new[] { new[] { oscillogram.Trigger.TriggerIndex.ToString(CultureInfo.InvariantCulture) } };
+
+        /// <summary>
+        /// Records the simulated i500's ("Device 2") output frequency, set to the value given, and its status word, ten
+        /// values each on the scale its Auto box gives (see RecordInOscilloscopeTab); then the numbers of the channels
+        /// whose colour the chart shows, as drawn on a picture of it, and what the caller's step gives.
         /// </summary>
         public string[][] RecordI500InOscilloscopeTab(double frequency, Func<Control, string[][]> then = null) => RecordInOscilloscopeTab(
             "Device 2",
-            device => ParameterManager.Write(ParameterManager.CreateParameterValue(ParameterManager.GetParameter(device, new IndexId(11741, 0)), frequency)),
             new[] { "Output frequency", "Statusword" },
-            then);
+            125000,
+            10,
+            device => ParameterManager.Write(ParameterManager.CreateParameterValue(ParameterManager.GetParameter(device, new IndexId(11741, 0)), frequency)),
+            autoScale: true,
+            then: (control, oscillogram) =>
+            {
+                var chart = Find<AxTrView20Lib.AxTrend>(control);
+                using (var picture = new Bitmap(chart.Width, chart.Height))
+                {
+                    chart.DrawToBitmap(picture, new Rectangle(Point.Empty, chart.Size));
+                    var colours = new HashSet<int>(Enumerable.Range(0, picture.Width).SelectMany(x => Enumerable.Range(0, picture.Height).Select(y => picture.GetPixel(x, y).ToArgb())));
+                    return new[] { oscillogram.Channels.Take(2).Where(channel => colours.Contains(channel.Color)).Select(channel => channel.Number.ToString(CultureInfo.InvariantCulture)).ToArray() }
+                        .Concat(then?.Invoke(control) ?? new string[0][]);
+                }
+            });
 
         /// <summary>
         /// Records the simulated i500 in its Oscilloscope tab, saves the recording with the tool bar's Save, the comment
         /// box left empty, into a new file chosen in the file dialog, and loads that file with the tool bar's Load.
         /// </summary>
-        /// <returns>After what RecordInOscilloscopeTab gives: the recording's tab title and the file name Save proposes;
+        /// <returns>After what RecordI500InOscilloscopeTab gives: the recording's tab title and the file name Save proposes;
         /// the loaded oscillogram's comments; then each of its channels' values.</returns>
         public string[][] SaveI500RecordingAndLoadIt(double frequency) => RecordI500InOscilloscopeTab(frequency, control =>
         {
@@ -233,73 +311,6 @@ namespace Lanrovel.Tests.MainProgram
         });
 
         private static ToolStripItem Button(Control control, string name) => Descendants(control).OfType<ToolStrip>().Select(strip => strip.Items[name]).Single(item => item != null);
-
-        /// <summary>
-        /// Adds the simulation's device at the connection online as the Add online device command does, opens its
-        /// Oscilloscope tab and records the signal sources named on its first channels, one a channel (each chosen as
-        /// the i500's step chooses it), the values at the sample rate given (ns) with Start recording, then, once the
-        /// device holds the recording, the tool bar's Load oscillogram; the device is removed again afterwards.
-        /// </summary>
-        /// <returns>The tabs of the device, then each channel's recorded values, then the uploaded trigger's index.</returns>
-        public string[][] RecordInOscilloscopeTab(string connection, ulong sampleRate, uint values, params string[] sources) =>
-            RecordInOscilloscopeTab(connection, sampleRate, values, null, sources);
-
-        /// <summary>
-        /// Records as the step above, triggered by the rising edge of the first channel's value across the set point,
-        /// with the delay given (in percent of the values, negative: before the trigger). The tab sets no channel
-        /// trigger's channel: the trigger is given to the oscillogram as an upload gives it.
-        /// </summary>
-        public string[][] RecordWithRisingTriggerInOscilloscopeTab(string connection, ulong sampleRate, uint values, int setPoint, int delay, params string[] sources) =>
-            RecordInOscilloscopeTab(connection, sampleRate, values, (toolBase, oscillogram) =>
-            {
-                var trigger = toolBase.ModelFactory.CreateTrigger<IChannelTrigger>();
-                trigger.TriggerChannel = oscillogram.Channels.First();
-                trigger.TriggerEdge = TriggerEdge.Rising;
-                trigger.TriggerValue = trigger.TriggerChannel.SignalSource.NumberSet.CreateNumber(setPoint);
-                trigger.Delay = delay;
-                oscillogram.Trigger = trigger;
-            }, sources);
-
-        private string[][] RecordInOscilloscopeTab(string connection, ulong sampleRate, uint values, Action<Lanrovel.Oscilloscope2.Contracts.IToolBase, IOnlineOscillogram> trigger, string[] sources)
-        {
-            var tabs = AddOnlineDeviceAndListTabs(connection).Skip(1).ToArray();
-            try
-            {
-                var control = OpenTab("Oscilloscope");
-                var view = (IOscilloscopeView)control;
-                Answer(() => WaitUntil(() => control.Enabled), form => Click(form, form.Controls.Find("AutoUploadCheckBox", true).Any() ? form.CancelButton : null));
-                var channels = Find<DataGridView>(control, "dataGridView", grid => true);
-                for (var row = 0; row < sources.Length; row++)
-                {
-                    Answer(
-                        () => typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(channels, new object[] { new DataGridViewCellEventArgs(channels.Columns["NameColumn"].Index, row) }),
-                        form => ChooseSignalSource(form, sources[row]));
-                }
-
-                var oscillogram = (IOnlineOscillogram)view.ToolBase.Oscillograms.SelectedOscillogram;
-                oscillogram.SampleRate = sampleRate;
-                oscillogram.TimeBase = (values - 1) * sampleRate / 10;
-                trigger?.Invoke(view.ToolBase, oscillogram);
-                ToolStripItem Button(string name) => Descendants(control).OfType<ToolStrip>().Select(strip => strip.Items[name]).Single(item => item != null);
-                // A message (an error, no recording to load) is closed, and the values are missing.
-                Func<Form, bool> close = form => form.BeginInvoke((Action)form.Close) != null;
-                Answer(Button("tsStartRecording").PerformClick, close);
-                // Until the device has written its recording (without the messages that would offer to load it).
-                var end = DateTime.Now.AddSeconds(30);
-                while (!view.ToolBase.DeviceFacade.CheckIfOscillogramIsAvailable() && DateTime.Now < end)
-                {
-                    Thread.Sleep(10);
-                }
-
-                Answer(Button("tsLoadOscillogram").PerformClick, close);
-                return new[] { tabs }.Concat(oscillogram.Channels.Take(sources.Length).Select(channel => (channel.RecordedValues ?? Enumerable.Empty<IRecordedValue>()).Select(value => value.Value.ToDouble().ToString(CultureInfo.InvariantCulture)).ToArray()))
-                    .Concat(new[] { new[] { oscillogram.Trigger.TriggerIndex.ToString(CultureInfo.InvariantCulture) } }).ToArray();
-            }
-            finally
-            {
-                RemoveSelectedDevice();
-            }
-        }
 
         private static void WaitUntil(Func<bool> done)
         {
@@ -338,66 +349,23 @@ namespace Lanrovel.Tests.MainProgram
         private static IEnumerable<Control> Ancestors(Control control) => control.Parent == null ? Enumerable.Empty<Control>() : new[] { control.Parent }.Concat(Ancestors(control.Parent));
 
         /// <summary>
-        /// Adds the simulation's "Device 8400" online as the Add online device command does, opens its Oscilloscope tab
-        /// and records the signal sources of those names on channels 1, 2, ... (each chosen in the channel list: its name
-        /// double-clicked, the source selected in its tab of the signal source dialog) every millisecond for a second:
-        /// the settings view's Start recording, then, once the device has recorded, the tool's offer to load its new
-        /// recording accepted; the device is removed again afterwards. Where a value is given, the recording is triggered
-        /// by channel 1 rising through it, half of it before the trigger (delay -50 %); else it is forced.
+        /// Records the simulated i900's ("Device 4") signal sources of those names, 200 values a millisecond apart,
+        /// loaded with Load oscillogram, triggered as RisingTrigger sets it (see RecordInOscilloscopeTab).
         /// </summary>
-        /// <returns>The tabs of the signal source dialog, each channel's recorded values (one line a channel), then the
+        /// <returns>The tabs of the device and of the signal source dialog, each channel's recorded values, then the
         /// uploaded trigger's index.</returns>
-        public string[] Record8400InOscilloscopeTab(int? risingThrough, params string[] sources)
-        {
-            AddOnlineDeviceAndListTabs("Device 8400");
-            try
-            {
-                var control = OpenTab("Oscilloscope");
-                var view = (IOscilloscopeView)control;
-                Func<Form, Func<Form, IButtonControl>, bool> offer = (form, button) => Click(form, form.Controls.Find("AutoUploadCheckBox", true).Any() ? button(form) : null);
-                Answer(() => WaitUntil(() => control.Enabled), form => offer(form, f => f.CancelButton));
-                var channels = Find<DataGridView>(control, "dataGridView", grid => true);
-                var tabs = new List<string>();
-                for (var channel = 0; channel < sources.Length; channel++)
-                {
-                    Answer(
-                        () => typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(channels, new object[] { new DataGridViewCellEventArgs(channels.Columns["NameColumn"].Index, channel) }),
-                        form =>
-                        {
-                            tabs = Descendants(form).OfType<TabControl>().SelectMany(tab => tab.TabPages.Cast<TabPage>()).Select(page => page.Text).ToList();
-                            return ChooseSignalSource(form, sources[channel]);
-                        });
-                }
+        public string[][] RecordI900InOscilloscopeTab(int? risingThrough, params string[] sources) =>
+            RecordInOscilloscopeTab("Device 4", sources, 1000000, 200, trigger: RisingTrigger(risingThrough), then: TriggerIndex);
 
-                var oscillogram = (IOnlineOscillogram)view.ToolBase.Oscillograms.SelectedOscillogram;
-                oscillogram.SampleRate = 1000000;
-                oscillogram.TimeBase = 100000000;
-                var recorded = Enumerable.Range(1, sources.Length).Select(number => oscillogram.Channels[(uint)number]).ToList();
-                if (risingThrough.HasValue)
-                {
-                    var trigger = view.ToolBase.ModelFactory.CreateTrigger<IChannelTrigger>();
-                    trigger.TriggerChannel = recorded[0];
-                    trigger.TriggerEdge = TriggerEdge.Rising;
-                    trigger.TriggerValue = recorded[0].SignalSource.NumberSet.CreateNumber(risingThrough.Value);
-                    trigger.Delay = -50;
-                    oscillogram.Trigger = trigger;
-                }
-
-                Answer(
-                    () =>
-                    {
-                        Descendants(control).OfType<ToolStrip>().Select(strip => strip.Items["tsStartRecording"]).Single(item => item != null).PerformClick();
-                        WaitUntil(() => recorded.All(channel => channel.RecordedValues?.Count > 0));
-                    },
-                    form => offer(form, f => f.AcceptButton));
-                return tabs.Concat(recorded.Select(channel => string.Join(" ", (channel.RecordedValues ?? Enumerable.Empty<IRecordedValue>()).Select(value => value.Value.ToDouble().ToString(CultureInfo.InvariantCulture)))))
-                    .Concat(new[] { oscillogram.Trigger.TriggerIndex.ToString(CultureInfo.InvariantCulture) }).ToArray();
-            }
-            finally
-            {
-                RemoveSelectedDevice();
-            }
-        }
+        /// <summary>
+        /// Records the simulated 8400's ("Device 8400") signal sources of those names every millisecond for a second,
+        /// triggered as RisingTrigger sets it, the tool's offer to load the new recording accepted (see
+        /// RecordInOscilloscopeTab).
+        /// </summary>
+        /// <returns>The tabs of the device and of the signal source dialog, each channel's recorded values, then the
+        /// uploaded trigger's index.</returns>
+        public string[][] Record8400InOscilloscopeTab(int? risingThrough, params string[] sources) =>
+            RecordInOscilloscopeTab("Device 8400", sources, 1000000, 1001, trigger: RisingTrigger(risingThrough), loadWhenOffered: true, then: TriggerIndex);
 
         private sealed class ChannelConfiguration : IChannelConfiguration
         {

@@ -21,9 +21,9 @@ namespace Lanrovel.Tests.AddIns
             var shown = ProgramSession.Current.RecordI500InOscilloscopeTab(12.5);
             Assert.Contains("Oscilloscope", shown[0]);
             Assert.Contains("Datalogger", shown[0]);
-            Assert.Equal(Enumerable.Repeat("125", 10), shown[1]);
-            Assert.Equal(Enumerable.Repeat("32816", 10), shown[2]);
-            Assert.Equal(new[] { "1", "2" }, shown[3]);
+            Assert.Equal(Enumerable.Repeat("125", 10), shown[2]);
+            Assert.Equal(Enumerable.Repeat("32816", 10), shown[3]);
+            Assert.Equal(new[] { "1", "2" }, shown[4]);
         }
 
         [Fact]
@@ -32,9 +32,9 @@ namespace Lanrovel.Tests.AddIns
             var shown = ProgramSession.Current.SaveI500RecordingAndLoadIt(12.5);
             // The online oscillogram is named by its device (tab title, proposed file name); the file loaded back has
             // no comments and both channels' values.
-            Assert.Equal(new[] { "Inverter", "Inverter.los" }, shown[4]);
-            Assert.Equal(new[] { string.Empty }, shown[5]);
-            Assert.Equal(new[] { shown[1], shown[2] }, shown.Skip(6));
+            Assert.Equal(new[] { "Inverter", "Inverter.los" }, shown[5]);
+            Assert.Equal(new[] { string.Empty }, shown[6]);
+            Assert.Equal(new[] { shown[2], shown[3] }, shown.Skip(7));
         }
 
         [Fact]
@@ -43,12 +43,12 @@ namespace Lanrovel.Tests.AddIns
             // The simulated 8400's motor control variables: its output frequency C50, which moves (0 to 500, 0.1 Hz),
             // and its DC-bus voltage C53 (560 V); the dialog's tabs are titled from the tool's texts.
             var shown = ProgramSession.Current.Record8400InOscilloscopeTab(null, "nOutputFrequency", "nDCBusVoltage");
-            Assert.Equal(new[] { "Application Variables", "Motor Control Variables", "Formulae" }, shown.Take(3));
-            var frequency = shown[3].Split(' ').Select(value => double.Parse(value, CultureInfo.InvariantCulture)).ToList();
+            Assert.Equal(new[] { "Application Variables", "Motor Control Variables", "Formulae" }, shown[1]);
+            var frequency = shown[2].Select(value => double.Parse(value, CultureInfo.InvariantCulture)).ToList();
             Assert.Equal(1001, frequency.Count);
             Assert.All(frequency, value => Assert.InRange(value, 0, 500));
             Assert.True(frequency.Distinct().Count() > 1);
-            Assert.Equal(Enumerable.Repeat("560", 1001), shown[4].Split(' '));
+            Assert.Equal(Enumerable.Repeat("560", 1001), shown[3]);
         }
 
         [Fact]
@@ -56,8 +56,8 @@ namespace Lanrovel.Tests.AddIns
         {
             // The output frequency rising through 25.0 Hz: half of the 1001 values before the trigger, which is at 500.
             var shown = ProgramSession.Current.Record8400InOscilloscopeTab(250, "nOutputFrequency");
-            var frequency = shown[3].Split(' ').Select(value => double.Parse(value, CultureInfo.InvariantCulture)).ToList();
-            Assert.Equal("500", shown[4]);
+            var frequency = shown[2].Select(value => double.Parse(value, CultureInfo.InvariantCulture)).ToList();
+            Assert.Equal("500", shown.Last().Single());
             Assert.Equal(1001, frequency.Count);
             Assert.True(frequency[499] < 250 && frequency[500] >= 250);
         }
@@ -67,20 +67,20 @@ namespace Lanrovel.Tests.AddIns
         {
             // The simulated i900 as the program identifies it online, 200 values a millisecond apart: its velocity
             // actual value moves (a sine of amplitude 3000 in steps of 20 ms), its DC link voltage stays at 565 V.
-            var shown = ProgramSession.Current.RecordInOscilloscopeTab("Device 4", 1000000, 200, "Velocity actual value", "DC link circuit voltage");
+            var shown = ProgramSession.Current.RecordI900InOscilloscopeTab(null, "Velocity actual value", "DC link circuit voltage");
             Assert.Contains("Oscilloscope", shown[0]);
-            Assert.Equal(200, shown[1].Length);
-            Assert.True(shown[1].Distinct().Count() > 2);
-            Assert.All(shown[1], value => Assert.InRange(double.Parse(value, System.Globalization.CultureInfo.InvariantCulture), -3000, 3000));
-            Assert.Equal(Enumerable.Repeat("565", 200), shown[2]);
+            Assert.Equal(200, shown[2].Length);
+            Assert.True(shown[2].Distinct().Count() > 2);
+            Assert.All(shown[2], value => Assert.InRange(double.Parse(value, CultureInfo.InvariantCulture), -3000, 3000));
+            Assert.Equal(Enumerable.Repeat("565", 200), shown[3]);
         }
 
         [Fact]
         public void I900RecordingHoldsTheValuesBeforeAndAfterTheRisingEdgeOfItsTriggerChannel()
         {
             // Half of the 200 values before the moving velocity rises through 0.
-            var shown = ProgramSession.Current.RecordWithRisingTriggerInOscilloscopeTab("Device 4", 1000000, 200, 0, -50, "Velocity actual value");
-            var values = shown[1].Select(value => double.Parse(value, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            var shown = ProgramSession.Current.RecordI900InOscilloscopeTab(0, "Velocity actual value");
+            var values = shown[2].Select(value => double.Parse(value, CultureInfo.InvariantCulture)).ToArray();
             Assert.Equal(200, values.Length);
             Assert.Equal("100", shown.Last().Single());
             Assert.True(values[99] < 0 && values[100] >= 0);
