@@ -246,19 +246,38 @@ namespace Lanrovel.Tests.MainProgram
 
         /// <summary>
         /// Records as the step above, triggered by the rising edge of the first channel's value across the set point,
-        /// with the delay given (in percent of the values, negative: before the trigger). The tab sets no channel
-        /// trigger's channel: the trigger is given to the oscillogram as an upload gives it.
+        /// with the delay given (in percent of the values, negative: before the trigger), chosen in the tab's settings
+        /// (see ChooseChannelTriggerInOscilloscopeTab).
         /// </summary>
         public string[][] RecordWithRisingTriggerInOscilloscopeTab(string connection, ulong sampleRate, uint values, int setPoint, int delay, params string[] sources) =>
-            RecordInOscilloscopeTab(connection, sampleRate, values, (toolBase, oscillogram) =>
+            RecordInOscilloscopeTab(connection, sampleRate, values, (toolBase, oscillogram) => ChooseChannelTriggerInOscilloscopeTab(1, TriggerEdge.Rising, setPoint, delay), sources);
+
+        /// <summary>
+        /// In the selected device's Oscilloscope tab: the settings' Trigger selection button, the channel trigger chosen
+        /// in the dialog's list and the channel of that number below it, OK; then the edge chosen, and the set point and
+        /// the delay each typed into its box, taken with Return and the box left.
+        /// </summary>
+        private void ChooseChannelTriggerInOscilloscopeTab(uint channel, TriggerEdge edge, int setPoint, int delay)
+        {
+            var control = mainForm.AddInTabs.SelectedTab.Controls[0];
+            Answer(Find<Button>(control, "TriggerSelectionButton", button => true).PerformClick, form =>
             {
-                var trigger = toolBase.ModelFactory.CreateTrigger<IChannelTrigger>();
-                trigger.TriggerChannel = oscillogram.Channels.First();
-                trigger.TriggerEdge = TriggerEdge.Rising;
-                trigger.TriggerValue = trigger.TriggerChannel.SignalSource.NumberSet.CreateNumber(setPoint);
-                trigger.Delay = delay;
-                oscillogram.Trigger = trigger;
-            }, sources);
+                var triggers = Descendants(form).OfType<ListBox>().Single();
+                triggers.SelectedItem = triggers.Items.OfType<IChannelTrigger>().Single();
+                var channels = Descendants(form).OfType<ComboBox>().Single();
+                channels.SelectedItem = channels.Items.Cast<object>().Single(item => item.ToString().StartsWith(channel + ":"));
+                return Click(form, form.AcceptButton);
+            });
+            var edges = Find<ComboBox>(control, "TriggerEdgeComboBox", box => true);
+            edges.SelectedItem = edges.Items.Cast<object>().Single(item => Property<TriggerEdge>(item, "Value") == edge);
+            foreach (var box in new[] { Tuple.Create("TriggerValueTextBox", setPoint), Tuple.Create("DelayTextBox", delay) })
+            {
+                var textBox = Find<TextBox>(control, box.Item1, candidate => true);
+                textBox.Text = box.Item2.ToString(CultureInfo.CurrentCulture);
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(textBox, new object[] { new KeyEventArgs(Keys.Return) });
+                typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(textBox, new object[] { EventArgs.Empty });
+            }
+        }
 
         private string[][] RecordInOscilloscopeTab(string connection, ulong sampleRate, uint values, Action<Lanrovel.Oscilloscope2.Contracts.IToolBase, IOnlineOscillogram> trigger, string[] sources)
         {
