@@ -233,25 +233,17 @@ namespace Lanrovel.Tests.MainProgram
 
         /// <summary>
         /// The trigger of a recording: channel 1's value rising through the set point, half of the values before it
-        /// (delay -50 %); none (forced) where no set point is given. The tab sets no channel trigger's channel: the
-        /// trigger is given to the oscillogram as an upload gives it.
+        /// (delay -50 %), chosen in the tab's settings (see ChooseChannelTriggerInOscilloscopeTab); none (forced) where no
+        /// set point is given.
         /// </summary>
-        private static Action<Lanrovel.Oscilloscope2.Contracts.IToolBase, IOnlineOscillogram> RisingTrigger(int? setPoint)
+        private Action<Lanrovel.Oscilloscope2.Contracts.IToolBase, IOnlineOscillogram> RisingTrigger(int? setPoint)
         {
             if (setPoint == null)
             {
                 return null;
             }
 
-            return (toolBase, oscillogram) =>
-            {
-                var trigger = toolBase.ModelFactory.CreateTrigger<IChannelTrigger>();
-                trigger.TriggerChannel = oscillogram.Channels.First();
-                trigger.TriggerEdge = TriggerEdge.Rising;
-                trigger.TriggerValue = trigger.TriggerChannel.SignalSource.NumberSet.CreateNumber(setPoint.Value);
-                trigger.Delay = -50;
-                oscillogram.Trigger = trigger;
-            };
+            return (toolBase, oscillogram) => ChooseChannelTriggerInOscilloscopeTab(1, TriggerEdge.Rising, setPoint.Value, -50);
         }
 
         /// <summary>
@@ -311,6 +303,33 @@ namespace Lanrovel.Tests.MainProgram
         });
 
         private static ToolStripItem Button(Control control, string name) => Descendants(control).OfType<ToolStrip>().Select(strip => strip.Items[name]).Single(item => item != null);
+
+        /// <summary>
+        /// In the selected device's Oscilloscope tab: the settings' Trigger selection button, the channel trigger chosen
+        /// in the dialog's list and the channel of that number below it, OK; then the edge chosen, and the set point and
+        /// the delay each typed into its box, taken with Return and the box left.
+        /// </summary>
+        private void ChooseChannelTriggerInOscilloscopeTab(uint channel, TriggerEdge edge, int setPoint, int delay)
+        {
+            var control = mainForm.AddInTabs.SelectedTab.Controls[0];
+            Answer(Find<Button>(control, "TriggerSelectionButton", button => true).PerformClick, form =>
+            {
+                var triggers = Descendants(form).OfType<ListBox>().Single();
+                triggers.SelectedItem = triggers.Items.OfType<IChannelTrigger>().Single();
+                var channels = Descendants(form).OfType<ComboBox>().Single();
+                channels.SelectedItem = channels.Items.Cast<object>().Single(item => item.ToString().StartsWith(channel + ":"));
+                return Click(form, form.AcceptButton);
+            });
+            var edges = Find<ComboBox>(control, "TriggerEdgeComboBox", box => true);
+            edges.SelectedItem = edges.Items.Cast<object>().Single(item => Property<TriggerEdge>(item, "Value") == edge);
+            foreach (var box in new[] { Tuple.Create("TriggerValueTextBox", setPoint), Tuple.Create("DelayTextBox", delay) })
+            {
+                var textBox = Find<TextBox>(control, box.Item1, candidate => true);
+                textBox.Text = box.Item2.ToString(CultureInfo.CurrentCulture);
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(textBox, new object[] { new KeyEventArgs(Keys.Return) });
+                typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(textBox, new object[] { EventArgs.Empty });
+            }
+        }
 
         private static void WaitUntil(Func<bool> done)
         {

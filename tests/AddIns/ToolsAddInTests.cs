@@ -54,8 +54,9 @@ namespace Lanrovel.Tests.AddIns
         [Fact]
         public void Device8400OscilloscopeTriggersOnTheRisingEdgeWithTheValuesBeforeIt()
         {
-            // The output frequency rising through 25.0 Hz: half of the 1001 values before the trigger, which is at 500.
-            var shown = ProgramSession.Current.Record8400InOscilloscopeTab(250, "nOutputFrequency");
+            // The output frequency rising through 25 Hz, typed as the trigger's value (250 in the device's values): half of
+            // the 1001 values before the trigger, which is at 500.
+            var shown = ProgramSession.Current.Record8400InOscilloscopeTab(25, "nOutputFrequency");
             var frequency = shown[2].Select(value => double.Parse(value, CultureInfo.InvariantCulture)).ToList();
             Assert.Equal("500", shown.Last().Single());
             Assert.Equal(1001, frequency.Count);
