@@ -35,6 +35,9 @@ namespace Lanrovel.AddIn.Tools
 
         public void Dispose()
         {
+            // The view leaves its tab before the tool is cleaned up, so that a box of it that has the focus is left (and
+            // writes its value) while the tool's views still stand.
+            this.AddInControl.Parent?.Controls.Remove(this.AddInControl);
             this.Tool.Cleanup();
             this.AddInControl.Dispose();
         }

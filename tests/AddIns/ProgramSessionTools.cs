@@ -386,6 +386,32 @@ namespace Lanrovel.Tests.MainProgram
         public string[][] Record8400InOscilloscopeTab(int? risingThrough, params string[] sources) =>
             RecordInOscilloscopeTab("Device 8400", sources, 1000000, 1001, trigger: RisingTrigger(risingThrough), loadWhenOffered: true, then: TriggerIndex);
 
+        /// <summary>
+        /// Adds the simulation's device at the connection online, opens its Oscilloscope tab (declining the offer to load
+        /// the recording the device holds) and types the delay into the settings' delay box, which keeps the focus; then
+        /// selects the project tree's Online folder, as the user does, and the device again, and opens its tab anew.
+        /// </summary>
+        /// <returns>Whether the main form still stands; the delay box's text in the tab opened again.</returns>
+        public string[] SelectAnotherElementWhileTheDelayIsTyped(string connection, int delay)
+        {
+            AddOnlineDeviceAndListTabs(connection);
+            var deviceNode = mainForm.ProjectTree.SelectedNode;
+            Func<TextBox> open = () =>
+            {
+                var tab = OpenTab("Oscilloscope");
+                Answer(() => WaitUntil(() => tab.Enabled), form => Click(form, form.Controls.Find("AutoUploadCheckBox", true).Any() ? form.CancelButton : null));
+                return Find<TextBox>(tab, "DelayTextBox", candidate => true);
+            };
+            var box = open();
+            box.Focus();
+            box.Text = delay.ToString(CultureInfo.CurrentCulture);
+            mainForm.ProjectTree.SelectedNode = mainForm.ProjectTree.Nodes[0];
+            mainForm.ProjectTree.SelectedNode = deviceNode;
+            var shown = new[] { (!mainForm.IsDisposed && mainForm.Visible).ToString(), open().Text };
+            RemoveSelectedDevice();
+            return shown;
+        }
+
         private sealed class ChannelConfiguration : IChannelConfiguration
         {
             public int ChannelNumber { get; set; }

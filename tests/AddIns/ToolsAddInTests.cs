@@ -88,6 +88,15 @@ namespace Lanrovel.Tests.AddIns
         }
 
         [Fact]
+        public void SelectingAnotherElementWhileTheDelayIsTypedLeavesTheProgramRunning()
+        {
+            // The i900's tab torn down while its delay box has the focus: the box is left before the tool is cleaned
+            // up (it ended the program), and the device's tab opened again shows the stored delay.
+            var shown = ProgramSession.Current.SelectAnotherElementWhileTheDelayIsTyped("Device 4", 30);
+            Assert.Equal(new[] { "True", "0" }, shown);
+        }
+
+        [Fact]
         public void DeviceFamilyWithoutToolGetsTheDataloggerTabAlone()
         {
             var tabs = ProgramSession.Current.SelectDeviceAndListTabs("SIMDRV");
