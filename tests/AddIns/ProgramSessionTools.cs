@@ -162,7 +162,7 @@ namespace Lanrovel.Tests.MainProgram
             uint values,
             Action<IDevice> prepare = null,
             bool autoScale = false,
-            Action<Lanrovel.Oscilloscope2.Contracts.IToolBase, IOnlineOscillogram> trigger = null,
+            Action trigger = null,
             bool loadWhenOffered = false,
             Func<Control, IOnlineOscillogram, IEnumerable<string[]>> then = null)
         {
@@ -195,7 +195,7 @@ namespace Lanrovel.Tests.MainProgram
                 var oscillogram = (IOnlineOscillogram)view.ToolBase.Oscillograms.SelectedOscillogram;
                 oscillogram.SampleRate = sampleRate;
                 oscillogram.TimeBase = (values - 1) * sampleRate / 10;
-                trigger?.Invoke(view.ToolBase, oscillogram);
+                trigger?.Invoke();
                 var recorded = oscillogram.Channels.Take(sources.Length).ToList();
                 if (loadWhenOffered)
                 {
@@ -236,14 +236,14 @@ namespace Lanrovel.Tests.MainProgram
         /// (delay -50 %), chosen in the tab's settings (see ChooseChannelTriggerInOscilloscopeTab); none (forced) where no
         /// set point is given.
         /// </summary>
-        private Action<Lanrovel.Oscilloscope2.Contracts.IToolBase, IOnlineOscillogram> RisingTrigger(int? setPoint)
+        private Action RisingTrigger(int? setPoint)
         {
             if (setPoint == null)
             {
                 return null;
             }
 
-            return (toolBase, oscillogram) => ChooseChannelTriggerInOscilloscopeTab(1, TriggerEdge.Rising, setPoint.Value, -50);
+            return () => ChooseChannelTriggerInOscilloscopeTab(1, TriggerEdge.Rising, setPoint.Value, -50);
         }
 
         /// <summary>
