@@ -84,7 +84,7 @@ namespace Lanrovel.Gui.DataTransfer
                     var dataSet = fileManager.EvaluateParameterFile(fileInfo, device, true);
                     data.Initialize(device, dataSet);
                     int invalid = dataSet.ParameterSets.Sum(set => set.InvalidParameterValues.Count() + set.UnknownParameterValues.Count);
-                    state = invalid > 0 ? string.Format(CultureSettings.RegionalSettings, Resources.InvalidValuesLeftOut, invalid) : Resources.Ready;
+                    state = invalid > 0 ? string.Format(CultureSettings.RegionalSettings, Resources.InvalidValues, invalid) : Resources.Ready;
                 }
                 else
                 {

@@ -49,7 +49,7 @@ namespace Lanrovel.Gui.DataTransfer
 
         internal static string InvalidFile => "The file cannot be read.";
 
-        internal static string InvalidValuesLeftOut => "Ready; {0} values do not fit the device and are left out";
+        internal static string InvalidValues => "Ready; {0} values do not fit the device";
 
         internal static string No => "No";
 
