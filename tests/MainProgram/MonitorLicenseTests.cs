@@ -18,6 +18,22 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         [Fact]
+        public void MonitorTileFollowsAMovingValueWhileItsDeviceStaysSelected()
+        {
+            // The simulated i900's velocity actual value moves (a sine); the tile shows its changes, not only the value
+            // it was dropped with.
+            Assert.True(Program.MonitorMovingValue().Length >= 3);
+        }
+
+        [Fact]
+        public void SubscriberGetsAMovingValueUntilItUnsubscribes()
+        {
+            var counts = Program.SubscribeMovingValueAndUnsubscribe();
+            Assert.True(counts[0] >= 3, "values while subscribed: " + counts[0]);
+            Assert.Equal(0, counts[1]);
+        }
+
+        [Fact]
         public void LicenseDialogShowsNoLicenceAndRefusesANumberTheLicenceCodeDoesNotDecode()
         {
             Assert.Equal(new object[] { "", "", "", true, false, false }, Program.EnterLicenseNumber("ABCD-EFGH-IJKL-MNOP"));

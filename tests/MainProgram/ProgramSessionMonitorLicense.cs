@@ -32,12 +32,7 @@ namespace Lanrovel.Tests.MainProgram
             try
             {
                 SystemManager.GetService<INavigator>().SelectElement(device);
-                var monitorWindow = Descendants(mainForm.MonitorViewArea).OfType<MonitorViewControl>().Single();
-                var slot = monitorWindow.Controls.OfType<ParameterTextView>().First();
-                var point = slot.PointToScreen(new Point(slot.Width / 2, slot.Height / 2));
-                var data = new DataObject(DataFormats.Text, "$Device$Simulated drive$Parameter$C11:0");
-                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(monitorWindow, new object[] { new DragEventArgs(data, 0, point.X, point.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
+                var slot = DropOnFirstSlot("$Device$Simulated drive$Parameter$C11:0");
                 var dropped = slot.Text;
                 parameterManager.Write(parameterManager.CreateParameterValue((IParameter)slot.Tag, value));
                 return new[] { slot.Headline, dropped, slot.Text };
@@ -46,6 +41,96 @@ namespace Lanrovel.Tests.MainProgram
             {
                 projectManager.Remove(device);
             }
+        }
+
+        /// <summary>
+        /// Adds the simulated i900 online (selected, as the command leaves it), drops its velocity actual value 0x606C,
+        /// which the simulation moves, onto the monitor window's first slot as the parameter list drags it, and watches
+        /// the slot for three seconds while the device stays selected; the device is removed again afterwards.
+        /// </summary>
+        /// <returns>The slot's texts in the order shown.</returns>
+        public string[] MonitorMovingValue()
+        {
+            AddOnlineDevice("Device 4");
+            var device = (Lanrovel.Model.Device.IDevice)SystemManager.GetService<INavigator>().SelectedElements.Single();
+            try
+            {
+                var slot = DropOnFirstSlot("$Device$Servo inverter$Parameter$I606C:0");
+                var texts = new List<string> { slot.Text };
+                Watch(3, () =>
+                {
+                    if (slot.Text != texts.Last())
+                    {
+                        texts.Add(slot.Text);
+                    }
+                });
+                return texts.ToArray();
+            }
+            finally
+            {
+                SystemManager.GetService<Lanrovel.Services.ConnectionManager.IConnectionManager>().Disconnect(device);
+                SystemManager.GetService<IProjectManager>().Remove(device);
+            }
+        }
+
+        /// <summary>
+        /// Adds the simulated i900 online, subscribes a subscriber to its moving velocity actual value 0x606C for two
+        /// seconds, unsubscribes it and watches two seconds more; the device is removed again afterwards.
+        /// </summary>
+        /// <returns>How many values the subscriber was given while subscribed, and how many afterwards.</returns>
+        public int[] SubscribeMovingValueAndUnsubscribe()
+        {
+            AddOnlineDevice("Device 4");
+            var device = (Lanrovel.Model.Device.IDevice)SystemManager.GetService<INavigator>().SelectedElements.Single();
+            try
+            {
+                var parameterManager = SystemManager.GetService<IParameterManager>();
+                var parameter = parameterManager.GetParameter(device, new IndexId(0x606C, 0));
+                var subscriber = new CountingSubscriber();
+                parameterManager.Subscribe(subscriber, parameter);
+                Watch(2, () => { });
+                var subscribed = subscriber.Count;
+                parameterManager.Unsubscribe(subscriber, parameter);
+                Watch(2, () => { });
+                return new[] { subscribed, subscriber.Count - subscribed };
+            }
+            finally
+            {
+                SystemManager.GetService<Lanrovel.Services.ConnectionManager.IConnectionManager>().Disconnect(device);
+                SystemManager.GetService<IProjectManager>().Remove(device);
+            }
+        }
+
+        private class CountingSubscriber : IParameterSubscriber
+        {
+            public int Count { get; private set; }
+
+            public void Notify(IParameterResult parameterResult) => this.Count++;
+        }
+
+        private static void Watch(int seconds, System.Action look)
+        {
+            var end = System.DateTime.Now.AddSeconds(seconds);
+            while (System.DateTime.Now < end)
+            {
+                Application.DoEvents();
+                look();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Drops a parameter onto the monitor window's first slot, as the parameter list drags it.
+        /// </summary>
+        private ParameterTextView DropOnFirstSlot(string dragged)
+        {
+            var monitorWindow = Descendants(mainForm.MonitorViewArea).OfType<MonitorViewControl>().Single();
+            var slot = monitorWindow.Controls.OfType<ParameterTextView>().First();
+            var point = slot.PointToScreen(new Point(slot.Width / 2, slot.Height / 2));
+            var data = new DataObject(DataFormats.Text, dragged);
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(monitorWindow, new object[] { new DragEventArgs(data, 0, point.X, point.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
+            return slot;
         }
 
         private static IEnumerable<Control> Descendants(Control control)

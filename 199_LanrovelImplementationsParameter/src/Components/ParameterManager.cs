@@ -5,6 +5,7 @@ using System.Linq;
 using DorsaVo;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Communication;
+using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
 using Lanrovel.Services.Communication;
@@ -19,10 +20,11 @@ namespace Lanrovel.Implementations.Parameter.Components
     /// <summary>
     /// Creates the code and index parameters of a device from its LXD description, keeps their
     /// offline values in the device's project data, reads and writes them through the communication layer and notifies the
-    /// subscribers of their values.
+    /// subscribers of their values: the subscribed parameters of a connected device get items on its connection, whose
+    /// data changes are the subscribers' online values.
     /// </summary>
     [Component]
-    public class ParameterManager : ICodeParameterManager, IIndexParameterManager, IParameterManagerEvents
+    public class ParameterManager : Lanrovel.Engineering.IComponent, ICodeParameterManager, IIndexParameterManager, IParameterManagerEvents
     {
         private const string CommunicationParameterGroupName = "PCCommunicationParameters";
         private const string MotorParameterGroupName = "MotorParameters";
@@ -35,6 +37,11 @@ namespace Lanrovel.Implementations.Parameter.Components
         private readonly Dictionary<IParameter, IParameterValue> actualValues = new Dictionary<IParameter, IParameterValue>();
 
         private readonly List<ParameterSubscription> subscriptions = new List<ParameterSubscription>();
+
+        /// <summary>
+        /// The parameter of each item the subscriptions hold on a connection; also the lock of their connecting.
+        /// </summary>
+        private readonly Dictionary<IItem, IParameter> itemParameters = new Dictionary<IItem, IParameter>();
 
         private IProjectManager projectManager;
         private ILxdDescriptionManager lxdDescriptionManager;
@@ -107,6 +114,12 @@ namespace Lanrovel.Implementations.Parameter.Components
             }
 
             set => this.communication = value;
+        }
+
+        public void StartUp()
+        {
+            this.Communication.OnDataChange += this.OnDataChange;
+            this.ConnectionManager.ConnectionStateChanged += this.OnConnectionStateChanged;
         }
 
         #region Parameters
@@ -554,13 +567,24 @@ namespace Lanrovel.Implementations.Parameter.Components
             }
 
             subscription.Notify(added.Select(parameter => this.Read(parameter)).ToList());
+            foreach (var device in added.Select(parameter => parameter.Device).Distinct())
+            {
+                this.ConnectParameters(subscription, device);
+            }
         }
 
         public void Unsubscribe(IParameterSubscriber subscriber)
         {
+            List<ParameterSubscription> removed;
             lock (this.subscriptions)
             {
+                removed = this.subscriptions.FindAll(subscription => subscription.Subscriber == subscriber);
                 this.subscriptions.RemoveAll(subscription => subscription.Subscriber == subscriber);
+            }
+
+            foreach (var subscription in removed)
+            {
+                this.RemoveItems(subscription.GetItems());
             }
         }
 
@@ -580,7 +604,12 @@ namespace Lanrovel.Implementations.Parameter.Components
                 }
 
                 // As Subscribe, a parameter the device does not have (null) is none of the subscription's.
-                subscription.Remove(parameters.Where(parameter => parameter != null));
+                var removed = parameters.Where(parameter => parameter != null).ToList();
+                lock (this.itemParameters)
+                {
+                    this.RemoveItems(subscription.GetItems(removed));
+                    subscription.Remove(removed);
+                }
                 if (subscription.IsEmpty)
                 {
                     this.subscriptions.Remove(subscription);
@@ -593,17 +622,151 @@ namespace Lanrovel.Implementations.Parameter.Components
             return this.subscriptions.Find(subscription => subscription.Subscriber == subscriber);
         }
 
-        private void NotifySubscribers(IParameterResult result)
+        private List<ParameterSubscription> CurrentSubscriptions()
         {
-            List<ParameterSubscription> current;
             lock (this.subscriptions)
             {
-                current = new List<ParameterSubscription>(this.subscriptions);
+                return new List<ParameterSubscription>(this.subscriptions);
             }
+        }
 
-            foreach (var subscription in current)
+        private void NotifySubscribers(IParameterResult result)
+        {
+            foreach (var subscription in this.CurrentSubscriptions())
             {
                 subscription.Notify(result);
+            }
+        }
+
+        /// <summary>
+        /// Adds the items of a subscription's parameters of a device that have none yet, while the device is online.
+        /// </summary>
+        private void ConnectParameters(ParameterSubscription subscription, IDevice device)
+        {
+            var connectionManager = this.ConnectionManager;
+            var connection = device == null || connectionManager == null || connectionManager.GetConnectionState(device) != ConnectionState.Online
+                ? null : connectionManager.GetConnection(device);
+            if (connection == null)
+            {
+                return;
+            }
+
+            lock (this.itemParameters)
+            {
+                var definitions = new Dictionary<IItemDefinition, IParameter>();
+                foreach (var parameter in subscription.GetNotConnectedParameters(device))
+                {
+                    var definition = ((ParameterBase)parameter).GetItemDefinition(connection);
+                    if (definition != null)
+                    {
+                        definitions[definition] = parameter;
+                    }
+                }
+
+                if (definitions.Count == 0)
+                {
+                    return;
+                }
+
+                var items = new List<IResult<IParameter, IItem>>();
+                foreach (var result in this.Communication.AddItems(connection.Channel, definitions.Keys))
+                {
+                    IParameter parameter;
+                    if (!result.HasError && result.ResultObject != null && definitions.TryGetValue(result.ContextObject, out parameter))
+                    {
+                        this.itemParameters[result.ResultObject] = parameter;
+                        items.Add(new Result<IParameter, IItem>(parameter, result.ResultObject));
+                    }
+                }
+
+                subscription.UpdateItems(items);
+            }
+        }
+
+        /// <summary>
+        /// Removes items from their channels.
+        /// </summary>
+        private void RemoveItems(IEnumerable<IItem> items)
+        {
+            lock (this.itemParameters)
+            {
+                foreach (var channelItems in items.Where(item => this.itemParameters.Remove(item)).GroupBy(item => item.Connection.Channel).ToList())
+                {
+                    this.Communication.RemoveItems(channelItems.Key, channelItems.ToList());
+                }
+            }
+        }
+
+        /// <summary>
+        /// A device's connection opened: the subscribed parameters not yet connected get their items. It failed: the
+        /// subscribers are told. It closed: the items are removed and the subscribers given the offline values.
+        /// </summary>
+        private void OnConnectionStateChanged(object sender, DeviceEventArgs e)
+        {
+            var state = this.ConnectionManager.GetConnectionState(e.Device);
+            foreach (var subscription in this.CurrentSubscriptions())
+            {
+                if (state == ConnectionState.Online)
+                {
+                    this.ConnectParameters(subscription, e.Device);
+                }
+                else if (state == ConnectionState.Error)
+                {
+                    subscription.NotifyConnectionError(e.Device);
+                }
+                else
+                {
+                    List<IParameter> connected;
+                    lock (this.itemParameters)
+                    {
+                        connected = subscription.GetParameters(e.Device).Except(subscription.GetNotConnectedParameters(e.Device)).ToList();
+                        this.RemoveItems(subscription.GetItems(connected));
+                    }
+
+                    if (connected.Count > 0)
+                    {
+                        subscription.RemoveItems(connected);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Hands the changed values of the subscriptions' items, as their parameters' online values, to the
+        /// subscriptions that hold them.
+        /// </summary>
+        private void OnDataChange(object sender, OnDataChangeEventArgs e)
+        {
+            var results = new Dictionary<IItem, IParameterResult>();
+            lock (this.itemParameters)
+            {
+                foreach (var itemResult in e.ItemResults)
+                {
+                    IParameter parameter;
+                    if (itemResult.ContextObject != null && this.itemParameters.TryGetValue(itemResult.ContextObject, out parameter))
+                    {
+                        results[itemResult.ContextObject] = new ParameterResult(parameter, itemResult);
+                    }
+                }
+            }
+
+            if (results.Count == 0)
+            {
+                return;
+            }
+
+            foreach (var result in results.Values.Where(result => !result.HasError))
+            {
+                this.SetActualValue(result.Parameter, result.ParameterValue);
+            }
+
+            foreach (var subscription in this.CurrentSubscriptions())
+            {
+                var changed = subscription.GetItems().Where(results.ContainsKey).Select(item => results[item]).ToList();
+                if (changed.Count > 0)
+                {
+                    subscription.Notify(changed);
+                }
             }
         }
 
