@@ -368,13 +368,14 @@ namespace Lanrovel.Tests.MainProgram
         private static IEnumerable<Control> Ancestors(Control control) => control.Parent == null ? Enumerable.Empty<Control>() : new[] { control.Parent }.Concat(Ancestors(control.Parent));
 
         /// <summary>
-        /// Records the simulated i900's ("Device 4") signal sources of those names, 200 values a millisecond apart,
-        /// loaded with Load oscillogram, triggered as RisingTrigger sets it (see RecordInOscilloscopeTab).
+        /// Records the signal sources of those names of the simulated i900 ("Device 4") or i700 ("Device I700"), 200
+        /// values a millisecond apart, loaded with Load oscillogram, triggered as RisingTrigger sets it (see
+        /// RecordInOscilloscopeTab).
         /// </summary>
         /// <returns>The tabs of the device and of the signal source dialog, each channel's recorded values, then the
         /// uploaded trigger's index.</returns>
-        public string[][] RecordI900InOscilloscopeTab(int? risingThrough, params string[] sources) =>
-            RecordInOscilloscopeTab("Device 4", sources, 1000000, 200, trigger: RisingTrigger(risingThrough), then: TriggerIndex);
+        public string[][] RecordISeriesInOscilloscopeTab(string connection, int? risingThrough, params string[] sources) =>
+            RecordInOscilloscopeTab(connection, sources, 1000000, 200, trigger: RisingTrigger(risingThrough), then: TriggerIndex);
 
         /// <summary>
         /// Records the simulated 8400's ("Device 8400") signal sources of those names every millisecond for a second,

@@ -63,24 +63,30 @@ namespace Lanrovel.Tests.AddIns
             Assert.True(frequency[499] < 250 && frequency[500] >= 250);
         }
 
-        [Fact]
-        public void I900OscilloscopeTabRecordsTwoOfTheDevicesValues()
+        [Theory]
+        [InlineData("Device 4", "DC link circuit voltage", "565")]
+        [InlineData("Device I700", "Actual temperature", "41")]
+        public void ISeriesOscilloscopeTabRecordsTwoOfTheDevicesValues(string connection, string steady, string steadyValue)
         {
-            // The simulated i900 as the program identifies it online, 200 values a millisecond apart: its velocity
-            // actual value moves (a sine of amplitude 3000 in steps of 20 ms), its DC link voltage stays at 565 V.
-            var shown = ProgramSession.Current.RecordI900InOscilloscopeTab(null, "Velocity actual value", "DC link circuit voltage");
+            // The simulated i900 and i700 as the program identifies them online, 200 values a millisecond apart: the
+            // velocity actual value moves (a sine of amplitude 3000 in steps of 20 ms); the i900's DC link voltage stays
+            // at 565 V, the i700's heatsink temperature at 41 °C.
+            var shown = ProgramSession.Current.RecordISeriesInOscilloscopeTab(connection, null, "Velocity actual value", steady);
             Assert.Contains("Oscilloscope", shown[0]);
             Assert.Equal(200, shown[2].Length);
             Assert.True(shown[2].Distinct().Count() > 2);
             Assert.All(shown[2], value => Assert.InRange(double.Parse(value, CultureInfo.InvariantCulture), -3000, 3000));
-            Assert.Equal(Enumerable.Repeat("565", 200), shown[3]);
+            Assert.Equal(Enumerable.Repeat(steadyValue, 200), shown[3]);
         }
 
-        [Fact]
-        public void I900RecordingHoldsTheValuesBeforeAndAfterTheRisingEdgeOfItsTriggerChannel()
+        [Theory]
+        [InlineData("Device 4")]
+        [InlineData("Device I700")]
+        public void ISeriesRecordingHoldsTheValuesBeforeAndAfterTheRisingEdgeOfItsTriggerChannel(string connection)
         {
-            // Half of the 200 values before the moving velocity rises through 0.
-            var shown = ProgramSession.Current.RecordI900InOscilloscopeTab(0, "Velocity actual value");
+            // Half of the 200 values before the moving velocity rises through 0 (the i700's tool gives the edges other
+            // trigger types than the i900's).
+            var shown = ProgramSession.Current.RecordISeriesInOscilloscopeTab(connection, 0, "Velocity actual value");
             var values = shown[2].Select(value => double.Parse(value, CultureInfo.InvariantCulture)).ToArray();
             Assert.Equal(200, values.Length);
             Assert.Equal("100", shown.Last().Single());

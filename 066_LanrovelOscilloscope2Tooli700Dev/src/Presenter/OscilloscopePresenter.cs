@@ -34,13 +34,14 @@ namespace Lanrovel.Oscilloscope2.Tool.i700.Presenter
 
         /// <summary>
         /// Loads the device's oscillogram into the online one, where the device has finished a
-        /// recording and holds its file.
+        /// recording and holds its file; not into an online oscillogram without a value count (the
+        /// tab opened anew, before its settings are made), which the facade refuses.
         /// </summary>
         public void CheckIfOscillogramIsAvailable()
         {
             var deviceFacade = OscilloscopeView.ToolBase.DeviceFacade;
             var onlineOscillogram = OscilloscopeView.ToolBarView.Oscillograms.Find<IOnlineOscillogram>();
-            if (onlineOscillogram == null || deviceFacade.CheckIfDeviceIsRecording() || !deviceFacade.CheckIfOscillogramIsAvailable())
+            if (onlineOscillogram == null || onlineOscillogram.ValueCount == 0 || deviceFacade.CheckIfDeviceIsRecording() || !deviceFacade.CheckIfOscillogramIsAvailable())
             {
                 return;
             }

@@ -3,19 +3,21 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
   using System;
   using System.Collections.Generic;
   using System.Diagnostics;
+  using System.Globalization;
   using System.IO;
   using System.Linq;
   using System.Text;
   using System.Threading;
+  using System.Xml;
   using DorsaVo;
   using Model.Parameter;
 
   /// <summary>
-  /// The oscilloscope of a simulated i900 (objects 9732-9751 = 0x2604-0x2617), as the i900 oscilloscope tool sets it and
-  /// reads it back. A start (2) written to 9732 records, in a thread of its own at the sample period of 9733 (in ns),
+  /// The oscilloscope of a simulated i900 or i700 (objects 9732-9751 = 0x2604-0x2617), as their oscilloscope tools set it
+  /// and read it back. A start (2) written to 9732 records, in a thread of its own at the sample period of 9733 (in ns),
   /// the values of the parameters of the channels 1 to 8 (each at the subindex after its number: 9747 type 3, 9737 the
   /// address, index in the high, subindex in the low 16 bits; where 9748's second entry of the channel, at twice that
-  /// subindex, is not -1, the bit 9749 of it; address 0: no channel) into a ring buffer of the count 9734. The trigger 9744: 1, 2, 3 the falling, rising or either edge of channel 9735's value
+  /// subindex, is not -1 (0xFFFFFFFF), the bit 9749 of it; address 0: no channel) into a ring buffer of the count 9734. The trigger 9744: 1, 2, 3 the falling, rising or either edge (the i700's: 2, 1) of channel 9735's value
   /// across the set point 9746 (low and high word), any other at once; the delay 9745 in percent of the count: negative
   /// the share recorded before the trigger, positive the values skipped after it. The state 9750: bit 1 armed, 2
   /// triggered, then bits 0 (ready) and 3 (recorded) once the recording is in the file OszData.bin of the device's
@@ -38,6 +40,20 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
     private int recording;
 
     /// <summary>
+    /// The trigger types of the falling and rising edge (the i900's 1 and 2; the i700 tool writes 2 and 1).
+    /// </summary>
+    private int fallingEdge = 1, risingEdge = 2;
+
+    /// <summary>
+    /// Takes the edges' trigger types where the configuration gives them (FallingEdge, RisingEdge).
+    /// </summary>
+    public override void Initialize(XmlElement xmlElement)
+    {
+      fallingEdge = xmlElement.HasAttribute("FallingEdge") ? int.Parse(xmlElement.GetAttribute("FallingEdge"), CultureInfo.InvariantCulture) : fallingEdge;
+      risingEdge = xmlElement.HasAttribute("RisingEdge") ? int.Parse(xmlElement.GetAttribute("RisingEdge"), CultureInfo.InvariantCulture) : risingEdge;
+    }
+
+    /// <summary>
     /// Starts or stops a recording.
     /// </summary>
     /// <returns>Null: the written command is stored as it is</returns>
@@ -53,6 +69,7 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
       if (command == 2)
       {
         string file = device.WriteHandlers.OfType<GciWriteHandler>().Single().GetFilename(FileName);
+        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
         File.Delete(file);
         int number = Interlocked.Increment(ref recording);
         device.SetParameterValue(new IndexId(State, 0), (ushort)2);
@@ -86,7 +103,7 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
         uint address = (uint)setting(9737, channel + 1);
         if (setting(9747, channel + 1) == 3 && address != 0)
         {
-          int bit = setting(9748, (channel + 1) * 2) != -1 ? (int)setting(9749, channel + 1) : -1;
+          int bit = (int)setting(9748, (channel + 1) * 2) != -1 ? (int)setting(9749, channel + 1) : -1;
           channels.Add(Tuple.Create(channel, new IndexId((int)(address >> 16), (int)(address & 0xFFFF)), bit));
         }
       }
@@ -117,7 +134,7 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
           long current = trigger >= 0 ? buffer[sample % count][trigger] : 0;
           bool rising = sample > 0 && previous < setPoint && current >= setPoint;
           bool falling = sample > 0 && previous > setPoint && current <= setPoint;
-          bool triggered = triggerType == 1 ? falling : triggerType == 2 ? rising : triggerType == 3 ? rising || falling : true;
+          bool triggered = triggerType == fallingEdge ? falling : triggerType == risingEdge ? rising : triggerType == 3 ? rising || falling : true;
           if (triggeredAt < 0 && sample >= before && triggered)
           {
             triggeredAt = sample;
