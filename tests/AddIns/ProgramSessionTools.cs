@@ -342,7 +342,8 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         /// <summary>
-        /// The signal source dialog: the signal source of that name selected in its list and OK clicked.
+        /// The signal source dialog: the signal source of that name selected in its list (where none is, in the
+        /// manufacturer view's) and OK clicked.
         /// </summary>
         private static bool ChooseSignalSource(Form form, string name)
         {
@@ -350,6 +351,14 @@ namespace Lanrovel.Tests.MainProgram
                 .FirstOrDefault(candidate => candidate.Tag is ISignalSource && ((candidate.Cells[0].Value as string)?.EndsWith(name) ?? false));
             if (row == null)
             {
+                // Not listed: the manufacturer view's collections (Ctrl+D, E, B, U, G in the dialog's list) are shown,
+                // the source sought among them on the next turn.
+                var list = Descendants(form).OfType<DataGridView>().FirstOrDefault();
+                foreach (var key in list == null ? new Keys[0] : new[] { Keys.D, Keys.E, Keys.B, Keys.U, Keys.G })
+                {
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { new KeyEventArgs(Keys.Control | key) });
+                }
+
                 return false;
             }
 

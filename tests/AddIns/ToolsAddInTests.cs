@@ -65,12 +65,12 @@ namespace Lanrovel.Tests.AddIns
 
         [Theory]
         [InlineData("Device 4", "DC link circuit voltage", "565")]
-        [InlineData("Device I700", "Actual temperature", "41")]
+        [InlineData("Device I700", "nHeatsinkTemperature", "41")]
         public void ISeriesOscilloscopeTabRecordsTwoOfTheDevicesValues(string connection, string steady, string steadyValue)
         {
             // The simulated i900 and i700 as the program identifies them online, 200 values a millisecond apart: the
             // velocity actual value moves (a sine of amplitude 3000 in steps of 20 ms); the i900's DC link voltage stays
-            // at 565 V, the i700's heatsink temperature at 41 °C.
+            // at 565 V, the i700's heatsink temperature at 41 °C (an internal variable of its manufacturer view).
             var shown = ProgramSession.Current.RecordISeriesInOscilloscopeTab(connection, null, "Velocity actual value", steady);
             Assert.Contains("Oscilloscope", shown[0]);
             Assert.Equal(200, shown[2].Length);

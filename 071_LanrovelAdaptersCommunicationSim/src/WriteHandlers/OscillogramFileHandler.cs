@@ -16,7 +16,8 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
   /// The oscilloscope of a simulated i900 or i700 (objects 9732-9751 = 0x2604-0x2617), as their oscilloscope tools set it
   /// and read it back. A start (2) written to 9732 records, in a thread of its own at the sample period of 9733 (in ns),
   /// the values of the parameters of the channels 1 to 8 (each at the subindex after its number: 9747 type 3, 9737 the
-  /// address, index in the high, subindex in the low 16 bits; where 9748's second entry of the channel, at twice that
+  /// address, index in the high, subindex in the low 16 bits, or type 1, 9737 the offset of an internal variable, the
+  /// parameter the configuration names for it; where 9748's second entry of the channel, at twice that
   /// subindex, is not -1 (0xFFFFFFFF), the bit 9749 of it; address 0: no channel) into a ring buffer of the count 9734. The trigger 9744: 1, 2, 3 the falling, rising or either edge (the i700's: 2, 1) of channel 9735's value
   /// across the set point 9746 (low and high word), any other at once; the delay 9745 in percent of the count: negative
   /// the share recorded before the trigger, positive the values skipped after it. The state 9750: bit 1 armed, 2
@@ -45,12 +46,23 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
     private int fallingEdge = 1, risingEdge = 2;
 
     /// <summary>
-    /// Takes the edges' trigger types where the configuration gives them (FallingEdge, RisingEdge).
+    /// The parameters (index in the high, subindex in the low 16 bits) of the internal variables by their offsets.
+    /// </summary>
+    private readonly Dictionary<uint, uint> variables = new Dictionary<uint, uint>();
+
+    /// <summary>
+    /// Takes the edges' trigger types where the configuration gives them (FallingEdge, RisingEdge), and its internal
+    /// variables (Variable elements: Offset, Index, SubIndex: the parameter recorded for it).
     /// </summary>
     public override void Initialize(XmlElement xmlElement)
     {
       fallingEdge = xmlElement.HasAttribute("FallingEdge") ? int.Parse(xmlElement.GetAttribute("FallingEdge"), CultureInfo.InvariantCulture) : fallingEdge;
       risingEdge = xmlElement.HasAttribute("RisingEdge") ? int.Parse(xmlElement.GetAttribute("RisingEdge"), CultureInfo.InvariantCulture) : risingEdge;
+      foreach (XmlElement variable in xmlElement.GetElementsByTagName("Variable"))
+      {
+        Func<string, uint> number = name => uint.Parse(variable.GetAttribute(name), CultureInfo.InvariantCulture);
+        variables[number("Offset")] = (number("Index") << 16) | number("SubIndex");
+      }
     }
 
     /// <summary>
@@ -101,7 +113,14 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
       for (int channel = 1; channel <= 8; channel++)
       {
         uint address = (uint)setting(9737, channel + 1);
-        if (setting(9747, channel + 1) == 3 && address != 0)
+        long type = setting(9747, channel + 1);
+        if (type == 1)
+        {
+          // An internal variable, at its offset: the parameter the configuration names for it (none: no channel).
+          variables.TryGetValue(address, out address);
+        }
+
+        if ((type == 1 || type == 3) && address != 0)
         {
           int bit = (int)setting(9748, (channel + 1) * 2) != -1 ? (int)setting(9749, channel + 1) : -1;
           channels.Add(Tuple.Create(channel, new IndexId((int)(address >> 16), (int)(address & 0xFFFF)), bit));
