@@ -342,7 +342,8 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         /// <summary>
-        /// The signal source dialog: the signal source of that name selected in its list and OK clicked.
+        /// The signal source dialog: the signal source of that name selected in its list (where none is, in the
+        /// manufacturer view's) and OK clicked.
         /// </summary>
         private static bool ChooseSignalSource(Form form, string name)
         {
@@ -350,6 +351,14 @@ namespace Lanrovel.Tests.MainProgram
                 .FirstOrDefault(candidate => candidate.Tag is ISignalSource && ((candidate.Cells[0].Value as string)?.EndsWith(name) ?? false));
             if (row == null)
             {
+                // Not listed: the manufacturer view's collections (Ctrl+D, E, B, U, G in the dialog's list) are shown,
+                // the source sought among them on the next turn.
+                var list = Descendants(form).OfType<DataGridView>().FirstOrDefault();
+                foreach (var key in list == null ? new Keys[0] : new[] { Keys.D, Keys.E, Keys.B, Keys.U, Keys.G })
+                {
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { new KeyEventArgs(Keys.Control | key) });
+                }
+
                 return false;
             }
 
@@ -368,13 +377,14 @@ namespace Lanrovel.Tests.MainProgram
         private static IEnumerable<Control> Ancestors(Control control) => control.Parent == null ? Enumerable.Empty<Control>() : new[] { control.Parent }.Concat(Ancestors(control.Parent));
 
         /// <summary>
-        /// Records the simulated i900's ("Device 4") signal sources of those names, 200 values a millisecond apart,
-        /// loaded with Load oscillogram, triggered as RisingTrigger sets it (see RecordInOscilloscopeTab).
+        /// Records the signal sources of those names of the simulated i900 ("Device 4") or i700 ("Device I700"), 200
+        /// values a millisecond apart, loaded with Load oscillogram, triggered as RisingTrigger sets it (see
+        /// RecordInOscilloscopeTab).
         /// </summary>
         /// <returns>The tabs of the device and of the signal source dialog, each channel's recorded values, then the
         /// uploaded trigger's index.</returns>
-        public string[][] RecordI900InOscilloscopeTab(int? risingThrough, params string[] sources) =>
-            RecordInOscilloscopeTab("Device 4", sources, 1000000, 200, trigger: RisingTrigger(risingThrough), then: TriggerIndex);
+        public string[][] RecordISeriesInOscilloscopeTab(string connection, int? risingThrough, params string[] sources) =>
+            RecordInOscilloscopeTab(connection, sources, 1000000, 200, trigger: RisingTrigger(risingThrough), then: TriggerIndex);
 
         /// <summary>
         /// Records the simulated 8400's ("Device 8400") signal sources of those names every millisecond for a second,
