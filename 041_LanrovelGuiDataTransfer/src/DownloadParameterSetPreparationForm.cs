@@ -40,6 +40,8 @@ namespace Lanrovel.Gui.DataTransfer
             devices.Columns.Add("device", Resources.Devices);
             devices.Columns.Add("values", Resources.ParameterSet);
             devices.Columns.Add("state", Resources.State);
+            // The state, the longest text (how many values do not fit the device), takes half of the list's width.
+            devices.Columns["state"].FillWeight = 200;
             var options = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 60, FlowDirection = FlowDirection.TopDown };
             options.Controls.Add(excludeCommunicationParameters);
             options.Controls.Add(excludeMotorParameters);
