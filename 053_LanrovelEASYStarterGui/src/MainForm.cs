@@ -42,6 +42,7 @@ namespace Lanrovel.EASYStarter.Gui
         private readonly List<IAddInControl> addInControls = new List<IAddInControl>();
         private IAddInControl shownAddInControl;
         private object addInContext;
+        private bool removingAddInTabs;
 
         public MainForm()
         {
@@ -218,7 +219,11 @@ namespace Lanrovel.EASYStarter.Gui
         public void ShowAddInTabs(object context)
         {
             ReleaseAddInControls();
+            // A tab removed selects another of the element left: no control is made for it then (its Oscilloscope tab, made
+            // again, offered its device's recording over the next element's tabs).
+            removingAddInTabs = true;
             AddInTabs.TabPages.Clear();
+            removingAddInTabs = false;
             addInContext = context;
             foreach (var description in AddInManager.GetAddInControlDescriptions(context))
             {
@@ -233,6 +238,11 @@ namespace Lanrovel.EASYStarter.Gui
 
         private void ShowAddInControl(TabPage page)
         {
+            if (removingAddInTabs)
+            {
+                return;
+            }
+
             // The tab left is hidden and a tab chosen again shown again, so that its control reloads what it shows (the user menu's).
             shownAddInControl?.OnHideAddInControl();
             shownAddInControl = addInControls.FirstOrDefault(control => page != null && control.AddInControl.Parent == page);

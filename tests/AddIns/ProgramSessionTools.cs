@@ -412,6 +412,33 @@ namespace Lanrovel.Tests.MainProgram
             return shown;
         }
 
+        /// <summary>
+        /// Adds the simulation's device at the connection online, opens its Oscilloscope tab (declining the offer to load
+        /// the recording the device holds), then its Datalogger tab, and selects the project tree's Online folder, as the
+        /// user does; waits there two seconds.
+        /// </summary>
+        /// <returns>How many offers to load a recording were shown once the folder was selected.</returns>
+        public int OffersAfterAnotherElementIsSelected(string connection)
+        {
+            AddOnlineDeviceAndListTabs(connection);
+            var deviceNode = mainForm.ProjectTree.SelectedNode;
+            var tab = OpenTab("Oscilloscope");
+            Answer(() => WaitUntil(() => tab.Enabled), form => Click(form, form.Controls.Find("AutoUploadCheckBox", true).Any() ? form.CancelButton : null));
+            OpenTab("Datalogger");
+            var offers = 0;
+            Answer(
+                () =>
+                {
+                    mainForm.ProjectTree.SelectedNode = mainForm.ProjectTree.Nodes[0];
+                    var end = DateTime.Now.AddSeconds(2);
+                    WaitUntil(() => DateTime.Now > end);
+                },
+                form => form.Controls.Find("AutoUploadCheckBox", true).Any() && ++offers > 0 && Click(form, form.CancelButton));
+            mainForm.ProjectTree.SelectedNode = deviceNode;
+            RemoveSelectedDevice();
+            return offers;
+        }
+
         private sealed class ChannelConfiguration : IChannelConfiguration
         {
             public int ChannelNumber { get; set; }

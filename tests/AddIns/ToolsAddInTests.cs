@@ -123,5 +123,13 @@ namespace Lanrovel.Tests.AddIns
             Assert.Contains("Channel 1:", report);
             Assert.Equal(new[] { "2", "2" }, report.Skip(report.Length - 2));
         }
+
+        [Fact]
+        public void OscilloscopeTabLeftForAnotherElementOffersNoUpload()
+        {
+            // The i500's offer declined in its Oscilloscope tab, its Datalogger tab opened, then the Online folder
+            // selected: no tool asks again for the recording over the folder's tabs.
+            Assert.Equal(0, ProgramSession.Current.OffersAfterAnotherElementIsSelected("Device 2"));
+        }
     }
 }
