@@ -413,30 +413,40 @@ namespace Lanrovel.Tests.MainProgram
         }
 
         /// <summary>
-        /// Adds the simulation's device at the connection online, opens its Oscilloscope tab (declining the offer to load
-        /// the recording the device holds), then its Datalogger tab, and selects the project tree's Online folder, as the
-        /// user does; waits there two seconds.
+        /// Adds the simulation's device at the connection online and, as the user does, opens its Oscilloscope tab and at
+        /// once its Datalogger tab; then the Oscilloscope tab again, whose offer to load the recording the device holds is
+        /// declined, the Datalogger tab, and the project tree's Online folder. Waits two seconds after each.
         /// </summary>
-        /// <returns>How many offers to load a recording were shown once the folder was selected.</returns>
-        public int OffersAfterAnotherElementIsSelected(string connection)
+        /// <returns>How many offers to load a recording were shown in the Datalogger tab, in the Oscilloscope tab, and
+        /// once the folder was selected; then how many Oscilloscope tabs' controls the main window keeps.</returns>
+        public int[] OffersToLoadTheRecording(string connection)
         {
             AddOnlineDeviceAndListTabs(connection);
             var deviceNode = mainForm.ProjectTree.SelectedNode;
-            var tab = OpenTab("Oscilloscope");
-            Answer(() => WaitUntil(() => tab.Enabled), form => Click(form, form.Controls.Find("AutoUploadCheckBox", true).Any() ? form.CancelButton : null));
+            var offers = new List<int>();
+            Action<Action> count = action =>
+            {
+                var shown = 0;
+                Answer(
+                    () =>
+                    {
+                        action();
+                        var end = DateTime.Now.AddSeconds(2);
+                        WaitUntil(() => DateTime.Now > end);
+                    },
+                    form => form.Controls.Find("AutoUploadCheckBox", true).Any() && ++shown > 0 && Click(form, form.CancelButton));
+                offers.Add(shown);
+            };
+            OpenTab("Oscilloscope");
+            count(() => OpenTab("Datalogger"));
+            count(() => OpenTab("Oscilloscope"));
             OpenTab("Datalogger");
-            var offers = 0;
-            Answer(
-                () =>
-                {
-                    mainForm.ProjectTree.SelectedNode = mainForm.ProjectTree.Nodes[0];
-                    var end = DateTime.Now.AddSeconds(2);
-                    WaitUntil(() => DateTime.Now > end);
-                },
-                form => form.Controls.Find("AutoUploadCheckBox", true).Any() && ++offers > 0 && Click(form, form.CancelButton));
+            count(() => mainForm.ProjectTree.SelectedNode = mainForm.ProjectTree.Nodes[0]);
+            var controls = (IEnumerable<Lanrovel.Model.AddInManagement.IAddInControl>)mainForm.GetType().GetField("addInControls", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mainForm);
+            offers.Add(controls.Count(control => control.AddInControlDescription.Text == "Oscilloscope"));
             mainForm.ProjectTree.SelectedNode = deviceNode;
             RemoveSelectedDevice();
-            return offers;
+            return offers.ToArray();
         }
 
         private sealed class ChannelConfiguration : IChannelConfiguration

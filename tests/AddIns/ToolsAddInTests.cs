@@ -125,11 +125,12 @@ namespace Lanrovel.Tests.AddIns
         }
 
         [Fact]
-        public void OscilloscopeTabLeftForAnotherElementOffersNoUpload()
+        public void OscilloscopeToolOffersTheRecordingInItsTabAlone()
         {
-            // The i500's offer declined in its Oscilloscope tab, its Datalogger tab opened, then the Online folder
-            // selected: no tool asks again for the recording over the folder's tabs.
-            Assert.Equal(0, ProgramSession.Current.OffersAfterAnotherElementIsSelected("Device 2"));
+            // The i500's Oscilloscope tab left at once for its Datalogger tab: the offer waits for the Oscilloscope tab,
+            // declined there; the Datalogger tab opened, then the Online folder selected: no tool asks again, and none is
+            // made again for the device left (its tabs removed one by one).
+            Assert.Equal(new[] { 0, 1, 0, 0 }, ProgramSession.Current.OffersToLoadTheRecording("Device 2"));
         }
     }
 }

@@ -538,7 +538,11 @@ namespace Lanrovel.Oscilloscope2.Tool.i500.Presenter
                 // lets CheckIfOscillogramIsAvailableAsync accept the next request.
                 this.timer.Enabled = false;
 
-                this.CheckIfOscillogramIsAvailable();
+                // The tab left before the check was made: nothing is offered over the tab shown (the check is made again when its tab is).
+                if (this.OscilloscopeView.ToolBase.IsGuiActive)
+                {
+                    this.CheckIfOscillogramIsAvailable();
+                }
             }
             catch (Exception exception)
             {

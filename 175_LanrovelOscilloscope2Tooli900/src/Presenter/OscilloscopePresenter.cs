@@ -329,7 +329,11 @@ namespace Lanrovel.Oscilloscope2.Tool.i900.Presenter
         _timer.Stop();
         _timer.Enabled = false;
 
-        CheckIfOscillogramIsAvailable();
+        // The tab left before the check was made: nothing is offered over the tab shown (the check is made again when its tab is).
+        if (OscilloscopeView.ToolBase.IsGuiActive)
+        {
+          CheckIfOscillogramIsAvailable();
+        }
       }
       catch (Exception exception)
       {

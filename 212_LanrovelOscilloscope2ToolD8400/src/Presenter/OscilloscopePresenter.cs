@@ -448,7 +448,11 @@ namespace Lanrovel.Oscilloscope2.Tool.D8400.Presenter
             {
                 this._timer.Stop();
                 this._timer.Enabled = false;
-                this.CheckIfOscillogramIsAvailable();
+                // The tab left before the check was made: nothing is offered over the tab shown (the check is made again when its tab is).
+                if (this.OscilloscopeView.ToolBase.IsGuiActive)
+                {
+                    this.CheckIfOscillogramIsAvailable();
+                }
             }
             finally
             {
