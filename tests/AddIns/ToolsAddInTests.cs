@@ -129,5 +129,14 @@ namespace Lanrovel.Tests.AddIns
             Assert.Contains("Channel 1:", report);
             Assert.Equal(new[] { "2", "2" }, report.Skip(report.Length - 2));
         }
+
+        [Fact]
+        public void OscilloscopeToolOffersTheRecordingInItsTabAlone()
+        {
+            // The i500's Oscilloscope tab left at once for its Datalogger tab: the offer waits for the Oscilloscope tab,
+            // declined there; the Datalogger tab opened, then the Online folder selected: no tool asks again, and none is
+            // made again for the device left (its tabs removed one by one).
+            Assert.Equal(new[] { 0, 1, 0, 0 }, ProgramSession.Current.OffersToLoadTheRecording("Device 2"));
+        }
     }
 }
