@@ -52,24 +52,25 @@ namespace Lanrovel.Tests.MainProgram
         public string[] MonitorMovingValue()
         {
             AddOnlineDevice("Device 4");
-            var device = (Lanrovel.Model.Device.IDevice)SystemManager.GetService<INavigator>().SelectedElements.Single();
             try
             {
                 var slot = DropOnFirstSlot("$Device$Servo inverter$Parameter$I606C:0");
                 var texts = new List<string> { slot.Text };
-                Watch(3, () =>
+                var end = System.DateTime.Now.AddSeconds(3);
+                WaitUntil(() =>
                 {
                     if (slot.Text != texts.Last())
                     {
                         texts.Add(slot.Text);
                     }
+
+                    return System.DateTime.Now > end;
                 });
                 return texts.ToArray();
             }
             finally
             {
-                SystemManager.GetService<Lanrovel.Services.ConnectionManager.IConnectionManager>().Disconnect(device);
-                SystemManager.GetService<IProjectManager>().Remove(device);
+                RemoveSelectedDevice();
             }
         }
 
@@ -88,16 +89,17 @@ namespace Lanrovel.Tests.MainProgram
                 var parameter = parameterManager.GetParameter(device, new IndexId(0x606C, 0));
                 var subscriber = new CountingSubscriber();
                 parameterManager.Subscribe(subscriber, parameter);
-                Watch(2, () => { });
+                var end = System.DateTime.Now.AddSeconds(2);
+                WaitUntil(() => System.DateTime.Now > end);
                 var subscribed = subscriber.Count;
                 parameterManager.Unsubscribe(subscriber, parameter);
-                Watch(2, () => { });
+                end = System.DateTime.Now.AddSeconds(2);
+                WaitUntil(() => System.DateTime.Now > end);
                 return new[] { subscribed, subscriber.Count - subscribed };
             }
             finally
             {
-                SystemManager.GetService<Lanrovel.Services.ConnectionManager.IConnectionManager>().Disconnect(device);
-                SystemManager.GetService<IProjectManager>().Remove(device);
+                RemoveSelectedDevice();
             }
         }
 
@@ -106,17 +108,6 @@ namespace Lanrovel.Tests.MainProgram
             public int Count { get; private set; }
 
             public void Notify(IParameterResult parameterResult) => this.Count++;
-        }
-
-        private static void Watch(int seconds, System.Action look)
-        {
-            var end = System.DateTime.Now.AddSeconds(seconds);
-            while (System.DateTime.Now < end)
-            {
-                Application.DoEvents();
-                look();
-                System.Threading.Thread.Sleep(20);
-            }
         }
 
         /// <summary>
