@@ -31,13 +31,32 @@ namespace Lanrovel.Tests.PackageManager
 
         public PackageManagerRun()
         {
+            PackageId = ServeOnePackage(work, (downloadManager, packageId) =>
+            {
+                // After the address, whose change clears the tool hints of the server before.
+                File.WriteAllText(Path.Combine(downloadManager.TempFolder.FullName, "ToolHintFile.xml"),
+                    "<LanrovelToolHints><Tool name=\"EASY Starter\"><Version>9.9</Version><DisplayName>EASY Starter</DisplayName>"
+                    + "<LinkDisplayText>Download</LinkDisplayText><DownloadLink>http://127.0.0.1:9/EASYStarter</DownloadLink></Tool></LanrovelToolHints>");
+                var program = new Thread(() => ExitCode = PackageManagerCmdTests.RunProgram("PackageManager.exe", ListToolsAndInstall)) { IsBackground = true };
+                program.SetApartmentState(ApartmentState.STA);
+                program.Start();
+                Finished = program.Join(TimeSpan.FromSeconds(120));
+            });
+        }
+
+        /// <summary>
+        /// The package of SimulatedDrive.ldp published in the work folder's server folder, which the
+        /// update server stand-in serves on a free port while run runs (given its id), with the download manager's
+        /// server address pointed at it.
+        /// </summary>
+        internal static Guid ServeOnePackage(DirectoryInfo work, Action<IDownloadManager, Guid> run)
+        {
             var packageManager = SystemManager.GetService<IPackageManager>();
             var package = packageManager.CreatePackage();
             packageManager.Import(package, new FileInfo(Path.Combine(Path.GetDirectoryName(typeof(PackageManagerRun).Assembly.Location), "LDP", "SimulatedDrive.ldp")));
             var packageFile = packageManager.SavePackage(package, work, "SimulatedDrive.lpk", false);
             var repository = SystemManager.GetService<IPackageRepository>();
             repository.AddPackage(repository.CreateDictionary(new DirectoryInfo(Path.Combine(work.FullName, "server", "updates", "LanrovelEngineering"))), packageFile);
-            PackageId = package.Manifest.Id;
 
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -49,26 +68,32 @@ namespace Lanrovel.Tests.PackageManager
             {
                 try
                 {
-                    // After the address, whose change clears the tool hints of the server before.
                     downloadManager.ServerAddress = server.Address;
-                    File.WriteAllText(Path.Combine(downloadManager.TempFolder.FullName, "ToolHintFile.xml"),
-                        "<LanrovelToolHints><Tool name=\"EASY Starter\"><Version>9.9</Version><DisplayName>EASY Starter</DisplayName>"
-                        + "<LinkDisplayText>Download</LinkDisplayText><DownloadLink>http://127.0.0.1:9/EASYStarter</DownloadLink></Tool></LanrovelToolHints>");
-                    var program = new Thread(() => ExitCode = PackageManagerCmdTests.RunProgram("PackageManager.exe", ListToolsAndInstall)) { IsBackground = true };
-                    program.SetApartmentState(ApartmentState.STA);
-                    program.Start();
-                    Finished = program.Join(TimeSpan.FromSeconds(120));
+                    run(downloadManager, package.Manifest.Id);
                 }
                 finally
                 {
                     downloadManager.ServerAddress = serverAddress;
                 }
             }
+
+            return package.Manifest.Id;
+        }
+
+        /// <summary>
+        /// The package's entry in the module repository's dictionary, or null.
+        /// </summary>
+        internal static XElement InstalledPackage(Guid packageId)
+        {
+            OEMSettings.Initialize();
+            var repository = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), OEMSettings.CompanyNameKey);
+            return XDocument.Load(Path.Combine(repository, "packages.dictionary")).Root.Elements("PackageInfo")
+                .SingleOrDefault(package => (string)package.Element("Id") == packageId.ToString());
         }
 
         public Guid PackageId { get; }
 
-        public bool Finished { get; }
+        public bool Finished { get; private set; }
 
         public int? ExitCode { get; private set; }
 
@@ -116,11 +141,8 @@ namespace Lanrovel.Tests.PackageManager
         [Fact]
         public void ServerPackageIsListedAndInstalledIntoTheRepository()
         {
-            OEMSettings.Initialize();
+            Assert.NotNull(PackageManagerRun.InstalledPackage(run.PackageId));
             var repository = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), OEMSettings.CompanyNameKey);
-            var installed = XDocument.Load(Path.Combine(repository, "packages.dictionary")).Root.Elements("PackageInfo")
-                .SingleOrDefault(package => (string)package.Element("Id") == run.PackageId.ToString());
-            Assert.NotNull(installed);
             Assert.True(File.Exists(Path.Combine(repository, "DeviceDescription", run.PackageId.ToString(), "SimulatedDrive.ldp")));
         }
 

@@ -8,7 +8,8 @@ namespace Lanrovel.Model.Packages
         None,
         UpToDate,
         UpdateAvailable,
-        NewVersionAvailable,
+        // The tray's name for the state that the download manager sets.
+        NewVersionAvailable = UpdateAvailable,
         NotAvailable
     }
 }
