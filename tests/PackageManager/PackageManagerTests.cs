@@ -46,8 +46,8 @@ namespace Lanrovel.Tests.PackageManager
 
         /// <summary>
         /// The package of SimulatedDrive.ldp published in the work folder's server folder, which the
-        /// update server stand-in serves on a free port while run runs (given its id), with the download manager's
-        /// server address pointed at it.
+        /// update server stand-in serves on a free port while run runs (given its id), with the
+        /// download manager's server address pointed at it.
         /// </summary>
         internal static Guid ServeOnePackage(DirectoryInfo work, Action<IDownloadManager, Guid> run)
         {
