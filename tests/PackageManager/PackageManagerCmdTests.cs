@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Lanrovel.Engineering;
-using Lanrovel.Engineering.OEMManagement;
+using Lanrovel.Services.Packages;
 using Xunit;
 
 namespace Lanrovel.Tests.PackageManager
@@ -86,8 +86,7 @@ namespace Lanrovel.Tests.PackageManager
                 Assert.Equal(0, RunFromProgramFolder(work.FullName, "-Import", "SimulatedDrive.ldp", "SimulatedDrive.lpk"));
                 Assert.Equal(0, RunFromProgramFolder(work.FullName, "-Install", "SimulatedDrive.lpk"));
 
-                OEMSettings.Initialize();
-                var repository = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), OEMSettings.CompanyNameKey);
+                var repository = SystemManager.GetService<IModuleRepository>().GlobalInstallationFolder.FullName;
                 var installed = XDocument.Load(Path.Combine(repository, "packages.dictionary")).Root.Elements("PackageInfo")
                     .Single(package => package.Element("Modules").Elements("Module").Any(module => (string)module.Attribute("Name") == "SimulatedDrive.ldp"));
                 Assert.Equal("DeviceDescription", (string)installed.Element("Content"));

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Lanrovel.Engineering;
-using Lanrovel.Engineering.OEMManagement;
 using Lanrovel.Services.Packages;
 using UpdateServer;
 using Xunit;
@@ -85,8 +84,7 @@ namespace Lanrovel.Tests.PackageManager
         /// </summary>
         internal static XElement InstalledPackage(Guid packageId)
         {
-            OEMSettings.Initialize();
-            var repository = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), OEMSettings.CompanyNameKey);
+            var repository = SystemManager.GetService<IModuleRepository>().GlobalInstallationFolder.FullName;
             return XDocument.Load(Path.Combine(repository, "packages.dictionary")).Root.Elements("PackageInfo")
                 .SingleOrDefault(package => (string)package.Element("Id") == packageId.ToString());
         }
@@ -142,7 +140,7 @@ namespace Lanrovel.Tests.PackageManager
         public void ServerPackageIsListedAndInstalledIntoTheRepository()
         {
             Assert.NotNull(PackageManagerRun.InstalledPackage(run.PackageId));
-            var repository = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), OEMSettings.CompanyNameKey);
+            var repository = SystemManager.GetService<IModuleRepository>().GlobalInstallationFolder.FullName;
             Assert.True(File.Exists(Path.Combine(repository, "DeviceDescription", run.PackageId.ToString(), "SimulatedDrive.ldp")));
         }
 
