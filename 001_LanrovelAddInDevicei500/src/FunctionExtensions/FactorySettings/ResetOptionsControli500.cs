@@ -55,6 +55,7 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
             }
 
             bool isPortableRam = false;
+            bool isWithoutCommunicationAvailable = true;
             //Check portableRam
             IParameterManager parameterManager = SystemManager.GetService<IParameterManager>();
             if (parameterManager != null)
@@ -66,6 +67,7 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
                 {
                     this.radioButtonLoadFactorySettingWithoutCommunition.Checked = false;
                     this.radioButtonLoadFactorySettingWithoutCommunition.Visible = false;
+                    isWithoutCommunicationAvailable = false;
                     this.checkBoxSaveParameterSet.Location = this.radioButtonLoadFactorySettingWithoutCommunition.Location;
 
                 }
@@ -100,6 +102,7 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
                 this.radioButtonLoadSavedParameterSet.Enabled = false;
                 this.radioButtonLoadOemParameterSet.Enabled = false;
                 this.radioButtonLoadFactorySetting.Enabled = false;
+                this.radioButtonLoadFactorySettingWithoutCommunition.Enabled = false;
                 this.radioButtonLoadFactorySetting.Checked = true;
                 this.checkBoxSaveParameterSet.Enabled = false;
                 this.checkBoxSaveParameterSet.Checked = true;
@@ -113,15 +116,15 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
 
                 //read back the reset states
                 List<IParameter> parameters = new List<IParameter>();
-                parameters.Add(parameterManager.GetParameter(Device, new Lanrovel.Model.Parameter.IndexId(8253, 0)));
-                parameters.Add(parameterManager.GetParameter(Device, new Lanrovel.Model.Parameter.IndexId(8254, 0)));
-                parameters.Add(parameterManager.GetParameter(Device, new Lanrovel.Model.Parameter.IndexId(8255, 0)));
+                parameters.Add(parameterManager?.GetParameter(Device, new Lanrovel.Model.Parameter.IndexId(8253, 0)));
+                parameters.Add(parameterManager?.GetParameter(Device, new Lanrovel.Model.Parameter.IndexId(8254, 0)));
+                parameters.Add(parameterManager?.GetParameter(Device, new Lanrovel.Model.Parameter.IndexId(8255, 0)));
 
-                Lanrovel.Engineering.ReadOnlyCollection<IParameterResult> result = parameterManager.Read(parameters);
+                Lanrovel.Engineering.ReadOnlyCollection<IParameterResult> result = parameterManager?.Read(parameters);
                 // All three results must be present and valid. Otherwise the constructor returns
                 // here before Configuration is assigned, so no stored choice is loaded or saved
                 // and the load-option fallback below is skipped.
-                if (result.Count == 3)
+                if (result?.Count == 3)
                 {
                     if (result[0] == null || result[0].HasError || result[0].ParameterValue == null ||
                         result[1] == null || result[1].HasError || result[1].ParameterValue == null ||
@@ -208,7 +211,7 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
                     this.radioButtonLoadSavedParameterSet.Checked = Configuration.GetValue("ResetDeviceLoadSavedParameterSetI500", false);
                     this.radioButtonLoadOemParameterSet.Checked = Configuration.GetValue("ResetDeviceLoadOemParameterSetI500", false);
                     this.radioButtonLoadFactorySetting.Checked = Configuration.GetValue("ResetDeviceLoadDefaultSettingsI500", true);
-                    this.radioButtonLoadFactorySettingWithoutCommunition.Checked = Configuration.GetValue("ResetDeviceLoadFactorySettingWithoutCommunitionI500", false);
+                    this.radioButtonLoadFactorySettingWithoutCommunition.Checked = isWithoutCommunicationAvailable && Configuration.GetValue("ResetDeviceLoadFactorySettingWithoutCommunitionI500", false);
                     this.checkBoxSaveParameterSet.Checked = Configuration.GetValue("ResetDeviceSaveParameterSetI500", true);
 
                     // A set bit 0 overrides the stored choice and selects the
