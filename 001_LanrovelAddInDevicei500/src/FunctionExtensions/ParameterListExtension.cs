@@ -155,8 +155,7 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions
             IDevice device,
             Dictionary<int, IParameter> config)
         {
-            // Write failures are swallowed, so the caller gets no indication that saving
-            // favourites failed.
+            // Write failures are reported to the user with an error message.
             try
             {
                 IIndexParameterManager parameterManager = SystemManager.GetService<IIndexParameterManager>();
@@ -185,11 +184,17 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions
                     parameterValues.Add(parameterManager.CreateParameterValue(parameter, data, null));
                 }
 
-                parameterManager.Write(parameterValues);
+                foreach (IParameterResult writeResult in parameterManager.Write(parameterValues))
+                {
+                    if (writeResult.HasError)
+                    {
+                        throw new InvalidOperationException();
+                    }
+                }
             }
             catch (Exception)
             {
-                // ignored
+                MessageBox.Show("The favorites could not be written to the device.", Strings.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
