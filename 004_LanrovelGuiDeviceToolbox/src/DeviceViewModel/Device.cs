@@ -59,7 +59,7 @@ namespace Lanrovel.Gui.DeviceToolbox.DeviceViewModel
         protected static IDeviceLinks DeviceLinks => deviceLinks ?? (deviceLinks = SystemManager.GetService<IDeviceLinks>());
 
         /// <summary>
-        /// This replaces the display info and notifies the three properties that read it.
+        /// This replaces the display info and notifies the properties that read it.
         /// </summary>
         public void UpdateDisplayMode(DeviceDisplayInfo displayInfo)
         {
@@ -67,6 +67,8 @@ namespace Lanrovel.Gui.DeviceToolbox.DeviceViewModel
             OnPropertyChanged(nameof(DisplayMode));
             OnPropertyChanged(nameof(Text));
             OnPropertyChanged(nameof(DeviceType));
+            OnPropertyChanged(nameof(ShowDeviceType));
+            OnPropertyChanged(nameof(HasName));
         }
 
     }
