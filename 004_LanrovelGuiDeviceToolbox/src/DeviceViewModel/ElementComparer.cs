@@ -15,7 +15,7 @@ namespace Lanrovel.Gui.DeviceToolbox.DeviceViewModel
             // List unidentified devices always last
             if (element1 is UnidentifiedDevice)
             {
-                return 1;
+                return element2 is UnidentifiedDevice ? 0 : 1;
             }
 
             // List unidentified devices always last
