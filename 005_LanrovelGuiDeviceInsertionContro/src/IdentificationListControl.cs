@@ -139,6 +139,10 @@ namespace Lanrovel.Gui.DeviceInsertionControls.Online
 			DoIdentification = doIdentification;
 			// RunWorkerAsync throws if the worker is still busy, so StartWork must not be called
 			// again until NotifyWorkFinished.
+			lock (lockObject)
+			{
+				isFinished = false;
+			}
 			identificationWorker.RunWorkerAsync();
 		}
 
