@@ -478,6 +478,7 @@ namespace Lanrovel.Gui.ParameterToolbox
             // Device is cleared so a repeated Dispose does not release the parameters again.
             if (this.device != null)
             {
+                this.Stop();
                 this.ClearParameters();
                 this.device = null;
             }
