@@ -144,7 +144,7 @@ namespace Lanrovel.Gui.ParameterToolbox
 				// E.g. one decimal place gives factor 10, so limits 0.0 to 10.0 become positions 0
 				// to 100.
 				this.factor = linearValue.AfterCommaDigits > 0
-					? linearValue.AfterCommaDigits * 10 : 1;
+					? (int)Math.Pow(10, linearValue.AfterCommaDigits) : 1;
 
 				this.trackBar.Minimum = Convert.ToInt32(
 					Convert.ToDouble(linearValue.LowLimit.Value) * this.factor);
@@ -270,7 +270,7 @@ namespace Lanrovel.Gui.ParameterToolbox
 			var parameterManager = SystemManager
 				.GetService<IParameterManager>();
 
-			if (parameterManager == null)
+			if (parameterManager == null || this.currentParameter == null)
 			{
 				return;
 			}
