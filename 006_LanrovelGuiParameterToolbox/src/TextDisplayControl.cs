@@ -52,6 +52,10 @@ namespace Lanrovel.Gui.ParameterToolbox {
         private bool isTextValid;
         private bool isOnline;
         private bool hasError;
+        /// <summary>
+        /// True while Initialize has hidden the control because an id was unresolved.
+        /// </summary>
+        private bool hiddenByInitialize;
 
         private Collection<string> parameterIdCollection = new Collection<string>();
 
@@ -177,7 +181,12 @@ namespace Lanrovel.Gui.ParameterToolbox {
             // is dropped, so the text is never split over a partial set.
             if (parameters.Count < parameterIdCollection.Count) {
                 Visible = false;
+                hiddenByInitialize = true;
                 parameters.Clear();
+            }
+            else if (hiddenByInitialize) {
+                Visible = true;
+                hiddenByInitialize = false;
             }
             if (parameters.Count == 0) {
                 return;
@@ -321,6 +330,9 @@ namespace Lanrovel.Gui.ParameterToolbox {
         #region TextBox Event Handling
 
         private void textBox1_KeyDown(object sender, KeyEventArgs e) {
+            if (IsReadOnly) {
+                return;
+            }
             if (e.KeyCode == Keys.Return) {
                 // Return commits only text that fits. While an earlier write is still running, the
                 // key is ignored and edit mode stays on.
@@ -370,12 +382,9 @@ namespace Lanrovel.Gui.ParameterToolbox {
 
             foreach (IParameter parameter in parameters) {
                 // Chunks of CharsPerParameter per parameter. With 3 parameters, 65 characters give
-                // 30, 30 and 5, while 40 characters give 30 and 10 and the third parameter is not
-                // written. Empty text writes nothing.
-                if (pos >= value.Length) {
-                    break;
-                }
-                string str1 = value.Substring(pos, Math.Min(CharsPerParameter, value.Length - pos));
+                // 30, 30 and 5, while 40 characters give 30 and 10 and the third parameter is
+                // written empty. Empty text clears every parameter.
+                string str1 = pos >= value.Length ? String.Empty : value.Substring(pos, Math.Min(CharsPerParameter, value.Length - pos));
                 pos = pos + CharsPerParameter;
                 IParameterValue parameterValue = ParameterManager.CreateParameterValue(parameter, str1, null);
                 paramValues.Add(parameterValue);
@@ -395,7 +404,9 @@ namespace Lanrovel.Gui.ParameterToolbox {
         /// </summary>
         protected override void Dispose(bool disposing) {
             // Unsubscribes before disposal so no further results reach this control.
-            StopControl();
+            if (ParameterManager != null) {
+                StopControl();
+            }
             if (disposing && components != null) {
                 components.Dispose();
             }
