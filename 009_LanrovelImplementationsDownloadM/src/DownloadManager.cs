@@ -387,8 +387,7 @@ namespace Lanrovel.Implementations.DownloadManagement
                 try
                 {
                     // A failed open leaves the current in-memory options unchanged. A file that is
-                    // not valid XML throws from Load, and the stream is not yet inside the try
-                    // block at that point.
+                    // not valid XML throws from Load, and the stream is still disposed.
                     stream = OptionsFile.Open(FileMode.Open, FileAccess.Read, FileShare.Read);
                 }
                 catch (IOException)
@@ -409,13 +408,13 @@ namespace Lanrovel.Implementations.DownloadManagement
                     return;
                 }
 
-                var document = new XmlDocument();
-                document.Load(stream);
-
                 XmlNode element;
 
                 try
                 {
+                    var document = new XmlDocument();
+                    document.Load(stream);
+
                     element = document.SelectSingleNode(string.Format(CultureInfo.InvariantCulture, "{0}/{1}", PackageOptionsNode, SearchUpdateNode));
 
                     if (element != null)
@@ -444,9 +443,13 @@ namespace Lanrovel.Implementations.DownloadManagement
 
                     if (element != null)
                     {
-                        // Convert.ToBoolean throws on text that is not "True" or "False", while
+                        // Text that is not "True" or "False" keeps the previous value, while
                         // the TryParse below it falls back to false.
-                        actualStateInstallAutomatically = Convert.ToBoolean(element.InnerText, CultureSettings.InvariantSettings);
+                        bool parsedActualState;
+                        if (bool.TryParse(element.InnerText, out parsedActualState))
+                        {
+                            actualStateInstallAutomatically = parsedActualState;
+                        }
                     }
 
                     if (element != null)
@@ -1001,10 +1004,8 @@ namespace Lanrovel.Implementations.DownloadManagement
         public void DownloadToolHintFile()
         {
             this.serverToolHintWatcher.EnableRaisingEvents = false;
-            // The completion handler removes itself after the first DownloadCompleted event. The
-            // file itself is fetched by a WebClient that does not raise this manager's events, so
-            // the handler stays attached until another download completes.
-            this.DownloadCompleted += downloadManager_DownloadToolHintFileCompleted;
+            // The file is fetched by a WebClient, and the tool hint file is stored when that
+            // transfer completes.
             try
             {
                 DownloadToolsHintFileAsync("ToolHintFile.xml");
@@ -1012,20 +1013,9 @@ namespace Lanrovel.Implementations.DownloadManagement
             catch (Exception exception)
             {
                 tracing.Exception(exception);
-                this.DownloadCompleted -= downloadManager_DownloadToolHintFileCompleted;
             }
 
             this.serverToolHintWatcher.EnableRaisingEvents = true;
-        }
-
-        private void downloadManager_DownloadToolHintFileCompleted(object sender, DownloadEventArgs e)
-        {
-            if (e.Error == null && e.DownloadedFile.Exists)
-            {
-                this.toolHintFile = e.DownloadedFile;
-            }
-
-            this.DownloadCompleted -= downloadManager_DownloadToolHintFileCompleted;
         }
 
         public event EventHandler<DownloadManagerToolsStateEventArgs> ToolsStateChanged;
@@ -1222,6 +1212,14 @@ namespace Lanrovel.Implementations.DownloadManagement
                     lock (lockObject)
                     {
                         var webClient = new WebClient();
+                        webClient.DownloadFileCompleted += (sender, e) =>
+                        {
+                            targetFile.Refresh();
+                            if (e.Error == null && !e.Cancelled && targetFile.Exists)
+                            {
+                                this.toolHintFile = targetFile;
+                            }
+                        };
                         // DownloadFileAsync returns at once, so the lock only covers starting the
                         // transfer, and the file in the temp folder appears later.
                         webClient.DownloadFileAsync(new Uri(providerFile), targetFile.FullName);
