@@ -52,8 +52,7 @@ namespace Lanrovel.Engineering
 
             try
             {
-                // The EventLog is created once, so the source of the first write is used for all
-                // later writes, whatever eventSource those pass.
+                // The EventLog is created once, and its source is set to eventSource on each write.
                 if (eventLog == null)
                 {
                     eventLog = new EventLog
@@ -61,6 +60,7 @@ namespace Lanrovel.Engineering
                                        Source = eventSource.ToString()
                                    };
                 }
+                eventLog.Source = eventSource.ToString();
 
                 // The message is formatted with the invariant culture, so log text does not depend
                 // on the UI language.
