@@ -209,9 +209,16 @@ namespace Lanrovel.Engineering.ServiceHosting
 			{
 				using (ServiceController service = new ServiceController(serviceConnection.HostServiceName))
 				{
-					// Any state other than stopped or stop pending, including paused or start
-					// pending, counts as running.
-					result = service.Status != ServiceControllerStatus.Stopped && service.Status != ServiceControllerStatus.StopPending;
+					try
+					{
+						// Any state other than stopped or stop pending, including paused or start
+						// pending, counts as running.
+						result = service.Status != ServiceControllerStatus.Stopped && service.Status != ServiceControllerStatus.StopPending;
+					}
+					catch (Exception ex)
+					{
+						Tracing.Exception(ex);
+					}
 				}
 			}
 			Tracing.LeaveMethod(result);
