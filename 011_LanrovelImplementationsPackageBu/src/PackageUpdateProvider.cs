@@ -83,10 +83,10 @@ namespace Lanrovel.Implementations.PackageBuilder
         {
             List<string> changes = new List<string>();
 
-            // Temp folders are named after each package id, so two packages with the same id share
-            // one folder.
-            var tempUpdateSourceDirectory = SystemManager.TemporaryDirectory.Combine(sourcePackage.PackageManifest.Id.ToString());
-            var tempUpdateDestinationDirectory = SystemManager.TemporaryDirectory.Combine(destinationPackage.PackageManifest.Id.ToString());
+            // Temp folders are named after each package id plus a role suffix, so two packages with
+            // the same id still use separate folders.
+            var tempUpdateSourceDirectory = SystemManager.TemporaryDirectory.Combine(sourcePackage.PackageManifest.Id.ToString() + "_source");
+            var tempUpdateDestinationDirectory = SystemManager.TemporaryDirectory.Combine(destinationPackage.PackageManifest.Id.ToString() + "_destination");
             tempUpdateSourceDirectory.Create();
             tempUpdateDestinationDirectory.Create();
 
@@ -215,9 +215,9 @@ namespace Lanrovel.Implementations.PackageBuilder
             List<string> destinationPropertiesCopy = new List<string>();
             foreach (var item in destinationProperties)
             {
-                // With protectedProperties null this skips every key, so nothing is removed; with
-                // a list, only the listed keys are spared.
-                if (protectedProperties == null || protectedProperties.Contains(item.Key))
+                // With protectedProperties null no key is spared; with a list, only the listed
+                // keys are spared.
+                if (protectedProperties != null && protectedProperties.Contains(item.Key))
                 {
                     continue;
                 }
