@@ -186,6 +186,7 @@ namespace Lanrovel.Implementations.ApplicationData
                             var versionResult = VerifySafetyVersion(device, clsLoadableData);
                             if (versionResult.HasError)
                             {
+                                currentResults = currentResults ?? new List<IResult<int>>();
                                 currentResults.Add(versionResult);
                             }
                             return new ReadOnlyCollection<IResult<int>>(currentResults);
@@ -211,8 +212,8 @@ namespace Lanrovel.Implementations.ApplicationData
                                     break;
                                 }
                             }
-                            // GetPdbIdEntries may return null. CheckPdbIds then reads index 0 of
-                            // it and fails with an exception.
+                            // GetPdbIdEntries may return null. CheckPdbIds then compares without
+                            // a device PDB ID.
                             var pdbids = GetPdbIdEntries(device);
                             var pdBwithoutFwVersion = clsLoadableData.GetDataText(ApplicationDataIndex.PDB);
                             var result1 = CheckPdbIds (device, pdbids, pdBwithoutFwVersion,
@@ -292,9 +293,10 @@ namespace Lanrovel.Implementations.ApplicationData
         {
             // Manage Version handling on ConfigurationFile/DA/Appli... by removing version and ProjectName
             var initParameterFilesIds = parameterFileIds.Split(new[] { "PDB" }, StringSplitOptions.RemoveEmptyEntries);
+            var devicePdbId = descriptionIds != null ? descriptionIds[0] : null;
             // descriptionIds[0] is the device's own PDB ID, because GetPdbIdEntries adds it before
             // any module IDs. A direct match passes without any version check.
-            if (string.CompareOrdinal("PDB" + initParameterFilesIds[0], descriptionIds[0]) == 0)
+            if (string.CompareOrdinal("PDB" + initParameterFilesIds[0], devicePdbId) == 0)
             {
                 // Parameter file has no useful identification that might lead to wrong Version Check
                 // or Version / Major Minor Build Revision / is identical now...
@@ -320,7 +322,7 @@ namespace Lanrovel.Implementations.ApplicationData
                 return new Result<int>(5010, errorParameterFile);
             }
 
-            var errorParameterData = new[] { descriptionIds[0], "PDB" + initParameterFilesIds[0] };
+            var errorParameterData = new[] { devicePdbId, "PDB" + initParameterFilesIds[0] };
             return new Result<int>(2000, errorParameterData);
         }
 
