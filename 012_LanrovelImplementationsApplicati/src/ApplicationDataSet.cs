@@ -75,8 +75,10 @@ namespace Lanrovel.Implementations.ApplicationData
 
         public bool RemoveDataFile(IApplicationDataFile applicationDataFile)
         {
+            IApplicationDataFile storedDataFile = null;
             try
             {
+                storedDataFile = this.management[applicationDataFile.FullFileName] as IApplicationDataFile;
                 // Removing a key that is absent is a no-op, so this still returns true for a file
                 // that was never in the set.
                 this.management.Remove(applicationDataFile.FullFileName);
@@ -86,9 +88,9 @@ namespace Lanrovel.Implementations.ApplicationData
                 return false;
             }
 
-            // List removal uses the file's equality, not its name, so a different object with the
-            // same name may stay in the list.
-            this.content.Remove(applicationDataFile);
+            // List removal takes the instance stored under the same name, so a different object
+            // with the same name still removes the stored file.
+            this.content.Remove(storedDataFile ?? applicationDataFile);
 
             return true;
         }
