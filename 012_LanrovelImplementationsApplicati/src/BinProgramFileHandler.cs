@@ -508,6 +508,10 @@ namespace Lanrovel.Implementations.ApplicationData
                     binReader.Close();
                 }
             }
+            else
+            {
+                return false;
+            }
             return true;
         }
 
@@ -697,7 +701,7 @@ namespace Lanrovel.Implementations.ApplicationData
                 {
                     addDataPointer = this.PosFooter;
                 }
-                if (addDataPointer > SizeMemBuffer || SizeMemBuffer > MemBuffer.Length
+                if (addDataPointer == 0 || addDataPointer > SizeMemBuffer || SizeMemBuffer > MemBuffer.Length
                     || (long)PosPrgSize + 8 > newSizeMemBuffer)
                 {
                     appData.Close();
