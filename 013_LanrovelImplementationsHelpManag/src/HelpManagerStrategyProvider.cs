@@ -89,11 +89,11 @@ namespace Lanrovel.Implementations.HelpManager.Utilities
                 return deviceI500HintsStrategy;
             }
 
-            // A default strategy is cached, but null is returned; a repeat call with the same type
-            // then returns that cached default.
+            // Unknown product lines get the default strategy, which is cached and returned so that
+            // repeat calls with the same type return the same result.
             _deviceHintsStrategy = new DeviceDefaultHintsStrategy();
 
-            return null;
+            return _deviceHintsStrategy;
         }
 
         /// <summary>
