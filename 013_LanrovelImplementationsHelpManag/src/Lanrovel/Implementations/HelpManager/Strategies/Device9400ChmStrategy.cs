@@ -103,9 +103,9 @@ namespace Lanrovel.Implementations.HelpManager.Strategies
                     // Drive System Error
                     case 0:
                     case 200:
-                        // The drive index is read from errorCodeWithoutSeverity, whose bits 26 and
-                        // above are already cleared, so this value is always 0 here.
-                        var driveIndex = (errorCodeWithoutSeverity >> (int)DriveIndexPosistion) & DriveIndexMask;
+                        // The drive index is read from the original errorCode, since bits 26 and
+                        // above are cleared in errorCodeWithoutSeverity.
+                        var driveIndex = (errorCode >> (int)DriveIndexPosistion) & DriveIndexMask;
                         var parameterManager = SystemManager.GetService<IParameterManager>();
                         IParameter deviceModuleParameter = null;
 
