@@ -100,12 +100,17 @@ namespace Lanrovel.Implementations.HelpManager.Utilities.Strategies
 		}
 
 		/// <summary>
-		/// 8400 error codes are used directly as topic numbers; values above int.MaxValue make
-		/// Convert.ToInt32 throw OverflowException.
+		/// 8400 error codes are used directly as topic numbers; values above int.MaxValue have
+		/// no topic and return null.
 		/// </summary>
 		public int? GetTopicIdFromErrorCode(IDevice device, uint errorCode)
 		{
 			// 8400 not using LXD 
+			if (errorCode > int.MaxValue)
+			{
+				return null;
+			}
+
 			return Convert.ToInt32(errorCode);
 		}
 
