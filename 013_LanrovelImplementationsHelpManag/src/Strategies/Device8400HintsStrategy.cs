@@ -104,7 +104,7 @@ namespace Lanrovel.Implementations.HelpManager.Utilities.Strategies
 				{ "protec_sl", "Protec_SL" },
 				{ "protec_hl", "Protec_HL" },
 				{ "highline", "HighLine_C" },
-				{ "Topline", "TopLine" }
+				{ "topline", "TopLine" }
 			};
 
 		/// <inheritdoc/>
