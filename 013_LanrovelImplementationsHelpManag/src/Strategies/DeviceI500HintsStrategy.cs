@@ -32,9 +32,9 @@ namespace Lanrovel.Implementations.HelpManager.Utilities.Strategies
 		/// </summary>
 		public string GetTDInfoDeviceType(string encodedType)
 		{
-			// Only six characters are required, but Substring(4, 5) needs nine, so encoded types
-			// of six to eight characters throw.
-			if (string.IsNullOrEmpty(encodedType) || encodedType.Length < 6)
+			// Substring(4, 5) needs nine characters, so shorter encoded types give an empty
+			// string.
+			if (string.IsNullOrEmpty(encodedType) || encodedType.Length < 9)
 			{
 				return string.Empty;
 			}
@@ -55,6 +55,8 @@ namespace Lanrovel.Implementations.HelpManager.Utilities.Strategies
 				case "51AC1":
 					return "i500 Can standard IO";
 				case "51AW2":
+					return "i500 Modbus application IO";
+				case "51AW1":
 					return "i500 Modbus standard IO";
 				case "51A02":
 					return "i500 No Bus application IO";
