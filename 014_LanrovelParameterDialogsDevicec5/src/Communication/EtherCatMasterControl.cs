@@ -58,13 +58,13 @@ namespace Lanrovel.ParameterDialogs.Devicec500.Communication
                 ledControlInProgress.Visible = false;
                 labelInProgress.Visible = false;
             }
-            labelCanceled.Text = Engineering.Device.ControllerPlatform.Gui.Defines.GetParameterValueName(device, new IndexId(0x5850, 2), 11/* Canceled*/);
+            labelCanceled.Text = Engineering.Device.ControllerPlatform.Gui.Defines.GetParameterValueName(device, new IndexId(0x5850, 1), 11/* Canceled*/);
             if( labelCanceled.Text == "???")
             {
                 ledControlCanceled.Visible = false;
                 labelCanceled.Visible = false;
             }
-            labelError.Text = Engineering.Device.ControllerPlatform.Gui.Defines.GetParameterValueName(device, new IndexId(0x5850, 3), 12/* Error*/);
+            labelError.Text = Engineering.Device.ControllerPlatform.Gui.Defines.GetParameterValueName(device, new IndexId(0x5850, 1), 12/* Error*/);
             if( labelError.Text == "???")
             {
                 ledControlError.Visible = false;
