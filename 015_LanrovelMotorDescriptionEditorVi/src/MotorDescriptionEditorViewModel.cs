@@ -772,18 +772,19 @@ namespace Lanrovel.MotorDescriptionEditor.ViewModel
                     else
                     {
                         // A cleared value removes its item only when an existing description is
-                        // being updated; a new description simply never gets the item. Once the
-                        // last item is gone the partition itself is removed, so no empty partition
-                        // is left behind.
+                        // being updated; a new description simply never gets the item. Once all
+                        // values of the partition are applied, a partition left without items is
+                        // removed, so no empty partition is left behind.
                         if (!this.createNewPackage)
                         {
                             partition.RemoveItem(cdata.LxdName);
-                            if (partition.Items.Count == 0)
-                            {
-                                lxdPackage.Lxd.Motor.MotorDataSet.RemovePartition(partitionData.Key);
-                            }
                         }
                     }
+                }
+
+                if (!this.createNewPackage && partition.Items.Count == 0)
+                {
+                    lxdPackage.Lxd.Motor.MotorDataSet.RemovePartition(partitionData.Key);
                 }
             }
 
