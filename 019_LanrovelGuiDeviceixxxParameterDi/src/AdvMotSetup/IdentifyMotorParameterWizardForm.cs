@@ -777,6 +777,8 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup
                 // starts via the Start button. Without it, 0 gets the flexible enable text and 1
                 // the network text. 2 always gets the keypad text. Any other value adds no
                 // instructions and leaves the button as it is.
+                this.Invoke((MethodInvoker)delegate
+                {
                 if (controllerInhibitConfig == 0u) 
                 {
                     if (parameter2822Sub31IsAvailable)
@@ -814,6 +816,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup
                     wizardReport.ReportLine(String.Format(AdvMotSetupResources.StartCalibrationNote, enableText));
                     this.lblWaitingForEnabledDrive.Text = AdvMotSetupResources.StartCalibrationKeypad + "\n" + String.Format(AdvMotSetupResources.StartCalibrationNote, enableText);
                 }
+                });
                 bgwStartCalibration.ReportProgress(0, wizardReport);
             }
         }
