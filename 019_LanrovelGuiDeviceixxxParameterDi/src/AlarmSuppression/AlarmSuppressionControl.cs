@@ -191,9 +191,9 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AlarmSuppression
 
 		private void WriteAccessProtectionManager_OnWriteAccessProtectionStateChanged(object sender, DeviceEventArgs e)
 		{
-			// A later change of write protection re-enables the buttons even when the tool runs
-			// read-only.
-			if (WriteAccessProtectionManager.GetWriteAccessProtectionState(device) == WriteProtectionState.NotSet)
+			// A later change of write protection re-enables the buttons only when the tool does
+			// not run read-only.
+			if (!ApplicationController.IsSwitchSet(ApplicationSwitches.ReadOnly) && WriteAccessProtectionManager.GetWriteAccessProtectionState(device) == WriteProtectionState.NotSet)
 			{
 				EnableRadioButtons();
 			}
