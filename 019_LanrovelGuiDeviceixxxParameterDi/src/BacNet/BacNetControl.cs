@@ -135,11 +135,18 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.BacNet
                 return;
             }
 
-            // Both reset buttons are enabled only while the device has no write-access protection.
-            this.buttonResetCurrentValues.Enabled = (
-                WriteAccessProtectionManager.GetWriteAccessProtectionState(Device) == WriteProtectionState.None);
-            this.buttonResetDefaultValues.Enabled = (
-                WriteAccessProtectionManager.GetWriteAccessProtectionState(Device) == WriteProtectionState.None);
+            // Both reset buttons are enabled only while the device has no write-access protection,
+            // view-only mode is off and the device is connected.
+            bool writable = (
+                WriteAccessProtectionManager.GetWriteAccessProtectionState(Device) == WriteProtectionState.None)
+                && (ApplicationLogic == null || !ApplicationLogic.IsViewOnlyModeActive);
+            IConnectionManager connectionManager = Engineering.SystemManager.GetService<IConnectionManager>();
+            if (connectionManager != null && connectionManager.GetConnectionState(Device) != ConnectionState.Connected)
+            {
+                writable = false;
+            }
+            this.buttonResetCurrentValues.Enabled = writable;
+            this.buttonResetDefaultValues.Enabled = writable;
         }
 
 
@@ -424,6 +431,12 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.BacNet
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+
+            if (disposing && (WriteAccessProtectionManager != null))
+            {
+                WriteAccessProtectionManager.WriteAccessProtectionStateChanged -=
+                    this.WriteAccessProtectionManagerOnWriteAccessProtectionStateChanged;
             }
 
             base.Dispose(disposing);
