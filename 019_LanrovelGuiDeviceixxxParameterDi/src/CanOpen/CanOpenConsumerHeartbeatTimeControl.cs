@@ -211,7 +211,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.CanOpen
         /// <param name="isProtected">if set to <c>true</c> [is protected].</param>
         public void SetWriteProtection(bool isProtected)
         {
-            // Write protection overrides allowEdit. UpdateEditState reads only hasWriteProtection.
+            // Write protection overrides allowEdit. UpdateEditState reads both hasWriteProtection and allowEdit.
             this.hasWriteProtection = isProtected;
             this.allowEdit = !isProtected;
             UpdateEditState();
@@ -222,8 +222,8 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.CanOpen
         /// </summary>
         private void UpdateEditState()
         {
-            valueTextBoxControlNodeAddressX.IsEditable = hasWriteProtection ? false : true;
-            valueTextBoxControlHeartbeatTimeX.IsEditable = hasWriteProtection ? false : true;
+            valueTextBoxControlNodeAddressX.IsEditable = hasWriteProtection ? false : allowEdit;
+            valueTextBoxControlHeartbeatTimeX.IsEditable = hasWriteProtection ? false : allowEdit;
         }
 
         /// <summary>
