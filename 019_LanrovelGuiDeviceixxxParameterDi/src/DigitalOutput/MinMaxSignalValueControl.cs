@@ -280,15 +280,14 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.DigitalOutput
         public void SetWriteProtection(bool isProtected)
         {
             hasWriteProtection = isProtected;
-            // AllowEdit follows the protection flag here. However, UpdateEditState decides
-            // editability from hasWriteProtection alone.
+            // AllowEdit follows the protection flag here; UpdateEditState reads both.
             allowEdit = !isProtected;
             UpdateEditState();
         }
 
         private void UpdateEditState()
         {
-            if (hasWriteProtection)
+            if (hasWriteProtection || !allowEdit)
             {
                 valueTextBoxControlMinMaxValue.IsEditable = false;
             }
@@ -412,12 +411,15 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.DigitalOutput
                 if (parameter != null)
                 {
                     var linearValue = parameter.Option as ILinearValue;
-                    // A parameter without a linear option keeps the previous Denominator, so
-                    // earlier scaling can carry over.
+                    // A parameter without a linear option is shown unscaled.
                     if (linearValue != null)
                     {
                         // scaling factor
                         Denominator = linearValue.Denominator;
+                    }
+                    else
+                    {
+                        Denominator = 0;
                     }
 
                     // Setting Parameter before Value matters, because the Value setter reads
