@@ -144,6 +144,12 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.DualRating
             rbtnHeavyDuty.Text = Defines.GetParameterValueName(device, new IndexId(11587,1) ,0);
             rbtnLightDuty.Text = Defines.GetParameterValueName(device, new IndexId(11587, 1), 1);
 
+            if (this.wapManager != null)
+            {
+                this.wapManager.WriteAccessProtectionStateChanged -= new EventHandler<DeviceEventArgs>(
+                    this.wapManager_WriteAccessProtectionStateChanged);
+            }
+
             this.wapManager = SystemManager.GetService<IWriteAccessProtectionManager>();
             this.wapManager.WriteAccessProtectionStateChanged += new EventHandler<DeviceEventArgs>(
                 this.wapManager_WriteAccessProtectionStateChanged);
@@ -309,6 +315,12 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.DualRating
         /// <param name="disposing">True if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && this.wapManager != null)
+            {
+                this.wapManager.WriteAccessProtectionStateChanged -= new EventHandler<DeviceEventArgs>(
+                    this.wapManager_WriteAccessProtectionStateChanged);
+            }
+
             if (disposing && (components != null))
             {
                 components.Dispose();
