@@ -65,6 +65,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.InhibitStartStop
         private LedControl ledControlI0x2DB8_1_12;
         private ParameterDialogLabel pDL_2602_003;
         private ParameterControl parameterControl_2602_003;
+        private readonly System.Collections.Generic.List<int> exampleCases = new System.Collections.Generic.List<int>();
 
         public InhibitingStartingStoppingControl()
         {
@@ -209,7 +210,9 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.InhibitStartStop
 
             // Examples 1 and 2 are added on every device, so they always hold positions 0 and 1.
             this.comboBoxExample.Items.Add(string.Format("Trigger for \"{0}\" and \"{1}\"", funtionEnable, funtionRun));                //Example 1
+            this.exampleCases.Add(0);
             this.comboBoxExample.Items.Add(string.Format("Trigger for \"{0}\" and \"{1}\"", funtionRun, funtionInverse));               //Example 2
+            this.exampleCases.Add(1);
 
 
             bool existsStartForward = Defines.ExistsParameter(device, indexStartForward);
@@ -223,17 +226,21 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.InhibitStartStop
             if (existsRunForward && existsRunReverse) //Only if both parameters for running the drive are available
             {
                 this.comboBoxExample.Items.Add(string.Format("Trigger for \"{0}\", \"{1}\" and \"{2}\"", funtionRun, funtionRunF, funtionRunR));      //Example 3
+                this.exampleCases.Add(2);
             }
 
             if (existsStartForward && existsStartReverse) //Only if both parameters for starting the drive are available
             {
                 this.comboBoxExample.Items.Add(string.Format("Trigger for \"{0}\", \"{1}\" and \"{2}\"", funtionRun, funtionStartF, funtionStartR)); //Example 4
+                this.exampleCases.Add(3);
             }
 
             if (existsRunForward) //Only if the parameter for running the drive forward is available
             {
                 this.comboBoxExample.Items.Add(string.Format("Trigger for \"{0}\", \"{1}\" and \"{2}\"", funtionRun, funtionRunF, funtionQSP));      //Example 6b
+                this.exampleCases.Add(4);
                 this.comboBoxExample.Items.Add(string.Format("Trigger for \"{0}\", \"{1}\", \"{2}\" and \"{3}\"", funtionRun, funtionRunF, functionJogF, functionJogR));      //Example 7
+                this.exampleCases.Add(5);
             }
 
             //Hide unnecessary information
@@ -250,14 +257,15 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.InhibitStartStop
 
 
         /// <summary>
-        /// Swaps the timing diagram and shows the JOG panel only for the sixth entry.
+        /// Swaps the timing diagram and shows the JOG panel only for the Example 7 entry.
         /// </summary>
         private void comboBoxExample_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            // The image is chosen by position alone: case 2 always shows Example 3, case 5 always
-            // shows Example 7. The order and conditions of the Items.Add calls in Initialize
-            // decide which diagram goes with which text.
-            switch (this.comboBoxExample.SelectedIndex)
+            // The image is chosen by the case recorded in exampleCases for the selected entry:
+            // case 2 always shows Example 3, case 5 always shows Example 7. Initialize records
+            // the case next to each Items.Add call.
+            int selectedIndex = this.comboBoxExample.SelectedIndex;
+            switch (selectedIndex >= 0 && selectedIndex < this.exampleCases.Count ? this.exampleCases[selectedIndex] : -1)
             {
                 case 0:
                     this.pictureBoxDiagramm.Visible = true;
@@ -289,7 +297,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.InhibitStartStop
                     pictureBoxDiagramm.Image = Resource.Example_7_Enable_running_Run_forward_JOG_forward_JOG_reverse_600_575;
                     this.pictureBoxDiagramm.Visible = true;
                     // panel1 holds the 2911:5 and 2911:6 controls with reference numbers 2 and 3.
-                    // It is shown only for the JOG diagram at position 5.
+                    // It is shown only for the JOG diagram of case 5.
                     this.panel1.Visible = true;
                     break;
                 // Covers SelectedIndex -1, for example after the items are cleared. Both the
