@@ -15,6 +15,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.MotorControl
     /// </summary>
     public partial class MotorControlControl : ParameterDialogBase
     {
+        /// <summary>
+        /// False when the device firmware does not offer the encoder page.
+        /// </summary>
+        private bool encoderSetupSupported = true;
+
         #region Constructor / Destructor
 
         /// <summary>
@@ -86,6 +91,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.MotorControl
                 if (deviceDescription != null && deviceDescription.Identity.Version.Major < 2)
                 {
                     linkLabel_EncoderSetup.Visible = false;
+                    encoderSetupSupported = false;
                 }
             }
         }
@@ -147,7 +153,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.MotorControl
                     panelTextVfcClosedLoop.Visible = false;
                     panelTextSlsmPsm.Visible = false;
                     panelVf.Visible = false;
-                    linkLabel_EncoderSetup.Visible = true;
+                    linkLabel_EncoderSetup.Visible = encoderSetupSupported;
                     linkLabel_Boosts.Visible = false;
                     linkLabel_TorqueControl.Visible = false;
                     break;
@@ -160,7 +166,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.MotorControl
                     panelTextVfcClosedLoop.Visible = false;
                     panelTextSlsmPsm.Visible = false;
                     panelVf.Visible = false;
-                    linkLabel_EncoderSetup.Visible = true;
+                    linkLabel_EncoderSetup.Visible = encoderSetupSupported;
                     linkLabel_Boosts.Visible = false;
                     linkLabel_TorqueControl.Visible = false;
                     break;
@@ -218,7 +224,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.MotorControl
                     panelTextVfcClosedLoop.Visible = true;
                     panelTextSlsmPsm.Visible = false;
                     panelVf.Visible = true;
-                    linkLabel_EncoderSetup.Visible = true;
+                    linkLabel_EncoderSetup.Visible = encoderSetupSupported;
                     linkLabel_Boosts.Visible = true;
                     linkLabel_TorqueControl.Visible = false;
                     break;
