@@ -79,20 +79,23 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
         {
           this.parameterResult0x2630_2 = newParameterResult;
         }
-        // Keeps one result per parameter id, replacing an earlier one so duplicates never reach
-        // the checks.
-        var parameterResult = this.parameterResults.SingleOrDefault(p => p.Parameter.Id == newParameterResult.Parameter.Id);
-        if (parameterResult == null)
+        lock (this.parameterResults)
         {
-          this.parameterResults.Add(newParameterResult);
+          // Keeps one result per parameter id, replacing an earlier one so duplicates never reach
+          // the checks.
+          var parameterResult = this.parameterResults.SingleOrDefault(p => p.Parameter.Id == newParameterResult.Parameter.Id);
+          if (parameterResult == null)
+          {
+            this.parameterResults.Add(newParameterResult);
+          }
+          else
+          {
+            this.parameterResults[this.parameterResults.IndexOf(parameterResult)] = newParameterResult;
+          }
+          // Marks new data; the parameterized check clears it when it has a handler, otherwise the
+          // simple check does.
+          canCheckForWarning = true;
         }
-        else
-        {
-          this.parameterResults[this.parameterResults.IndexOf(parameterResult)] = newParameterResult;
-        }
-        // Marks new data; both raise methods clear it, so whichever runs first with a handler
-        // consumes it.
-        canCheckForWarning = true;
       }
     }
 
@@ -118,8 +121,12 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
     {
       if ( this.IndicateWarning != null && this.canCheckForWarning == true)
       {
-        var canIndicateWarning = this.CanIndicateWarning();
-        this.canCheckForWarning = false;
+        bool canIndicateWarning;
+        lock (this.parameterResults)
+        {
+          canIndicateWarning = this.CanIndicateWarning();
+          this.canCheckForWarning = this.IndicateParameterizedWarning != null;
+        }
         // Fires only on a change, so listeners get edges; lastResult starts false, so an initial
         // "no warning" is never sent.
         if ( this.lastResult != canIndicateWarning)
@@ -134,8 +141,12 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
     {
       if ( this.IndicateParameterizedWarning != null && ( this.CanRaiseIndicateParameterizedWarningEventOnce == true || this.canCheckForWarning == true ))
       {
-        var warningParameterIds = this.GetWarningParameterIds();
-        this.canCheckForWarning = false;
+        IList<ParameterId> warningParameterIds;
+        lock (this.parameterResults)
+        {
+          warningParameterIds = this.GetWarningParameterIds();
+          this.canCheckForWarning = false;
+        }
         // The list is compared in order; with the same ids in another order it counts as a change.
         if (this.lastWarningParameterIds.SequenceEqual(warningParameterIds) == false || this.CanRaiseIndicateParameterizedWarningEventOnce == true)
         {
