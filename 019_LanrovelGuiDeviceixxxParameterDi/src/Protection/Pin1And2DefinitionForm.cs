@@ -2,6 +2,7 @@
 
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 
 #endregion
@@ -47,9 +48,9 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
         {
             get
             {
-                // Empty text yields 0. Text above 32767 makes Convert.ToInt16 throw an
+                // Empty text yields 0. Text above int.MaxValue makes Convert.ToInt32 throw an
                 // OverflowException.
-                return !string.IsNullOrEmpty(textBoxPin1.Text) ? Convert.ToInt16(textBoxPin1.Text, CultureInfo.InvariantCulture) : 0;
+                return !string.IsNullOrEmpty(textBoxPin1.Text) ? Convert.ToInt32(textBoxPin1.Text, CultureInfo.InvariantCulture) : 0;
             }
         }
 
@@ -61,7 +62,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
 	    {
 	        get
 	        {
-                return !string.IsNullOrEmpty(textBoxPin2.Text) ? Convert.ToInt16(textBoxPin2.Text, CultureInfo.InvariantCulture) : 0;
+                return !string.IsNullOrEmpty(textBoxPin2.Text) ? Convert.ToInt32(textBoxPin2.Text, CultureInfo.InvariantCulture) : 0;
             }
 	    }
         #endregion
@@ -119,7 +120,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
 		/// </summary>
 		private void CheckPinRepeat()
 		{
-		    // Both PINs must be filled, neither may be exactly "0", each must match its repeat,
+		    // Both PINs must be filled with digits only, neither may be exactly "0", each must match its repeat,
 		    // and the two must differ. The checks compare text, so "00" is not treated as "0", and
 		    // "1" and "01" count as different.
 		    if (!string.IsNullOrEmpty(textBoxPin1.Text) &&
@@ -130,6 +131,8 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
                 !string.IsNullOrEmpty(textBoxPin2.Text) &&
                 !string.IsNullOrEmpty(textBoxPin2Repeat.Text) &&
                 textBoxPin2.Text == textBoxPin2Repeat.Text &&
+                textBoxPin1.Text.All(c => c >= '0' && c <= '9') &&
+                textBoxPin2.Text.All(c => c >= '0' && c <= '9') &&
                 textBoxPin1.Text != textBoxPin2.Text)
 		    {
                 buttonOk.Enabled = true;
