@@ -2,6 +2,7 @@
 
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 
 #endregion
@@ -46,9 +47,9 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
         {
             get
             {
-                // Empty text yields 0. Text above 32767 makes Convert.ToInt16 throw an
+                // Empty text yields 0. Text above int.MaxValue makes Convert.ToInt32 throw an
                 // OverflowException.
-                return !string.IsNullOrEmpty(textBoxPin.Text) ? Convert.ToInt16(textBoxPin.Text, CultureInfo.InvariantCulture) : 0;
+                return !string.IsNullOrEmpty(textBoxPin.Text) ? Convert.ToInt32(textBoxPin.Text, CultureInfo.InvariantCulture) : 0;
             }
         }
 
@@ -119,10 +120,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
         /// </summary>
         private void CheckPinRepeat()
         {
-            // The PIN must be filled, must not be exactly "0" and must equal its repeat as text.
+            // The PIN must be filled with digits only, must not be exactly "0" and must equal its repeat as text.
             // Because the check compares text, "00" passes.
             if (!string.IsNullOrEmpty(textBoxPin.Text) && textBoxPin.Text != DefaultPin &&
-                !string.IsNullOrEmpty(textBoxPinRepeat.Text) && textBoxPin.Text == textBoxPinRepeat.Text)
+                !string.IsNullOrEmpty(textBoxPinRepeat.Text) && textBoxPin.Text == textBoxPinRepeat.Text &&
+                textBoxPin.Text.All(c => c >= '0' && c <= '9'))
             {
                 buttonOk.Enabled = true;
             }
