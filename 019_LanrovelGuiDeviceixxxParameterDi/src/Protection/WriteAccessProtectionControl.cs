@@ -307,10 +307,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
                                 // lastSelection and lastSelection stays unchanged.
                                 if (pin1Result.HasError || pin2Result.HasError)
                                 {
+                                    this.ignoreEvent = true;
                                     switch (lastSelection)
                                     {
                                         case 0:
-                                            radioButtonNo.Checked = true;
+                                            radioButtonFullWriteAccess.Checked = true;
                                             break;
 
                                         case 1:
@@ -318,14 +319,15 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
                                             break;
 
                                         case 2:
-                                            radioButtonNoFavoritesOnly.Checked = true;
+                                            radioButtonNo.Checked = true;
                                             break;
 
                                         case 3:
-                                            radioButtonFullWriteAccess.Checked = true;
+                                            radioButtonNoFavoritesOnly.Checked = true;
                                             break;
                                     }
 
+                                    this.ignoreEvent = false;
                                     return;
                                 }
 
@@ -375,10 +377,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
 
                                     if (pin1Result.HasError || pin2Result.HasError)
                                     {
+                                        this.ignoreEvent = true;
                                         switch (lastSelection)
                                         {
                                             case 0:
-                                                radioButtonNo.Checked = true;
+                                                radioButtonFullWriteAccess.Checked = true;
                                                 break;
 
                                             case 1:
@@ -386,14 +389,15 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
                                                 break;
 
                                             case 2:
-                                                radioButtonNoFavoritesOnly.Checked = true;
+                                                radioButtonNo.Checked = true;
                                                 break;
 
                                             case 3:
-                                                radioButtonFullWriteAccess.Checked = true;
+                                                radioButtonNoFavoritesOnly.Checked = true;
                                                 break;
                                         }
 
+                                        this.ignoreEvent = false;
                                         return;
                                     }
 
@@ -445,10 +449,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
 
                                     if (pin1Result.HasError || pin2Result.HasError)
                                     {
+                                        this.ignoreEvent = true;
                                         switch (lastSelection)
                                         {
                                             case 0:
-                                                radioButtonNo.Checked = true;
+                                                radioButtonFullWriteAccess.Checked = true;
                                                 break;
 
                                             case 1:
@@ -456,14 +461,15 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
                                                 break;
 
                                             case 2:
-                                                radioButtonNoFavoritesOnly.Checked = true;
+                                                radioButtonNo.Checked = true;
                                                 break;
 
                                             case 3:
-                                                radioButtonFullWriteAccess.Checked = true;
+                                                radioButtonNoFavoritesOnly.Checked = true;
                                                 break;
                                         }
 
+                                        this.ignoreEvent = false;
                                         return;
                                     }
 
@@ -512,10 +518,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
 
                                     if (pin1Result.HasError || pin2Result.HasError)
                                     {
+                                        this.ignoreEvent = true;
                                         switch (lastSelection)
                                         {
                                             case 0:
-                                                radioButtonNo.Checked = true;
+                                                radioButtonFullWriteAccess.Checked = true;
                                                 break;
 
                                             case 1:
@@ -523,14 +530,15 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
                                                 break;
 
                                             case 2:
-                                                radioButtonNoFavoritesOnly.Checked = true;
+                                                radioButtonNo.Checked = true;
                                                 break;
 
                                             case 3:
-                                                radioButtonFullWriteAccess.Checked = true;
+                                                radioButtonNoFavoritesOnly.Checked = true;
                                                 break;
                                         }
 
+                                        this.ignoreEvent = false;
                                         return;
                                     }
 
@@ -698,9 +706,9 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
                 return;
             }
 
-            // The value is read as a signed byte before being stored. Only whether it is zero
+            // The value is read as a byte before being stored. Only whether it is zero
             // matters to CalculateActuallyProtectionState.
-            this.pin1 = Convert.ToSByte(e.ParameterResult.ParameterValue.Value);
+            this.pin1 = Convert.ToByte(e.ParameterResult.ParameterValue.Value);
 
             this.CalculateActuallyProtectionState();
         }
@@ -720,7 +728,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Protection
                 return;
             }
 
-            this.pin2 = Convert.ToSByte(e.ParameterResult.ParameterValue.Value);
+            this.pin2 = Convert.ToByte(e.ParameterResult.ParameterValue.Value);
 
             this.CalculateActuallyProtectionState();
         }
