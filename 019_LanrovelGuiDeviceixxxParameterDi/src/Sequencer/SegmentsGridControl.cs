@@ -111,8 +111,9 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Sequencer
         }
 
         /// <summary>
-        /// Called from Initialize on the calling thread and from backgroundWorker_DoWork on the
-        /// worker thread. The lock on grid keeps two rebuilds from interleaving. BeginInit/EndInit
+        /// Called from Initialize on the calling thread and from backgroundWorker_DoWork, which
+        /// marshals it to the UI thread once the control has a handle. The lock on grid keeps two
+        /// rebuilds from interleaving. BeginInit/EndInit
         /// bracket the whole rebuild, and EndInit also runs when the try block fails, because the
         /// catch only logs.
         /// </summary>
@@ -560,7 +561,10 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Sequencer
             // The worker thread takes the UI culture captured in the constructor, so names and
             // units built from resources during the rebuild match the rest of the UI.
             Thread.CurrentThread.CurrentUICulture = CurrentCulture;
-            InsertRows();
+            if (this.InvokeRequired)
+                this.Invoke((MethodInvoker)InsertRows);
+            else
+                InsertRows();
         }
 
         public void AbortReadParameterValues()
