@@ -463,7 +463,10 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Sequencer
 			// strings and formatting match the UI thread.
 			Thread.CurrentThread.CurrentUICulture = CurrentCulture;
 
-			InsertRows();
+			if (InvokeRequired)
+				Invoke(new MethodInvoker(InsertRows));
+			else
+				InsertRows();
 		}
 
 		public void AbortReadParameterValues()
@@ -905,7 +908,10 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Sequencer
 			{
 				// Unsubscribes so the state-change event no longer holds a reference to a disposed
 				// control.
-				WriteAccessProtectionManager.WriteAccessProtectionStateChanged -= WriteAccessProtectionManagerOnWriteAccessProtectionStateChanged;
+				if (WriteAccessProtectionManager != null)
+				{
+					WriteAccessProtectionManager.WriteAccessProtectionStateChanged -= WriteAccessProtectionManagerOnWriteAccessProtectionStateChanged;
+				}
 				components.Dispose();
 			}
 			base.Dispose(disposing);
