@@ -85,6 +85,15 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Toolbox
             ParameterMonitorComponent.Stop();
         }
 
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (WriteAccessProtectionManager != null)
+            {
+                WriteAccessProtectionManager.WriteAccessProtectionStateChanged -= WriteAccessProtectionManager_WriteAccessProtectionStateChanged;
+            }
+            base.OnFormClosed(e);
+        }
+
         private void WriteAccessProtectionManager_WriteAccessProtectionStateChanged(object sender, DeviceEventArgs e)
         {
             SetWriteProtection(this, WriteAccessProtectionManager.GetWriteAccessProtectionState(Device));
