@@ -728,6 +728,11 @@ namespace Lanrovel.Implementations.Communication
                 this.tracing.Exception("Casting value failed.", ex);
                 result = new Result<ParameterId, byte>(parameterId, 0, ex);
             }
+            catch (NullReferenceException exN)
+            {
+                this.tracing.Exception("Null Reference Exception, Error on reading.", exN);
+                result = new Result<ParameterId, byte>(parameterId, 0, exN);
+            }
 
             this.tracing.LeaveMethod(result);
             return result;
