@@ -469,6 +469,15 @@ namespace Lanrovel.ApplicationLoader
 
                             IResult<IConnection> result1 = communication.CreateConnection(usedChannel, cmdFile.ServerAddressData[currentLine]);
                             connection = result1.ResultObject;
+                            if (result1.HasError || connection == null)
+                            {
+                                    text3 = logFile.WriteLogLineInternalWarning(3
+                                                                                                      , Texts.NoDeviceFound + ": " + cmdFile.ServerAddressData[currentLine]
+                                                                                                      , (int)LogFileGroup.BatchHandler_ApplicationLoaderGeneralGroup_LogInformation);
+                                    if (batchProgressWindow != null)
+                                        batchProgressWindow.UpdateWindow(text3);
+                                    break;
+                            }
 
                             IResult<Boolean> result2 = communication.Open(connection);
                             if (result2.HasError)
@@ -525,9 +534,10 @@ namespace Lanrovel.ApplicationLoader
                                                                   , (int)LogFileGroup.BatchHandler_ApplicationLoaderGeneralGroup_LogInformation);
                             if (batchProgressWindow != null)
                                 batchProgressWindow.UpdateWindow(text3);
-                            // connection or usedChannel can still be null here when no channel
-                            // name matched; the close calls then receive null.
-                            communication.Close(connection);
+                            // usedChannel can still be null here when no channel name matched;
+                            // the close call then receives null.
+                            if (connection != null)
+                                communication.Close(connection);
                             communication.Close(usedChannel);
                             text3 = logFile.WriteLogLineInternalInfo(4
                                                                   , "Connection to target system closed"
@@ -671,7 +681,8 @@ namespace Lanrovel.ApplicationLoader
 
                     // The keys of applicationData are consecutive from 0, as GetFilesForDevice
                     // builds them, so TryGetValue(i) finds each set in order: firmware or LC9
-                    // first, then configuration, then parameter set, or the project alone.
+                    // first, then configuration, then parameter set, then the project when no
+                    // firmware, LC9 or configuration is present.
                     for (int i = 0; i < applicationData.Count; i++)
                     {
 
@@ -780,11 +791,18 @@ namespace Lanrovel.ApplicationLoader
                                     }
 
                                     // A data type not handled by the switch leaves transfer null
-                                    // and is reported as "no file downloaded". The wait below
-                                    // still follows, though, and only ends on a finish signal.
+                                    // and is reported as "no file downloaded". done is then set
+                                    // at once, so the wait below does not block, and no parameter
+                                    // save follows.
                                     if (transfer == null)
+                                    {
                                         returnValue = (int)ReturnErrorId.BatchHandler_Run_NoFileDownloaded;
+                                        done = true;
+                                        saveParameter = false;
+                                    }
                                 }
+                                else
+                                    done = true;
                                 helper.Message -= this.HelperMessage;
                             }
                             catch (Exception err)
@@ -1115,9 +1133,8 @@ namespace Lanrovel.ApplicationLoader
                 {
                     appDataProvider.DetermineApplicationDataType(cmdFile.ParameterSetFile[current])
                 };
-                // currentCount is not incremented here, so a project never gets its own key when a
-                // parameter set is present and nothing comes before it. In that case both would
-                // claim key 0, and Add would throw.
+                // currentCount is not incremented here, so a project still counts as having nothing
+                // before it; it then takes the next free key.
                 applicationFileSet.Add(currentCount,
                                        new ReadOnlyCollection<IApplicationDataFile>(list));
             }
@@ -1130,7 +1147,7 @@ namespace Lanrovel.ApplicationLoader
                 {
                     appDataProvider.DetermineApplicationDataType(cmdFile.ApplicationFileSet[current])
                 };
-                applicationFileSet.Add(currentCount,
+                applicationFileSet.Add(applicationFileSet.Count,
                                        new ReadOnlyCollection<IApplicationDataFile>(list));
             }
 
