@@ -1630,13 +1630,14 @@ namespace Lanrovel.ApplicationLoader
             {
                 return ret;
             }
-            // The format argument is cut from the original message at the length of the padded key
-            // plus the separator. It includes any further underscores. For
-            // "TextForProgress_0007_a_b.par" the key is 20 characters, so the argument is
-            // "a_b.par". The cut lines up only when the caller wrote the number with four digits.
+            // The format argument is cut from the original message just after the number segment
+            // as written by the caller plus the separator. It includes any further underscores. For
+            // "TextForProgress_7_a_b.par" or "TextForProgress_0007_a_b.par" the argument is
+            // "a_b.par".
             if (split.Length >= 3)
             {
-                ret.Text = string.Format(CultureInfo.InvariantCulture, resourceLabela, message.Substring(x.Length + 1));
+                int numberEnd = message.IndexOf(split[1], message.IndexOf(split[0], StringComparison.Ordinal) + split[0].Length, StringComparison.Ordinal) + split[1].Length;
+                ret.Text = string.Format(CultureInfo.InvariantCulture, resourceLabela, message.Substring(numberEnd + 1));
             }
             else
             {
