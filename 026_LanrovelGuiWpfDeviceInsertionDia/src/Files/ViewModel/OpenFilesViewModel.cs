@@ -153,9 +153,10 @@ namespace Lanrovel.Gui.Wpf.DeviceInsertionDialogs.Files.ViewModel {
                     OfflineFrameFacade.CloseOfflineData();
                 }
                 else {
-                    // Declining puts the previous folder back through the setter, which reloads
-                    // it. The return keeps the rejected folder from being applied.
-                    SelectedFolder = folderBrowserConfiguration.LastSelectedFolder;
+                    // Declining puts the previous folder back without re-running the change, as it
+                    // is still loaded. The return keeps the rejected folder from being applied.
+                    selectedFolder = folderBrowserConfiguration.LastSelectedFolder;
+                    OnPropertyChanged(nameof(SelectedFolder));
                     return;
                 }
             }
