@@ -390,10 +390,11 @@ namespace Lanrovel.Implementations.DeviceApplicationBuilder
 
 			foreach (var ldaSupplement in ldaArchive.Supplements)
 			{
-				// Matching uses a substring of the path, and the area is not considered. The first
-				// supplement whose path contains the name wins. If nothing matches, the result is
-				// an empty string.
-				if (ldaSupplement.Path.Contains(fileName))
+				// Matching compares the whole path or its trailing file name segment, and the area
+				// is not considered. The first supplement that matches the name wins. If nothing
+				// matches, the result is an empty string.
+				if (string.Equals(ldaSupplement.Path, fileName, StringComparison.OrdinalIgnoreCase) ||
+					ldaSupplement.Path.EndsWith(@"\" + fileName, StringComparison.OrdinalIgnoreCase))
 				{
 					value = ldaSupplement.GetPropertyValue(propertyName);
 					break;
