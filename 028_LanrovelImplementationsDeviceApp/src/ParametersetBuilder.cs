@@ -317,8 +317,13 @@ namespace Lanrovel.Implementations.DeviceApplicationBuilder
 
             var retVal = new List<ParameterValue>();
             // The section's default value type is passed to every read, so all values are
-            // interpreted with one setting; a file without a parameter values section is not
-            // handled by this method.
+            // interpreted with one setting; a file without a parameter values section yields an
+            // empty list.
+            if (ldaXml.ParameterValues == null)
+            {
+                this.tracing.LeaveService(retVal);
+                return retVal;
+            }
             LDAParameterValueBase.ParameterValueType valueType = ldaXml.ParameterValues.GetDefaultValueType();
             // Code values are listed before object values, regardless of the file's address type.
             foreach (LDACodeValue codeValue in ldaXml.ParameterValues.CodeValues)
