@@ -119,6 +119,7 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
       // the final 100 report.
       num = 100 / num;
       int ready = 0;
+      bool stepFailed = false;
       // Inhibiting runs only if the device has a controller state. Its progress share is still
       // counted otherwise.
       if (this.ControllerState.HasControllerState(this.Device))
@@ -159,6 +160,7 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
         {
           this.MessageHandler.NotifyError(this, Strings.NoUploadStrategy);
           this.State = TransferState.Failed;
+          stepFailed = true;
         }
         else
         {
@@ -175,7 +177,8 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
           ready += num;
           var result = setLanrovelDefaultSetting.SetLanrovelDefaultSetting(this);
           // State holds the outcome of the last step that set it. A later success, such as a node
-          // reset, overwrites an earlier Failed with Completed.
+          // reset, overwrites an earlier Failed with Completed, except after a missing strategy or
+          // a failed save, which still end Failed.
           if (result)
           {
             this.State = TransferState.Completed;
@@ -228,6 +231,12 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
               Thread.Sleep(2000);
             }
           }
+          else
+          {
+            this.MessageHandler.NotifyError(this, Strings.SaveUserSetting);
+            this.State = TransferState.Failed;
+            stepFailed = true;
+          }
         }
       }
 
@@ -268,6 +277,11 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
         {
           this.State = TransferState.Failed;
         }
+      }
+
+      if (stepFailed)
+      {
+        this.State = TransferState.Failed;
       }
 
       // Reached only when no step returned early.
