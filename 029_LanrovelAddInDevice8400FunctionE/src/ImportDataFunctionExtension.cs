@@ -224,7 +224,7 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
             foreach (var device in deviceManager.Devices)
             {
                 var description = descriptionManager.GetDescription(device);
-                if (baseEncodedType.Equals(description.Identity.EncodedType))
+                if (description != null && baseEncodedType.Equals(description.Identity.EncodedType))
                 {
                     var isOnline = connectionManager.GetConnection(device) != null;
                     if (baseIsOnline != isOnline)
