@@ -375,6 +375,12 @@ namespace Lanrovel.AddIn.Device8400.Logbook
 		/// </summary>
 		private void UpdateStateLabel()
 		{
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new MethodInvoker(UpdateStateLabel));
+				return;
+			}
+
 			string stateLabelText = "";
 
 			if (!logReader.LogbookFullyRead)
@@ -412,8 +418,7 @@ namespace Lanrovel.AddIn.Device8400.Logbook
 			{
 				//It control must execute UpdateStateLabel() on itīs 'main' thread update it (non-thread-safe operations)
 				ControlTextUpdater ctu = new ControlTextUpdater(UpdateControlText);
-				// The text compare above runs on the calling thread. Only the assignment itself is
-				// sent to the UI thread, and Invoke waits for it to finish.
+				// The method runs on the UI thread (see its start), so Invoke sets the text at once.
 				this.Invoke(ctu, new object[] { toolStripStatus, stateLabelText });
 			}
 		}
