@@ -74,6 +74,12 @@ namespace Lanrovel.AddIn.Device8400.Logbook
         private int _readWaitCount;
         private int _timerTickCount;
         private int _errorTickCount;
+
+        /// <summary>
+        /// Guards the step, status flags and entry list against concurrent timer ticks and
+        /// parameter result notifications.
+        /// </summary>
+        private readonly object stateLock = new object();
         #endregion
 
         #region Member-G = Geräteabhängige Einstellungen
@@ -431,11 +437,23 @@ namespace Lanrovel.AddIn.Device8400.Logbook
             {
                 // Tick = 500m/s
                 this.timer.Interval = 500;
-                // The first step runs at once instead of waiting for the first 500 ms tick.
+                // The first step runs at once instead of waiting for the first 500 ms tick. While a
+                // tick still runs, that tick goes on instead: waiting for it here could block the
+                // UI thread that the tick's notifications invoke.
                 this.timer.Start();
                 this.timer.Enabled = true;
 
-                this.CalculateStatemachine();
+                if (System.Threading.Monitor.TryEnter(this.stateLock))
+                {
+                    try
+                    {
+                        this.CalculateStatemachine();
+                    }
+                    finally
+                    {
+                        System.Threading.Monitor.Exit(this.stateLock);
+                    }
+                }
             }
         }
 
@@ -515,6 +533,13 @@ namespace Lanrovel.AddIn.Device8400.Logbook
         /// </summary>
         private void timer_Tick(object sender, ElapsedEventArgs e)
         {
+            // A tick that finds the previous one still running is skipped.
+            if (!System.Threading.Monitor.TryEnter(this.stateLock))
+            {
+                return;
+            }
+            try
+            {
             // *** Error-Behandlung
             if (this.IsStatus(Status.Error))
             {
@@ -642,6 +667,11 @@ namespace Lanrovel.AddIn.Device8400.Logbook
             // Backcolor abhängig von den Zuständen setzen
             this.NotifyUpdateBackColor();
             this.NotifyUpdateStatusLabel();
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this.stateLock);
+            }
         }
 
         #region Log Status
@@ -1021,7 +1051,7 @@ namespace Lanrovel.AddIn.Device8400.Logbook
                         }
                         if (itemValue == null)
                         {
-                            MessageBox.Show(string.Format(CultureInfo.CurrentCulture, "Parameter {0} contains null value!", this.parameterLogEntryData.DisplayName));
+                            tracing.Debug(string.Format(CultureInfo.CurrentCulture, "Parameter {0} contains null value!", this.parameterLogEntryData.DisplayName));
                         }
                         else
                         {
@@ -1071,6 +1101,7 @@ namespace Lanrovel.AddIn.Device8400.Logbook
             try
             {
                 // Results that arrive after the timer has been stopped are ignored.
+                lock (this.stateLock)
                 if (this.timer.Enabled)
                 {
                     if (!result.HasError)
