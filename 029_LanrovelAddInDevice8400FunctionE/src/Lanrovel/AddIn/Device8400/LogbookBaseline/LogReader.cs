@@ -411,6 +411,10 @@ namespace Lanrovel.AddIn.Device8400.LogbookBaseline
                         indexValue = currentLogIndex;
                         WriteValueToDevice(parameterLogEntryIndex.Id, indexValue);
                     }
+                    else
+                    {
+                        step = Step.Init;
+                    }
                 }
             }
             catch (Exception ex)
@@ -643,8 +647,8 @@ namespace Lanrovel.AddIn.Device8400.LogbookBaseline
                             SetStatus(Status.DataWritten | Status.LogEntryRead, false);
                             currentLogIndex = 0;
                             nextRegularCurrentLogIndex = 0;
-                            StartWriteLogIndex();
                             step = Step.WaitForLogIndexWritten;
+                            StartWriteLogIndex();
                         }
                         NotifyUpdateBackColor();
                         break;
@@ -654,7 +658,8 @@ namespace Lanrovel.AddIn.Device8400.LogbookBaseline
                         {
                             StartReadLogEntry();
                             NotifyUpdateBackColor();
-                            step = Step.WaitForLogIndexWritten;   //  StartReadLogEntry set's step to Step.WaitForLogEntryRead;
+                            if (step == Step.WaitForLogEntryRead)
+                                step = Step.WaitForLogIndexWritten;   //  StartReadLogEntry set's step to Step.WaitForLogEntryRead;
                         }
                         break;
 
@@ -717,8 +722,8 @@ namespace Lanrovel.AddIn.Device8400.LogbookBaseline
                                     currentLogIndex = nextRegularCurrentLogIndex;
                                 }
                             }
-                            StartWriteLogIndex();
                             step = Step.WaitForLogIndexWritten;
+                            StartWriteLogIndex();
                         }
                         // A reset request is only picked up in this state, so it waits until the
                         // current index/read cycle reaches here. It overrides the step set just
