@@ -31,9 +31,11 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
         {
             // The reader is created on first use and reused by later calls.
             if (logReader == null)
+            {
                 logReader = new Lanrovel.AddIn.Device8400.LogbookBaseline.LogReader();
-            logReader.LogbookEntriesAdded += new EventHandler<LogbookDataEventArgs>(logReader_LogbookEntriesAdded);
-            logReader.LogbookEntriesReady += new EventHandler<LogbookDataEventArgs>(logReader_LogbookEntriesReady);
+                logReader.LogbookEntriesAdded += new EventHandler<LogbookDataEventArgs>(logReader_LogbookEntriesAdded);
+                logReader.LogbookEntriesReady += new EventHandler<LogbookDataEventArgs>(logReader_LogbookEntriesReady);
+            }
             // Context is passed on as an IDevice; any other type reaches Init as null through the
             // as-cast.
             logReader.Init(Context as Lanrovel.Model.Device.IDevice);
@@ -55,7 +57,8 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
 
         public void Abort()
         {
-            logReader.Destroy();
+            if (logReader != null)
+                logReader.Destroy();
             if (LogbookAborted != null)
                 LogbookAborted(this, new EventArgs());
         }
