@@ -64,7 +64,7 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
                 this.radioButtonLoadFactorySetting.Checked = this.Configuration.GetValue("ResetDeviceLoadDefaultSettings8400Motec", true);
                 this.checkBoxSaveParameterSet.Checked = this.Configuration.GetValue("ResetDeviceSaveParameterSet8400Motec", true);
                 this.checkBoxDeleteLogbook.Checked = this.Configuration.GetValue("ResetDeviceDeleteLogbook8400Motec", false);
-                this.checkBoxCanResetNode.Checked = this.Configuration.GetValue("ResetDeviceCanResetNode8400Motec", true);
+                this.checkBoxCanResetNode.Checked = (deviceModule == MotecDeviceModule.Can || deviceModule == MotecDeviceModule.CanSafety) && this.Configuration.GetValue("ResetDeviceCanResetNode8400Motec", true);
 
                 // Both stored radio values can be false. Checking a radio button clears its
                 // siblings but clearing one never checks another, so one choice is forced here.
