@@ -54,10 +54,10 @@ namespace Lanrovel.Setup.Frame.Engine.Controller.Common
             if (asm == null)
                 return;
 
-            // GetTypes throws if any type in the assembly cannot be loaded. Abstract classes pass
-            // this filter and fail in CreateInstance.
+            // GetTypes throws if any type in the assembly cannot be loaded. Abstract classes are
+            // skipped by this filter.
             foreach (var type in asm.GetTypes()
-                .Where(a => a.IsClass && interfaceType.IsAssignableFrom(a)))
+                .Where(a => a.IsClass && !a.IsAbstract && interfaceType.IsAssignableFrom(a)))
             {
                 // Needs a public parameterless constructor, otherwise Activator throws.
                 var instance = Activator.CreateInstance(type) as IPlugin;
