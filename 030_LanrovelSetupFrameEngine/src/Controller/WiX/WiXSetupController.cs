@@ -228,11 +228,11 @@ namespace Lanrovel.Setup.Frame.Engine.Controller.WiX
 
         protected void OnPhase2_SetFeaturePlannedState(object sender, PlanMsiFeatureEventArgs e)
         {
-            // Packages with an install condition are left out, so their features keep whatever
-            // state the engine planned; this lines up with the package handler skipping
-            // conditional packages requested as NONE.
+            // Packages with an install condition requested as NONE are left out, so their features
+            // keep whatever state the engine planned; this lines up with the package handler
+            // skipping conditional packages requested as NONE.
             var state = Content.Packages
-                .Where(a => a.Id == e.PackageId && !a.HasInstallCondition)
+                .Where(a => a.Id == e.PackageId && !(a.HasInstallCondition && a.RequestedState.Equals(RequestStateType.NONE)))
                 .SelectMany(a => a.Features)
                 .FirstOrDefault(a => a.FeatureId == e.FeatureId);
 
