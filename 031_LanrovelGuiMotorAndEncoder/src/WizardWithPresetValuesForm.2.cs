@@ -317,7 +317,7 @@ namespace Lanrovel.Gui.MotorAndEncoder
         /// </summary>
         private void btnSelectMotorNext_Click(object sender, EventArgs e)
         {
-            if (null == this.SelectedMotor || null == this.SelectedMotor.MotorDescriptionIndexEntry)
+            if (null == this.SelectedMotor || null == this.SelectedMotor.MotorDescriptionIndexEntry || 1 != dgvMotors.SelectedRows.Count)
             {
                 return;
             }
