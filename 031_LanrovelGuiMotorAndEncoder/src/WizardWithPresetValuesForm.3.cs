@@ -366,6 +366,11 @@ namespace Lanrovel.Gui.MotorAndEncoder
           {
             // Re-enables selection after an earlier pass disabled the controls on an empty result.
             EnableEncoderSelection(true);
+            tbType.Enabled = true;
+            comboBoxEncoderInterface.Enabled = true;
+            tbIncrementsPerRevolution.Enabled = true;
+            checkBoxOnlyAbsoluteEncoders.Enabled = true;
+            lvMotorDetails.Enabled = true;
           }
           foreach (var encoderDataRecord in dgvDataOfFilteredEncoders.Values)
           {
