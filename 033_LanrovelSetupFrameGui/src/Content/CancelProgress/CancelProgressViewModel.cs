@@ -40,9 +40,9 @@ namespace Lanrovel.Setup.Frame.Gui.Content.CancelProgress
 
     private async void OnCancel()
     {
-      // Only a No answer keeps the operation running. Yes and Cancel both go on to cancel.
+      // Only a Yes answer goes on to cancel. No and Cancel both keep the operation running.
       var result = await this.dialogService.ShowConfirmationAsync(TextData.PopupCaption, TextData.PopupQuestion, DialogIcon.Question, DialogButtons.Yes | DialogButtons.No | DialogButtons.Cancel);
-      if (result == DialogResult.No)
+      if (result != DialogResult.Yes)
         return;
 
       this.controller?.Cancel();
