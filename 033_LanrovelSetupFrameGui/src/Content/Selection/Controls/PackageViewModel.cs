@@ -77,7 +77,7 @@ namespace Lanrovel.Setup.Frame.Gui.Content.Selection.Controls
                     l.Add(RequestStateType.Repair);
                 }
                 l.Add(RequestStateType.RemoveCache);
-                if (!this.IsRemovable)
+                if (this.IsRemovable)
                 {
                     l.Add(RequestStateType.Remove);
                 }
