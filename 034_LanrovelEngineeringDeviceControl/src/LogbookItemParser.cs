@@ -422,7 +422,7 @@ namespace Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader
             var result = new StringBuilder();
             // Placeholders are two characters long; lastIndex moves past both, and the text
             // between matches is copied through as it is.
-            for (int i = text.IndexOf("%", System.StringComparison.OrdinalIgnoreCase); i >= 0; i = text.IndexOf("%", i + 1, System.StringComparison.OrdinalIgnoreCase))
+            for (int i = text.IndexOf("%", System.StringComparison.OrdinalIgnoreCase); i >= 0; i = text.IndexOf("%", Math.Min(i + 2, text.Length), System.StringComparison.OrdinalIgnoreCase))
             {
                 result.Append(text.Substring(lastIndex, i - lastIndex));
 
