@@ -125,13 +125,13 @@ namespace Lanrovel.Implementations.TCI.TPF.Elements
             }
 
             // Equality depends on DeviceReference and, when both sides have it,
-            // DeviceCommReference; a null DeviceCommReference on the other item matches any value.
+            // DeviceCommReference; a null DeviceCommReference on either item matches any value.
             if (this.DeviceReference != item.DeviceReference)
             {
                 return false;
             }
 
-            if (item.DeviceCommReference == null)
+            if (this.DeviceCommReference == null || item.DeviceCommReference == null)
             {
                 return true;
             }
@@ -150,9 +150,8 @@ namespace Lanrovel.Implementations.TCI.TPF.Elements
         /// <returns>The <see cref="int"/>.</returns>
         public override int GetHashCode()
         {
-            // The hash uses Name, which Equals ignores, so two items that are equal but have
-            // different names can hash differently.
-            return this.Name.GetHashCode() + this.DeviceReference.GetHashCode();
+            // The hash uses only DeviceReference, which every pair of equal items shares.
+            return this.DeviceReference.GetHashCode();
         }
 
         /// <summary>
