@@ -124,10 +124,8 @@ namespace Lanrovel.Implementations.TCI.TPF.Elements
         /// </returns>
         public override int GetHashCode()
         {
-            // The hash includes the reference while Equals ignores it, so two equal submodules
-            // with different references can hash differently and be missed in hash-based
-            // collections; a null name or reference throws.
-            return this.Name.GetHashCode() + this.SubModuleReference.GetHashCode();
+            // The hash uses only the name, which Equals also compares; a null name throws.
+            return this.Name.GetHashCode();
         }
 
         /// <summary>
