@@ -427,9 +427,10 @@ namespace Lanrovel.Implementations.TCI
                         }
                         catch (TCIException ex)
                         {
-                            // On a read failure Tpf is cleared, but TCIActive keeps any value it
-                            // had from an earlier successful read.
+                            // On a read failure Tpf is cleared and TCIActive is reset, even after
+                            // an earlier successful read.
                             this.Tpf = null;
+                            this.TCIActive = false;
                             this.tracing.Exception("Reading TPF file failed.", ex);
                         }
                         finally
