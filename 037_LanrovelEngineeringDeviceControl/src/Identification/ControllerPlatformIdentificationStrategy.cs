@@ -210,21 +210,31 @@ namespace Lanrovel.Engineering.Device.ControllerPlatform.StrategyLibrary.Identif
                 }
 
                 var lpkTempFile = new FileInfo(Path.Combine(lpkTempDir.FullName, lpkFileName));
-                // An exception thrown during ReadFile skips the Close calls below, leaving the
-                // file and the GCI connection open.
+                // The file and the GCI connection are closed even when ReadFile throws.
                 var binaryWriter = new BinaryWriter(lpkTempFile.Open(FileMode.Create));
-                var gciConnection = GciManager.GetGciConnection(Connection);
-
-                var result = GciManager.ReadFile(gciConnection, lpkFileName, binaryWriter, (current, max, message) =>
+                bool result;
+                try
                 {
-                    // Scales current/max to a percentage; a max of 0 makes the double division
-                    // give infinity or NaN, which Convert.ToInt32 turns into an overflow exception
-                    // that the catch below absorbs.
-                    progress?.Report(new Percentage(Convert.ToInt32((double)current / max * 100)));
-                });
-
-                binaryWriter.Close();
-                GciManager.CloseConnection(gciConnection);
+                    var gciConnection = GciManager.GetGciConnection(Connection);
+                    try
+                    {
+                        result = GciManager.ReadFile(gciConnection, lpkFileName, binaryWriter, (current, max, message) =>
+                        {
+                            // Scales current/max to a percentage; a max of 0 makes the double division
+                            // give infinity or NaN, which Convert.ToInt32 turns into an overflow exception
+                            // that the catch below absorbs.
+                            progress?.Report(new Percentage(Convert.ToInt32((double)current / max * 100)));
+                        });
+                    }
+                    finally
+                    {
+                        GciManager.CloseConnection(gciConnection);
+                    }
+                }
+                finally
+                {
+                    binaryWriter.Close();
+                }
 
                 if (!result)
                 {
@@ -232,7 +242,7 @@ namespace Lanrovel.Engineering.Device.ControllerPlatform.StrategyLibrary.Identif
                     return deviceDescription;
                 }
 
-                return CreateDeviceDescription(lpkTempFile);
+                return CreateDeviceDescription(lpkTempFile) ?? deviceDescription;
             }
             catch (Exception ex)
             {
