@@ -61,8 +61,11 @@ namespace Lanrovel.Engineering.Device.ControllerPlatform.StrategyLibrary.Logbook
             }
             finally
             {
-                logbookLoader.StateChanged -= LogbookLoaderStateChanged;
-                logbookLoader.RunWorkerCompleted -= LogbookLoaderRunWorkerCompleted;
+                if (logbookLoader != null)
+                {
+                    logbookLoader.StateChanged -= LogbookLoaderStateChanged;
+                    logbookLoader.RunWorkerCompleted -= LogbookLoaderRunWorkerCompleted;
+                }
                 logbookLoader = null;
             }
 
