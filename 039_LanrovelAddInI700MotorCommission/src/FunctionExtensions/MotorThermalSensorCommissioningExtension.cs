@@ -201,11 +201,10 @@ namespace Lanrovel.AddIn.I700MotorCommissioning.FunctionExtensions
                         }
                         else if (index.Index == SensorCharacteristicParameterIndex + parameterOffset && index.SubIndex == 1)
                         {
+                            settingsFound = true;
                             // Revised values are inserted where subindex 1 sits in the input, and
                             // settingsFound stops them being added a second time after the loop.
-                            // If the input holds subindex 1 but the type value could not be
-                            // revised, the point values may be added twice. Dictionary.Add then
-                            // throws on the duplicate key.
+                            // This also holds when the type value could not be revised.
                             if (sensorTypeSettingValue != null)
                             {
                                 revisedParameterValues.Add(index.Id, sensorTypeSettingValue);
