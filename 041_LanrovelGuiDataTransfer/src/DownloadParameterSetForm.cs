@@ -618,7 +618,7 @@ namespace Lanrovel.Gui.DataTransfer
                         // A device whose encoded type equals the one stored in the file is
                         // accepted despite a PdbId mismatch, and the loop moves on to the next
                         // device.
-                        if (deviceDescription.Identity.EncodedType.Equals(parameterFileInfo.DeviceDescription.Identity.EncodedType, StringComparison.Ordinal))
+                        if (deviceDescription != null && deviceDescription.Identity.EncodedType.Equals(parameterFileInfo.DeviceDescription.Identity.EncodedType, StringComparison.Ordinal))
                         {
                             continue;
                         }
@@ -716,8 +716,8 @@ namespace Lanrovel.Gui.DataTransfer
                 return false;
             }
             // Compares only the first 17 characters of the file's PdbId with the description's
-            // PDBID. A non-empty PdbId shorter than 17 characters makes Substring throw here.
-            return parameterFileInfo.PdbId.Substring(0, 17).Equals(lxdDocument.DescriptionInformation.PDBID, StringComparison.Ordinal);
+            // PDBID. A non-empty PdbId shorter than 17 characters is compared whole.
+            return parameterFileInfo.PdbId.Substring(0, Math.Min(17, parameterFileInfo.PdbId.Length)).Equals(lxdDocument.DescriptionInformation.PDBID, StringComparison.Ordinal);
         }
 
         /// <summary>
