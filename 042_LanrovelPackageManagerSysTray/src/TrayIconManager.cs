@@ -401,20 +401,31 @@ namespace Lanrovel.PackageManagerSysTray
 
         /// <summary>
         /// Installs only downloads without an error. The file is deleted in either case, and Set
-        /// then releases DoInstall for the next package.
+        /// then releases DoInstall for the next package, also when the installation fails.
         /// </summary>
         private void downloadManager_DownloadCompleted(object sender, DownloadEventArgs e)
         {
-            IModuleRepository repository = SystemManager.GetService<IModuleRepository>();
-            if (e.Error == null)
+            try
             {
-                repository.InstallPackage(e.DownloadedFile, e.ServerAddress);
+                IModuleRepository repository = SystemManager.GetService<IModuleRepository>();
+                if (e.Error == null)
+                {
+                    repository.InstallPackage(e.DownloadedFile, e.ServerAddress);
+                }
+
+                if (e.DownloadedFile != null && e.DownloadedFile.Exists)
+                    e.DownloadedFile.Delete();
             }
-
-            if (e.DownloadedFile.Exists)
-                e.DownloadedFile.Delete();
-
-            autoResetEvent.Set();
+            catch (Exception ex)
+            {
+                // Caught here, else it ends the download's completion callback before the
+                // download is released.
+                tracing.Exception("Installation of a downloaded package failed.", ex);
+            }
+            finally
+            {
+                autoResetEvent.Set();
+            }
         }
 
         /// <summary>
