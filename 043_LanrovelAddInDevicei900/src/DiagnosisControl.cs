@@ -894,6 +894,11 @@ namespace Lanrovel.AddIn.DeviceI900
             // search for configured placeholder and if it exists replace it with the value of the corresponding Parameter
             for (int index = text.IndexOf("%", StringComparison.OrdinalIgnoreCase); index >= 0; index = text.IndexOf("%", index + 1, StringComparison.OrdinalIgnoreCase))
             {
+                if (index < lastInsertIndex)
+                {
+                    continue; // second character of a pair already copied, e.g. "%%"
+                }
+
                 builder.Append(text.Substring(lastInsertIndex, index - lastInsertIndex));
 
                 string placeholder = null;
