@@ -166,15 +166,14 @@ namespace Lanrovel.AddIn.DeviceI900.DiagnosticDialogs
             }
 
             // The extension module counts as present when index parameter 0x5812 sub 1 can be
-            // fetched for this device. The panel's Visible state then serves as the only record of
-            // that. Load and FormClosed read it again to decide whether the second visualization
-            // gets OnShow and OnHide, so it must only be Initialized, shown and hidden under the
-            // same condition.
+            // fetched for this device. Load and FormClosed read the panel's Visible state to decide
+            // whether the second visualization gets OnShow and OnHide. It is Initialized on the
+            // parameter itself, as Visible reads false here while the form is not yet shown.
             var indexParameter = IndexParameterManager.GetIndexParameter(device, 0x5812, 1);
             // The panel stays hidden when the parameter is not found, which keeps all extension
             // LEDs and inversion pictures out of view.
             expandablePanel_IO_Ext.Visible = indexParameter != null;
-            if (expandablePanel_IO_Ext.Visible)
+            if (indexParameter != null)
             {
                 devicei900VisualizationControl2.Initialize(Device);
             }
