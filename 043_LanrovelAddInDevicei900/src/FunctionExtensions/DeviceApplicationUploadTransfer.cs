@@ -248,15 +248,20 @@ namespace Lanrovel.AddIn.DeviceI900.FunctionExtensions
 
           // Step 2 - Upload archive file
           IGciConnection connection = gciManager.GetGciConnection(this.Device);
-          gciManager.ReadFile(connection, deviceFileName, binaryWriter, this.UploadFileNotifyProgress);
+          bool result = gciManager.ReadFile(connection, deviceFileName, binaryWriter, this.UploadFileNotifyProgress);
 
           // Step 3 - Close the file upload
           gciManager.CloseConnection(connection);
+          if (!result)
+          {
+            throw new IOException(deviceFileName);
+          }
         }
       }
       catch (Exception ex)
       {
         this.tracing.Exception(ex);
+        throw;
       }
     }
 
