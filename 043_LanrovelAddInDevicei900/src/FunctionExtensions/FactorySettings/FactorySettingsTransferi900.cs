@@ -227,7 +227,7 @@ namespace Lanrovel.AddIn.Devicei900.FunctionExtensions.FactorySettings
                 }
                 else
                 {
-                    // That method always returns true, so this error branch is not taken.
+                    // That method returns false when any write of the batch fails.
                     if (!SetApplicationParameterToDefaultSettings())
                     {
                         this.State = TransferState.Error;
@@ -512,7 +512,7 @@ namespace Lanrovel.AddIn.Devicei900.FunctionExtensions.FactorySettings
 
         /// <summary>
         /// Collects every device parameter whose default is verified and writes them in one batch.
-        /// Returns false only when no parameter manager service is available.
+        /// Returns false when no parameter manager service is available or any write fails.
         /// </summary>
         private bool SetAllParameterToDefaultSettings()
         {
@@ -534,16 +534,24 @@ namespace Lanrovel.AddIn.Devicei900.FunctionExtensions.FactorySettings
                     }
                 }
 
-                parameterManager.Write(parameterValues);
+                var writeResults = parameterManager.Write(parameterValues);
                 success = true;
+                foreach (var writeResult in writeResults)
+                {
+                    if (writeResult.Error != null)
+                    {
+                        NotifyError(writeResult);
+                        success = false;
+                    }
+                }
             }
 
             return success;
         }
 
         /// <summary>
-        /// Writes the verified defaults of the application parameter group in one batch and always
-        /// returns true.
+        /// Writes the verified defaults of the application parameter group in one batch and returns
+        /// false when any write fails.
         /// </summary>
         private bool SetApplicationParameterToDefaultSettings()
         {
@@ -568,8 +576,18 @@ namespace Lanrovel.AddIn.Devicei900.FunctionExtensions.FactorySettings
                 }
             }
 
-            parameterManager.Write(parameterValues);
-            return true;
+            var writeResults = parameterManager.Write(parameterValues);
+            var success = true;
+            foreach (var writeResult in writeResults)
+            {
+                if (writeResult.Error != null)
+                {
+                    NotifyError(writeResult);
+                    success = false;
+                }
+            }
+
+            return success;
         }
 
         /// <summary>
