@@ -72,7 +72,8 @@ namespace Lanrovel.AddIn.Devicei900.FunctionExtensions.FactorySettings
                 this.radioButtonLoadDefaultSettings.Checked = this.Configuration.GetValue(@"ResetDeviceLoadDefaultSettingsI900", true);
                 // Order matters here. Setting a radio button to true unchecks its sibling, so a
                 // stored application choice wins over the load-default value above.
-                this.radioButtonApplicationLoadDefaultSettings.Checked = this.Configuration.GetValue(@"ApplicationLoadDefaultSettingsI900", false);
+                this.radioButtonApplicationLoadDefaultSettings.Checked = Lanrovel.Engineering.Device.ControllerPlatform.Gui.Defines.ExistsParameter(this.Device, new IndexId(0x2022, 0x27))
+                    && this.Configuration.GetValue(@"ApplicationLoadDefaultSettingsI900", false);
                 
                 this.checkBoxSaveParameterSet.Checked = this.Configuration.GetValue(@"ResetDeviceSaveParameterSetI900", true);
                 this.checkBoxDeleteLogbook.Checked = this.Configuration.GetValue(@"ResetDeviceDeleteLogbookI900", false);
