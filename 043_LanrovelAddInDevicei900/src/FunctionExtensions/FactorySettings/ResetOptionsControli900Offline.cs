@@ -81,6 +81,7 @@ namespace Lanrovel.AddIn.Devicei900.FunctionExtensions.FactorySettings
             else
             {
                 radioButtonApplicationLoadDefaultSettings.Checked = false;
+                radioButtonLoadDefaultSettings.Checked = true;
                 radioButtonApplicationLoadDefaultSettings.Enabled = false;
             }
 
@@ -89,6 +90,7 @@ namespace Lanrovel.AddIn.Devicei900.FunctionExtensions.FactorySettings
             if (!CanApplicationParameterReset)
             {
                 radioButtonApplicationLoadDefaultSettings.Checked = false;
+                radioButtonLoadDefaultSettings.Checked = true;
                 radioButtonApplicationLoadDefaultSettings.Enabled = false;
              }
         }
