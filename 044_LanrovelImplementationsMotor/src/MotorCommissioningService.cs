@@ -83,9 +83,8 @@ namespace Lanrovel.Implementations.Motor
                 if (motorCommissioning != null)
                 {
                     IResult<IDictionary<ParameterId, IResult<object, IParameterValue>>> calculationResult = motorCommissioning.GetCommonMotorParameterization(device, parameterOffset, motorDescription, inputParameterValueList);
-                    // ResultObject is passed to Convert without a null check, so the strategy must
-                    // return a non-null dictionary whose entries all carry a non-null
-                    // ContextObject.
+                    // A null ResultObject is passed on as null by Convert; otherwise every entry
+                    // of the dictionary must carry a non-null ContextObject.
                     returnValue = new Result<IDictionary<ParameterId, IResult<string, IParameterValue>>>(Convert(calculationResult.ResultObject), calculationResult.ErrorObject);
                 }
             }
@@ -494,6 +493,11 @@ namespace Lanrovel.Implementations.Motor
         /// </summary>
         private static IDictionary<ParameterId, IResult<string, IParameterValue>> Convert(IEnumerable<KeyValuePair<ParameterId, IResult<object, IParameterValue>>> input)
         {
+            if (input == null)
+            {
+                return null;
+            }
+
             Dictionary<ParameterId, IResult<string, IParameterValue>> returnValue = new Dictionary<ParameterId, IResult<string, IParameterValue>>();
             foreach (KeyValuePair<ParameterId, IResult<object, IParameterValue>> keyValuePair in input)
             {
