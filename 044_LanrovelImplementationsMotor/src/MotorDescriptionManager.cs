@@ -288,7 +288,16 @@
         // A fresh index object is created on every load. Previously built entries come back only
         // through the stored index file.
         motorDescriptionIndex = new MotorDescriptionIndex(MotorDescriptionType.Driven);
-        LoadAndUpdateIndex(motorDescriptionIndex);
+        try
+        {
+          LoadAndUpdateIndex(motorDescriptionIndex);
+        }
+        catch (Exception e)
+        {
+          tracing.Exception("Loading motor description index failed.", e);
+          tracing.LeaveMethod();
+          return;
+        }
 
         // The flag is set after LoadAndUpdateIndex returns. If that method throws, the flag stays
         // false and a later LoadDescriptionIndex call retries the load.
@@ -305,7 +314,16 @@
         tracing.EnterMethod();
 
         userMotorDescriptionIndex = new MotorDescriptionIndex(MotorDescriptionType.User);
-        LoadAndUpdateIndex(userMotorDescriptionIndex);
+        try
+        {
+          LoadAndUpdateIndex(userMotorDescriptionIndex);
+        }
+        catch (Exception e)
+        {
+          tracing.Exception("Loading user motor description index failed.", e);
+          tracing.LeaveMethod();
+          return;
+        }
 
         userMotorDescriptionsAlreadyLoaded = true;
 
