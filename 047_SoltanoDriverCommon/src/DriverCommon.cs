@@ -110,10 +110,6 @@ namespace Soltano.Driver.Common
 
         protected int IpAddressCount;
 
-        private readonly ConcurrentDictionary<string, ReadParametersResult> _readResultsPerConnection=new ConcurrentDictionary<string, ReadParametersResult>();
-
-        private readonly ConcurrentDictionary<string, WriteParametersResult> _writeResultsPerConnection=new ConcurrentDictionary<string, WriteParametersResult>();
-
         protected IDictionary<string, ILinkCommon> LinkManagement { get; } =
             new Dictionary<string, ILinkCommon>();
 
@@ -487,6 +483,7 @@ namespace Soltano.Driver.Common
             var result = new ReadParametersResult();
             var links = new Dictionary<string, ILinkCommon>();
             var threads = new Dictionary<string, Thread>();
+            var readResults = new ConcurrentDictionary<string, ReadParametersResult>();
 
             // The sort result is never null, so this branch always runs.
             if (sortedParameters != null)
@@ -515,7 +512,7 @@ namespace Soltano.Driver.Common
                             var con = connection;
                             // Each connection is read on its own thread so slow or dead devices do
                             // not delay the others. The thread inherits the caller's priority.
-                            var thread = new Thread(() => ReadPerConnectionThread(con, link, sortedParameters[con])) {
+                            var thread = new Thread(() => ReadPerConnectionThread(con, link, sortedParameters[con], readResults)) {
                                 Priority = Thread.CurrentThread.Priority };
                             thread.Start();
                             threads.Add(connection, thread);
@@ -527,19 +524,23 @@ namespace Soltano.Driver.Common
                 {
                     if (links[connection] != null)
                     {
-                        if (!IsInBlacklist(connection))
+                        if (threads.ContainsKey(connection))
                         {
-                            // Reached only for connections whose read thread was started. A
-                            // connection that was not blacklisted when the threads were started
-                            // but was blacklisted meanwhile, for example by the blacklist thread,
-                            // skips Join and takes the else branch. Its results are reported as
-                            // Blacklisted while its thread may still be running.
+                            // Reached for every connection whose read thread was started, even if
+                            // it was blacklisted meanwhile, so its results are always collected.
                             threads[connection].Join();
-                            // The indexer throws KeyNotFoundException if the worker thread caught
-                            // an exception before TryAdd stored a result.
-                            result.Add(_readResultsPerConnection[connection]);
+                            // A worker that caught an exception stored no result; its parameters
+                            // are then reported as failed.
+                            ReadParametersResult connectionResult;
 
-                            if (links[connection].IsConnectionError(_readResultsPerConnection[connection].ErrorCode))
+                            if (!readResults.TryGetValue(connection, out connectionResult))
+                            {
+                                connectionResult = new ReadParametersResult(sortedParameters[connection], SoltanoErrDrv.FailedButUnclear);
+                            }
+
+                            result.Add(connectionResult);
+
+                            if (links[connection].IsConnectionError(connectionResult.ErrorCode))
                             {
                                 PutToBlacklist(connection);
                                 Log.Error("offline", connection, sortedParameters[connection].Count, 
@@ -556,11 +557,6 @@ namespace Soltano.Driver.Common
                         }
                     }
                 }
-
-                // Per-connection results are stored in a shared field, so they must be cleared
-                // once collected. Concurrent calls to ReadParameters share this dictionary, and
-                // TryAdd on an existing key drops the second result.
-                _readResultsPerConnection.Clear();
             }
 
             result=SetReadParametersTotalDrvRes(result);
@@ -568,13 +564,14 @@ namespace Soltano.Driver.Common
             return result;
         }
 
-        private void ReadPerConnectionThread(string connection, ILinkCommon link,ICollection<Parameter> parameters)
+        private void ReadPerConnectionThread(string connection, ILinkCommon link,ICollection<Parameter> parameters,
+            ConcurrentDictionary<string, ReadParametersResult> results)
         {
             try
             {
                 Log.Neop("start", Name, connection, parameters.Count, LogMask, LogAop.OnXmit|LogAop.Neharm);
                 var r = link.ReadParameters(parameters);
-                _readResultsPerConnection.TryAdd(connection, r);
+                results.TryAdd(connection, r);
 
                 if (r.Success)
                 {
@@ -634,6 +631,7 @@ namespace Soltano.Driver.Common
             var result = new WriteParametersResult();
             var links = new Dictionary<string, ILinkCommon>();
             var threads = new Dictionary<string, Thread>();
+            var writeResults = new ConcurrentDictionary<string, WriteParametersResult>();
 
             if (sortedValuesPerParameter != null)
             {
@@ -659,7 +657,7 @@ namespace Soltano.Driver.Common
                             Log.Std("write", Name, connection, sortedValuesPerParameter[connection].Count,
                                 LogMask, LogAop.OnXmit|LogAop.Neharm);
                             var con = connection;
-                            var thread = new Thread(() => WritePerConnectionThread(con, link, sortedValuesPerParameter[con])){
+                            var thread = new Thread(() => WritePerConnectionThread(con, link, sortedValuesPerParameter[con], writeResults)){
                                 Priority = Thread.CurrentThread.Priority };
                             thread.Start();
                             threads.Add(connection, thread);
@@ -678,15 +676,22 @@ namespace Soltano.Driver.Common
 
                 foreach (var connection in sortedValuesPerParameter.Keys)
                 {
-                    // Unlike the read path, connections blacklisted during the call are silently
-                    // skipped here. Their parameters already got a Blacklisted result only if they
-                    // were blacklisted before the threads started.
-                    if (links[connection] != null && !IsInBlacklist(connection))
+                    // Connections whose write thread was started are always joined and collected.
+                    // Connections blacklisted before the threads started already got a Blacklisted
+                    // result.
+                    if (links[connection] != null && threads.ContainsKey(connection))
                     {
                         threads[connection].Join();
-                        result.Add(_writeResultsPerConnection[connection]);
+                        WriteParametersResult connectionResult;
 
-                        if (links[connection].IsConnectionError(_writeResultsPerConnection[connection].ErrorCode))
+                        if (!writeResults.TryGetValue(connection, out connectionResult))
+                        {
+                            connectionResult = new WriteParametersResult(sortedValuesPerParameter[connection].Keys, SoltanoErrDrv.WriteFailed);
+                        }
+
+                        result.Add(connectionResult);
+
+                        if (links[connection].IsConnectionError(connectionResult.ErrorCode))
                         {
                             PutToBlacklist(connection);
                         }
@@ -694,9 +699,6 @@ namespace Soltano.Driver.Common
                 }
             }
 
-            // Cleared outside the null check, so it also runs when sorting yields nothing. The
-            // same shared-dictionary limitation as for reads applies to concurrent calls.
-            _writeResultsPerConnection.Clear();
             result = SetWriteParametersTotalDrvRes(result);
 
             foreach(var x in result.WriteResults)
@@ -709,16 +711,17 @@ namespace Soltano.Driver.Common
         }
 
         private void WritePerConnectionThread(string connection, ILinkCommon link, 
-            IDictionary<Parameter, object> valuesPerParameter)
+            IDictionary<Parameter, object> valuesPerParameter,
+            ConcurrentDictionary<string, WriteParametersResult> results)
         {
             try
             {
                 Log.Neop("start", Name, connection, valuesPerParameter.Count, LogMask, LogAop.OnXmit|LogAop.Neharm);
                 var r = link.WriteParameters(valuesPerParameter);
                 // The write result is stored under the connection key for the collecting loop in
-                // WriteParameters. An exception before this point leaves no entry, and the indexer
-                // there then throws.
-                _writeResultsPerConnection.TryAdd(connection, r);
+                // WriteParameters. An exception before this point leaves no entry, and the
+                // collecting loop then reports the parameters as failed.
+                results.TryAdd(connection, r);
                 Log.Neop("terminate", Name, connection, r.WriteResults.Count, r.NoErrCnt, r.ErrorCode, 
                     LogMask, LogAop.OnXmit|LogAop.Neharm);
             }
@@ -1238,16 +1241,11 @@ namespace Soltano.Driver.Common
         {
             Log.Neop(connection, LogMask, LogAop.OnXmit|LogAop.Neharm);
 
-            // The whole check, including reconnect and test read, runs while holding the Blacklist
-            // lock, so PutToBlacklist, IsInBlacklist and RemoveFromBlacklist on every other thread
-            // block until it finishes. RemoveFromBlacklist relocks the same object, which Monitor
-            // allows because the lock is reentrant on the same thread.
-            lock (Blacklist)
+            // The check, including reconnect and test read, runs without holding the Blacklist
+            // lock, so other threads are not blocked while it runs.
+            if (CheckBlacklistNode(connection))
             {
-                if (CheckBlacklistNode(connection))
-                {
-                    RemoveFromBlacklist(connection, true);
-                }
+                RemoveFromBlacklist(connection, true);
             }
         }
 
