@@ -99,7 +99,7 @@ namespace Soltano.Driver.Common
 
             var headerDataPtr = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(size);
 
-            System.Runtime.InteropServices.Marshal.StructureToPtr(structData, headerDataPtr, true);
+            System.Runtime.InteropServices.Marshal.StructureToPtr(structData, headerDataPtr, false);
 
             return headerDataPtr;
         }
