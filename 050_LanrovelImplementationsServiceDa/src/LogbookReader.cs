@@ -186,9 +186,12 @@ namespace Lanrovel.Implementations.ServiceDataUpload
         /// <param name="client">The client to subscribe.</param>
         public void Subscribe(ILogbookReaderObserver client)
         {
-            if (!_clients.Contains(client))
+            lock (_clients)
             {
-                _clients.Add(client);
+                if (!_clients.Contains(client))
+                {
+                    _clients.Add(client);
+                }
             }
         }
 
@@ -198,9 +201,23 @@ namespace Lanrovel.Implementations.ServiceDataUpload
         /// <param name="client">The client to unsubscribe.</param>
         public void Unsubscribe(ILogbookReaderObserver client)
         {
-            if (_clients.Contains(client))
+            lock (_clients)
             {
-                _clients.Remove(client);
+                if (_clients.Contains(client))
+                {
+                    _clients.Remove(client);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns a copy of the subscribed clients taken under the list lock.
+        /// </summary>
+        private ILogbookReaderObserver[] GetClients()
+        {
+            lock (_clients)
+            {
+                return _clients.ToArray();
             }
         }
 
@@ -261,9 +278,9 @@ namespace Lanrovel.Implementations.ServiceDataUpload
         /// <param name="stateImage">The description image.</param>
         public void OnStateChanged(LogbookReaderState state, string text, Image stateImage)
         {
-            // The client list is enumerated without a lock, so subscribing or unsubscribing from
-            // another thread during a read can make this loop throw.
-            foreach (ILogbookReaderObserver client in _clients)
+            // A copy of the client list is enumerated, so subscribing or unsubscribing from
+            // another thread during a read does not disturb this loop.
+            foreach (ILogbookReaderObserver client in GetClients())
             {
                 client.OnStateChanged(state, text, stateImage);
             }
@@ -276,7 +293,7 @@ namespace Lanrovel.Implementations.ServiceDataUpload
         /// <param name="progressValue">The current progress value.</param>
         public void OnProgressChanged(int maximum, int progressValue)
         {
-            foreach (ILogbookReaderObserver client in _clients)
+            foreach (ILogbookReaderObserver client in GetClients())
             {
                 client.OnProgressChanged(maximum, progressValue);
             }
@@ -288,7 +305,7 @@ namespace Lanrovel.Implementations.ServiceDataUpload
         /// <param name="logbookItem"></param>
         public void OnItemRead(ILogbookItem logbookItem)
         {
-            foreach (ILogbookReaderObserver client in _clients)
+            foreach (ILogbookReaderObserver client in GetClients())
             {
                 client.OnItemRead(logbookItem);
             }
