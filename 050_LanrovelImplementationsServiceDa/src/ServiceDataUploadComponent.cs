@@ -143,9 +143,10 @@ namespace Lanrovel.Implementations.ServiceDataUpload
             }
             catch (Exception ex)
             {
-                // Errors are only traced, not rethrown, so the caller is not told that the file
-                // may be incomplete.
+                // Errors are traced and rethrown so the caller is told that the file may be
+                // incomplete.
                 _tracing.Exception("WriteServiceDataFile failed!", ex);
+                throw;
             }
             finally
             {
