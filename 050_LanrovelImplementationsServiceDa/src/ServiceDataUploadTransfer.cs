@@ -32,10 +32,9 @@ namespace Lanrovel.Implementations.ServiceDataUpload
         private readonly object _logbookReadLock = new object();
         private ILogbookFunctionExtension _logbookExtension;
         /// <summary>
-        /// A named wait handle is shared by name across the whole machine, so every transfer uses
-        /// the same kernel event.
+        /// An unnamed wait handle, so every transfer uses its own kernel event.
         /// </summary>
-        private readonly EventWaitHandle _eventWaitHandle = new EventWaitHandle(false, EventResetMode.AutoReset, "Log book event handle");
+        private readonly EventWaitHandle _eventWaitHandle = new EventWaitHandle(false, EventResetMode.AutoReset);
         #endregion
 
         #region Constructors
