@@ -40,11 +40,11 @@ namespace Lanrovel.Implementations.MonitorWindowManager
         /// <param name="parameters">ParameterID collections.</param>
         public void StoreParameters(IEnumerable<IParameter> parameters)
         {
-            // Before the first GetParameters call the list is null, and storing is ignored; the
-            // default list must be built first or the stored parameters are dropped.
+            // Before the first GetParameters call the list is null; it is created here so the
+            // given parameters are kept instead of the default configuration.
             if (parameterIds == null)
             {
-                return;
+                parameterIds = new List<ParameterId>();
             }
 
             // The list is replaced, not merged, so the stored order is exactly the order of the

@@ -360,9 +360,8 @@ namespace Lanrovel.Implementations.MonitorWindowManager
             // fully unreadable file keeps the current configuration.
             if (parameters.Count > 0)
             {
-                // Unlike SetMonitorParameters, this stores through the data element directly; if
-                // GetParameters was never called for the device, the store is ignored but both
-                // events still fire.
+                // Unlike SetMonitorParameters, this stores through the data element directly and
+                // raises both events.
                 MonitorDataElement.GetInstance(device).StoreParameters(parameters);
                 MonitorParametersChanged?.Invoke(this, new DeviceEventArgs(device));
                 UpdateMonitorWindow?.Invoke(this, new UpdateMonitorEventArgs(parameters));
