@@ -318,10 +318,10 @@ namespace Lanrovel.Gui.ParameterList
         private string GetIndexSortString(int rowIndex)
         {
             DataGridViewRow row = this.grid.Rows[rowIndex];
-            string index = row.Cells[this.IndexColumn.Index].Value.ToString();
+            string index = Convert.ToString(row.Cells[this.IndexColumn.Index].Value, CultureInfo.InvariantCulture);
             // Padding to three digits makes the string order match the number order, so "009"
             // sorts before "010". Without it, "10" would sort before "9".
-            string subIndex = row.Cells[this.SubIndexColumn.Index].Value.ToString().PadLeft(3, '0');
+            string subIndex = Convert.ToString(row.Cells[this.SubIndexColumn.Index].Value, CultureInfo.InvariantCulture).PadLeft(3, '0');
             return string.Format(CultureInfo.InvariantCulture, "{0}:{1}", subIndex, index);
         }
         #endregion Event Handler
