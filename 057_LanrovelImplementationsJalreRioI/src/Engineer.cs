@@ -87,9 +87,14 @@ namespace Lanrovel.Implementations.JalreRioInstallation.Programs
         private Model.ExecutableInfo GetHighestVersion(string name)
         {
             Model.ExecutableInfo highestVersion = null;
-            // Recomputes the full two-path scan on each call. If that scan returns null, this
-            // foreach throws.
-            foreach (Model.ExecutableInfo executableInfo in ExecutableInfos)
+            // Recomputes the full two-path scan on each call. If that scan returns null, there
+            // is no match.
+            var executableInfos = ExecutableInfos;
+            if (executableInfos == null)
+            {
+                return null;
+            }
+            foreach (Model.ExecutableInfo executableInfo in executableInfos)
             {
                 if (executableInfo.DisplayName.Contains(name))
                 {
@@ -108,9 +113,10 @@ namespace Lanrovel.Implementations.JalreRioInstallation.Programs
 
         protected override string GetDisplayName(Microsoft.Win32.RegistryKey versionedKey, Version version)
         {
-            // Every display name is built as "Engineer major.minor", for example 3.2 gives
-            // "Engineer 3.2". The path level is not part of it.
-            return string.Format(CultureInfo.InvariantCulture, "Engineer {0}.{1}", version.Major, version.Minor);
+            // Every display name is built as "Engineer major.minor level", for example 3.2 gives
+            // "Engineer 3.2 HighLevel". The path level of the current scan is part of it.
+            string level = currentRegistryPath == RegistryPathStateLevel ? "StateLevel" : "HighLevel";
+            return string.Format(CultureInfo.InvariantCulture, "Engineer {0}.{1} {2}", version.Major, version.Minor, level);
         }
 
         protected override string RegistryPath
