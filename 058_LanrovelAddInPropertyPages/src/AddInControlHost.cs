@@ -54,9 +54,12 @@ namespace Lanrovel.AddIn.PropertyPages
             }
 
             // The WPF child is detached before the host is disposed so the view is released from
-            // the host; this runs even when called from a finalizer.
-            elementHost.Child = null;
-            elementHost.Dispose();
+            // the host; this runs only on explicit disposal, not from a finalizer.
+            if (disposing)
+            {
+                elementHost.Child = null;
+                elementHost.Dispose();
+            }
             base.Dispose(disposing);
         }
 
