@@ -249,6 +249,11 @@ namespace Lanrovel.Implementations.Firmware
                                         }
 
                                         var partialResult = ReadSection(workingController, restComment, this.InfoVersion);
+                                        if (partialResult == null)
+                                        {
+                                            return;
+                                        }
+
                                         uint nextVariantNumber = 0;
                                         if (i < (this.NumberOfFiles - 1))
                                         {
@@ -285,10 +290,10 @@ namespace Lanrovel.Implementations.Firmware
                                             case 0:
                                                 controller = 0x01;
                                                 break;
-                                            case 2:
+                                            case 1:
                                                 controller = 0x02;
                                                 break;
-                                            case 3: // SC axi.
+                                            case 2: // SC axi.
                                                 controller = 0x01;
                                                 break;
                                         }
@@ -355,6 +360,11 @@ namespace Lanrovel.Implementations.Firmware
                                         }
 
                                         var partialResult = ReadSection(workingController, restComment, this.InfoVersion);
+                                        if (partialResult == null)
+                                        {
+                                            return;
+                                        }
+
                                         uint nextVariantNumber = 0;
                                         if (i < (this.NumberOfFiles - 1))
                                         {
