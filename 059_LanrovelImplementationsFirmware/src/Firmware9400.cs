@@ -17,7 +17,7 @@ namespace Lanrovel.Implementations.Firmware
     public class Firmware9400 : FirmwareBase, IFirmware9400
     {
         /// <summary>The iniFile.</summary>
-        private static InIFile _iniFile;
+        private InIFile _iniFile;
 
         /// <summary>The tracing.</summary>
         private static ITracing _tracing;
@@ -85,9 +85,9 @@ namespace Lanrovel.Implementations.Firmware
         /// <returns>The display text.</returns>
         public override string ReadConfig(string path, string fileName)
         {
-            // The ini file is kept in a static field shared by all instances.
+            // The ini file is kept per instance.
             // GetPossibleText4Version and GetDisplayText read whichever ini file the latest
-            // ReadConfig of any instance opened.
+            // ReadConfig of this instance opened.
             _iniFile = new InIFile(path, fileName);
 
             try
@@ -132,7 +132,7 @@ namespace Lanrovel.Implementations.Firmware
         /// <returns>The display text, or null if the config file holds no elements.</returns>
         public override string ReadConfigXml(string fullFileNameXmlConfig, string xmlSchema)
         {
-            // The configuration now comes from XML, so the shared ini file is cleared. The
+            // The configuration now comes from XML, so this instance's ini file is cleared. The
             // ini-based lookups have no file after this call.
             _iniFile = null;
             var fwConfigReader = new FirmwareConfigReader(fullFileNameXmlConfig, Path.Combine(xmlSchema, "LfwConfig9400.xsd"));
@@ -437,9 +437,9 @@ namespace Lanrovel.Implementations.Firmware
         {
             get
             {
-                // File.Open with only a mode opens the file for reading and writing without
-                // sharing. The stream is closed on both exits shown.
-                FileStream stream = File.Open(this.FullFileName, FileMode.Open);
+                // The file is opened for reading only and shared with other readers and
+                // writers. The stream is closed on both exits shown.
+                FileStream stream = File.Open(this.FullFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 byte[] buf = new byte[this.SizeBin];
 
                 try
