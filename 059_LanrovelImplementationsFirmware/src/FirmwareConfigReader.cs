@@ -112,6 +112,7 @@ namespace Lanrovel.Implementations.Firmware
             // Count stays zero.
             if (null == configSchemaNodes)
             {
+                xmlFile.Close();
                 return;
             }
 
@@ -125,6 +126,7 @@ namespace Lanrovel.Implementations.Firmware
             }
             catch (Exception)
             {
+                xmlFile.Close();
                 return;
             }
 
@@ -132,11 +134,13 @@ namespace Lanrovel.Implementations.Firmware
 
             if (null == elmRoot)
             {
+                xmlFile.Close();
                 return;
             }
 
             if (string.Compare(elmRoot.Name, "LfwConfig", StringComparison.OrdinalIgnoreCase) != 0)
             {
+                xmlFile.Close();
                 return;
             }
             foreach (XmlNode xmlNode in elmRoot.ChildNodes)
