@@ -1384,17 +1384,17 @@ namespace Lanrovel.Implementations.Firmware
                     if (iFWi300 != null)
                     {
                         //Reset 9276/2 to trigger Reset (ID 31) in SrcControl
-                        codeSequence.Add(AddCodeToSequence(ProductFamilyi500, 9276, 2, ItemDataType.UNSIGNED8, false, 20, CheckType.None, true));
+                        codeSequence.Add(AddIndexToSequence(ProductFamilyi500, 9276, 2, ItemDataType.UNSIGNED8, false, 20, CheckType.None, true));
                         //Reset 9276/2 to trigger Reset (ID 32) in SrcControl
-                        codeSequence.Add(AddCodeToSequence(ProductFamilyi500, 9276, 2, ItemDataType.UNSIGNED8, false, 40, CheckType.None, true));
+                        codeSequence.Add(AddIndexToSequence(ProductFamilyi500, 9276, 2, ItemDataType.UNSIGNED8, false, 40, CheckType.None, true));
                         //Reset 9276/2 to trigger Reset (ID 33) in SrcControl
-                        codeSequence.Add(AddCodeToSequence(ProductFamilyi500, 9276, 2, ItemDataType.UNSIGNED8, false, 60, CheckType.None, true));
+                        codeSequence.Add(AddIndexToSequence(ProductFamilyi500, 9276, 2, ItemDataType.UNSIGNED8, false, 60, CheckType.None, true));
                         //Reset 9276/2 to trigger Reset (ID 34) in SrcControl
-                        codeSequence.Add(AddCodeToSequence(ProductFamilyi500, 9276, 2, ItemDataType.UNSIGNED8, false, 80, CheckType.None, true));
+                        codeSequence.Add(AddIndexToSequence(ProductFamilyi500, 9276, 2, ItemDataType.UNSIGNED8, false, 80, CheckType.None, true));
                         //Reset 9276/2 to trigger Reset (ID 35) in SrcControl
-                        codeSequence.Add(AddCodeToSequence(ProductFamilyi500, 9276, 2, ItemDataType.UNSIGNED8, false, 0, CheckType.None, true));
+                        codeSequence.Add(AddIndexToSequence(ProductFamilyi500, 9276, 2, ItemDataType.UNSIGNED8, false, 0, CheckType.None, true));
                         //Reset 9276/2 to trigger Reset (ID 36) in SrcControl
-                        codeSequence.Add(AddCodeToSequence(ProductFamilyi500, 9276, 2, ItemDataType.UNSIGNED8, false, 1, CheckType.None, true));
+                        codeSequence.Add(AddIndexToSequence(ProductFamilyi500, 9276, 2, ItemDataType.UNSIGNED8, false, 1, CheckType.None, true));
 
                     }
                     break;
@@ -1442,7 +1442,7 @@ namespace Lanrovel.Implementations.Firmware
                         var tmpCodeDescription = AddIndexToSequence(ProductFamilyi500, 9278, 1, ItemDataType.UNSIGNED8, CodeDescriptionTag.None);
                         codeMap.Add("StatusProcess", tmpCodeDescription);
                         //StatusReset
-                        tmpCodeDescription = AddCodeToSequence(ProductFamily8400Module, 9276, 2, ItemDataType.UNSIGNED8, CodeDescriptionTag.None);
+                        tmpCodeDescription = AddIndexToSequence(ProductFamilyi500, 9276, 2, ItemDataType.UNSIGNED8, CodeDescriptionTag.None);
                         codeMap.Add("StatusReset", tmpCodeDescription);
                     }
                     if (iFw8400 != null)
