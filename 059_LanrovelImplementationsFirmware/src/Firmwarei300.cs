@@ -123,8 +123,8 @@ namespace Lanrovel.Implementations.Firmware
                     BootLoaderOptionUnitIdentMinVersion = cr.GetFirmwareConfigElement("BootloaderOptionUnitIdentMinVersion").Value;
 
                     // Each default is assigned before the element is read, so a missing or empty
-                    // element falls back to it. A value that does not parse throws FormatException
-                    // and leaves every later setting at what it held before.
+                    // element falls back to it. A value that does not parse throws FormatException,
+                    // and the read fails with null.
                     ClearFlashTimeout = 50000;
                     string temp = cr.GetFirmwareConfigElement("ClearFlashTimeout").Value;
                     if (!String.IsNullOrEmpty(temp))
@@ -208,7 +208,10 @@ namespace Lanrovel.Implementations.Firmware
                     }
                     SupportedController = new ReadOnlyCollection<string>(supportedControllers);
                 }
-                catch (FormatException) { }
+                catch (FormatException)
+                {
+                    return null;
+                }
             }
             else
             {

@@ -405,7 +405,7 @@ namespace Lanrovel.Implementations.Firmware
                 }
                 catch (FormatException)
                 {
-                    // Unlike the i300 reader, a FormatException here makes the whole read fail
+                    // As in the i300 reader, a FormatException here makes the whole read fail
                     // with null.
                     return null;
                 }
