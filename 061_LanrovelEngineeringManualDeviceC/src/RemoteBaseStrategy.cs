@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -38,6 +39,16 @@ namespace Lanrovel.Engineering.ManualDeviceControl.StrategyLibrary
         /// The notification lock prevents from notification methods call while another notifications are handled.
         /// </summary>
         private readonly object notificationLock = new object();
+
+        /// <summary>
+        /// Results waiting to be handled, in arrival order.
+        /// </summary>
+        private readonly ConcurrentQueue<IParameterResult> pendingResults = new ConcurrentQueue<IParameterResult>();
+
+        /// <summary>
+        /// Guards cancelling and recreating the run cancel source.
+        /// </summary>
+        private readonly object runCancelLock = new object();
 
         /// <summary>
         /// The precondition list.
@@ -226,13 +237,16 @@ namespace Lanrovel.Engineering.ManualDeviceControl.StrategyLibrary
         {
             // Notifications are handled on the thread pool so the device notification thread never
             // blocks on ActionLock or on handlers.
+            this.pendingResults.Enqueue(parameterResult);
             ThreadPool.QueueUserWorkItem(
                 _ =>
                 {
                     // Serializes notifications so cache updates, IsRunning state and events are
-                    // processed one at a time; ordering between queued items is not guaranteed.
+                    // processed one at a time; each item takes the oldest pending result, so
+                    // results are handled in arrival order.
                     lock (this.notificationLock)
                     {
+                        this.pendingResults.TryDequeue(out parameterResult);
                         try
                         {
                             var id = parameterResult?.Parameter?.Id?.IdString;
@@ -290,7 +304,10 @@ namespace Lanrovel.Engineering.ManualDeviceControl.StrategyLibrary
         {
             // Cancelling before taking the lock makes a running action that observes the token
             // return so the lock can be acquired.
-            this.runCancelSource.Cancel();
+            lock (this.runCancelLock)
+            {
+                this.runCancelSource.Cancel();
+            }
             lock (this.ActionLock)
             {
                 // Unsubscribing before clearing the cache keeps new notifications from refilling
@@ -313,7 +330,10 @@ namespace Lanrovel.Engineering.ManualDeviceControl.StrategyLibrary
         {
             // Cancels outside the lock so a blocking Run can leave and release ActionLock for
             // StopAction.
-            this.runCancelSource.Cancel();
+            lock (this.runCancelLock)
+            {
+                this.runCancelSource.Cancel();
+            }
             lock (this.ActionLock)
             {
                 CheckAxisNumber(axisNumber);
@@ -426,9 +446,12 @@ namespace Lanrovel.Engineering.ManualDeviceControl.StrategyLibrary
         {
             // Disposing the old source makes any later use of tokens or links obtained from it
             // fail, so only the newest run's token is valid.
-            this.runCancelSource.Dispose();
-            this.runCancelSource = new CancellationTokenSource();
-            return this.runCancelSource.Token;
+            lock (this.runCancelLock)
+            {
+                this.runCancelSource.Dispose();
+                this.runCancelSource = new CancellationTokenSource();
+                return this.runCancelSource.Token;
+            }
         }
 
         protected void ResetWaitForValueFunction()
