@@ -74,7 +74,7 @@ public class ComparePackageDictionariesCommand : Command
         }
         catch (Exception ex)
         {
-            Logger.WriteError("Unknown error: {0}", ex);
+            Logger?.WriteError("Unknown error: {0}", ex);
             return new ExecuteResult(UpdateFailure, "Update of package dictionary failed", null, ex);
         }
     }
