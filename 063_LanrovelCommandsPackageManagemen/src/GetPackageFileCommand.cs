@@ -33,7 +33,7 @@ public class GetPackageFileCommand : Command
         }
 
         var searchOption = SearchRecursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
-        foreach (var packageFile in packagesDirectory.GetFiles("*.lpk", searchOption))
+        foreach (var packageFile in packagesDirectory != null && packagesDirectory.Exists ? packagesDirectory.GetFiles("*.lpk", searchOption) : new FileInfo[0])
         {
             var package = PackageManager.OpenPackage(packageFile);
             if (PackageManager.ContainsModule(package.Manifest, ModuleFile))
