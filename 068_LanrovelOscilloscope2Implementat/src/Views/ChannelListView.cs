@@ -833,7 +833,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                 e.KeyCode == Keys.Right ||
                 e.KeyCode == Keys.Left)
             {
-                if (SelectedChannel.SignalSource == null)
+                if (SelectedChannel != null && SelectedChannel.SignalSource == null)
                 {
                     e.Handled = true;
                     return;
@@ -1314,7 +1314,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                             // oscillograms must also sit at the same position. Otherwise the cells
                             // are cleared.
                             ulong rateOfchannel = GetSampleRate(channel);
-                            ulong rateOfCursor = GetSampleRate(Oscillogram.CursorChannel);
+                            ulong rateOfCursor = Oscillogram.CursorChannel != null ? GetSampleRate(Oscillogram.CursorChannel) : 0;
 
                             if (rateOfchannel == 0 || rateOfCursor == 0)
                             {
@@ -1791,7 +1791,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
             }
 
             // Only the trigger channel's reset raises the trigger colour notification.
-            if (channel.Number == channelTrigger.TriggerChannel.Number)
+            if (channelTrigger.TriggerChannel != null && channel.Number == channelTrigger.TriggerChannel.Number)
             {
                 oscillogram.OnPropertyChanged("Trigger.TriggerChannel.Color");
             }
@@ -1809,7 +1809,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
             {
                 channel.Color = channel.DefaultColor;
 
-                if (channelTrigger != null && channel.Number == channelTrigger.TriggerChannel.Number)
+                if (channelTrigger?.TriggerChannel != null && channel.Number == channelTrigger.TriggerChannel.Number)
                 {
                     oscillogram.OnPropertyChanged("Trigger.TriggerChannel.Color");
                 }
