@@ -1068,7 +1068,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
 
             this.Oscillograms.Remove(oscillogram);
 
-            this.TabControl.SelectedIndex = selectedPosition - 1;
+            this.TabControl.SelectedIndex = Math.Max(0, selectedPosition - 1);
         }
 
         /// <summary>
@@ -1909,7 +1909,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
 
             // Inverse of UpdateVerticalScrollBar: the bar value is negated back into a y value.
             this.TrendViewControl.set_YScActualRangeMin(enumYScaleNumber.yScNumber1, -this.VerticalScrollBar.Value / factor);
-            this.TrendViewControl.set_YScActualRangeMax(enumYScaleNumber.yScNumber1, -(this.VerticalScrollBar.Value + this.VerticalScrollBar.LargeChange) / factor);
+            this.TrendViewControl.set_YScActualRangeMax(enumYScaleNumber.yScNumber1, -(this.VerticalScrollBar.Value - this.VerticalScrollBar.LargeChange) / factor);
 
             this.ReadVisibleViewRangeFromView();
         }
