@@ -26,8 +26,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
 
     public bool IsReadOnly
     {
-      get { return AutoUploadCheckBox.Enabled; }
-      set { AutoUploadCheckBox.Enabled = value; }
+      get { return !AutoUploadCheckBox.Enabled; }
+      set { AutoUploadCheckBox.Enabled = !value; }
     }
 
     public void RefreshView()
