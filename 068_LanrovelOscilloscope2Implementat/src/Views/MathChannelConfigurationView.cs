@@ -49,13 +49,13 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
         /// </summary>
         public bool IsReadOnly
         {
-            get => ChannelAComboBox.Enabled;
+            get => !ChannelAComboBox.Enabled;
             set
             {
-                ChannelAComboBox.Enabled = value;
-                ChannelBComboBox.Enabled = value;
-                OperatorComboBox.Enabled = value;
-                WindowFunctionComboBox.Enabled = value;
+                ChannelAComboBox.Enabled = !value;
+                ChannelBComboBox.Enabled = !value;
+                OperatorComboBox.Enabled = !value;
+                WindowFunctionComboBox.Enabled = !value;
             }
         }
 
@@ -319,9 +319,12 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
             private set
             {
                 _operator = value;
-                // Keeps the backup in step, so that selecting the combined tab via RefreshOperator
-                // restores this operator instead of a stale one.
-                backupOperator = value;
+                // Keeps the backup in step with combined operators, so that selecting the combined
+                // tab via RefreshOperator restores this operator instead of a stale one.
+                if (value != MathOperator.FFT)
+                {
+                    backupOperator = value;
+                }
                 RefreshOperator();
             }
         }
