@@ -39,8 +39,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
         /// </summary>
         public bool IsReadOnly
         {
-            get => Enabled;
-            set => Enabled = value;
+            get => !Enabled;
+            set => Enabled = !value;
         }
 
         /// <summary>
