@@ -465,7 +465,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
             var graphImage = GraphView.Picture as Image;
             if (graphImage == null)
             {
-                return false;
+                return true;
             }
 
             IOscillogramSettings osciloScopeSetting = GraphView.Oscillogram;
@@ -501,16 +501,15 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                     string whatLeftToPrint = filenameWithour_path.Trim();
                     // Each pass cuts 40 characters off the front. The rest is padded with
                     // LineLength spaces and trimmed again, so a continuation line lines up under
-                    // the value column. Substring(0, 40) needs at least 40 characters left; a
-                    // shorter text that is still too wide throws.
+                    // the value column. A shorter rest that is still too wide is taken whole.
                     while (graphics.MeasureString(whatLeftToPrint, _fontSmall).Width + graphics.MeasureString(filePath, _fontSmall).Width > marginBoundsWidth)
                     {
-                        string thisLinePrinted = whatLeftToPrint.Substring(0, 40);
+                        string thisLinePrinted = whatLeftToPrint.Substring(0, System.Math.Min(40, whatLeftToPrint.Length));
                         if (!first)
                             sb.Append(lineSeparator);
                         first = false;
                         sb.AppendLine(thisLinePrinted);
-                        filenameWithour_path = lineSeparator + whatLeftToPrint.Substring(40);
+                        filenameWithour_path = lineSeparator + whatLeftToPrint.Substring(System.Math.Min(40, whatLeftToPrint.Length));
 
                         whatLeftToPrint = filenameWithour_path.Trim();
                     }
@@ -792,7 +791,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                     graphics.DrawString(text, _fontSmall, Brushes.Black, leftMargHelper, tmpCtrl, format);
                     tmpCtrl = tmpCtrl + graphics.MeasureString(text, _fontSmall).Height;
 
-                    text = string.Format(m_currentCultureInfo, "{0}{1:0.###}",
+                    text = string.Format(m_currentCultureInfo, "{0}{1}{2:0.###}",
                         "   ",
                         StringFormatter.FormatLine(ViewResources.YPosition, 35),
                         element.Position.ToDouble());
@@ -974,11 +973,11 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                 {
                     --channelsToPrint;
                     // The first part budgets 4 lines for the three X rows and the blank line, and
-                    // every channel takes 5 lines. The headline height is added only on the first
+                    // every channel takes 6 lines. The headline height is added only on the first
                     // part.
                     sizeHeight = (long)heightOfAWord
                                  * ((_printedChannels > 0 ? 0 : 4)
-                                    + 5 * channelsToPrint) + numLines;
+                                    + 6 * channelsToPrint) + numLines;
                 } while (!(printRec.Height - (topMargin + sizeHeight - printRec.Top) > 0) && (channelsToPrint > 1));
 
                 if (printRec.Height - (topMargin + sizeHeight - printRec.Top) <= 0)
@@ -1020,9 +1019,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
 
                 foreach (IChannel element in GraphView.Oscillogram.Channels)
                 {
-                    // A channel whose readings fail is reported quietly and skipped. It is not
-                    // counted in _printedChannels, so the count can never reach countChannels, and
-                    // the section is then never marked complete until the page cap stops it.
+                    // A channel whose readings fail is reported quietly and still counted in
+                    // _printedChannels, so the section can still be marked complete.
                     try
                     {
                         if (!element.IsVisible)
@@ -1084,6 +1082,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                     catch (Exception ex)
                     {
                         ToolBase.FrameAdapterFactory.CreateFrameEnvironmentAdapter().ShowQuietError(ex.Message, ex);
+                        countedInInvocation++;
+                        ++_printedChannels;
                     }
                 }
 
@@ -1107,7 +1107,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                 ToolBase.FrameAdapterFactory.CreateFrameEnvironmentAdapter().ShowQuietError(ex.Message, ex);
 
                 // Any failure counts as success, so a broken cursor section cannot stall the page
-                // loop. It does leave _allChannelsPrinted as it was.
+                // loop. It also marks the section as complete.
+                _allChannelsPrinted = true;
                 return true;
             }
         }
