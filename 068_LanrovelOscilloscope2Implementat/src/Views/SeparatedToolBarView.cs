@@ -596,6 +596,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
         {
             // After this call ToolBase is null. RefreshView and the SettingsChangedHintActive
             // setter must not run any more, since both read ToolBase.
+            UnregisterEvents();
             OwnerView = null;
             ToolBase = null;
 
