@@ -1666,6 +1666,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                             }
                         }
                     }
+
+                    return;
                 }
 
                 // An online source restores its own setup. Any other selection is imported as an
