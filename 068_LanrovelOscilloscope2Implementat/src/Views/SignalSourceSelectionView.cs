@@ -150,7 +150,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
 
             // A result of any other type, or none, leaves the used-block list null, which turns
             // the filter off in all fill loops.
-            var result = e.Result as ReadOnlyCollection<int>;
+            var result = (e.Error == null && !e.Cancelled) ? e.Result as ReadOnlyCollection<int> : null;
             if (result != null)
             {
                 this._usedFunctionsBlockList = result;
@@ -195,6 +195,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                 }
 
                 // create new tabs
+                this.selectedTreeNodeAddresses = null;
                 this.SignalSourceCollectionsTabControl.TabPages.Clear();
                 foreach (var signalSourceCollection in this._signalSources)
                 {
@@ -1061,6 +1062,10 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                 dataGridView.Rows.Clear();
                 var newSignalSourceCollection = ToolBase.DeviceFacade.GetSignalSourceCollection(signalSourceCollection.Name);
                 this.ReloadDataGridView(dataGridView, newSignalSourceCollection);
+            }
+            catch (Exception)
+            {
+                ToolBase.FrameAdapterFactory.CreateFrameEnvironmentAdapter().ShowError(ViewResources.ErrorWhileLoadingSignalSourceDefinitions);
             }
             finally
             {
