@@ -97,8 +97,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
             RecordTimePredictionProgressBar.Visible = true;
             // The bar starts at 10 and steps by 10, so nine ticks fill it, at nine tenths of
             // milliSeconds. For example, 5000 ms gives 500 ms ticks and a full bar after 4500 ms.
-            // Below 10 ms the interval is 0, which a Windows Forms timer rejects.
-            RecordingProgressPredictionTimer.Interval = milliSeconds / 10;
+            // Below 10 ms the interval is held at 1, since a Windows Forms timer rejects 0.
+            RecordingProgressPredictionTimer.Interval = System.Math.Max(1, milliSeconds / 10);
             RecordingProgressPredictionTimer.Start();
         }
 
