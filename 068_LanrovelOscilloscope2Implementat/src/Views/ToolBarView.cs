@@ -90,6 +90,13 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
             // oscillogram list no longer holds this view.
             UnregisterEvents();
 
+            if (_selectedOscillogram != null)
+            {
+                _selectedOscillogram.PropertyChanged -= SelectedOscillogram_PropertyChanged;
+                _selectedOscillogram.Channels.ChannelSignalSourceChanged -= Channels_ChannelSignalSourceChanged;
+                _selectedOscillogram = null;
+            }
+
             ToolBase = null;
 
             base.Dispose(disposing);
