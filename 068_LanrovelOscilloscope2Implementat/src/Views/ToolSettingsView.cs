@@ -50,12 +50,12 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
         {
             get
             {
-                return AutoUploadCheckBox.Enabled;
+                return !AutoUploadCheckBox.Enabled;
             }
             set
             {
-                AutoUploadCheckBox.Enabled = value;
-                AutoStartCheckBox.Enabled = value;
+                AutoUploadCheckBox.Enabled = !value;
+                AutoStartCheckBox.Enabled = !value;
             }
         }
 
