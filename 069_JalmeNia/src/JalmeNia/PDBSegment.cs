@@ -580,12 +580,6 @@ namespace JalmeNia
 			if (recentValidateResultVar.CountOfAllIncludedErrors == 0)
 			{
 				SpecificValidation();
-				// Child results are merged a second time here, so a clean child's warnings are
-				// counted twice. This loop also runs only when the first pass found no errors.
-				for (int index=0; index<ChildSegmentCount; index++)
-				{
-					recentValidateResultVar.MergeWith (GetChildSegmentByIndex(index).RecentValidateResult);
-				}
 			}
 			return recentValidateResultVar;
 		}
