@@ -402,7 +402,7 @@ namespace JalmeNia
                 ArrayList newConditionSegmentList = new ArrayList();
                 newConditionSegmentList.Add(PDBSegment_IF);
                 // The Hashtable key and the entry in the ordered list are the same object.
-                // writeBaseDeviceSpecific relies on this when it indexes the tables with items
+                // writeBaseDeviceSpecific looks up the tables by condition value with items
                 // taken from the ordered lists.
                 refReferencedSegmentList.Add(tmpEKZ, newConditionSegmentList);
                 refOrderedBDS_EKZList.Add(tmpEKZ);
@@ -492,9 +492,9 @@ namespace JalmeNia
             for (int i = 0; i < this.orderedBDSRedefine_EKZs.Count; i++)
             {
                 EKZCondition redefineEKZCondition = (EKZCondition)this.orderedBDSRedefine_EKZs[i];
-                // Contains matches the same object instance. A redefine condition equal in value
-                // but built separately is appended again as its own block.
-                if (!ordered_EKZs.Contains(redefineEKZCondition))
+                // Conditions are matched by value, so a redefine condition equal to a main
+                // condition shares its block.
+                if (this.findSegmentListFor(this.baseDeviceSpecificSegmentList, redefineEKZCondition) == null)
                 {
                     ordered_EKZs.Add(redefineEKZCondition);
                 }
@@ -508,9 +508,9 @@ namespace JalmeNia
                 mainWriter.WriteAttributeString("Operator", tmp.Operator);
                 mainWriter.WriteAttributeString("Key", tmp.SecondExpression);
                 mainWriter.WriteEndElement();
-                // A condition may exist in only one of the two tables. The "as" cast yields null
+                // A condition may exist in only one of the two tables. The lookup yields null
                 // for the missing side, and that side is skipped.
-                ArrayList thenList = baseDeviceSpecificSegmentList[tmp] as ArrayList;
+                ArrayList thenList = this.findSegmentListFor(baseDeviceSpecificSegmentList, tmp);
                 if (thenList != null)
                 {
                     foreach (PDBSegment_IF pdbSegmentIf in thenList)
@@ -518,7 +518,7 @@ namespace JalmeNia
                         this.writeChildSegmentsOf(pdbSegmentIf, "_Bds" + i);
                     }
                 }
-                ArrayList redefineThenList = baseDeviceSpecificRedefineSegmentList[tmp] as ArrayList;
+                ArrayList redefineThenList = this.findSegmentListFor(baseDeviceSpecificRedefineSegmentList, tmp);
                 if (redefineThenList != null)
                 {
                     mainWriter.WriteStartElement("Redefine");
@@ -531,6 +531,17 @@ namespace JalmeNia
                 
                 mainWriter.WriteEndElement();
             }
+        }
+        private ArrayList findSegmentListFor(Hashtable segmentList, EKZCondition condition)
+        {
+            foreach (EKZCondition key in segmentList.Keys)
+            {
+                if (key.IsIdenticalWith(condition))
+                {
+                    return (ArrayList)segmentList[key];
+                }
+            }
+            return null;
         }
         /// <summary>
         /// Writes every code once per parameter set. Set n shifts code numbers by (n-1)*2000, so
@@ -761,7 +772,7 @@ namespace JalmeNia
 
             if (pdbParameterType.ToUpper().Equals("LINEARVALUE") || pdbParameterType.ToUpper().Equals("ALLOWEDVALUELIST"))
             {
-                if (pdbParameter.DisplayFactorDenominator != null || pdbParameter.DisplayFactorDenominator != null)
+                if (pdbParameter.DisplayFactorNumerator != null || pdbParameter.DisplayFactorDenominator != null)
                 {
                     mainWriter.WriteStartElement("DisplayFactor");
                     mainWriter.WriteAttributeString("Nominator", displayFactorNom.ToString());
