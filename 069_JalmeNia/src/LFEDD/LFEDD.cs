@@ -223,9 +223,9 @@ namespace LFEDD
 			if(xmlElement.Name.Equals("SubMenu"))
 			{
 				// FirstChild may be whitespace, a comment or missing; then firstChild is null and
-				// the Name check throws.
+				// the SubMenu gets no SystemName.
 				XmlElement firstChild = xmlElement.FirstChild as XmlElement;
-				if (firstChild.Name.Equals("Name"))
+				if (firstChild != null && firstChild.Name.Equals("Name"))
 				{
 					if (xmlElement.Attributes["SystemName"]!=null)
 					{
