@@ -106,18 +106,16 @@ namespace Lanrovel.Implementations.DataTransferManager
 
             lock (transferWorkers)
             {
-                foreach (TransferWorker worker in transferWorkers)
+                // Every worker is marked active before any thread starts. A fast worker's
+                // NotifyFinished then finds it, and the count cannot reach zero while later
+                // workers are still pending.
+                lock (activeWorkers)
                 {
-                    // The worker is marked active before its thread starts. A fast worker's
-                    // NotifyFinished then finds it, and the count cannot reach zero while later
-                    // workers are still pending.
-                    lock (activeWorkers)
-                    {
-                        activeWorkers.Add(worker);
-                    }
-
-                    worker.Start();
+                    activeWorkers.AddRange(transferWorkers);
                 }
+
+                foreach (TransferWorker worker in transferWorkers)
+                    worker.Start();
             }
         }
 
