@@ -37,9 +37,14 @@ namespace Lanrovel.Adapters.Communication.Simulation.ReadHandlers
 
         public override object HandleRead(SimulatedDevice device, ParameterId parameterId, object storedValue)
         {
-            // There is no null check here, so a non-index id gives a null indexId and goes into
-            // the comparisons below.
+            // A non-index id gives a null indexId; such reads return the stored value.
             IndexId indexId = parameterId as IndexId;
+
+            if (ReferenceEquals(indexId, null))
+            {
+                // Other parameters
+                return storedValue;
+            }
 
             if (indexId > maxIndexId)
             {
