@@ -358,12 +358,11 @@ namespace Lanrovel.Adapters.Communication.Simulation
         return;
       }
 
-      // Only double values are compared as floating point. Every other value, including float,
-      // goes through Convert.ToInt64, so a float limit text such as "1.5" would make long.Parse
-      // throw.
-      if (value is double)
+      // Double and float values are compared as floating point. Every other value goes through
+      // Convert.ToInt64.
+      if (value is double || value is float)
       {
-        double doubleValue = (double)value;
+        double doubleValue = System.Convert.ToDouble(value, CultureInfo.InvariantCulture);
         // Limits in the description are in engineering units, so they are converted to device
         // units before being compared with the raw written value.
         double lowLimit = double.Parse(GetValueAsDeviceValue(lxdParameterElement, sub, lxdLimits.LowLimit), CultureInfo.InvariantCulture);
@@ -468,7 +467,13 @@ namespace Lanrovel.Adapters.Communication.Simulation
       // Integer types rely on EvaluateDisplayFactor having already rounded to a whole number.
       if (lxdDataType.Value.ToUpperInvariant().Contains("FLOAT_32") || lxdDataType.Value.ToUpperInvariant().Contains("FLOAT_64"))
       {
-        return result.ToString("R", LXD.NUMERICFORMATPROVIDER);
+        double floatResult = (denominator / numerator) * factorValue;
+        if (double.IsInfinity(floatResult))
+        {
+          floatResult = factorValue;
+        }
+
+        return floatResult.ToString("R", LXD.NUMERICFORMATPROVIDER);
       }
 
       return result.ToString(LXD.NUMERICFORMATPROVIDER);
@@ -486,7 +491,7 @@ namespace Lanrovel.Adapters.Communication.Simulation
       // convert from unit n (e.g. unit rpm) to unit n+1 (unit Hz)
       double controllerValue = (denominator / numerator) * sourceValue;
 
-      // The result is rounded to a whole number even for float types. For example, 1500 with
+      // The result is rounded to a whole number; float types are scaled by the caller. For example, 1500 with
       // numerator 60 and denominator 1 gives 25; 100 with numerator 3 and denominator 1 gives 33.
       double result = System.Math.Round(controllerValue, 0);
       // A zero numerator makes the product infinite, and the value is then left unscaled. A zero
