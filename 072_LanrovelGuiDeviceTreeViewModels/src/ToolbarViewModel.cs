@@ -188,9 +188,12 @@ namespace Lanrovel.Gui.DeviceTree.ViewModels
             }
             foreach (var unidentifiedDevice in UnidentifiedDevices)
             {
-                // Dictionary.Add throws if two unidentified devices share a connection. That can
-                // happen when one is selected directly and also through a selected folder.
-                unidentifiedDevicesToConnection.Add(unidentifiedDevice.Connection, unidentifiedDevice);
+                // A connection that is already collected is skipped. That can happen when a device
+                // is selected directly and also through a selected folder.
+                if (!unidentifiedDevicesToConnection.ContainsKey(unidentifiedDevice.Connection))
+                {
+                    unidentifiedDevicesToConnection.Add(unidentifiedDevice.Connection, unidentifiedDevice);
+                }
             }
             using (var form = new IdentificationForm())
             {
