@@ -95,6 +95,7 @@ namespace Lanrovel.Engineering.ManualDeviceControl.Functions.ConstantSetpoint.Pr
         }
         public void StartAsync(Double setpointValue, Action successCallback) {
             // Section: Functions.ConstantSetpoint.Process.SetpointFunction.InternCs
+            Boolean started = false;
             RunInThread(() => {
                 // The token is checked before Validate so a start queued during disposal exits
                 // without touching the device or raising a mode error.
@@ -115,11 +116,14 @@ namespace Lanrovel.Engineering.ManualDeviceControl.Functions.ConstantSetpoint.Pr
                 // IsRunningChanged, and OnIsRunningChanged passes keepAliveInterval to
                 // SetIsRunning.
                 strategy.Run(current, setpointValue, DisposeCancelToken);
+                started = true;
             }, error => {
-                // The started message is sent even when the start failed, and FireErrorAndBusy
-                // follows so the error is reported after it. The interval is shown with one
-                // decimal, e.g. 2.5 s as "2.5 seconds".
-                SendMessage(String.Format(TextData.InfoStarted, keepAliveInterval.TotalSeconds), StatusMessageType.Info);
+                // The started message is sent only when Run returned (not on an error, a wrong
+                // mode or a cancelled start), and FireErrorAndBusy follows. The interval is shown
+                // with one decimal, e.g. 2.5 s as "2.5 seconds".
+                if (started) {
+                    SendMessage(String.Format(TextData.InfoStarted, keepAliveInterval.TotalSeconds), StatusMessageType.Info);
+                }
                 FireErrorAndBusy(error, false);
                 // The success callback runs only when the worker finished without an exception,
                 // including the early returns on disposal.
