@@ -110,6 +110,7 @@ namespace Lanrovel.StrategyLibrary.Device8400.Logbook
                 // Checked once per entry, so an abort takes effect only after the current
                 // parameter read returns.
                 if (abortPending) {
+                    abortPending = false;
                     SetState(LogbookReaderState.Aborted, subscriber);
                     break;
                 } else {
