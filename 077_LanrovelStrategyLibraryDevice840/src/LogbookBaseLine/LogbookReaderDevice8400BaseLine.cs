@@ -145,6 +145,7 @@ namespace Lanrovel.StrategyLibrary.Device8400.LogbookBaseLine
                 // Test if the current process is aborted.
                 if (this.abortPending)
                 {
+                    this.abortPending = false;
                     SetState(LogbookReaderState.Aborted, subscriber);
                     break;
                 }
