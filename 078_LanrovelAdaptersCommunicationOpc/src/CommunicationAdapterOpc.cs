@@ -29,6 +29,7 @@ namespace Lanrovel.Adapters.Communication.Opc
 
         readonly ITracing tracing;
         List<IChannel> channels = null;
+        private readonly object channelsLock = new object();
 
         public CommunicationAdapterOpc()
         {
@@ -661,10 +662,15 @@ namespace Lanrovel.Adapters.Communication.Opc
             // added item has to be distinct, because Dictionary.Add throws on duplicates.
             var itemToItemDefinitionMap = new Dictionary<IItem, IItemDefinition>();
             var theItems = new System.Collections.ObjectModel.Collection<OpcItem>();
+            var failedResults = new List<IResult<IItemDefinition, object>>();
             foreach (var itemResult in itemResults)
             {
-                // Every added item is read, without checking for add errors. A failed add gives a
-                // null ResultObject, which the dictionary rejects as a key.
+                // Items whose add failed are not read; their add error is reported instead.
+                if (itemResult.HasError)
+                {
+                    failedResults.Add(new Result<IItemDefinition, object>(itemResult.ContextObject, null, itemResult.ErrorObject));
+                    continue;
+                }
                 theItems.Add((OpcItem)itemResult.ResultObject);
                 itemToItemDefinitionMap.Add(itemResult.ResultObject, itemResult.ContextObject);
             }
@@ -674,6 +680,7 @@ namespace Lanrovel.Adapters.Communication.Opc
             theChannel.RemoveItems(theItems);
 
             var results = new List<IResult<IItemDefinition, object>>(theItems.Count);
+            results.AddRange(failedResults);
             foreach (var itemValueResult in itemValueResults)
             {
                 var itemDefinition = itemToItemDefinitionMap[itemValueResult.ContextObject];
@@ -831,8 +838,14 @@ namespace Lanrovel.Adapters.Communication.Opc
             var itemResults = theChannel.AddItems(theItemDefinitions);
             var itemToItemDefinitionMap = new Dictionary<IItem, IItemDefinition>();
             var theItemsAndValues = new Dictionary<OpcItem, object>();
+            var failedResults = new List<IResult<IItemDefinition, bool>>();
             foreach (var itemResult in itemResults)
             {
+                if (itemResult.HasError)
+                {
+                    failedResults.Add(new Result<IItemDefinition, bool>(itemResult.ContextObject, false, itemResult.ErrorObject));
+                    continue;
+                }
                 var theItem = (OpcItem)itemResult.ResultObject;
                 // The value is looked up through the definition echoed back as ContextObject, so
                 // that object must be the same key the caller used in itemValues.
@@ -846,6 +859,7 @@ namespace Lanrovel.Adapters.Communication.Opc
             theChannel.RemoveItems(theItemsAndValues.Keys);
 
             var results = new List<IResult<IItemDefinition, bool>>(theItemsAndValues.Count);
+            results.AddRange(failedResults);
             foreach (var valueResult in valueResults)
             {
                 var itemDefinition = itemToItemDefinitionMap[valueResult.ContextObject];
@@ -981,7 +995,7 @@ namespace Lanrovel.Adapters.Communication.Opc
         /// </summary>
         protected void AddChannel(IChannel channel)
         {
-            lock (this.channels)
+            lock (this.channelsLock)
             {
                 if (this.channels == null)
                 {
