@@ -152,11 +152,11 @@ namespace Lanrovel.Adapters.Communication.Opc
                     ErrorObject = quality;
                 }
                 
-                return true;
+                return false;
             }
 
-            // False is also returned for good quality and when an error was already recorded.
-            return false;
+            // True is returned only for good quality; bad or uncertain quality returns false.
+            return (quality & 192) == 192;
         }
 
         /// <summary>
