@@ -159,12 +159,13 @@ namespace Lanrovel.Adapters.Communication.Opc
 
             // If no corresponding server elements found, remove the given server element id
             // from the current OCT configuration.
-            var removeServer = true;
+            var removeServer = configuredConnection.ConfigurationCreated;
             foreach (ConnectionConfiguration remainingConnection in configuredConnections)
             {
                 // A configured server in use!
-                if (remainingConnection.ConfigurationCreated && (remainingConnection.ServerId == configuredConnection.ServerId))
+                if (remainingConnection.ServerId == configuredConnection.ServerId)
                 {
+                    remainingConnection.ConfigurationCreated |= configuredConnection.ConfigurationCreated;
                     removeServer = false;
                     break;
                 }
@@ -441,17 +442,19 @@ namespace Lanrovel.Adapters.Communication.Opc
 
                     if (configFile.Exists)
                     {
-                        TextReader textReader = configFile.OpenText();
-                        string attributeString;
-
-                        while ((attributeString = textReader.ReadLine()) != null)
+                        using (TextReader textReader = configFile.OpenText())
                         {
-                            var attribute = attributeString.Split('=');
-                            // Text after a second '=' is dropped, e.g. "a=b=c" sets a to "b";
-                            // lines without '=' are skipped.
-                            if (attribute.Length >= 2)
+                            string attributeString;
+
+                            while ((attributeString = textReader.ReadLine()) != null)
                             {
-                                attributes[attribute[0]] = attribute[1];
+                                var attribute = attributeString.Split('=');
+                                // Text after a second '=' is dropped, e.g. "a=b=c" sets a to "b";
+                                // lines without '=' are skipped.
+                                if (attribute.Length >= 2)
+                                {
+                                    attributes[attribute[0]] = attribute[1];
+                                }
                             }
                         }
                     }
