@@ -106,9 +106,12 @@ namespace Soltano.Logger
           LogAbortMsg(sw, e);
         }
 
-        using (var sw = File.AppendText(_path))
+        if (!string.IsNullOrEmpty(_path))
         {
-          LogAbortMsg(sw, e);
+          using (var sw = File.AppendText(_path))
+          {
+            LogAbortMsg(sw, e);
+          }
         }
       }
     }
@@ -549,9 +552,16 @@ namespace Soltano.Logger
                 if (multiWriteExceptions < 5)
                 {
                   Thread.Sleep(50);
-                  using (var sw = File.AppendText(_path))
+                  try
                   {
-                    sw.WriteLine("   log write delay on write exception");
+                    using (var sw = File.AppendText(_path))
+                    {
+                      sw.WriteLine("   log write delay on write exception");
+                    }
+                  }
+                  catch (Exception)
+                  {
+                    // the delay note is optional; the entry is retried on the next pass
                   }
                 }
                 else
