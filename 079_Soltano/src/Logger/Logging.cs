@@ -657,16 +657,19 @@ namespace Soltano.Logger
             // category detection below work by index; the array is handed on to the writer
             // together with the count of slots it should print.
             object[] oo = new[] { o1, o2, o3, o4, o5, o6, o7, o8, o9, o10, o11, o12, o13 };
-            // Count is reduced once for every null among all thirteen slots, not only trailing
-            // ones, so a null in the middle shortens the printed range and drops the last non-null
-            // argument. Example: o1="a", o2=null, o3="b" gives count 2, so "a" and "null" are
-            // printed and "b" is not.
+            // Count is reduced only for trailing nulls, so a null in the middle stays inside the
+            // printed range. Example: o1="a", o2=null, o3="b" gives count 3, so "a", "null" and
+            // "b" are printed.
             int count = oo.Length;
             for (int i = oo.Length - 1; i >= 0; i--)
             {
                 if (oo[i] == null)
                 {
                     count--;
+                }
+                else
+                {
+                    break;
                 }
             }
             // Nulls inside the printed range are replaced by the text "null" so the writer never
