@@ -106,7 +106,15 @@ namespace Lanrovel.Safety.PlausibilityCheck
             var paramValues = doWorkEventArgs.Argument as IEnumerable<IParameterValue>;
             if (paramValues != null)
             {
-                var result = this.CheckPlausibility(paramValues);
+                OperationResult<PlausibilityErrorCollection> result;
+                try
+                {
+                    result = this.CheckPlausibility(paramValues);
+                }
+                catch (Exception ex)
+                {
+                    result = new OperationResult<PlausibilityErrorCollection>(false, new PlausibilityErrorCollection(new[] { new PlausibilityError(ex.Message) }));
+                }
                 // The event is published from the worker thread, not the caller's thread.
                 this.eventAggregator.GetEvent<PlausibilityCheckEvent>().Publish(new PlausibilityCheckEvent(result.Success, result.ResultObject));
             }
