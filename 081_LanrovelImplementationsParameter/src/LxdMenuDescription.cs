@@ -99,12 +99,13 @@ namespace Lanrovel.Implementations.ParameterMenu
                 {
                     foreach (var codeRange in lxdSubMenu.CodeRanges)
                     {
-                        // A parameter matching two overlapping ranges makes SortedList.Add throw;
-                        // the Contains check only guards against earlier groups, not within this
-                        // loop.
+                        // A parameter matching two overlapping ranges is added only once; the
+                        // Contains check guards against earlier groups, the ContainsKey check
+                        // within this loop.
                         if (codeParameter.Code >= (codeRange.MinCodeNumber + Offset) &&  
                             codeParameter.Code <= (codeRange.MaxCodeNumber + Offset) && 
-                            !parameters.Contains(codeParameter))
+                            !parameters.Contains(codeParameter) &&
+                            !sortedCodeParameters.ContainsKey(codeParameter.Id))
                         {
                             sortedCodeParameters.Add(codeParameter.Id, codeParameter);
                         }
@@ -133,7 +134,7 @@ namespace Lanrovel.Implementations.ParameterMenu
                     foreach (var objectRange in lxdSubMenu.ObjectRanges)
                     {
                         // Unlike code ranges, object ranges are compared without Offset.
-                        if (indexParameter.Index >= objectRange.MinIndex && indexParameter.Index <= objectRange.MaxIndex && !parameters.Contains(indexParameter))
+                        if (indexParameter.Index >= objectRange.MinIndex && indexParameter.Index <= objectRange.MaxIndex && !parameters.Contains(indexParameter) && !sortedObjectParameters.ContainsKey(indexParameter.Id))
                         {
                             sortedObjectParameters.Add(indexParameter.Id, indexParameter);
                         }
