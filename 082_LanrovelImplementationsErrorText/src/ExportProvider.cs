@@ -122,10 +122,9 @@ namespace Lanrovel.Implementations.ErrorTextsExportManager
                 var description = this.descManager.GetDescription(device);
                 if (description == null)
                 {
-                    // A device without a description ends the scan here: only the devices
-                    // collected so far are exported, and if the first device has none the list is
-                    // empty and the export reports false.
-                    return uniqueDevices;
+                    // A device without a description is skipped and the scan goes on with the
+                    // next device.
+                    continue;
                 }
 
                 // Devices match when product name and version are the same. The first device with
@@ -158,7 +157,7 @@ namespace Lanrovel.Implementations.ErrorTextsExportManager
 
             var deviceDescription = this.descManager.GetDescription(device);
             // The description is used without a null check. Devices reach this point only after
-            // GetUniqueDevices, which stops at the first null description.
+            // GetUniqueDevices, which skips devices with a null description.
             var deviceName = deviceDescription.ProductName;
 
             // Replace all invalid file name characters
@@ -350,22 +349,11 @@ namespace Lanrovel.Implementations.ErrorTextsExportManager
                         // Generate section column name
                         stringBuilder.AppendFormat(Resources.NumberInDec + "{0}", separator);
                         stringBuilder.AppendFormat(Resources.NumberInHex + "{0}", separator);
-                        // A language column header is written only if at least one entry has
-                        // non-empty text in that language.
-                        if (subItem.Value.Where(a => !string.IsNullOrEmpty(a.GermanText)).Any())
-                        {
-                            stringBuilder.AppendFormat(Resources.GermanColumnHeader + "{0}", separator);
-                        }
-
-                        if (subItem.Value.Where(a => !string.IsNullOrEmpty(a.EnglishText)).Any())
-                        {
-                            stringBuilder.AppendFormat(Resources.EnglishColumnHeader + "{0}", separator);
-                        }
-
-                        if (subItem.Value.Where(a => !string.IsNullOrEmpty(a.FrenchText)).Any())
-                        {
-                            stringBuilder.AppendFormat(Resources.FrenchColumnHeader, separator);
-                        }
+                        // A language column header is always written, so the header matches the
+                        // five columns of every row.
+                        stringBuilder.AppendFormat(Resources.GermanColumnHeader + "{0}", separator);
+                        stringBuilder.AppendFormat(Resources.EnglishColumnHeader + "{0}", separator);
+                        stringBuilder.AppendFormat(Resources.FrenchColumnHeader, separator);
 
                         stringBuilder.AppendLine();
 
