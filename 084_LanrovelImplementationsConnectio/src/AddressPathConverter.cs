@@ -208,7 +208,7 @@ namespace Lanrovel.Implementations.ConnectionManager
                 int i = 0;
 
                 Regex digitPattern = new Regex(@"\d+");
-                foreach (Match match in digitPattern.Matches(connectionId))
+                foreach (Match match in digitPattern.Matches(controllerMatch.Value))
                 {
                     args[i] = int.Parse(match.Value);
                     i++;
@@ -231,7 +231,7 @@ namespace Lanrovel.Implementations.ConnectionManager
                 int i = 0;
 
                 Regex digitPattern = new Regex(@"\d+");
-                foreach (Match match in digitPattern.Matches(connectionId))
+                foreach (Match match in digitPattern.Matches(deviceMatch.Value))
                 {
                     args[i] = int.Parse(match.Value);
                     i++;
@@ -254,7 +254,7 @@ namespace Lanrovel.Implementations.ConnectionManager
                 int i = 0;
 
                 Regex digitPattern = new Regex(@"\d+");
-                foreach (Match match in digitPattern.Matches(connectionId))
+                foreach (Match match in digitPattern.Matches(deviceMatch.Value))
                 {
                     args[i] = int.Parse(match.Value);
                     i++;
