@@ -241,7 +241,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
 
     public override int GetHashCode()
     {
-      return this.id.GetHashCode();
+      return this.errorCode.GetHashCode() ^ (this.eventTypeCounter.GetHashCode() << 8) ^ this.timeStampSeconds.GetHashCode() ^ (this.timeStampMilliSeconds.GetHashCode() << 16);
     }
 
     public override bool Equals(object obj)
