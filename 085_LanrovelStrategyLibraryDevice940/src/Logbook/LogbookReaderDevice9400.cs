@@ -67,6 +67,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
         // Abort is only checked between lines, so a read that has already started always finishes
         // first.
         if (this.abortPending) {
+          this.abortPending = false;
           this.SetState(LogbookReaderState.Aborted, subscriber);
           break;
         }
