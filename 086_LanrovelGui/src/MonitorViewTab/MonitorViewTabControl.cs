@@ -109,6 +109,7 @@ namespace Lanrovel.Gui.MonitorViewTab
 
             // With Device null this does nothing, and the lists stay empty.
             InitParameterLists();
+            UpdateView();
 
             Configuration.ConfigurationValueChanged += Configuration_configurationValueChanged;
         }
@@ -191,6 +192,10 @@ namespace Lanrovel.Gui.MonitorViewTab
 
                 // Drop slot, 1 to 8; -1 when the drop missed a row or no extension is present.
                 int lastIndex = ndx;
+                if (ndx < 1)
+                {
+                    return;
+                }
 
                 // Moving an existing favourite shifts each favourite between the target slot and
                 // the old slot by one place toward the old slot. For example, moving slot 6 to
@@ -251,11 +256,11 @@ namespace Lanrovel.Gui.MonitorViewTab
             {
                 Point localCoordinates = dataGrid.PointToClient(new Point(e.X, e.Y));
                 dataGridRowIndex = dataGrid.HitTest(localCoordinates.X, localCoordinates.Y).RowIndex;
-                if (ParameterListExtension != null)
+                if (ParameterListExtension != null && dataGridRowIndex >= 0)
                 {
                     // The second list holds slots 5 to 8 and the first holds slots 1 to 4. For
-                    // example, row 2 in the second list is slot 7. A miss gives row -1, so the
-                    // slot is 0 or 4.
+                    // example, row 2 in the second list is slot 7. A miss gives row -1, and the
+                    // slot stays -1.
                     parameterIndex = control.Name == NameofParameterListControl2 ? dataGridRowIndex + 5 : dataGridRowIndex + 1;
                 }
             }
