@@ -522,9 +522,9 @@ namespace Lanrovel.Datalogger.Core.Controls
                     this.InitRow(i);
                 }
 
-              // Events are attached on every InitGrid call without being detached first, so
-              // calling InitializeControl twice with a dataset makes every click and value change
-              // handler run twice.
+              // Events are detached before being attached again, so calling InitializeControl
+              // more than once with a dataset keeps a single subscription for every handler.
+              this.UnRegisterEvents();
               this.RegisterEvents();                
             }
         }
