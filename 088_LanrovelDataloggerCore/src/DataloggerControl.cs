@@ -2101,6 +2101,10 @@ namespace Lanrovel.Datalogger.Core
             var devicesUnavailable = new Dictionary<object, string>();
             var warningMessage = new StringBuilder();
             var engineerService = this.session.GetSystemService<IEngineerService>();
+            if (onlineDataSet == null)
+            {
+                return returnStatus;
+            }
 
             foreach (IChannel channel in onlineDataSet.Channels.ToList())
             {
