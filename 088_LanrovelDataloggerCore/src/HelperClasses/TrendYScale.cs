@@ -383,10 +383,10 @@ namespace Lanrovel.Datalogger.Core.HelperClasses
         /// <summary>
         /// implemented to convey that the CompareTo method determines equality
         /// </summary>
-        /// <returns>default hash value</returns>
+        /// <returns>hash value of the scale Index</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.AssociatedYScale.Index.GetHashCode();
         }
     }
 }
