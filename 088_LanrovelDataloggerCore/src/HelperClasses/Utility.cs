@@ -356,6 +356,7 @@ namespace Lanrovel.Datalogger.Core.HelperClasses
             // Returns the power-of-ten step for the value's magnitude. 0.05 gives 100, 250 gives
             // 0.001, and exactly 1 gives 10^-defaultAfterComma, or 0 when that is 0.
             double decimalPosition = 1;
+            factor = Math.Abs(factor);
             if ((factor < 1) && (factor != 0))
             {
                 for (; factor < 1; factor *= 10)
