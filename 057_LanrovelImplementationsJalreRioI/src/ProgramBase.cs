@@ -153,7 +153,7 @@ namespace Lanrovel.Implementations.JalreRioInstallation.Programs
         }
 
         /// <summary>
-        /// Picks the highest version; throws if ExecutableInfos is null because nothing is
+        /// Picks the highest version; null if ExecutableInfos is null because nothing is
         /// installed.
         /// </summary>
         public virtual IExecutableInfo DefaultExecutable
@@ -161,7 +161,7 @@ namespace Lanrovel.Implementations.JalreRioInstallation.Programs
             get
             {
                 ExecutableInfo executable = null;
-                foreach (ExecutableInfo info in this.ExecutableInfos)
+                foreach (ExecutableInfo info in this.ExecutableInfos ?? new ReadOnlyCollection<IExecutableInfo>())
                 {
                     if (executable == null || info.Version > executable.Version)
                     {
