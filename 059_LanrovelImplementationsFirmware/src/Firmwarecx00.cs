@@ -182,7 +182,7 @@ namespace Lanrovel.Implementations.Firmware
 							// Calculate checksum.
 							try
 							{
-								Stream rawFirmware = new FileStream(RawFirmwareFile.FullName, FileMode.Open);
+								Stream rawFirmware = new FileStream(RawFirmwareFile.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 								TotalDataSize = rawFirmware.Length;
 
 								ChecksumCrc16 checksum = new ChecksumCrc16(rawFirmware, (ushort)rawFirmware.Length);
@@ -245,7 +245,7 @@ namespace Lanrovel.Implementations.Firmware
 
 						foreach (var file in files)
 						{
-							var rawFirmware = new FileStream(file.Key.FullName, FileMode.Open);
+							var rawFirmware = new FileStream(file.Key.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 							var totalDataSize = rawFirmware.Length;
 							ChecksumCrc16 checksum = new ChecksumCrc16(rawFirmware, (ushort)totalDataSize);
 							rawFirmware.Close();
