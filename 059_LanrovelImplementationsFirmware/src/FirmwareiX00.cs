@@ -156,7 +156,7 @@ namespace Lanrovel.Implementations.Firmware
                         {
                             try
                             {
-                                Stream fileStream = new FileStream(RawFirmwareFile.FullName, FileMode.Open);
+                                Stream fileStream = new FileStream(RawFirmwareFile.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                                 TotalDataSize = fileStream.Length;
                                 // The length is cast to ushort, so a file of 65536 bytes or more
                                 // is checked only over its length modulo 65536.
@@ -221,7 +221,7 @@ namespace Lanrovel.Implementations.Firmware
 
                         foreach (var extFile in tmpListExternalFiles)
                         {
-                            Stream fileStream = new FileStream(extFile.Key.FullName, FileMode.Open);
+                            Stream fileStream = new FileStream(extFile.Key.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                             long lengthOfFile = fileStream.Length;
                             var checkSum = new ChecksumCrc16(fileStream, (ushort)lengthOfFile);
                             fileStream.Close();
