@@ -159,7 +159,7 @@ namespace Lanrovel.Implementations.Firmware
                 this.InfoStructOffset = 20;
                 // Each numeric value is reset to its default before reading, so an empty or
                 // missing element never leaves a value from an earlier read. A non-numeric value
-                // throws FormatException and skips everything after it, including the revisions.
+                // throws FormatException, and the read fails with null.
                 string value = fwConfigReader.GetFirmwareConfigElement("InfoStructOffset").Value;
                 if (!string.IsNullOrEmpty(value))
                 {
@@ -216,6 +216,7 @@ namespace Lanrovel.Implementations.Firmware
             catch (FormatException ex)
             {
                 _tracing.Debug("Format exception- xml file: {0} ('{1}')", new object[] { fullFileNameXmlConfig, ex.ToString() });
+                return null;
             }
 
             return this.DisplayText;
