@@ -244,6 +244,7 @@ namespace Lanrovel.Implementations.Firmware
             }
             catch (FormatException)
             {
+                return null;
             }
 
             return this.DisplayText;
