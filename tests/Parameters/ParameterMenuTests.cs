@@ -51,5 +51,16 @@ namespace Lanrovel.Tests.Parameters
             Assert.Equal(new[] { acceleration, name }, monitor.GetMonitorParameters(this.device));
             Assert.Equal(new[] { acceleration, name }, updated);
         }
+
+        [Fact]
+        public void MonitorParametersSetBeforeAnyReadAreKept()
+        {
+            var monitor = SystemManager.GetService<IMonitorWindowManager>();
+            var acceleration = this.manager.GetParameter(this.device, new CodeId(11, 0));
+
+            monitor.SetMonitorParameters(this.device, new ReadOnlyCollection<IParameter>(acceleration));
+
+            Assert.Equal(new[] { acceleration }, monitor.GetMonitorParameters(this.device));
+        }
     }
 }
