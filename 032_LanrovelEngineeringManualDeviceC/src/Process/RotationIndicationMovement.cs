@@ -128,6 +128,7 @@ namespace Lanrovel.Engineering.ManualDeviceControl.Functions.RotationIndication.
         /// <inheritdoc />
         public void StartAsync(double speedValue, double electricalCurrent, Action successCallback)
         {
+            var started = false;
             this.RunInThread(
                 () =>
                 {
@@ -161,12 +162,17 @@ namespace Lanrovel.Engineering.ManualDeviceControl.Functions.RotationIndication.
                     // The current limit is applied before Run so the axis never starts without it.
                     this.manualControlStrategy.SetCurrent(axisNo, electricalCurrent, this.DisposeCancelToken);
                     this.manualControlStrategy.Run(axisNo, speedValue, this.DisposeCancelToken);
+                    started = true;
                 },
                 error =>
                 {
-                    // The started message is sent even after an error or a cancelled return; it
-                    // then shows the interval from the last successful read, or zero.
-                    this.SendMessage(string.Format(TextData.InfoStarted, this.keepAliveInterval.TotalSeconds));
+                    // The started message is sent only when Run returned (not on an error, a wrong
+                    // mode or a cancelled start).
+                    if (started)
+                    {
+                        this.SendMessage(string.Format(TextData.InfoStarted, this.keepAliveInterval.TotalSeconds));
+                    }
+
                     this.FireErrorAndBusy(error);
 
                     if (error == null)
