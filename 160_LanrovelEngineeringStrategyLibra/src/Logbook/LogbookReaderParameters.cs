@@ -32,9 +32,10 @@ namespace Lanrovel.Engineering.StrategyLibrary.Logbook
             for (int i = 1; i <= NumberOfSubcodes; i++)
             {
                 // Abort stops further slots and returns the entries already read. It never reports
-                // an Aborted state, and the flag stays set for later reads.
+                // an Aborted state; the flag is cleared for later reads.
                 if (abortPending)
                 {
+                    abortPending = false;
                     break;
                 }
 
