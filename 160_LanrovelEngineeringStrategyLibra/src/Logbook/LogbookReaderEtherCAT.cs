@@ -137,10 +137,11 @@ namespace Lanrovel.Engineering.StrategyLibrary.Logbook
 
             for (Int32 ii = 0; ii < range; ii++)
             {
-                // Abort only takes effect between messages. The flag is never reset, so after
-                // Abort every later Read on this instance stops at once.
+                // Abort only takes effect between messages. The flag is cleared, so a later Read
+                // on this instance reads again.
                 if (abortPending)
                 {
+                    abortPending = false;
                     subscriber.OnStateChanged(LogbookReaderState.Aborted, Resources.LogbookStateAborted, Resources.message_abbort_16x16);
                     subscriber.OnProgressChanged(ii, ii);
                     tracing.LeaveMethod();
