@@ -204,6 +204,26 @@ namespace Lanrovel.Tests.Strategies
             Assert.Equal(LogbookReaderState.Completed, observer.States.Last());
         }
 
+        [Fact]
+        public void An8400LogbookIsReadAgainAfterAnAbortedRead()
+        {
+            RegisterStrategyLibraries();
+            var device = SimulatedDrive.Create();
+            var strategy = (LogbookReaderDevice8400)SystemManager.GetService<IDeviceStrategyManager>().GetStrategy<ILogbookStrategy>(device);
+            var deviceLogbook = new DeviceLogbook();
+            deviceLogbook.Entries8400.Add(DeviceLogbook.Entry8400(0x08000001, 3725));
+            strategy.ParameterCommunication = deviceLogbook;
+
+            strategy.Abort();
+            var aborted = new LogbookObserver();
+            Assert.Empty(strategy.Read(aborted).Items);
+            Assert.Equal(LogbookReaderState.Aborted, aborted.States.Last());
+
+            var observer = new LogbookObserver();
+            Assert.Equal(new[] { "Overcurrent" }, strategy.Read(observer).Items.Select(item => item.Text));
+            Assert.Equal(LogbookReaderState.Completed, observer.States.Last());
+        }
+
         /// <summary>The 8400 BaseLine's logbook strategy, created by its name as a description names it.</summary>
         private static LogbookReaderDevice8400BaseLine BaseLineReader(DeviceLogbook deviceLogbook)
         {
