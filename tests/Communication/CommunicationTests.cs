@@ -143,6 +143,16 @@ namespace Lanrovel.Tests.Communication
         }
 
         [Fact]
+        public void ControllerAndGatewayConnectionsShowTheirAddressWithoutTheDevicePartsNumbers()
+        {
+            var connectionManager = SystemManager.GetService<IConnectionManager>();
+
+            Assert.Equal("192.168.0.1", connectionManager.GetDisplayAddressPath(new ConnectionInformation("IPC:192_168_0_1.DM.Drives.Axis2", "Opc")));
+            Assert.Equal("192.168.0.1/ECAT1/3", connectionManager.GetDisplayAddressPath(new ConnectionInformation("IPC:192_168_0_1.ECAT.ecat1.dev3.slave4", "Opc")));
+            Assert.Equal("192.168.0.1/CAN1/3", connectionManager.GetDisplayAddressPath(new ConnectionInformation("IPC:192_168_0_1.CAN.can1.dev3.node5", "Opc")));
+        }
+
+        [Fact]
         public void UnknownChannelDeviceOrConnectionsFileIsReported()
         {
             var connectionManager = SystemManager.GetService<IConnectionManager>();
