@@ -298,9 +298,9 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
         }
 
         /// <summary>
-        /// Returns false only when no parameter manager is available. Parameters whose DefaultValue
-        /// is not verified are left untouched. All other values go out in one batched Write, whose
-        /// result is not inspected.
+        /// Returns false when no parameter manager is available or any write fails. Parameters whose
+        /// DefaultValue is not verified are left untouched. All other values go out in one batched
+        /// Write.
         /// </summary>
         private bool SetAllParameterToDefaultSettings()
         {
@@ -319,8 +319,15 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
                         parameterValues.Add(parameterValue);
                     }
                 }
-                manager.Write(parameterValues);
                 status = true;
+                foreach (IParameterResult writeResult in manager.Write(parameterValues))
+                {
+                    if (writeResult.Error != null)
+                    {
+                        NotifyError(writeResult);
+                        status = false;
+                    }
+                }
             }
             return status;
         }
