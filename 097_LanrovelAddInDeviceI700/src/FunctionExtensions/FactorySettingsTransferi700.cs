@@ -225,7 +225,7 @@ namespace Lanrovel.AddIn.DeviceI700.FunctionExtensions
     /// <returns></returns>
     private bool SetAllParameterToDefaultSettings()
     {
-      // Returns false only when the index parameter manager is unavailable.
+      // Returns false when the index parameter manager is unavailable or any write fails.
       bool result = false;
       var indexParameterManager = SystemManager.GetService<IIndexParameterManager>();
 
@@ -247,8 +247,15 @@ namespace Lanrovel.AddIn.DeviceI700.FunctionExtensions
         }
 
         // All default values are written in one batch call.
-        indexParameterManager.Write(parameterList);
         result = true;
+        foreach (var writeResult in indexParameterManager.Write(parameterList))
+        {
+          if (writeResult.Error != null)
+          {
+            NotifyError(writeResult);
+            result = false;
+          }
+        }
       }
 
       return result;
