@@ -113,5 +113,38 @@ namespace Lanrovel.Tests.MotorDescriptionEditor
 
             Assert.Throws<Exception>(() => new MotorDescriptionEditorViewModel().Initialize(work.FullName, "Missing.lpk", false));
         }
+
+        [Fact]
+        public void ClearedOnlyValueOfAPartitionKeepsAValueEnteredInItsPlace()
+        {
+            var editor = new MotorDescriptionEditorViewModel();
+            editor.Initialize(work.FullName, string.Empty, true);
+            editor.MotorName.Value = "M1 servo";
+            editor.MotorFamily.Value = "M-series";
+            editor.Manufacturer.Value = "Acme";
+            foreach (IProperty property in editor.Groups.SelectMany(g => g.Properties).Where(p => p.IsMandatory))
+            {
+                property.Value = property.Value ?? Number(1m);
+            }
+
+            Find(editor, "I2t_x1").Value = Number(0.5m);
+            editor.OKCommand.Execute(null);
+            editor.DataCleanup();
+            string saved = Path.GetFileName(editor.SavedPackageFilePath);
+
+            // The S1 characteristic's only value cleared and another of its values entered.
+            var edited = new MotorDescriptionEditorViewModel();
+            Assert.True(edited.Initialize(work.FullName, saved, false));
+            Find(edited, "I2t_x1").Value = null;
+            Find(edited, "I2t_y1").Value = Number(0.8m);
+            edited.OKCommand.Execute(null);
+            edited.DataCleanup();
+
+            var reopened = new MotorDescriptionEditorViewModel();
+            Assert.True(reopened.Initialize(work.FullName, saved, false));
+            Assert.Null(Find(reopened, "I2t_x1").Value);
+            Assert.Equal(Number(0.8m), Find(reopened, "I2t_y1").Value);
+            reopened.DataCleanup();
+        }
     }
 }
