@@ -22,5 +22,21 @@ namespace Lanrovel.Tests.JalmeNia
                 strings.OuterXml);
             Assert.Equal("Mess_Bereich", lfedd.XmlDocument.SelectSingleNode("//SubMenu/@SystemName").Value);
         }
+
+        [Fact]
+        public void ASubMenuThatBeginsWithACommentIsLeftUnnamedAndTheOthersAreNamed()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "<DeviceDescription><SubMenu><!-- inputs --><Name><![CDATA[Inputs]]></Name></SubMenu>" +
+                "<SubMenu><Name><![CDATA[Motor data]]></Name></SubMenu></DeviceDescription>");
+            var lfedd = new LFEDD.LFEDD();
+
+            lfedd.LoadFrom(new FileInfo(path));
+            lfedd.RenewMenueSN();
+            File.Delete(path);
+
+            Assert.Equal("Motor_data", lfedd.XmlDocument.SelectSingleNode("//SubMenu/@SystemName").Value);
+            Assert.Equal(1, lfedd.XmlDocument.SelectNodes("//SubMenu/@SystemName").Count);
+        }
     }
 }

@@ -157,6 +157,34 @@ namespace Lanrovel.Tests.Oscilloscope
         }
 
         [Fact]
+        public void RecordingShorterThanTenMillisecondsStartsItsTimePrediction()
+        {
+            var view = _tool.ViewFactory.CreateView<IStatusView>(_tool);
+
+            // The 8400's presenter gives 0 ms for a time base below one second.
+            view.StartRecordingTimePrediction(0);
+
+            Assert.True(view.IsRecordingTimePredictionVisible);
+            view.ResetRecordingTimePrediction();
+            ((Control)view).Dispose();
+        }
+
+        [Fact]
+        public void ArrowKeyInTheChannelListWithoutASelectedRowLeavesTheListRunning()
+        {
+            var oscillogram = _tool.ModelFactory.CreateOscillogram<IOnlineOscillogram>(_tool.ModelFactory.CreateChannelList(new[] { CreateChannel(1, 0x2000, 1, 2) }));
+            var view = _tool.ViewFactory.CreateView<IChannelListView>(_tool);
+            view.Oscillogram = oscillogram;
+            view.SelectedChannel = null;
+            var grid = ((Control)view).Controls.Find("dataGridView", true).Single();
+
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Down) });
+
+            Assert.Null(view.SelectedChannel);
+            ((Control)view).Dispose();
+        }
+
+        [Fact]
         public void RecordingSettingsWrittenAndStatusReadThroughTheDeviceFacade()
         {
             var channels = Enumerable.Range(1, 8).Select(n => _tool.ModelFactory.CreateChannel<IChannel>((uint)n)).ToList();
