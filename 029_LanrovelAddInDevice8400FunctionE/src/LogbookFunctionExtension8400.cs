@@ -23,9 +23,9 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
             if (logReader == null)
             {
                 logReader = new LogReader();
+                logReader.LogbookEntriesAdded += logReader_LogbookEntriesAdded;
+                logReader.LogbookEntriesReady += logReader_LogbookEntriesReady;
             }
-            logReader.LogbookEntriesAdded += logReader_LogbookEntriesAdded;
-            logReader.LogbookEntriesReady += logReader_LogbookEntriesReady;
             logReader.Init(Context as Model.Device.IDevice);
             logReader.StartLogbook();
         }
@@ -49,12 +49,11 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
         }
 
         /// <summary>
-        /// Needs a prior ReadLogbookEntries, because logReader is null until then. The reader is
-        /// closed before LogbookAborted is raised.
+        /// The reader, if one was started, is closed before LogbookAborted is raised.
         /// </summary>
         public void Abort()
         {
-            logReader.Close(true);
+            logReader?.Close(true);
 
             if (LogbookAborted != null)
             {
