@@ -17,6 +17,7 @@ using Lanrovel.Tests.Communication;
 using Lanrovel.Tests.GuiCommon;
 using Lanrovel.Tests.Strategies;
 using LanrovelDocumentPackage;
+using Moq;
 using Xunit;
 
 namespace Lanrovel.Tests.AddIns
@@ -106,6 +107,16 @@ namespace Lanrovel.Tests.AddIns
             Assert.Equal(new[] { "Device started", "Overcurrent: 42 A", "Motor overtemperature" }, Shown());
             Assert.True(filter.ShowAll);
             Assert.True(refreshed >= 3);
+        }
+
+        [Fact]
+        public void AnEventTextWithTwoPercentSignsInARowIsShownAsItStands()
+        {
+            var texts = new Mock<IErrorDescriptionProvider>();
+            texts.Setup(provider => provider.GetEventText("Err_1.3")).Returns("Load 100%%");
+            var item = new LogbookItem(null) { EntryVersion = 1, TextListId = 1, EventId = 3 };
+
+            Assert.Equal("Load 100%%", new LogbookItemParser(texts.Object, CultureInfo.InvariantCulture).GetEventText(item));
         }
 
         [Fact]
