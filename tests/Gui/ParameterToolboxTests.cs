@@ -96,6 +96,19 @@ namespace Lanrovel.Tests.Gui
         }
 
         [Fact]
+        public void SliderShowsAValueWithThreeDecimalPlaces()
+        {
+            using (var monitor = new ParameterMonitorComponent())
+            using (var slider = new SliderControl { ParameterId = "C11", ParameterMonitor = monitor })
+            {
+                var acceleration = this.Start(monitor, "C11");
+
+                this.manager.Write(this.manager.CreateParameterValue(acceleration, 12.345));
+                Assert.Equal(12.345, slider.Value, 3);
+            }
+        }
+
+        [Fact]
         public void DialogContainerListsItsDialogsAndOpensOne()
         {
             using (var container = new ParameterDialogContainer())
