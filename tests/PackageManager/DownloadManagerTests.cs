@@ -85,5 +85,29 @@ namespace Lanrovel.Tests.PackageManager
                 }
             }
         }
+
+        [Fact]
+        public void OptionThatIsNoBooleanCountsAsNotSet()
+        {
+            var downloadManager = SystemManager.GetService<IDownloadManager>();
+            var options = Path.Combine(SystemManager.GetService<IModuleRepository>().GlobalInstallationFolder.FullName, "Packages.options");
+            var saved = File.Exists(options) ? File.ReadAllText(options) : null;
+            try
+            {
+                File.WriteAllText(options, "<PackageOptions><ServerAddress>" + downloadManager.ServerAddress + "</ServerAddress><InstallAutomatically>yes</InstallAutomatically></PackageOptions>");
+                Assert.False(downloadManager.InstallAutomatically);
+            }
+            finally
+            {
+                if (saved == null)
+                {
+                    File.Delete(options);
+                }
+                else
+                {
+                    File.WriteAllText(options, saved);
+                }
+            }
+        }
     }
 }
