@@ -109,6 +109,25 @@ namespace Lanrovel.Tests.Gui
         }
 
         [Fact]
+        public void TextDisplayWhoseTextIsClearedClearsItsParameter()
+        {
+            using (var text = new TextDisplayControl())
+            {
+                text.Parameters.Add("C13");
+                text.Initialize(this.device);
+                text.StartControl();
+                var name = this.manager.GetParameter(this.device, ParameterMonitorComponent.ParseParameterId("C13", 0));
+
+                var box = (TextBox)text.Controls.Find("textBox1", false).Single();
+                box.Text = string.Empty;
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(box, new object[] { new KeyEventArgs(Keys.Return) });
+                // The control writes on a worker thread.
+                Assert.True(SpinWait.SpinUntil(() => string.Empty.Equals(this.manager.Read(name).ParameterValue.Value), 5000));
+            }
+        }
+
+        [Fact]
         public void DialogContainerListsItsDialogsAndOpensOne()
         {
             using (var container = new ParameterDialogContainer())
