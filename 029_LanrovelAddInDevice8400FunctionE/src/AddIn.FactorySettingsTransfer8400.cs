@@ -125,6 +125,7 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
             // starts at 80 and the final call jumps to 100.
             max = 100 / max;
             int progressValue = 0;
+            bool stepFailed = false;
 
             if (this.ControllerState.HasControllerState(this.Device))
             {
@@ -141,11 +142,12 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
                 ISetLanrovelDefaultSetting setLanrovelDefaultSettingStrategy =
                     DeviceStrategyManager.GetStrategy<ISetLanrovelDefaultSetting>(Device);
                 // A missing strategy marks the transfer as failed but does not return, so the
-                // steps after it still run and a later success can overwrite State.
+                // steps after it still run; the transfer still ends failed.
                 if (setLanrovelDefaultSettingStrategy == null)
                 {
                     MessageHandler.NotifyError(this, Strings.NoUploadStrategy);
                     State = TransferState.Failed;
+                    stepFailed = true;
                 }
                 else
                 {
@@ -214,6 +216,12 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
                             Thread.Sleep(2000);
                         }
                     }
+                    else
+                    {
+                        MessageHandler.NotifyError(this, Strings.SaveUserSetting);
+                        State = TransferState.Failed;
+                        stepFailed = true;
+                    }
                 }
             }
 
@@ -253,6 +261,8 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
                 else
                     State = TransferState.Failed;
             }
+            if (stepFailed)
+                State = TransferState.Failed;
             // Progress is always set to 100 at the end, whether or not a step failed, except after
             // the two early returns.
             messageHandler.NotifyProgress(this, 100, 100, string.Empty);
