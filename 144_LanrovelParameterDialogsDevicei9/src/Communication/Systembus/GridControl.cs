@@ -108,8 +108,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.Systembus
 
         /// <summary>
         /// Rebuilds columns, rows and values from scratch. It runs on the UI thread from Initialize
-        /// and on the worker thread from RefreshGridData. The lock keeps the two paths from
-        /// rebuilding the grid at the same time.
+        /// and from RefreshGridData's worker, which marshals it there once the control has a
+        /// handle. The lock keeps the two paths from rebuilding the grid at the same time.
         /// </summary>
         private void InsertRows()
         {
@@ -527,7 +527,10 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.Systembus
         private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             Thread.CurrentThread.CurrentUICulture = this.CurrentCulture;
-            this.InsertRows();
+            if (this.InvokeRequired)
+                this.Invoke((MethodInvoker)InsertRows);
+            else
+                this.InsertRows();
         }
 
         /// <summary>
