@@ -203,8 +203,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.Systembus
         /// </summary>
         private void InsertRows()
         {
-            // InsertRows runs on the UI thread from Initialize and on the worker thread from
-            // DoWork. The lock keeps the two runs from rebuilding the grid at the same time.
+            // InsertRows runs on the UI thread from Initialize and from DoWork, which marshals it
+            // there once the control has a handle. The lock keeps the two runs from rebuilding the
+            // grid at the same time.
             lock (this.grid)
             {
                 ((ISupportInitialize)grid).BeginInit();
@@ -725,7 +726,10 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.Systembus
             System.Threading.Thread.CurrentThread.CurrentUICulture = this.CurrentCulture;
 
             //The grid is set in the array for load the values
-            InsertRows();
+            if (this.InvokeRequired)
+                this.Invoke((MethodInvoker)InsertRows);
+            else
+                InsertRows();
         }
 
         /// <summary>
