@@ -36,5 +36,27 @@ namespace Lanrovel.Tests.DataTransfer
             Assert.Equal("Axis 1", values[13]);
             Assert.True(builder.FileExists(opened, "program.bin", FileType.Binary));
         }
+
+        [Fact]
+        public void NewParametersetHasNoParameterValues()
+        {
+            var builder = SystemManager.GetService<IDeviceApplicationBuilder>();
+            var parameterset = builder.ParametersetBuilder.CreateParameterset(builder.CreateDeviceApplication(), AddressType.Code);
+
+            Assert.Empty(builder.ParametersetBuilder.GetParameterValues(parameterset));
+            Assert.Null(builder.ParametersetBuilder.GetParameterValue(parameterset, 11, 0));
+        }
+
+        [Fact]
+        public void SupplementIsReadFromTheFileOfThatName()
+        {
+            // "myprogram.bin" holds the name "program.bin" and comes first.
+            var builder = SystemManager.GetService<IDeviceApplicationBuilder>();
+            var application = builder.CreateDeviceApplication();
+            builder.SetSupplement(builder.AddFile(application, new byte[] { 1 }, FileType.Binary, "myprogram.bin"), "Crc", "1");
+            builder.SetSupplement(builder.AddFile(application, new byte[] { 2 }, FileType.Binary, "program.bin"), "Crc", "2");
+
+            Assert.Equal("2", builder.GetSupplement(application, "program.bin", "Crc"));
+        }
     }
 }
