@@ -69,11 +69,10 @@ namespace Lanrovel.Datalogger.Core
                 // The flag is stored before the abort so that any check that still runs sees the
                 // cancelled state.
                 cancelPolling = value;
-                // Setting this to true aborts the polling thread. When this runs on the polling
-                // thread itself (overflow, Stop, a failed trigger read), a ThreadAbortException is
-                // raised at once. Code after the assignment in that loop does not run, and the
-                // loop's own exit check is not reached that way.
-                if (value)
+                // Setting this to true from another thread aborts the polling thread. When this
+                // runs on the polling thread itself (overflow, Stop, a failed trigger read), no
+                // abort is raised and the loop's own exit check ends the loop.
+                if (value && Thread.CurrentThread != pollingThread)
                     pollingThread.Abort();
             }
         }
@@ -233,7 +232,7 @@ namespace Lanrovel.Datalogger.Core
                 ErrorInfo error = this.session.GetSystemService<ICommunicationService>().ReadParameter(triggerSource.Variable.DeviceName, triggerSource.Variable.DeviceSystemName, triggerSource.Variable.DeviceReferenceId, triggerCondition.TriggerParameter);
 
                 // A failed read of the trigger source cancels polling. When this runs on the
-                // polling thread, the abort ends the thread here.
+                // polling thread, the loop sees the flag and stops.
                 if (!string.IsNullOrEmpty(error.ErrorMessage))
                 {
                     CancelPolling = true;
@@ -277,32 +276,32 @@ namespace Lanrovel.Datalogger.Core
                          */
                         if (triggerSource.TriggerEdge == TriggerEdge.RisingEdge)	//Trigger edge set it as rising edge
                         {
-                            // A rising edge fires only after a first reading at or above the
+                            // A rising edge fires only after a first reading at or below the
                             // threshold has been seen, and the current reading is then strictly
-                            // below it. With threshold 5, readings 7 and then 3 fire on the 3. A
-                            // reading equal to the threshold never fires, because min then equals
+                            // above it. With threshold 5, readings 2 and then 8 fire on the 8. A
+                            // reading equal to the threshold never fires, because max then equals
                             // the threshold.
-                            if (firstTriggerValueFound && maxValue.Equals(userTriggerVal) && !minValue.Equals(userTriggerVal))
-                            {
-                                triggerCondition.IsTriggerFulfilled = true;
-                            }
-
-                            if (!firstTriggerValueFound && maxValue.Equals(triggerSourceValue))
-                            {
-                                firstTriggerValueFound = true;
-                            }
-                        }
-                        else if (triggerSource.TriggerEdge == TriggerEdge.FallingEdge) //Trigger edge set it as falling edge
-                        {
-                            // A falling edge fires when, after a first reading at or below the
-                            // threshold, a reading is strictly above it. With threshold 5,
-                            // readings 2 and then 8 fire on the 8. Equality never fires.
                             if (firstTriggerValueFound && maxValue.Equals(triggerSourceValue) && !minValue.Equals(triggerSourceValue))
                             {
                                 triggerCondition.IsTriggerFulfilled = true;
                             }
 
                             if (!firstTriggerValueFound && minValue.Equals(triggerSourceValue))
+                            {
+                                firstTriggerValueFound = true;
+                            }
+                        }
+                        else if (triggerSource.TriggerEdge == TriggerEdge.FallingEdge) //Trigger edge set it as falling edge
+                        {
+                            // A falling edge fires when, after a first reading at or above the
+                            // threshold, a reading is strictly below it. With threshold 5,
+                            // readings 7 and then 3 fire on the 3. Equality never fires.
+                            if (firstTriggerValueFound && maxValue.Equals(userTriggerVal) && !minValue.Equals(userTriggerVal))
+                            {
+                                triggerCondition.IsTriggerFulfilled = true;
+                            }
+
+                            if (!firstTriggerValueFound && maxValue.Equals(triggerSourceValue))
                             {
                                 firstTriggerValueFound = true;
                             }
@@ -377,7 +376,7 @@ namespace Lanrovel.Datalogger.Core
                     // The trigger parameter is read in addition to the channel parameters. If it
                     // is not one of them, it is put offline again so that it does not keep being
                     // read.
-                    if (!IsParameterPresent(triggerParameter, activeParameters))
+                    if (triggerParameter != null && !IsParameterPresent(triggerParameter, activeParameters))
                     {
                         this.session.GetSystemService<ICommunicationService>().SetParametersOffline(deviceName, deviceId, deviceReferenceId, new ReadOnlyCollection<IParameter>(new IParameter[] { triggerParameter }));
                     }
@@ -388,7 +387,7 @@ namespace Lanrovel.Datalogger.Core
                 triggerParameter = triggerCondition.TriggerParameter;
             }
 
-            if (!IsParameterPresent(triggerParameter, activeParameters))
+            if (triggerParameter != null && !IsParameterPresent(triggerParameter, activeParameters))
             {
                 this.session.GetSystemService<ICommunicationService>().SetParametersOffline(deviceName, deviceId, deviceReferenceId, new ReadOnlyCollection<IParameter>(new IParameter[] { triggerParameter }));
             }
@@ -489,9 +488,9 @@ namespace Lanrovel.Datalogger.Core
             var triggerDelay = ActualTriggerDelayms;
             var sampleRate = timingSpecifications.CurrentRecordData.SampleRateMicroseconds / 1000;
             // The pre-queue holds one more sample than the pre-trigger span needs. For example, a
-            // 1000 ms delay at a 100 ms rate gives |(-1000 / 100) + 1| = 9 slots. A sample rate
+            // 1000 ms delay at a 100 ms rate gives |-1000 / 100| + 1 = 11 slots. A sample rate
             // below 1000 µs gives 0 here, and the division by zero throws.
-            var numberOfPrevQueueValues = Convert.ToInt32(Math.Abs((triggerDelay / sampleRate) + 1));
+            var numberOfPrevQueueValues = Convert.ToInt32(Math.Abs(triggerDelay / sampleRate) + 1);
             var activeParameters = GetParameterList();
 
             // Consumers must wait until the pre-trigger buffer has been moved into the main queue.
@@ -506,7 +505,7 @@ namespace Lanrovel.Datalogger.Core
                     triggerParameter = triggerCondition.TriggerParameter;
                     if (isTriggerFulfilled)
                     {
-                        if (!IsParameterPresent(triggerParameter, activeParameters))
+                        if (triggerParameter != null && !IsParameterPresent(triggerParameter, activeParameters))
                         {
                             this.session.GetSystemService<ICommunicationService>().SetParametersOffline(deviceName, deviceId, deviceReferenceId, new ReadOnlyCollection<IParameter>(new IParameter[] { triggerParameter }));
                         }
@@ -532,11 +531,11 @@ namespace Lanrovel.Datalogger.Core
                     }
                     if (!string.IsNullOrEmpty(error.ErrorMessage))
                     {
-                        error.ErrorCode.ToString();
+                        flag = true;
                     }
                 }
 
-                if (!flag && results.Count > 0)
+                if (flag && results.Count > 0)
                 {
                     Stop();
                     return;
@@ -739,8 +738,10 @@ namespace Lanrovel.Datalogger.Core
                         }
                     }
                 }
-                // The event is raised on every cycle. It throws if no handler is attached.
-                ChannelErrorStatusChanged(this, new ChannelStatusEventArgs(errorChannelStatus, queueDictionary.Keys, errorChannelMessage));
+                // The event is raised on every cycle when a handler is attached.
+                var channelErrorHandler = ChannelErrorStatusChanged;
+                if (channelErrorHandler != null)
+                    channelErrorHandler(this, new ChannelStatusEventArgs(errorChannelStatus, queueDictionary.Keys, errorChannelMessage));
 
                 foreach (KeyValuePair<IChannel, PollingResource> item in this.queueDictionary)
                 {
@@ -934,7 +935,7 @@ namespace Lanrovel.Datalogger.Core
         {
             CancelPolling = true;
             // All channel parameters are put offline after cancelling. When Stop is called on the
-            // polling thread, the abort in CancelPolling prevents this line from running.
+            // polling thread, no abort is raised, so this line also runs there.
             session.GetSystemService<ICommunicationService>().SetParametersOffline(deviceName, deviceId, deviceReferenceId, this.GetParameterList().AsReadOnly());
         }
 
