@@ -73,7 +73,7 @@ namespace Lanrovel.Safety.MutingInputStates.Strategy
             CommunicationResult result = this.DeviceCommunication.ReadParameter(8464, 15);
             if (result.Success)
             {
-                byte data = (byte)result.Data;
+                byte data = Convert.ToByte(result.Data, CultureInfo.InvariantCulture);
                 if (data != 1 && data != 2)
                 {
                     this.OnPrepareMutingCommandAborted();
