@@ -1520,7 +1520,7 @@ namespace Lanrovel.Datalogger.Implementation.Strategies
             byte[] curveYValueByteArray = null;
             // The element size comes from the variable's mapped type, not from the runtime type of
             // each sample. Marshal.SizeOf(bool) is 4, while BitConverter.GetBytes(bool) returns
-            // only 1 byte, so copying 4 bytes from it throws.
+            // only 1 byte, so only that byte is copied into each 4-byte slot.
             int dataSize = Marshal.SizeOf(channel.Variable.SystemMappedDataType);
 
             curveYValueByteArray = new byte[dataSize * curveValues.Count];
@@ -1541,7 +1541,7 @@ namespace Lanrovel.Datalogger.Implementation.Strategies
                 }
                 else
                 {
-                    // Mapped types that are not listed, such as Single or Byte, keep
+                    // Mapped types that are not listed, such as Byte, keep
                     // TypeCode.Byte. No branch below handles that, so those slots stay zero while
                     // the index still advances.
                     TypeCode dataType = TypeCode.Byte;
@@ -1573,6 +1573,9 @@ namespace Lanrovel.Datalogger.Implementation.Strategies
                         case TypeCode.Double:
                             dataType = TypeCode.Double;
                             break;
+                        case TypeCode.Single:
+                            dataType = TypeCode.Single;
+                            break;
 
                         default:
                             break;
@@ -1589,13 +1592,22 @@ namespace Lanrovel.Datalogger.Implementation.Strategies
                                 dataSize);
                             break;
 
+                        case TypeCode.Single:
+                            Array.Copy(
+                                BitConverter.GetBytes(Convert.ToSingle(curveValue, StandardCulture)),
+                                0,
+                                curveYValueByteArray,
+                                byteArrayIndex,
+                                dataSize);
+                            break;
+
                         case TypeCode.Boolean:
                             Array.Copy(
                                 BitConverter.GetBytes(Convert.ToBoolean(curveValue, StandardCulture)),
                                 0,
                                 curveYValueByteArray,
                                 byteArrayIndex,
-                                dataSize);
+                                1);
                             break;
 
                         case TypeCode.Int16:

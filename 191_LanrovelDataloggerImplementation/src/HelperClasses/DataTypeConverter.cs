@@ -3,6 +3,7 @@ namespace Lanrovel.Datalogger.Implementations.Adapters.HelperClasses
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Runtime.InteropServices;
 
     /// <summary>
     /// Maps the datalogger's data type names to .NET types, and turns the raw bytes a data set
@@ -32,7 +33,8 @@ namespace Lanrovel.Datalogger.Implementations.Adapters.HelperClasses
             byte[] bytes = values == null ? new byte[0] : values.ToArray();
             if (type == typeof(bool))
             {
-                return bytes.Select(value => value != 0).ToArray();
+                // The data set's writer gives each value a slot of Marshal.SizeOf(bool) bytes, the value in its first.
+                return bytes.Where((value, index) => index % Marshal.SizeOf(type) == 0).Select(value => value != 0).ToArray();
             }
 
             Array result = Array.CreateInstance(type, bytes.Length / Buffer.ByteLength(Array.CreateInstance(type, 1)));
