@@ -156,9 +156,9 @@ namespace Lanrovel.Datalogger.Implementation.Strategies.DomainModel
 							timebaseTemp--;
 						}
 
-						// A maximum under 1000 yields 0 here, so the last entry can be below
-						// earlier ones.
-						validTimeBaseEntries[length] = Convert.ToDouble(timebaseTemp) * 1000;
+						// The last entry holds the maximum itself, whether or not it is a
+						// multiple of 1000.
+						validTimeBaseEntries[length] = timeBaseMaxMicroseconds;
 					}
 
 					isEndOfLoop = true;
