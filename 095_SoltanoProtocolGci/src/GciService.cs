@@ -201,7 +201,7 @@ namespace Soltano.Protocol.Gci {
                    msg.State,
                    _logMask);
 
-        return msg.State;
+        return (uint)msg.Gmq;
       }
 
       return Constants.NoError;
@@ -933,12 +933,12 @@ namespace Soltano.Protocol.Gci {
 
         case VTTypes.VT_R8: {
           byte[] bytes = BitConverter.GetBytes((double)value);
-          // P3 takes bytes 4 to 7 of the double and P4 takes bytes 0 to 3. This is not the order
+          // P3 takes bytes 0 to 3 of the double and P4 takes bytes 4 to 7. This is the order
           // in which EvaluateParReadResp reassembles P3 and P4.
           rsp.P3 = BitConverter.ToUInt32(bytes,
-                                         4);
-          rsp.P4 = BitConverter.ToUInt32(bytes,
                                          0);
+          rsp.P4 = BitConverter.ToUInt32(bytes,
+                                         4);
 
           break;
         }
