@@ -90,6 +90,7 @@ namespace Soltano.Protocol.Gci
                     if (value is int) Buffer.BlockCopy(BitConverter.GetBytes((int)value), 0, tmp, 0, 4);
                     if (value is uint) Buffer.BlockCopy(BitConverter.GetBytes((uint)value), 0, tmp, 0, 4);
                     if (value is float) Buffer.BlockCopy(BitConverter.GetBytes((float)value), 0, tmp, 0, 4);
+                    if (value is bool) Buffer.BlockCopy(BitConverter.GetBytes((bool)value), 0, tmp, 0, 1);
                 }
                 // Copy width follows the parameter's data type, not the value's type; types not
                 // listed set the error while SlotBytes stays allocated.
