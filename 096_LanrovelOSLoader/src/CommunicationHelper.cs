@@ -1462,7 +1462,7 @@ namespace Lanrovel.OSLoader
             catch (Exception)
             {
                 outStream.Close();
-                return true;
+                return false;
             }
 
             outStream.Close();
