@@ -145,6 +145,8 @@ namespace Lanrovel.AddIn.DeviceI700.FunctionExtensions
           State = TransferState.Failed;
           return;
         }
+
+        State = TransferState.Successful;
       }
       else if (ResetOptionSelections.LoadFactorySetting && ResetOptionSelections.AppliedOnlineState == OnlineState.Online)
       {
@@ -153,6 +155,7 @@ namespace Lanrovel.AddIn.DeviceI700.FunctionExtensions
         {
           MessageHandler.NotifyError(this, Strings.NotSupported);
           State = TransferState.Failed;
+          return;
         }
         else
         {
@@ -202,6 +205,7 @@ namespace Lanrovel.AddIn.DeviceI700.FunctionExtensions
           if (result.HasError)
           {
             NotifyError(result.ErrorObject);
+            State = TransferState.Failed;
           }
           else
           {
