@@ -179,9 +179,10 @@ namespace Lanrovel.AddIn.DeviceI700.FunctionExtensions
             }
             else
             { 
-                // Double-axis device: axis 2 shifts every axis object up by Offset, e.g. 0x2841 to
-                // 0x3041, and axis 1 keeps it. Only axis objects are returned from this branch;
-                // general parameters and non-IndexId keys are left out.
+                // Double-axis device: axis 2 shifts every axis A object up by Offset, e.g. 0x2841 to
+                // 0x3041, and axis 1 keeps it; axis B entries in the file are dropped. Only axis
+                // objects are returned from this branch; general parameters and non-IndexId keys
+                // are left out.
                 foreach (var parameterValue in parameterValues)
                 {
                     var indexId = parameterValue.Key as IndexId;
@@ -192,6 +193,9 @@ namespace Lanrovel.AddIn.DeviceI700.FunctionExtensions
                     {
                         if (range.IsAxisObject(indexId.Index))
                         {
+                            if (!range.IsAxisObject(indexId.Index, 1))
+                                break;
+
                             if (axis == 2)
                             {
                                 var offset = new IndexId(indexId.Index + range.Offset, indexId.SubIndex);
