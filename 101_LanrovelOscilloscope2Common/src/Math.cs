@@ -117,7 +117,7 @@ namespace Lanrovel.Oscilloscope2.Common
             // above. For x = 9 the guesses run 5, 3.4, 3.0235, …
             guess = guess.Div(2);
 
-            var delta = guess.NumberSet.CreateNumber(NumberSymbol.Four);
+            var delta = constants.Zero;
             // At most 20 Newton steps are taken; the convergence test can end the loop earlier.
             for (var i = 0; i < 20; i++)
             {
