@@ -183,7 +183,13 @@ namespace Lanrovel.Gui.Print
 
         private void backgroundWorkerPrint_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Closes the dialog once the background print has ended.
+            // Closes the dialog once the background print has ended successfully.
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
             this.Close();
         }
 
