@@ -182,7 +182,7 @@ namespace Lanrovel.Implementations.GciManager
                 {
                     IItemDefinition itemDefinition = itemResult.ResultObject;
 
-                    IResult<IItemDefinition, object> valueResult = Communication.Read(channel, itemDefinition);
+                    IResult<IItemDefinition, object> valueResult = Communication.Read(Channel, itemDefinition);
 
                     if (!valueResult.HasError)
                     {
