@@ -721,9 +721,12 @@ namespace Lanrovel.Implementations.GciManager
                 {
                     // Each block is read from the stream only once, and retries resend the same
                     // bytes at the same offset. If the stream ends early, ReadBytes returns an
-                    // empty array, dataStart stops advancing and the loop keeps writing
-                    // zero-length blocks.
+                    // empty array and the write is aborted.
                     byte[] data = reader.ReadBytes(Convert.ToInt32(Math.Min(blockLength, size - dataStart)));
+                    if (data.Length == 0)
+                    {
+                        throw new GciServiceFailedException("WriteFile: Data error!");
+                    }
                     int writeFileRetryCounter = 0;
                     bool writeSucceeded = false;
                     while (!writeSucceeded)
