@@ -64,7 +64,16 @@ namespace Lanrovel.Safety.DeviceCommunication
         // Resolved lazily and cached on first use. A null result is not cached, so every access
         // asks the adapter controller again until an adapter exists. An adapter assigned by the
         // registration handler replaces the cached one.
-        return this.communicationAdapter ?? (this.communicationAdapter = this.AdapterController.GetAdapter<ICommunicationAdapter>());
+        if (this.communicationAdapter == null)
+        {
+          this.communicationAdapter = this.AdapterController.GetAdapter<ICommunicationAdapter>();
+          if (this.communicationAdapter != null)
+          {
+            this.communicationAdapter.ConnectionStateChanged += this.CommunicationAdapterOnConnectionStateChanged;
+          }
+        }
+
+        return this.communicationAdapter;
       }
     }
 
