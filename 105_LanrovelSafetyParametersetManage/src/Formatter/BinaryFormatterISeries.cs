@@ -217,10 +217,12 @@ namespace Lanrovel.Safety.ParametersetManager.Formatter
                             parameterId = string.Format(CultureInfo.InvariantCulture, "I0x{0}", objectIndex.ToString("X", CultureInfo.InvariantCulture));
                         }
 
-                        // This is a case-insensitive prefix match. When several description
-                        // parameters match, the first in description order is used.
+                        // This is a case-insensitive prefix match that may not stop inside an index
+                        // or subindex number. When several description parameters match, the first
+                        // in description order is used.
                         IEnumerable<ISafetyParameter> parameters = descreptionManager.SafetyOptionDescription.Parameters.Where(
-                            p => p.Id.StartsWith(parameterId, StringComparison.OrdinalIgnoreCase));
+                            p => p.Id.StartsWith(parameterId, StringComparison.OrdinalIgnoreCase)
+                                && (p.Id.Length == parameterId.Length || !Uri.IsHexDigit(p.Id[parameterId.Length])));
                         ISafetyParameter[] selectedSafetyParameter = parameters as ISafetyParameter[] ?? parameters.ToArray();
 
                         // The first unknown entry aborts the whole read. No partial parameter set
