@@ -374,10 +374,10 @@ namespace Lanrovel.Safety.ParametersetManager.Formatter
                 var code = reader.ReadUInt16();
                 var subCode = reader.ReadByte();
 
-                // The description IDs are matched by prefix. Code 12 with subcode 3 looks for IDs
-                // starting with "C12.3", which also matches IDs such as "C12.30" or "C12.3.5".
+                // The description IDs are matched on whole parts. Code 12 with subcode 3 looks for
+                // the ID "C12.3" and IDs below it such as "C12.3.5", but not "C12.30".
                 var id = string.Format(CultureInfo.InvariantCulture, "C{0}.{1}", code, subCode);
-                var parameters = safetyOptionDescription.Parameters.Where(p => p.Id.StartsWith(id, StringComparison.OrdinalIgnoreCase));
+                var parameters = safetyOptionDescription.Parameters.Where(p => p.Id.TrimEnd('.', ' ').Equals(id, StringComparison.OrdinalIgnoreCase) || p.Id.StartsWith(id + ".", StringComparison.OrdinalIgnoreCase));
                 var parameterList = parameters as ISafetyParameter[] ?? parameters.ToArray();
 
                 // A subcode of 0 also stands for a parameter with no subcode. If "C12.0" finds
@@ -385,7 +385,7 @@ namespace Lanrovel.Safety.ParametersetManager.Formatter
                 if ((!parameterList.Any()) && subCode == 0)
                 {
                     id = string.Format(CultureInfo.InvariantCulture, "C{0}", code);
-                    parameters = safetyOptionDescription.Parameters.Where(p => p.Id.StartsWith(id, StringComparison.OrdinalIgnoreCase));
+                    parameters = safetyOptionDescription.Parameters.Where(p => p.Id.TrimEnd('.', ' ').Equals(id, StringComparison.OrdinalIgnoreCase));
                     parameterList = parameters as ISafetyParameter[] ?? parameters.ToArray();
                 }
 
@@ -408,9 +408,8 @@ namespace Lanrovel.Safety.ParametersetManager.Formatter
                 var length = reader.ReadByte();
                 if (isCombinedParameter)
                 {
-                    // The mapping is also found by prefix on the code alone. So code 1 can match a
-                    // mapping for code 12 if that mapping comes earlier in the list.
-                    var mapping = this.descreptionManager.SafetyOptionDescription.ParameterMappings.FirstOrDefault(p => id.StartsWith("C" + p.CodeParameter.Code.ToString(CultureInfo.InvariantCulture), StringComparison.OrdinalIgnoreCase));
+                    // The mapping is found by its exact code and subcode, as when writing.
+                    var mapping = this.descreptionManager.SafetyOptionDescription.ParameterMappings.FirstOrDefault(p => p.CodeParameter.Code == code && p.CodeParameter.SubCode == subCode);
 
                     // BitArray numbers bits from the least significant bit of the first byte. Bit
                     // 9 is bit 1 of the second byte.
@@ -764,7 +763,7 @@ namespace Lanrovel.Safety.ParametersetManager.Formatter
                             id = id + "." + codeParams[1];
                         }
 
-                        var parameters = this.descreptionManager.SafetyOptionDescription.Parameters.Where(p => p.Id.StartsWith(id, StringComparison.OrdinalIgnoreCase));
+                        var parameters = this.descreptionManager.SafetyOptionDescription.Parameters.Where(p => p.Id.TrimEnd(seperators).Equals(id, StringComparison.OrdinalIgnoreCase) || (hasSubCode && p.Id.StartsWith(id + ".", StringComparison.OrdinalIgnoreCase)));
                         var parameterList = parameters as ISafetyParameter[] ?? parameters.ToArray();
 
                         if (!parameterList.Any())
@@ -843,11 +842,10 @@ namespace Lanrovel.Safety.ParametersetManager.Formatter
                                 Logger.Debug($"BinaryFormatterSM301: WriteParamterset writing parameter:\t{parameterValue.Parameter.Id}\tValue:\t{parameterValue.Value}\tOffset:\t{writer.BaseStream.Position}");
                             }
 
-                            // Only length bytes are written to the stream, but the whole value
-                            // goes into the checksum list. These stay in line only when the data
-                            // type size equals the mapped length.
+                            // Only length bytes are written to the stream, and the same bytes go
+                            // into the checksum list.
                             writer.Write(bytes, 0, length);
-                            binaryDataByteList.AddRange(bytes);
+                            binaryDataByteList.AddRange(bytes.Take(length));
                         }
                     }
                     else
