@@ -119,8 +119,16 @@ namespace Lanrovel.Safety.ParametersetManager
                 return new OperationResult<Checksum>(false, null);
             }
 
-            // Any stream that is not a MemoryStream reaches the formatter as null.
-            return formatter.ValidateStreamAndGetChecksum(stream as MemoryStream);
+            // Any stream that is not a MemoryStream is copied into one before it reaches the formatter.
+            var memoryStream = stream as MemoryStream;
+            if (memoryStream == null && stream != null)
+            {
+                memoryStream = new MemoryStream();
+                stream.CopyTo(memoryStream);
+                memoryStream.Position = 0;
+            }
+
+            return formatter.ValidateStreamAndGetChecksum(memoryStream);
         }
 
         public OperationResult Export(FileInfo fileInfo, ReadOnlyCollection<IParameterValue> parameterset, ExportFormat format)
