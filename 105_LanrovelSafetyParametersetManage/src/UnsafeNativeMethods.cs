@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Microsoft.Win32.SafeHandles;
@@ -115,8 +116,8 @@ namespace Lanrovel.Safety.ParametersetManager
                     IntPtr pageMem;
                     try
                     {
-                        // One 4096-byte buffer and a single ReadFile call, so at most the first
-                        // 4096 bytes are returned.
+                        // One 4096-byte buffer, reused by repeated ReadFile calls until the end
+                        // of the file.
                         pageMem = Marshal.AllocHGlobal(4096);
                     }
                     catch (OutOfMemoryException)
@@ -126,10 +127,20 @@ namespace Lanrovel.Safety.ParametersetManager
 
                     // The null overlapped pointer makes this a synchronous read. Only a return of
                     // 1 fills byteData. An empty file gives a zero-length array, not null.
-                    if (ReadFile(handle, pageMem, 4096, ref noOfBytesRead, null) == 1)
+                    using (var stream = new MemoryStream())
                     {
-                        byteData = new byte[noOfBytesRead];
-                        Marshal.Copy(pageMem, byteData, 0, noOfBytesRead);
+                        int readResult;
+                        while ((readResult = ReadFile(handle, pageMem, 4096, ref noOfBytesRead, null)) == 1 && noOfBytesRead > 0)
+                        {
+                            var chunk = new byte[noOfBytesRead];
+                            Marshal.Copy(pageMem, chunk, 0, noOfBytesRead);
+                            stream.Write(chunk, 0, noOfBytesRead);
+                        }
+
+                        if (readResult == 1)
+                        {
+                            byteData = stream.ToArray();
+                        }
                     }
 
                     // Reached on both outcomes of the read, so the unmanaged buffer is released
