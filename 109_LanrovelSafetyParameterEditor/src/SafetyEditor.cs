@@ -377,6 +377,7 @@ public class SafetyEditor : IDisposable {
             }
         } catch (Exception e) {
             Logger.Trace("Error when initializing safety parameter set from parameter values", e);
+            result = new Result(false, e.Message);
         }
 
         // Any non-success, or an exception, leaves an empty, reset parameter set rather than a
