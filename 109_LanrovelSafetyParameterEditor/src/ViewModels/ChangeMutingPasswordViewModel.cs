@@ -57,13 +57,13 @@ namespace Lanrovel.SafetyParameterEditor.ViewModels
         private static readonly PropertyChangedEventArgs MessageImageSourceProperty = CreateArgs(x => x.MessageImageSource);
 
         /// <summary>
-        /// A missing or failed hash read, or a hash of zero, counts as no password set, so the
-        /// current password is not required.
+        /// A successfully read hash of zero counts as no password set, so the current password is
+        /// not required; a failed hash read counts as a password set.
         /// </summary>
         public void Initialize()
         {
             var r = Muting.GetMutingPasswordHash(false);
-            IsMutingPasswordAlreadySet = r.Success && r.ResultObject != 0;
+            IsMutingPasswordAlreadySet = !r.Success || r.ResultObject != 0;
         }
 
         public ImageSource MessageImageSource
