@@ -436,7 +436,7 @@ namespace Lanrovel.SafetyParameterEditor.ViewModels
 			{
 				try
 				{
-					using (var stream = System.IO.File.Open(fileName, FileMode.Open))
+					using (var stream = System.IO.File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 					{
 						var loadResult = parametersetManager.Load(stream);
 						if (!loadResult.Success)
@@ -820,13 +820,22 @@ namespace Lanrovel.SafetyParameterEditor.ViewModels
 					return false;
 
 				IProgressBarDialog progressBarDialog = null;
+				var dialogCreated = new ManualResetEventSlim(false);
 
 				// The progress dialog runs on its own STA background thread, so it stays
 				// responsive while TransferParametersetToDevice blocks this thread. Being a
 				// background thread, it does not keep the process alive if closing fails.
 				var workerThread = new Thread(() =>
 				{
-					progressBarDialog = DialogFactory.GetDialogControl(DialogType.ProgressBarDialog) as IProgressBarDialog;
+					try
+					{
+						progressBarDialog = DialogFactory.GetDialogControl(DialogType.ProgressBarDialog) as IProgressBarDialog;
+					}
+					finally
+					{
+						dialogCreated.Set();
+					}
+
 					progressBarDialog?.ShowControl();
 				});
 
@@ -837,8 +846,10 @@ namespace Lanrovel.SafetyParameterEditor.ViewModels
 				result2 = DeviceFunctions.TransferParametersetToDevice(list);
 				// The dialog must be closed through the worker thread's own dispatcher, because
 				// WPF objects may only be touched by the thread that created them.
-				// Dispatcher.FromThread returns null when that thread has no dispatcher yet, and
-				// the null check skips the close in that case.
+				// The close waits until the worker thread has created the dialog, so its
+				// dispatcher exists. Dispatcher.FromThread returns null when no dialog was
+				// created, and the null check skips the close in that case.
+				dialogCreated.Wait();
 				if (workerThread.IsAlive && workerThread.ThreadState != ThreadState.Stopped)
 				{
 					Dispatcher.FromThread(workerThread)?.Invoke(() =>
