@@ -172,11 +172,7 @@ namespace Lanrovel.SafetyParameterEditor.ViewModels
             Comment = string.Empty;
 
             // verify either the factory password or the entered, time-limited download password
-            Boolean success = true;
-            if (PasswordManager.PasswordExpired || CheckDefaultPassword)
-            {
-                success = DeviceFunctions.VerifyDownloadPassword(Password, CheckDefaultPassword).Success;
-            }
+            Boolean success = DeviceFunctions.VerifyDownloadPassword(Password, CheckDefaultPassword).Success;
 
             if (!success)
             {
