@@ -78,8 +78,19 @@ namespace Lanrovel.SafetyParameterEditor.Views
                 typeof(EnterPasswordDialog),
                 new FrameworkPropertyMetadata
                 {
-                    BindsTwoWayByDefault = true
+                    BindsTwoWayByDefault = true,
+                    PropertyChangedCallback = OnCheckDefaultPasswordChanged
                 });
+
+        private static void OnCheckDefaultPasswordChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var dialog = d as EnterPasswordDialog;
+            if (dialog != null && (bool)e.NewValue)
+            {
+                dialog.lblPassword.Content = Properties.Resources.DefaultPassword;
+                dialog.Title = Properties.Resources.TitleDefaultPassword;
+            }
+        }
 
         /// <summary>
         /// Gets or sets a value indicating whether [check default password].
@@ -95,8 +106,8 @@ namespace Lanrovel.SafetyParameterEditor.Views
             }
             set
             {
-                // The label and title change only when this CLR setter is called from code. A
-                // binding writes through SetValue and skips this block. Setting false never
+                // A binding writes through SetValue and skips this block; the property changed
+                // callback updates the label and title in that case. Setting false never
                 // restores the previous label or title.
                 if (value)
                 {
