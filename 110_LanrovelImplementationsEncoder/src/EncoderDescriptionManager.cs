@@ -154,10 +154,15 @@ namespace Lanrovel.Implementations.Encoder
                     }
                 }
             }
+            catch (Exception ex)
+            {
+                // A package whose documents cannot be read is traced and skipped, so one bad file
+                // does not stop the rest.
+                this.tracing.Exception("Can not read LDP", ex);
+            }
             finally
             {
-                // The package is closed even when reading a document throws; that exception then
-                // reaches StartLoadDescriptions and ends the loop for the remaining files.
+                // The package is closed even when reading a document throws.
                 ldp.Close();
             }
 
