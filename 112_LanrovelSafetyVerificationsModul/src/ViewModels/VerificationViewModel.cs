@@ -59,6 +59,9 @@ namespace Lanrovel.Safety.VerificationsModule.ViewModels
             {
                 this.verificationType = value;
                 this.OnPropertyChanged("VerificationType");
+                this.OnPropertyChanged("Title");
+                this.OnPropertyChanged("ColumnSafetyAddressVisibility");
+                this.OnPropertyChanged("ColumnChecksumVisibility");
             }
         }
 
