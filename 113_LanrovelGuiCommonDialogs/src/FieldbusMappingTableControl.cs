@@ -331,11 +331,11 @@ namespace Lanrovel.Gui.CommonDialogs
                             newValue = GetValueFromParameter(mappingParameter);
                         }
 
-                        // Only non-zero entries count as active. Empty slots in the middle of the
-                        // list still take up positions but are not counted.
+                        // The active count reaches up to the last non-zero entry. Empty slots in
+                        // the middle of the list take up positions and are counted.
                         if (newValue > 0)
                         {
-                            activeCount++;
+                            activeCount = i + 1;
                         }
 
                         // Only entries whose value differs from the device are written. Unchanged
