@@ -1365,6 +1365,11 @@ namespace Lanrovel.AddIn.ParameterList
         {
             // The online value is read fresh here instead of being taken from the list display.
             var onlineParameterValue = this.ParameterManager.Read(this.currentParameter).ParameterValue;
+            if (onlineParameterValue == null)
+            {
+                MessageBox.Show(ResourcesStrings.WriteErrorValueUnchanged, ResourcesStrings.WriteValueFromDeviceIntoLinkedOfflineDevice, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             if (offlineParameter.Attributes.HasWriteAccess())
             {
                 // The online value is rebuilt against the offline parameter's definition. It is
