@@ -213,7 +213,7 @@ namespace Lanrovel.Gui.Action
                 {
                     toolStripSplitButton.ButtonClick -= ToolStripButton_Click;
 
-                    foreach (ToolStripDropDownItem menuItem in toolStripSplitButton.DropDownItems)
+                    foreach (ToolStripItem menuItem in toolStripSplitButton.DropDownItems)
                     {
                         menuItem.Click -= MenuItem_Click;
                     }
