@@ -58,13 +58,13 @@ namespace Lanrovel.Gui.Common
 
             // Device infos
             var descriptionManager = SystemManager.GetService<IDescriptionManager>();
-            // From here on, both a description service and a description for this device are
-            // required, because ProductName is read from it directly.
-            IDeviceDescription deviceDescription = descriptionManager.GetDescription(device);
+            // Without a description service or a description for this device, the type is null
+            // and the helpers handle the missing description.
+            IDeviceDescription deviceDescription = descriptionManager?.GetDescription(device);
             
             // Add throws ArgumentException on a repeated key, so all captions must differ. The
             // address and bus server values may be null.
-            deviceInfos.Add(Strings.TypeCaption, deviceDescription.ProductName);
+            deviceInfos.Add(Strings.TypeCaption, deviceDescription?.ProductName);
             deviceInfos.Add(Strings.AddressPathCaption, tmpNodeAddress);
             deviceInfos.Add(Strings.NameCaption, device.DisplayName);
             deviceInfos.Add(Strings.VersionCaption, GetVersion(deviceDescription, device));
@@ -187,8 +187,7 @@ namespace Lanrovel.Gui.Common
                 if (slot != null)
                 {
                     // The key is the slot name plus a colon, e.g. "X1:". All modules without a
-                    // slot get the empty key, so a second such module, or two slots with the same
-                    // display name, makes Add throw.
+                    // slot get the empty key, and modules sharing a key are listed in one entry.
                     slotName = string.Format(CultureSettings.InvariantSettings, @"{0}:", slot.DisplayName);
                 }
 
@@ -199,7 +198,15 @@ namespace Lanrovel.Gui.Common
                 // The package part is always appended, so a module without a description reads as
                 // "Name ()".
                 moduleNameSb.AppendFormat(CultureSettings.InvariantSettings, @" ({0})", GetPackageName(moduleDescription));
-                deviceModulesInfos.Add(slotName, moduleNameSb.ToString());
+                string existingModules;
+                if (deviceModulesInfos.TryGetValue(slotName, out existingModules))
+                {
+                    deviceModulesInfos[slotName] = existingModules + ", " + moduleNameSb.ToString();
+                }
+                else
+                {
+                    deviceModulesInfos.Add(slotName, moduleNameSb.ToString());
+                }
             }
             return deviceModulesInfos;
         }
