@@ -395,7 +395,7 @@ namespace Lanrovel.Gui.Common
             }
             else
             {
-                string rawDataValueText = parameterValue.ValueText;
+                string rawDataValueText = parameterValue.ValueText ?? string.Empty;
                 // Text already in hex form is shown unchanged.
                 if (rawDataValueText.StartsWith("0x"))
                 {
