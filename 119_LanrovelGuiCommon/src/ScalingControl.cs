@@ -69,8 +69,10 @@ namespace Lanrovel.Gui.Common
         protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
         {
             base.ScaleControl(factor, specified);
-            // Keeps only the latest factor passed in; earlier factors are not multiplied into it.
-            this.CurrentScaleFactor = new SizeF(factor.Width, factor.Height); 
+            // Multiplies each factor passed in into the stored one, so it holds the cumulative scale.
+            this.CurrentScaleFactor = new SizeF(
+                    this.CurrentScaleFactor.Width * factor.Width,
+                    this.CurrentScaleFactor.Height * factor.Height);
         }
 
         private void InitializeComponent()
