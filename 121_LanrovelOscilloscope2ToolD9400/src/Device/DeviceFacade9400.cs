@@ -2323,6 +2323,31 @@ namespace Lanrovel.Oscilloscope2.Tool.D9400.Device {
                     return returnValue;
                 }
 
+                if (numberSet.IsFloat)
+                {
+                    switch (numberSet.ByteLength)
+                    {
+                        case 4:
+                            for (int i = 0; i < dataLength; i++)
+                            {
+                                returnValue.Add(numberSet.CreateNumber((double)BitConverter.ToSingle(sourceByteArray, offset)));
+                                offset += 4;
+                            }
+
+                            break;
+                        case 8:
+                            for (int i = 0; i < dataLength; i++)
+                            {
+                                returnValue.Add(numberSet.CreateNumber(BitConverter.ToDouble(sourceByteArray, offset)));
+                                offset += 8;
+                            }
+
+                            break;
+                    }
+
+                    return returnValue;
+                }
+
                 if (numberSet.IsSigned)
                 {
                     switch (numberSet.ByteLength)
