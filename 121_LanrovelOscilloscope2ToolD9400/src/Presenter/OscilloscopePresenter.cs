@@ -31,14 +31,14 @@ namespace Lanrovel.Oscilloscope2.Tool.D9400.Presenter
 
         public void Initialize(IView view)
         {
-            _timer = view.ToolBase.ViewFactory.CreateTimer();
-            _timer.Tick += timer_Elapsed;
-            _timer.Interval = 250;
-            _timer.Enabled = false;
             // Cleanup does nothing here on a first call because OscilloscopeView is still null.
             // When called again, it detaches the old view's handlers before the new view is
             // attached.
             Cleanup();
+            _timer = view.ToolBase.ViewFactory.CreateTimer();
+            _timer.Tick += timer_Elapsed;
+            _timer.Interval = 250;
+            _timer.Enabled = false;
             OscilloscopeView = view as IOscilloscopeView;
 
             if (OscilloscopeView == null)
@@ -410,8 +410,7 @@ namespace Lanrovel.Oscilloscope2.Tool.D9400.Presenter
             if (args.ConnectionState == ConnectionState.Ok)
             {
                 StartActiveStatusRequest();
-                OscilloscopeView.SettingsView.IsReadOnly = false;
-                OscilloscopeView.ChannelListView.IsReadOnly = false;
+                UpdateReadOnlyMode(_lastOscilloscopeStatus);
 
                 // Status polling and unlocking happen on every reconnect, but the state is only
                 // read and the prompt only shown while the GUI is active.
@@ -421,7 +420,7 @@ namespace Lanrovel.Oscilloscope2.Tool.D9400.Presenter
                 }
 
                 _lastOscilloscopeStatus = OscilloscopeView.ToolBase.DeviceFacade.ReadOscilloscopeStatus();
-                OscilloscopeView.SettingsView.OscilloscopeState = _lastOscilloscopeStatus;
+                UpdateReadOnlyMode(_lastOscilloscopeStatus);
                 OscilloscopeView.ToolBarView.OscilloscopeState = _lastOscilloscopeStatus;
 
                 if (OscilloscopeView.ToolBase.DeviceFacade.CheckIfDeviceIsRecording(_lastOscilloscopeStatus))
