@@ -233,7 +233,7 @@ namespace Lanrovel.Oscilloscope2.Tool.D9400
             }
             if (number is float)
             {
-                return _numbersets["SINGLE"];
+                return _numbersets.ContainsKey("SINGLE") ? _numbersets["SINGLE"] : null;
             }
             if (number is bool) {
                 return _numbersets["BOOL"];
