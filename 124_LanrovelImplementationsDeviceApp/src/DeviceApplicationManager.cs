@@ -346,15 +346,21 @@ namespace Lanrovel.Implementations.DeviceApplication
 			if (result != null)
 			{
 				// Dependency handling is switched off while the archive's values are written, so
-				// each write does not trigger dependent changes; it is switched back on only after
-				// Write returns normally, so an exception here leaves it off.
+				// each write does not trigger dependent changes; it is switched back on afterwards,
+				// also when writing throws.
 				this.DependencyManager.IsActive = false;
-				IDeviceApplication deviceApplication = this.GetDeviceApplication(result);
-				// Only values whose parameter id maps to an index/subindex pair known to the new
-				// device are kept, so archive entries for parameters the device lacks are dropped.
-				IEnumerable<IParameterValue> parameterValues = this.GetFilteredParameterValues(deviceApplication, this.ParameterManager.GetParameters(result));
-				this.ParameterManager.Write(parameterValues);
-				this.DependencyManager.IsActive = true;
+				try
+				{
+					IDeviceApplication deviceApplication = this.GetDeviceApplication(result);
+					// Only values whose parameter id maps to an index/subindex pair known to the new
+					// device are kept, so archive entries for parameters the device lacks are dropped.
+					IEnumerable<IParameterValue> parameterValues = this.GetFilteredParameterValues(deviceApplication, this.ParameterManager.GetParameters(result));
+					this.ParameterManager.Write(parameterValues);
+				}
+				finally
+				{
+					this.DependencyManager.IsActive = true;
+				}
 			}
 
 			// Insertion happens even when the device could not be built, in which case a null
