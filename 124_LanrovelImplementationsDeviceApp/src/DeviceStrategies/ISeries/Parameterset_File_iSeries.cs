@@ -307,7 +307,7 @@ namespace Lanrovel.Implementations.DeviceApplication.DeviceStrategies.ISeries
 			uint productId = 0;
 			// Expected form is four hex digits, six binary digits and a number or "Neutral"
 			// separated by '#'; anything else gives 0.
-			Regex productIdfmRegex = new Regex(@"\d{4}#[0,1]{6}#(\d{1,3}|Neutral)");
+			Regex productIdfmRegex = new Regex(@"[0-9A-Fa-f]{4}#[0,1]{6}#(\d{1,3}|Neutral)");
 			if (productIdfmRegex.IsMatch(encodedType))
 			{
 				string[] tmp = encodedType.Split('#');
