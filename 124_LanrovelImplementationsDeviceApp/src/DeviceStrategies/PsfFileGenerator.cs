@@ -173,10 +173,10 @@ namespace Lanrovel.Implementations.DeviceApplication.DeviceStrategies
 					versionArray = GetSoftwareVersionByteArray(lxdSlotSafety.Identity.LanrovelSoftwareIdentification);
 				}
 
-				// Only write empty name an empty version
+				// Write name and version of the safety slot, empty if no module is fitted
 				WriteAtPosition(writer, setupSlotSafetyModulePosition, (ushort)writer.BaseStream.Position);
-				writer.Write(productType);
-				writer.Write(softwareVersion);
+				writer.Write(typeKeyArray);
+				writer.Write(versionArray);
 
 				long slotSafetyBlockBasicChecksumPosition = writer.BaseStream.Position;
 				writer.Write(Convert.ToUInt32(0)); // checksum of parameter block
