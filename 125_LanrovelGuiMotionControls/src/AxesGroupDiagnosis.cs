@@ -248,6 +248,7 @@ namespace Lanrovel.Gui.MotionControls
             resources.ApplyResources(this.expPanelIdent, "expPanelIdent");
             this.expPanelIdent.ExpandedHeight = 116;
             this.expPanelIdent.Name = "expPanelIdent";
+            this.expPanelIdent.ExpandedChanged += new System.EventHandler(this.expPanelIdent_ExpandedChanged);
             this.pcGroupType.LanrovelLayout = 1;
             resources.ApplyResources(this.pcGroupType, "pcGroupType");
             this.pcGroupType.Name = "pcGroupType";
@@ -282,6 +283,7 @@ namespace Lanrovel.Gui.MotionControls
             resources.ApplyResources(this.expPanelState, "expPanelState");
             this.expPanelState.ExpandedHeight = 358;
             this.expPanelState.Name = "expPanelState";
+            this.expPanelState.ExpandedChanged += new System.EventHandler(this.expandablePanelStatus_ExpandedChanged);
             resources.ApplyResources(this.pcSetPathAcc, "pcSetPathAcc");
             this.pcSetPathAcc.Name = "pcSetPathAcc";
             this.pcSetPathAcc.ParameterId = "Sub16Offset0";
