@@ -552,7 +552,7 @@ namespace SelleVik.Mdxf
 
             string sensorType = "Other sensor / without sensor";
 
-            string sensor = sensorItem.Value;
+            string sensor = sensorItem.Value ?? string.Empty;
             // Only these four sensor names pass through unchanged. Every other value, including an
             // empty one, is written as the generic label.
             if (sensor.Equals("KTY83-110") || sensor.Equals("KTY83+2xPTC") || sensor.Equals("PT1000") || sensor.Equals("PT1000+2xPTC"))
