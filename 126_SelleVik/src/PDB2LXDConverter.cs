@@ -1304,7 +1304,7 @@ namespace SelleVik
                 double convertedDefaultValue = double.Parse(defaultValue, LXD.NUMERICFORMATPROVIDER);
                 // the value has to be corrected if its value range is
                 // different from the caller data type (calling a method)
-                convertedDefaultValue = CheckDefaultValue(dataTypeOfCode, convertedDefaultValue, loLimit, hiLimit, allowedValuesUnconverted, pdbCode, correctedCodeNumber);
+                convertedDefaultValue = CheckDefaultValue(dataTypeOfCode, convertedDefaultValue, loLimitPDBEntry != null ? loLimit : double.MinValue, hiLimitPDBEntry != null ? hiLimit : double.MaxValue, allowedValuesUnconverted, pdbCode, correctedCodeNumber);
 
                 LXDElement defaultElement = new LXDElement(lxdParent, "Default");
 
@@ -1399,7 +1399,7 @@ namespace SelleVik
 
                     double convertedArrayDefaultValue = double.Parse(arrayDefaultValue, LXD.CiEnUs);
                     // candidate has to be checked against its value range
-                    convertedArrayDefaultValue = CheckDefaultValue(dataTypeOfCode, convertedArrayDefaultValue, loLimit, hiLimit, allowedValuesUnconverted, pdbCode, correctedCodeNumber);
+                    convertedArrayDefaultValue = CheckDefaultValue(dataTypeOfCode, convertedArrayDefaultValue, loLimitPDBEntry != null ? loLimit : double.MinValue, hiLimitPDBEntry != null ? hiLimit : double.MaxValue, allowedValuesUnconverted, pdbCode, correctedCodeNumber);
 
                     string arrayText;
 
@@ -1856,21 +1856,21 @@ namespace SelleVik
 
                         if (pdbMonitorPos.Min != null)
                         {
-                            // These use the current culture, unlike the limit parsing above.
-                            svConfig.LowerLimit = double.Parse(pdbMonitorPos.Min.AsString);
+                            // These use the same number format as the limit parsing above.
+                            svConfig.LowerLimit = double.Parse(pdbMonitorPos.Min.AsString.Replace(",", "."), LXD.NUMERICFORMATPROVIDER);
                         }
                         else
                         {
-                            svConfig.LowerLimit = double.Parse(pdbcode.GetOwnOrReferencedEntry("LoLimit").AsString);
+                            svConfig.LowerLimit = double.Parse(pdbcode.GetOwnOrReferencedEntry("LoLimit").AsString.Replace(",", "."), LXD.NUMERICFORMATPROVIDER);
                         }
 
                         if (pdbMonitorPos.Max != null)
                         {
-                            svConfig.UpperLimit = double.Parse(pdbMonitorPos.Max.AsString);
+                            svConfig.UpperLimit = double.Parse(pdbMonitorPos.Max.AsString.Replace(",", "."), LXD.NUMERICFORMATPROVIDER);
                         }
                         else
                         {
-                            svConfig.UpperLimit = double.Parse(pdbcode.GetOwnOrReferencedEntry("HiLimit").AsString);
+                            svConfig.UpperLimit = double.Parse(pdbcode.GetOwnOrReferencedEntry("HiLimit").AsString.Replace(",", "."), LXD.NUMERICFORMATPROVIDER);
                         }
 
                         svConfig.TimeBase = 20;
