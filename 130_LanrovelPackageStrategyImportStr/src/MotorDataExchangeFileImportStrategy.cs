@@ -428,7 +428,7 @@ namespace Lanrovel.PackageStrategy.ImportStrategyLibrary
             if (moduleRepository == null)
                 return null;
             var ldpFilePath = moduleRepository.GetModuleFile(predecessorManifest, predecessorModule.Name);
-            var copiedLdpFilePath = ldpFilePath.CopyTo(Path.Combine(tempDirectory.FullName, ldpFilePath.Name));
+            var copiedLdpFilePath = ldpFilePath.CopyTo(Path.Combine(tempDirectory.FullName, ldpFilePath.Name), true);
             // get lxd file name from ldp, because can be differ to its ldp
             var ldp = new LDP();
             ldp.Open(copiedLdpFilePath.FullName, FileAccess.Read);
