@@ -131,11 +131,10 @@ namespace Lanrovel.PackageStrategy.ImportStrategyLibrary
                         CultureInfo.InvariantCulture, "{0}_{1}_{2}", productName, importDir.Name,
                         displayNodeStructure.Language);
 
-                    // Path.GetFileNameWithoutExtension removes anything after the last dot in the
-                    // name, e.g. "Prod_Help_de" plus the package extension, but
-                    // "Prod_v1.2_Help_de" would lose ".2_Help_de".
+                    // The file name is the whole manifest name plus the package extension, e.g.
+                    // "Prod_Help_de" or "Prod_v1.2_Help_de" with any dots kept.
                     importFile = string.Format(CultureInfo.InvariantCulture, "{0}{1}",
-                                               Path.GetFileNameWithoutExtension(package.Manifest.Name),
+                                               package.Manifest.Name,
                                                packageManager.PackageFileExtension);
                 }
 
