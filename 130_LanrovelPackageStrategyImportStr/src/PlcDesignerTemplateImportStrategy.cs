@@ -91,6 +91,12 @@ namespace Lanrovel.PackageStrategy.ImportStrategyLibrary
             {
                 return new ImportResultObject(importInfo, package, ImportResult.Unchanged);
             }
+            foreach (var filename in configuration.TemplateNames)
+            {
+                if (!File.Exists(Path.Combine(sourceFolder.DirectoryName, filename)))
+                    return new ImportResultObject(importInfo, package, ImportResult.Fail,
+                        string.Format(CultureInfo.InvariantCulture, Resources.ErrorPlcDesignerTemplateFileNotExists, filename));
+            }
             package.Manifest.Content = "ApplicationTemplate";
             package.Manifest.InstallStrategyName = "StandardStrategy";
             package.Manifest.Name = configuration.PackageName;
@@ -100,8 +106,8 @@ namespace Lanrovel.PackageStrategy.ImportStrategyLibrary
             package.ClearModules();
 
             var packageManager = SystemManager.GetService<IPackageManager>();
-            // A missing template file stops the import partway. By then the package's earlier
-            // modules are cleared and some new ones may have been added.
+            // Every template file was checked above, before the manifest was rewritten and the
+            // package's earlier modules were cleared.
             foreach (var filename in configuration.TemplateNames)
             {
                 var templateFilename = new FileInfo(Path.Combine(sourceFolder.DirectoryName, filename));
