@@ -33,6 +33,7 @@ namespace Lanrovel.Adapters.Communication.GDD {
 #endif
 
             if(disposing && this.mutex != null) {
+                this.Close();
                 this.mutex.Close();
             }
         }
@@ -77,8 +78,8 @@ namespace Lanrovel.Adapters.Communication.GDD {
                     this.updateThread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
                     this.updateThread.IsBackground = true;
                     this.updateThread.Priority = ThreadPriority.BelowNormal;
-                    this.updateThread.Start();
                     this.IsOpen = true;
+                    this.updateThread.Start();
                 } finally {
                     mutex.ReleaseMutex();
                 }
@@ -95,8 +96,8 @@ namespace Lanrovel.Adapters.Communication.GDD {
                                 Close(connection);
                             }
                         }
+                        this.connections.Clear();
                     }
-                    this.connections.Clear();
                     if(this.updateThread != null && this.updateThread.IsAlive) {
                         this.updateThread.Abort();
                     }
@@ -122,11 +123,13 @@ namespace Lanrovel.Adapters.Communication.GDD {
             } finally {
                 mutex.ReleaseMutex();
             }
-            foreach(string id in newConnections) {
-                if(!availableConnections.ContainsKey(id)) {
-                    var connection = new ConnectionGdd(this, id);
-                    availableConnections[connection.Id] = connection;
-                    this.connections.Add(connection);
+            lock(this.connections) {
+                foreach(string id in newConnections) {
+                    if(!availableConnections.ContainsKey(id)) {
+                        var connection = new ConnectionGdd(this, id);
+                        availableConnections[connection.Id] = connection;
+                        this.connections.Add(connection);
+                    }
                 }
             }
             return availableConnections.Values;
