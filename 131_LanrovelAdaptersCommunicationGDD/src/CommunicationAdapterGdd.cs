@@ -530,9 +530,9 @@ namespace Lanrovel.Adapters.Communication.GDD
                 var c = (ChannelGdd)channel;
                 var i = (ItemDefinitionGdd)itemDefinition;
                 var r = c.Write(i.ParameterId, value);
-                // Success is reported as true whenever the channel call returns, even if r carries
-                // an error object; only a thrown exception yields false.
-                result = new Result<IItemDefinition, bool>(itemDefinition, true, r.ErrorObject);
+                // Success is the inverse of the channel result's HasError, and its error object is
+                // passed through; a thrown exception also yields false.
+                result = new Result<IItemDefinition, bool>(itemDefinition, !r.HasError, r.ErrorObject);
             }
             catch (Exception ex)
             {
@@ -554,9 +554,9 @@ namespace Lanrovel.Adapters.Communication.GDD
                 var c = (ChannelGdd)channel;
                 var i = (ItemGdd)item;
                 var r = c.Write(i.ParameterId, value);
-                // As with the definition overload, the flag is true unless the call throws, and
-                // any channel error travels only in the error object.
-                result = new Result<IItem, bool>(item, true, r.ErrorObject);
+                // As with the definition overload, the flag is false when the channel result has
+                // an error or the call throws, and the error travels in the error object.
+                result = new Result<IItem, bool>(item, !r.HasError, r.ErrorObject);
             }
             catch (Exception ex)
             {
@@ -767,9 +767,18 @@ namespace Lanrovel.Adapters.Communication.GDD
                         if (type.GetInterface(typeof(IDriver).Name) != null)
                         {
                             // Types that are abstract or have no public parameterless constructor
-                            // throw here, which abandons the remaining types of the same assembly
-                            // through the catch below.
-                            var driver = Activator.CreateInstance(type) as IDriver;
+                            // throw here; they are traced and skipped, and the remaining types of
+                            // the same assembly are still inspected.
+                            IDriver driver;
+                            try
+                            {
+                                driver = Activator.CreateInstance(type) as IDriver;
+                            }
+                            catch (Exception ex)
+                            {
+                                tracing.Exception(ex);
+                                continue;
+                            }
                             if (driver == null)
                             {
                                 continue;
