@@ -83,9 +83,9 @@ namespace Soltano.Logger.Contracts
         SNone       = 0x0000000000000000,
         SAny        = 0x00000000FF000000,
         /// <summary>
-        /// SIgnore also clears the low nibble, so it is not the exact complement of SAny.
+        /// SIgnore is the exact complement of SAny.
         /// </summary>
-        SIgnore     = 0xFFFFFFFF00FFFFF0,
+        SIgnore     = 0xFFFFFFFF00FFFFFF,             // ~SAny,
         SSpared     = 0x00000000C0000000,
 
         // common areas to be logged                  
