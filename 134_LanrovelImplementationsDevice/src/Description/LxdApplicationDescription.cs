@@ -32,7 +32,10 @@ namespace Lanrovel.Implementations.Device.Description
         public override void ResolvePreview()
         {
             base.ResolvePreview();
-            LxdApplication = Lxd.Application;
+            if (Lxd != null)
+            {
+                LxdApplication = Lxd.Application;
+            }
         }
     }
 }
