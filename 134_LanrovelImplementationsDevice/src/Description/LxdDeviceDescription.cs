@@ -96,15 +96,19 @@ namespace Lanrovel.Implementations.Device.Description
             {
                 if (passiveDeviceModuleDescriptions == null)
                 {
-                    passiveDeviceModuleDescriptions = new List<LxdPassiveDeviceModuleDescription>();
+                    var descriptions = new List<LxdPassiveDeviceModuleDescription>();
                     if (LxdDevice.PassiveDeviceModuleList != null)
                     {
                         foreach (var passiveDeviceModule in LxdDevice.PassiveDeviceModuleList.PassiveDeviceModules)
                         {
                             var lxdPassiveDeviceModuleDescription =
                                 new LxdPassiveDeviceModuleDescription(passiveDeviceModule, EnclosingDocumentPackageFile);
-                            passiveDeviceModuleDescriptions.Add(lxdPassiveDeviceModuleDescription);
+                            descriptions.Add(lxdPassiveDeviceModuleDescription);
                         }
+                    }
+                    lock (assigningPassiveModuleLock)
+                    {
+                        passiveDeviceModuleDescriptions = descriptions;
                     }
                 }
             }
@@ -137,7 +141,7 @@ namespace Lanrovel.Implementations.Device.Description
             {
                 if (this.slotDescriptions == null)
                 {
-                    this.slotDescriptions = new List<LxdSlotDescription>();
+                    var descriptions = new List<LxdSlotDescription>();
                     var slotList = LxdDevice.SlotList;
                     if (slotList != null)
                     {
@@ -147,14 +151,18 @@ namespace Lanrovel.Implementations.Device.Description
                             {
                                 for (var i = 1; i <= lxdSlot.MaxCount; i++)
                                 {
-                                    this.slotDescriptions.Add(new LxdSlotDescription(lxdSlot, i));
+                                    descriptions.Add(new LxdSlotDescription(lxdSlot, i));
                                 }
                             }
                             else
                             {
-                                this.slotDescriptions.Add(new LxdSlotDescription(lxdSlot));
+                                descriptions.Add(new LxdSlotDescription(lxdSlot));
                             }
                         }
+                    }
+                    lock (assigningSlotDescriptionsLock)
+                    {
+                        this.slotDescriptions = descriptions;
                     }
                 }
             }
