@@ -271,7 +271,7 @@ namespace Lanrovel.Gui.CompareParameterSet
 
                 // Verify
                 if ((compareParameterSet.ActualValue == null || compareParameterSet.ActualValue.IsVerified)
-                  || (compareParameterSet.ReferenceValue == null || compareParameterSet.ReferenceValue.IsVerified))
+                  && (compareParameterSet.ReferenceValue == null || compareParameterSet.ReferenceValue.IsVerified))
                 {
                     this.CompareParameterValues.Add(compareParameterSet);
                 }
