@@ -106,6 +106,8 @@ namespace Lanrovel.Gui.CompareParameterSet
 
             // Cleanup
             codeGridView.Columns.Clear();
+            codeGridView.SortCompare -= this.OnIconSortCompare;
+            codeGridView.SortCompare += this.OnIconSortCompare;
 
             // icon column
             this.iconColumn = new DataGridViewImageColumn
@@ -352,6 +354,16 @@ namespace Lanrovel.Gui.CompareParameterSet
                 // colours stay as set earlier.
                 row.Cells[this.referenceValueColumn.Index].Style.BackColor = Colors.OfflineReadOnlyValue;
             }
+        }
+
+        /// <summary>
+        /// Orders the icon column by whether a row shows the warning icon.
+        /// </summary>
+        private void OnIconSortCompare(object sender, DataGridViewSortCompareEventArgs e)
+        {
+            if (e.Column != this.iconColumn) return;
+            e.SortResult = (e.CellValue1 != null).CompareTo(e.CellValue2 != null);
+            e.Handled = true;
         }
 
         /// <summary>
