@@ -12,10 +12,10 @@ namespace Soltano.Service.Contracts
     public class AddMonitoringParametersResult : ServerResult
     {
         /// <summary>
-        /// Getter-only property: it can be set only in the constructors.
+        /// Property with a private setter: it is set only in the constructors and by the serializer.
         /// </summary>
         [DataMember]
-        public IEnumerable<AddMonitoringParameterResult> AddResults { get; }
+        public IEnumerable<AddMonitoringParameterResult> AddResults { get; private set; }
 
         public AddMonitoringParametersResult(IEnumerable<AddMonitoringParameterResult> addResults)
             : base()
