@@ -13,10 +13,10 @@ namespace Soltano.Service.Contracts
     public class MonitoringResult : ServerResult
     {
         /// <summary>
-        /// Getter-only, so the parameterless constructor leaves MonitoringResults null.
+        /// The parameterless constructor leaves MonitoringResults null.
         /// </summary>
         [DataMember]
-        public IEnumerable<MonitoringParameterResult> MonitoringResults { get; }
+        public IEnumerable<MonitoringParameterResult> MonitoringResults { get; private set; }
 
         public MonitoringResult(IEnumerable<MonitoringParameterResult> monitoringResults)
             : base()
