@@ -12,10 +12,10 @@ namespace Soltano.Service.Contracts
     public class RemoveMonitoringParametersResult : ServerResult
     {
         /// <summary>
-        /// Getter-only: it can be set only in the constructors.
+        /// Private setter: set in the constructors and by the serializer.
         /// </summary>
         [DataMember]
-        public IEnumerable<RemoveMonitoringParameterResult> RemoveResults { get; }
+        public IEnumerable<RemoveMonitoringParameterResult> RemoveResults { get; private set; }
 
         public RemoveMonitoringParametersResult(IEnumerable<RemoveMonitoringParameterResult> removeResults)
             : base()
