@@ -757,6 +757,7 @@ namespace Lanrovel.Implementations.ApplicationLogic
             if (preview != null)
             {
                 IDevice device = this.DeviceApplicationManager.CreateDevice(preview); 
+                this.DeviceManager.SetDeviceName(device, deviceName);
                 IProjectElement offlineFolder = this.GetParentOfflineFolder();
                 this.projectManager.Insert(offlineFolder, device);
                 return device;
