@@ -190,11 +190,11 @@ namespace Lanrovel.Implementations.ApplicationLogic.DeviceFiles {
         }
 
         /// <summary>
-        /// pdbName must not be null here. The caller reaches this only after the PDB ID check, and
+        /// A null pdbName is not taken as an .ldp file. The caller reaches this only after the PDB ID check, and
         /// a non-null PDB ID does not ensure a non-null name.
         /// </summary>
         private static bool IsLdpFile(string pdbName) {
-            return pdbName.EndsWith(".ldp", StringComparison.InvariantCultureIgnoreCase);
+            return pdbName != null && pdbName.EndsWith(".ldp", StringComparison.InvariantCultureIgnoreCase);
         }
 
         private IParameterFileInfo parameterFileInfo;
