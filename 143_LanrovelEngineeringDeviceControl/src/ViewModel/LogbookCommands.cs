@@ -114,11 +114,11 @@ namespace Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf.ViewModel
 
 		private void ExportLogbookFile(string filename)
 		{
-			// Created outside the try, so a failure to open the file is not caught by the handler
-			// below.
-			var file = File.CreateText(filename);
+			// Declared outside the try so that the finally block can close it.
+			StreamWriter file = null;
 			try
 			{
+				file = File.CreateText(filename);
 				var sb = new StringBuilder();
 
 				var connectionManager = SystemManager.GetService<IConnectionManager>();
@@ -187,7 +187,7 @@ namespace Lanrovel.Engineering.Device.ControllerPlatform.Gui.Wpf.ViewModel
 			}
 			finally
 			{
-				file.Close();
+				file?.Close();
 			}
 		}
 
