@@ -567,7 +567,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.ApplicationFeedback
 
                 // A read error on any of the three re-enables the button and returns without a
                 // message or a wizard.
-                if (result0x0A40.HasError || result0x2832.HasError || result0x2875.HasError)
+                if (result0x0A40 == null || result0x2832 == null || result0x2875 == null || result0x0A40.HasError || result0x2832.HasError || result0x2875.HasError)
                 {
                     this.tracing.Error(@"Error while reading drive status word, identification status word or drive mode selection.");
 
@@ -675,7 +675,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.ApplicationFeedback
                 IParameterResult result0x2832 = this.indexParameterManager.Read(this.identificationStatusWordParameter);
                 IParameterResult result0x2875 = this.indexParameterManager.Read(this.driveModeSelectionParameter);
 
-                if (result0x0A40.HasError || result0x2832.HasError || result0x2875.HasError)
+                if (result0x0A40 == null || result0x2832 == null || result0x2875 == null || result0x0A40.HasError || result0x2832.HasError || result0x2875.HasError)
                 {
                     this.tracing.Error(@"Error while reading drive status word, identification status word or drive mode selection.");
 
