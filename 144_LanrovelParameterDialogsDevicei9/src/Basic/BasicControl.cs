@@ -146,7 +146,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic
 
             this.ConnectionManager = Engineering.SystemManager.GetService<IConnectionManager>();
             this.connectionState = this.ConnectionManager.GetConnectionState(device);
-            // The button is re-enabled by the connection state handler once the device connects.
+            // The button is re-enabled by the connection state handler once the device connects,
+            // unless the ChangeTechApplicationNotAllowed switch is set.
             if (this.connectionState != ConnectionState.Connected)
             {
                 this.buttonApplicationChange.Enabled = false;
@@ -268,7 +269,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic
             this.connectionState = this.ConnectionManager.GetConnectionState(base.Device);
             if (this.connectionState == ConnectionState.Connected)
             {
-                this.buttonApplicationChange.Enabled = true;
+                var appCtrl = Engineering.SystemManager.GetService<IApplicationController>();
+                this.buttonApplicationChange.Enabled = appCtrl == null || !appCtrl.Switches.HasFlag(ApplicationSwitches.ChangeTechApplicationNotAllowed);
             }
             else
             {
