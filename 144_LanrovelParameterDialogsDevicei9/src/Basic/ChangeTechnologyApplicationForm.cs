@@ -245,8 +245,12 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic
 					return false;
 				}
 
-				// download is running
-				while (true)
+				// download is running; give up when the state has not changed for 30 seconds
+				string lastValue = null;
+				var downloadFinished = false;
+				var downloadTimeout = DateTime.Now.AddSeconds(30);
+
+				while (DateTime.Now < downloadTimeout)
 				{
 					Thread.Sleep(100);
 					var parameterResult = ParameterManager.Read(parameterI8226S3);
@@ -261,9 +265,16 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic
 
 						// Download state: 0 means finished, and 1, 2 or 20 to 99 mean still
 						// running. Any other value returns false, leaving the device's status text
-						// shown. Read errors just poll again.
+						// shown. Read errors just poll again until the state window runs out.
+						if (value != lastValue)
+						{
+							lastValue = value;
+							downloadTimeout = DateTime.Now.AddSeconds(30);
+						}
+
 						if (value == "0")
 						{
+							downloadFinished = true;
 							break;
 						}
 
@@ -275,6 +286,11 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic
 						// error
 						return false;
 					}
+				}
+
+				if (!downloadFinished)
+				{
+					return false;
 				}
 
 				// The 30 seconds start once the download reports 0. Read errors inside the window
