@@ -65,11 +65,15 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.IoTerminals
                 IParameter parameter = ParameterManager.GetParameter(Device, item);
                 if (parameter != null)
                 {
-                    object value = ParameterManager.Read(parameter).ParameterValue.DeviceValue;
-                    int valueInt = System.Convert.ToInt32(value);
-                    if (valueInt >= startValue && valueInt <=endValue)
+                    var readResult = ParameterManager.Read(parameter);
+                    if (readResult.ParameterValue != null)
                     {
-                        newValue = false;
+                        object value = readResult.ParameterValue.DeviceValue;
+                        int valueInt = System.Convert.ToInt32(value);
+                        if (valueInt >= startValue && valueInt <=endValue)
+                        {
+                            newValue = false;
+                        }
                     }
                 }
             }
