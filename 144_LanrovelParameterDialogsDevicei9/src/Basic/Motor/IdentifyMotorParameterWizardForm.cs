@@ -157,7 +157,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
     /// </summary>
     private void IdentifyMotorParameterWizardForm_Load(object sender, EventArgs e)
     {
-      // Reset here. Step 4 overwrites it with the error count reached before post-processing, and
+      // Reset here. Step 4, or a step 3 abort after a write, overwrites it with the error count reached before post-processing, and
       // step 6 reads it.
       countOfErrorsBeforePostProcessing = 0;
 
@@ -659,6 +659,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
         {
           wizardReport.ReportNewStep(Resource.StepTextPostProcessing);
           ActiveStep = StepIndexPostProcessing;
+          countOfErrorsBeforePostProcessing = wizardReport.OverallErrorsCount;
           backgroundWorker5.RunWorkerAsync();                // goto Step 5 (post processing)
         }
         else
