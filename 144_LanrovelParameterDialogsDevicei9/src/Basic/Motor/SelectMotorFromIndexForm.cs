@@ -1000,6 +1000,14 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
         /// <param name="e">The event data.</param>
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (null != e.Error)
+            {
+                tracing.Info("Loading the motor description indexes failed: {0}", e.Error);
+                MessageBox.Show(this, e.Error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DialogResult = DialogResult.Cancel;
+                return;
+            }
+
             // The data to fill the list view are ready - make visible the panel containing the contols
             lblPleaseWait.Visible = false;
             panelSelectMotor.Visible = true;
@@ -1028,9 +1036,11 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
         {
             lvDetails.Items.Clear();
             // MultiSelect is off, so a count other than 1 means the selection was just cleared.
-            // The details list is already empty and the previous SelectedMotor is kept.
+            // The details list is already empty and the previous SelectedMotor is dropped.
             if (1 != lvMotors.SelectedItems.Count)
             {
+                SelectedMotor = null;
+                btnOK.Enabled = false;
                 return;
             }
 
@@ -1238,9 +1248,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
                 lblMotorContext.Text = string.Format(CultureInfo.CurrentCulture, Resource.OfMotor, thermalSensorScenarioData.MotorContext);
                 lblMotorContext_2.Text = string.Format(CultureInfo.CurrentCulture, Resource.OfMotor, thermalSensorScenarioData.MotorContext);
 
-                // These branches are tried in order. If none matches, for example a known sensor
-                // where the inverter support is not Yes, the panels keep their previous visibility
-                // but the page still switches below.
+                // These branches are tried in order. If none matches, the panels keep their
+                // previous visibility but the page still switches below.
                 if (MotorClassification.KnownMotor == thermalSensorScenarioData.MotorClassification
                     && ThermalSensor.PT1000 == thermalSensorScenarioData.ThermalSensor
                     && InverterFirmwareSupportsThermalSensor.Yes == thermalSensorScenarioData.InverterSupportsThermalSensor
@@ -1350,7 +1359,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
                     panelUnknownThermalSensor.Visible = true;
                 }
                 else if (ThermalSensor.NotKnown != thermalSensorScenarioData.ThermalSensor
-                    && InverterFirmwareSupportsThermalSensor.Yes == thermalSensorScenarioData.InverterSupportsThermalSensor)
+                    && InverterFirmwareSupportsThermalSensor.Yes != thermalSensorScenarioData.InverterSupportsThermalSensor)
                 {
                     // Known motor with known thermal sensor type and a not sufficient inverter (too old)
                     lblProblemDescription.Text = Resource.InverterWithoutPredefinedSensorCharacteristic;
