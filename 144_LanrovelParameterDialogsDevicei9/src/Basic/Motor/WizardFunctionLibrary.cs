@@ -36,7 +36,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
 			List<IParameter> errorList = new List<IParameter>();
 
 			// Read all device values that are still missing
-			int progressStep = System.Convert.ToInt32(Math.Truncate(100.0 / parameterList.Count));	// Fortschritt für BackgroundWorker
+			int progressStep = System.Convert.ToInt32(Math.Truncate(100.0 / Math.Max(1, parameterList.Count)));	// Fortschritt für BackgroundWorker
 			int progress = 0;
 			backgroundWorker.ReportProgress(progress, report);
 
