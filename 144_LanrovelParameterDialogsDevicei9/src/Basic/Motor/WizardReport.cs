@@ -262,7 +262,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
 		internal void ReportUserAbortRequest(params object[] args)
 		{
 			// The array fills only {0}, so only the first argument is printed.
-			this.ReportRtfLine(@"\b {0}\b0\par", args);
+			this.ReportRtfLine(@"\b {0}\b0\par", args != null && args.Length > 0 ? args : new object[] { string.Empty });
 			this.ReportLine(string.Empty);
 
 			this.RecentStepResult = WizardReportResult.AbortedByUserRequest;
