@@ -100,14 +100,14 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
             if (string.IsNullOrEmpty(parameter.Unit))
             {
                 // Will not put units into final text.
-                this.ReportRtfLine(@"\par\tab {0}\tab {1}\tab {2}", parameter.Id, parameter.DisplayName, parameterValue.ValueText);
+                this.ReportRtfLine(@"\par\tab {0}\tab {1}\tab {2}", parameter.Id, WizardFunctionLibrary.GetEscapedUnicode(parameter.DisplayName), WizardFunctionLibrary.GetEscapedUnicode(parameterValue.ValueText));
             }
             else
             {
-                // The unit is passed through GetEscapedUnicode before it goes into the RTF text.
-                // Id, display name and value text are inserted unchanged, so braces or backslashes
-                // in them become part of the RTF markup.
-                this.ReportRtfLine(@"\par\tab {0}\tab {1}\tab {2}\tab {3}", parameter.Id, parameter.DisplayName, parameterValue.ValueText, WizardFunctionLibrary.GetEscapedUnicode(parameter.Unit));
+                // Display name, value text and unit are passed through GetEscapedUnicode before
+                // they go into the RTF text, so braces, backslashes and non-ASCII characters in
+                // them stay plain text.
+                this.ReportRtfLine(@"\par\tab {0}\tab {1}\tab {2}\tab {3}", parameter.Id, WizardFunctionLibrary.GetEscapedUnicode(parameter.DisplayName), WizardFunctionLibrary.GetEscapedUnicode(parameterValue.ValueText), WizardFunctionLibrary.GetEscapedUnicode(parameter.Unit));
             }
         }
 
