@@ -550,6 +550,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback {
       if (atLeastOneParameterValueWasWritten) {
         wizardReport.ReportNewStep(Resource.StepTextPostProcessing);
         ActiveStep = stepIndexPostProcessing;
+        countOfErrorsBeforePostProcessing = wizardReport.OverallErrorsCount;
 
         backgroundWorker5.RunWorkerAsync();
         return;
@@ -840,10 +841,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback {
     private void backgroundWorker4_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
       #region user wants to close the form
 
-      if (e.Cancelled && userWantsToCloseTheForm) {
-        CloseThisForm();
-        return;
-      }
+      // A close request during the check still runs post-processing first, so the drive is
+      // disabled and the changed values are restored before the dialog can close.
 
       #endregion user wants to close the form
 
