@@ -582,11 +582,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback {
                 return;
             }
             // Shift binds tighter than &, so this tests bit 2 only. 0x0003 gives 0 and sets the
-            // flag, and 0x0004 gives 1 and leaves it unchanged. Unverified values are ignored
+            // flag, and 0x0004 gives 1 and clears it. Unverified values are ignored
             // above.
-            if ((Convert.ToUInt32(e.ParameterResult.ParameterValue.Value, CultureInfo.InvariantCulture) >> 2 & 1) == 0){
-                this.isControllerInhibited = true;
-            }
+            this.isControllerInhibited = (Convert.ToUInt32(e.ParameterResult.ParameterValue.Value, CultureInfo.InvariantCulture) >> 2 & 1) == 0;
             this.RefreshControls();
         }
 
