@@ -54,6 +54,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback {
 		
 		private IIndexParameter polePositionParameter;
 		private short polePositionBefore;
+		private bool polePositionWasRead;
 		
 		private IIndexParameter motorAnglePositionParameter;
 		private int motorAngleValue;
@@ -191,8 +192,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback {
 		}
 		
 		private void PolePositionForm_Load(object sender, EventArgs e) {
-			// Only backgroundWorker4's completion updates this count, so on every path that skips
-			// the identification it stays 0.
+			// The completions of backgroundWorker3 (on failure) and backgroundWorker4 update this
+			// count before post-processing.
 			countOfErrorsBeforePostProcessing = 0;
 			this.backgroundWorker1.RunWorkerAsync();
 		}
@@ -603,6 +604,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback {
 				try {
 					// Values outside -32768 to 32767 fail the conversion and abort.
 					polePositionBefore = Convert.ToInt16(resultReadPolePosition.ParameterValue.Value, CultureInfo.InvariantCulture);
+					polePositionWasRead = true;
 				} catch (Exception) {
 					wizardReport.ReportErrorAndAbort(Resource.Error + ": " + Resource.ValueConversionFailed,
 					                                 Resource.IdentificationAborted);
@@ -624,6 +626,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback {
 				if (atLeastOneParameterValueWasWritten) {
 					wizardReport.ReportNewStep(Resource.StepTextPostProcessing);
 					ActiveStep = this.stepIndexPostProcessing;
+					countOfErrorsBeforePostProcessing = wizardReport.OverallErrorsCount;
 					this.backgroundWorker5.RunWorkerAsync();
 				} else {
 					ShowPanelInteraction1_NotCompleted();
@@ -963,7 +966,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback {
 						wizardReport.ReportError(Resource.ErrorWhileWritingParameter, resultWriteInt.Error);
 					}
 				}
-			} else {
+			} else if (polePositionWasRead) {
 				IParameterValue parameterValue2 = indexParameterManager.Parse(polePositionParameter, polePositionBefore.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture).Value;
 				// Restore of old value of pole position parameter
 				wizardReport.ReportParameterAccess(Resource.Write, polePositionParameter, parameterValue2);
