@@ -868,6 +868,12 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback
 
 		private void backgroundWorker2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (e.Error != null)
+			{
+				tracing.Exception(e.Error);
+				wizardReport.ReportError(Resource.ErrorWhileCalculatingParameterValues);
+			}
+
 			// Check if offset is != 0 - no "Control settings" required
 			if (myOffset != 0)
 			{
@@ -1054,6 +1060,13 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback
 
 		private void backgroundWorker3_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (e.Error != null)
+			{
+				tracing.Exception(e.Error);
+				wizardReport.ReportError(Resource.ErrorWhileCalculatingParameterValues);
+				wizardReport.Abort(Resource.OperationAborted);
+			}
+
 			// Next step: Finish
 			wizardReport.ReportNewStep(Resource.StepTextFinish);
 			ActiveStep = 3;
