@@ -427,11 +427,16 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback
         private void backgroundWorker3_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Runs after every return from backgroundWorker3_DoWork, including the aborted ones;
-            // the outcome is decided only from the report state.
+            // the outcome is decided from the report state and from any exception of the worker.
+            if (e.Error != null)
+            {
+                tracing.Exception("Initializing control settings failed.", e.Error);
+                wizardReport.Abort(Resource.OperationAborted);
+            }
             wizardReport.ReportNewStep(Resource.StepTextFinish);
             ActiveStep = StepIndexFinish;
 
-            if ((wizardReport.OverallErrorsCount == 0) && !wizardReport.AbortedByUserRequest)
+            if ((e.Error == null) && (wizardReport.OverallErrorsCount == 0) && !wizardReport.AbortedByUserRequest)
             {
                 // success
                 pbxInteraction4.Image = CommonResources.ImageInfo;
