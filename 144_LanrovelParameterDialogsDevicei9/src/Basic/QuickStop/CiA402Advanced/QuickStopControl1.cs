@@ -189,6 +189,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.CiA402Advanced
             // having filled it, which Initialize does when it subscribes.
             connectionState = connectionManager.GetConnectionState(device);
             RefreshGui();
+            Calculate();
         }
 
         /// <summary>
@@ -256,7 +257,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.CiA402Advanced
             {
                 // Pushing the stored value into the control is expected to happen before the
                 // ValueChanged subscription below.
-                offlineParameterControl0x2DD3Sub1.ParameterValue = Convert.ToDouble(parameterResult.ParameterValue.Value);
+                offlineParameterControl0x2DD3Sub1.ParameterValue = nsetOffline = Convert.ToDouble(parameterResult.ParameterValue.Value);
             }
 
             offlineParameterControl0x2DD3Sub1.ValueChanged += OfflineParameterControl0x2DD3Sub1_OnValueChanged;
