@@ -199,13 +199,13 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.CiA402Advanced
             {
                 if (!result.HasError)
                 {
-                    offlineParameterControl0x2DD3Sub1.ParameterValue = Convert.ToDouble(result.ParameterValue.Value);
+                    offlineParameterControl0x2DD3Sub1.ParameterValue = nsetOffline = Convert.ToDouble(result.ParameterValue.Value);
                 }
             }
 
             // The handler is attached only after the stored value has been loaded. Loading
-            // therefore does not run Calculate, and nsetOffline stays 0 until the user edits the
-            // value or SetValues supplies one.
+            // therefore does not run Calculate, so nsetOffline is set directly from the stored
+            // value above.
             offlineParameterControl0x2DD3Sub1.ValueChanged += OfflineParameterControl0x2DD3Sub1_OnValueChanged;
         }
 
