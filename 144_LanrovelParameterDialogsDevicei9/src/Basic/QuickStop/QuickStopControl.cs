@@ -117,6 +117,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop
             // change can arrive.
             this.connectionState = connectionManager.GetConnectionState(this.device);
             this.RefreshGui();
+            this.Calculate();
         }
 
         private void RefreshGui()
@@ -169,6 +170,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop
             if (result != null && !result.HasError)
             {
                 this.offlineParameterControl0x2DD3Sub1.ParameterValue = Convert.ToDouble(result.ParameterValue.Value);
+                this.nsetOffline = this.offlineParameterControl0x2DD3Sub1.ParameterValue;
+                this.Calculate();
             }
 
             this.offlineParameterControl0x2DD3Sub1.ValueChanged += this.OfflineParameterControl0x2DD3Sub1_OnValueChanged;
