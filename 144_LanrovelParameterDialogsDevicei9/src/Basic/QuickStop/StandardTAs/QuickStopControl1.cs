@@ -341,6 +341,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.StandardTAs
             // having filled the field through the property first.
             this.connectionState = connectionManager.GetConnectionState(this.device);
             this.RefreshGui();
+            this.Calculate();
         }
 
         /// <summary>
