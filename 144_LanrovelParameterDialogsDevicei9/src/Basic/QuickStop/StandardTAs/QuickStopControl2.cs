@@ -145,6 +145,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.StandardTAs
             // the property before subscribing.
             this.connectionState = connectionManager.GetConnectionState(this.device);
             this.RefreshGui();
+            this.Calculate();
         }
 
         private void RefreshGui()
@@ -201,7 +202,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.StandardTAs
             IParameterResult parameterResult = IndexParameterManager.Read(parameter);
             if (parameterResult != null && !parameterResult.HasError)
             {
-                this.offlineParameterControl0x500ASub15.ParameterValue = Convert.ToDouble(parameterResult.ParameterValue.Value);
+                this.offlineParameterControl0x500ASub15.ParameterValue = this.vsetOffline = Convert.ToDouble(parameterResult.ParameterValue.Value);
             }
 
             // Subscribed after the initial value is written so loading the stored value does not
