@@ -160,7 +160,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Common
         private Bitmap _pic;
         /// <summary>
         /// Setting null removes every child control, a panel included. A non-null bitmap reuses the
-        /// PictureBox at Controls[0] if there is one; otherwise a new PictureBox is added.
+        /// PictureBox at Controls[0] if there is one; otherwise the children are removed and a new
+        /// PictureBox is added.
         /// </summary>
         public Bitmap CurrentPictureBox
         {
@@ -194,6 +195,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Common
                     }
                     {
                         // otherwise set one
+                        this.Controls.Clear();
                         PictureBox p = new PictureBox();
                         // Stretched so any bitmap fills the control. The size is copied once here
                         // and does not follow later resizes.
@@ -234,9 +236,14 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Common
             }
             set
             {
+                PictureBox oldPicture = this.Controls.Count > 0 ? this.Controls[0] as PictureBox : null;
                 // Controls.Clear detaches the previous panel without disposing it, so cached
                 // panels stay usable.
                 this.Controls.Clear();
+                if (oldPicture != null)
+                {
+                    oldPicture.Dispose();
+                }
                 if (value != null)
                 {
 
@@ -306,7 +313,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Common
                 foreach (Control c in f.Controls)
                 {
                     // found it
-                    if (c.Name == t[1])
+                    if (c.Name == t[1] && c is Panel)
                     {
                         // set the location so that everythingh is in the right area
                         p = c as Panel;
