@@ -92,7 +92,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Common
             // 
             // parameterValueComponent0x231FSub2
             // 
-            this.parameterValueComponent0x231FSub2.ParameterId = "I231F:1";
+            this.parameterValueComponent0x231FSub2.ParameterId = "I231F:2";
             this.parameterValueComponent0x231FSub2.ParameterMonitor = this.parameterMonitorComponent;
             this.parameterValueComponent0x231FSub2.ParameterResultNotified += new System.EventHandler<Lanrovel.Model.Parameter.ParameterResultEventArgs>(this.parameterValueComponent0x231FSub2_ParameterResultNotified);
             // 
