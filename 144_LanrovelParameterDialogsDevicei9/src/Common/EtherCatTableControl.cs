@@ -154,10 +154,10 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Common
         {
             if (grid.InvokeRequired)
             {
-                // DoWork runs on a worker thread, so the whole read is marshalled back onto the UI
-                // thread and blocks it until done. If the handle is not yet created,
+                // DoWork runs on a worker thread, so the device reads stay here and only the grid
+                // updates are marshalled onto the UI thread. If the handle is not yet created,
                 // InvokeRequired is false and nothing is read.
-                grid.Invoke(new MethodInvoker(ReadParameters));
+                ReadParameters();
             }
         }
 
@@ -226,17 +226,20 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Common
 
                         ReadOnlyCollection<IParameterResult> results = ParameterManager.Read(parameterBlock);
                         indexParameterValues.AddRange(results);
-                        // Progress is raised directly on the UI thread, not through
+                        // Progress is marshalled to the UI thread, not sent through
                         // ReportProgress. ProgressPercentage carries the 1-based row number and
                         // UserState the total, e.g. 3 of 8 stations gives "3" and "8".
-                        backgroundWorker1_ProgressChanged(this, new ProgressChangedEventArgs(i+1, configuredSlaves));
+                        grid.Invoke(new MethodInvoker(() => backgroundWorker1_ProgressChanged(this, new ProgressChangedEventArgs(i+1, configuredSlaves))));
                     }
 
                     // Rows must exist before subscribing, because Notify matches results against
                     // the rows already in the grid.
-                    InsertRows();
+                    grid.Invoke(new MethodInvoker(() =>
+                    {
+                        InsertRows();
 
-                    CreateParameterValueComponent(actualstatusParameters);
+                        CreateParameterValueComponent(actualstatusParameters);
+                    }));
                 }
             }
         }
