@@ -49,6 +49,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EngineeringPort
 
             // Connect the ExecutionLevelChanged event handler.
             this.ActionManager.ExecutionLevelChanged += this.ActionManager_ExecutionLevelChanged;
+            this.Disposed += (s, a) => this.ActionManager.ExecutionLevelChanged -= this.ActionManager_ExecutionLevelChanged;
 
             IParameter parameter = this.indexParameterManager.GetParameter(device, new IndexId(0x2450, 0));
             if (parameter != null)
