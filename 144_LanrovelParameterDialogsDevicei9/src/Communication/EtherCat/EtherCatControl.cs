@@ -137,6 +137,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherCat
             //Register for changes during runtime
             connectionManager.ConnectionStateChanged += connectionManager_ConnectionStateChanged;
 
+            ActionManager.ExecutionLevelChanged -= ActionManager_ExecutionLevelChanged;
             ActionManager.ExecutionLevelChanged += ActionManager_ExecutionLevelChanged;
         }
 
@@ -320,6 +321,10 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherCat
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (actionManager != null))
+            {
+                actionManager.ExecutionLevelChanged -= ActionManager_ExecutionLevelChanged;
             }
             base.Dispose(disposing);
         }
