@@ -323,6 +323,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && this.actionManager != null)
+                this.actionManager.ExecutionLevelChanged -= this.ActionManager_ExecutionLevelChanged;
             if (disposing && this.components != null)
                 this.components.Dispose();
             base.Dispose(disposing);
