@@ -186,6 +186,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Kinematics
 
                 this.textBoxLoadFactor.BackColor = SystemColors.Control;
                 this.textBoxLoadFactor.Text = string.Empty;
+
+                this.Calculation();
+                this.Calculation2();
             }
 
             // Editing is only switched once a verified value without an error is present. Until
