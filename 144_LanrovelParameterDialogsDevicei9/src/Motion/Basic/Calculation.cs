@@ -129,14 +129,14 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
             // StopDistance 125, which equals v * StopTime / 2.
             if (stopTime > checkTime)
             {
-                double ts = a / j;
+                double ts = checkTime;
                 double tv = stopTime - checkTime;
                 calculationResult.StopTime = tv + 2 * ts;
-                calculationResult.StopDistance = 0.5 * j * ts * (ts + tv) * (tv + 2 * ts);
+                calculationResult.StopDistance = 0.5 * v * (tv + 2 * ts);
             }
             else
             {
-                double ts = Math.Sqrt(v / j);
+                double ts = j != 0 ? Math.Sqrt(v / j) : 0;
                 calculationResult.StopTime = 2 * ts;
                 calculationResult.StopDistance = j * Math.Pow(ts, 3);
             }
