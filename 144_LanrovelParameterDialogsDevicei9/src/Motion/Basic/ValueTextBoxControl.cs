@@ -287,9 +287,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
         {
             decimal resultValue;
 
-            // Parsing uses the current thread culture, while the Value setter formats with
-            // CultureSettings.RegionalSettings.
-            if (decimal.TryParse(this.Text, out resultValue))
+            // Parsing uses CultureSettings.RegionalSettings, the same culture the Value setter
+            // formats with.
+            if (decimal.TryParse(this.Text, System.Globalization.NumberStyles.Number, CultureSettings.RegionalSettings, out resultValue))
             {
                 this.IsValueValid = true;
             }
@@ -402,7 +402,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
         {
             // The Value setter revalidates while isValueChanged is still true. Font and colour are
             // recomputed below, after the flag is reset.
-            this.Value = Convert.ToDecimal(this.Text);
+            this.Value = Convert.ToDecimal(this.Text, CultureSettings.RegionalSettings);
 
             if (this.ValueConfirmed != null)
             {
@@ -486,9 +486,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
         /// </summary>
         public void ShowLastValue()
         {
-            // The value is shown with default formatting here, not with the format used by the
-            // Value setter.
-            this.Text = this.Value.ToString();
+            // The value is shown in the regional settings with default formatting here, not with
+            // the format used by the Value setter.
+            this.Text = this.Value.ToString(CultureSettings.RegionalSettings);
             this.SetBackColor();
         }
 
