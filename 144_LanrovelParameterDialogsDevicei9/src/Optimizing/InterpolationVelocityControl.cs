@@ -83,7 +83,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Optimizing
 
         private void parameterValueComponent0C60C2Sub1_ParameterResultNotified(object sender, ParameterResultEventArgs e)
         {
-            Index60c2_1HasError = e.ParameterResult.HasError;
+            Index60c2_1HasError = e.ParameterResult != null && e.ParameterResult.HasError;
             // The text needs both subindices, so an error on either one clears it. The error flag
             // is stored before this check, so this result's own error counts.
             if (e.ParameterResult == null || e.ParameterResult.ParameterValue == null || e.ParameterResult.ParameterValue.Value == null || Index60c2_1HasError || Index60c2_2HasError)
@@ -104,7 +104,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Optimizing
         }
         private void parameterValueComponent0x60C2Sub2_ParameterResultNotified(object sender, ParameterResultEventArgs e)
         {
-            Index60c2_2HasError = e.ParameterResult.HasError;
+            Index60c2_2HasError = e.ParameterResult != null && e.ParameterResult.HasError;
             if (e.ParameterResult == null || e.ParameterResult.ParameterValue == null || e.ParameterResult.ParameterValue.Value == null || Index60c2_1HasError || Index60c2_2HasError)
             {
                 textBox1.Text = string.Empty;
