@@ -97,7 +97,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Optimizing
             this.parameterControl0x60B2Sub0.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.ControlLayouts.Value15;
             resources.ApplyResources(this.parameterControl0x60B2Sub0, "parameterControl0x60B2Sub0");
             this.parameterControl0x60B2Sub0.Name = "parameterControl0x60B2Sub0";
-            this.parameterControl0x60B2Sub0.ParameterId = "I2902:0";
+            this.parameterControl0x60B2Sub0.ParameterId = "I60B2:0";
             this.parameterControl0x60B2Sub0.ParameterMonitor = this.parameterMonitorComponent;
             // 
             // ledControl0x2830Sub0Bit4
