@@ -122,7 +122,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Overview
 			this.parameterControl0x231FSub2.LanrovelLayout = 1;
 			resources.ApplyResources(this.parameterControl0x231FSub2, "parameterControl0x231FSub2");
 			((System.Windows.Forms.Control)this.parameterControl0x231FSub2).Name = "parameterControl0x231FSub2";
-			this.parameterControl0x231FSub2.ParameterId = "I23F1:2";
+			this.parameterControl0x231FSub2.ParameterId = "I231F:2";
 			this.parameterControl0x231FSub2.ParameterMonitor = this.parameterMonitorComponent;
 			// 
 			// linkLabelIoTerminals
@@ -135,7 +135,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Overview
 			// ledControl0x60FDSub0Bit16
 			// 
 			this.ledControl0x60FDSub0Bit16.BitExpression = null;
-			this.ledControl0x60FDSub0Bit16.BitIndex = 8;
+			this.ledControl0x60FDSub0Bit16.BitIndex = 16;
 			resources.ApplyResources(this.ledControl0x60FDSub0Bit16, "ledControl0x60FDSub0Bit16");
 			((System.Windows.Forms.Control)this.ledControl0x60FDSub0Bit16).Name = "ledControl0x60FDSub0Bit16";
 			this.ledControl0x60FDSub0Bit16.ParameterId = "I2DA4:16";
