@@ -121,6 +121,11 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.ElectronicG
 		/// <param name="e">The <see cref="ParameterResultEventArgs"/> instance containing the event data.</param>
 		private void parameterValueComponent0x5041Sub30_ParameterResultNotified(object sender, ParameterResultEventArgs e)
 		{
+			if ((e == null) || (e.ParameterResult == null))
+			{
+				return;
+			}
+
 			if (e.ParameterResult.HasError)
 			{
 				this.textBoxStretchFactorUnitCoupling.BackColor = Colors.ReadError;
