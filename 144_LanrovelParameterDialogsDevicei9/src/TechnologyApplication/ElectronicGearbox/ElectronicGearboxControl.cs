@@ -306,9 +306,14 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.ElectronicG
             object sender,
             ParameterResultEventArgs e)
         {
-            // Colour and text are reset on every notification, before the value checks below. A
-            // read error or a non-read-only value clears the text. A device read-only value keeps
-            // the previous text until Calculation rewrites it.
+            // Colour and text are reset on every notification that carries a result, before the
+            // value checks below. A read error or a non-read-only value clears the text. A device
+            // read-only value keeps the previous text until Calculation rewrites it.
+            if (e == null || e.ParameterResult == null)
+            {
+                return;
+            }
+
             if (e.ParameterResult.HasError)
             {
                 this.textBoxStretchFactor.BackColor = Colors.ReadError;
