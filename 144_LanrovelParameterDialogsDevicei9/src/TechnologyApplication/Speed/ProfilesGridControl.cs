@@ -166,7 +166,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.Speed
 
         /// <summary>
         /// Rebuilds columns, rows and values from scratch. It runs on the UI thread from Initialize
-        /// and on the worker thread from RefreshGridData. The lock keeps the two runs from
+        /// and, invoked by the worker, from RefreshGridData. The lock keeps the two runs from
         /// overlapping.
         /// </summary>
         private void InsertRows()
@@ -202,13 +202,14 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.Speed
                         this.InitializeRow(dataGridViewRow, dataGridViewRow.Tag as ProfilesGridRow);
                     }
 
-                    // If an exception is thrown before this line, ReadParameterError keeps its
-                    // previous value.
+                    // If an exception is thrown before this line, ReadParameterError is set in
+                    // the catch block.
                     this.ReadParameterError = !this.InitializeValues(this.grid);
                 }
                 catch (System.Exception ex)
                 {
                     System.Console.WriteLine("Exception init grid: {0}", ex);
+                    this.ReadParameterError = true;
                 }
 
                 // EndInit runs even after a swallowed exception, so the grid never stays in init
@@ -566,7 +567,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.Speed
             // The worker thread takes the UI culture so resource texts and units match those
             // created on the UI thread.
             Thread.CurrentThread.CurrentUICulture = this.CurrentCulture;
-            this.InsertRows();
+            this.Invoke((MethodInvoker)this.InsertRows);
         }
 
         public void AbortReadParameterValues()
