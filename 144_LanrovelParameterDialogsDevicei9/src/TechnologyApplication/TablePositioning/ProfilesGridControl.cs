@@ -129,8 +129,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.TablePositi
 
         private void InsertRows()
         {
-            // InsertRows runs both from Initialize on the UI thread and from the background
-            // worker, so the lock serialises grid rebuilds between them.
+            // InsertRows runs from Initialize and, marshalled onto the UI thread, from the
+            // background worker, so the lock serialises grid rebuilds between them.
             lock (grid)
             {
                 ((ISupportInitialize)grid).BeginInit();
@@ -460,10 +460,10 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.TablePositi
 
         private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            // The worker thread does not inherit the UI culture, so it is copied in before
-            // resource strings for headers are looked up in InsertRows.
+            // The worker thread does not inherit the UI culture, so it is copied in; the grid
+            // itself is rebuilt by InsertRows on the UI thread that owns the control.
             Thread.CurrentThread.CurrentUICulture = this.CurrentCulture;
-            InsertRows();
+            this.Invoke((MethodInvoker)InsertRows);
 
         }
 
