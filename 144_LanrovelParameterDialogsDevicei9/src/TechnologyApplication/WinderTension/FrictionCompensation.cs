@@ -229,7 +229,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderTensi
         #endregion Notification
 
         /// <summary>
-        /// Sets pictureBox2 from the stored status words. The bit positions match the LED controls
+        /// Sets pictureBox4 and pictureBox2 from the stored status words. The bit positions match the LED controls
         /// for I5050:10 bits 25 and 27 and I5050:110 bit 17.
         /// </summary>
         private void SetSwitchState()
@@ -245,11 +245,11 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderTensi
 
             if (bit0X2000_0721 == true)
             {
-                pictureBox2.Image = Resource.Signal_flow_switch_Lb_70x55;
+                pictureBox4.Image = Resource.Signal_flow_switch_Lb_70x55;
             }
             else
             {
-                pictureBox2.Image = Resource.Signal_flow_switch_La_70x55;
+                pictureBox4.Image = Resource.Signal_flow_switch_La_70x55;
             }
 
             // If I5050:10 bit 27 or I5050:110 bit 17 is set, the picture shows La. Otherwise it
