@@ -135,8 +135,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderTensi
         /// </summary>
         private void InsertRows()
         {
-            // Initialize calls this on the UI thread and the background worker calls it on its own
-            // thread, so the lock keeps two rebuilds from interleaving on the same grid.
+            // Initialize calls this on the UI thread and the background worker invokes it on the UI
+            // thread, and the lock keeps two rebuilds from interleaving on the same grid.
             lock (this.grid)
             {
                 ((ISupportInitialize)this.grid).BeginInit();
@@ -519,7 +519,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.TechnologyApplication.WinderTensi
             // in the constructor is restored here. Without it, resource names and values would be
             // formatted in the thread's default culture.
             Thread.CurrentThread.CurrentUICulture = this.currentCulture;
-            this.InsertRows();
+            this.Invoke(new MethodInvoker(this.InsertRows));
         }
 
         /// <summary>
