@@ -383,11 +383,21 @@ namespace Lanrovel.Implementations.Packages.Attributes
             {
                 foreach (XmlNode node in nodes)
                 {
-                    // A missing or malformed Id or Version throws out of the read, and only the
-                    // restriction value itself falls back to a default.
-                    Guid pmId = new Guid(PackageHelper.Read(node, PackagesRestriction.IdNode));
-                    Version pmVersion = new Version(
-                        PackageHelper.Read(node, PackagesRestriction.VersionNode));
+                    // An entry with a missing or malformed Id or Version is traced and skipped, and
+                    // an unknown restriction value falls back to a default.
+                    Guid pmId;
+                    Version pmVersion;
+                    try
+                    {
+                        pmId = new Guid(PackageHelper.Read(node, PackagesRestriction.IdNode));
+                        pmVersion = new Version(
+                            PackageHelper.Read(node, PackagesRestriction.VersionNode));
+                    }
+                    catch (Exception ex) when (ex is ArgumentException || ex is FormatException || ex is OverflowException)
+                    {
+                        this.tracing.Exception("Can not read package identity", ex);
+                        continue;
+                    }
                     string restrictionString = PackageHelper.Read(node, PackagesRestriction.RestrictionNode);
 
                     PackageRestriction restriction;
@@ -406,9 +416,9 @@ namespace Lanrovel.Implementations.Packages.Attributes
                         this.tracing.Exception("Can not read restriction type", ex);
                     }
 
-                    // The same Id and Version appearing twice, in one file or across files, throws
-                    // here because Add does not overwrite.
-                    this.packageRestrictions.Add(new PackageManifest(pmId, pmVersion), restriction);
+                    // The same Id and Version appearing twice, in one file or across files, keeps
+                    // the rule read last.
+                    this.packageRestrictions[new PackageManifest(pmId, pmVersion)] = restriction;
                 }
             }
         }
