@@ -183,6 +183,7 @@ namespace Lanrovel.Implementations.Packages
         protected void ProcessConflicts (IList<FileSupplementBase> fileSupplements, PrepareImportResult result)
         {
             var processedFiles = new List<FileSupplementBase>();
+            var installableFiles = new List<FileSupplementBase>();
             foreach (var fileSupplement in fileSupplements)
             {
                 if (!fileSupplement.IsInstallable)
@@ -197,11 +198,21 @@ namespace Lanrovel.Implementations.Packages
                 }
                 if (verifyPackage)
                 {
-                    result.IncrementInstallablePackages();
+                    installableFiles.Add(fileSupplement);
                 }
                 // Every file checked is added, even a rejected one; VerifyPackageIdentity ignores
                 // the ones that are not installable.
                 processedFiles.Add(fileSupplement);
+            }
+
+            // A file accepted earlier may be rejected by a newer version found later, so the
+            // count is taken only after all files are checked.
+            foreach (var installableFile in installableFiles)
+            {
+                if (installableFile.IsInstallable)
+                {
+                    result.IncrementInstallablePackages();
+                }
             }
 
             foreach (var fileSupplement in fileSupplements)
