@@ -388,9 +388,9 @@ namespace Lanrovel.Implementations.Packages.Model
                     }
 
                     var content = viewNode.ContentType;
-                    // A pattern only applies when its content node has the package's Content type,
+                    // A pattern only applies when its content node has the package's ContentForView type,
                     // so one module name can land in different trees per content.
-                    if (content == packageManifest.Content)
+                    if (content == packageManifest.ContentForView)
                         return includePattern.Value;
                 }
             }
