@@ -542,11 +542,10 @@ namespace Lanrovel.Implementations.Packages
          }
          string tempDir = SystemManager.TemporaryDirectory.Combine(ZipExportTempDirectory).FullName;
 
-         // Directory.Delete without recursion throws if a previous export left files in this
-         // folder.
+         // Files left in this folder by a previous export are deleted with it.
          if (Directory.Exists(tempDir))
          {
-            Directory.Delete(tempDir);
+            Directory.Delete(tempDir, true);
          }
 
          DirectoryInfo di = Directory.CreateDirectory(tempDir);
@@ -1339,7 +1338,8 @@ namespace Lanrovel.Implementations.Packages
 
       /// <summary>
       /// Keeps the in-memory copy of the register file and rereads it lazily: a file change or
-      /// creation only sets a flag, and the next access to either dictionary reads the file again.
+      /// creation only sets a flag, and the next access to either dictionary reads the file again
+      /// unless added packages are not yet written.
       /// </summary>
       private class PackageDictionaryWatcher : IDisposable
       {
@@ -1352,6 +1352,7 @@ namespace Lanrovel.Implementations.Packages
          /// watcher.
          /// </summary>
          private bool readRequest = true;
+         private bool hasUnwrittenChanges;
 
          public PackageDictionaryWatcher(ModuleRepository moduleRepository)
          {
@@ -1406,7 +1407,9 @@ namespace Lanrovel.Implementations.Packages
          /// </summary>
          public void AddPackage(IPackageManifest packageManifest)
          {
+            ReadDictionary();
             this.packageDictionary.AddPackage(packageManifest);
+            this.hasUnwrittenChanges = true;
             this.publicPackageDictionary = null;
          }
 
@@ -1426,6 +1429,7 @@ namespace Lanrovel.Implementations.Packages
          public void WriteDictionary(FileInfo dictionaryFile)
          {
             this.packageDictionary.Write(dictionaryFile);
+            this.hasUnwrittenChanges = false;
          }
 
          /// <summary>
@@ -1434,7 +1438,7 @@ namespace Lanrovel.Implementations.Packages
          /// </summary>
          private void ReadDictionary()
          {
-            if (this.readRequest)
+            if (this.readRequest && !this.hasUnwrittenChanges)
             {
                lock (this.packageDictionary)
                {
