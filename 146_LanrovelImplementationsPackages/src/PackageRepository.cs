@@ -152,9 +152,12 @@ namespace Lanrovel.Implementations.Packages
         string filter = string.Format(CultureInfo.InvariantCulture, "*{0}", ".lpk");
         foreach (FileInfo packageFileInfo in folder.GetFiles(filter, SearchOption.AllDirectories))
         {
-          // Unlike UpdateDictionary there is no null check on the opened package, so a file that
-          // cannot be opened aborts the whole rebuild before anything is written.
+          // Like UpdateDictionary, a package file that cannot be opened is skipped.
           IPackage package = this.PackageManager.OpenPackage(packageFileInfo);
+          if (package == null)
+          {
+            continue;
+          }
           HashValue hashValue = new HashValue();
           hashValue.Compute(packageFileInfo);
           packageDictionary.AddPackage(package.Manifest);
@@ -294,10 +297,14 @@ namespace Lanrovel.Implementations.Packages
         throw new ArgumentException("Repository dictionary does not based on a file.");
       }
 
-      DirectoryInfo repositoryDirectory = new DirectoryInfo(dictionaryFile.DirectoryName);
+      DirectoryInfo repositoryDirectory = new DirectoryInfo(dictionaryFile.DirectoryName).Combine(package.Manifest.Content);
+      if (!repositoryDirectory.Exists)
+      {
+        repositoryDirectory.Create();
+      }
 
-      // The package is saved straight into the dictionary folder, not into a Content subfolder as
-      // the FileInfo overload does, so GetPackageFile may not find it there.
+      // The package is saved into the manifest's Content subfolder, as the FileInfo overload does,
+      // so GetPackageFile finds it there.
       FileInfo packageFile = this.PackageManager.SavePackage(package, repositoryDirectory, fileName, true);
 
       // Calculate hash code for the package content.
