@@ -242,9 +242,18 @@ namespace Lanrovel.Implementations.Packages
       }
       foreach (string str3 in Directory.GetFiles(directoryName, "PackageStrategy.*.dll"))
       {
-        // GetTypes throws for an assembly whose dependencies are missing, which stops loading of
-        // the remaining plug-ins.
-        foreach (Type type in Assembly.LoadFrom(str3).GetTypes())
+        // GetTypes throws for an assembly whose dependencies are missing; such an assembly is
+        // skipped and the remaining plug-ins are still loaded.
+        Type[] types;
+        try
+        {
+          types = Assembly.LoadFrom(str3).GetTypes();
+        }
+        catch (Exception)
+        {
+          continue;
+        }
+        foreach (Type type in types)
         {
           RegisterStrategy(type, typeof(IInstallPackageStrategy));
           RegisterStrategy(type, typeof(IImportModuleStrategy));
