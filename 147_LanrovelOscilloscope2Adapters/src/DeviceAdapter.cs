@@ -725,13 +725,6 @@ namespace Lanrovel.Oscilloscope2.Adapters
                 }
             }
 
-            // A menu with no valid parameters of its own is dropped along with all its submenus,
-            // even if those submenus hold valid entries.
-            if (returnMenu.SignalSourceAddresses.Count == 0)
-            { 
-                return null;
-            }
-
             foreach (var subMenu in menu.SubMenus)
             {
                 var subSignalSourceMenu = ConvertMenu(subMenu, signalSources);
@@ -740,6 +733,13 @@ namespace Lanrovel.Oscilloscope2.Adapters
                 {
                     returnMenu.SubMenus.Add(subSignalSourceMenu);
                 }
+            }
+
+            // A menu is dropped only when it has neither valid parameters of its own nor any
+            // non-empty submenus.
+            if (returnMenu.SignalSourceAddresses.Count == 0 && returnMenu.SubMenus.Count == 0)
+            { 
+                return null;
             }
 
             return returnMenu;
