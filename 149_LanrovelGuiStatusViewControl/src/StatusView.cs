@@ -866,6 +866,7 @@ namespace Lanrovel.Gui.StatusViewControl
         /// </summary>
         private void ShowParameterSavedState(IDevice device, bool isSelectionChanged)
         {
+            var isParameterChanged = paramSavedStateLabel.Text == Resources.ParametersetChanged && paramSavedStateLabel.Visible;
             paramSavedStateLabel.Visible = false;
 
             if (ParameterStateManager == null)
@@ -877,7 +878,6 @@ namespace Lanrovel.Gui.StatusViewControl
 			// The saved-state service returns a nullable flag. Null means it has nothing to
 			// report, so the label either stays hidden after a selection change or keeps what it
 			// showed before.
-			var isParameterChanged = paramSavedStateLabel.Text == Resources.ParametersetChanged && paramSavedStateLabel.Visible;
             var isSaved = ParameterStateManager.GetParametersSavedState(device);
 
             if (isSaved != null)
@@ -905,8 +905,17 @@ namespace Lanrovel.Gui.StatusViewControl
                         ThreadPool.QueueUserWorkItem(b =>
                             {
                                 Thread.Sleep(3000);
-                                if(paramSavedStateLabel.Tag != "Changed")
-                                    paramSavedStateLabel.Visible = false;
+                                try
+                                {
+                                    BeginInvoke(new MethodInvoker(() =>
+                                        {
+                                            if(paramSavedStateLabel.Tag != "Changed")
+                                                paramSavedStateLabel.Visible = false;
+                                        }));
+                                }
+                                catch (InvalidOperationException)
+                                {
+                                }
                             });
                     }
                 }
@@ -1052,6 +1061,36 @@ namespace Lanrovel.Gui.StatusViewControl
 			{
 				PasswordManager.ProtectionStateChanged -= PasswordManager_ProtectionStateChanged;
 				PasswordManager = null;
+			}
+
+			if (STOState != null)
+			{
+				STOState.STOStateChanged -= STOState_STOStateChanged;
+				STOState = null;
+			}
+
+			if (DriveFaultState != null)
+			{
+				DriveFaultState.DriveFaultStateChanged -= DriveFault_DriveFaultStateChanged;
+				DriveFaultState = null;
+			}
+
+			if (WriteAccessProtectionManager != null)
+			{
+				WriteAccessProtectionManager.WriteAccessProtectionStateChanged -= WriteAccessProtectionManager_WriteAccessProtectionStateChanged;
+				WriteAccessProtectionManager = null;
+			}
+
+			if (ProductCode != null)
+			{
+				ProductCode.ProductCodeChanged -= ProductCode_ProductCodeChanged;
+				ProductCode = null;
+			}
+
+			if (ProjectManager != null)
+			{
+				ProjectManager.IsModifiedChanged -= ProjectManager_IsModifiedChanged;
+				ProjectManager = null;
 			}
 
             if (disposing && (components != null))
