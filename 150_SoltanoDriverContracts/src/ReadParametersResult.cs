@@ -6,9 +6,9 @@ namespace Soltano.Driver.Contracts
     public class ReadParametersResult : DriverResult
     {
         /// <summary>
-        /// Several constructors leave ReadResults null, so Add on such an instance throws.
+        /// ReadResults starts as an empty list unless a constructor sets its own, so Add is always safe.
         /// </summary>
-        public IList<ReadParameterResult> ReadResults { get; }
+        public IList<ReadParameterResult> ReadResults { get; } = new List<ReadParameterResult>();
         public uint NoErrCnt { get; set; }
 
         public ReadParametersResult()
