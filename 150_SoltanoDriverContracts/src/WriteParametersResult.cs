@@ -6,7 +6,7 @@ namespace Soltano.Driver.Contracts
     public class WriteParametersResult : DriverResult
     {
         /// <summary>
-        /// Null when built from only an error, so Add then throws.
+        /// Null when built from only an error.
         /// </summary>
         public IList<WriteParameterResult> WriteResults { get; }
         public uint NoErrCnt { get; set; }
@@ -87,6 +87,7 @@ namespace Soltano.Driver.Contracts
         /// </summary>
         public void Add(WriteParametersResult writeResults)
         {
+            if (writeResults.WriteResults != null)
             foreach (var result in writeResults.WriteResults)
             {
                 WriteResults.Add(result);   
