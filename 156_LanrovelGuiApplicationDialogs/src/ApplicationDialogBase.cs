@@ -71,7 +71,7 @@ namespace Lanrovel.Gui.ApplicationDialogs
     /// as false.
     /// </summary>
     [Category ( "Behavior" )]
-    [DefaultValue ( true )]
+    [DefaultValue ( false )]
     public bool IsAxisLink { get; set; }
 
     [Category ( "Behavior" )]
@@ -129,7 +129,7 @@ namespace Lanrovel.Gui.ApplicationDialogs
     string parameterId;
 
     [Category ( "Behavior" )]
-    [DefaultValue ( true )]
+    [DefaultValue ( false )]
     [Browsable ( true )]
     public bool IsAxisParameter { get; set; }
 
