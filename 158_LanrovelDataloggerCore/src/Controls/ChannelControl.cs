@@ -615,8 +615,8 @@ namespace Lanrovel.Datalogger.Core.Controls
                 {
                     if (service.IsParameterExistsIncurrentContext(channel.Variable))
                     {
-                        // The fallback below runs the ratio handler directly so the channel's
-                        // division is set to the first entry and a Division event is raised. The
+                        // The fallback below sets the channel's division to the first entry and
+                        // raises a Division event for this channel. The
                         // flag set on the next line is cleared again by the finally block, so it
                         // only covers the rest of this call.
                         showInvisibleParameter = service.ShowInvisibleParameter(channel);
@@ -726,7 +726,12 @@ namespace Lanrovel.Datalogger.Core.Controls
                                 this.channelGrid.DataRows[channelNumber - 1].Cells[COLUMN_RESOLUTION].Value = ((object[])cbEditor.Items[0].Values)[0].ToString();
                                 cbEditor.TemplateControl.SelectedItem = cbEditor.Items[0];
 
-                                this.OnRatioComboBoxSelectedIndexChanged(cbEditor.TemplateControl, new EventArgs());
+                                channel.SetDivYSliderInternValue(0);
+
+                                if (ChannelPropertyChanged != null)
+                                {
+                                    ChannelPropertyChanged(this, new ChannelPropertyChangedEventArgs(ChannelProperty.Division, (short)channelNumber, channel.DivYInternValue));
+                                }
 
                                 // Setting of default division value should result in no offline-dataset modification!
                                 ignoreValueChangedEvent = true;
@@ -940,6 +945,11 @@ namespace Lanrovel.Datalogger.Core.Controls
                                     channel.Variable.UserMaxValue, channel.Variable.UserMinValue, Convert.ToDouble(channel.OffsetYInternValue)), channel.UserDecimalPosition), System.Globalization.CultureInfo.InvariantCulture);
 
                                 if (Convert.ToString(cell.CellEditorControl.Text, CultureSettings.RegionalSettings) == userValue)
+                                {
+                                    return;
+                                }
+
+                                if (!Utility.IsDouble(cell.CellEditorControl.Text))
                                 {
                                     return;
                                 }
