@@ -214,14 +214,14 @@ namespace Lanrovel.Datalogger.Core.Controls
 						return false;
 					}
 
-					// Parts are not zero-padded, e.g. 09:05:03.007 shows as "9:5:3.7".
+					// Hours, minutes and seconds are not zero-padded, e.g. 09:05:03.007 shows as "9:5:3.007".
 					strTxt = new StringBuilder(cursorDetails.Timestamp.Hour.ToString(CultureSettings.RegionalSettings));
 					strTxt.Append(":");
 					strTxt.Append(cursorDetails.Timestamp.Minute.ToString(CultureSettings.RegionalSettings));
 					strTxt.Append(":");
 					strTxt.Append(cursorDetails.Timestamp.Second.ToString(CultureSettings.RegionalSettings));
 					strTxt.Append(".");
-					strTxt.Append(cursorDetails.Timestamp.Millisecond.ToString(CultureSettings.RegionalSettings));
+					strTxt.Append(cursorDetails.Timestamp.Millisecond.ToString("000", CultureSettings.RegionalSettings));
 
 					//Label for the cursorControl
 					this.txtCursorValueX.Text = strTxt.ToString();
@@ -233,7 +233,7 @@ namespace Lanrovel.Datalogger.Core.Controls
 					strTxt.Append(":");
 					strTxt.Append(cursorDetails.DeltaTimeSpan.Seconds.ToString(CultureSettings.RegionalSettings));
 					strTxt.Append(".");
-					strTxt.Append(cursorDetails.DeltaTimeSpan.Milliseconds.ToString(CultureSettings.RegionalSettings));
+					strTxt.Append(cursorDetails.DeltaTimeSpan.Milliseconds.ToString("000", CultureSettings.RegionalSettings));
 
 					//Label for the cursorControl
 					this.txtCursorDeltaXValue.Text = strTxt.ToString();
@@ -330,12 +330,20 @@ namespace Lanrovel.Datalogger.Core.Controls
 		{
 			// Both labels share one flag, so either click switches the value and the delta
 			// together.
+			if (this.activeDataSet == null)
+			{
+				return;
+			}
 			this.showCursorValueHex = !this.showCursorValueHex;
 			UpdateCursorFrame(this.activeDataSet.CursorChannel);
 		}
 
 		private void lblDeltaYValue_Click(object sender, EventArgs e)
 		{
+			if (this.activeDataSet == null)
+			{
+				return;
+			}
 			this.showCursorValueHex = !this.showCursorValueHex;
 			UpdateCursorFrame(this.activeDataSet.CursorChannel);
 		}
