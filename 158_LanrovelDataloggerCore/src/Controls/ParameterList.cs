@@ -236,11 +236,14 @@ namespace Lanrovel.Datalogger.Core.Controls
                         this.applicableFilters.Add(Filter.External);
                     }
                 }
-                if (PopulateListViewStarted != null)
+                if (this.associatedXmlDocument != null)
                 {
-                    PopulateListViewStarted(this, new EventArgs());
+                    if (PopulateListViewStarted != null)
+                    {
+                        PopulateListViewStarted(this, new EventArgs());
+                    }
+                    this.LoadVariablesFromXml(this.associatedXmlDocument);
                 }
-                this.LoadVariablesFromXml(this.associatedXmlDocument);
             }
             catch (Exception)
             {
@@ -277,11 +280,14 @@ namespace Lanrovel.Datalogger.Core.Controls
                         this.applicableFilters.Remove(Filter.ReadOnly);
                     }
                 }
-                if (PopulateListViewStarted != null)
+                if (this.associatedXmlDocument != null)
                 {
-                    PopulateListViewStarted(this, new EventArgs());
+                    if (PopulateListViewStarted != null)
+                    {
+                        PopulateListViewStarted(this, new EventArgs());
+                    }
+                    this.LoadVariablesFromXml(this.associatedXmlDocument);
                 }
-                this.LoadVariablesFromXml(this.associatedXmlDocument);
             }
             catch (Exception)
             {
@@ -354,7 +360,7 @@ namespace Lanrovel.Datalogger.Core.Controls
             }
             XmlNode node = this.treeView.SelectedNode.Tag as XmlNode;
             // Menu group nodes carry a MenuDescription node and do not raise ItemDoubleClick.
-            if (node.Name == "MenuItem" || node.Name == "SubMenuItem")
+            if (node != null && (node.Name == "MenuItem" || node.Name == "SubMenuItem"))
             {
                 OnItemDoubleClick();
             }
