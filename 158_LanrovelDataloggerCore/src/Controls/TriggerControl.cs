@@ -871,6 +871,10 @@ namespace Lanrovel.Datalogger.Core.Controls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (null != this.dataSet))
+            {
+                this.dataSet.Channels.ChannelsUpdated -= this.channelsUpdatedHandler;
+            }
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
