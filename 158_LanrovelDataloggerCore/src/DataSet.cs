@@ -555,9 +555,9 @@ namespace Lanrovel.Datalogger.Core
                 {
                     int tempdecimalPosition = (int)activeChannel.UserDecimalPosition;
                     data.VerticalValue = Utility.GetRoundedValue(activeChannel.GetUserCurveYValueByIndex(dataSetProperty.RulerDataPoint), tempdecimalPosition);
-                    // Unlike GetCursorValues, the line-ruler value and the delta are rounded to 0
-                    // decimals here, so this delta is a whole number.
-                    data.VerticalDelta = Utility.GetRoundedValue(Math.Abs(data.VerticalValue.Value - Utility.GetRoundedValue(activeChannel.GetUserCurveYValueByIndex(dataSetProperty.LineDataPoint), 0)), 0);
+                    // The line-ruler value and the delta are rounded to the channel's decimal
+                    // places, like the ruler value.
+                    data.VerticalDelta = Utility.GetRoundedValue(Math.Abs(data.VerticalValue.Value - Utility.GetRoundedValue(activeChannel.GetUserCurveYValueByIndex(dataSetProperty.LineDataPoint), tempdecimalPosition)), tempdecimalPosition);
                     data.HasError = false;
                 }
                 else
