@@ -589,7 +589,7 @@ namespace Lanrovel.Datalogger.Core
                         {
                             this.trendControl.set_XScActualRangeMax(TrView20Lib.enumXScaleNumber.enumScMaster, 10);
                         }
-                        else if (maxX != 1)
+                        else
                         {
                             this.trendControl.set_XScActualRangeMax(TrView20Lib.enumXScaleNumber.enumScMaster, maxX);
                         }
