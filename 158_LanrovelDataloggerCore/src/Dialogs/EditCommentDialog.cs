@@ -52,7 +52,10 @@ namespace Lanrovel.Datalogger.Core.Dialogs
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-                this.activeDataSet.Comment = this.txtComment.Text;
+                if (this.activeDataSet != null)
+                {
+                    this.activeDataSet.Comment = this.txtComment.Text;
+                }
                 this.DialogResult = DialogResult.OK;
            }
         #endregion
