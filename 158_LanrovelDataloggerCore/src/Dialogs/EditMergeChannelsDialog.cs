@@ -167,6 +167,11 @@ namespace Lanrovel.Datalogger.Core.Dialogs
         /// <param name="e"></param>
         private void OnBtnOKClick(object sender, EventArgs e)
         {
+            if (lvChannels.SelectedItems.Count == 0)
+            {
+                return;
+            }
+
             selectedDataSetChannel = lvChannels.SelectedItems[0].Tag as DataSetChannel;
 
             // A false result from the engineer service only informs the user. The channel is still
