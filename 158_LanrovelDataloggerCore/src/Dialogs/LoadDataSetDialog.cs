@@ -522,6 +522,7 @@ namespace Lanrovel.Datalogger.Core.Dialogs
           {
             // The path is taken only when the chosen file still exists.
             this.txtFileName.Text = dlgFileOpen.FileName;
+            this.RdBtnProject.Checked = false;
             this.RdBtnPC.Checked = true;
             this.UpdateComment();
           }
@@ -541,6 +542,7 @@ namespace Lanrovel.Datalogger.Core.Dialogs
       {
         if (this.RdBtnProject.Checked)
         {
+          this.RdBtnPC.Checked = false;
           this.ListView1.Enabled = true;
         }
         else
