@@ -231,18 +231,15 @@ namespace Lanrovel.Datalogger.Core
             {
                 foreach (IChannel channel in channels)
                 {
-                    // Merge channels are scanned from number 1 upward until the first missing
-                    // number, so channels after a gap are never checked. Only the first match for
-                    // each removed channel is removed.
-                    short channelNumber = 1;
-                    IMergeChannel mergeChannel = null;
-                    do
+                    // Merge channels are scanned from a snapshot of the collection. Only the first
+                    // match for each removed channel is removed.
+                    foreach (IChannel candidate in Channels.ToList())
                     {
-                        mergeChannel = (IMergeChannel)Channels.GetChannel(channelNumber);
+                        IMergeChannel mergeChannel = (IMergeChannel)candidate;
 
                         if (mergeChannel == null)
                         {
-                            break;
+                            continue;
                         }
 
                         if (mergeChannel.MergeSourceChannel.ChannelNumber == channel.ChannelNumber && mergeChannel.MergeSourceDataSet == dataSet)
@@ -250,10 +247,7 @@ namespace Lanrovel.Datalogger.Core
                             Channels.Remove(((IChannel)mergeChannel).ChannelNumber);
                             break;
                         }
-
-                        channelNumber++;
                     }
-                    while (mergeChannel != null);
                 }
             }
             catch
