@@ -479,6 +479,11 @@ namespace Lanrovel.Datalogger.Core
                     this.TriggerSpecifications.TriggerPropertiesChanged -= new EventHandler<PropertyChangedEventArgs>(this.OnDataSetPropertyChanged);
                     this.TriggerSpecifications.TriggerDelayChanged -= new EventHandler<PropertyChangedEventArgs>(this.OnDataSetPropertyChanged);
                 }
+
+                if (this.Channels != null)
+                {
+                    this.Channels.ChannelsUpdated -= new EventHandler<PropertyChangedEventArgs>(this.OnDataSetPropertyChanged);
+                }
             }
 
             base.Dispose(disposing);
@@ -603,7 +608,7 @@ namespace Lanrovel.Datalogger.Core
                             // for the same curve, so each sample is passed as two calls in
                             // x-then-y order.
                             this.AXTrendControl.AddXDataSA((enumCurveNumber)channel.ChannelNumber, new double[] { timeXAxis + this.XScalePosition }, 1);
-                            this.AXTrendControl.AddXDataSA((enumCurveNumber)channel.ChannelNumber, new double[] { userValue }, 1);
+                            this.AXTrendControl.AddYDataSA((enumCurveNumber)channel.ChannelNumber, new double[] { userValue }, null, false, 1);
                         }
                     }
                 }
