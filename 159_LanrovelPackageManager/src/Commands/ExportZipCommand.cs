@@ -92,11 +92,11 @@ namespace Lanrovel.PackageManager.Commands
                     exportList = this.moduleRepository.PrepareZipPackageExport(this.moduleRepository.InstalledPackagesDictionary, this.packages);
                     exportList.ExportFile = this.exportFile;
 
-                    // A cancellation before any package is written returns without setting
-                    // IsCancelled or HasError, so the caller sees an ordinary result.
+                    // A cancellation before any package is written returns as cancelled.
                     if (cancellationToken.IsCancellationRequested)
                     {
                         progress?.Report(new ProgressMessage(Resources.ExportCancelled));
+                        result.IsCancelled = true;
                         return;
                     }
 
@@ -144,6 +144,14 @@ namespace Lanrovel.PackageManager.Commands
                         // the count of exported packages against the total in the list.
                         progress?.Report(new ProgressMessage(string.Format(CultureInfo.InvariantCulture, Resources.ExportPackagesComplete, numberOfExportedPackages, exportList.Count)));
                         progress?.Report(new ProgressValue(100, string.Empty));
+                    }
+                    else if (cancellationToken.IsCancellationRequested)
+                    {
+                        result.IsCancelled = true;
+                    }
+                    else
+                    {
+                        result.HasError = true;
                     }
                 }
                 catch (Exception e)
@@ -331,13 +339,13 @@ namespace Lanrovel.PackageManager.Commands
             // cancel is set only when the dialog returns Cancel; every other path leaves it false.
             cancel = false;
             bool doExport = false;
-            // YesAll exports without looking at the file, and NoAll skips every package even when
-            // its file does not exist.
+            // YesAll exports without looking at the file, and NoAll skips only packages whose
+            // file already exists.
             if (overwrite == OverwriteResult.YesAll)
             {
                 doExport = true;
             }
-            else if (overwrite != OverwriteResult.NoAll)
+            else if (overwrite != OverwriteResult.NoAll || !packageFile.Exists)
             {
                 if (packageFile.Exists)
                 {
