@@ -241,13 +241,18 @@ namespace Lanrovel.PackageManager.Commands
             }
 
             // The downloaded file is deleted whether installation succeeded or not.
-            if (e.DownloadedFile.Exists)
+            try
             {
-                e.DownloadedFile.Delete();
+                if (e.DownloadedFile.Exists)
+                {
+                    e.DownloadedFile.Delete();
+                }
             }
-
-            // Must run on every path, since the install loop waits on this signal with no timeout.
-            this.autoResetEvent.Set();
+            finally
+            {
+                // Must run on every path, since the install loop waits on this signal with no timeout.
+                this.autoResetEvent.Set();
+            }
         }
 
         /// <summary>
