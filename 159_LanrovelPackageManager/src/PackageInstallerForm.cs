@@ -531,12 +531,17 @@ namespace Lanrovel.PackageManager
                 }
             }
 
-            if (e.DownloadedFile.Exists)
+            try
             {
-                e.DownloadedFile.Delete();
+                if (e.DownloadedFile.Exists)
+                {
+                    e.DownloadedFile.Delete();
+                }
             }
-
-            autoResetEvent.Set();
+            finally
+            {
+                autoResetEvent.Set();
+            }
         }
 
         /// <summary>
@@ -724,7 +729,8 @@ namespace Lanrovel.PackageManager
                 packageManagerUpdateTabControl.TabPages[0].ImageKey = Lanrovel.PackageManager.Properties.Resources.NoUpdatesImageKey;
             }
 
-            if (downloadManager.ToolState == ToolsState.None && ToolsHintManager.ToolsTabPageVisited == false)
+            if (downloadManager.ToolState == ToolsState.None && ToolsHintManager.ToolsTabPageVisited == false
+                && packageManagerUpdateTabControl.TabPages.Count > 1)
             {
 
                 packageManagerUpdateTabControl.TabPages[1].ImageKey = Lanrovel.PackageManager.Properties.Resources.UpdateImageKey;
@@ -746,7 +752,7 @@ namespace Lanrovel.PackageManager
                 return;
             }
 
-            if (downloadManager.ToolState == ToolsState.None)
+            if (downloadManager.ToolState == ToolsState.None && packageManagerUpdateTabControl.TabPages.Count > 1)
             {
                 packageManagerUpdateTabControl.SelectedTab = packageManagerUpdateTabControl.TabPages[1];
 
