@@ -50,6 +50,11 @@ namespace Lanrovel.Engineering.StrategyLibrary.DeviceName
         return new Result<IDevice, string>(Device, null, r.Error);
       }
 
+      if (r.ParameterValue == null)
+      {
+        return new Result<IDevice, string>(Device, null, "No value");
+      }
+
       // The value is converted to text rather than cast, so non-string values also give a name.
       // Convert.ToString returns an empty string for a null value.
       string s = Convert.ToString(r.ParameterValue.Value, CultureInfo.InvariantCulture);
