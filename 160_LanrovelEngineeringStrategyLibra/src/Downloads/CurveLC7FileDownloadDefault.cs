@@ -35,6 +35,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
         public bool DownloadCurveLC7File(string curveLC7File, ICurveLC7FileTransferNotification notification)
         {
             bool result = false;
+            aborted = false;
             List<string> allLinesInCurveFile = new List<string>();
             try
             {
@@ -113,7 +114,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
             // read checksum from file an write checksum in register 509
             UInt32 checksum;
             // If the checksum line does not parse as UInt32, nothing is written to register 509
-            // and the method still returns true.
+            // and the method returns false.
             if ((UInt32.TryParse(allLinesInCurveFile[allLinesInCurveFile.Count - 1], out checksum)))
             {
                 if (ParameterCommunication.WriteUInt(Device, new CodeId(509, 0), checksum).HasError)
@@ -121,13 +122,16 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
                     return false;
                 }
             }
+            else
+            {
+                return false;
+            }
 
             return true;
         }
 
         /// <summary>
-        /// Abort is not reset, so once it is called, every later download on this instance returns
-        /// false.
+        /// Abort stops the running download; the flag is reset when the next download starts.
         /// </summary>
         public void Abort()
         {
