@@ -210,7 +210,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
 
                 // Prepare data for plc download
                 var applicationData = GetApplicationData(applicationDataFile.ApplicationDataAbstractFiles, targetUri.AbsoluteUri, PlcDesignerFolder);
-                if (applicationData.Count == 0)
+                if (applicationData.Count == 0 && (string.IsNullOrEmpty(visuAppPath) || !FolderExists(applicationDataFile.ApplicationDataAbstractFiles, VisiWinNetFolder)))
                 {
                     return true;
                 }
@@ -262,7 +262,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
 
                     byte[] bytes = new byte[data.Size];
                     Stream stream = data.File.OpenRead();
-                    stream.Read(bytes, 0, bytes.Length);
+                    ReadFully(stream, bytes);
                     stream.Close();
 
                     if (!ftpHandler.WriteDataToFtpServer(data.Uri, bytes))
@@ -426,7 +426,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
 
                     byte[] bytes = new byte[data.Size];
                     Stream stream = data.File.OpenRead();
-                    stream.Read(bytes, 0, bytes.Length);
+                    ReadFully(stream, bytes);
                     stream.Close();
 
                     if (!ftpHandler.WriteDataToFtpServer(data.Uri, bytes))
@@ -590,6 +590,21 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
             }
 
             return totalSize;
+        }
+
+        private static void ReadFully(Stream stream, byte[] buffer)
+        {
+            int offset = 0;
+            while (offset < buffer.Length)
+            {
+                int read = stream.Read(buffer, offset, buffer.Length - offset);
+                if (read == 0)
+                {
+                    break;
+                }
+
+                offset += read;
+            }
         }
 
         private static string GetZipComponentName(string uri, string defaultPath, string root)
