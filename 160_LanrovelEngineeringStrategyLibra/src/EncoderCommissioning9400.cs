@@ -153,9 +153,9 @@ namespace Lanrovel.Engineering.StrategyLibrary
                 case FeedbackType.Resolver:
 
                     codeValueList.Add(new CodeValue(0x01EF, 0, "0"));
-                    // motorDescription is dereferenced without a null check in the resolver and
-                    // encoder branches.
-                    if (motorDescription.LanrovelMotorIdC86 != 0)
+                    // The resolver and encoder branches read motorDescription only when it is
+                    // given.
+                    if (motorDescription != null && motorDescription.LanrovelMotorIdC86 != 0)
                     {
                         codeValueList.Add(new CodeValue(58, 1, "-90"));
                     }
@@ -193,7 +193,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
                     if (encoderDescription != null)
                     {
                         codeValueList.Add(new CodeValue(0x01EF, 0, "1"));
-                        if (motorDescription.LanrovelMotorIdC86 != 0)
+                        if (motorDescription != null && motorDescription.LanrovelMotorIdC86 != 0)
                         {
                             if ((encoderDescription.EncoderInterface == "Hiperface") ||
                                 (encoderDescription.EncoderInterface == "EnDat"))
