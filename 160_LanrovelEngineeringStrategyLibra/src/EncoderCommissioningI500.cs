@@ -93,6 +93,7 @@ namespace Lanrovel.Engineering.StrategyLibrary {
 				return (new Result<IDictionary<ParameterId, IResult<object, IParameterValue>>>(result, ("Incomplete or invalid encoder description data.")));
 			}
 			ITracing tracing = SystemManager.GetTracing(this);
+			IIndexParameterManager parameterManager = ParameterManager;
 
 			string encoderInterface = null;
 
