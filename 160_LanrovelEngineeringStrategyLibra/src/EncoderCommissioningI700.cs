@@ -33,8 +33,8 @@ namespace Lanrovel.Engineering.StrategyLibrary
     private const string ItemKeySupplyVoltage = "Supply voltage";
 
     /// <summary>
-    /// Backing field for ParameterManager. GetFeedbackParameterization reads this field directly
-    /// and so skips the lazy injection done by the property getter.
+    /// Backing field for ParameterManager. GetFeedbackParameterization reads it through the
+    /// property getter, so the lazy injection is done first.
     /// </summary>
     private IIndexParameterManager parameterManager;
 
@@ -79,6 +79,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
       }
 
       var tracing = SystemManager.GetTracing(this);
+      var parameterManager = ParameterManager;
       string encoderInterface = null;
       var encoderInterfaceDataItem = encoderDescription.LxdEncoder.GetDataItem(ItemKeyEncoderInterface);
 
@@ -330,9 +331,9 @@ namespace Lanrovel.Engineering.StrategyLibrary
         {
           var encoderInterface = encoderDescription.LxdEncoder.GetDataItem(ItemKeyEncoderInterface);
 
-          if (encoderInterface != null)
+          if ((encoderInterface != null) && (encoderInterface.Value != null))
           {
-            if (encoderInterface.Value.ToUpperInvariant().Equals(UppercasedEncoderInterfaceHiperface) || encoderInterface.Value.ToUpperInvariant().Equals(UppercasedEncoderInterfaceSinCos))
+            if (encoderInterface.Value.ToUpperInvariant().Trim().Equals(UppercasedEncoderInterfaceHiperface) || encoderInterface.Value.ToUpperInvariant().Trim().Equals(UppercasedEncoderInterfaceSinCos))
             {
               result.Add(encoderDescription);
             }
