@@ -98,6 +98,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
       }
 
       var tracing = SystemManager.GetTracing(this);
+      this.parameterManager = this.ParameterManager;
       string encoderInterface = null;
 
       var dataItem = encoderDescription.LxdEncoder.GetDataItem(ItemKeyEncoderInterface);
