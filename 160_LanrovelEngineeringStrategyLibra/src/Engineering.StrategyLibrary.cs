@@ -769,6 +769,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
                 case "67900739": // i/o AIO 2U AD5/PT100 Voltage C 14 Bit P-337a (raw)
                 case "251742145": // i/o DIGI B 2U 4 DigIn 
                 case "255940577": // i/o DIGI B 2U 4 DigIn(3.3V)
+                case "524376033": // i/o DIGI B 2U 4 DigIn(3.3V)
                 case "67310915": // i/o AIO 2U Simul. 12 Bit P-365 (raw)
                 case "67835203": // i/o AIO 2U AD5/PT100 C 14 Bit P-337 (raw)
                 case "520177601": // i/o AIO Status i/o 2 Digital inputs P-380
