@@ -1095,6 +1095,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
                     if (!Crc16Ibm.CheckChecksum(commTest))
                     {
                         this.SetMessage(new MessageHandler(0, MessageQualityTypes.Debug, "Checksum failed", 99));
+                        return 0;
                     }
                 }
 
