@@ -68,6 +68,10 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
             {// port is not available
                 return false;
             }
+            catch (UnauthorizedAccessException)
+            {// port is in use by another process
+                return false;
+            }
 
             return true;
         }
@@ -209,7 +213,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
                     {
                     }
                 }
-                return bytesInQueue; // number of bytes read
+                return bytesRead2Buffer; // number of bytes read
             }
             else
                 return -1;
@@ -253,7 +257,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
             // wait for response of the device
             while ((System.Environment.TickCount < lStart + timeout))
             {
-                Int32 readBufferTelCorrections = ReadData(byteBuffer, 2);
+                Int32 readBufferTelCorrections = (comPort != null && comPort.BytesToRead < 2) ? 0 : ReadData(byteBuffer, 2);
                 // Both bytes must be taken in one poll. A single queued byte is not consumed, and
                 // the loop waits for the second one.
                 if (readBufferTelCorrections == 2)
