@@ -256,6 +256,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       var doRestartCu2 = fw84.SecondControlUnitRestart;
 
       // Determine the components to be prepared to receive the firmware and set them to download mode.
+      Connected = false;
       LastError = StartComm2Loader(ftdiAdapter, fw84, ref currSel, ref doRestartBu, ref doRestartCu2);
       // Connected is set only when StartComm2Loader reaches its end with both BU and CU2 handled.
       // Every early return leaves it false.
@@ -1362,7 +1363,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
             return null;
         }
 
-      return null;
+      return result;
     }
     /// <summary>
     /// CheckSelDownloads.
