@@ -634,6 +634,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
                 LastError = (int)ErrorCodes.FileError;
                 SetMessage(new MessageHandler((int)LastError, MessageQualityTypes.Error, "Error open firmware file", 7));
                 Thread.Sleep(TimeLogBeforeExit);
+                return false;
             }
 
             // generate new file name
