@@ -165,6 +165,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       // creating thread. It starts here and runs until Disconnect or Dispose.
       this.messageThread = new Thread(this.MessageHandling)
       {
+        IsBackground = true,
         CurrentCulture = Thread.CurrentThread.CurrentCulture,
         CurrentUICulture = Thread.CurrentThread.CurrentUICulture
       };
