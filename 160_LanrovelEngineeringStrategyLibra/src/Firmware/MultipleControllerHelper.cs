@@ -316,6 +316,9 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       bool cuFound = false;
       // found list?
       Dictionary<uint,List<uint>> dictionary = null;
+      // inside the UsableHwInterfaceIds list of the last id read?
+      bool inUsableList = false;
+      List<uint> currentIds = null;
     
       try
       {
@@ -337,10 +340,15 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
                   }
                 }
               }
-              // Once set, the flag stays true until the matching end tag. Every
-              // HardwareInterfaceId element inside, at any depth, adds its own key.
+              // Once set, the flag stays true until the matching end tag. A HardwareInterfaceId
+              // element adds its own key, unless it sits in a UsableHwInterfaceIds list.
               if (cuFound)
               {
+                if (0 == string.Compare(reader.Name, "UsableHwInterfaceIds", StringComparison.OrdinalIgnoreCase)
+                    && !reader.IsEmptyElement)
+                {
+                  inUsableList = true;
+                }
                 if (0 == string.Compare(reader.Name, "HardwareInterfaceId", StringComparison.OrdinalIgnoreCase))
                 {
                   List<uint> ids = new List<uint>();
@@ -355,14 +363,20 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
 
                     if (0 == string.Compare(reader.Name, "Value", StringComparison.OrdinalIgnoreCase))
                     {
-                      // Convert.ToUInt32(string, provider) parses decimal digits only. A value
-                      // written with a 0x prefix throws FormatException, and the whole read then
-                      // returns null.
-                      key = Convert.ToUInt32(reader.Value, CultureInfo.InvariantCulture.NumberFormat);
+                      // Decimal or 0x-prefixed hexadecimal. A value that cannot be parsed throws
+                      // FormatException, and the whole read then returns null.
+                      key = ParseHwId(reader.Value);
                     }
                     else
                     {
                       return null;
+                    }
+
+                    // A child of UsableHwInterfaceIds extends the list of the id read before it.
+                    if (inUsableList && currentIds != null)
+                    {
+                      currentIds.Add(key);
+                      break;
                     }
 
                     // Every further attribute on the same element is parsed as an extra id. A
@@ -371,7 +385,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
                     {
                       // "Version" - or what else might follow ... ignore it.
 
-                      ids.Add(Convert.ToUInt32(reader.Value, CultureInfo.InvariantCulture.NumberFormat));
+                      ids.Add(ParseHwId(reader.Value));
                     }
 
                     // fill dictionary with new entry
@@ -383,6 +397,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
                     // Dictionary.Add throws ArgumentException on a duplicate key. That exception
                     // is not caught here, so a repeated id in one section reaches the caller.
                     dictionary.Add(key, ids);
+                    currentIds = ids;
                   }
                   catch (FormatException)
                   {
@@ -394,6 +409,10 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
             // Returns as soon as the selected section closes, so later sections with the same Type
             // are ignored.
             case XmlNodeType.EndElement: //Display the end of the element.
+              if (0 == string.Compare(reader.Name, "UsableHwInterfaceIds", StringComparison.OrdinalIgnoreCase))
+              {
+                inUsableList = false;
+              }
               if (0 == string.Compare(reader.Name, "Controller", StringComparison.OrdinalIgnoreCase)
                   && cuFound)
               {
@@ -415,6 +434,19 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
     }
 
     /// <summary>
+    /// Parses an id written in decimal or, with a 0x prefix, in hexadecimal.
+    /// </summary>
+    private static uint ParseHwId(string value)
+    {
+      string text = value.Trim();
+      if (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
+      {
+        return Convert.ToUInt32(text, 16);
+      }
+      return Convert.ToUInt32(value, CultureInfo.InvariantCulture.NumberFormat);
+    }
+
+    /// <summary>
     /// Same method as above, only using a string and no unit values ...
     /// </summary>
     private static Dictionary<string, List<string>> ReadExtendedConfigString(string file, string controllerType)
@@ -428,6 +460,9 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       bool cuFound = false;
       // found list?
       Dictionary<string, List<string>> dictionary = null;
+      // inside the UsableHwInterfaceIds list of the last id read?
+      bool inUsableList = false;
+      List<string> currentIds = null;
 
       try
       {
@@ -449,6 +484,11 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
               }
               if (cuFound)
               {
+                if (0 == string.Compare(reader.Name, "UsableHwInterfaceIds", StringComparison.OrdinalIgnoreCase)
+                    && !reader.IsEmptyElement)
+                {
+                  inUsableList = true;
+                }
                 if (0 == string.Compare(reader.Name, "HardwareInterfaceId", StringComparison.OrdinalIgnoreCase))
                 {
                   List<string> ids = new List<string>();
@@ -466,6 +506,13 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
                     else
                     {
                       return null;
+                    }
+
+                    // A child of UsableHwInterfaceIds extends the list of the id read before it.
+                    if (inUsableList && currentIds != null)
+                    {
+                      currentIds.Add(key);
+                      break;
                     }
 
                     // Every further attribute is kept as an extra ident string, as written in the
@@ -486,6 +533,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
                     // A duplicate Value within the section throws ArgumentException, which is not
                     // caught here.
                     dictionary.Add(key, ids);
+                    currentIds = ids;
                   }
                   catch (FormatException)
                   {
@@ -495,6 +543,10 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
               }
               break;
             case XmlNodeType.EndElement: //Display the end of the element.
+              if (0 == string.Compare(reader.Name, "UsableHwInterfaceIds", StringComparison.OrdinalIgnoreCase))
+              {
+                inUsableList = false;
+              }
               if (0 == string.Compare(reader.Name, "Controller", StringComparison.OrdinalIgnoreCase)
                   && cuFound)
               {
