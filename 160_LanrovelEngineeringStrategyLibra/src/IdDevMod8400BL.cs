@@ -116,7 +116,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
         {
             CodeId codeMCI = new CodeId(203, 3);
             IResult<ParameterId, string> readName = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)codeMCI);
-            if (readName.HasError)
+            if (readName.HasError || readName.ResultObject == null)
             {
                 return false;
             }
@@ -139,7 +139,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
             IResult<ParameterId, string> resultVersion = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)c13902);
             if (resultVersion != null && !resultVersion.HasError)
             {
-                if (resultVersion.ResultObject.Trim().Length >= 8 && NumberOfCharacters(resultVersion.ResultObject, '.') >= 2)
+                if (resultVersion.ResultObject != null && resultVersion.ResultObject.Trim().Length >= 8 && NumberOfCharacters(resultVersion.ResultObject, '.') >= 2)
                 {
                     fileVersion = resultVersion.ResultObject.Substring(0, 8);
                 }
@@ -149,7 +149,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
                 // Read module firmware version from C00099
                 CodeId c00099 = new CodeId(99, 0);
                 resultVersion = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)c00099);
-                if (resultVersion != null && !resultVersion.HasError
+                if (resultVersion != null && !resultVersion.HasError && resultVersion.ResultObject != null
                     && resultVersion.ResultObject.Trim().Length >= 8 && NumberOfCharacters(resultVersion.ResultObject, '.') >= 2)
                 {
                     fileVersion = resultVersion.ResultObject.Substring(0, 8);
