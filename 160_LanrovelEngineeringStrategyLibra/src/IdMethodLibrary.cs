@@ -316,11 +316,11 @@ namespace Lanrovel.Engineering.StrategyLibrary
                     new IndexId(
                         lxdObjectValuePattern.Index,
                         lxdObjectValuePattern.SubIndex));
-                // A failed read sets false without breaking, so a later object that reads and
-                // matches can set the result back to true.
+                // A failed read sets false and stops the loop.
                 if (readResult.HasError)
                 {
                     result = false;
+                    break;
                 }
                 else
                 {
