@@ -82,7 +82,9 @@ namespace Lanrovel.Engineering
           {
             // Any conversion failure, such as text that is not a number, is reported as that
             // parameter's error instead of propagating.
-            double dValue = Convert.ToDouble(value, CultureInfo.InvariantCulture) * factor;
+            double dValue = (value.StartsWith("0x", StringComparison.OrdinalIgnoreCase)
+              ? Convert.ToUInt64(value, 16)
+              : Convert.ToDouble(value.Replace(',', '.'), CultureInfo.InvariantCulture)) * factor;
             value = dValue.ToString(CultureInfo.InvariantCulture);
           }
           catch (Exception e)
