@@ -307,6 +307,11 @@ namespace Lanrovel.Engineering.StrategyLibrary.Logbook
                     // entry runs past the buffer. The parameters read so far are kept.
                     break;
                 }
+                catch (IndexOutOfRangeException)
+                {
+                    // A single-byte value read directly from the array past its end.
+                    break;
+                }
             }
         }
 
