@@ -215,7 +215,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
             {
                 // testing a 10 char string to decide which index id to use
                 IIndexParameter indexParameter10
-                    = parameterManager.GetIndexParameter(device, 11265 + parameterOffset, 10); // Parameter.MotName
+                    = ParameterManager.GetIndexParameter(device, 11265 + parameterOffset, 10); // Parameter.MotName
                 if (indexParameter10 != null)
                 {
                     AddValueStringToResultList(device, parameterOffset, ParameterManager, 11265, 10, motorDescription.MotorName, 1.0, missingParameterDescriptions); // Parameter.MotName
