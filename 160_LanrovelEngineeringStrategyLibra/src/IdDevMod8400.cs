@@ -144,7 +144,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
 
             CodeId c13900 = new CodeId(13900, 0);
             IResult<ParameterId, string> resultC13900 = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)c13900);
-            if (resultC13900.HasError)
+            if (resultC13900.HasError || resultC13900.ResultObject == null)
             {
                 return false;
             }
@@ -185,7 +185,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
         {
             CodeId codeMSI = new CodeId(203, 6);
             IResult<ParameterId, string> resultName = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)codeMSI);
-            if (resultName.HasError)
+            if (resultName.HasError || resultName.ResultObject == null)
             {
                 return false;
             }
