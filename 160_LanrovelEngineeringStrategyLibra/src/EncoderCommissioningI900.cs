@@ -315,17 +315,16 @@ namespace Lanrovel.Engineering.StrategyLibrary
     {
       var result = new List<IEncoderDescription>();
 
-      // Keeps only HIPERFACE or SINCOS encoders, compared case-insensitively. Unlike
-      // GetFeedbackParameterization, the value is not trimmed here, so surrounding spaces exclude
-      // the encoder.
+      // Keeps only HIPERFACE or SINCOS encoders, compared case-insensitively and trimmed as in
+      // GetFeedbackParameterization.
       foreach (var encoderDescription in encoderDescriptions)
       {
         if (encoderDescription.LxdEncoder != null)
         {
           var dataItem = encoderDescription.LxdEncoder.GetDataItem(ItemKeyEncoderInterface);
-          if (dataItem != null)
+          if (dataItem != null && dataItem.Value != null)
           {
-            if (dataItem.Value.ToUpperInvariant().Equals(UppercasedEncoderInterfaceHiperface) || dataItem.Value.ToUpperInvariant().Equals(UppercasedEncoderInterfaceSinCos))
+            if (dataItem.Value.ToUpperInvariant().Trim().Equals(UppercasedEncoderInterfaceHiperface) || dataItem.Value.ToUpperInvariant().Trim().Equals(UppercasedEncoderInterfaceSinCos))
             {
               result.Add(encoderDescription);
             }
