@@ -333,13 +333,11 @@ namespace Lanrovel.Engineering.StrategyLibrary {
 				if (ed.LxdEncoder != null)
 				{
 					DorsaVo.LXDDataItem lxdEncoderInterFaceItem = ed.LxdEncoder.GetDataItem(ItemKeyEncoderInterface);
-					if (lxdEncoderInterFaceItem != null)
+					if (lxdEncoderInterFaceItem != null && lxdEncoderInterFaceItem.Value != null)
 					{
-						// This check does not trim the value, unlike the one in
-						// GetFeedbackParameterization. Padded interface names are dropped from the
-						// list here.
-						if (lxdEncoderInterFaceItem.Value.ToUpperInvariant().Equals(UppercasedEncoderInterfaceHiperface)
-						    ||  lxdEncoderInterFaceItem.Value.ToUpperInvariant().Equals(UppercasedEncoderInterfaceSinCos))
+						// Trimmed as in GetFeedbackParameterization.
+						if (lxdEncoderInterFaceItem.Value.ToUpperInvariant().Trim().Equals(UppercasedEncoderInterfaceHiperface)
+						    ||  lxdEncoderInterFaceItem.Value.ToUpperInvariant().Trim().Equals(UppercasedEncoderInterfaceSinCos))
 						{
 							result.Add(ed);
 						}
