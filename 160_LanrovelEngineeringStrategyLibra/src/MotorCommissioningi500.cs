@@ -441,9 +441,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
             // The name goes to (11265, 10) when the device has it, otherwise to (25608, 0).
             if (!string.IsNullOrEmpty(motorDescription.MotorName))
             {
-                // Reads the backing field directly, so it relies on ParameterManager having been
-                // resolved by the earlier call.
-                IIndexParameter param = parameterManager.GetIndexParameter(device, 11265 + parameterOffset, 10);
+                IIndexParameter param = ParameterManager.GetIndexParameter(device, 11265 + parameterOffset, 10);
                 if (null != param)
                 {
                     AddValueStringToResultList(device, parameterOffset, ParameterManager,
