@@ -227,7 +227,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
             // 6408/0. Exactly one of the two is written.
             if (!string.IsNullOrEmpty(motorDescription.MotorName))
             {
-                IIndexParameter motorNameEplParameter = parameterManager.GetIndexParameter(device, 0x2C01 + parameterOffset, 0x0A); // C11265/10
+                IIndexParameter motorNameEplParameter = ParameterManager.GetIndexParameter(device, 0x2C01 + parameterOffset, 0x0A); // C11265/10
                 if (motorNameEplParameter != null)
                 {
                     AddValueStringToResultList(
