@@ -69,6 +69,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
         /// <returns>The success state of the download operation.</returns>
         public bool DownloadLforceProjectFiles(IApplicationDataFile applicationDataFile, ILforceProjectsFilesDownloadParameter parameter, ILforceProjectsFilesTransferNotification notification)
         {
+            abort = false;
             if (parameter.DownloadCommunication != NonBusServerCommunication.Ethernet)
             {
                 return false;
