@@ -138,6 +138,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
 		/// <returns>Returns the success of the download</returns>
 		public bool DownloadLforceProjectFiles(IApplicationDataFile applicationDataFile, ILforceProjectsFilesDownloadParameter parameter, ILforceProjectsFilesTransferNotification notification)
 		{
+			aborted = false;
 			// A null parameter also returns here, because the null-conditional yields null, which
 			// is not None. So every later use of parameter can assume it is non-null.
 			if (parameter?.DownloadCommunication != NonBusServerCommunication.None)
@@ -721,7 +722,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
 		public void Abort()
 		{
 			// The flag is only checked between chain steps and between files, so a running write
-			// or poll finishes first. Nothing here resets it.
+			// or poll finishes first. The next download resets it.
 			aborted = true;
 		}
 
