@@ -40,6 +40,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       // the UI culture.
       MessageThread = new Thread(MessageHandling)
                         {
+                          IsBackground = true,
                           CurrentCulture = Thread.CurrentThread.CurrentCulture,
                           CurrentUICulture = Thread.CurrentThread.CurrentUICulture
                         };
