@@ -135,6 +135,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
         {
             messageThread = new Thread(MessageHandling)
             {
+                IsBackground = true,
                 CurrentCulture = Thread.CurrentThread.CurrentCulture,
                 CurrentUICulture = Thread.CurrentThread.CurrentUICulture
             };
