@@ -34,6 +34,7 @@ namespace Lanrovel.OSLoader.LocalDownloadStrategies
         {
             this.messageThread = new Thread(this.MessageHandling)
             {
+                IsBackground = true,
                 CurrentCulture = Thread.CurrentThread.CurrentCulture,
                 CurrentUICulture = Thread.CurrentThread.CurrentUICulture
             };
