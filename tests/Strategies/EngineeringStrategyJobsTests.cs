@@ -170,24 +170,30 @@ namespace Lanrovel.Tests.Strategies
         {
             var device = Online(Device("ICurveLC7FileDownload:CurveLC7FileDownloadDefault"));
             var download = SystemManager.GetService<ICurveLC7FileDownload>();
-            // The curve id the device holds (C506/1), 1241 values and the checksum.
-            var file = Path.GetTempFileName();
-            File.WriteAllLines(file, new[] { "7" }.Concat(Enumerable.Range(1, 1241).Select(i => i.ToString(CultureInfo.InvariantCulture))).Concat(new[] { "123" }));
-            var transfer = download.GetCurveLC7FileDownloadTransfer(device);
-            download.SetValuesToDownload(transfer, file);
-            var handler = new RecordingHandler();
             var transferManager = SystemManager.GetService<IDataTransferManager>();
-            var process = transferManager.CreateTransferProcess();
-            transferManager.Add(process, transfer);
+            // The curve id the device holds (C506/1), 1241 values and the checksum given; true where the download succeeded.
+            Func<string, bool> downloaded = checksum =>
+            {
+                var file = Path.GetTempFileName();
+                File.WriteAllLines(file, new[] { "7" }.Concat(Enumerable.Range(1, 1241).Select(i => i.ToString(CultureInfo.InvariantCulture))).Concat(new[] { checksum }));
+                var transfer = download.GetCurveLC7FileDownloadTransfer(device);
+                download.SetValuesToDownload(transfer, file);
+                var handler = new RecordingHandler();
+                var process = transferManager.CreateTransferProcess();
+                transferManager.Add(process, transfer);
+                transferManager.Start(process, handler);
+                Assert.True(handler.ProcessFinished.WaitOne(30000));
+                File.Delete(file);
+                return process.Successful;
+            };
 
             Assert.True(download.HasCurveLC7FileDownload(device));
-            transferManager.Start(process, handler);
-            Assert.True(handler.ProcessFinished.WaitOne(30000));
-            Assert.True(process.Successful);
+            Assert.True(downloaded("123"));
             var communication = SystemManager.GetService<IParameterCommunication>();
             Assert.Equal(1241u, communication.ReadUInt(device, new CodeId(504, 2)).ResultObject);
             Assert.Equal(123u, communication.ReadUInt(device, new CodeId(509, 0)).ResultObject);
-            File.Delete(file);
+            // A file whose checksum line is empty fails.
+            Assert.False(downloaded(""));
         }
 
         [Fact]
