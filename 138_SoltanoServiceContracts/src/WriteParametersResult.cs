@@ -16,7 +16,7 @@ namespace Soltano.Service.Contracts
         /// All parameters used in WriteParameters operation.
         /// </summary>
         [DataMember]
-        public IEnumerable<WriteParameterResult> WriteResults { get; }
+        public IEnumerable<WriteParameterResult> WriteResults { get; private set; }
 
         /// <summary>
         /// Initializion with parameters and empty Error.
