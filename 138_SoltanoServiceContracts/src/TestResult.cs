@@ -11,7 +11,7 @@ namespace Soltano.Service.Contracts
     public class TestResult:ServerResult
     {
         [DataMember(IsRequired = false)]
-        public IEnumerable<MonitoringParameterResult> SingleResults { get; }
+        public IEnumerable<MonitoringParameterResult> SingleResults { get; private set; }
 
         public TestResult(ServerResult result, IEnumerable<MonitoringParameterResult> results)
             :base(result)
