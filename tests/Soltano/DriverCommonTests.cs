@@ -31,6 +31,17 @@ namespace Lanrovel.Tests.Soltano
             public override ReceiveRespFrameRes ReceiveRespFrame(uint bufferSize, int timeout) => throw new NotSupportedException();
         }
 
+        // A link that answers a batch with only its error and no entry per parameter.
+        private class LostLink : BrokenLink
+        {
+            public LostLink(Logging log) : base(log)
+            {
+            }
+
+            public override ReadParametersResult ReadParameters(IEnumerable<Parameter> parameters) => new ReadParametersResult(SoltanoErrDrv.LostConnection);
+            public override WriteParametersResult WriteParameters(IDictionary<Parameter, object> valuesPerParameter) => new WriteParametersResult(SoltanoErrDrv.LostConnection);
+        }
+
         // A driver with one connection, "USB", on the link it is given.
         private class OneLinkDriver : DriverCommon
         {
@@ -74,6 +85,21 @@ namespace Lanrovel.Tests.Soltano
             WriteParametersResult write = _driver.WriteParameters(new Dictionary<Parameter, object> { { _parameter, 1 } });
             Assert.True(write.Failed);
             Assert.True(write.WriteResults.Single().Failed);
+        }
+
+        [Fact]
+        public void ALinkThatAnswersOnlyAnErrorFailsTheReadAndWrite()
+        {
+            var driver = new OneLinkDriver(_log, new LostLink(_log));
+            try
+            {
+                Assert.True(driver.ReadParameters(new[] { _parameter }).Failed);
+                Assert.True(driver.WriteParameters(new Dictionary<Parameter, object> { { _parameter, 1 } }).Failed);
+            }
+            finally
+            {
+                driver.Shutdown();
+            }
         }
     }
 }
