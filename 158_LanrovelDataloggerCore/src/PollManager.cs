@@ -226,10 +226,10 @@ namespace Lanrovel.Datalogger.Core
             set
             {
                 cancelPolling = value;
-                if (value)
+                if (value && Thread.CurrentThread != pollingThread)
                 {
-                    // Setting true aborts the polling thread; when Stop runs on the polling thread
-                    // itself, the ThreadAbortException ends that thread at once.
+                    // Setting true from another thread aborts the polling thread; on the polling
+                    // thread itself no abort is raised, and the loop's own exit check ends it.
                     pollingThread.Abort();
                 }
             }
@@ -301,8 +301,8 @@ namespace Lanrovel.Datalogger.Core
             if (localTriggerParam != null)
             {
                 retValue.TriggerParameter = session.GetSystemService<IDeviceOperations>().GetAssociatedParameter(localTriggerParam);
-                // A read error cancels polling, which aborts the thread when it runs on the
-                // polling thread.
+                // A read error cancels polling; on the polling thread the loop sees the flag and
+                // stops.
                 if (!string.IsNullOrEmpty(session.GetSystemService<ICommunicationService>().ReadParameter(localTriggerParam.DeviceName, localTriggerParam.DeviceSystemName, localTriggerParam.DeviceReferenceId, retValue.TriggerParameter).ErrorMessage))
                 {
                     CancelPolling = true;
@@ -344,27 +344,27 @@ namespace Lanrovel.Datalogger.Core
 
                         if (triggerSource.TriggerEdge == TriggerEdge.RisingEdge) //positive edge
                         {
-                            // Fires when the value is now strictly below the threshold after the
-                            // signal was first seen at or above it.
-                            if (firstTriggerValueFound && maxValue.Equals(tempWindowValue) && !minValue.Equals(tempWindowValue))
+                            // Fires when the value is now strictly above the threshold after the
+                            // signal was first seen at or below it.
+                            if (firstTriggerValueFound && maxValue.Equals(currentValue) && !minValue.Equals(currentValue))
                             {
                                 //Trigger condition is fulfilled
                                 retValue.IsTriggerFulfilled = true;
                             }
-                            if (!firstTriggerValueFound && maxValue.Equals(currentValue)) //trigger signal is rised
+                            if (!firstTriggerValueFound && minValue.Equals(currentValue))
                             {
                                 firstTriggerValueFound = true;
                             }
                         }
                         else if (triggerSource.TriggerEdge == TriggerEdge.FallingEdge) //negative edge
                         {
-                            // Fires when the value is now strictly above the threshold after the
-                            // signal was first seen at or below it.
-                            if (firstTriggerValueFound && maxValue.Equals(currentValue) && !minValue.Equals(currentValue))
+                            // Fires when the value is now strictly below the threshold after the
+                            // signal was first seen at or above it.
+                            if (firstTriggerValueFound && maxValue.Equals(tempWindowValue) && !minValue.Equals(tempWindowValue))
                             {
                                 retValue.IsTriggerFulfilled = true;
                             }
-                            if (!firstTriggerValueFound && minValue.Equals(currentValue)) //trigger signal is drop down
+                            if (!firstTriggerValueFound && maxValue.Equals(currentValue))
                             {
                                 firstTriggerValueFound = true;
                             }
@@ -429,7 +429,7 @@ namespace Lanrovel.Datalogger.Core
                 {
                     // The trigger parameter was brought online only for the trigger check, so it
                     // is released here unless it is also a recorded channel.
-                    if (!IsParameterPresent(triggerParameter, parameters))
+                    if (triggerParameter != null && !IsParameterPresent(triggerParameter, parameters))
                     {
                         session.GetSystemService<ICommunicationService>().SetParametersOffline(deviceName, deviceId, deviceReferenceId, new ReadOnlyCollection<IParameter>(new[] { triggerParameter }));
                     }
@@ -441,7 +441,7 @@ namespace Lanrovel.Datalogger.Core
                 triggerParameter = triggerCondition.TriggerParameter;
 
             }
-            if (!IsParameterPresent(triggerParameter, parameters))
+            if (triggerParameter != null && !IsParameterPresent(triggerParameter, parameters))
             {
                 session.GetSystemService<ICommunicationService>().SetParametersOffline(deviceName, deviceId, deviceReferenceId, new ReadOnlyCollection<IParameter>(new[] { triggerParameter }));
             }
@@ -540,8 +540,8 @@ namespace Lanrovel.Datalogger.Core
             var triggerDelay = ActualTriggerDelayms;
             var sampleRate = timingSpecifications.CurrentRecordData.SampleRateMicroseconds / 1000.0;
             // Pre-trigger buffer depth covers the delay plus one sample. Example: -500 ms at 100
-            // ms gives |-5+1| = 4, which is smaller than the 6 samples the delay spans.
-            var count = Convert.ToInt32(Math.Abs(triggerDelay / sampleRate + 1));
+            // ms gives |-5|+1 = 6.
+            var count = Convert.ToInt32(Math.Abs(triggerDelay / sampleRate) + 1);
 
             var parameters = GetParameterList();
             isReadyToDequeue = false;
@@ -559,7 +559,7 @@ namespace Lanrovel.Datalogger.Core
 
                     if (isTriggerPresent)
                     {
-                        if (!IsParameterPresent(triggerParameter, parameters))
+                        if (triggerParameter != null && !IsParameterPresent(triggerParameter, parameters))
                         {
                             session.GetSystemService<ICommunicationService>().SetParametersOffline(deviceName, deviceId, deviceReferenceId, new ReadOnlyCollection<IParameter>(new[] { triggerParameter }));
                         }
