@@ -49,6 +49,7 @@ namespace Lanrovel.Tests.Datalogger
         {
             var trigger = session.GetSystemService<IDeviceOperations>().GetTriggerSource(TriggerType.VariableTrigger, new DeviceVariable(SimulatedDevice.TriggerCode, "Trigger", controller.GetDeviceIdentity));
             trigger.TriggerValueIntern = 3;
+            trigger.TriggerEdge = TriggerEdge.RisingEdge;
             online.TriggerSpecifications.UpdateTriggerSource(1, trigger);
             Record(online, samples);
         }
