@@ -103,6 +103,11 @@ namespace Lanrovel.Tests.Soltano
             Assert.True(foreignAnswer.Failed);
             Assert.Equal(GciErrorCodes.GcierrResTid, foreignAnswer.ErrorCode);
             Assert.Null(foreignAnswer.Value);
+
+            _link.Mangle = answer => { answer[GciConstants.ByteOfGmq] |= 0x40; return answer; };
+            ReadParameterResult negativeAnswer = _protocol.ReadParameter(_parameter);
+            Assert.True(negativeAnswer.Failed);
+            Assert.Null(negativeAnswer.Value);
         }
     }
 }
