@@ -70,7 +70,7 @@ namespace Lanrovel.Tests.AddIns
             var transfer = extension.GetFactorySettingsTransfer(device);
             transfer.Execute(Mock.Of<ITransferMessageHandler>());
 
-            Assert.NotEqual(TransferState.Error, transfer.State);
+            Assert.Equal(TransferState.Successful, transfer.State);
             Assert.Equal(32816, System.Convert.ToInt32(parameters.Read(statusword).ParameterValue.Value));
             Assert.Null(SystemManager.FunctionStrategyManager.GetFunctionStrategy<IFactorySettingsFunctionExtension>(Device("SIMI500")));
         }
