@@ -93,13 +93,22 @@ namespace Lanrovel.SafetyParameterEditor.Controller
       OperationResult result;
       Thread dialogThread = null;
       IProgressBarDialog progressBarDialog = null;
+      var dialogCreated = new ManualResetEventSlim(false);
       try
       {
         // The progress dialog runs on its own STA thread with its own dispatcher, so it keeps
         // rendering while this thread blocks on the device transfer.
         dialogThread = new Thread(() =>
           {
-            progressBarDialog = DialogFactory.GetDialogControl(DialogType.ProgressBar) as IProgressBarDialog;
+            try
+            {
+              progressBarDialog = DialogFactory.GetDialogControl(DialogType.ProgressBar) as IProgressBarDialog;
+            }
+            finally
+            {
+              dialogCreated.Set();
+            }
+
             if (progressBarDialog != null)
             {
               progressBarDialog.ShowControl();
@@ -152,8 +161,14 @@ namespace Lanrovel.SafetyParameterEditor.Controller
       }
       finally
       {
-        // progressBarDialog is written by the dialog thread and may still be null here; the
+        // The close waits until the dialog thread has created the dialog, so its dispatcher
+        // exists; progressBarDialog stays null where no dialog was created, and the
         // null-conditional covers that.
+        if (dialogThread != null)
+        {
+          dialogCreated.Wait();
+        }
+
         if (dialogThread != null && dialogThread.IsAlive && dialogThread.ThreadState != ThreadState.Stopped)
         {
           // CloseControl must run on the thread that owns the dialog, so it is marshalled through
