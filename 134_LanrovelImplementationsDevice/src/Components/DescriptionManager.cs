@@ -450,10 +450,15 @@ namespace Lanrovel.Implementations.Device.Components
                     }
                 }
             }
+            catch (Exception ex)
+            {
+                // A package whose previews cannot be read is traced and skipped, so one bad file
+                // does not stop the rest.
+                this.tracing.Exception("Can not read LDP", ex);
+            }
             finally
             {
-                // The package is closed even when reading a preview throws; such an exception
-                // still leaves the method.
+                // The package is closed even when reading a preview throws.
                 ldpFile.Close();
             }
 
