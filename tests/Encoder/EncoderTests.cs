@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using DorsaVo;
 using Lanrovel.Engineering;
@@ -35,6 +36,40 @@ namespace Lanrovel.Tests.Encoder
             ldp.AddMainDocumentFile(lxdPath);
             ldp.Close();
             return new FileInfo(ldpPath);
+        }
+
+        [Fact]
+        public void APackageWhoseDescriptionCannotBeReadDoesNotHideTheEncodersOfTheNextPackages()
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "EncoderTests", Guid.NewGuid().ToString("N"))).FullName;
+            // Its first document, which the import reads, is an encoder; its second is no description.
+            var broken = EncoderPackage(folder, "SinCos512", "sincos", "512");
+            using (var zip = ZipFile.Open(broken.FullName, ZipArchiveMode.Update))
+            using (var writer = new StreamWriter(zip.CreateEntry("Unreadable.lxd").Open()))
+            {
+                writer.Write("no description");
+            }
+
+            var packageManager = SystemManager.GetService<IPackageManager>();
+            var repository = SystemManager.GetService<IModuleRepository>();
+            var packages = new[] { broken, EncoderPackage(folder, "Hiperface4096", "hiperface", "4096") }.Select(file =>
+            {
+                var package = packageManager.CreatePackage();
+                Assert.Equal(ImportResult.ImportComplete, packageManager.Import(package, file).Result);
+                package.Manifest.InstallStrategyName = "StandardStrategy";
+                Assert.Null(repository.InstallPackage(package, "EncoderTests"));
+                return package.Manifest;
+            }).ToList();
+            try
+            {
+                var manager = SystemManager.GetService<IEncoderDescriptionManager>();
+                manager.LoadDescriptionIndex();
+                Assert.Contains("Hiperface4096", manager.EncoderDescriptions.Select(e => e.EncoderId));
+            }
+            finally
+            {
+                repository.RemovePackages(packages);
+            }
         }
 
         [Fact]
