@@ -121,20 +121,24 @@ namespace Lanrovel.Implementations.ApplicationLogic.DeviceFiles {
             var deviceManager = SystemManager.GetService<IDeviceManager>();
 
             // Dependency evaluation is switched off while the file's values are written, so the
-            // values are taken as stored. If an exception is thrown, it stays off.
+            // values are taken as stored. It is switched back on also when an exception is thrown.
             var dependencyManager = SystemManager.GetService<IDependencyManager>();
             dependencyManager.IsActive = false;
-            var device = deviceManager.CreateDevice(this.SelectedDeviceDescription);
+            IDevice device;
+            try {
+                device = deviceManager.CreateDevice(this.SelectedDeviceDescription);
 
-            var parameterFileManager = SystemManager.GetService<IParameterFileManager>();
-            var result = parameterFileManager.EvaluateParameterFile(this.parameterFileInfo, device, false);
-            // Only the valid values of each parameter set are written, and invalid ones are
-            // dropped silently.
-            foreach (var parameterSetValues in result.ParameterSets) {
-                var parameterManager = SystemManager.GetService<IParameterManager>();
-                parameterManager.Write(parameterSetValues.ValidParameterValues);
+                var parameterFileManager = SystemManager.GetService<IParameterFileManager>();
+                var result = parameterFileManager.EvaluateParameterFile(this.parameterFileInfo, device, false);
+                // Only the valid values of each parameter set are written, and invalid ones are
+                // dropped silently.
+                foreach (var parameterSetValues in result.ParameterSets) {
+                    var parameterManager = SystemManager.GetService<IParameterManager>();
+                    parameterManager.Write(parameterSetValues.ValidParameterValues);
+                }
+            } finally {
+                dependencyManager.IsActive = true;
             }
-            dependencyManager.IsActive = true;
 
             // Links the device to this file so later saves write back to the same path.
             var offlineDeviceDataElement = ProjectManager.GetDataElement<OfflineDeviceDataElement>(device);
