@@ -640,14 +640,12 @@ namespace Lanrovel.Safety.ParametersetManager.Formatter
             {
                 string encodedTypeString = deviceInformation.EncodedType;
 
-                // The expected form is four digits, six binary digits and an option number or
+                // The expected form is four hex digits, six binary digits and an option number or
                 // "Neutral", separated by '#'.
-                Regex regex = new Regex(@"\d{4}#[0,1]{6}#(\d{1,3}|Neutral)");
+                Regex regex = new Regex(@"[0-9A-Fa-f]{4}#[0,1]{6}#(\d{1,3}|Neutral)");
                 if (regex.IsMatch(encodedTypeString))
                 {
                     string[] splittedEncodedTypeString = encodedTypeString.Split('#');
-                    // The first field is read as hex even though the pattern allows only decimal
-                    // digits.
                     if (uint.TryParse(splittedEncodedTypeString[0], NumberStyles.HexNumber, CultureInfo.InvariantCulture, out uint wireIndentification))
                     {
                         uint connectionType = Convert.ToUInt32(splittedEncodedTypeString[1], 2);
