@@ -157,10 +157,9 @@ namespace Lanrovel.PackageStrategy.ImportStrategyLibrary
 
                 package.Manifest.Properties["HelpVersion"] = version.ToString(CultureInfo.InvariantCulture);
 
-                // Name "ParameterHints Drives" gives "ParameterHints Drives.lpk";
-                // GetFileNameWithoutExtension would cut anything after a dot in the product
-                // family.
-                var helpPackerName = Path.GetFileNameWithoutExtension(package.Manifest.Name) + ".lpk";
+                // Name "ParameterHints Drives" gives "ParameterHints Drives.lpk", with any dots in
+                // the product family kept.
+                var helpPackerName = package.Manifest.Name + ".lpk";
 
                 // return a result sucess with the package workspace
                 return new ImportResultObject(importInfo, package, importResult, helpPackerName);
