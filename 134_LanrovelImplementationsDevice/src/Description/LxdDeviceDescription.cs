@@ -60,7 +60,10 @@ namespace Lanrovel.Implementations.Device.Description
             lock (identifyModuleLock)
             {
                 base.ResolvePreview();
-                LxdDevice = Lxd.Device;
+                if (Lxd != null)
+                {
+                    LxdDevice = Lxd.Device;
+                }
                 InitializeSlotDescriptions();
                 InitializePassiveDeviceModuleDescriptions();
             }
