@@ -46,6 +46,11 @@ namespace Lanrovel.Tests.Communication
 
         public WriteParameterResult WriteParameter(ParameterId parameterId, object data)
         {
+            if (parameterId.ConnectionId != "loop1")
+            {
+                return new WriteParameterResult(parameterId, "no device " + parameterId.ConnectionId);
+            }
+
             values[parameterId.IdString] = data;
             return new WriteParameterResult(parameterId);
         }
@@ -75,7 +80,9 @@ namespace Lanrovel.Tests.Communication
             Assert.True(communication.Read(channel, c11).HasError);
             Assert.True(communication.Write(channel, c11, 42u).ResultObject);
             Assert.Equal(42u, communication.Read(channel, c11).ResultObject);
-            Assert.False(communication.Open(communication.CreateConnection(channel, "loop2").ResultObject).ResultObject);
+            var loop2 = communication.CreateConnection(channel, "loop2").ResultObject;
+            Assert.False(communication.Open(loop2).ResultObject);
+            Assert.False(communication.Write(channel, communication.CreateItemDefinitionByCode(loop2, 11, 0, ItemDataType.UInt32).ResultObject, 42u).ResultObject);
             communication.Close(channel);
         }
 
