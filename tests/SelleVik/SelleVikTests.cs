@@ -62,6 +62,7 @@ namespace Lanrovel.Tests.SelleVik
             LXDCode onOff = device.CodeList.GetCode(13);
             Assert.Equal("AllowedValueList", onOff.ParameterType.Value);
             Assert.Equal(new[] { "Off", "On" }, onOff.SelectList.SelectTexts.Select(text => text.CDATA));
+            Assert.Equal("1", onOff.GetFirstChildWith("Default").GetAttributeValue("Value"));
 
             Assert.Equal(13, ((LXDWriteFirst)device.GetFirstChildWith("WriteFirst")).CodeRefs.Single().Number);
             LXDSubMenu quickStart = device.Menu.SubMenus.Single();
