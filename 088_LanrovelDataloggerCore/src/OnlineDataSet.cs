@@ -456,6 +456,9 @@ namespace Lanrovel.Datalogger.Core {
                         (new EventHandler<PropertyChangedEventArgs>(this.OnDataSetPropertyChanged));
                 }                
                 
+                this.Channels.ChannelsUpdated -=
+                    (new EventHandler<PropertyChangedEventArgs>(this.OnDataSetPropertyChanged));
+
                 // Channels must still be set here; every channel is unsubscribed whether or not it
                 // was subscribed.
                 foreach (IChannel channel in this.Channels.ToList())
