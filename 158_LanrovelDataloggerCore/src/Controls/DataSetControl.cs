@@ -229,6 +229,11 @@ namespace Lanrovel.Datalogger.Core.Controls
     /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
     protected override void Dispose(bool disposing)
     {
+      if (disposing && this.dataSetCollection != null)
+      {
+        this.dataSetCollection.DataSetCollectionChangedEvent -= dataSetCollectionUpdatedHandler;
+        this.dataSetCollection.ActiveDataSetChangedEvent -= activeDataSetChangedHandler;
+      }
       if (disposing && components != null)
       {
         components.Dispose();
