@@ -108,6 +108,16 @@ namespace Lanrovel.Tests.Datalogger
         }
 
         [Fact]
+        public void RecordedSamplesGoToTheChartAsTimeAndValue()
+        {
+            Record(3);
+
+            // Each sample gives the chart its time as x and its value as y, so no x is a recorded value.
+            var values = Values(online.Channels.GetChannel(1)).Concat(Values(online.Channels.GetChannel(2)));
+            Assert.True(trend.get_XScDataRangeMax(TrView20Lib.enumXScaleNumber.enumXScaleNumber0) < values.Min());
+        }
+
+        [Fact]
         public void DataSetAndConfigurationSavedToXmlLoadBack()
         {
             Record(2);
