@@ -172,5 +172,19 @@ namespace Lanrovel.Tests.Datalogger
             online.Channels.Remove(1);
             Assert.Null(merge.Channels.GetChannel(1, false));
         }
+
+        [Fact]
+        public void MergedChannelAfterAGapGoesWithItsSource()
+        {
+            Record(2);
+            dataSets.SaveDataSetToFile(session, online, file, true);
+            dataSets.CreateOfflineDataSetFromFile(session, file, false);
+            var merge = dataSets.MergeDataSet;
+
+            merge.Channels.CreateChannel(2, merge, online, online.Channels.GetChannel(1));
+
+            online.Channels.Remove(1);
+            Assert.Null(merge.Channels.GetChannel(2, false));
+        }
     }
 }
