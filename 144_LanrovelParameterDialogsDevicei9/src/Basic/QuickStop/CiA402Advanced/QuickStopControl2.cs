@@ -137,6 +137,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.CiA402Advanced
             // having already filled the field through the property.
             connectionState = connectionManager.GetConnectionState(device);
             RefreshGui();
+            Calculate();
         }
 
         /// <summary>
