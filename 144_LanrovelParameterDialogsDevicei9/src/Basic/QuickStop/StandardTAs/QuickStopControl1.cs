@@ -411,7 +411,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.StandardTAs
 
             if (result != null && !result.HasError)
             {
-                this.offlineParameterControl0x500ASub15.ParameterValue = Convert.ToDouble(result.ParameterValue.Value);
+                this.offlineParameterControl0x500ASub15.ParameterValue = this.vsetOffline = Convert.ToDouble(result.ParameterValue.Value);
             }
 
             this.offlineParameterControl0x500ASub15.ValueChanged += this.OfflineParameterControl0x2DD3Sub1_OnValueChanged;
