@@ -424,11 +424,15 @@ namespace Lanrovel.AddIn.I700MotorCommissioning.Feedback {
 
     private void backgroundWorker3_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
 
+      if (e.Error != null) {
+        tracing.Exception("Initializing control settings failed.", e.Error);
+        wizardReport.Abort(Resources.OperationAborted);
+      }
       wizardReport.ReportNewStep(Resources.StepTextFinish);
       ActiveStep = StepIndexFinish;
       // The end summary mirrors the one used when the user declines initialization, so both paths
       // finish the report the same way.
-      if (wizardReport.OverallErrorsCount == 0 && !wizardReport.AbortedByUserRequest) {
+      if (e.Error == null && wizardReport.OverallErrorsCount == 0 && !wizardReport.AbortedByUserRequest) {
         pbxInteraction4.Image = CommonResources.ImageInfo;
         lblInteraction4.Text = Resources.OperationCompletedSuccessfully;
 
