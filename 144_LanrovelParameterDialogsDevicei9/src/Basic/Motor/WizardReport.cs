@@ -194,17 +194,17 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
 			// unit exists, escaped so non-ASCII characters survive in RTF.
 			if (parameterValue == null)
 			{
-				this.ReportRtfLine(@"{0}\tab {1}\tab {2}\par", startText, textCode, parameter.DisplayName);
+				this.ReportRtfLine(@"{0}\tab {1}\tab {2}\par", startText, textCode, WizardFunctionLibrary.GetEscapedUnicode(parameter.DisplayName));
 				return;
 			}
 
 			if (string.IsNullOrEmpty(parameter.Unit))
 			{
-				this.ReportRtfLine(@"{0}\tab {1}\tab {2}\tab {3}\par", startText, textCode, parameter.DisplayName, parameterValue.ValueText);
+				this.ReportRtfLine(@"{0}\tab {1}\tab {2}\tab {3}\par", startText, textCode, WizardFunctionLibrary.GetEscapedUnicode(parameter.DisplayName), WizardFunctionLibrary.GetEscapedUnicode(parameterValue.ValueText));
 				return;
 			}
 
-			this.ReportRtfLine(@"{0}\tab {1}\tab {2}\tab {3}\tab {4}\par", startText, textCode, parameter.DisplayName, parameterValue.ValueText, WizardFunctionLibrary.GetEscapedUnicode(parameter.Unit));
+			this.ReportRtfLine(@"{0}\tab {1}\tab {2}\tab {3}\tab {4}\par", startText, textCode, WizardFunctionLibrary.GetEscapedUnicode(parameter.DisplayName), WizardFunctionLibrary.GetEscapedUnicode(parameterValue.ValueText), WizardFunctionLibrary.GetEscapedUnicode(parameter.Unit));
 		}
 
 		internal void ReportFailedParameterSetting(Model.Parameter.ParameterId parameterId, Model.Parameter.IParameter parameter, IResult<object, Model.Parameter.IParameterValue> parameterValue)
@@ -218,7 +218,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
 			string parameterName = string.Empty;
 			if (parameter != null)
 			{
-				parameterName = parameter.DisplayName;
+				parameterName = WizardFunctionLibrary.GetEscapedUnicode(parameter.DisplayName);
 			}
 
 			string textValue = string.Empty;
@@ -231,7 +231,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
 			// exists the value column stays empty.
 			if (parameterValue.ResultObject != null && parameterValue.ResultObject.Value != null)
 			{
-				textValue = parameterValue.ResultObject.ValueText;
+				textValue = WizardFunctionLibrary.GetEscapedUnicode(parameterValue.ResultObject.ValueText);
 			}
 
 			string unit = string.Empty;

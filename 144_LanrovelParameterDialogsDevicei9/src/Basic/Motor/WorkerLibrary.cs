@@ -770,7 +770,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
                         if (readResult.HasError)
                         {
                             incorrectlyReadValues.Add(pair.Value);
-                            workerReport.ReportRtfLine(@"\par\tab\b {0}\tab {1}\tab\b0", pair.Key, pair.Value.DisplayName);
+                            workerReport.ReportRtfLine(@"\par\tab\b {0}\tab {1}\tab\b0", pair.Key, WizardFunctionLibrary.GetEscapedUnicode(pair.Value.DisplayName));
                             workerReport.ReportRtfLine(@"\par\tab\b\tab {0}\tab {1}\b0", Resource.ErrorWhileReadingParameter, readResult.Error);
                         }
                         else if (readResult.ParameterValue.IsVerified || acceptRegardlessOfVerifiedFlag != null && acceptRegardlessOfVerifiedFlag.Contains(pair.Key))
@@ -866,7 +866,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
                             string displayName = string.Empty;
                             if (null != parameter)
                             {
-                                displayName = parameter.DisplayName;
+                                displayName = Devicei900.Basic.Motor.WizardFunctionLibrary.GetEscapedUnicode(parameter.DisplayName);
                             }
 
                             string readValue = string.Empty;
@@ -879,7 +879,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
 
                             if (null != pair.Value.ResultObject && null != pair.Value.ResultObject.Value)
                             {
-                                readValue = pair.Value.ResultObject.ValueText;
+                                readValue = Devicei900.Basic.Motor.WizardFunctionLibrary.GetEscapedUnicode(pair.Value.ResultObject.ValueText);
                             }
 
                             string unit = string.Empty;
