@@ -78,11 +78,11 @@ namespace Lanrovel.AddIn.I700MotorCommissioning.Motor
         {
             if (string.IsNullOrEmpty(parameter.Unit))
             {
-                ReportRtfLine(@"\par\tab {0}\tab {1}\tab {2}", parameter.Id, parameter.DisplayName, parameterValue.ValueText);
+                ReportRtfLine(@"\par\tab {0}\tab {1}\tab {2}", parameter.Id, WizardFunctionLibrary.GetEscapedUnicode(parameter.DisplayName), WizardFunctionLibrary.GetEscapedUnicode(parameterValue.ValueText));
             }
             else
             {
-                ReportRtfLine(@"\par\tab {0}\tab {1}\tab {2}\tab {3}", parameter.Id, parameter.DisplayName, parameterValue.ValueText, WizardFunctionLibrary.GetEscapedUnicode(parameter.Unit));
+                ReportRtfLine(@"\par\tab {0}\tab {1}\tab {2}\tab {3}", parameter.Id, WizardFunctionLibrary.GetEscapedUnicode(parameter.DisplayName), WizardFunctionLibrary.GetEscapedUnicode(parameterValue.ValueText), WizardFunctionLibrary.GetEscapedUnicode(parameter.Unit));
             }
         }
 
