@@ -120,6 +120,27 @@ namespace Lanrovel.Tests.ParameterDialogs
         }
 
         /// <summary>
+        /// The quick stop page offline, with the speed setpoint chosen: stop time and distance follow the
+        /// stored setpoint (0x2DD3:1 = 1500 at 1 unit a revolution gives 25 units/s; 0x6085 = 50 units/s²).
+        /// </summary>
+        [Fact]
+        public void QuickStopPageCalculatesFromTheStoredSpeedSetpoint()
+        {
+            var device = FieldbusDrive.Create(FieldbusDrive.Record(0x2DD3, "Speed setpoint", FieldbusDrive.Entry(1, "Speed setpoint", "INTEGER_32", 1500))
+                + FieldbusDrive.Record(0x608F, "Position encoder resolution", FieldbusDrive.Entry(1, "Encoder increments", "UNSIGNED_32", 1))
+                + Variable(0x6085, "Quick stop deceleration"));
+            var deceleration = this.manager.GetParameter(device, new IndexId(0x6085, 0));
+            this.manager.Write(this.manager.Parse(deceleration, "50", System.Globalization.CultureInfo.InvariantCulture).Value);
+            OnPage(device, Defines.PdIdQuickStop, page =>
+            {
+                var quickStop = FieldbusDrive.Find<Control>(page, "expandablePanelQuickStop");
+                FieldbusDrive.Find<RadioButton>(quickStop, "radioButtonSpeedSetpoint").Checked = true;
+                FieldbusDrive.WaitFor(() => FieldbusDrive.Find<TextBox>(quickStop, "textBoxQuickStopTime").Text == string.Format("{0:0.000}", 0.5));
+                Assert.Equal(string.Format("{0:0.000}", 6.25), FieldbusDrive.Find<TextBox>(quickStop, "textBoxQuickStopDistance").Text);
+            });
+        }
+
+        /// <summary>
         /// Opens the device's settings tree in a shown form on the page given and runs the test on it.
         /// </summary>
         internal static void OnPage(IDevice device, string pageId, System.Action<Control> test)
