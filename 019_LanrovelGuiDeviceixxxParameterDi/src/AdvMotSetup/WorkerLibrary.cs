@@ -915,7 +915,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup
                         if (parameterResult.HasError)
                         {
                             parametersWithError.Add(pair.Value);
-                            workerReport.ReportRtfLine("\\par\\tab\\b {0}\\tab {1}\\tab\\b0", pair.Key, pair.Value.DisplayName);
+                            workerReport.ReportRtfLine("\\par\\tab\\b {0}\\tab {1}\\tab\\b0", pair.Key, WizardFunctionLibrary.GetEscapedUnicode(pair.Value.DisplayName));
                             workerReport.ReportRtfLine("\\par\\tab\\b\\tab {0}\\tab {1}\\b0", AdvMotSetupResources.ErrorWhileReadingParameter, parameterResult.Error);
                         }
                         else if (parameterResult.ParameterValue.IsVerified ||
@@ -958,18 +958,18 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup
 
                                 if (string.IsNullOrEmpty(pair.Value.Unit))
                                 {
-                                    workerReport.ReportRtfLine("\\par\\tab {0}\\tab {1}", pair.Key, pair.Value.DisplayName);
+                                    workerReport.ReportRtfLine("\\par\\tab {0}\\tab {1}", pair.Key, WizardFunctionLibrary.GetEscapedUnicode(pair.Value.DisplayName));
                                     workerReport.ReportRtfLine("\\par\\tab \\tab \\b {0} {1}  \\tab {2}\\tab \\b0",
                                                                AdvMotSetupResources.ValueIsNotInitialized,AdvMotSetupResources.Using, 
-                                                               newParameterValue.ValueText);
+                                                               WizardFunctionLibrary.GetEscapedUnicode(newParameterValue.ValueText));
                                 }
                                 else
                                 {
                                     workerReport.ReportRtfLine("\\par\\tab {0}\\tab {1}", pair.Key,
-                                                               pair.Value.DisplayName);
+                                                               WizardFunctionLibrary.GetEscapedUnicode(pair.Value.DisplayName));
                                     workerReport.ReportRtfLine("\\par\\tab \\tab \\b {0} {1}  \\tab {2}\\tab {3} \\b0",
                                                                AdvMotSetupResources.ValueIsNotInitialized, AdvMotSetupResources.Using,
-                                                               newParameterValue.ValueText,
+                                                               WizardFunctionLibrary.GetEscapedUnicode(newParameterValue.ValueText),
                                                                WizardFunctionLibrary.GetEscapedUnicode(pair.Value.Unit));
                                 }
                             }
@@ -1086,7 +1086,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup
                         string nameParameter = string.Empty;
                         if (null != parameter)
                         {
-                            nameParameter = parameter.DisplayName;
+                            nameParameter = WizardFunctionLibrary.GetEscapedUnicode(parameter.DisplayName);
                         }
 
                         // The text shown for a value prefers the written value's text and falls
@@ -1100,7 +1100,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup
 
                         if ((null != pair.Value.ResultObject) && (null != pair.Value.ResultObject.Value))
                         {
-                            oldValueToWrite = pair.Value.ResultObject.ValueText;
+                            oldValueToWrite = WizardFunctionLibrary.GetEscapedUnicode(pair.Value.ResultObject.ValueText);
                         }
 
                         string unit = string.Empty;
