@@ -291,8 +291,8 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.DigitalOutput
 
                 // The flag stops OnTextChanged from marking a programmatic update as a user edit.
                 this.programaticChange = true;
-                // The text is formatted with the regional settings. ValidateInput parses it with
-                // the current culture, so both must agree for the value to count as valid.
+                // The text is formatted with the regional settings, the culture ValidateInput
+                // parses it with.
                 this.Text = string.Format(CultureSettings.RegionalSettings, formatString, value);
                 this.programaticChange = false;
                 this.ValidateInput();
@@ -379,7 +379,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.DigitalOutput
         /// </summary>
         private void ValidateInput()
         {
-            if (decimal.TryParse(this.Text, out _))
+            if (decimal.TryParse(this.Text, System.Globalization.NumberStyles.Number, CultureSettings.RegionalSettings, out _))
             {
                 this.IsValueValid = true;
             }
@@ -519,7 +519,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.DigitalOutput
         {
             // Setting Value reformats the text to the configured decimal places before listeners
             // see the confirmation.
-            this.Value = Convert.ToDecimal(this.Text);
+            this.Value = Convert.ToDecimal(this.Text, CultureSettings.RegionalSettings);
 
             if (this.ValueConfirmed != null)
             {
@@ -572,9 +572,9 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.DigitalOutput
         /// </summary>
         public void ShowLastValue()
         {
-            // Formats with the current culture and no format string, so this can differ from the
+            // Formats with the regional settings and no format string, so this can differ from the
             // text produced by the Value setter.
-            this.Text = this.Value.ToString();
+            this.Text = this.Value.ToString(CultureSettings.RegionalSettings);
             this.SetBackColor();
         }
         #endregion
