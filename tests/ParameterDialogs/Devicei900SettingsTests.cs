@@ -141,6 +141,26 @@ namespace Lanrovel.Tests.ParameterDialogs
         }
 
         /// <summary>
+        /// The kinematics page (0x500A/30 describes it) shows the gearbox ratio 0x500A/33 : 34 and
+        /// still shows it after the travel mode 0x500A/29 has been changed.
+        /// </summary>
+        [Fact]
+        public void KinematicsPageKeepsTheRatioWhenTheTravelModeChanges()
+        {
+            var device = FieldbusDrive.Create(FieldbusDrive.Record(0x500A, "Motion", string.Concat(new[] { 25, 26, 29, 30, 33, 34 }.Select(
+                sub => FieldbusDrive.Entry(sub, "Motion " + sub, "UNSIGNED_32", sub == 33 ? 3 : sub == 29 || sub == 30 ? 0 : 1)))));
+            OnPage(device, Defines.PdIdKinematics, page =>
+            {
+                var ratio = FieldbusDrive.Find<TextBox>(page, "textBoxTransmission");
+                FieldbusDrive.WaitFor(() => ratio.Text == "3");
+                var travelMode = FieldbusDrive.Find<ParameterControl>(page, "parameterControl0x500ASub29");
+                this.EnterAndWaitForTheWrite(travelMode, this.manager.GetParameter(device, new IndexId(0x500A, 29)), 1);
+                FieldbusDrive.WaitFor(() => travelMode.ValueText == this.manager.Read(this.manager.GetParameter(device, new IndexId(0x500A, 29))).ParameterValue.ValueText);
+                Assert.Equal("3", ratio.Text);
+            });
+        }
+
+        /// <summary>
         /// Opens the device's settings tree in a shown form on the page given and runs the test on it.
         /// </summary>
         internal static void OnPage(IDevice device, string pageId, System.Action<Control> test)
