@@ -534,16 +534,7 @@ namespace Lanrovel.AddIn.Devicei900.FunctionExtensions.FactorySettings
                     }
                 }
 
-                var writeResults = parameterManager.Write(parameterValues);
-                success = true;
-                foreach (var writeResult in writeResults)
-                {
-                    if (writeResult.Error != null)
-                    {
-                        NotifyError(writeResult);
-                        success = false;
-                    }
-                }
+                success = WriteAndNotifyErrors(parameterManager, parameterValues);
             }
 
             return success;
@@ -576,9 +567,17 @@ namespace Lanrovel.AddIn.Devicei900.FunctionExtensions.FactorySettings
                 }
             }
 
-            var writeResults = parameterManager.Write(parameterValues);
+            return WriteAndNotifyErrors(parameterManager, parameterValues);
+        }
+
+        /// <summary>
+        /// Writes the values in one batch and reports each failed write. Returns false when any
+        /// write fails.
+        /// </summary>
+        private bool WriteAndNotifyErrors(IIndexParameterManager parameterManager, IEnumerable<IParameterValue> parameterValues)
+        {
             var success = true;
-            foreach (var writeResult in writeResults)
+            foreach (var writeResult in parameterManager.Write(parameterValues))
             {
                 if (writeResult.Error != null)
                 {
