@@ -123,6 +123,11 @@ namespace Lanrovel.Engineering.StrategyLibrary
       // Reports the end of the parameter phase. The format gives key TextForProgress_0001.
       notification.NotifyProgress(index, completeList.Count+safetyProgressBarCount, $"TextForProgress_{1:D04}");
 
+      if (aborted)
+      {
+        return false;
+      }
+
       if (safetyDataExists)
       {
         LforceSafetyDownloadHelper lforceSafetyDownloadHelper = new LforceSafetyDownloadHelper(Device, ParameterCommunication);
