@@ -96,6 +96,11 @@ namespace Lanrovel.Engineering.StrategyLibrary
         Device = this.Device
       }.BuildTransferList(parameterSetNumber, values, this.LxdDescriptionManager, this.ParameterManager);
 
+      if (transferList == null)
+      {
+        return false;
+      }
+
       // parameterCounter is the zero-based position of the current value; comparing it with Count
       // - 1 flushes the final, possibly short block.
       int parameterCounter = 0;
