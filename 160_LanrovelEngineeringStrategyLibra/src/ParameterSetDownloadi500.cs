@@ -111,9 +111,14 @@ namespace Lanrovel.Engineering.StrategyLibrary
 
             var valueList = new List<IParameterValue>(BlockSize);
 
-            // BuildTransferList returns null when the set number is missing, and the foreach below
-            // would then throw.
+            // BuildTransferList returns null when the set number is missing, and the download then
+            // fails.
             ReadOnlyCollection<IParameterValue> transferList = this.BuildTransferList(parameterSetNumber, values);
+            if (transferList == null)
+            {
+                return false;
+            }
+
             int count = 0;
 
             // Unlike the fieldbus variant, no load-mode objects are written before or after this
