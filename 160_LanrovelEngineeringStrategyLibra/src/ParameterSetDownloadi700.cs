@@ -614,8 +614,8 @@ namespace Lanrovel.Engineering.StrategyLibrary
 
                 if (pdoResult1.ResultObject != 0)
                 {
-                    // If the switch-off for axis 2 fails later, axis 1 has already been switched
-                    // off, and this method throws before returning its flags.
+                    // If the switch-off for axis 2 fails later, axis 1 is switched back on
+                    // before this method throws.
                     if (this.ParameterCommunication.WriteByte(Device, new IndexId(0x2824, 0), 0).HasError)
                     {
                         throw new CommunicationException("Device control via PDO could not be deactivated.");
@@ -631,6 +631,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
                 IResult<byte> pdoResult2 = this.ParameterCommunication.ReadByte(Device, new IndexId(0x3024, 0));
                 if (pdoResult2.HasError)
                 {
+                    this.SwitchOnPdos(result);
                     throw new CommunicationException("Device control via PDO could not be deactivated.");
                 }
 
@@ -638,6 +639,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
                 {
                     if (this.ParameterCommunication.WriteByte(Device, new IndexId(0x3024, 0), 0).HasError)
                     {
+                        this.SwitchOnPdos(result);
                         throw new CommunicationException("Device control via PDO could not be deactivated.");
                     }
 
