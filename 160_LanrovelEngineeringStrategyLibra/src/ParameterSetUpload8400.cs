@@ -204,9 +204,9 @@ namespace Lanrovel.Engineering.StrategyLibrary
                 // not all parameters of the 10.0 and 14.0 groups : [2/1] [2/6] [2/11]
                 if (codeParameter.Code == 2)
                 {
-                    // With ||, this condition is true for every subcode, so every code 2 entry is
+                    // Only subcodes 1, 6 and 11 of code 2 are kept; every other code 2 entry is
                     // excluded.
-                    if ((codeParameter.SubCode != 1) || (codeParameter.SubCode != 6) || (codeParameter.SubCode != 11))
+                    if ((codeParameter.SubCode != 1) && (codeParameter.SubCode != 6) && (codeParameter.SubCode != 11))
                     {
                         saveParameter = false;
                     }
