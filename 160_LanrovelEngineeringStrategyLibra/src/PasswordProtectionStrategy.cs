@@ -419,13 +419,13 @@ namespace Lanrovel.Engineering.StrategyLibrary
                 return new ProtectionStateResult(protectionState, errorCode.ErrorObject);
             }
 
-            // The state starts Unlocked and is only ever set to Unlocked again, so on success this
-            // method always reports Unlocked.
+            // The state starts Unlocked and is set to Locked when 507/1 still shows protection
+            // after the command.
             if (errorCode.ResultObject == 0)
             {
-                if (!GetIsProtected(Device, ParameterCommunication))
+                if (GetIsProtected(Device, ParameterCommunication))
                 {
-                    protectionState = ProtectionState.Unlocked;
+                    protectionState = ProtectionState.Locked;
                 }
             }
             else
