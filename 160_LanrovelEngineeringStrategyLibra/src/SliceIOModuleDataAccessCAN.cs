@@ -469,9 +469,9 @@ namespace Lanrovel.Engineering.StrategyLibrary
 
         /// <summary>
         /// Gives the 1-based starting subindex of a module's block for the given index. It adds a
-        /// stride (num) for each earlier module counted. The case labels are decimal literals, so a
-        /// hexadecimal argument such as 0x5440 (21568) falls through the switch. Every module on
-        /// the device is then counted with a stride of 1.
+        /// stride (num) for each earlier module counted. Each index is matched in its decimal and
+        /// its hexadecimal form. An index that matches no case counts every module on the device
+        /// with a stride of 1.
         /// </summary>
         public int GetCounterIndexOffset(IDeviceModule module, int index)
         {
@@ -484,33 +484,39 @@ namespace Lanrovel.Engineering.StrategyLibrary
                 switch (index)
                 {
                     case 5620:
+                    case 0x5420:
+                    case 0x5620:
                         if (!IsSpecifiedModule(currentModule, SliceIOModuleType.MovisafeEPMSliceIOModule))
                             continue;
                         num = 2;
                         break;
                     case 5440:
+                    case 0x5440:
                         if (!IsSpecifiedModule(currentModule, SliceIOModuleType.SmartRELAYSliceIOModule))
                             continue;
                         break;
                     case 5640:
+                    case 0x5640:
                         if (!IsSpecifiedModule(currentModule, SliceIOModuleType.SmartRELAYSliceIOModule))
                             continue;
                         num = 15;
                         break;
                     case 5430:
+                    case 0x5430:
                         if (!IsSpecifiedModule(currentModule, SliceIOModuleType.SliceIOModule))
                             continue;
                         num = 15;
                         break;
                     case 5450:
-                        // This check tests module rather than currentModule for the RSM type. If
-                        // the target is an RSM module, every module on the device is counted.
-                        if (!IsSpecifiedModule(currentModule, SliceIOModuleType.RSSliceIOModule) && !IsSpecifiedModule(module, SliceIOModuleType.RSMSliceIOModule))
+                    case 0x5450:
+                        // RS and RSM modules share this block, so both types are counted.
+                        if (!IsSpecifiedModule(currentModule, SliceIOModuleType.RSSliceIOModule) && !IsSpecifiedModule(currentModule, SliceIOModuleType.RSMSliceIOModule))
                             continue;
                         num = 8;
                         break;
                     case 5650:
-                        if (!IsSpecifiedModule(currentModule, SliceIOModuleType.RSSliceIOModule) && !IsSpecifiedModule(module, SliceIOModuleType.RSMSliceIOModule))
+                    case 0x5650:
+                        if (!IsSpecifiedModule(currentModule, SliceIOModuleType.RSSliceIOModule) && !IsSpecifiedModule(currentModule, SliceIOModuleType.RSMSliceIOModule))
                             continue;
                         num = 8;
                         break;
@@ -850,8 +856,8 @@ namespace Lanrovel.Engineering.StrategyLibrary
 
         /// <summary>
         /// Reads the module block through GetModuleData first, then the smartRELAY-specific channel
-        /// parameters. The 0x5440 entry is taken only when it is not writable, which is the
-        /// opposite of every other filter in this class.
+        /// parameters. The 0x5440 entry, like every other entry in this class, is taken only when
+        /// it is writable.
         /// </summary>
         private void GetS310ModuleData(IDeviceModule module, Dictionary<string, object> values)
         {
@@ -861,7 +867,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
 
             int subIndexChannelFunction = GetCounterIndexOffset(module, 0x5440) + 1;
             IParameter parameter = ParameterManager.GetParameter(device, new IndexId(0x5440, subIndexChannelFunction));
-            if (parameter != null && ((parameter.Attributes & ParameterAttributes.Writable) != ParameterAttributes.Writable))
+            if (parameter != null && ((parameter.Attributes & ParameterAttributes.Writable) == ParameterAttributes.Writable))
             {
                 IParameterResult readResult = ParameterManager.Read(parameter);
                 if (!readResult.HasError)
@@ -954,7 +960,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
         }
 
         /// <summary>
-        /// Mirror of GetS310ModuleData, using the same opposite writability filter on 0x5440 and
+        /// Mirror of GetS310ModuleData, using the same writability filter on 0x5440 and
         /// the same 1..15 range on 0x5640.
         /// </summary>
         private void SetS310ModuleData(IDeviceModule module, Dictionary<string, object> values)
@@ -965,7 +971,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
 
             int subIndexChannelFunction = GetCounterIndexOffset(module, 0x5440) + 1;
             IParameter parameter = ParameterManager.GetParameter(device, new IndexId(0x5440, subIndexChannelFunction));
-            if (parameter != null && (parameter.Attributes & ParameterAttributes.Writable) != ParameterAttributes.Writable)
+            if (parameter != null && (parameter.Attributes & ParameterAttributes.Writable) == ParameterAttributes.Writable)
             {
                 IParameterResult readResult = ParameterManager.Read(parameter);
 
@@ -1033,16 +1039,15 @@ namespace Lanrovel.Engineering.StrategyLibrary
             }
             else if (IsSpecifiedModule(module, SliceIOModuleType.MovisafeEPMSliceIOModule))
             {
-                // 0x5400 + 0x20 is 0x5420, the decimal number 21536, which matches no case in
-                // GetCounterIndexOffset. All modules therefore count with the default stride of 1.
+                // 0x5400 + 0x20 is 0x5420, which GetCounterIndexOffset matches as the EPM block
+                // with a stride of 2.
                 subIndexChannelFunction = GetCounterIndexOffset(module, 0x5400 + 0x20) + 1;
                 numberOfChannels = GetNumberOfChannels(module);
                 indexArray = epmS620ModuleChannelIndices;
             }
             else if (IsSpecifiedModule(module, SliceIOModuleType.RSSliceIOModule) || IsSpecifiedModule(module, SliceIOModuleType.RSMSliceIOModule))
             {
-                // 0x5450 is 21584 decimal, which likewise matches no case label (those are the
-                // decimal numbers 5450 and so on), so the stride is 1 here too.
+                // 0x5450 likewise matches the RS/RSM case label, so the stride is 8 here.
                 subIndexChannelFunction = GetCounterIndexOffset(module, 0x5400 + 0x50) + 1;
                 numberOfChannels = GetNumberOfChannels(module);
                 indexArray = rsModuleChannelIndices;
@@ -1079,7 +1084,8 @@ namespace Lanrovel.Engineering.StrategyLibrary
         #region Internal calculation functions
         /// <summary>
         /// Counts the channels of every non-digital SliceIO module of the same direction that comes
-        /// before this one. Unlike the digital case there is no byte padding, so channels are
+        /// before this one; for an analog module only analog modules count. Unlike the digital
+        /// case there is no byte padding, so channels are
         /// packed one after another. Only the SliceIO slot type is considered.
         /// </summary>
         private int GetAnalogChannelOffset(IDeviceModule module)
@@ -1096,9 +1102,9 @@ namespace Lanrovel.Engineering.StrategyLibrary
                     break;
                 }
 
-                // Non-digital includes counter and special modules; those whose type code falls in
-                // no channel table add 0 here.
-                if (!IsDigital(currentModule) && isInputModule == IsInput(currentModule))
+                // For a non-analog target, non-digital includes counter and special modules; those
+                // whose type code falls in no channel table add 0 here.
+                if (!IsDigital(currentModule) && isInputModule == IsInput(currentModule) && (!IsAnalog(module) || IsAnalog(currentModule)))
                 {
                     offset += GetNumberOfChannels(currentModule);
                 }
