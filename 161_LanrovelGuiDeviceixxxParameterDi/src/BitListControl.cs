@@ -308,6 +308,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
         else
         {
           // For unsupported value types the checkboxes stay as they were.
+          isProgramaticChange = false;
           return;
         }
 
