@@ -139,6 +139,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
     {
       // The editing control can be reused for another cell, so every edit session must call this
       // to load that cell's parameter and value.
+      IsValueConfirmed = false;
       valueEditControl.Initialize(parameter, parameterValue, initialValue);
     }
 
