@@ -484,6 +484,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
+                MessageBox.Show(this, ex.Message, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -859,22 +860,22 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
         {
             if (disposing)
             {
+                if (this.GridControl != null)
+                {
+                    // Handlers are detached before the controller is disposed, so no event
+                    // reaches this control during or after disposal.
+                    this.GridControl.RefreshGridDataComplete -= this.GridControlRefreshGridDataComplete;
+                }
+
+                if (this.controller != null)
+                {
+                    this.controller.ConnectionStateChanged -= this.controller_ConnectionStateChanged;
+                    this.controller.SecurityChanged -= this.controller_SecurityChanged;
+                    this.controller.Dispose();
+                }
+
                 if (this.components != null)
                 {
-                    if (this.GridControl != null)
-                    {
-                        // Handlers are detached before the controller is disposed, so no event
-                        // reaches this control during or after disposal.
-                        this.GridControl.RefreshGridDataComplete -= this.GridControlRefreshGridDataComplete;
-                    }
-
-                    if (this.controller != null)
-                    {
-                        this.controller.ConnectionStateChanged -= this.controller_ConnectionStateChanged;
-                        this.controller.SecurityChanged -= this.controller_SecurityChanged;
-                        this.controller.Dispose();
-                    }
-
                     components.Dispose();
                 }
             }
