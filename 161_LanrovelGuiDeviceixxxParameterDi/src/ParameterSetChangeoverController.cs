@@ -1117,8 +1117,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
         public void ParameterConfigurationWrite(IList<ParameterConfiguration> parameterConfigurationValues)
         {
             // Any exception in either write, including a missing IIndexParameterManager service or
-            // a failed conversion, is swallowed, so a caller cannot tell whether the write reached
-            // the device.
+            // a failed conversion, is passed on to the caller.
             try
             {
             
@@ -1203,6 +1202,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -1216,6 +1216,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
             IIndexParameterManager indParMan = Engineering.SystemManager.GetService<IIndexParameterManager>();
             List<IParameterValue> parVals = new List<IParameterValue>();
             List<IParameter> parameterForRead = new List<IParameter>();
+            List<IParameter> sourceParameters = new List<IParameter>();
             foreach (var row in this.grid.Rows)
             {
                 var r = (row as DataGridViewRow).Tag as Row;
@@ -1247,13 +1248,15 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
                     {
                         parameterForRead.Add(parameter);
                     }
+
+                    sourceParameters.Add(parameter);
                 }
             }
 
             var parameterResult = this.ParameterManager.Read(parameterForRead);
 
-            // count advances for every grid row, including rows without a Row tag, to match the
-            // row order of parameterResult.
+            // count advances once per row carrying a Row tag, matching the order of
+            // sourceParameters.
             int count = 0;
             foreach (var row in this.grid.Rows)
             {
@@ -1277,15 +1280,13 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
                             break;
                     }
 
-                    if (parameter != null)
+                    if (parameter != null && sourceParameters[count] != null)
                     {
                         try
                         {
-                            // parameterResult is indexed by count, which advances once per grid
-                            // row, while the source read skipped rows with no Row tag or a null
-                            // source parameter; the two lists only line up when every row yields a
-                            // source parameter.
-                            object tmpVal = Convert.ChangeType(parameterResult[count].ParameterValue.DeviceValue, parameter.ValueDataType, CultureInfo.InvariantCulture);
+                            // The read result of this row's source parameter is matched by
+                            // IdString.
+                            object tmpVal = Convert.ChangeType(parameterResult.First(o => o.Parameter.Id.IdString == sourceParameters[count].Id.IdString).ParameterValue.DeviceValue, parameter.ValueDataType, CultureInfo.InvariantCulture);
                             var parVal = this.ParameterManager.CreateParameterValue(parameter, null, tmpVal);
                             parVals.Add(parVal);
                         }
@@ -1296,9 +1297,9 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
                             System.Console.WriteLine("Exception converting parameter set change over: {0}", ex);
                         }
                     }
-                }
 
-                count++;
+                    count++;
+                }
             }
 
             // All target values are written in one batch after every row has been converted.
