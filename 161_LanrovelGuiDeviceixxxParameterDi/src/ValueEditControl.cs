@@ -46,6 +46,10 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
 
             // create edit control for the specified parameter
             var editControl = this.GetEditControl(parameter);
+            if (editControl == null)
+            {
+                return;
+            }
 
             // let control initialize itself
             editControl.Initialize(parameter, parameterValue, initialValue);
