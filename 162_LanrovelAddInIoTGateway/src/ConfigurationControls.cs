@@ -95,15 +95,18 @@ namespace Lanrovel.AddIn.IoTGateway
 
             // LoadConfig needs IoTConfiguration and ParameterManager, which are set only when
             // SystemManager is initialized.
-            LoadConfig(device);
+            if (SystemManager.IsInitialized)
+            {
+                LoadConfig(device);
 
-            // The identification is refreshed from the current device description after loading,
-            // so it replaces the values read from the file.
-            DeviceConfiguration.Device.Description.Device.LanrovelSoftwareIdentification = GetLanrovelSoftwareIdentificationNode(Device);
+                // The identification is refreshed from the current device description after loading,
+                // so it replaces the values read from the file.
+                DeviceConfiguration.Device.Description.Device.LanrovelSoftwareIdentification = GetLanrovelSoftwareIdentificationNode(Device);
 
-            // The state is marked unmodified only after loading and the identification update, so
-            // the user is not asked to save changes made by opening the control.
-            IoTConfiguration.ResetModified();
+                // The state is marked unmodified only after loading and the identification update, so
+                // the user is not asked to save changes made by opening the control.
+                IoTConfiguration.ResetModified();
+            }
 
             buttonRight.Enabled = false;
         }
@@ -199,7 +202,7 @@ namespace Lanrovel.AddIn.IoTGateway
                 if (device.Id != Device.Id) continue;
 
                 bool cancel = CheckModifiedAndSave();
-                args.Cancel = cancel;
+                args.Cancel = args.Cancel || cancel;
                 if (cancel) return;
             }
         }
@@ -818,7 +821,7 @@ namespace Lanrovel.AddIn.IoTGateway
 
         private void textBoxDeviceClientId_Enter(object sender, EventArgs e)
         {
-            lastClientId = ClientId;
+            lastClientId = textBoxDeviceClientId.Text;
         }
 
         bool loadProperties = false;
@@ -1035,6 +1038,7 @@ namespace Lanrovel.AddIn.IoTGateway
                     {
                         // Stored milliseconds are shown as seconds, for example 1500 is shown as
                         // 1.5.
+                        lastTopicInterval = publish.Interval / 1000.0;
                         textBoxTopicInterval.Text = (publish.Interval / 1000.0).ToString(CultureInfo.CurrentUICulture);
                         checkBoxTopicInterval.Checked = true;
                         textBoxTopicInterval.Enabled = true;
