@@ -531,9 +531,8 @@ namespace Lanrovel.AddIn.Device9400.Logbook
                 }
                 else
                 {
-                    // A null read is returned as an entry with zeros, which callers treat as the
-                    // end-of-log marker.
-                    return new LogbookEntry(line, 0, 0, 0, 0, 0x01, "Reading failed.");
+                    // A null read is returned as null, which callers treat as a read error.
+                    return null;
                 }
 
                 if ((errorCode != 0x00) && (timeStampSeconds != 0x00))
