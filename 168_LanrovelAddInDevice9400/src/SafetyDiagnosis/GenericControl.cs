@@ -88,7 +88,7 @@ namespace Lanrovel.AddIn.Device9400.SafetyDiagnosis
         private void parValCom_15011_1_ParameterResultNotified(object sender, Model.Parameter.ParameterResultEventArgs e)
         {
             // On a read error the box is only recoloured and keeps its last hex text.
-            if (e.ParameterResult.HasError)
+            if (e.ParameterResult?.HasError == true)
             {
                 textBox_15011_001_hex.BackColor = Colors.ReadError;
                 return;
@@ -121,7 +121,7 @@ namespace Lanrovel.AddIn.Device9400.SafetyDiagnosis
 
         private void parValCom_15011_2_ParameterResultNotified(object sender, Model.Parameter.ParameterResultEventArgs e)
         {
-            if (e.ParameterResult.HasError)
+            if (e.ParameterResult?.HasError == true)
             {
                 textBox_15011_002_hex.BackColor = Colors.ReadError;
                 return;
