@@ -106,12 +106,13 @@ namespace Lanrovel.AddIn.Device9400.SafetyDiagnosis
         }
 
         /// <summary>
-        /// Only the monitor for the top-level parameters starts here. The tab views are started by
+        /// The monitor for the top-level parameters starts here. The tab views are started by
         /// the tab selection handler.
         /// </summary>
         public void StartControl()
         {
             parameterMonitorComponent.Start();
+            tabControl1_SelectedIndexChanged(tabControl1, EventArgs.Empty);
         }
 
         /// <summary>
