@@ -913,7 +913,7 @@ namespace Lanrovel.AddIn.Device9400.Settings.BrakeControl
             this.ledControl_2607_000_1_a.BitIndex = 1;
             resources.ApplyResources(this.ledControl_2607_000_1_a, "ledControl_2607_000_1_a");
             this.ledControl_2607_000_1_a.Name = "ledControl_2607_000_1_a";
-            this.ledControl_2607_000_1_a.ParameterId = "C2609:7";
+            this.ledControl_2607_000_1_a.ParameterId = "C2607:0";
             this.ledControl_2607_000_1_a.ParameterMonitor = this.parameterMonitorComponent;
             this.ledControl_2607_000_1_a.TextAlignment = Lanrovel.Gui.ParameterToolbox.Alignment.Right;
             this.ledControl_2607_000_1_a.TextRequired = false;
