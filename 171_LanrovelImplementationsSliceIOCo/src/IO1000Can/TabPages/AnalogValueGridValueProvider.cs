@@ -75,6 +75,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             // bounds. Which scaling value lands in which bound depends on the argument order in
             // this call.
             GetScaling(out Double rangeRaw, out Double offsetRaw, out maxValue, out minValue, out Int32 digits);
+            maxValue += minValue;
             // Both parameters are exposed so that updates for either one come back through
             // SetParameterValue.
             List<IParameterValue> tmpList = new List<IParameterValue>() { parameterRawValue, parameterSignalFunction };
@@ -249,6 +250,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
                 // The bounds must be recomputed here because the allowed range depends on the
                 // signal function.
                 GetScaling(out Double rangeRaw, out Double offsetRaw, out maxValue, out minValue, out Int32 digits);
+                maxValue += minValue;
                 UpdateCell();
             }
         }
