@@ -95,7 +95,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             this.control.Items.Add(this.value0Text);
             this.control.Items.Add(this.value1Text);
             // FindString returns -1 if the cell text matches neither entry, which leaves nothing
-            // selected. SelectedItem is then null, and the next line throws.
+            // selected. SelectedItem is then null.
             this.control.SelectedIndex = this.control.FindString(Cell.Value.ToString());
             // Handlers are attached after the initial selection, so setting it does not trigger a
             // write.
@@ -111,7 +111,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
                 base.Cell.DataGridView.EditorPanel().Controls[0].Focus();
             }
 
-            previousSelection = this.control.SelectedItem.ToString();
+            previousSelection = Convert.ToString(this.control.SelectedItem);
         }
 
         /// <inheritdoc />
@@ -246,7 +246,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
         {
             try
             {
-                var tmpValue = Convert.ToInt32(ParameterValue.Value);
+                var tmpValue = Convert.ToInt32(ParameterValue.Value ?? ParameterValue.Parameter.DefaultValue.Value);
 
                 var bitSet = true;
                 if (this.value0Text.Equals(selectedItem))
