@@ -346,7 +346,11 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             {
                 // Input is digits only with at most 10 characters, so it fits in Int64 without
                 // overflow; text pasted past the key filter can still fail to parse.
-                Int64 value = Convert.ToInt64(counterTextBox.Text);
+                Int64 value;
+                if (!Int64.TryParse(counterTextBox.Text, NumberStyles.Integer, CultureInfo.CurrentCulture, out value))
+                {
+                    return false;
+                }
                 // maxValue is the largest 32-bit unsigned value, so anything accepted fits in the
                 // four bytes.
                 if (value < 0 || value > maxValue)
