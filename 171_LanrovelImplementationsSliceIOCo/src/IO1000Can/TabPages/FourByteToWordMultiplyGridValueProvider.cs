@@ -289,7 +289,11 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             if (!string.IsNullOrEmpty(counterTextBox.Text))
             {
 
-                Double value = Convert.ToDouble(counterTextBox.Text);    
+                Double value;
+                if (!Double.TryParse(counterTextBox.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out value))
+                {
+                    return false;
+                }
                 // The range is checked in scaled units against the cell limits, not against the
                 // raw code.
                 if ((value < minCellValue || value > maxCellValue))
