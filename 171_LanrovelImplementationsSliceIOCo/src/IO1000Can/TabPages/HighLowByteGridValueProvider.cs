@@ -257,7 +257,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             {
                 // The value is matched by Parameter reference and replaces the slot it belongs to;
                 // values for other parameters are ignored.
-                if (paramValue.Parameter == this.parameterBytes[i].Parameter)
+                if (this.parameterBytes[i] != null && paramValue.Parameter == this.parameterBytes[i].Parameter)
                 {
                     this.parameterBytes[i] = paramValue;        
                 }
