@@ -2544,6 +2544,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             this.grid.ShowRowErrors = false;
             this.grid.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.CellBeginEdit);
             this.grid.CellClick += new DataGridViewCellEventHandler(this.grid_CellClick);
+            this.grid.CellEndEdit += new DataGridViewCellEventHandler(this.grid_CellEndEdit);
             this.grid.CellLeave += new DataGridViewCellEventHandler(this.grid_CellLeave);
             this.grid.KeyDown += new KeyEventHandler(this.grid_KeyDown);
             this.grid.PreviewKeyDown += new PreviewKeyDownEventHandler(this.grid_PreviewKeyDown);
