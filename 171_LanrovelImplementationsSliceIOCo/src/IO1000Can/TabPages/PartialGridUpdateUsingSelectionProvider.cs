@@ -210,6 +210,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             {
                 string key = Convert.ToString(control.SelectedItem);
                 cell.Value = key;
+                previousSelection = key;
                 this.SetRowsVisibility(key);
                 Cell.DataGridView.EndEdit();
             }
