@@ -372,18 +372,20 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Common
         /// <param name="parameterResult">Result of the parameter.</param>
         public void Notify(IParameterResult parameterResult)
         {
-            // Updates for other parameters are ignored, as are failed results.
+            // Updates for other parameters are ignored; failed results only update the background colour.
             if (parameterResult == null || parameter != parameterResult.Parameter)
             {
                 return;
             }
+
+            this.lastParameterResult = parameterResult;
+            this.SetBackColor();
 
             if (parameterResult.HasError)
             {
                 return;
             }
 
-            this.lastParameterResult = parameterResult;
             // The device value becomes the new baseline for cancel and for shared-bit merging even
             // while the user is editing.
             this.InitialValue = parameterResult.ParameterValue;
