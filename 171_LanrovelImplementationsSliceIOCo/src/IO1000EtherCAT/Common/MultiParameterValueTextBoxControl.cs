@@ -78,7 +78,10 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Common
 			set
 			{
 				this.editMode = value;
-				this.ApplyEditMode();
+				if (this.editParameters != null)
+				{
+					this.ApplyEditMode();
+				}
 				this.SetBackColor();
 			}
 		}
