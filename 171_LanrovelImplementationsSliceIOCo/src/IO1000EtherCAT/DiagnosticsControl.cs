@@ -815,13 +815,13 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT
             // parameterValueComponent0x5000Sub1
             // 
             this.parameterValueComponent0x5000Sub1.ParameterId = "I0x5000:1";
-            this.parameterValueComponent0x5000Sub1.ParameterMonitor = null;
+            this.parameterValueComponent0x5000Sub1.ParameterMonitor = this.parameterMonitor;
             this.parameterValueComponent0x5000Sub1.ParameterResultNotified += this.parameterValueComponent0x5000Sub1_ParameterResultNotified;
             // 
             // parameterValueComponent0x5002Sub1
             // 
             this.parameterValueComponent0x5002Sub1.ParameterId = "I0x5002:1";
-            this.parameterValueComponent0x5002Sub1.ParameterMonitor = null;
+            this.parameterValueComponent0x5002Sub1.ParameterMonitor = this.parameterMonitor;
             this.parameterValueComponent0x5002Sub1.ParameterResultNotified += this.parameterValueComponent0x5002Sub1_ParameterResultNotified;
             // 
             // panelProcessAlarmsDetails
