@@ -93,8 +93,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
         #region Methods
 
         /// <summary>
-        /// Dropping both parameter values makes GetValueString return an empty string and stops
-        /// SetParameterValue from matching anything until the provider is rebuilt. Error text is
+        /// Dropping both parameter values makes GetValueString return an empty string until new
+        /// values arrive through SetParameterValue. Error text is
         /// shown only while HasError is set.
         /// </summary>
         public virtual void SetError(string errorText)
@@ -190,23 +190,23 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             if (parameterValue == null)
                 return;
 
-            // Once SetError has cleared the raw value, no incoming value is stored, including a
-            // signal function value.
-            if (this.parameterRawValue == null)
+            // Incoming values are matched against the parameters given at construction, so they
+            // are stored even after SetError has cleared the current values.
+            if (this.parameters[0] == null)
                 return;
 
             // Parameters are matched by reference to the parameter definition, not by value. A
             // value for any other parameter is ignored.
-            if (parameterValue.Parameter == this.parameterRawValue.Parameter)
+            if (parameterValue.Parameter == this.parameters[0].Parameter)
             {
                 this.parameterRawValue = parameterValue;
                 return;
             }
 
-            if (this.parameterSignalFunction == null)
+            if (this.parameters[1] == null)
                 return;
 
-            if (parameterValue.Parameter == this.parameterSignalFunction.Parameter)
+            if (parameterValue.Parameter == this.parameters[1].Parameter)
             {
                 this.parameterSignalFunction = parameterValue;
                 return;
