@@ -108,7 +108,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             // FindString does a case-insensitive prefix match against the displayed text. The cell
             // must already hold value0Text or value1Text, or SelectedItem is null at the end of
             // this method.
-            control.SelectedIndex = control.FindString(this.Cell.Value.ToString());
+            control.SelectedIndex = control.FindString(Convert.ToString(this.Cell.Value));
 
             // Cell in edit mode
             control.KeyDown += new KeyEventHandler(control_KeyDown);
@@ -125,7 +125,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
 
             // This value is the baseline for IsValueChanged. Pressing Return without changing the
             // selection then writes nothing.
-            this.previousSelection = control.SelectedItem.ToString();
+            this.previousSelection = Convert.ToString(control.SelectedItem);
         }
 
         /// <summary>
