@@ -1570,15 +1570,21 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
 
                 // Output 1 state is bit 6 of subindexes 1, 4, 7 and 10 for running numbers 1 to 4.
                 DataGridViewRow channelRow = CreateBitValueCounterGridRow(defaultRaw, 28672 + slotOffset - 1, subIndex, 6, "False", "True");
-                // CreateBitValueCounterGridRow returns null for a missing parameter, and that null
-                // is added to the group list before the ReadOnly line uses it.
-                grpRows[runningNumber - 1].Add(channelRow);
-                channelRow.Cells[valueIndex].ReadOnly = true;
+                // CreateBitValueCounterGridRow returns null for a missing parameter, and such a
+                // row is left out of the group list.
+                if (channelRow != null)
+                {
+                    grpRows[runningNumber - 1].Add(channelRow);
+                    channelRow.Cells[valueIndex].ReadOnly = true;
+                }
 
                 // Tick values sit at subindex 3 × running number, so 3, 6, 9 and 12.
                 channelRow = CreateDefaultGridViewRow(Resources.TickValueChannelStatus, 28672 + slotOffset - 1, 3 * runningNumber);
-                grpRows[runningNumber - 1].Add(channelRow);
-                channelRow.Cells[valueIndex].ReadOnly = true;
+                if (channelRow != null)
+                {
+                    grpRows[runningNumber - 1].Add(channelRow);
+                    channelRow.Cells[valueIndex].ReadOnly = true;
+                }
                 subIndex += 3;
             }
 
@@ -1590,11 +1596,17 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             {
                 // create grid row
                 DataGridViewRow dataGridViewRow = CreateBitValueCounterGridRow(defaultRaw, 28672 + slotOffset - 1, subIndex, 7, "False", "True");
-                grpRows[runningNumber - 1].Add(dataGridViewRow);
-                dataGridViewRow.Cells[valueIndex].ReadOnly = true;
+                if (dataGridViewRow != null)
+                {
+                    grpRows[runningNumber - 1].Add(dataGridViewRow);
+                    dataGridViewRow.Cells[valueIndex].ReadOnly = true;
+                }
                 dataGridViewRow = CreateDefaultGridViewRow(Resources.TickValueChannelStatus, 28672 + slotOffset - 1, 3 * runningNumber);
-                grpRows[runningNumber - 1].Add(dataGridViewRow);
-                dataGridViewRow.Cells[valueIndex].ReadOnly = true;
+                if (dataGridViewRow != null)
+                {
+                    grpRows[runningNumber - 1].Add(dataGridViewRow);
+                    dataGridViewRow.Cells[valueIndex].ReadOnly = true;
+                }
                 subIndex += 3;
             }
 
@@ -2003,9 +2015,13 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             row.Cells[titleIndex].Value = rawText;
             row.Cells[titleIndex].Style.BackColor = OfflineReadonlyBackColor;
             IDevice device = DeviceModuleManager.GetDevice(module);
-            // These option rows do not check for a missing parameter, unlike most other builders,
-            // so DefaultValue is read directly.
+            // A missing parameter removes the row again, as in most other builders.
             IParameter parameter = ParameterManager.GetParameter(device, new IndexId(index, subIndex));
+            if (parameter == null)
+            {
+                grid.Rows.Remove(row);
+                return;
+            }
             MaskedBitsComboBoxItem[] dataBits =
             {
                 new MaskedBitsComboBoxItem("5 " + Resources.Databits, 0),
@@ -2025,6 +2041,11 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             row.Cells[titleIndex].Style.BackColor = OfflineReadonlyBackColor;
             IDevice device = DeviceModuleManager.GetDevice(module);
             IParameter parameter = ParameterManager.GetParameter(device, new IndexId(index, subIndex));
+            if (parameter == null)
+            {
+                grid.Rows.Remove(row);
+                return;
+            }
             MaskedBitsComboBoxItem[] parityBits =
             {
                 new MaskedBitsComboBoxItem(Resources.None, 0x00),
@@ -2044,6 +2065,11 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             row.Cells[titleIndex].Style.BackColor = OfflineReadonlyBackColor;
             IDevice device = DeviceModuleManager.GetDevice(module);
             IParameter parameter = ParameterManager.GetParameter(device, new IndexId(index, subIndex));
+            if (parameter == null)
+            {
+                grid.Rows.Remove(row);
+                return;
+            }
             MaskedBitsComboBoxItem[] stopBits =
             {
                 new MaskedBitsComboBoxItem(@"1", 0x01),
@@ -2062,6 +2088,11 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             row.Cells[titleIndex].Style.BackColor = OfflineReadonlyBackColor;
             IDevice device = DeviceModuleManager.GetDevice(module);
             IParameter parameter = ParameterManager.GetParameter(device, new IndexId(index, subIndex));
+            if (parameter == null)
+            {
+                grid.Rows.Remove(row);
+                return;
+            }
             MaskedBitsComboBoxItem[] flowControl =
             {
                 new MaskedBitsComboBoxItem(Resources.None, 0x00),
