@@ -88,6 +88,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             {
                 var selection = Convert.ToString(control.SelectedItem);
                 cell.Value = selection;
+                previousSelection = selection;
                 SetRowsVisibility(selection);
                 Cell.DataGridView.EndEdit();
             }
