@@ -484,12 +484,15 @@ namespace Lanrovel.Oscilloscope2.Tool.i900.Device {
                         if (channel.SignalSource == null || ((channel.SignalSource is IVirtualSignalSource) && address != 0) || channel.SignalSource.Address.Value != address) {
                             if (variables == null) {
                                 // Internal variables load only in manufacturer view mode, so the
-                                // mode is switched on for the lookup and put back. An exception
-                                // from the lookup would leave the mode on.
+                                // mode is switched on for the lookup and put back, also when
+                                // the lookup throws.
                                 var internalFlag = _toolBase.IsManufacturerViewModeActive;
                                 _toolBase.IsManufacturerViewModeActive = true;
-                                variables = GetSignalSourceCollection(InternalVariablesCollectionName);
-                                _toolBase.IsManufacturerViewModeActive = internalFlag;
+                                try {
+                                    variables = GetSignalSourceCollection(InternalVariablesCollectionName);
+                                } finally {
+                                    _toolBase.IsManufacturerViewModeActive = internalFlag;
+                                }
                             }
 
                             var signalSource = variables[_toolBase.ModelFactory.CreateAddress<IVariableAddress>((int)address)];
