@@ -102,6 +102,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.Presenter
           return ExecuteStartConfiguredRecording();
         case "StopRecording":
           return ExecuteStopRecording();
+        case "StartCharging":
+          return ExecuteStartCharging();
         // Clicking this option flips its own check. If the device-write option was off and this
         // one was on, turning this off turns the device-write option on, so the two options are
         // never left both unchecked by these clicks. Example: trigger on and write off, then one
