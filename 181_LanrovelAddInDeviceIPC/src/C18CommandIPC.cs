@@ -118,6 +118,15 @@ namespace Lanrovel.AddIn.DeviceIPC
 
       Communication.Write(connection.Channel, itemCommand, command);
 
+      // Every exit from the poll removes the added items from the channel.
+      Action removeCommandItems = () =>
+      {
+        var commandItems = new List<IItem>();
+        foreach (var item in items)
+          commandItems.Add(item.ResultObject);
+        Communication.RemoveItems(connection.Channel, commandItems);
+      };
+
       // With a 100 ms sleep per pass this allows about 150 reads before giving up.
       var endTime = DateTime.Now.AddSeconds(15);
       Abort = false;
@@ -127,6 +136,7 @@ namespace Lanrovel.AddIn.DeviceIPC
         if (Abort)
         {
           ErrorObject = "Abort";
+          removeCommandItems();
           return false;
         }
 
@@ -134,6 +144,7 @@ namespace Lanrovel.AddIn.DeviceIPC
         if (result.HasError)
         {
           ErrorObject = result.ErrorObject;
+          removeCommandItems();
           return false;
         }
 
@@ -143,21 +154,18 @@ namespace Lanrovel.AddIn.DeviceIPC
         else if (state == CommandStateError)
         {
           ErrorObject = "Failed";
+          removeCommandItems();
           return false;
         }
         else if (state == CommandStateOk)
         {
           Progress = 100;
           ErrorObject = null;
+          removeCommandItems();
           return true;
         }
       }
-      // Only the timeout path removes the added items; the abort, error and success returns leave
-      // them on the channel.
-      var commandItems = new List<IItem>();
-      foreach (var item in items)
-        commandItems.Add(item.ResultObject);
-      Communication.RemoveItems(connection.Channel, commandItems);
+      removeCommandItems();
       ErrorObject = "Timeout";
       return false;
     }
