@@ -370,8 +370,11 @@ namespace Lanrovel.AddIn.DeviceIPC
                 return;
             }
 
-            var motionControl = SelectedItem.ControlInfoDiagnose.GetControl();
-            if (motionControl != null) motionControl.StartCommunication();
+            foreach (var control in this.motionPanel.Controls)
+            {
+                var motionControl = control as IMotionControl;
+                if (motionControl != null) motionControl.StartCommunication();
+            }
         }
 
         /// <summary>
