@@ -53,7 +53,7 @@ namespace Lanrovel.AddIn.DeviceIPC
                 }
 
                 // check if it is a single point (no expansion or navigation -> single control needs to be shown
-                else if (motionMenuDescription.ControlList == null && motionMenuDescription.NodeType == null)
+                else if (motionMenuDescription.ControlList == null && motionMenuDescription.NodeType == null && motionMenuDescription.SubMenus != null)
                 {
                     foreach (var node in motionMenuDescription.SubMenus)
                     {
