@@ -772,13 +772,13 @@ namespace Lanrovel.AddIn.DeviceIPC
                         {
                             foreach (var templ in temp.MotionDiagnosisTypeTable)
                             {
-                                if (!tempFactory.MotionDiagnosisTypeTable.ContainsKey(templ.Key))
+                                if (!tempFactory.MotionDiagnosisTypeTable.ContainsKey(templ.Key.ToUpper()))
                                     tempFactory.MotionDiagnosisTypeTable.Add(templ.Key.ToUpper(), templ.Value);
                             }
 
                             foreach (var templ in temp.MotionSettingsTypeTable)
                             {
-                                if (!tempFactory.MotionSettingsTypeTable.ContainsKey(templ.Key))
+                                if (!tempFactory.MotionSettingsTypeTable.ContainsKey(templ.Key.ToUpper()))
                                     tempFactory.MotionSettingsTypeTable.Add(templ.Key.ToUpper(), templ.Value);
                             }
                         }
