@@ -193,15 +193,13 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
             {
                 return false;
             }
-            // Only the first top-level sub-menu is examined: the loop returns on its first pass,
-            // so later entries never change the result. An empty list returns false.
+            // Any top-level sub-menu that has sub-menus counts. An empty list returns false.
             foreach (IMotionMenuDescription menuDescription in motionMenuDescription.SubMenus)
             {
                 if (menuDescription.SubMenus != null)
                 {
                     return true;
                 }
-                return false;
             }
             return false;
         }
@@ -287,6 +285,7 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
             // Running controls are stopped before the new page is built, so the old page stops
             // talking to the device before it is replaced or disposed.
             SuspendCommunication();
+            tabPageControls.Clear();
 
             int count = history.Count;
             // Only a different NodeId is recorded, so selecting the same node again, or returning
@@ -320,10 +319,13 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
                         RemoveControls(tabPageDiagnosis);
                         // Add control to diagnosis tab page
                         tabPageDiagnosis.Controls.Add(diagnosisControl);
+                        tabPageControls.Add(settingsControl as IMotionControl);
+                        tabPageControls.Add(diagnosisControl as IMotionControl);
                     }
                     else if (diagnosisControlToTab == ControlMode.OnlySettings)
                     {
                         tabControl.Visible = true;
+                        tabPageControls.Add(settingsControl as IMotionControl);
                         // Clear settings tab page
                         RemoveControls(tabPageSettings);
                         // Add settings control to settings tab page
@@ -332,8 +334,9 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
                     else
                     {
                         tabControl.Visible = false;
-                        // This branch adds to panel1 without clearing it first, unlike the branch
-                        // for a hidden dialog tab.
+                        // Earlier pages in panel1 are removed first; the tab control and the label
+                        // stay.
+                        RemovePanelPages();
                         panel1.Controls.Add(settingsControl);
                     }
                 }
@@ -345,6 +348,15 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
                     // Add settings control to controls
                     panel1.Controls.Add(settingsControl);
                 }
+            }
+            else if (diagnosisControl != null)
+            {
+                var unusedControl = diagnosisControl as IMotionControl;
+                if (unusedControl != null)
+                {
+                    unusedControl.StopCommunication();
+                }
+                diagnosisControl.Dispose();
             }
             // Focus moves to the panel so keyboard input goes to the new page rather than staying
             // in the combo box.
@@ -360,6 +372,18 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
                 Control userControl = tabPage.Controls[0];
                 tabPage.Controls.Remove(userControl);
                 userControl.Dispose();
+            }
+        }
+
+        private void RemovePanelPages()
+        {
+            foreach (Control control in panel1.Controls.Cast<Control>().ToList())
+            {
+                if (control != tabControl && control != labelNoParameters)
+                {
+                    panel1.Controls.Remove(control);
+                    control.Dispose();
+                }
             }
         }
 
@@ -472,9 +496,8 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
         /// </summary>
         private void SuspendCommunication()
         {
-            // Only the panel's direct children are reached; controls inside the tab pages are not
-            // visited here.
-            foreach (object control in panel1.Controls)
+            // The panel's direct children and the controls inside the tab pages are visited.
+            foreach (object control in panel1.Controls.Cast<Control>().Concat(tabPageDiagnosis.Controls.Cast<Control>()).Concat(tabPageSettings.Controls.Cast<Control>()))
             {
                 var motionControl = control as IMotionControl;
                 if (motionControl != null)
@@ -628,6 +651,7 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
 
         public void OnShowAddInControl()
         {
+            IMotionControl started = null;
             if (SelectedItem != null)
             {
                 IMotionControlInfo info = SelectedItem.ControlInfoSettings;
@@ -639,7 +663,16 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
                     if (control != null)
                     {
                         control.StartCommunication();
+                        started = control;
                     }
+                }
+            }
+            // The controls on the tab pages of the current page are started again.
+            foreach (IMotionControl tabPageControl in tabPageControls)
+            {
+                if (tabPageControl != null && tabPageControl != started)
+                {
+                    tabPageControl.StartCommunication();
                 }
             }
         }
@@ -651,6 +684,7 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
 
         private ToolStripButton toolStripBtnBack;
         private readonly List<IMotionMenuDescription> history;
+        private readonly List<IMotionControl> tabPageControls = new List<IMotionControl>();
 
         /// <summary>
         /// Handles the Back Button Click and refreshes the current control.
@@ -679,8 +713,12 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
 
         private void TsbHomeClick(object sender, EventArgs e)
         {
-            // Index 0 exists only after a node has been selected; with an empty history this
-            // throws an ArgumentOutOfRangeException.
+            // Index 0 exists only after a node has been selected; with an empty history there is
+            // no start page to return to.
+            if (history.Count == 0)
+            {
+                return;
+            }
             SetSelectedNode(null, history[0]);
             // The first entry is kept across the clear, so the history again holds only the start
             // page and Back is disabled.
