@@ -104,11 +104,22 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
                     break;
                 }
                 // A throwaway control is fully initialized only to check for parameters and is
-                // never disposed here; its constructor and loading cost are paid on every query.
+                // disposed right after; its constructor and loading cost are paid on every query.
                 var control = new MotionSettingsAddInControl();
                 // The page is withheld only when loading succeeded but found no application
                 // parameters; if initialization fails, the descriptions are still returned.
-                if (control.Initialize(controlDescription, device) && control.HasApplicationParameters() == false)
+                bool withhold;
+                try
+                {
+                    withhold = control.Initialize(controlDescription, device) && control.HasApplicationParameters() == false;
+                }
+                finally
+                {
+                    // The page its first node shows may have started communicating.
+                    control.OnHideAddInControl();
+                    control.Dispose();
+                }
+                if (withhold)
                 {
                     return null;
                 }
