@@ -80,9 +80,17 @@ namespace Lanrovel.Implementations.HelpManager
         /// <param name="e">A LanguageChanged event with the new CultureInfo.</param>
         private void HelpManager_LanguageChanged(object sender, EventArgs e)
         {
-            // The reader's culture is refreshed before anything else, so the help file names
+            // The readers' culture is refreshed before anything else, so the help file names
             // resolved later come from the new language.
             ChmFileReader.Instance.SetCurrentHelpFileCulture();
+            PdfFileReader.Instance.SetCurrentHelpFileCulture();
+
+            // The cached main and product help paths belong to the old language, so they are
+            // cleared and the product help is looked up again for the new one.
+            IsMainHelpFound = false;
+            MainHelpNameUrl = null;
+            ProductHelpNameUrl = null;
+            ProductName = ProductNameForHelp;
 
             // Closing and disposing the owner form also closes help windows it owns, so help
             // opened in the old language is not left on screen. Clearing the field lets
@@ -193,7 +201,7 @@ namespace Lanrovel.Implementations.HelpManager
                 return HelpPDFFilesInstance.MainHelpPDFFileExists();
             }
             // Once the main help is found, the result is cached and the reader is not asked again.
-            // Nothing shown here resets IsMainHelpFound, including a language change.
+            // Only a language change resets IsMainHelpFound.
             if (IsMainHelpFound)
             {
                 return true;
