@@ -396,6 +396,11 @@ namespace Soltano.Driver.UsbHash
             // The trailing hash bytes are dropped here and not checked. For example, 30 bytes read
             // give 28 bytes of data.
             int dataLength = size - hashSize;
+            if (dataLength < 0)
+            {
+                Log.Abort("RX too short", Id, size, ErrException, LogMask, LogCat.SoltanoTraffic);
+                return new ReceiveRespFrameRes(new SoltanoErrDrv(ErrException));
+            }
             byte[] buffer = new byte[dataLength];
             Array.Copy(receive, 0, buffer, 0, dataLength);
             Log.Std("leave RX", Id, receive, 0, LogMask, LogCat.SoltanoTraffic);
