@@ -95,11 +95,11 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
                     break;
 
                 case NumberSymbol.PositiveInfinity:
-                    result = new Int16Number(0);
+                    result = new Int16Number(short.MaxValue);
                     break;
 
                 case NumberSymbol.NegativeInfinity:
-                    result = new Int16Number(1);
+                    result = new Int16Number(short.MinValue);
                     break;
 
                 default:
