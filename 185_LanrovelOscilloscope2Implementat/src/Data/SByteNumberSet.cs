@@ -90,10 +90,10 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
           number = new SByteNumber(SByte.MaxValue);
           break;
         case NumberSymbol.PositiveInfinity:
-          number = new SByteNumber(0);
+          number = new SByteNumber(SByte.MaxValue);
           break;
         case NumberSymbol.NegativeInfinitiy:
-          number = new SByteNumber(1);
+          number = new SByteNumber(SByte.MinValue);
           break;
         default:
           // Unknown symbols give the default value 0.
