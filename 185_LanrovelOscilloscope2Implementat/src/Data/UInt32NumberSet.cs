@@ -92,11 +92,11 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
                     break;
 
                 case NumberSymbol.PositiveInfinity:
-                    result = new UInt32Number(0);
+                    result = new UInt32Number(uint.MaxValue);
                     break;
 
                 case NumberSymbol.NegativeInfinity:
-                    result = new UInt32Number(1);
+                    result = new UInt32Number(uint.MinValue);
                     break;
 
                 default:
