@@ -275,7 +275,9 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
         {
             if (a == null) throw new ArgumentNullException("a");
 
-            return _number > (UInt64)a.ToInt64();
+            long other = a.ToInt64();
+            if (other < 0 && !(a is UInt64Number)) return true;
+            return _number > (UInt64)other;
         }
 
         public bool IsGreaterThan(INumber a, INumber tolerance)
@@ -313,7 +315,9 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
         {
             if (a == null) throw new ArgumentNullException("a");
 
-            return _number >= (UInt64)a.ToInt64();
+            long other = a.ToInt64();
+            if (other < 0 && !(a is UInt64Number)) return true;
+            return _number >= (UInt64)other;
         }
 
         public bool IsGreaterOrEqualThan(INumber a, INumber tolerance)
@@ -347,7 +351,9 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
         {
             if (a == null) throw new ArgumentNullException("a");
 
-            return _number < (UInt64)a.ToInt64();
+            long other = a.ToInt64();
+            if (other < 0 && !(a is UInt64Number)) return false;
+            return _number < (UInt64)other;
         }
 
         public bool IsLessThan(INumber a, INumber tolerance)
@@ -381,7 +387,9 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
         {
             if (a == null) throw new ArgumentNullException("a");
 
-            return _number <= (UInt64)a.ToInt64();
+            long other = a.ToInt64();
+            if (other < 0 && !(a is UInt64Number)) return false;
+            return _number <= (UInt64)other;
         }
 
         public bool IsLessOrEqualThan(INumber a, INumber tolerance)
