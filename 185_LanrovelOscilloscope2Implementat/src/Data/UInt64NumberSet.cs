@@ -133,7 +133,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
 
         public Boolean IsSigned
         {
-            get { return true; }
+            get { return false; }
         }
 
         public Boolean IsFloat
