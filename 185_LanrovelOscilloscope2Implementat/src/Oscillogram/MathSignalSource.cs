@@ -472,7 +472,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
         private static double WfFlatTop(int m, int n)
         {
             return 1.0 - 1.93*Math.Cos((2.0*Math.PI*n)/(m - 1)) +
-                   1.29*Math.Cos((2.0*2.0*Math.PI*n)/(m - 1)) - 0.338*Math.Cos((2.0*3.0*Math.PI*n)/(m - 1)) +
+                   1.29*Math.Cos((2.0*2.0*Math.PI*n)/(m - 1)) - 0.388*Math.Cos((2.0*3.0*Math.PI*n)/(m - 1)) +
                    0.028*Math.Cos((2.0*4.0*Math.PI*n)/(m - 1));
         }
 
@@ -609,13 +609,6 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
                 var imag = input[(2*i)];
                 var real = input[(2*i) + 1];
                 INumber result = new DoubleNumber(Math.Sqrt(imag*imag + real*real));
-
-                if (scalableSignalSource != null)
-                {
-                    // The magnitude is scaled again with ChannelA's scaling, after the input
-                    // samples were already scaled.
-                    result = scalableSignalSource.Scale(result);
-                }
 
                 recordedValues.Add(new RecordedValue
                 {
