@@ -336,7 +336,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram {
 					}
 
 					// Scaling from the file is applied to both found and rebuilt sources.
-					this.ReadSignalSourceScaling(xmlSignalSource, signalSource, address, numberSet);
+					signalSource = this.ReadSignalSourceScaling(xmlSignalSource, signalSource, address, numberSet);
 				}
 
 				channel = !isPlcChannel ? this.ToolBase.ModelFactory.CreateChannel<IChannel>(number, signalSource) : this.ToolBase.ModelFactory.CreateChannel<IPlcChannel>(number, signalSource);
@@ -733,13 +733,14 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram {
 		/// <param name="signalSource">The signal source.</param>
 		/// <param name="address">The address.</param>
 		/// <param name="numberSet">The number set.</param>
-		private void ReadSignalSourceScaling(XmlElement xmlSignalSource, ISignalSource signalSource, IAddress address, INumberSet numberSet) {
+		/// <returns>The signal source, or the scalable source built in its place.</returns>
+		private ISignalSource ReadSignalSourceScaling(XmlElement xmlSignalSource, ISignalSource signalSource, IAddress address, INumberSet numberSet) {
 			if (xmlSignalSource == null) {
-				return;
+				return signalSource;
 			}
 
 			if (signalSource == null) {
-				return;
+				return null;
 			}
 
 			var scalableSignalSource = signalSource as IScalableSignalSource;
@@ -793,6 +794,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram {
 				var configureScalingAfterUpload = xmlSignalScaling.GetAttribute("UpdateValuesAfterUpload");
 				configurableScaling.ConfigureScalingAfterUpload = !string.IsNullOrEmpty(configureScalingAfterUpload) && Convert.ToBoolean(configureScalingAfterUpload, CultureInfo.InvariantCulture);
 			}
+
+			return signalSource;
 		}
 
 		/// <summary>
@@ -898,8 +901,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram {
 				}
 			}
 
-			trigger.SignalSource = this.ReadSignalSource(xmlSignalSource, address, numberSet);
-			this.ReadSignalSourceScaling(xmlSignalSource, trigger.SignalSource, address, numberSet);
+			trigger.SignalSource = this.ReadSignalSourceScaling(xmlSignalSource, this.ReadSignalSource(xmlSignalSource, address, numberSet), address, numberSet);
 
 			if (this.ToolBase.TargetPlatformName == "D8400") {
 				// Special handling: Touch converted LSB trigger value of oscillogram. In case the value is negative or the signalsource is bool, then recreate trigger using the correct numberset from signal source. All other LSB trigger values stays untouched.
