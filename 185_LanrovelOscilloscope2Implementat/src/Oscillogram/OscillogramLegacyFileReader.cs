@@ -303,10 +303,11 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
 
         private void LoadTriggerDefinition(IArchivedOscillogram oscillogram, XmlNode xmlElementGdo)
         {
-            // Without a Triggers element Trigger stays null, and LoadCurvePoints would then throw
-            // when it sets TriggerIndex.
+            // Without a Triggers element a forced trigger is set, because LoadCurvePoints sets
+            // TriggerIndex on it.
             if (!(xmlElementGdo[TRIGGERS] is XmlElement triggersElement))
             {
+                oscillogram.Trigger = ToolBase.ModelFactory.CreateTrigger<IForcedTrigger>();
                 return;
             }
 
@@ -396,9 +397,9 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
                     }
 
                     Tools.InitializeTriggerSetPointValue(ToolBase, oscillogram.Trigger as ITriggerWithValue, 3);
-                    // Any edge text other than "LowHigh" counts as HighLow; LoadChannelTrigger
-                    // also accepts "1".
-                    triggerWithValue.TriggerEdge = (trigger.Attributes[TRIGGEREDGE].Value == "LowHigh") ? TriggerEdge.LowHigh : TriggerEdge.HighLow;
+                    // Any edge text other than "LowHigh" or "1" counts as HighLow, as in
+                    // LoadChannelTrigger.
+                    triggerWithValue.TriggerEdge = (trigger.Attributes[TRIGGEREDGE].Value == "LowHigh" || trigger.Attributes[TRIGGEREDGE].Value == "1") ? TriggerEdge.LowHigh : TriggerEdge.HighLow;
 
                     if (!(xmlElementGdo[RECORD] is XmlElement recordElement)) break;
                     triggerWithValue.TriggerIndex = Convert.ToInt32(recordElement.Attributes[TRIGGERPOSITIONPOINT].Value, CultureInfo.InvariantCulture);
@@ -406,8 +407,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
                 }
             }
 
-            // A file without a trigger of condition 1, or with no Triggers element at all, ends up
-            // with a forced trigger only here.
+            // A file without a trigger of condition 1 ends up with a forced trigger only here.
             if (globalTriggerCondition != 1)
             {
                 oscillogram.Trigger = ToolBase.ModelFactory.CreateTrigger<IForcedTrigger>();
@@ -769,8 +769,6 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
                 return null;
             }
 
-            ReadUserScalable(variableNode, signalSource as IUserScalable, signalSource);
-
             // actually create a copy
             if (signalSource != null)
             {
@@ -778,6 +776,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
                 // collections.
                 signalSource = signalSource.Clone();
             }
+
+            ReadUserScalable(variableNode, signalSource as IUserScalable, signalSource);
 
             return signalSource;
         }
@@ -1345,8 +1345,9 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
                 {
                     foreach (XmlElement xmlElementVariable in varlist)
                     {
-                        // UserLimitHigh is not normalized here, though ReadUserScalable parses it
+                        // User limits are normalized here, since ReadUserScalable parses them
                         // with invariant culture.
+                        RepairDoubleValue(xmlElementVariable, USERLIMITHIGH);
                         RepairDoubleValue(xmlElementVariable, USERLIMITLOW);
                         RepairDoubleValue(xmlElementVariable, LIMITHIGH);
                         RepairDoubleValue(xmlElementVariable, LIMITLOW);
