@@ -90,9 +90,9 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
         }
 
         /// <summary>
-        /// Only the ratio of the two spans is applied and no lower limit is added. For example,
+        /// The value is mapped linearly from the original limits to the current limits. For example,
         /// originals 0..1000 with limits 0..10 map 500 to 5. Originals -100..100 with limits 0..10
-        /// map 0 to 0. Equal original limits divide by zero and give Infinity or NaN, not an
+        /// map 0 to 5. Equal original limits divide by zero and give Infinity or NaN, not an
         /// exception.
         /// </summary>
         public INumber Scale(INumber unscaledNumber)
@@ -106,7 +106,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
             double min2 = LowerLimit.ToDouble();
             double diff2 = max2 - min2;
 
-            return DoubleNumberSet.CreateNumber(diff2 * unscaledNumber.ToDouble() / diff1);
+            return DoubleNumberSet.CreateNumber(min2 + diff2 * (unscaledNumber.ToDouble() - min1) / diff1);
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
             double min2 = LowerLimit.ToDouble();
             double diff2 = max2 - min2;
 
-            return OriginalLowerLimit.NumberSet.CreateNumber(diff1 * scaledNumber.ToDouble() / diff2);
+            return OriginalLowerLimit.NumberSet.CreateNumber(min1 + diff1 * (scaledNumber.ToDouble() - min2) / diff2);
         }
 
         /// <summary>
