@@ -112,10 +112,9 @@ namespace Lanrovel.Safety.DeviceFunctions
                             }
                         }
 
-                        // This is also reached when the download failed, because releaseResult
-                        // keeps its default of success then; EnableParameterset runs whenever
-                        // release did not fail.
-                        if (releaseResult.Success)
+                        // EnableParameterset runs only when the download succeeded and release
+                        // did not fail.
+                        if (result.Success && releaseResult.Success)
                         {
                             DeviceTransfer.EnableParameterset();
                         }
