@@ -923,8 +923,17 @@ namespace Lanrovel.Gui.PrintParameterList
                             int displaySubData = 0;
                             if (this.ShowAddressAndDisplayCode)
                             {
-                                IIndexParameter indexparameter = (IIndexParameter)paramVal.Parameter;
-                                datatable.Rows.Add(new object[] { indexparameter.Id.IdString, indexparameter.DisplayCode, paramVal.Parameter.DisplayName, paramVal.ValueText, paramVal.Parameter.Unit });
+                                IIndexParameter indexparameter = paramVal.Parameter as IIndexParameter;
+                                if (indexparameter != null)
+                                {
+                                    datatable.Rows.Add(new object[] { indexparameter.Id.IdString, indexparameter.DisplayCode, paramVal.Parameter.DisplayName, paramVal.ValueText, paramVal.Parameter.Unit });
+                                }
+                                else if (paramVal.Parameter.Id is CodeId)
+                                {
+                                    displayData = (paramVal.Parameter.Id as CodeId).IdString;
+                                    displaySubData = (paramVal.Parameter.Id as CodeId).SubCode;
+                                    datatable.Rows.Add(new object[] { displayData.Substring(0, displayData.LastIndexOf(":", StringComparison.CurrentCulture)), displaySubData, paramVal.Parameter.DisplayName, paramVal.ValueText, paramVal.Parameter.Unit });
+                                }
                             }
                             else
                             {
@@ -1643,7 +1652,7 @@ namespace Lanrovel.Gui.PrintParameterList
         {
             // Cancelling keeps focus in the box. Both buttons stay disabled until txtTo_Validated
             // enables them again.
-            if (!this.ValidateFromTo())
+            if (!string.IsNullOrEmpty(this.txtTo.Text.Trim()) && !this.ValidateFromTo())
             {
                 this.buttonPreview.Enabled = false;
                 this.buttonOk.Enabled = false;
