@@ -2484,16 +2484,15 @@ namespace LoadIdentificationAddIn.Devices
                 offset = BeginAction;
                 BeginAction = 0;
             }
-            // This value is used both as the new array length and as the exclusive end index in
-            // the source. When BeginAction is above 0, only busyflagSAMPLES - BeginAction elements
-            // are filled and the rest stay 0.
+            // This value is the new array length. The copied source range runs from BeginAction
+            // for that many samples, capped at the end of the channel.
             busyflagSAMPLES = busyflagSAMPLES + vorgeschichte + offset;
-            if (busyflagSAMPLES > valueChannel.Length)
-                busyflagSAMPLES = valueChannel.Length;
+            if (BeginAction + busyflagSAMPLES > valueChannel.Length)
+                busyflagSAMPLES = valueChannel.Length - BeginAction;
             int titel = 0;
             // Das neue reduzierte Arraya aufbauen.
             double[] chTptr = new double[busyflagSAMPLES];
-            for (int i = BeginAction; i < busyflagSAMPLES; i++)
+            for (int i = BeginAction; i < BeginAction + busyflagSAMPLES; i++)
             {
                 chTptr[titel] = valueChannel[i];
                 titel++;
