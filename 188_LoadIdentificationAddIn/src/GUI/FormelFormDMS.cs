@@ -109,11 +109,10 @@ namespace LoadIdentificationAddIn.GUI
                             lb_Kerbtiefe1.Text = LoadIdentificationAddIn.Properties.Resources.Kerbtiefe + "---";
                         }
 
-                        // The second filter sets the button state last, so its result decides
-                        // whether the button is enabled.
+                        // The button stays enabled only when both filters were identified.
                         if (kerbfrequenzF2 != -1)
                         {
-                            bt_Para1.Enabled = true;
+                            bt_Para1.Enabled = (kerbfrequenzF1 != -1);
                             string kerbfreqLabel2 = string.Format(LoadIdentificationAddIn.Properties.Resources.Kerbfrequenz + "{0,3:F1}" + "Hz", kerbfrequenzF2);
                             lb_Kerbfrequenz2.Text = kerbfreqLabel2;
                             string kerbbreitLabel2 = string.Format(LoadIdentificationAddIn.Properties.Resources.Kerbbreite + "{0,3:F1}" + "Hz", kerbbreiteF2);
