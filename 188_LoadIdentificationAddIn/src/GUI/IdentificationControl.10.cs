@@ -612,7 +612,7 @@ namespace LoadIdentificationAddIn.GUI
                                     datensatz = sr.ReadLine();
                                     tempOvershoot = Convert.ToSingle(ExtractDoubleValue(datensatz));
                                     datensatz = sr.ReadLine();
-                                    dest = datensatz.Replace(" ",string.Empty);
+                                    datensatz = datensatz.Replace(" ",string.Empty);
                                     i = datensatz.IndexOf("=") + 1;
                                     j = datensatz.Length;
                                     dest = datensatz.Substring(i, j - i);
