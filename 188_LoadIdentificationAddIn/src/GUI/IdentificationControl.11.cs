@@ -52,7 +52,9 @@ namespace LoadIdentificationAddIn.GUI
                 btnStepSave.Tag = "0";
                 Hand = true;
                 // textBox1 holds 1-10 and slots are 0-9, so "3" selects slot 2.
-                CurvesCounter = Convert.ToInt16(textBox1.Text) - 1; // textBox1 gibt die Struct-Nr 1-10 an
+                short slotNr;
+                if (!short.TryParse(textBox1.Text, out slotNr)) { MessageBox.Show(Properties.Resources.FalscheZeichenFehler); return; }
+                CurvesCounter = slotNr - 1; // textBox1 gibt die Struct-Nr 1-10 an
             }
             else
             {
@@ -487,7 +489,7 @@ namespace LoadIdentificationAddIn.GUI
             // Get a reference to the GraphPane instance in the ZedGraphControl
             GraphPane myPane = this.chartMotorSpeedTime.GraphPane;
 
-            for (CurvesCounter = 0; CurvesCounter < this.CurvesSpeedStepCounter; CurvesCounter++)
+            for (CurvesCounter = 0; CurvesCounter < (CurvesSpeedStepAlleGefuellt ? 10 : this.CurvesSpeedStepCounter); CurvesCounter++)
             {
                 if (CurvesCounter == 0 && cBSpeedStepHide1.Checked == false) { }
                 else if (CurvesCounter == 1 && cBSpeedStepHide2.Checked == false) { }
