@@ -239,7 +239,7 @@ namespace LoadIdentificationAddIn.GUI
             {
                 // The default of " " keeps size non-empty when the command value is missing.
                 // Splitting " " then gives a single part, so the length check below rejects it.
-                size = Microsoft.Win32.Registry.GetValue("HKEY_CLASSES_ROOT\\" + ext + "\\SHELL\\Open\\COMMAND", "", " ").ToString();
+                size = Convert.ToString(Microsoft.Win32.Registry.GetValue("HKEY_CLASSES_ROOT\\" + ext + "\\SHELL\\Open\\COMMAND", "", " "));
             }
 
             if (!string.IsNullOrEmpty(size))
