@@ -22,10 +22,11 @@ namespace LoadIdentificationAddIn.GUI
         /// </summary>
         private void btnBodeFit_Click(object sender, EventArgs e)
         {
-            // The text box number is one-based and the array is zero-based. Convert.ToInt16 throws
-            // on non-numeric text or on values outside Int16. ofs is the chart slot for the fitted
-            // curve.
-            int cnt1 = Convert.ToInt16(txtBode.Text) - 1, ofs = 10;
+            // The text box number is one-based and the array is zero-based. Text that is not a
+            // valid Int16 counts as 0, which the check below turns away. ofs is the chart slot for
+            // the fitted curve.
+            short nummer;
+            int cnt1 = (short.TryParse(txtBode.Text, out nummer) ? nummer : 0) - 1, ofs = 10;
             AnalysisResultPrbs[] resultOfOnePRBS = CurvesPrbsData;
             FittingResult erg;
             MasterPane myMP = chartBode.MasterPane;
@@ -46,8 +47,8 @@ namespace LoadIdentificationAddIn.GUI
 
             int auswahl;
 
-            // This limit applies only while not all curve slots are filled.
-            if (cnt1 >= CurvesBodeCounter && !CurvesBodeAlleGefuellt)
+            // The upper limit applies only while not all curve slots are filled.
+            if (cnt1 < 0 || (cnt1 >= CurvesBodeCounter && !CurvesBodeAlleGefuellt))
             {
                 MessageBox.Show(LoadIdentificationAddIn.Properties.Resources.MessplatzWarnung, "Warning");
             }
