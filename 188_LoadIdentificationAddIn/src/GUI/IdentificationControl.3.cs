@@ -518,7 +518,7 @@ namespace LoadIdentificationAddIn.GUI
 
                 // Parsing der Werte
                 int inertiaSpeedInt32 = ValueParser.ReturnSpeedBoxValue(sender, this.cbUnitInertia, GetRatedRPM(), GetUPSMax());
-                float inertiaTimeSingle = Convert.ToSingle(this.txtSpeedInertia2.Text);
+                float inertiaTimeSingle = ValueParser.ReturnTimeBoxValue(this.txtSpeedInertia2);
 
                 // Distance = speed * time. For example, 2000 rpm * 10 s / 60 = 333.3 motor
                 // revolutions, the same as the defaults set in SetDefaultSettings.
@@ -586,7 +586,7 @@ namespace LoadIdentificationAddIn.GUI
                 int currentSpeedInt32 = ValueParser.ReturnSpeedBoxValue(sender, this.cbUnitCurrent, GetRatedRPM(), GetUPSMax());
                 // The current-analysis distance adds 5 s to the entered time. For example, 2000
                 // rpm * (10 + 5) s / 60 = 500 revolutions.
-                float currentTimeSingle = Convert.ToSingle(this.txtSpeedCurrent2.Text) + Convert.ToSingle(5d);
+                float currentTimeSingle = ValueParser.ReturnTimeBoxValue(this.txtSpeedCurrent2) + Convert.ToSingle(5d);
 
                 float wegCurrent = Convert.ToSingle(currentSpeedInt32) * currentTimeSingle;
 
@@ -658,7 +658,7 @@ namespace LoadIdentificationAddIn.GUI
 
                 // Parsing der Werte
                 float inertiaSpeedSingle = Convert.ToSingle(this.txtSpeedInertia1.Text);
-                float inertiaTimeSingle = Convert.ToSingle(this.txtSpeedInertia2.Text);
+                float inertiaTimeSingle = ValueParser.ReturnTimeBoxValue(this.txtSpeedInertia2);
 
                 float wegInertia = inertiaSpeedSingle * inertiaTimeSingle;
 
@@ -689,7 +689,7 @@ namespace LoadIdentificationAddIn.GUI
 
                 // Parsing der Werte
                 float currentSpeedSingle = Convert.ToSingle(this.txtSpeedCurrent1.Text);
-                float currentTimeSingle = Convert.ToSingle(this.txtSpeedCurrent2.Text) + Convert.ToSingle(5d);
+                float currentTimeSingle = ValueParser.ReturnTimeBoxValue(this.txtSpeedCurrent2) + Convert.ToSingle(5d);
 
                 float wegCurrent = currentSpeedSingle * currentTimeSingle;
 
