@@ -81,6 +81,9 @@ namespace LoadIdentificationAddIn.GUI
 
             if (saveFileDialog.FileName != "*_Bode.txt")
             {
+                AnalysisResultPrbs previousResult = analysisResultArray[ActualCurveNr];
+                int previousCounter = this.CurvesBodeCounter;
+                bool previousAlleGefuellt = CurvesBodeAlleGefuellt;
                 try
                 {
                     // iLine is -1 while the header is read. After that it counts data lines from
@@ -256,7 +259,7 @@ namespace LoadIdentificationAddIn.GUI
                                 double[] phaseNew = new double[anzSendePak];
 
                                 // The new result replaces whatever the slot held before. If the
-                                // file fails later, the slot holds partly filled arrays.
+                                // file fails later, the earlier content is put back.
                                 AnalysisResultPrbs analysisResult = new AnalysisResultPrbs
                                 {
                                     SampleTime = tsamValue,
@@ -450,10 +453,15 @@ namespace LoadIdentificationAddIn.GUI
 
                 catch (Exception fehler)
                 {
-                    // A parse or I/O error is shown to the user. Plotting below still runs with
-                    // whatever the slot holds.
+                    // A parse or I/O error is shown to the user. The slot gets back its earlier
+                    // content, which is plotted again below if there was any.
                     string message = string.Format(Resources.DateiLesenFehler, fehler.Message);
                     MessageBox.Show(message);
+                    analysisResultArray[ActualCurveNr] = previousResult;
+                    this.CurvesBodeCounter = previousCounter;
+                    CurvesBodeAlleGefuellt = previousAlleGefuellt;
+                    if (previousResult == null)
+                        return;
                 }
 
                 //--- die Kurve neu plotten
@@ -643,9 +651,9 @@ namespace LoadIdentificationAddIn.GUI
                     }
 
                     // A path entered without a trailing backslash gets one, so the file name is
-                    // not glued onto the folder name. An empty path makes Substring throw here,
-                    // outside the try.
-                    string lastletter = autosavepath.Substring(autosavepath.Length - 1);
+                    // not glued onto the folder name. An empty path gets no backslash, so the
+                    // file name stays relative.
+                    string lastletter = autosavepath.Length > 0 ? autosavepath.Substring(autosavepath.Length - 1) : "\\";
 
 
                     if (lastletter != "\\")
