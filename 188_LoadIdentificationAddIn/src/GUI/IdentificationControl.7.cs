@@ -98,9 +98,9 @@ namespace LoadIdentificationAddIn.GUI
             ZedGraph.GraphPane paneTrq  = chartMotorTorque.GraphPane;            
             
             // Slot numbers in the text box start at 1, while the curve and data arrays start at 0,
-            // so slot 1 maps to index 0. Convert.ToInt16 throws on non-numeric text, and nothing
-            // here catches that.
-            Int32 iFrictionNumber       = Convert.ToInt16(textBox2.Text) - 1; 
+            // so slot 1 maps to index 0. Text that is not a number is handled like slot 0.
+            Int16 iSlotInput;
+            Int32 iFrictionNumber       = Int16.TryParse(textBox2.Text, out iSlotInput) ? iSlotInput - 1 : -1; 
             char[] tab                  = { '\t' };
             String sChop                = String.Empty;
             Int32 iVer                  = 0;
@@ -110,7 +110,7 @@ namespace LoadIdentificationAddIn.GUI
             // have been filled once. Before that, the load is redirected to the next free slot.
             // Example: counter 3, user types 7, the file goes to slot 4 and a message names slot
             // 4.
-            if ((iFrictionNumber) > (CurvesFrictionCounter) && !CurvesFrictionAlleGefuellt)
+            if ((iFrictionNumber < 0) || ((iFrictionNumber) > (CurvesFrictionCounter) && !CurvesFrictionAlleGefuellt))
             {
                 iFrictionNumber = CurvesFrictionCounter;
                 String sMessage = String.Format(Properties.Resources.FreierMessplatzFehler, Convert.ToString(iFrictionNumber + 1));
@@ -130,8 +130,7 @@ namespace LoadIdentificationAddIn.GUI
                 try
                 {
                     // The counter starts at -1 so the header block is handled at -1 and array
-                    // allocation at 0. Friction data rows therefore land at index 1 and up.
-                    // Friction row 0 is never read from the file and stays at its default of zero.
+                    // allocation at 0. Friction data rows therefore land at index 0 and up.
                     Int32 iLineCounter = -1;
                     Int32 iSpeedTorqueCounterBode = 0, iCurvesTorqueSpeedLength = 0, iChopInd;
                     StreamReader sr = new StreamReader(fDlg.FileName);                    
@@ -245,7 +244,7 @@ namespace LoadIdentificationAddIn.GUI
                                 // this assignment repeats the previous one.
                                 thisIdent[iFrictionNumber] = CurvesFrictionData[iFrictionNumber];                                
                             }
-                            else
+                            if (iLineCounter >= 0)
                             {
                                 // Each friction row has eight tab-separated columns. Their order
                                 // must match the WriteLine in btnFrictionSave_Click: speed,
