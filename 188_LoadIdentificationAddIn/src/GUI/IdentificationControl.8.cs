@@ -267,7 +267,7 @@ namespace LoadIdentificationAddIn.GUI
 		{
 			var _chart = chartFriction.GraphPane;
 			AnalysisResultInertia[] storedData = CurvesFrictionData;
-			for (int i = 0; i < CurvesFrictionCounter; i++)
+			for (int i = 0; i < (CurvesFrictionAlleGefuellt ? 10 : CurvesFrictionCounter); i++)
 			{
 				// Unchecked slots are skipped so that smoothing does not bring a hidden
 				// measurement back onto the chart.
@@ -600,7 +600,7 @@ namespace LoadIdentificationAddIn.GUI
 		private void SmoothCurveSpeed()
 		{
 			var _chart = chartMotorSpeed.GraphPane;
-			for (int i = 0; i < CurvesFrictionCounter; i++)
+			for (int i = 0; i < 10; i++)
 			{
 				if (i == 0 && !cBFrictionSpeedHide1.Checked) { continue; }
 				if (i == 1 && !cBFrictionSpeedHide2.Checked) { continue; }
