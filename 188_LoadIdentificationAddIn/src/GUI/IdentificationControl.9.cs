@@ -107,7 +107,7 @@ namespace LoadIdentificationAddIn.GUI
             GraphPane chartPane;
             chartPane = chartMotorTorque.GraphPane;
 
-            chartPane.CurveList.Remove(CurvesFriction[CurvesTorqueCharts]);
+            chartPane.CurveList.Remove(CurvesTorque[CurvesTorqueCharts]);
 
             CurvesTorque[CurvesTorqueCharts] = chartPane.AddCurve("Motordrehmoment " + (CurvesTorqueCharts + 1).ToString(), time, torque, ChartColours[CurvesTorqueCharts % 10]);
             // Shrinks the default point symbol to a tenth of its size. Every AddCurve in this file
@@ -505,7 +505,7 @@ namespace LoadIdentificationAddIn.GUI
             AnalysisResultCurrent[] tempData = CurvesCurrentData;
 
             int i;
-            for (i = 0; i < CurvesCurrentCounter; i++)
+            for (i = 0; i < (CurvesCurrentAlleGefuellt ? 10 : CurvesCurrentCounter); i++)
             {
                 if ((i == 0) && (cBCurrentHide1.Checked == false))
                 { continue; }
@@ -705,8 +705,15 @@ namespace LoadIdentificationAddIn.GUI
 
             // textBox3 holds a 1-based slot number. The decrement turns it into the 0-based index
             // used with the ten-slot arrays.
-            currentTextBox = Convert.ToInt16(textBox3.Text);
+            if (int.TryParse(textBox3.Text, out currentTextBox) == false)
+            {
+                return;
+            }
             currentTextBox--;
+            if ((currentTextBox < 0) || ((currentTextBox > 9) && (CurvesCurrentAlleGefuellt == true)))
+            {
+                return;
+            }
 
             // While not all ten slots are filled, a slot past the next free one is pulled back to
             // that free slot, so loaded files leave no gaps. Example: with 3 measurements stored
@@ -955,15 +962,18 @@ namespace LoadIdentificationAddIn.GUI
                 // This runs after success and after a caught exception alike. It replaces the
                 // curves added inside the try, so each slot still ends up with one curve per
                 // chart. After a failure, whatever the slot's stored data then holds is plotted.
-                chartPaneFreq.CurveList.Remove(CurvesCurrentSpectral[currentTextBox]);
-                chartPaneTime.CurveList.Remove(CurvesCurrent[currentTextBox]);
+                if (tempData[currentTextBox] != null)
+                {
+                    chartPaneFreq.CurveList.Remove(CurvesCurrentSpectral[currentTextBox]);
+                    chartPaneTime.CurveList.Remove(CurvesCurrent[currentTextBox]);
 
-                CurvesCurrentSpectral[currentTextBox]
-                    = chartPaneFreq.AddCurve(Properties.Resources.Motorstrom + (currentTextBox + 1).ToString(), tempData[currentTextBox].FreqDomainFrequency, tempData[currentTextBox].FreqDomainAmplitude, ChartColours[currentTextBox % 10]);
-                CurvesCurrentSpectral[currentTextBox].Symbol.Size /= 10;
+                    CurvesCurrentSpectral[currentTextBox]
+                        = chartPaneFreq.AddCurve(Properties.Resources.Motorstrom + (currentTextBox + 1).ToString(), tempData[currentTextBox].FreqDomainFrequency, tempData[currentTextBox].FreqDomainAmplitude, ChartColours[currentTextBox % 10]);
+                    CurvesCurrentSpectral[currentTextBox].Symbol.Size /= 10;
 
-                CurvesCurrent[currentTextBox] = chartPaneTime.AddCurve(Properties.Resources.Motorstrom + (currentTextBox + 1).ToString(), tempData[currentTextBox].TimeDomainTime, tempData[currentTextBox].TimeDomainAmplitude, ChartColours[currentTextBox % 10]);
-                CurvesCurrent[currentTextBox].Symbol.Size /= 10;
+                    CurvesCurrent[currentTextBox] = chartPaneTime.AddCurve(Properties.Resources.Motorstrom + (currentTextBox + 1).ToString(), tempData[currentTextBox].TimeDomainTime, tempData[currentTextBox].TimeDomainAmplitude, ChartColours[currentTextBox % 10]);
+                    CurvesCurrent[currentTextBox].Symbol.Size /= 10;
+                }
 
                 // A log axis cannot place zero or negative frequencies, so the lower bound is set
                 // to 0.1 Hz instead of following the data.
