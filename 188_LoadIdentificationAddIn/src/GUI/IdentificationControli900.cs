@@ -5,6 +5,7 @@ namespace LoadIdentificationAddIn.GUI
     using LoadIdentificationAddIn.Properties;
     using System;
     using System.ComponentModel;
+    using System.Globalization;
     using System.Drawing;
     using System.Windows.Forms;
 
@@ -67,14 +68,15 @@ namespace LoadIdentificationAddIn.GUI
         }
 
         /// <summary>
-        /// Dots become commas before Convert.ToSingle parses with the current culture, so "2.5" and
-        /// "2,5" read alike where the comma is the decimal separator. Empty or non-numeric text
+        /// Dots and commas become the current culture's decimal separator before Convert.ToSingle
+        /// parses with the current culture, so "2.5" and "2,5" read alike. Empty or non-numeric text
         /// throws FormatException.
         /// </summary>
         public float GetPrbsAmplitudeDrz()
         {
             string s = this.txtPrbsAmplitudeDrz.Text;
-            s = s.Replace('.', ',');
+            string sep = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            s = s.Replace(".", sep).Replace(",", sep);
 
             return Convert.ToSingle(s);
         }
@@ -85,7 +87,8 @@ namespace LoadIdentificationAddIn.GUI
         public float GetPrbsAmplitudePos()
         {
             string s = this.txtPrbsAmplitudePos.Text;
-            s = s.Replace('.', ',');
+            string sep = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            s = s.Replace(".", sep).Replace(",", sep);
 
             return Convert.ToSingle(s);
         }
