@@ -117,7 +117,7 @@ namespace LoadIdentificationAddIn.Tools
             // Splitting on both ";" and line breaks with empty entries removed flattens the file
             // into name, value, name, value; a value that is empty or contains ";" shifts every
             // later field.
-            string[] splitarray = File.ReadAllText(@"C:\Temp\20150428_115728\" + "c#_devicedata.csv").Split(new string[] { ";", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] splitarray = File.ReadAllText(ICtrlData.foldername + "c#_devicedata.csv").Split(new string[] { ";", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             
             // Odd positions are the values; the integer halving drops a trailing unpaired name.
             String[] zwischenspeicher = new string[splitarray.Length/2];
