@@ -280,9 +280,6 @@ namespace LoadIdentificationAddIn.Tools
                 Th_sch = 0.001 / 1000000;
             }
 
-            mittel = Math.Pow(10, SUMflog);
-            Th_sch = (1 / (2 * Math.PI * mittel));
-
             // Tges and summe_h come from the same chosen regression. summe_h is the intercept in
             // dB, which later fitters subtract to normalise the gain.
             TH.Tges = Th_sch;
@@ -602,7 +599,7 @@ namespace LoadIdentificationAddIn.Tools
                         g_star[0] = -2 * ident_b * tsi2 * aomega / T_c;
                         g_star[1] = 1 / T_b;
                         g[0] = 2 * T_a * tsi2 * a_op3 / T_c - tsi2 * frequence / T_b;
-                        g[1] = ident_b * frequence / T_b;
+                        g[1] = -ident_b * frequence / T_b;
                         for (n = 0; n < aop; n++)
                         {
                             for (m2 = 0; m2 < aop; m2++)
@@ -1375,8 +1372,8 @@ namespace LoadIdentificationAddIn.Tools
                         T_h = aomega_op4 * (4 * ident_e * aomega * T_c * (T_a * T_d - a_op3 * T_c) / T_f + 2 * ident_e * aomega * a_op3 / T_e);
                         dg[1] = dg[1] + T_g + T_h;
                         //g3
-                        T_g = aomega_op3 * ((a_op3 * T_c - T_a * T_d) * frequence / T_f);
-                        T_h = aomega_op4 * ((a_op3 * T_d + T_a * T_c) * frequence / T_f);
+                        T_g = aomega_op3 * ((a_op3 * T_c - T_a * T_d) * frequence / T_e);
+                        T_h = aomega_op4 * ((a_op3 * T_d + T_a * T_c) * frequence / T_e);
                         dg[2] = dg[2] + T_g + T_h;
                         g_star[0] = 2 * frequence * T_d * (T_a * T_c + a_op3 * T_d) / T_f - a_op3 * frequence / T_e;
                         g_star[1] = 4 * ident_e * aomega * T_c * (T_a * T_c + a_op3 * T_d) / T_f - 2 * ident_e * aomega * T_a / T_e;
@@ -2006,7 +2003,7 @@ namespace LoadIdentificationAddIn.Tools
                         T_j = T_h * (a_op5 * T_a - a_op4 * T_b) * frequence / T_e;
                         dg[3] = dg[3] + T_i + T_j;
                         g_star[0] = (-a_op4 / T_e + 2 * T_b * T_c / T_f) * frequence;
-                        g_star[1] = (a_op5 / T_e - 2 * T_a * T_c / T_f) * aomega;
+                        g_star[1] = (-a_op5 / T_e - 2 * T_a * T_c / T_f) * aomega;
                         g_star[2] = (a_op4 / T_e - 2 * T_b * T_c / T_f) * a_op3;
                         g_star[3] = (a_op4 * T_a + a_op5 * T_b) * frequence / T_e;
                         g[0] = (-a_op5 / T_e + 2 * T_b * T_d / T_f) * frequence;
@@ -3386,7 +3383,7 @@ namespace LoadIdentificationAddIn.Tools
             // y4 to y51 are the constant parts of the squared magnitude equation at each of the
             // four frequencies. Equal frequencies make some terms zero, and zero frequencies make
             // them infinite.
-            y4 = 1 - omega_min1 / omega_max1;
+            y4 = 1 - omega_min1 * omega_min1 / (omega_max1 * omega_max1);
             y5 = 2 * omega_min1 / omega_max1;
             y6 = 1 - omega_min1 * omega_min1 / (omega_min2 * omega_min2);
             y7 = 2 * omega_min1 / omega_min2;
