@@ -32,8 +32,8 @@ namespace LoadIdentificationAddIn.Tools
                 for (int k = 0; k < N; k++)
                 {
                     // A direct DFT costing O(N²); suitable only for short signals.
-                    fcos[i] += signal[k] * Math.Cos((i * k * 2 * Math.PI) / N);
-                    fsin[i] += signal[k] * (-Math.Sin((i * k * 2 * Math.PI) / N));
+                    fcos[i] += signal[k] * Math.Cos(((double)i * k * 2 * Math.PI) / N);
+                    fsin[i] += signal[k] * (-Math.Sin(((double)i * k * 2 * Math.PI) / N));
                 }
                 values[i] = Math.Sqrt(fcos[i] * fcos[i] + fsin[i] * fsin[i]);   // Absolutwert
                 // Dividing by N/2 scales a sine of amplitude A to A; the DC bin comes out doubled.
