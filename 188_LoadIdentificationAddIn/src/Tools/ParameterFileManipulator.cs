@@ -125,13 +125,19 @@ namespace LoadIdentificationAddIn.Tools {
         // 2 Byte Parameter-ID
         entry.Index = BitConverter.ToUInt16(file, idx); 
         idx += 2;
+
+        // Beim ersten Parameter im Applikationsdatenbereich vor dessen Beginn stoppen
+        if (entry.Index >= _ApplicationDataStart) {
+          idx -= 4;
+          break;
+        }
         
         // 2 Byte Subindex
         idx += 2;
         
         // Datenbytes überspringen
         idx += entry.DataLength;
-      } while (entry.Index < _ApplicationDataStart - 1);
+      } while (entry.Index < _ApplicationDataStart);
 
       // Befülle Ausgabebytearray
       ret = new byte[idx];
