@@ -54,7 +54,7 @@ namespace LoadIdentificationAddIn.Tools
                 else Sum = 0;
                 
                 Index = 0;
-                while (!(Index > num))  { Sum +=  B[Index] * Xn[Index]; ++Index; }
+                while (!(Index > num) && Index < den)  { Sum +=  (den == num ? B[Index] - B[den] * A[Index] / A[den] : B[Index]) * Xn[Index]; ++Index; }
 
             }
             else
