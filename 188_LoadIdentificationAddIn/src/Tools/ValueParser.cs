@@ -33,7 +33,8 @@ namespace LoadIdentificationAddIn.Tools
 			// the range check. For example ",5" gives boundaryLow and not 0.5.
 			if (text[0].Length > 0)
 			{
-				result = Convert.ToSingle(text[0]);
+				if (!float.TryParse(text[0], out result))
+					return false;
 				float num = 0f;
 				if (text.Length > 1 && text[1].ToCharArray().Length > 0)
 				{
@@ -42,7 +43,8 @@ namespace LoadIdentificationAddIn.Tools
 					// -0.5.
 					double exp = Convert.ToDouble(-text[1].Length);
 					double num2 = Math.Pow(10.0, exp);
-					num = Convert.ToSingle(text[1]);
+					if (!float.TryParse(text[1], out num))
+						return false;
 					num *= Convert.ToSingle(num2);
 				}
 				result += num;
