@@ -416,14 +416,23 @@ namespace Lanrovel.PackageManager.Utilities.Gui
 
                 if (!packageDictionary.ContainsPackage(nodePackage))
                 {
-                    // The node is unticked before parent states are recomputed, so its removal
-                    // cannot leave an ancestor showing checked or intermediate.
+                    // The node is unticked and removed before parent states are recomputed, so its
+                    // removal cannot leave an ancestor showing checked or intermediate.
                     node.Checked = false;
-                    SetParentState(node);
                     var parent = node.Parent;
+                    var remaining = parent;
+                    while (remaining.Nodes.Count == 1 && remaining.Parent != null)
+                    {
+                        remaining = remaining.Parent;
+                    }
+
                     node.Remove();
                     // Prunes folders left empty, up to but not including the root.
                     RemoveParents(parent);
+                    if (remaining.Nodes.Count > 0)
+                    {
+                        SetParentState((PackageTreeNode)remaining.Nodes[0]);
+                    }
                 }
                 else
                 {
