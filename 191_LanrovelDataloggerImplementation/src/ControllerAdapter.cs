@@ -1546,21 +1546,28 @@ namespace Lanrovel.Datalogger.Implementations.Adapters
         /// <returns>Ststic , dynmic or no code parameter available</returns>
         public static DeviceType HasCodeParameter(IMenuDescription parentMenu, Lanrovel.Model.Device.IDevice device, IParameterMenu parameterMenu)
         {
-            // The scan stops at the first submenu that has its own submenus and returns that
-            // branch's result. Sibling menus after it are never looked at.
+            // A submenu that has its own submenus is scanned recursively and its result is merged
+            // with what has been found so far. The scan then carries on with the later siblings.
             DeviceType isCodeAvailable = DeviceType.NoCodeIndexParameters;
             foreach (Lanrovel.Model.ParameterMenu.IMenuDescription menu in parentMenu.SubMenus)
             {
+                // Dynamic is final: a later menu must not turn it back into Static or IndexParameters.
+                if (isCodeAvailable == DeviceType.Dynamic)
+                {
+                    break;
+                }
+
                 if (menu.SubMenus.Count > 0)
                 {
-                    // This check is reached before any parameters are counted in this call, and
-                    // the result is never Dynamic at that point.
-                    if (isCodeAvailable != DeviceType.Dynamic)
+                    DeviceType subMenuType = HasCodeParameter(menu, device, parameterMenu);
+                    if (isCodeAvailable == DeviceType.NoCodeIndexParameters || subMenuType == DeviceType.Dynamic)
                     {
-                        return HasCodeParameter(menu, device, parameterMenu);
+                        isCodeAvailable = subMenuType;
                     }
-
-                    return isCodeAvailable;
+                    else if (subMenuType != DeviceType.NoCodeIndexParameters && subMenuType != isCodeAvailable)
+                    {
+                        isCodeAvailable = DeviceType.Dynamic;
+                    }
                 }
                 else
                 {
@@ -1573,8 +1580,8 @@ namespace Lanrovel.Datalogger.Implementations.Adapters
                         if (param is Lanrovel.Model.Parameter.ICodeParameter)
                         {
                             // Once both code and index parameters have been seen, the result
-                            // becomes Dynamic. The break only leaves the parameter loop, and the
-                            // menu loop carries on.
+                            // becomes Dynamic. The break leaves the parameter loop, and the menu
+                            // loop then ends.
                             if (isCodeAvailable == DeviceType.IndexParameters)
                             {
                                 isCodeAvailable = DeviceType.Dynamic;
