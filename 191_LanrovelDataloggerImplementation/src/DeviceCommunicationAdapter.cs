@@ -461,11 +461,10 @@ namespace Lanrovel.Datalogger.Implementations.Adapters
                     // One timestamp taken after the batch read is shared by every parameter read
                     // in this call.
                     DateTime recordTimestamp = DateTime.Now;
-                    if (parameterValues.Count > 0)
+                    if (readParameterResults != null)
                     {
-                        // The index advances only for values that are not null; a null value
-                        // leaves the index where it is, so later values are paired with the input
-                        // at that same position.
+                        // The index advances for every value, so each value is paired with the
+                        // input at the same position.
                         int i = 0;
                         foreach (IParameterValue parameterValue in parameterValues)
                         {
@@ -490,14 +489,14 @@ namespace Lanrovel.Datalogger.Implementations.Adapters
                                         validInputParameters[i].Timestamp = recordTimestamp;
                                         isAnyValueRead[validInputParameters[i]] = true;
                                     }
-
-                                    i++;
                                 }
                             }
+
+                            i++;
                         }
 
                         // Any queued parameter that got no value is marked 14. This pass runs only
-                        // when at least one value came back; otherwise the entries keep the status
+                        // when the read returned results; otherwise the entries keep the status
                         // they already have.
                         foreach (IParameter param in isAnyValueRead.Keys)
                         {
