@@ -67,9 +67,15 @@ namespace Lanrovel.DriveServer
                 this.textBoxOwnCertValidEnd.Text = StoreManagement.GetCertificateInfo(CertificateInfoType.NotAfter, ownCert);
             }
 
-            // Unlike the own certificate, the certificate file is not checked for null here,
-            // though the copy handlers do check it.
-            this.textBoxCertStorePath.Text = StoreManagement.OwnCertificateFile.DirectoryName;
+            // Like the own certificate, the certificate file is checked for null here, as the
+            // copy handlers do.
+            FileInfo ownCertFile = StoreManagement.OwnCertificateFile;
+
+            if (ownCertFile != null)
+            {
+                this.textBoxCertStorePath.Text = ownCertFile.DirectoryName;
+            }
+
             this.toolTipOwnCertInfo.SetToolTip(this.pictureBoxCertInfo, ClientCertificatesControl.GetPopUpInfoText(ownCert));
             // Setting Checked here raises CheckedChanged, which writes the same value back to
             // UseAutoPopUp.
