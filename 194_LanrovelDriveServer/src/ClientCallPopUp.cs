@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Lanrovel.DriveServer.Resources;
 using Lanrovel.Engineering;
 using System.ComponentModel;
+using System.Globalization;
 
 #endregion
 
@@ -59,9 +60,9 @@ namespace Lanrovel.DriveServer
 
             StringBuilder certInfo = new StringBuilder();
             // Built as raw RTF so the name can be bold and the rest bulleted; the certificate
-            // fields go in unescaped, so braces or backslashes in them are read as RTF.
+            // name and organization are escaped so their characters show as plain text.
             certInfo.Append(@"{\rtf1\ansi ");
-            certInfo.AppendFormat(CultureSettings.RegionalSettings, @"\b {0}\b0", StoreManagement.GetCertificateInfo(CertificateInfoType.Name, Display));
+            certInfo.AppendFormat(CultureSettings.RegionalSettings, @"\b {0}\b0", EscapeRtf(StoreManagement.GetCertificateInfo(CertificateInfoType.Name, Display)));
 
             string org = StoreManagement.GetCertificateInfo(CertificateInfoType.Organization, Display);
 
@@ -70,7 +71,7 @@ namespace Lanrovel.DriveServer
             if (!string.IsNullOrEmpty(org))
             {
                 certInfo.Append(@" \line ");
-                certInfo.AppendFormat(CultureSettings.RegionalSettings, @" \bullet  {0}: {1}", Texts.CertInfo_Organization, org);
+                certInfo.AppendFormat(CultureSettings.RegionalSettings, @" \bullet  {0}: {1}", Texts.CertInfo_Organization, EscapeRtf(org));
             }
 
 
@@ -136,6 +137,33 @@ namespace Lanrovel.DriveServer
         {
             // Focus starts on Cancel so an Enter press cannot trust a certificate by accident.
             this.buttonCancel.Focus();
+        }
+
+        private static string EscapeRtf(string value)
+        {
+            if (value == null)
+            {
+                return string.Empty;
+            }
+
+            StringBuilder escaped = new StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                if (c == '\\' || c == '{' || c == '}')
+                {
+                    escaped.Append('\\').Append(c);
+                }
+                else if (c < 0x20 || c > 0x7E)
+                {
+                    escaped.AppendFormat(CultureInfo.InvariantCulture, @"\u{0}?", (int)(short)c);
+                }
+                else
+                {
+                    escaped.Append(c);
+                }
+            }
+
+            return escaped.ToString();
         }
 
         #region Windows Forms Designer generated code
