@@ -32,9 +32,14 @@ namespace Lanrovel.DriveServer
 		/// <summary>
 		/// Maps a session's authentication token to the client certificate sent in CreateSession,
 		/// so a failed ActivateSession can report which certificate was refused. Entries are
-		/// removed only in CloseSession.
+		/// removed in CloseSession or when the session manager closes the session.
 		/// </summary>
 		private readonly IDictionary<NodeId, X509Certificate2> handleRejectedClientCalls = new System.Collections.Generic.Dictionary<NodeId, X509Certificate2>();
+
+		/// <summary>
+		/// Maps a session id to its authentication token. Guarded by the same lock as handleRejectedClientCalls.
+		/// </summary>
+		private readonly IDictionary<NodeId, NodeId> sessionTokens = new System.Collections.Generic.Dictionary<NodeId, NodeId>();
 
 		#region Protected Members
 
@@ -253,7 +258,11 @@ namespace Lanrovel.DriveServer
 
 					// Add throws on a duplicate key. That exception is not a
 					// CryptographicException, so it is not caught here.
-					handleRejectedClientCalls.Add(authenticationToken, certificate);
+					lock(handleRejectedClientCalls)
+					{
+						handleRejectedClientCalls.Add(authenticationToken, certificate);
+						sessionTokens[sessionId] = authenticationToken;
+					}
 				}
 			}
 			catch(System.Security.Cryptography.CryptographicException exception)
@@ -288,10 +297,15 @@ namespace Lanrovel.DriveServer
 				UnderlyingSystem.LogFile?.WriteLogLineInternalInfo(MyMessageClass.DriveServer, 
 					string.Format(CultureSettings.RegionalSettings, "ActivateSession exception: {0} - AuthenticationToken: {1}", exception.Message, requestHeader.AuthenticationToken));
 
-				if(handleRejectedClientCalls.ContainsKey(requestHeader.AuthenticationToken))
+				X509Certificate2 certificate;
+				bool found;
+				lock(handleRejectedClientCalls)
 				{
-					var certificate = handleRejectedClientCalls[requestHeader.AuthenticationToken];
+					found = handleRejectedClientCalls.TryGetValue(requestHeader.AuthenticationToken, out certificate);
+				}
 
+				if(found)
+				{
 					if(UnderlyingSystem.LogFile != null)
 					{
 						UnderlyingSystem.LogFile.WriteLogLineInternalInfo(MyMessageClass.DriveServer, 
@@ -330,9 +344,12 @@ namespace Lanrovel.DriveServer
 				"CloseSession: AuthenticationToken: {0} ({1})", requestHeader.AuthenticationToken, response.ServiceResult));
 
 			// Removes the entry even when the base close did not succeed.
-			if(handleRejectedClientCalls.ContainsKey(requestHeader.AuthenticationToken))
+			lock(handleRejectedClientCalls)
 			{
-				handleRejectedClientCalls.Remove(requestHeader.AuthenticationToken);
+				if(handleRejectedClientCalls.ContainsKey(requestHeader.AuthenticationToken))
+				{
+					handleRejectedClientCalls.Remove(requestHeader.AuthenticationToken);
+				}
 			}
 
 			return response;
@@ -517,6 +534,16 @@ namespace Lanrovel.DriveServer
 			UnderlyingSystem.LogFile?.WriteLogLineInternalInfo(MyMessageClass.DriveServer, 
 				string.Format(CultureSettings.RegionalSettings, 
 					"Session closing: {0} ({1} - {2})", session.Identity.DisplayName, session.Id.Identifier, reason));
+
+			lock(handleRejectedClientCalls)
+			{
+				NodeId token;
+				if(sessionTokens.TryGetValue(session.Id, out token))
+				{
+					handleRejectedClientCalls.Remove(token);
+					sessionTokens.Remove(session.Id);
+				}
+			}
 		}
 
 		/// <summary>
