@@ -150,6 +150,7 @@ namespace Lanrovel.DriveServer
                                     if (subMenu != null)
                                     {
                                         var menuSubFolder = AddFolder(connectionFolder, subMenu.MenuName, menuFolderPath);
+                                        if (menuSubFolder == null) continue;
                                         var menuSubFolderPath = menuFolderPath + menuSubFolder.GetDisplayText();
                                         // Items are shown only at the deepest menu level, except
                                         // on IPS devices, where a menu that has submenus also
@@ -251,7 +252,10 @@ namespace Lanrovel.DriveServer
             }
             // The root and its whole subtree are registered only after the build, so clients never
             // see a half-built tree through PredefinedNodes.
-            AddPredefinedNode(SystemContext, easyStarter.RootNode);
+            lock (Lock)
+            {
+                AddPredefinedNode(SystemContext, easyStarter.RootNode);
+            }
             UnderlyingSystem.LogFile.WriteLogLineInternalInfo(1, string.Format(CultureSettings.RegionalSettings, "AddPredefinedNode"), 0, string.Empty);
             // Listeners get told only after the nodes are registered and can be browsed.
             if (ItemsAdded != null)
@@ -541,8 +545,8 @@ namespace Lanrovel.DriveServer
             if (staticProperties != null)
             {
                 // Static properties go in their own folder under the variable. Its id path is
-                // empty, so the id depends on the variable display name.
-                var staticPropertiesFolder = AddFolder(variable, Texts.StaticPropertiesFolder, "");
+                // the parameter handle, so the id is unique for each variable.
+                var staticPropertiesFolder = AddFolder(variable, Texts.StaticPropertiesFolder, handle);
                 foreach (var sp in staticProperties)
                 {
                     var staticProperty = AddProperty(staticPropertiesFolder, variable, sp.Key, BuiltInType.String);
