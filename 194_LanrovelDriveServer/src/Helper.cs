@@ -770,7 +770,7 @@ namespace Lanrovel.DriveServer
                             // only the first set is sent. Example: device 5, file 1 gives 1.
                             int parameterSetCount = paramService.NumberOfParameterSets(device);
 
-                            if (parameterSetCount != evaluatedParameterFile.ParameterSets.Count)
+                            if (parameterSetCount != evaluatedParameterFile.ParameterSets.Count || parameterSetCount != 5)
                             {
                                 parameterSetCount = 1;
                             }
