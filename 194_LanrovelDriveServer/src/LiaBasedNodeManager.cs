@@ -415,25 +415,24 @@ namespace Lanrovel.DriveServer
                             break;
                         }
                     }
-                    // One unavailable channel, failed open or failed connection ends the whole
-                    // build. Devices and files after it are skipped, and AddPredefinedNode,
-                    // ItemsAdded and the late-connect start are never reached.
+                    // An unavailable channel, failed open or failed connection skips only this
+                    // device; the build goes on with the next one.
                     if (availableChannel == null)
                     {
-                        return;
+                        continue;
                     }
 
                     IResult<IChannel, bool> resultOpenChannel = Communication.Open(availableChannel);
                     if (resultOpenChannel.HasError || !resultOpenChannel.ResultObject)
                     {
-                        return;
+                        continue;
                     }
 
                     // create connection
                     IResult<IChannel, IConnection> resultCreateConnection = Communication.CreateConnection(availableChannel, node.Connection.Connection.Value);
                     if (resultCreateConnection.HasError || resultCreateConnection.ResultObject == null)
                     {
-                        return;
+                        continue;
                     }
 
                     IConnection connection = resultCreateConnection.ResultObject;
@@ -474,6 +473,10 @@ namespace Lanrovel.DriveServer
                         foreach (TopicParameterNode par in item.Parameters)
                         {
                             IItemDefinition itemDefinition = GetItemDefinition(connection, par);
+                            if (itemDefinition == null)
+                            {
+                                continue;
+                            }
                             bool displayFactorAvailable = false;
                             // A factor of 1:1 means no scaling; 1:1 is passed on as a neutral
                             // factor for range evaluation.
@@ -684,8 +687,7 @@ namespace Lanrovel.DriveServer
         {
             ParameterId pId = ParameterId.FromIdString(par.ParameterId);
 
-            // An unparsable parameter id gives null. The caller still uses the null as a
-            // dictionary key and fails there.
+            // An unparsable parameter id gives null. The caller then skips the parameter.
             if (null == pId) return null;
 
             IResult<IConnection, IItemDefinition> resultCreateItemDefinition = null;
@@ -1392,9 +1394,8 @@ namespace Lanrovel.DriveServer
         {
             LogFile?.WriteLogLineInternalInfo(1, string.Format(CultureSettings.RegionalSettings, "Close session: {0} - delete subscription:{1}", sessionId, deleteSubscriptions));
             base.SessionClosing(context, sessionId, deleteSubscriptions);
-            // The worker is flagged to stop once no session has monitored items left. The Worker
-            // field is cleared only when the loop exits, so until then
-            // OnCreateMonitoredItemsComplete does not start a new worker.
+            // The worker is flagged to stop once no session has monitored items left. A later
+            // OnCreateMonitoredItemsComplete waits for that worker to exit and starts a new one.
             if (this.SessionMonitoredItemManagement.ContainsKey(sessionId))
             {
                 this.SessionMonitoredItemManagement.Remove(sessionId);
@@ -1427,8 +1428,9 @@ namespace Lanrovel.DriveServer
         {
             LogFile?.WriteLogLineInternalInfo(1, string.Format(CultureSettings.RegionalSettings, "OnCreateMonitoredItemsComplete:{0}", monitoredItems.Count));
             // The polling thread is started lazily on the first monitored-item creation.
-            if (this.Worker == null)
+            if (this.Worker == null || this.StopWorker)
             {
+                this.Worker?.Join();
                 this.StopWorker = false;
                 this.Worker = new Thread(this.WorkerLoop);
                 this.Worker.Start();
@@ -1512,7 +1514,7 @@ namespace Lanrovel.DriveServer
                 }
             }
 
-            lock (this.SamplingIntervalExpiredManagement)
+            lock (this.ItemDefinitionMonitorItemManagement)
             {
                 // The worker sleeps half of the smallest sampling interval, so no subscription
                 // waits much longer than its own interval. Example: intervals 250 and 1000 give a
@@ -1813,7 +1815,7 @@ namespace Lanrovel.DriveServer
                 }
             }
 
-            lock (this.SamplingIntervalExpiredManagement)
+            lock (this.ItemDefinitionMonitorItemManagement)
             {
                 // When the last item is removed MinimalInterval keeps its old value rather than
                 // the default.
