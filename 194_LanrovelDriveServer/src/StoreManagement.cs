@@ -442,9 +442,10 @@ namespace Lanrovel.DriveServer
                 // Entries whose value contains '=' split into more than two parts and are dropped.
                 if (parts.Length == 2)
                 {
-                    // Add throws if a key appears twice in the subject, for example two OU
-                    // entries.
-                    infoDictionary.Add(parts[0].Trim(), parts[1].Trim());
+                    // If a key appears twice in the subject, for example two OU entries, the
+                    // first entry is kept.
+                    if (!infoDictionary.ContainsKey(parts[0].Trim()))
+                        infoDictionary.Add(parts[0].Trim(), parts[1].Trim());
                 }
             }
             return infoDictionary;
