@@ -73,7 +73,13 @@ namespace Lanrovel.Adapters.Communication.SOLTANO
                            + ";" + shortFileName + "-" + line;
 
                 ClientLogRequest req = new ClientLogRequest { Txt = msg };
-                serviceDebug.ClientLog(req);
+                try
+                {
+                    serviceDebug.ClientLog(req);
+                }
+                catch(Exception)
+                {
+                }
             }
         }
 
