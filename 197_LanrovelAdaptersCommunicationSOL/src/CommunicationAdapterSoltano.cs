@@ -1032,7 +1032,7 @@ namespace Lanrovel.Adapters.Communication.SOLTANO
 
 			Log.RStd?.Message2ClientLog("leave, " + channel.Name + ", " + StandardItemId(itemDefinition.Id) + ", " + value);
 
-			return new Result<IItemDefinition, bool>(itemDefinition, HasError(writeParametersResult), GetErrorObject(writeParametersResult));
+			return new Result<IItemDefinition, bool>(itemDefinition, !HasError(writeParametersResult), GetErrorObject(writeParametersResult));
 		}
 
 		public IResult<IItem, bool> Write(IChannel channel, IItem item, object value)
@@ -1053,7 +1053,7 @@ namespace Lanrovel.Adapters.Communication.SOLTANO
 
 			Log.RStd?.Message2ClientLog("leave, " + channel.Name + ", " + StandardItemId(item.Id) + ", " + value);
 
-			return new Result<IItem, bool>(item, HasError(writeParametersResult), GetErrorObject(writeParametersResult));
+			return new Result<IItem, bool>(item, !HasError(writeParametersResult), GetErrorObject(writeParametersResult));
 		}
 
 		public ReadOnlyCollection<IResult<IItemDefinition, bool>> Write(IChannel channel, IDictionary<IItemDefinition, object> itemValues)
