@@ -10,6 +10,8 @@ namespace Lanrovel.Adapters.Communication.SOLTANO
   {
     public List<ReadParameterResult> SegmentableReadResults;
 
+    private bool firstSegmentAppended;
+
     public SegmentableReadParametersResult()
     {
       this.SegmentableReadResults = new List<ReadParameterResult>();
@@ -17,10 +19,10 @@ namespace Lanrovel.Adapters.Communication.SOLTANO
 
     public SegmentableReadParametersResult AppendSegmentResult(ReadParametersResult segmentResult)
     {
-      // The first segment supplies Error and Success. An empty first segment leaves the count at
-      // zero, so the next segment is again taken as the first.
-      if (SegmentableReadResults.Count == 0) //first time assignment
+      // The first segment supplies Error and Success, even when it returns no results.
+      if (!firstSegmentAppended) //first time assignment
       {
+        firstSegmentAppended = true;
         this.Error   = segmentResult.Error;
         this.Success = segmentResult.Success;
       }
@@ -28,6 +30,7 @@ namespace Lanrovel.Adapters.Communication.SOLTANO
       {
         if (segmentResult.Success == false)
         {
+          this.Success = false;
           this.Error.ErrorCode =  unchecked((uint)-572522482);
           this.Error.ErrorClass = 0x00001000; //ErrClassSoltano
         }
