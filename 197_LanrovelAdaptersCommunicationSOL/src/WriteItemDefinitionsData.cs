@@ -74,7 +74,7 @@ namespace Lanrovel.Adapters.Communication.SOLTANO
           continue;
         }
         // for simplicity all write errors are stored within error-object
-        this.results.Add(new Result<IItemDefinition, bool>(writeItemDefinition, CommunicationAdapterSoltano.HasError(writeResult), CommunicationAdapterSoltano.GetErrorObject(writeResult)));
+        this.results.Add(new Result<IItemDefinition, bool>(writeItemDefinition, !CommunicationAdapterSoltano.HasError(writeResult), CommunicationAdapterSoltano.GetErrorObject(writeResult)));
       }
     }
 
