@@ -70,7 +70,7 @@ namespace Lanrovel.Adapters.Communication.SOLTANO
           continue;
         }
         // for simplicity all write errors are stored within error-object
-        this.results.Add(new Result<IItem, bool>(writeItem, CommunicationAdapterSoltano.HasError(writeResult), CommunicationAdapterSoltano.GetErrorObject(writeResult)));
+        this.results.Add(new Result<IItem, bool>(writeItem, !CommunicationAdapterSoltano.HasError(writeResult), CommunicationAdapterSoltano.GetErrorObject(writeResult)));
       }
     }
 
