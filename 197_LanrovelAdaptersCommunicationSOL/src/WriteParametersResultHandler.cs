@@ -18,6 +18,7 @@ namespace Lanrovel.Adapters.Communication.SOLTANO
     internal WriteParametersResultHandler(int itemCnt)
     {
       WriteResults = new ServiceReference.WriteParameterResult[itemCnt];
+      Success = true;
       this.indexToWrite = 0;
     }
     internal WriteParametersResultHandler(ServiceReference.WriteParametersResult results)
@@ -65,6 +66,10 @@ namespace Lanrovel.Adapters.Communication.SOLTANO
       {
         accumulatedError.ErrorCode = unchecked((uint)-572522481);
         accumulatedError.ErrorClass = ErrClassSoltano;
+      }
+      if (succCount != segmentResult.WriteResults.Length)
+      {
+        Error = accumulatedError;
       }
       return this.indexToWrite;
     }
