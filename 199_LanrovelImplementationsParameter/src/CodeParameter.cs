@@ -386,6 +386,7 @@ namespace Lanrovel.Implementations.Parameter
             }
             else if (lxdSingleRecordSubCode.ParameterType.IsArray)
             {
+                this.OptionBase = new ArrayOption(this, lxdSingleRecordSubCode);
             }
             else if (lxdSingleRecordSubCode.ParameterType.IsDate)
             {
