@@ -291,7 +291,7 @@ namespace Lanrovel.Implementations.Parameter
             if (lxdObject.IsArrayObject)
             {
                 var arraySubObject = lxdObject.GetArraySubObject(SubIndex);
-                if (arraySubObject != null)
+                if (arraySubObject != null && arraySubObject.DefaultValue != null)
                 {
                     newDefaultValue = ConvertStringToGivenType(valueType, arraySubObject.DefaultValue);
                 }
@@ -469,11 +469,10 @@ namespace Lanrovel.Implementations.Parameter
                         Attributes |= ParameterAttributes.SEND_PDO;
                     }
                 }
+            }
 
-
-                // The parameter type, TID and default value are handled only inside the attributes
-                // block, so a record sub-object without attributes gets no option, TID or default
-                // value.
+                // The parameter type, TID and default value are handled whether or not the
+                // description has an attributes element.
                 var lxdParameterType = LXDServiceProvider.ResolveTemplateElement<LXDParameterType>(lxdSingleRecordSubObject);
                 if (lxdParameterType != null)
                 {
@@ -568,9 +567,8 @@ namespace Lanrovel.Implementations.Parameter
                     }
                 }
 
-                // When there are no attributes this is never reached, and DefaultValue stays null.
+                // This is reached whether or not attributes are present.
                 defaultValue = new ParameterValue(this, newDefaultValue, isValid: isValid);
-            }
         }
 
         public void SetDisplayCode(string displayCode)
