@@ -265,6 +265,11 @@ namespace Lanrovel.Implementations.Parameter
 
             if (binaryValue != null)
             {
+               if (BitConverter.IsLittleEndian)
+               {
+                  Array.Reverse(binaryValue);
+               }
+
                var hexValueString = new StringBuilder(binaryValue.Length * 2);
                foreach (var item in binaryValue)
                {
