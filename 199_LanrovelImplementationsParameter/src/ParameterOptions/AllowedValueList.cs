@@ -58,8 +58,8 @@ namespace Lanrovel.Implementations.Parameter.ParameterOptions
         int denominatorCharCount = this.denominator.ToString(CultureInfo.InvariantCulture).Length;
 
         // Digits kept after rounding equal the digit-count difference, e.g. 1/1000 gives 4-1 = 3
-        // digits; if the numerator is longer the count is negative.
-        this.afterCommaDigits = denominatorCharCount - numeratorCharCount;
+        // digits; if the numerator is longer no digits are kept.
+        this.afterCommaDigits = Math.Max(0, denominatorCharCount - numeratorCharCount);
       }
 
       LXDSelectList lxdSelectList = LXDServiceProvider.ResolveTemplateElement<LXDSelectList>(this.lxdElement);
