@@ -143,8 +143,8 @@ namespace Lanrovel.Implementations.Parameter.ParameterOptions
         }
         else if (value is sbyte)
         {
-          // sbyte is widened to short, so the resulting array holds 16 bits and not 8.
-          buffer = BitConverter.GetBytes((short)((sbyte)value));
+          // sbyte is stored as its single byte, so the resulting array holds 8 bits.
+          buffer = new byte[] { unchecked((byte)(sbyte)value) };
         }
         else if (value is long)
         {
@@ -267,8 +267,8 @@ namespace Lanrovel.Implementations.Parameter.ParameterOptions
           {
             if (foundOne)
               sb.Append("; ");
-            // A set bit at or beyond BitCount makes GetBitText throw, e.g. the upper bits of a
-            // widened sbyte, and the whole result stays "".
+            // A set bit at or beyond BitCount makes GetBitText throw, and the whole result
+            // stays "".
             sb.Append(GetBitText(i));
 
             foundOne = true;
