@@ -68,7 +68,7 @@ namespace Lanrovel.Implementations.Parameter.ParameterOptions
                         int numeratorDigits = this.numerator.ToString(CultureInfo.InvariantCulture).Length;
                         int denominatorDigits = this.denominator.ToString(CultureInfo.InvariantCulture).Length;
 
-                        this.AfterCommaDigits = denominatorDigits - numeratorDigits;
+                        this.AfterCommaDigits = Math.Max(0, denominatorDigits - numeratorDigits);
                     }
                     else
                     {
@@ -476,8 +476,8 @@ namespace Lanrovel.Implementations.Parameter.ParameterOptions
         /// </summary>
         private double CalculateValidLowLimit(double lowLimit, double factor, double deviceLowLimit)
         {
-            // The low bound is moved until its device value is strictly above the device minimum.
-            if (lowLimit / factor > deviceLowLimit)
+            // The low bound is moved until its device value is not below the device minimum.
+            if (lowLimit / factor >= deviceLowLimit)
             {
                 return lowLimit;
             }
@@ -490,7 +490,7 @@ namespace Lanrovel.Implementations.Parameter.ParameterOptions
 
             double validLowLimit = lowLimit;
 
-            while (validLowLimit / factor <= deviceLowLimit)
+            while (validLowLimit / factor < deviceLowLimit)
             {
                 validLowLimit += addValue;
             }
