@@ -76,9 +76,9 @@ namespace ElviLia
             Stream stream = null;
             try
             {
-                // OpenWrite does not truncate, so a shorter document written over a longer file
-                // leaves the old tail behind.
-                stream = ldaFile.OpenWrite();
+                // Create truncates an existing file, so a shorter document written over a longer file
+                // leaves nothing of the old content behind.
+                stream = ldaFile.Create();
                 this.Write(document, stream);
             }
             finally
