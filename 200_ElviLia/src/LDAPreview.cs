@@ -60,7 +60,7 @@ namespace ElviLia
                 var zipArchive = new ZipArchive(diskFile) { DefaultEncryptionPassword = ArchivePassword, DefaultDecryptionPassword = ArchivePassword };
                 var lda = new LDAPreview(zipArchive) { LdaFile = ldaFile };
 
-                if (!lda.ReadLDAArchive())
+                if (!lda.ReadLDAArchive() || lda.LDAArchive == null || lda.LDAArchive.ArchiveInformation == null)
                 {
                     return new LDAResult<LDAPreview>(false, null, Resources.LDAErrorInvalidZip);
                 }
