@@ -806,6 +806,11 @@ namespace Lanrovel.Implementations.ParameterFileManager.FileFormats
                 MessageBox.Show(Resources.FilesWriteProtected, Resources.CsvExportError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 this.tracing.Exception(Resources.FilesWriteProtected, uae);
             }
+            catch (FormatException fe)
+            {
+                MessageBox.Show(Resources.FileWriteError, Resources.CsvExportError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                this.tracing.Exception(Resources.FileWriteError, fe);
+            }
             finally
             {
                 Thread.CurrentThread.CurrentCulture = oldCulture;
@@ -834,6 +839,10 @@ namespace Lanrovel.Implementations.ParameterFileManager.FileFormats
                     // 8192 becomes "0x2000".
                     string hexIndexValue = string.Format(CultureSettings.RegionalSettings, "0x{0:X4}", indexParameter.Index);
                     csvFormatString.AppendFormat("{1}{0}", fileSeparator, hexIndexValue);
+                }
+                else
+                {
+                    csvFormatString.AppendFormat("{1}{0}", fileSeparator, paramIdIndex);
                 }
             }
             else
@@ -885,7 +894,7 @@ namespace Lanrovel.Implementations.ParameterFileManager.FileFormats
 
         /// <summary>
         /// Writes the 15 device cells of a comparison row, each followed by the separator. It uses
-        /// the same rules as WriteParameterData, but also falls back to the numeric index when an
+        /// the same rules as WriteParameterData, with its fall back to the numeric index when an
         /// index-list entry is not an IIndexParameter.
         /// </summary>
         private void CreateValueLine(IParameterValue parameterValue, bool isIndexList, StringBuilder csvFormatString)
@@ -1252,8 +1261,8 @@ namespace Lanrovel.Implementations.ParameterFileManager.FileFormats
                 strParameterType = AppendInDoubleQuotes(strParameterType);
 
                 // Index parameters take the hex index cell even in a code list, so one export can
-                // mix both id styles. An index-list entry that is not an IIndexParameter writes no
-                // index cell.
+                // mix both id styles. An index-list entry that is not an IIndexParameter writes its
+                // numeric index.
                 if (isIndexList || FormatUtil.IsIndexParameter(parameterValue))
                 {
                     var indexParameter = parameterValue.Parameter as IIndexParameter;
@@ -1262,6 +1271,10 @@ namespace Lanrovel.Implementations.ParameterFileManager.FileFormats
                         // For example, index 4096 becomes "0x1000".
                         string hexIndexValue = string.Format(CultureSettings.RegionalSettings, "0x{0:X4}", indexParameter.Index);
                         csvFormatValue.AppendFormat("{1}{0}", fileSeparator, hexIndexValue);
+                    }
+                    else
+                    {
+                        csvFormatValue.AppendFormat("{1}{0}", fileSeparator, paramIdIndex);
                     }
                 }
                 else
