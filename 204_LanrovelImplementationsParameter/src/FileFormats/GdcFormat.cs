@@ -149,10 +149,9 @@ namespace Lanrovel.Implementations.ParameterFileManager.FileFormats
                 pos = line.IndexOf("LoadLanrovelDefaultSetting=", StringComparison.OrdinalIgnoreCase);
                 if (pos != -1)
                 {
-                    // The offset 24 is shorter than the key "LoadLanrovelDefaultSetting=", so the
-                    // compared text still contains the tail of the key and never equals "1"; the
-                    // flag ends up false whenever this key is present.
-                    if (line.Substring(pos + 24).Trim() == "1")
+                    // The text after the key "LoadLanrovelDefaultSetting=" is compared with "1";
+                    // any other value leaves the flag false.
+                    if (line.Substring(pos + 27).Trim() == "1")
                     {
                         info.LoadLanrovelDefaultSetting = true;
                     }
