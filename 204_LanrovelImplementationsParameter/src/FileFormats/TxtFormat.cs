@@ -61,8 +61,17 @@ namespace Lanrovel.Implementations.ParameterFileManager.FileFormats
             {
                 if (streamWriter != null)
                 {
-                    // Close the streamwriter stream
-                    streamWriter.Close();
+                    try
+                    {
+                        // Close the streamwriter stream
+                        streamWriter.Close();
+                    }
+                    catch (IOException IOExp)
+                    {
+                        // Show message box warning to user, due to disk full error
+                        MessageBox.Show(Resources.DiskFullError, Resources.TxtExportError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        this.tracing.Exception(Resources.DiskFullError, IOExp);
+                    }
                 }
             }
         }
@@ -204,8 +213,7 @@ namespace Lanrovel.Implementations.ParameterFileManager.FileFormats
                     string index = FormatUtil.GetIndexSubIndexOrCodeSubCode(iParamValue, ParameterInformation.Index).ToString(CultureInfo.InvariantCulture);
                     
                     // When the header is for an index list, code parameters also enter this
-                    // branch; being no IIndexParameter, they get no first column, and the later
-                    // columns shift left.
+                    // branch; being no IIndexParameter, their code is written as the first column.
                     if (isIndexList || FormatUtil.IsIndexParameter(iParamValue))
                     {
                         IIndexParameter indexParam = iParamValue.Parameter as IIndexParameter;
@@ -215,6 +223,10 @@ namespace Lanrovel.Implementations.ParameterFileManager.FileFormats
                             // 0x1A2B; codes are written in decimal.
                             string indexInHex = string.Format(CultureSettings.RegionalSettings, format: "0x{0:X4}", indexParam.Index);
                             txtFormatString.AppendFormat("{0}{1}", indexInHex, TxtFormat.fileSeparator);
+                        }
+                        else
+                        {
+                            txtFormatString.AppendFormat("{0}{1}", index, TxtFormat.fileSeparator);
                         }
                     }
                     else
