@@ -104,6 +104,10 @@ namespace Lanrovel.Implementations.ParameterFileManager.FileFormats
 
                 if (targetId == null)
                 {
+                    if (parameterValue?.Parameter?.Id != null)
+                    {
+                        mergedList.Add(parameterValue);
+                    }
                     continue;
                 }
 
