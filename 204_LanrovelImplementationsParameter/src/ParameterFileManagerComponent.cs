@@ -428,7 +428,7 @@ namespace Lanrovel.Implementations.ParameterFileManager
                 };
             }
 
-            // Write errors are traced and not rethrown, so a caller cannot tell a failed write
+            // Write errors are traced and then rethrown, so a caller can tell a failed write
             // from a successful one.
             try
             {
@@ -442,6 +442,7 @@ namespace Lanrovel.Implementations.ParameterFileManager
             catch (Exception ex)
             {
                 this.tracing.Exception("Error writing Parameter File", ex);
+                throw;
             }
 
             this.tracing.LeaveService(new object[] { });
