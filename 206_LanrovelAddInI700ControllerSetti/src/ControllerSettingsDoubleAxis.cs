@@ -168,7 +168,7 @@ namespace Lanrovel.AddIn.I700ControllerSettings
             {
                 baseControl1.StopOnlineCommunication();
             }
-            if (tabControl1.TabPages.IndexOf(tabPageAxis2) == this.selectedTabIndex)
+            if (isDoubleAxis && tabControl1.TabPages.IndexOf(tabPageAxis2) == this.selectedTabIndex)
             {
                 baseControl2.StartOnlineCommunication();
                 baseControl2.InitializeMode();
