@@ -130,6 +130,8 @@ namespace Lanrovel.AddIn.I700ControllerSettings
         void SymbolMainFormVisibleChanged(object sender, EventArgs e)
         {
             // The content control reads live values only while the dialog is visible.
+            if (this.contentPanel.Controls.Count == 0)
+                return;
             if (this.Visible)
             {
                 var i700Ctrl = this.contentPanel.Controls[0] as II700Control;
