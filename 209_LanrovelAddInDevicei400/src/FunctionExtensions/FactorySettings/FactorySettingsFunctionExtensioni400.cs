@@ -77,8 +77,8 @@ namespace Lanrovel.AddIn.Devicei400.FunctionExtensions.FactorySettings
             }
 
             // This reads the selection from the control created by GetResetOptionControl; if that
-            // getter was never called, resetOptionsControl is null here.
-            var result = new FactorySettingsTransferi400() { Device = device, ResetOptionSelections = resetOptionsControl.ResetOptionSelection };
+            // getter was never called, the control is created here with its default selection.
+            var result = new FactorySettingsTransferi400() { Device = device, ResetOptionSelections = ((ResetOptionsControli400)GetResetOptionControl).ResetOptionSelection };
             tracing.LeaveService(new object[] { result });
             return result;
         }
