@@ -232,12 +232,22 @@ namespace Lanrovel.AddIn.Devicei400.FunctionExtensions.FactorySettings
                                 Thread.Sleep(2000);
                             }
                         }
+                        else
+                        {
+                            this.State = TransferState.Error;
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        this.State = TransferState.Error;
+                        return;
                     }
                 }
                 else
                 {
-                    // Only a missing strategy is an error; a strategy that cannot save or a failed
-                    // save is passed over silently.
+                    // A missing strategy, a strategy that cannot save or a failed save is an
+                    // error.
                     this.State = TransferState.Error;
                     return;
                 }
