@@ -553,7 +553,8 @@ namespace Lanrovel.Engineering.ManualDeviceControl.Main.Services.Movement
 		{
 			IConditionResult[] results =
 				ReadConditionResults(Strategies.Contracts.PreconditionType.Run);
-			OperationMode = results.All(c => c.IsOk) ? DeviceOperationMode.ReadyToRun : DeviceOperationMode.RunningConditionCheck;
+			allRunningConditionsOk = results.All(c => c.IsOk);
+			OperationMode = allRunningConditionsOk ? DeviceOperationMode.ReadyToRun : DeviceOperationMode.RunningConditionCheck;
 			PreconditionsChanged?.Invoke(this, new PreconditionsChangedEventArguments(true, results));
 		}
 
