@@ -111,12 +111,13 @@ namespace Lanrovel.Datalogger.Contracts.Model.DomainModel
         }
 
         /// <summary>
-        /// Only the points are removed; min and max keep their old values, and the next point is
-        /// compared against them.
+        /// Removes the points and resets min and max, so the next point sets them again.
         /// </summary>
         public void Clear()
         {
             this.curvePoints.Clear();
+            this.maxCurveYValue = null;
+            this.minCurveYValue = null;
         }
     }
 }
