@@ -1067,11 +1067,11 @@ namespace Lanrovel.Oscilloscope2.Tool.D8400.Device
         /// <returns>True when the state indicates a recording device; false otherwise.</returns>
         public bool CheckIfDeviceIsRecording(OscilloscopeStates state)
         {
-            // Every listed flag excludes the state, so a state holding Recording, Overflow or
-            // Idle, or None, yields false; Prepared, Triggered or Done alone yield true.
+            // Every listed flag excludes the state, so a state holding Done, Overflow or
+            // Idle, or None, yields false; Prepared, Triggered or Recording alone yield true.
             return state != OscilloscopeStates.None
                    && !state.HasFlag(OscilloscopeStates.Overflow)
-                   && !state.HasFlag(OscilloscopeStates.Recording)
+                   && !state.HasFlag(OscilloscopeStates.Done)
                    && !state.HasFlag(OscilloscopeStates.Idle);
         }
 
@@ -1324,7 +1324,7 @@ namespace Lanrovel.Oscilloscope2.Tool.D8400.Device
 
                 // Adjust trigger index, as data will be trimmed to what is displayed in the
                 // oscillogram view component.
-                var triggerIndex = document.TriggerIndex + (uint)(document.StartIndex >= document.TriggerIndex ? document.NumberOfMeasuredValues : 0);
+                var triggerIndex = document.TriggerIndex + (uint)(document.StartIndex > document.TriggerIndex ? document.NumberOfMeasuredValues : 0);
                 // Makes the trigger index relative to the first value kept from the device data.
                 triggerIndex = triggerIndex - document.StartIndex;
 
