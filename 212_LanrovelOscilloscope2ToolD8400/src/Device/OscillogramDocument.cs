@@ -431,12 +431,12 @@ namespace Lanrovel.Oscilloscope2.Tool.D8400.Device
       /// <param name="stream">Stream positioned at the start of data.</param>
       private void EnsureSamplesAvailable(Stream stream)
       {
-         // Sum of sample sizes across channels, with each size counted as at least 1. For example,
+         // Sum of sample sizes across channels. For example,
          // types 0x0102 and 0x0004 give 2 + 4 = 6 bytes per sample.
          long bytesPerSample = 0;
          foreach (var datatype in this.ChannelDataTypes)
          {
-            bytesPerSample += Math.Max(datatype & 0x000F, 1);
+            bytesPerSample += datatype & 0x000F;
          }
 
          // Uses the larger of StartIndex and NumberOfMeasuredValues, because the pre-trigger loop
