@@ -120,8 +120,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
         public bool HasError { get; protected set; }
 
         /// <summary>
-        /// Clears both parameter references, so later SetParameterValue calls keep the error state
-        /// until a raw value is set again, and GetValueString returns "" meanwhile.
+        /// Clears both parameter values, so GetValueString returns "" until SetParameterValue
+        /// stores new ones.
         /// </summary>
         public virtual void SetError(String errorText)
         {
@@ -223,13 +223,14 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
         public ReadOnlyCollection<IParameterValue> Parameters => parameters;
 
         /// <summary>
-        /// A null value, a null parameter, or a raw parameter already cleared by SetError all put
-        /// the cell in error and refresh it.
+        /// A null value or a null parameter puts the cell in error and refreshes it. Values are
+        /// matched against the parameters given at construction, so they are stored again after
+        /// SetError.
         /// </summary>
         public void SetParameterValue(IParameterValue onlineValue)
         {
             // If Parameter Value null or Parameter null -> Error!!
-            if ((onlineValue == null) || (onlineValue.Parameter == null) || (parameterRawValue == null))
+            if ((onlineValue == null) || (onlineValue.Parameter == null) || (parameters[0] == null))
             {
                 this.HasError = true;
                 UpdateCell();
@@ -240,11 +241,11 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
 
             // A new raw value is stored without refreshing the cell. Only a signal-function change
             // recomputes the bounds and redraws.
-            if (onlineValue.Parameter == parameterRawValue.Parameter)
+            if (onlineValue.Parameter == parameters[0].Parameter)
             {
                 this.parameterRawValue = onlineValue;
             }
-            else if ((parameterSignalFunction != null) && (onlineValue.Parameter == parameterSignalFunction.Parameter))
+            else if ((parameters[1] != null) && (onlineValue.Parameter == parameters[1].Parameter))
             {
                 this.parameterSignalFunction = onlineValue;
                 // The bounds must be recomputed here because the allowed range depends on the
