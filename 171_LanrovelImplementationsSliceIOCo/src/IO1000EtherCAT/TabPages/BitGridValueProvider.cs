@@ -240,8 +240,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             try
             {
                 // The current value of the whole parameter is the base, so the other bits are kept
-                // and only bitMask changes.
-                int converted = Convert.ToInt32(this.ParameterValue.Value);
+                // and only bitMask changes. Without a value read yet, the default shown is the base.
+                int converted = Convert.ToInt32(this.ParameterValue.Value ?? this.ParameterValue.Parameter.DefaultValue.Value);
 
                 bool setBit = true;
                 // Any text other than value0Text sets the bit.
