@@ -124,7 +124,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
             {
                 // Clears the masked bits and ORs in the chosen value, e.g. 0xF3 with mask 0x0C and
                 // BitValue 0x04 gives 0xF7; only the low byte is written.
-                var data = BitConverter.GetBytes((Convert.ToInt32(ParameterValue.Value) & ~bitMask) | valueText[control.SelectedIndex].BitValue);
+                var data = BitConverter.GetBytes((Convert.ToInt32(ParameterValue.Value ?? ParameterValue.Parameter.DefaultValue.Value) & ~bitMask) | valueText[control.SelectedIndex].BitValue);
                 var parameterValue = ParameterManager.CreateParameterValue(ParameterValue.Parameter, data[0]);
                 ParameterManager.StartWrite(this, parameterValue);
             }
