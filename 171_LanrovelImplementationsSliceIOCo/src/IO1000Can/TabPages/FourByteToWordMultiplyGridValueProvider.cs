@@ -427,9 +427,9 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             }
             for (int index = 0; index < noOfBytes; index++)
             {
-                // Every matching slot is replaced, and a null slot throws here, unlike the
-                // unscaled provider which skips nulls.
-                if (paramValue.Parameter == parameterCounterBytes[index].Parameter)
+                // Every matching slot is replaced; a null slot is skipped, as in the unscaled
+                // provider.
+                if (parameterCounterBytes[index] != null && paramValue.Parameter == parameterCounterBytes[index].Parameter)
                 {                    
                     parameterCounterBytes[index] = paramValue;
                 }
