@@ -2230,6 +2230,11 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
 
             Lanrovel.Model.Device.IDevice device = DeviceModuleManager.GetDevice(module);
             IParameter parameter = ParameterManager.GetParameter(device, new Lanrovel.Model.Parameter.IndexId(index, subIndex));
+            if (parameter == null)
+            {
+                grid.Rows.Remove(row);
+                return;
+            }
 
             MaskedBitsComboBoxItem[] cbis = new MaskedBitsComboBoxItem[4];
             cbis[0] = new MaskedBitsComboBoxItem("5 " + Resources.Databits, 0);
@@ -2257,6 +2262,11 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
 
             Lanrovel.Model.Device.IDevice device = DeviceModuleManager.GetDevice(module);
             IParameter parameter = ParameterManager.GetParameter(device, new Lanrovel.Model.Parameter.IndexId(index, subIndex));
+            if (parameter == null)
+            {
+                grid.Rows.Remove(row);
+                return;
+            }
 
             MaskedBitsComboBoxItem[] cbis = new MaskedBitsComboBoxItem[4];
             cbis[0] = new MaskedBitsComboBoxItem(Resources.None, 0);
@@ -2287,6 +2297,11 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
 
             Lanrovel.Model.Device.IDevice device = DeviceModuleManager.GetDevice(module);
             IParameter parameter = ParameterManager.GetParameter(device, new Lanrovel.Model.Parameter.IndexId(index, subIndex));
+            if (parameter == null)
+            {
+                grid.Rows.Remove(row);
+                return;
+            }
 
             MaskedBitsComboBoxItem[] cbis = new MaskedBitsComboBoxItem[3];
             // Raw 0 has no entry in this list.
@@ -2314,6 +2329,11 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
 
             Lanrovel.Model.Device.IDevice device = DeviceModuleManager.GetDevice(module);
             IParameter parameter = ParameterManager.GetParameter(device, new Lanrovel.Model.Parameter.IndexId(index, subIndex));
+            if (parameter == null)
+            {
+                grid.Rows.Remove(row);
+                return;
+            }
 
             MaskedBitsComboBoxItem[] cbis = new MaskedBitsComboBoxItem[3];
             cbis[0] = new MaskedBitsComboBoxItem(Resources.None, 0);
