@@ -60,7 +60,8 @@ namespace Lanrovel.Tests.MainProgram
         /// the module in its list, clicks the grid's value cell of the row and chooses the entry in the editor the cell opens, as a user picks it
         /// from the list; the station is removed again afterwards.
         /// </summary>
-        /// <returns>The station's value of the parameter (index, sub-index) once the choice is written.</returns>
+        /// <returns>The station's value of the parameter (index, sub-index) once the choice is written, marked where the
+        /// cell's editor is left in the grid.</returns>
         public string ChooseInModuleGrid(string connectionPath, string module, int row, string entry, int index, int subIndex)
         {
             AddOnlineDevice(connectionPath);
@@ -78,7 +79,8 @@ namespace Lanrovel.Tests.MainProgram
                 FindControls<ComboBox>(grid).Single().SelectedItem = entry;
                 // The parameter manager writes on a worker thread.
                 Pump(() => ValueText(parameter) != before);
-                return ValueText(parameter);
+                // Ending the edit takes the cell's editor out of the grid again.
+                return ValueText(parameter) + (FindControls<ComboBox>(grid).Any() ? " (editor left in the grid)" : "");
             }
             finally
             {
