@@ -434,9 +434,8 @@ namespace LoadIdentificationAddIn.GUI
                         }                        
                     }                    
                     // A trailing backslash is added only when missing, so both "C:\data" and
-                    // "C:\data\" produce a valid path. An empty AutosavePfad makes Substring
-                    // throw, and that call is not inside the try.
-                    String laufwerksBuchstabe   = newAutosavePath.Substring(newAutosavePath.Length-1);
+                    // "C:\data\" produce a valid path. An empty AutosavePfad gets no backslash.
+                    String laufwerksBuchstabe   = newAutosavePath.Length > 0 ? newAutosavePath.Substring(newAutosavePath.Length-1) : "\\";
                     if (laufwerksBuchstabe != "\\")
                     {
                         newAutosavePath         += "\\";
