@@ -84,7 +84,7 @@ namespace LoadIdentificationAddIn.GUI
                         Directory.CreateDirectory(path);
                 }
 
-                var lastChar = path.Substring(path.Length - 1);
+                var lastChar = path.Length > 0 ? path.Substring(path.Length - 1) : @"\";
                 if(lastChar!=@"\")
                     path = path + "\\";
                      
