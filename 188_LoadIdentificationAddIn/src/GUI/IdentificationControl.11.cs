@@ -135,7 +135,7 @@ namespace LoadIdentificationAddIn.GUI
 
                     // Adds the separator only if it is missing, so "C:\Data" and "C:\Data\" give
                     // the same file path.
-                    String testback = SavePfad2.Substring(SavePfad2.Length - 1);
+                    String testback = SavePfad2.Length > 0 ? SavePfad2.Substring(SavePfad2.Length - 1) : @"\";
                     if (testback != @"\") { SavePfad2 = SavePfad2 + @"\"; }
 
                     dateiname3 = (SavePfad2 + dateiname);
