@@ -148,7 +148,7 @@ namespace LoadIdentificationAddIn.GUI
             GraphPane chartPane;
             chartPane = chartMotorTorque.GraphPane;
             int i;
-            for (i = 0; i < CurvesFrictionCounter; i++)
+            for (i = 0; i < 10; i++)
             {
                 // Index i maps to box i+1. Hidden slots are skipped because the remove-and-add
                 // below would otherwise put them back on the chart.
