@@ -277,7 +277,7 @@ namespace LoadIdentificationAddIn.GUI
 
             // Only curves whose cBSpectralHide box is checked are rebuilt; the others keep their
             // old x values. Indices of 10 and above have no box and are always rebuilt.
-            for (int k = 0; k < CurvesCurrentSpectralCounter; k++)
+            for (int k = 0; k < 10; k++)
             {
                 if ((k == 0) && (cBSpectralHide1.Checked == false))
                 { }
