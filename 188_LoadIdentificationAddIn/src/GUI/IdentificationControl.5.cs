@@ -35,7 +35,8 @@ namespace LoadIdentificationAddIn.GUI
             MasterPane bodePlotDrz = this.chartBodeDrz.MasterPane;
             // txtBode holds the slot number counted from 1, while the slot arrays are indexed from
             // 0, so slot 1 becomes index 0.
-            int ActualCurveNr = Convert.ToInt16(this.txtBode.Text) - 1;
+            short slotNr;
+            int ActualCurveNr = (short.TryParse(this.txtBode.Text, out slotNr) ? slotNr : 0) - 1;
             char[] separator = { '\t' };
             int kindofExcitation;
             int kindofPlant;
@@ -59,7 +60,7 @@ namespace LoadIdentificationAddIn.GUI
             // Slots fill in order. Until all ten have been used once, a file may only go into a
             // used slot or the next free one. A higher number is redirected to the next free slot,
             // so no gap is left before CurvesBodeCounter.
-            if ((ActualCurveNr > this.CurvesBodeCounter) && (!CurvesBodeAlleGefuellt))
+            if ((ActualCurveNr < 0) || (ActualCurveNr > 9) || ((ActualCurveNr > this.CurvesBodeCounter) && (!CurvesBodeAlleGefuellt)))
             {
                 ActualCurveNr = this.CurvesBodeCounter;
                 string message = string.Format(Resources.FreierMessplatzFehler, Convert.ToString(ActualCurveNr + 1));
@@ -528,13 +529,14 @@ namespace LoadIdentificationAddIn.GUI
             int kindofExcitation;
             int anzStuetzstellen;
             bool saveMenu;
+            short slotNr;
 
             // The same handler serves the save button and an automatic save. Any other sender
             // saves the last filled slot without a dialog.
             if (sender == this.btnBodeSave)
             {
                 saveMenu = true;
-                ActualCurveNr = Convert.ToInt16(this.txtBode.Text) - 1;
+                ActualCurveNr = (short.TryParse(this.txtBode.Text, out slotNr) ? slotNr : 0) - 1;
             }
             else
             {
@@ -552,7 +554,7 @@ namespace LoadIdentificationAddIn.GUI
             }
 
             //Speicherung nur wenn die zu speichernde Messung gültige Daten enthält
-            if ((ActualCurveNr > (this.CurvesBodeCounter - 1)) && (!CurvesBodeAlleGefuellt))
+            if ((ActualCurveNr < 0) || (ActualCurveNr > 9) || ((ActualCurveNr > (this.CurvesBodeCounter - 1)) && (!CurvesBodeAlleGefuellt)))
             {
                 MessageBox.Show(Resources.BelegterMessplatzFehler);
             }
