@@ -110,7 +110,7 @@ namespace LoadIdentificationAddIn.GUI
             // have been filled once. Before that, the load is redirected to the next free slot.
             // Example: counter 3, user types 7, the file goes to slot 4 and a message names slot
             // 4.
-            if ((iFrictionNumber < 0) || ((iFrictionNumber) > (CurvesFrictionCounter) && !CurvesFrictionAlleGefuellt))
+            if ((iFrictionNumber < 0) || (iFrictionNumber > 9) || ((iFrictionNumber) > (CurvesFrictionCounter) && !CurvesFrictionAlleGefuellt))
             {
                 iFrictionNumber = CurvesFrictionCounter;
                 String sMessage = String.Format(Properties.Resources.FreierMessplatzFehler, Convert.ToString(iFrictionNumber + 1));
@@ -368,6 +368,7 @@ namespace LoadIdentificationAddIn.GUI
         {
             var thisIdent = CurvesFrictionData;
             Int32 iFrictionNumber;
+            Int16 iSlotInput;
             SaveFileDialog sFSave = new SaveFileDialog();
             String defaultFilename = "RK_";
             Boolean manuelleSpeicherung;
@@ -377,7 +378,7 @@ namespace LoadIdentificationAddIn.GUI
                 manuelleSpeicherung = true;                
                 // Manual saves use the slot typed by the user. Any other sender is the autosave
                 // path, which saves the most recently filled slot.
-                iFrictionNumber = Convert.ToInt16(textBox2.Text) - 1;
+                iFrictionNumber = Int16.TryParse(textBox2.Text, out iSlotInput) ? iSlotInput - 1 : -1;
             }
             else   //Autosave-Case
             {
@@ -397,7 +398,7 @@ namespace LoadIdentificationAddIn.GUI
             // Saving a slot that has not been filled yet is refused until all ten slots have been
             // filled once. The non-short-circuit & evaluates both sides, with the same result as
             // && here.
-            if (iFrictionNumber > (CurvesFrictionCounter-1) & !CurvesFrictionAlleGefuellt)
+            if (iFrictionNumber < 0 | iFrictionNumber > 9 | (iFrictionNumber > (CurvesFrictionCounter-1) & !CurvesFrictionAlleGefuellt))
             {
                 MessageBox.Show(Properties.Resources.BelegterMessplatzFehler);
             }
