@@ -36,7 +36,8 @@ namespace LoadIdentificationAddIn.GUI
             if (sender == btnSpectralSave)
             {
                 automatic = true;
-                index = Convert.ToInt16(textBox3.Text) - 1;
+                short slotNr;
+                index = (short.TryParse(textBox3.Text, out slotNr) ? slotNr : 0) - 1;
             }
             else
             {
@@ -46,7 +47,7 @@ namespace LoadIdentificationAddIn.GUI
                 else index = (CurvesCurrentCounter - 1);                    
             }
 
-            if (index > (CurvesCurrentCounter - 1) && !CurvesCurrentAlleGefuellt)
+            if (index < 0 || index > 9 || (index > (CurvesCurrentCounter - 1) && !CurvesCurrentAlleGefuellt))
             {
 
                 MessageBox.Show(LoadIdentificationAddIn.Properties.Resources.BelegterMessplatzFehler);
@@ -547,7 +548,8 @@ namespace LoadIdentificationAddIn.GUI
             AnalysisResultStep[] tempStep = CurvesSpeedStepData;
 
             GraphPane myPane = chartMotorSpeedTime.GraphPane;
-            int position = Convert.ToInt16(textBox1.Text) - 1;
+            short slotNr;
+            int position = (short.TryParse(textBox1.Text, out slotNr) ? slotNr : 0) - 1;
             char[] zeichen = { '\t' };
             string datensatz, dest;
             int i, j;
@@ -561,7 +563,7 @@ namespace LoadIdentificationAddIn.GUI
 
             // Test if one tries to overwrite an data-storage line which
             //is not continously generated (post-veto)
-            if (position > CurvesSpeedStepCounter & !CurvesSpeedStepAlleGefuellt)
+            if (position < 0 | position > 9 | (position > CurvesSpeedStepCounter & !CurvesSpeedStepAlleGefuellt))
             {
                 position = CurvesSpeedStepCounter;
                 var platz_belegt = string.Format(Resources.FreierMessplatzFehler, Convert.ToString(position + 1));
