@@ -78,7 +78,7 @@ namespace LoadIdentificationAddIn.GUI
             // A slot holds data only if its index is below the counter, unless all ten slots have
             // been filled once. For example, with counter 3 and not all filled, slots 0-2 are
             // valid, and asking for measurement 4 (index 3) shows the error.
-            if (CurvesCounter > CurvesSpeedStepCounter - 1 & CurvesSpeedStepAlleGefuellt == false)
+            if (CurvesCounter < 0 | CurvesCounter > 9 | (CurvesCounter > CurvesSpeedStepCounter - 1 & CurvesSpeedStepAlleGefuellt == false))
             {
                 MessageBox.Show(Properties.Resources.BelegterMessplatzFehler);
             }
