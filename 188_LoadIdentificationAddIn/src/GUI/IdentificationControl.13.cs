@@ -47,8 +47,8 @@ namespace LoadIdentificationAddIn.GUI
 
             int auswahl;
 
-            // The upper limit applies only while not all curve slots are filled.
-            if (cnt1 < 0 || (cnt1 >= CurvesBodeCounter && !CurvesBodeAlleGefuellt))
+            // The limit of the filled slots applies only while not all curve slots are filled.
+            if (cnt1 < 0 || cnt1 > 9 || (cnt1 >= CurvesBodeCounter && !CurvesBodeAlleGefuellt))
             {
                 MessageBox.Show(LoadIdentificationAddIn.Properties.Resources.MessplatzWarnung, "Warning");
             }
