@@ -1,6 +1,8 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Numerics;
+using System.Windows.Forms;
 using LoadIdentificationAddIn.ContainerClasses;
 using LoadIdentificationAddIn.Manager;
 using LoadIdentificationAddIn.Tools;
@@ -52,6 +54,33 @@ namespace Lanrovel.Tests.AddIns
             Assert.Equal(T, fit.Tsi, 4);
         }
     
+        [Fact]
+        public void TwoSidedCouplingFitGivesTheDampingOfTheZeroAndPolePairs()
+        {
+            // Zero pairs at 50 Hz and 200 Hz with damping 0.05, pole pairs at 80 Hz and 300 Hz with
+            // damping 0.1, behind the integrator 1/(j·f), measured every 0.25 Hz up to 500 Hz.
+            Func<double, double, double, Complex> pair = (f, f0, d) => new Complex(1 - f * f / (f0 * f0), 2 * d * f / f0);
+            double[] frequency = Enumerable.Range(1, 2000).Select(k => k * 0.25).ToArray();
+            Complex[] answer = frequency.Select(f => pair(f, 50, 0.05) * pair(f, 200, 0.05) / (pair(f, 80, 0.1) * pair(f, 300, 0.1)) / new Complex(0, f)).ToArray();
+
+            FittingResult fit = Fitting.fitDMS2(frequency, answer.Select(g => 20 * Math.Log10(g.Magnitude)).ToArray(), answer.Select(g => g.Phase * 180 / Math.PI).ToArray(), 0, 0, 0);
+
+            // The extrema lie on the measured grid, not exactly at the pairs' frequencies.
+            Assert.InRange(fit.koeffizient.DF1, 0.045, 0.055);
+            Assert.InRange(fit.koeffizient.DF2, 0.045, 0.055);
+            Assert.InRange(fit.koeffizient.D1, 0.09, 0.12);
+        }
+
+        [Fact]
+        public void TimeBoxWithLettersIsMarkedInvalid()
+        {
+            using (var box = new TextBox { Text = "2s" })
+            {
+                Assert.False(ValueParser.UpdateTimeBox(box));
+                Assert.Equal(Color.Red, box.ForeColor);
+            }
+        }
+
         [Fact]
         public void ManagerTunesTheSpeedControllerFromRecordedPrbsPasses()
         {
