@@ -620,11 +620,18 @@ namespace Lanrovel.Oscilloscope2.Tool.i700.Device
               if (internalVariables == null)
               {
                 // Internal variables are only served while the manufacturer view is active, so the
-                // mode is switched on just for this lookup. It is loaded at most once per upload.
+                // mode is switched on just for this lookup, and put back also when it throws. It is
+                // loaded at most once per upload.
                 bool manufacturerViewModeBackup = _toolBase.IsManufacturerViewModeActive;
                 _toolBase.IsManufacturerViewModeActive = true;
-                internalVariables = GetSignalSourceCollection(InternalVariablesCollectionName);
-                _toolBase.IsManufacturerViewModeActive = manufacturerViewModeBackup;
+                try
+                {
+                  internalVariables = GetSignalSourceCollection(InternalVariablesCollectionName);
+                }
+                finally
+                {
+                  _toolBase.IsManufacturerViewModeActive = manufacturerViewModeBackup;
+                }
               }
               ISignalSource signalSource = internalVariables[_toolBase.ModelFactory.CreateAddress<IVariableAddress>((int)variableAddress)];
               // Cloned so the channel does not share the cached collection's instance. A lookup
