@@ -285,7 +285,7 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
             // Running controls are stopped before the new page is built, so the old page stops
             // talking to the device before it is replaced or disposed.
             SuspendCommunication();
-            tabPageControls.Clear();
+            pageControls.Clear();
 
             int count = history.Count;
             // Only a different NodeId is recorded, so selecting the same node again, or returning
@@ -319,13 +319,13 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
                         RemoveControls(tabPageDiagnosis);
                         // Add control to diagnosis tab page
                         tabPageDiagnosis.Controls.Add(diagnosisControl);
-                        tabPageControls.Add(settingsControl as IMotionControl);
-                        tabPageControls.Add(diagnosisControl as IMotionControl);
+                        pageControls.Add(settingsControl as IMotionControl);
+                        pageControls.Add(diagnosisControl as IMotionControl);
                     }
                     else if (diagnosisControlToTab == ControlMode.OnlySettings)
                     {
                         tabControl.Visible = true;
-                        tabPageControls.Add(settingsControl as IMotionControl);
+                        pageControls.Add(settingsControl as IMotionControl);
                         // Clear settings tab page
                         RemoveControls(tabPageSettings);
                         // Add settings control to settings tab page
@@ -338,6 +338,7 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
                         // stay.
                         RemovePanelPages();
                         panel1.Controls.Add(settingsControl);
+                        pageControls.Add(settingsControl as IMotionControl);
                     }
                 }
                 else
@@ -347,6 +348,7 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
                     RemoveControls(panel1);
                     // Add settings control to controls
                     panel1.Controls.Add(settingsControl);
+                    pageControls.Add(settingsControl as IMotionControl);
                 }
             }
             else if (diagnosisControl != null)
@@ -651,28 +653,12 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
 
         public void OnShowAddInControl()
         {
-            IMotionControl started = null;
-            if (SelectedItem != null)
+            // The controls of the current page are started again.
+            foreach (IMotionControl pageControl in pageControls)
             {
-                IMotionControlInfo info = SelectedItem.ControlInfoSettings;
-                if (info != null)
+                if (pageControl != null)
                 {
-                    // A control is asked for again from the info and started; whether this is the
-                    // one on screen depends on what GetControl returns.
-                    IMotionControl control = info.GetControl();
-                    if (control != null)
-                    {
-                        control.StartCommunication();
-                        started = control;
-                    }
-                }
-            }
-            // The controls on the tab pages of the current page are started again.
-            foreach (IMotionControl tabPageControl in tabPageControls)
-            {
-                if (tabPageControl != null && tabPageControl != started)
-                {
-                    tabPageControl.StartCommunication();
+                    pageControl.StartCommunication();
                 }
             }
         }
@@ -684,7 +670,7 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
 
         private ToolStripButton toolStripBtnBack;
         private readonly List<IMotionMenuDescription> history;
-        private readonly List<IMotionControl> tabPageControls = new List<IMotionControl>();
+        private readonly List<IMotionControl> pageControls = new List<IMotionControl>();
 
         /// <summary>
         /// Handles the Back Button Click and refreshes the current control.
