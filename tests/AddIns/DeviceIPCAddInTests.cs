@@ -34,6 +34,15 @@ namespace Lanrovel.Tests.AddIns
         }
 
         [Fact]
+        public void MotionSettingsCountEveryTopLevelNodeAndGoHomeWithNothingSelected()
+        {
+            var menu = Path.Combine(Path.GetTempPath(), "SoftPlcEasyStarterConfig.xml");
+            File.WriteAllText(menu, "<Menu><SubMenu><Name><![CDATA[Axis 1]]></Name></SubMenu><SubMenu><Name><![CDATA[Group]]></Name><SubMenu><Name><![CDATA[Axis 2]]></Name><Index Value=\"8192\"/><NodeType><![CDATA[AXIS_REF_VIRTUAL]]></NodeType></SubMenu></SubMenu></Menu>");
+            // The group's axis counts though the first node has no sub-menus; Home without a selected node stays put.
+            Assert.True(ProgramSession.Current.MotionSettingsHaveApplicationParametersAndGoHome(menu));
+        }
+
+        [Fact]
         public void LogReaderReportsAReadThatFailed()
         {
             // The drive's description holds no log description, so the reader's work fails before it reads the log.

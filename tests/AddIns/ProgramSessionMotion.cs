@@ -8,6 +8,7 @@ using Lanrovel.Engineering;
 using Lanrovel.FunctionExtensions.ServiceDataUpload;
 using Lanrovel.Gui.MotionControlBase;
 using Lanrovel.Gui.ParameterToolbox;
+using Lanrovel.Model.AddInManagement;
 using Lanrovel.Model.Device;
 using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.Navigator;
@@ -57,6 +58,31 @@ namespace Lanrovel.Tests.MainProgram
             // Each field shows the name of the parameter it found on the device.
             var fields = ((Control)page).Controls.OfType<ParameterControl>().Select(field => field.Controls["labelName"].Text);
             return axis.ControlList.Select(entry => entry.NodeName).Concat(new[] { page.GetType().Name }).Concat(fields).ToArray();
+        }
+
+        /// <summary>
+        /// The IPC add-in's motion settings tab on the tree of the motion description (loaded as in OpenVirtualAxisPage), as
+        /// the add-in asks it whether to offer the tab; then the tab on the tree the add-in builds for an index list without
+        /// pages, whose first node has no children, and a click on its Home button.
+        /// </summary>
+        /// <returns>Whether the first tree holds application parameters.</returns>
+        public bool MotionSettingsHaveApplicationParametersAndGoHome(string menuDocument)
+        {
+            var addIn = SystemManager.GetService<IAddInManager>().AddIns.Single(item => item.GetType().Name == "MotionSettingsIpcAddIn");
+            var device = CreateIpcDevice();
+            var configuration = Activator.CreateInstance(addIn.GetType().Assembly.GetType("Lanrovel.AddIn.DeviceIPC.MotionParameterConfiguration"), device);
+            configuration.GetType().GetMethod("LoadConfigurationDocument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(configuration, new object[] { menuDocument });
+            var tree = configuration.GetType().GetMethod("LoadMotionAxisTree").Invoke(configuration, null);
+            var controlType = addIn.GetType().Assembly.GetType("Lanrovel.AddIn.DeviceIPC.MotionSettings.MotionSettingsAddInControl");
+            var tab = Activator.CreateInstance(controlType);
+            controlType.GetField("motionMenuDescription", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tab, tree);
+            var hasApplicationParameters = (bool)controlType.GetMethod("HasApplicationParameters").Invoke(tab, null);
+
+            var control = (Control)Activator.CreateInstance(controlType);
+            controlType.GetMethod("Initialize", new[] { typeof(IAddInControlDescription), typeof(IDevice), typeof(List<int>), typeof(IMotionControlInfo[]), typeof(bool) })
+                .Invoke(control, new object[] { null, device, new List<int> { 8192 }, null, true });
+            control.Controls.OfType<ToolStrip>().Single().Items["tsbHome"].PerformClick();
+            return hasApplicationParameters;
         }
 
         /// <summary>
