@@ -23,6 +23,12 @@ namespace Lanrovel.Tests.AddIns
         }
 
         [Fact]
+        public void EscapeInTheClientIdBoxKeepsTheId()
+        {
+            Assert.Equal(new[] { "Drive1", "Drive1" }, ProgramSession.Current.EscapeIoTClientIdEdit("Drive1"));
+        }
+
+        [Fact]
         public void FileAgainstTheSchemaIsRefused()
         {
             var file = Path.Combine(Path.GetTempPath(), "IoTGatewayInvalid.lia");

@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Lanrovel.Implementations.IoTGateway;
 using Lanrovel.IoTGateway.Contracts.ConfigurationModel;
@@ -51,6 +53,26 @@ namespace Lanrovel.Tests.MainProgram
             configuration.Clear();
             configuration.Load(file);
             return modified && !configuration.IsModified();
+        }
+
+        /// <summary>
+        /// On the IoT-gateway page, whose configuration keeps the client id: selects the device node, enters its client id
+        /// box, types another id, presses Escape and leaves the box; gives the box's text and the id the configuration keeps.
+        /// </summary>
+        public string[] EscapeIoTClientIdEdit(string clientId)
+        {
+            OpenTabTree("IoT gateway");
+            var configuration = IoTConfigurationData.GetInstance(SimulatedDrive).IoTConfiguration.GetConfig(SimulatedDrive.Id);
+            configuration.ClientId = clientId;
+            var tree = Find<TreeView>(mainForm.AddInTabs.SelectedTab);
+            tree.SelectedNode = tree.Nodes[0].Nodes[0];
+            tree.SelectedNode = tree.Nodes[0];
+            var box = (TextBox)mainForm.AddInTabs.SelectedTab.Controls.Find("textBoxDeviceClientId", true).Single();
+            typeof(Control).GetMethod("OnEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+            box.Text = "Other";
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Escape) });
+            typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+            return new[] { box.Text, configuration.ClientId };
         }
 
         /// <summary>
