@@ -1091,7 +1091,7 @@ namespace Lanrovel.DriveServer
 
             if (staticProps != null)
             {
-                FolderState folder = this.AddFolder(variable, Texts.StaticPropertiesFolder, string.Empty);
+                FolderState folder = this.AddFolder(variable, Texts.StaticPropertiesFolder, variable.NodeId.Identifier.ToString());
                 foreach (KeyValuePair<string, string> item in staticProps)
                 {
                     PropertyState prep = this.AddProperty(folder, variable, item.Key, BuiltInType.String);
