@@ -864,7 +864,7 @@ namespace Lanrovel.ApplicationLoader
 
                         // check for parameter value download
                         int neededPropertySets = RpsdtManager.NumberOfParameterSets(device);
-                        if (neededPropertySets != parameterFileDataSet.ParameterSets.Count)
+                        if (neededPropertySets != parameterFileDataSet.ParameterSets.Count || neededPropertySets != 5)
                         {
                             neededPropertySets = 1;
                         }
