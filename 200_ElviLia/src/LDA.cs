@@ -69,7 +69,7 @@ namespace ElviLia
                 var zipArchive = new ZipArchive(zipFile) { DefaultEncryptionPassword = ArchivePassword, DefaultDecryptionPassword = ArchivePassword };
                 var lda = new LDA(zipArchive) { LdaFile = ldaFile };
 
-                if (!lda.ReadLDAArchive())
+                if (!lda.ReadLDAArchive() || lda.LDAArchive == null || lda.LDAArchive.ArchiveInformation == null)
                 {
                     return new LDAResult<LDA>(false, null, Resources.LDAErrorInvalidZip);
                 }
