@@ -588,7 +588,10 @@ namespace Lanrovel.DriveServer
             // Nodes are registered only after the whole tree is built, so clients see none of them
             // before this point. When the build runs on its own thread this happens after
             // CreateAddressSpace has returned.
-            AddPredefinedNode(SystemContext, RootNode);
+            lock (Lock)
+            {
+                AddPredefinedNode(SystemContext, RootNode);
+            }
             LogFile?.WriteLogLineInternalInfo(1, string.Format(CultureSettings.RegionalSettings, "System initialized"));
 
             ItemsAdded?.Invoke(this, new EventArgs());
