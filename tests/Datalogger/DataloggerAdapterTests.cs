@@ -69,6 +69,10 @@ namespace Lanrovel.Tests.Datalogger
             Assert.True(online.Channels.ToList().All(channel => channel.CurvePointCollection.Count >= 3));
             Assert.Equal(12, DataloggerTests.Values(online.Channels.GetChannel(1)).Distinct().Single());
             Assert.Equal(3, DataloggerTests.Values(online.Channels.GetChannel(2)).Distinct().Single());
+            // A single read (the trigger's) takes the value the device gives.
+            var single = new Lanrovel.Datalogger.Implementations.Adapters.DomainModel.Parameter(11, 0, true);
+            Assert.Equal(0, session.GetAdapter<IDeviceCommunicationAdapter>().ReadParameter("Drive", null, identity, single).ErrorCode);
+            Assert.Equal(12, Convert.ToDouble(single.Value));
         }
     }
 }
