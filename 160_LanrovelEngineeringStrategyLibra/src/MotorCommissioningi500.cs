@@ -198,6 +198,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
 
         private static readonly List<IndexId> InputIndexIdListSlvcController = new List<IndexId>
         {
+            new IndexId(11265, 4),
             new IndexId(11265, 2),
             new IndexId(11265, 3),
             new IndexId(11265, 5),
@@ -1701,10 +1702,19 @@ namespace Lanrovel.Engineering.StrategyLibrary
                     ++missingParameter;
                 }
 
+                checkIndexId = new IndexId(11265 + parameterOffset, 4); //Motor rated Speed
+                parameterValue = GetParameterValueWithIndexId(inputParameterValueList, checkIndexId);
+                if (null != parameterValue)
+                {
+                    pParamStorage.u16Motornenndrehzahl = Convert.ToUInt16(parameterValue.DeviceValue, CultureInfo.InvariantCulture);
+                }
+                else if (!ParameterIsOutputOfPreviousStep(outputIndexIdListOfPreviousSteps, checkIndexId))
+                {
+                    ++missingParameter;
+                }
+
                 // Derives the pole pair count from the rated frequency in tenths of a hertz and
-                // the rated speed. For example, 500 * 0.1 * 60 / 1500 = 2.0. The rated speed field
-                // is not filled by this method, so it holds whatever an earlier step in the same
-                // structure stored.
+                // the rated speed. For example, 500 * 0.1 * 60 / 1500 = 2.0.
                 double polepairs = pParamStorage.u16Motornennfrequenz * 0.1 * 60 / (double)pParamStorage.u16Motornenndrehzahl;
                 double intpolepairs = Math.Truncate(polepairs);
 
