@@ -112,9 +112,13 @@ namespace Lanrovel.Engineering.StrategyLibrary
             // The buffer is reused for every block and is cleared after each write.
             var valueList = new List<IParameterValue>(BlockSize);
 
-            // BuildTransferList returns null when the set number is missing from values, and
-            // iterating that null list later throws.
+            // BuildTransferList returns null when the set number is missing from values, and the
+            // download then fails.
             ReadOnlyCollection<IParameterValue> transferList = this.BuildTransferList(parameterSetNumber, values);
+            if (transferList == null)
+            {
+                return false;
+            }
 
             // Set the load mode (subindex 32)
             var modeParameter = this.ParameterManager.GetParameter(
