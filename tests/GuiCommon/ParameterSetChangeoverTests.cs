@@ -98,6 +98,9 @@ namespace Lanrovel.Tests.GuiCommon
         public void CopyTakesTheValuesOfOneSetIntoAnother()
         {
             var device = FieldbusDrive.Create();
+            // Position 4 selects the statusword, after the empty position 3.
+            this.manager.Write(this.manager.CreateParameterValue(this.manager.GetParameter(device, new IndexId(0x4041, 4)), 0x60410000u));
+            this.manager.Write(this.manager.CreateParameterValue(this.manager.GetParameter(device, new IndexId(0x6041, 0)), (ushort)7));
             using (FieldbusDrive.OnTestThread())
             using (var form = new Form())
             using (var container = Open(device, form))
@@ -114,6 +117,17 @@ namespace Lanrovel.Tests.GuiCommon
                 var grid = Loaded(container);
                 Assert.Equal(new[] { "11", "12", "11", "14" }, Texts(grid.Rows[0]));
                 Assert.Equal(321, this.Value(device, 0x4044, 32));
+
+                // The active values go to the positions that select a parameter; the empty one keeps its value.
+                FieldbusDrive.AnswerDialog<CopyValuesFrom>(() => copy.PerformClick(), dialog =>
+                {
+                    FieldbusDrive.Find<ComboBox>(dialog, "comboBoxSource").SelectedIndex = (int)CopyValuesFrom.SourceValues.ActiveValue;
+                    FieldbusDrive.Find<ComboBox>(dialog, "comboBoxTarget").SelectedIndex = (int)CopyValuesFrom.TargetValues.Value2;
+                    FieldbusDrive.Find<Button>(dialog, "buttonOK").PerformClick();
+                });
+
+                Loaded(container);
+                Assert.Equal(new object[] { 32, 7 }, new[] { this.Value(device, 0x4043, 3), this.Value(device, 0x4043, 4) });
             }
         }
 
