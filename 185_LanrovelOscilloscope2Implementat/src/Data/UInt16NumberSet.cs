@@ -64,7 +64,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
       switch (numberSymbol)
       {
         case NumberSymbol.Zero: number = new UInt16Number(0); break;
-        case NumberSymbol.PositiveInfinity: number = new UInt16Number(0); break;
+        case NumberSymbol.PositiveInfinity: number = new UInt16Number(UInt16.MaxValue); break;
         case NumberSymbol.One: number = new UInt16Number(1); break;
         // Rounding gives 3. E below also rounds to 3.
         case NumberSymbol.PI: number = new UInt16Number(Convert.ToUInt16(Math.Round(Math.PI))); break;
