@@ -87,6 +87,14 @@ namespace Lanrovel.Tests.Oscilloscope
             // The square root takes channel A alone.
             source.Operator = MathOperator.Root;
             Assert.Equal(a.RecordedValues.Select(v => System.Math.Sqrt(scaleA.Scale(v.Value).ToDouble())), math.RecordedValues.Select(v => v.Value.ToDouble()));
+
+            // Channel A scaled by the user to 0..100: its raw range runs from 0 to 100.
+            var userScaled = (IScalableSignalSource)a.SignalSource;
+            userScaled.LowerLimit = userScaled.NumberSet.CreateNumber(0);
+            userScaled.UpperLimit = userScaled.NumberSet.CreateNumber(100);
+            source.Operator = MathOperator.Absolute;
+            a.RecordedValues = new[] { userScaled.NumberSet.MinValue, userScaled.NumberSet.MaxValue }.Select(v => (IRecordedValue)new Sample { Value = v }).ToList().AsReadOnly();
+            Assert.Equal(new[] { 0.0, 100.0 }, math.RecordedValues.Select(v => v.Value.ToDouble()));
         }
 
         [Fact]
