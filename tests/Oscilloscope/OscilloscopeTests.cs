@@ -95,6 +95,11 @@ namespace Lanrovel.Tests.Oscilloscope
             source.Operator = MathOperator.Absolute;
             a.RecordedValues = new[] { userScaled.NumberSet.MinValue, userScaled.NumberSet.MaxValue }.Select(v => (IRecordedValue)new Sample { Value = v }).ToList().AsReadOnly();
             Assert.Equal(new[] { 0.0, 100.0 }, math.RecordedValues.Select(v => v.Value.ToDouble()));
+
+            // The spectrum of a constant signal has no lines (the first two are always 0).
+            source.Operator = MathOperator.Fft;
+            a.RecordedValues = Enumerable.Repeat<IRecordedValue>(new Sample { Value = userScaled.NumberSet.MaxValue }, 8).ToList().AsReadOnly();
+            Assert.Equal(Enumerable.Repeat(0.0, 8), math.RecordedValues.Select(v => System.Math.Round(v.Value.ToDouble(), 6)));
         }
 
         [Fact]
