@@ -43,6 +43,16 @@ namespace Lanrovel.Tests.Parameters
             Assert.Equal(new[] { "Off", "Speed control" }, ((IAllowedValueList)mode.Option).AllowedValues.Values);
             Assert.Equal("Drive", this.manager.GetParameter(this.device, new CodeId(13, 0)).DefaultValue.Value);
             Assert.Null(this.manager.GetParameter(this.device, new CodeId(15, 0)));
+
+            // Values shown as ten times the device value (C20, C21), a record sub-object without
+            // attributes, an array sub-object without a default of its own.
+            var withRecords = SimulatedDrive.CreateOfTestDescription("SimulatedDriveWithRecords");
+            var distance = this.manager.GetParameter(withRecords, new CodeId(20, 0));
+            Assert.Equal(50.0, this.manager.CreateParameterValue(distance, null, (ushort)5).Value);
+            Assert.True(this.manager.CreateParameterValue(distance, 0.0).IsValid);
+            Assert.Equal(10.0, this.manager.CreateParameterValue(this.manager.GetParameter(withRecords, new CodeId(21, 0)), null, (ushort)1).Value);
+            Assert.Equal((ushort)7, this.manager.GetParameter(withRecords, new IndexId(0x2000, 1)).DefaultValue.Value);
+            Assert.Equal((ushort)5, this.manager.GetParameter(withRecords, new IndexId(0x2001, 2)).DefaultValue.Value);
         }
 
         [Fact]
