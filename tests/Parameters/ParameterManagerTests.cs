@@ -44,13 +44,14 @@ namespace Lanrovel.Tests.Parameters
             Assert.Equal("Drive", this.manager.GetParameter(this.device, new CodeId(13, 0)).DefaultValue.Value);
             Assert.Null(this.manager.GetParameter(this.device, new CodeId(15, 0)));
 
-            // Values shown as ten times the device value (C20, C21), a record sub-object without
-            // attributes, an array sub-object without a default of its own.
+            // Values shown as ten times the device value (C20, C21), a record sub-code of bytes, a
+            // record sub-object without attributes, an array sub-object without its own default.
             var withRecords = SimulatedDrive.CreateOfTestDescription("SimulatedDriveWithRecords");
             var distance = this.manager.GetParameter(withRecords, new CodeId(20, 0));
             Assert.Equal(50.0, this.manager.CreateParameterValue(distance, null, (ushort)5).Value);
             Assert.True(this.manager.CreateParameterValue(distance, 0.0).IsValid);
             Assert.Equal(10.0, this.manager.CreateParameterValue(this.manager.GetParameter(withRecords, new CodeId(21, 0)), null, (ushort)1).Value);
+            Assert.Equal("0102", this.manager.Parse(this.manager.GetParameter(withRecords, new CodeId(22, 1)), "0x0102").Value.GetFormattedValueText(NumberFormat.Default));
             Assert.Equal((ushort)7, this.manager.GetParameter(withRecords, new IndexId(0x2000, 1)).DefaultValue.Value);
             Assert.Equal((ushort)5, this.manager.GetParameter(withRecords, new IndexId(0x2001, 2)).DefaultValue.Value);
         }
