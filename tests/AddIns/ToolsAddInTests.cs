@@ -49,6 +49,8 @@ namespace Lanrovel.Tests.AddIns
             Assert.All(frequency, value => Assert.InRange(value, 0, 500));
             Assert.True(frequency.Distinct().Count() > 1);
             Assert.Equal(Enumerable.Repeat("560", 1001), shown[3]);
+            // Triggered at once, with no values before it: the trigger is the first value.
+            Assert.Equal("0", shown.Last().Single());
         }
 
         [Fact]
