@@ -112,12 +112,12 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
                 throw new ArgumentNullException("device");
             }
 
-            // The options control must have been created through GetResetOptionControl first;
-            // otherwise this throws a null reference.
+            // The options control is created through GetResetOptionControl where it was not read
+            // before, with its default selection.
             FactorySettingsTransferi500 factorySettingsTransfer = new FactorySettingsTransferi500
             {
                 Device = device,
-                ResetOptionSelections = this.resetOptionsControl.ResetOptionSelection,
+                ResetOptionSelections = ((IResetOptions)this.GetResetOptionControl).ResetOptionSelection,
             };
 
             this.tracing.LeaveService(new object[]
