@@ -87,12 +87,12 @@ namespace Lanrovel.AddIn.DeviceI700.FunctionExtensions
         throw new ArgumentNullException(nameof(device));
       }
 
-      // resetOptionsControl is created only by GetResetOptionControl, so that property must be
-      // read before this call. The selection is read at this moment.
+      // resetOptionsControl is created by GetResetOptionControl, read here where it was not read
+      // before. The selection is read at this moment.
       IFactorySettingsTransfer factorySettingsTransfer = new FactorySettingsTransferi700
       {
         Device = device,
-        ResetOptionSelections = resetOptionsControl.ResetOptionSelection
+        ResetOptionSelections = ((IResetOptions)GetResetOptionControl).ResetOptionSelection
       };
 
       tracing.LeaveService(factorySettingsTransfer);
