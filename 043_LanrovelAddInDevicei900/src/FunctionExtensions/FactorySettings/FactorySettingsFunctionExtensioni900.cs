@@ -143,11 +143,11 @@ namespace Lanrovel.AddIn.Devicei900.FunctionExtensions.FactorySettings
             }
 
             // Reading ResetOptions on the cached control also persists the current selections to
-            // configuration. This needs the control created by GetResetOptionControl beforehand.
+            // configuration. GetResetOptionControl creates the control where it was not read before.
             var factorySettingsTransferi900 = new FactorySettingsTransferi900
             {
                 Device = device,
-                ResetOptionSelections = this.resetOptionsControl.ResetOptions
+                ResetOptionSelections = ((IResetOptions)this.GetResetOptionControl).ResetOptions
             };
 
             this.tracing.LeaveService(new object[] { factorySettingsTransferi900 });
