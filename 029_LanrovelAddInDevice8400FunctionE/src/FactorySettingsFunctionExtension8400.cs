@@ -97,14 +97,13 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
         throw new ArgumentNullException(nameof(device));
       }
 
-      // GetResetOptionControl must have been read first. Until then resetOptionsControl is null
-      // and this call throws NullReferenceException.
+      // GetResetOptionControl creates the control where it was not read before.
       var factorySettingsTransfer = new FactorySettingsTransfer8400
                                       {
                                         Device = device,
                                         ResetOptionSelections =
-                                          this
-                                            .resetOptionsControl
+                                          ((IResetOptionsControl8400)this
+                                            .GetResetOptionControl)
                                             .GetResetOptionSelection()
                                       };
       this.tracing.LeaveService(factorySettingsTransfer);
