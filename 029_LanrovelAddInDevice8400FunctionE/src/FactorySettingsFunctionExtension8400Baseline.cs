@@ -83,9 +83,9 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
         throw new ArgumentNullException(nameof(device));
       }
 
-      // GetResetOptionControl must have been read first, or the control is null. This call also
+      // GetResetOptionControl creates the control where it was not read before. This call also
       // stores the choices in the user configuration.
-      var resetSetting =  this.resetOptionsControl.GetResetOptionSelection();
+      var resetSetting =  ((ResetOptionsControl8400Baseline)this.GetResetOptionControl).GetResetOptionSelection();
       this.resetOptionsControl.GetResetOptionSelection();
       var factorySettingsTransfer = new FactorySettingsTransfer8400Baseline
       {
