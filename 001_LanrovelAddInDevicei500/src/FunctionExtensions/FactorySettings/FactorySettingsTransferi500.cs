@@ -234,8 +234,8 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
 
             if (ResetOptionSelections.SaveParameterSetAfterLoading)
             {
-                // A missing save strategy aborts the transfer. A strategy that cannot save, or a
-                // save that fails, is skipped silently and the remaining steps still run.
+                // A missing save strategy, a strategy that cannot save or a save that fails aborts
+                // the transfer.
                 ISaveParameterSet saveParameterSetStrategy = DeviceStrategyManager.GetStrategy<ISaveParameterSet>(Device);
                 if (saveParameterSetStrategy != null)
                 {
@@ -257,6 +257,16 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
                                 System.Threading.Thread.Sleep(2000);
                             }
                         }
+                        else
+                        {
+                            State = TransferState.Aborted;
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        State = TransferState.Aborted;
+                        return;
                     }
                 }
                 else
