@@ -239,8 +239,8 @@ namespace Lanrovel.AddIn.Devicei900.FunctionExtensions.FactorySettings
             // save user data
             if (ResetOptionSelections.SaveUserData)
             {
-                // Only a missing strategy ends the transfer with an error. A strategy that cannot
-                // save, or whose save returns false, is passed over and the transfer continues.
+                // A missing strategy, a strategy that cannot save or a save that returns false ends
+                // the transfer with an error.
                 var saveParameterSetStrategy = DeviceStrategyManager.GetStrategy<Lanrovel.Strategies.ParameterSetTransfer.ISaveParameterSet>(Device);
                 if (saveParameterSetStrategy != null)
                 {
@@ -261,6 +261,16 @@ namespace Lanrovel.AddIn.Devicei900.FunctionExtensions.FactorySettings
                                 Thread.Sleep(2000);
                             }
                         }
+                        else
+                        {
+                            this.State = TransferState.Error;
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        this.State = TransferState.Error;
+                        return;
                     }
                 }
                 else
