@@ -51,6 +51,13 @@ namespace Lanrovel.Tests.Parameters
             {
                 Assert.Equal(3, this.fileManager.ReadParameterFile(stream, ParameterSetFileFormat.Gdc).ParameterValueCount);
             }
+
+            // A header that asks for the default settings to be loaded first.
+            File.WriteAllText(file.FullName, File.ReadAllText(file.FullName).Replace("VarVersion=1.1", "VarVersion=1.1\nLoadLanrovelDefaultSetting=1"));
+            using (var stream = file.OpenRead())
+            {
+                Assert.True(this.fileManager.ReadParameterFile(stream, ParameterSetFileFormat.Gdc).LoadLanrovelDefaultSetting);
+            }
         }
 
         [Fact]
