@@ -157,9 +157,21 @@ namespace Lanrovel.Implementations.ParameterFileManager.FileFormats
             {
                 if (csvWriter != null)
                 {
-                    // Close flushes and releases the file. Without it the text may stay in the
-                    // writer's buffer and the file stays locked.
-                    csvWriter.Close();
+                    try
+                    {
+                        // Close flushes and releases the file. Without it the text may stay in the
+                        // writer's buffer and the file stays locked.
+                        csvWriter.Close();
+                    }
+                    catch (IOException ioe)
+                    {
+                        MessageBox.Show(
+                            Resources.DiskFullError,
+                            Resources.CsvExportError,
+                            MessageBoxButtons.OK,
+                            MessageBoxIcon.Hand);
+                        this.tracing.Exception(Resources.DiskFullError, ioe);
+                    }
                 }
             }
         }
