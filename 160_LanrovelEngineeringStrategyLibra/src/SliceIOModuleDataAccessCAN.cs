@@ -1085,8 +1085,8 @@ namespace Lanrovel.Engineering.StrategyLibrary
         /// <summary>
         /// Counts the channels of every non-digital SliceIO module of the same direction that comes
         /// before this one; for an analog module only analog modules count. Unlike the digital
-        /// case there is no byte padding, so channels are
-        /// packed one after another. Only the SliceIO slot type is considered.
+        /// case there is no byte padding, so channels are packed one after another. Only the
+        /// SliceIO slot type is considered.
         /// </summary>
         private int GetAnalogChannelOffset(IDeviceModule module)
         {

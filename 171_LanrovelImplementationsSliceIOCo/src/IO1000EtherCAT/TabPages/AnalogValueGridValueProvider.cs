@@ -94,8 +94,8 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
 
         /// <summary>
         /// Dropping both parameter values makes GetValueString return an empty string until new
-        /// values arrive through SetParameterValue. Error text is
-        /// shown only while HasError is set.
+        /// values arrive through SetParameterValue. Error text is shown only while HasError is
+        /// set.
         /// </summary>
         public virtual void SetError(string errorText)
         {
