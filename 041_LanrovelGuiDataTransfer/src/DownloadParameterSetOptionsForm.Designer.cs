@@ -2,7 +2,7 @@ namespace Lanrovel.Gui.DataTransfer
 {
     partial class DownloadParameterSetOptionsForm
     {
-        // components, Dispose and InitializeComponent are those of DownloadParameterSetOptionsForm.2.Designer.cs.
+        // components, Dispose and InitializeComponent are those of DownloadParameterSetOptionsForm.AxisSelection.Designer.cs.
 
         private System.Windows.Forms.Label labelInfoText;
         private System.Windows.Forms.RadioButton radioBtnAxisRight;
