@@ -40,13 +40,13 @@ namespace BusserverLogCtrl
             byte major = 0;
             byte minor = 0;
             byte build = 0;
-            var tmp1 = "";
-            var tmp2 = "";
+            var version = "";
+            var serverName = "";
 
             // CAN
-            if (srvVersion.GetServerVersion(ReadWriteSettings.BusSystem.Can, ref major, ref minor, ref build, ref tmp1, ref tmp2))
+            if (srvVersion.GetServerVersion(ReadWriteSettings.BusSystem.Can, ref major, ref minor, ref build, ref version, ref serverName))
             {
-                this._versionCan = "V " + tmp1;
+                this._versionCan = "V " + version;
                 this._useIniCan = srvVersion.CheckServerVersion(ReadWriteSettings.BusSystem.Can, major, minor, build);
             }
             else
@@ -58,9 +58,9 @@ namespace BusserverLogCtrl
             }
 
             // Diag
-            if (srvVersion.GetServerVersion(ReadWriteSettings.BusSystem.Diag, ref major, ref minor, ref build, ref tmp1, ref tmp2))
+            if (srvVersion.GetServerVersion(ReadWriteSettings.BusSystem.Diag, ref major, ref minor, ref build, ref version, ref serverName))
             {
-                this._versionDiag = "V " + tmp1;
+                this._versionDiag = "V " + version;
                 this._useIniDiag = srvVersion.CheckServerVersion(ReadWriteSettings.BusSystem.Diag, major, minor, build);
             }
             else
@@ -70,9 +70,9 @@ namespace BusserverLogCtrl
             }
 
             // ETH
-            if (srvVersion.GetServerVersion(ReadWriteSettings.BusSystem.Ethernet, ref major, ref minor, ref build, ref tmp1, ref tmp2))
+            if (srvVersion.GetServerVersion(ReadWriteSettings.BusSystem.Ethernet, ref major, ref minor, ref build, ref version, ref serverName))
             {
-                this._versionEth = "V " + tmp1;
+                this._versionEth = "V " + version;
                 this._useIniEth = srvVersion.CheckServerVersion(ReadWriteSettings.BusSystem.Ethernet, major, minor, build);
             }
             else
@@ -82,9 +82,9 @@ namespace BusserverLogCtrl
             }
 
             // DS
-            if (srvVersion.GetServerVersion(ReadWriteSettings.BusSystem.Ds, ref major, ref minor, ref build, ref tmp1, ref tmp2))
+            if (srvVersion.GetServerVersion(ReadWriteSettings.BusSystem.Ds, ref major, ref minor, ref build, ref version, ref serverName))
             {
-                this._versionDs = "V " + tmp1;
+                this._versionDs = "V " + version;
                 this._useIniDs = srvVersion.CheckServerVersion(ReadWriteSettings.BusSystem.Ds, major, minor, build);
             }
             else
@@ -94,9 +94,9 @@ namespace BusserverLogCtrl
             }
 
             // ETH-CAT
-            if (srvVersion.GetServerVersion(ReadWriteSettings.BusSystem.EtherCatAds, ref major, ref minor, ref build, ref tmp1, ref tmp2))
+            if (srvVersion.GetServerVersion(ReadWriteSettings.BusSystem.EtherCatAds, ref major, ref minor, ref build, ref version, ref serverName))
             {
-                this._versionEthCatAds = "V " + tmp1;
+                this._versionEthCatAds = "V " + version;
                 // For EtherCAT ADS, IP config and SOLTANO, an installed server always enables the path
                 // keywords; no version check is made for them.
                 this._useIniEthCatAds = true;
@@ -108,9 +108,9 @@ namespace BusserverLogCtrl
             }
 
             // IP-CONFIG
-            if (srvVersion.GetServerVersion(ReadWriteSettings.BusSystem.IpSetupService, ref major, ref minor, ref build, ref tmp1, ref tmp2))
+            if (srvVersion.GetServerVersion(ReadWriteSettings.BusSystem.IpSetupService, ref major, ref minor, ref build, ref version, ref serverName))
             {
-                this._versionIpConfig = "V " + tmp1;
+                this._versionIpConfig = "V " + version;
                 this._useIniIpConfig = true;
             }
             else
@@ -120,9 +120,9 @@ namespace BusserverLogCtrl
             }
 
             // SOLTANO
-            if (srvVersion.GetServerVersion(ReadWriteSettings.BusSystem.Soltano, ref major, ref minor, ref build, ref tmp1, ref tmp2))
+            if (srvVersion.GetServerVersion(ReadWriteSettings.BusSystem.Soltano, ref major, ref minor, ref build, ref version, ref serverName))
             {
-                this._versionSoltano = "V " + tmp1;
+                this._versionSoltano = "V " + version;
                 this._useIniSoltano = true;
             }
             else
@@ -1053,36 +1053,36 @@ namespace BusserverLogCtrl
 
         private void ButtonOpenLogDirClick(object sender, EventArgs e)
         {
-            var tmp = "";
+            var logFilePath = "";
 
             switch (ServerSettings.SelectedTab.Text)
             {
                 case "CAN":
-                    tmp = this.txtLogFileCAN.Text;
+                    logFilePath = this.txtLogFileCAN.Text;
                     break;
                 case "Diagnosis":
-                    tmp = this.txtLogFileDiag.Text;
+                    logFilePath = this.txtLogFileDiag.Text;
                     break;
                 case "Ethernet":
-                    tmp = this.txtLogFileEth.Text;
+                    logFilePath = this.txtLogFileEth.Text;
                     break;
                 case "DriveServer":
-                    tmp = this.txtLogFileDS.Text;
+                    logFilePath = this.txtLogFileDS.Text;
                     break;
                 case "ADS EtherCAT":
-                    tmp = this.txtLogFileEthCatAds.Text;
+                    logFilePath = this.txtLogFileEthCatAds.Text;
                     break;
                 case "IPConnectMgr":
-                    tmp = this.txtLogFileIpConfig.Text;
+                    logFilePath = this.txtLogFileIpConfig.Text;
                     break;
                 case "SOLTANO":
-                    tmp = this.txtLogFileSoltano.Text;
+                    logFilePath = this.txtLogFileSoltano.Text;
                     break;
             }
 
             // An empty path opens nothing and shows no message.
-            if(!String.IsNullOrEmpty(tmp))
-                OpenExplorer(tmp);
+            if(!String.IsNullOrEmpty(logFilePath))
+                OpenExplorer(logFilePath);
         }
 
         /// <summary>
