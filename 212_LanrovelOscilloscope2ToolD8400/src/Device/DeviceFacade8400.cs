@@ -1156,7 +1156,7 @@ namespace Lanrovel.Oscilloscope2.Tool.D8400.Device
                 // Time base uses one tenth of the recorded count less one, times the sample rate;
                 // e.g. 1001 values at 1000000 ns give 100 * 1000000 = 100000000 ns. The truncation
                 // to whole tenths happens before the multiplication.
-                oscillogram.TimeBase = (ulong)Convert.ToUInt64((noOfRecValues - 1) / 10.0) * oscillogram.SampleRate;
+                oscillogram.TimeBase = Convert.ToUInt64((noOfRecValues - 1) / 10.0) * oscillogram.SampleRate;
                 oscillogram.ViewTimeBase = oscillogram.TimeBase;
 
                 var applicationVariablesCollection = this.GetSignalSourceCollection(ApplicationVariablesCollectionName);
