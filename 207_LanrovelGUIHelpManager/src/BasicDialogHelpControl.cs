@@ -33,8 +33,7 @@ namespace Lanrovel.GUI.HelpManager
         {
             get
             { 
-                IHelpProvider result = helpProvider;
-                return result;
+                return helpProvider;
             }
 
             set

@@ -24,8 +24,7 @@ namespace Lanrovel.GUI.HelpManager
         {
             get
             {
-                IHelpProvider result = helpProviderVar;
-                return result;
+                return helpProviderVar;
             }
 
             set
