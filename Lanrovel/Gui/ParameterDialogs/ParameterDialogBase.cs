@@ -85,8 +85,7 @@ namespace Lanrovel.Gui.ParameterDialogs
         /// </summary>
         protected static ToolStripButton CreateToolStripButton(string text, System.Drawing.Image image, System.EventHandler click)
         {
-            var button = new ToolStripButton(text, image, click) { DisplayStyle = ToolStripItemDisplayStyle.Image, ToolTipText = text };
-            return button;
+            return new ToolStripButton(text, image, click) { DisplayStyle = ToolStripItemDisplayStyle.Image, ToolTipText = text };
         }
 
         /// <summary>
