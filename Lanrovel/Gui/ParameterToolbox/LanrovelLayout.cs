@@ -7,16 +7,16 @@ namespace Lanrovel.Gui.ParameterToolbox
     public static class LanrovelLayout
     {
         /// <summary>The name as a caption above the value.</summary>
-        public const int Caption = (int)(ParameterControl.LanrovelLayoutOptions.VisualizedParameterName | ParameterControl.LanrovelLayoutOptions.VisualizedParameterValueBottom);
+        public const int Caption = ParameterControl.LanrovelLayoutOptions.VisualizedParameterName | ParameterControl.LanrovelLayoutOptions.VisualizedParameterValueBottom;
 
         /// <summary>The name on the left, the value to its right.</summary>
-        public const int Left = (int)(ParameterControl.LanrovelLayoutOptions.VisualizedParameterName | ParameterControl.LanrovelLayoutOptions.VisualizedParameterValueRight);
+        public const int Left = ParameterControl.LanrovelLayoutOptions.VisualizedParameterName | ParameterControl.LanrovelLayoutOptions.VisualizedParameterValueRight;
 
         /// <summary>The value and unit alone, without the name.</summary>
         public const int None = 0;
 
         /// <summary>The name with the value beside it (the toolbox's default).</summary>
-        public const int LCA1 = (int)ParameterControl.LanrovelLayoutOptions.VisualizedParameterName;
+        public const int LCA1 = ParameterControl.LanrovelLayoutOptions.VisualizedParameterName;
 
         public const int LcSRD = Left;
 

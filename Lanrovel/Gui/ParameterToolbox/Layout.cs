@@ -7,11 +7,11 @@ namespace Lanrovel.Gui.ParameterToolbox
     /// </summary>
     public static class Layout
     {
-        public const int Text0 = (int)ParameterControl.LanrovelLayoutOptions.VisualizedParameterValueRight;
-        public const int Text1 = (int)(ParameterControl.LanrovelLayoutOptions.VisualizedParameterName | ParameterControl.LanrovelLayoutOptions.VisualizedParameterValueRight);
+        public const int Text0 = ParameterControl.LanrovelLayoutOptions.VisualizedParameterValueRight;
+        public const int Text1 = ParameterControl.LanrovelLayoutOptions.VisualizedParameterName | ParameterControl.LanrovelLayoutOptions.VisualizedParameterValueRight;
         public const int Text2 = Text0;
         public const int Text4 = Text0;
-        public const int Text9 = (int)(ParameterControl.LanrovelLayoutOptions.VisualizedParameterName | ParameterControl.LanrovelLayoutOptions.VisualizedParameterValueBottom);
+        public const int Text9 = ParameterControl.LanrovelLayoutOptions.VisualizedParameterName | ParameterControl.LanrovelLayoutOptions.VisualizedParameterValueBottom;
         public const int Text11 = Text9;
         public const int Text13 = Text9;
         public const int Canopen = Text1;
