@@ -446,7 +446,7 @@ namespace Lanrovel.Implementations.ParameterFileManager.FileFormats
             var pdbIdPrefix = pdbId.Substring(0, 17);
             foreach (IDeviceDescription description in descriptionManager.DeviceDescriptions)
             {
-                var descriptionInfo = lxdDescriptionManager.GetLxd((IDescription)description)?.DescriptionInformation;
+                var descriptionInfo = lxdDescriptionManager.GetLxd(description)?.DescriptionInformation;
                 if (descriptionInfo != null && descriptionInfo.PDBID.Contains(pdbIdPrefix))
                 {
                     return description;
