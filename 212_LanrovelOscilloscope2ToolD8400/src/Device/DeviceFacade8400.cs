@@ -1324,7 +1324,7 @@ namespace Lanrovel.Oscilloscope2.Tool.D8400.Device
 
                 // Adjust trigger index, as data will be trimmed to what is displayed in the
                 // oscillogram view component.
-                var triggerIndex = document.TriggerIndex + (uint)(document.StartIndex > document.TriggerIndex ? document.NumberOfMeasuredValues : 0);
+                var triggerIndex = document.TriggerIndex + (document.StartIndex > document.TriggerIndex ? document.NumberOfMeasuredValues : 0);
                 // Makes the trigger index relative to the first value kept from the device data.
                 triggerIndex = triggerIndex - document.StartIndex;
 
