@@ -66,8 +66,8 @@ namespace Lanrovel.Oscilloscope2.Tool.D8400.Presenter
                 this._oscillogramLoadToken = false;
             }
 
-            ((IOscilloscopeStateDependentView)this.OscilloscopeView.SettingsView).OscilloscopeState = oscilloscopeStatus;
-            ((IOscilloscopeStateDependentView)this.OscilloscopeView.ToolBarView).OscilloscopeState = oscilloscopeStatus;
+            this.OscilloscopeView.SettingsView.OscilloscopeState = oscilloscopeStatus;
+            this.OscilloscopeView.ToolBarView.OscilloscopeState = oscilloscopeStatus;
             this.OscilloscopeView.ToolBase.DeviceFacade.DeviceAdapter.ConnectionStateChanged += this.DeviceAdapter_ConnectionStateChanged;
 
             try
@@ -107,7 +107,7 @@ namespace Lanrovel.Oscilloscope2.Tool.D8400.Presenter
                                     {
                                         try
                                         {
-                                            IArchivedOscillogram archivedOscillogram = reader.Read(stream) as IArchivedOscillogram;
+                                            IArchivedOscillogram archivedOscillogram = reader.Read(stream);
                                             if (archivedOscillogram == null)
                                             {
                                                 // The first reader that accepts the name is the only
@@ -166,8 +166,8 @@ namespace Lanrovel.Oscilloscope2.Tool.D8400.Presenter
             if (this.OscilloscopeView.ToolBase.DeviceFacade.DeviceAdapter.ConnectionState == ConnectionState.Running)
             {
                 this._lastOscilloscopeStatus = this.OscilloscopeView.ToolBase.DeviceFacade.ReadOscilloscopeStatus();
-                ((IOscilloscopeStateDependentView)this.OscilloscopeView.SettingsView).OscilloscopeState = this._lastOscilloscopeStatus;
-                ((IOscilloscopeStateDependentView)this.OscilloscopeView.ToolBarView).OscilloscopeState = this._lastOscilloscopeStatus;
+                this.OscilloscopeView.SettingsView.OscilloscopeState = this._lastOscilloscopeStatus;
+                this.OscilloscopeView.ToolBarView.OscilloscopeState = this._lastOscilloscopeStatus;
                 var isRecording = this.OscilloscopeView.ToolBase.DeviceFacade.CheckIfDeviceIsRecording(this._lastOscilloscopeStatus);
                 this.OscilloscopeView.ChannelListView.IsReadOnly = isRecording;
                 this._timeBaseInDevice = this.ReadTimeBaseFromDevice();
@@ -198,8 +198,8 @@ namespace Lanrovel.Oscilloscope2.Tool.D8400.Presenter
                 return;
             }
 
-            ((IOscilloscopeStateDependentView)this.OscilloscopeView.SettingsView).OscilloscopeState = oscilloscopeState;
-            ((IOscilloscopeStateDependentView)this.OscilloscopeView.ToolBarView).OscilloscopeState = oscilloscopeState;
+            this.OscilloscopeView.SettingsView.OscilloscopeState = oscilloscopeState;
+            this.OscilloscopeView.ToolBarView.OscilloscopeState = oscilloscopeState;
 
             if (oscilloscopeState == OscilloscopeStates.NoGtbActive)
             {
