@@ -369,8 +369,8 @@ namespace Lanrovel.AddIn.I700ControllerSettings
                 // If either read or either parse fails, both fields keep their old values. This
                 // avoids storing a motor control from one read together with an operation mode
                 // from an earlier one.
-                int result1;
-                if (!Int32.TryParse(parameterResult.ParameterValue.Value.ToString(), out result1))
+                int motorControl;
+                if (!Int32.TryParse(parameterResult.ParameterValue.Value.ToString(), out motorControl))
                 {
                     tracing.Error("Converting data from index 0x2C00 to Int32 value");
                     return;
@@ -387,15 +387,15 @@ namespace Lanrovel.AddIn.I700ControllerSettings
                     return;
                 }
 
-                int result2;
-                if (!Int32.TryParse(parameterResult.ParameterValue.Value.ToString(), out result2))
+                int operationMode;
+                if (!Int32.TryParse(parameterResult.ParameterValue.Value.ToString(), out operationMode))
                 {
                     return;
                 }
 
 
-                this.motorControlFromDevice = result1;
-                this.operationModeFromDevice = result2;
+                this.motorControlFromDevice = motorControl;
+                this.operationModeFromDevice = operationMode;
             }
             catch (Exception ex)
             {
