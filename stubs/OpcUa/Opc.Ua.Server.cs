@@ -392,8 +392,7 @@ namespace Opc.Ua.Server
 
         public MonitoredItem CreateMonitoredItem(OperationContext context, NodeId nodeId, double samplingInterval)
         {
-            var owner = Owner(nodeId);
-            return owner?.CreateMonitoredItem(context, ++nextMonitoredItemId, nodeId, samplingInterval);
+            return Owner(nodeId)?.CreateMonitoredItem(context, ++nextMonitoredItemId, nodeId, samplingInterval);
         }
 
         public void DeleteMonitoredItem(OperationContext context, MonitoredItem monitoredItem)
