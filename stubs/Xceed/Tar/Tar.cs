@@ -68,7 +68,7 @@ namespace Xceed.Tar
             }
             var archive = new TarArchive(file);
             var destination = new DiskFolder(destinationFolder);
-            foreach (var entry in archive.GetFiles(recursive, (object[])filesToExtract))
+            foreach (var entry in archive.GetFiles(recursive, filesToExtract))
             {
                 var folder = preservePaths ? destination.GetFolder(entry.ParentFolder.FullName) : destination;
                 entry.CopyTo(folder, replaceExistingFiles);
