@@ -9,7 +9,6 @@ using Lanrovel.Gui.Information.WarningSections;
 using Lanrovel.Model.AddInManagement;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;
-using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
@@ -57,7 +56,7 @@ namespace Lanrovel.Tests.AddIns
         {
             var device = Device(encodedType);
             var result = Mock.Of<IIdentificationResult>(r => r.OnlineSoftwareVersion == onlineVersion);
-            SystemManager.GetService<IConnectionManager>().StoreIdentificationResult((IConnectableElement)device, result);
+            SystemManager.GetService<IConnectionManager>().StoreIdentificationResult(device, result);
             return device;
         }
 

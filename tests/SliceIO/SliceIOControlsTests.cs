@@ -8,7 +8,6 @@ using Lanrovel.Gui.Information;
 using Lanrovel.Gui.Information.WarningSections;
 using Lanrovel.Model.Communication;
 using Lanrovel.Model.Device;
-using Lanrovel.Model.ProjectManager;
 using Lanrovel.Services.ApplicationLogic;
 using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
@@ -85,7 +84,7 @@ namespace Lanrovel.Tests.SliceIO
             Assert.Single(menu.SubMenus);
 
             var result = Mock.Of<IIdentificationResult>(r => r.OnlineSoftwareVersion == new Version(2, 1));
-            SystemManager.GetService<IConnectionManager>().StoreIdentificationResult((IConnectableElement)station, result);
+            SystemManager.GetService<IConnectionManager>().StoreIdentificationResult(station, result);
             Assert.IsType<OldDeviceDescriptionSection>(DescriptionInformation.GetDescriptionWarnings(station).Single());
         }
 
