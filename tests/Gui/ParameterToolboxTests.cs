@@ -35,7 +35,7 @@ namespace Lanrovel.Tests.Gui
             {
                 var acceleration = this.Start(monitor, "C11");
                 Assert.Equal(this.manager.Read(acceleration).ParameterValue.ValueText, control.ValueText);
-                Assert.Equal("Acceleration time", ((Control)control.Controls.Find("labelName", false).Single()).Text);
+                Assert.Equal("Acceleration time", control.Controls.Find("labelName", false).Single().Text);
 
                 Enter(control, 12.5.ToString(CultureSettings.RegionalSettings ?? System.Globalization.CultureInfo.CurrentCulture));
                 // The parameter manager writes on a worker thread.

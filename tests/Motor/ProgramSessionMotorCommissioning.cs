@@ -119,7 +119,7 @@ namespace Lanrovel.Tests.MainProgram
             mainForm.AddInTabs.SelectedTab = settings;
             var container = settings.Controls.OfType<ParameterDialogContainer>().Single();
             container.NavigateTo(Defines.PdIdAdvancedMotorSetup);
-            var button = Find<Button>((Control)container.CurrentDialog, buttonName, candidate => candidate.Enabled);
+            var button = Find<Button>(container.CurrentDialog, buttonName, candidate => candidate.Enabled);
             Answer(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty }), answers);
         }
 
