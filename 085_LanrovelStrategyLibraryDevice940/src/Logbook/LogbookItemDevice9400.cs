@@ -56,10 +56,10 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
         {
           this.Reaction,
           this.Text,
-          this.EventTypeCounter.ToString((IFormatProvider) CultureSettings.RegionalSettings),
-          (string) this.OperatingTime,
-          (string) this.DateTime,
-          (string) this.ModuleName
+          this.EventTypeCounter.ToString(CultureSettings.RegionalSettings),
+          this.OperatingTime,
+          this.DateTime,
+          this.ModuleName
         });
       }
     }
@@ -78,13 +78,13 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
         case "Text":
           return this.Text;
         case "Counter":
-          return this.EventTypeCounter.ToString((IFormatProvider) CultureSettings.RegionalSettings);
+          return this.EventTypeCounter.ToString(CultureSettings.RegionalSettings);
         case "PowerUpTime":
-          return (string) this.OperatingTime;
+          return this.OperatingTime;
         case "Time":
-          return (string) this.DateTime;
+          return this.DateTime;
         case "Module":
-          return (string) this.ModuleName;
+          return this.ModuleName;
         default:
           // Unknown column names give null, not an empty string.
           return (string) null;
@@ -106,9 +106,9 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
 
     public override string ToString()
     {
-      return string.Format((IFormatProvider) CultureSettings.RegionalSettings, "{0};{1};{2};{3};{4};{5};{6};{7}", (object) this.lineNumber,
-          (object) this.errorCode, (object) this.Reaction, (object) this.text, (object) this.eventTypeCounter,
-          (object) this.OperatingTime, (object) this.DateTime, (object) this.ModuleName);
+      return string.Format(CultureSettings.RegionalSettings, "{0};{1};{2};{3};{4};{5};{6};{7}", (object) this.lineNumber,
+          (object) this.errorCode, this.Reaction, this.text, (object) this.eventTypeCounter,
+          this.OperatingTime, this.DateTime, this.ModuleName);
     }
 
     internal static void Reset()
@@ -167,7 +167,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
         uint num2 = this.powerUpTime % 3600U / 60U;
         uint num3 = num1 / 60U;
         uint num4 = this.powerUpTime - (num3 * 3600U + num2 * 60U);
-        return string.Format((IFormatProvider) CultureSettings.RegionalSettings, "{0}:{1:00}:{2:00}", (object) num3, (object) num2, (object) num4);
+        return string.Format(CultureSettings.RegionalSettings, "{0}:{1:00}:{2:00}", (object) num3, (object) num2, (object) num4);
       }
     }
 
@@ -179,7 +179,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
         // milliseconds are not shown.
         DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0);
         dateTime = dateTime.AddSeconds((double) this.timeStampSeconds);
-        return dateTime.ToString((IFormatProvider) CultureSettings.RegionalSettings);
+        return dateTime.ToString(CultureSettings.RegionalSettings);
       }
     }
 
@@ -190,10 +190,10 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
         // The resource key uses lowercase hex with no padding. Example: module 0x6A gives
         // "Module6a". When no text exists, the fallback shows the id in decimal, as in "Module
         // 106".
-        string key = string.Format((IFormatProvider) CultureSettings.RegionalSettings, "Module{0:x}", (object) this.moduleId);
+        string key = string.Format(CultureSettings.RegionalSettings, "Module{0:x}", (object) this.moduleId);
         string str = Properties.Resources.ResourceManager.GetString(key);
         if (string.IsNullOrEmpty(str))
-          str = string.Format((IFormatProvider) CultureSettings.RegionalSettings, "{0} {1}", (object) Properties.Resources.Module, (object) this.moduleId);
+          str = string.Format(CultureSettings.RegionalSettings, "{0} {1}", Properties.Resources.Module, (object) this.moduleId);
         return str;
       }
     }

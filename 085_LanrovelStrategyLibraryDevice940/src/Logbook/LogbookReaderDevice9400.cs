@@ -46,7 +46,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
     // constructor
     public LogbookReaderDevice9400()
     {
-      this.tracing = SystemManager.GetTracing((object)this);
+      this.tracing = SystemManager.GetTracing(this);
     }
 
     /// <summary>
@@ -87,15 +87,15 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
           // Adding to the logbook is done under the lock, while the observer is notified outside
           // it.
           lock (this.logbookLock)
-            logbook.AddItem((ILogbookItem) logbookItem);
-          subscriber.OnItemRead((ILogbookItem) logbookItem);
+            logbook.AddItem(logbookItem);
+          subscriber.OnItemRead(logbookItem);
           // While reading, the total is reported as a fixed 400.
           subscriber.OnProgressChanged(400, Convert.ToInt32(index));
         }
       }
       // The final report sets the total equal to the position reached, so progress ends at 100%.
       subscriber.OnProgressChanged(Convert.ToInt32(index), Convert.ToInt32(index));
-      return (ILogbook) logbook;
+      return logbook;
     }
 
     public ReadOnlyCollection<LogbookColumn> LogbookColumns
@@ -103,7 +103,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
       get
       {
         // A fresh logbook is created only to obtain its column definitions.
-        return ((ILogbook) new LogbookDevice9400()).Columns;
+        return new LogbookDevice9400().Columns;
       }
     }
 
