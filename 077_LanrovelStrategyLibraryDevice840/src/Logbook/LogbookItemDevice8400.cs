@@ -131,8 +131,7 @@ namespace Lanrovel.StrategyLibrary.Device8400.Logbook
             get
             {
                 // Bits 16 to 25 hold the subject. Example: 0x1C0A0005 gives 0x00A, which is 10.
-                uint type = (u32ErrorNumber >> 16) & 0x03FF;
-                return type;
+                return (u32ErrorNumber >> 16) & 0x03FF;
             }
         }
 
@@ -140,8 +139,7 @@ namespace Lanrovel.StrategyLibrary.Device8400.Logbook
         {
             get
             {
-                uint type = u32ErrorNumber & 0xFFFF;
-                return type;
+                return u32ErrorNumber & 0xFFFF;
             }
         }
 
@@ -152,8 +150,7 @@ namespace Lanrovel.StrategyLibrary.Device8400.Logbook
                 // Subject and id together without the type bits. Example: 0x1C0A0005 gives
                 // 0x000A0005. ErrorText matches the error list on this value, while
                 // ErrorSubjectText matches on the subject alone.
-                uint type = u32ErrorNumber & 0x03FFFFFF;
-                return type;
+                return u32ErrorNumber & 0x03FFFFFF;
             }
         }
 
