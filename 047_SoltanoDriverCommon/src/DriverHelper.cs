@@ -44,8 +44,7 @@ namespace Soltano.Driver.Common
         public static string GetStringFromPtr(IntPtr data, int size)
         {
             // Reads exactly size ANSI characters and does not stop at an earlier terminator.
-            var val = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(data, size);
-            return val;
+            return System.Runtime.InteropServices.Marshal.PtrToStringAnsi(data, size);
         }
 
               [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
@@ -83,8 +82,7 @@ namespace Soltano.Driver.Common
         public static IntPtr AllocDataPtr(int size)
         {
             // The block is not zeroed.
-            var externalDataPtr = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(size);
-            return externalDataPtr;
+            return System.Runtime.InteropServices.Marshal.AllocCoTaskMem(size);
         }
 
               [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
@@ -129,8 +127,7 @@ namespace Soltano.Driver.Common
             System.Runtime.InteropServices.Marshal.Copy(header, managedBuffer, 0, headerSize);
             System.Runtime.InteropServices.Marshal.Copy(data, managedBuffer, headerSize, dataLength);
 
-            IntPtr buffer = GetPtrForBuffer(managedBuffer, headerSize + dataLength);
-            return buffer;
+            return GetPtrForBuffer(managedBuffer, headerSize + dataLength);
         }
 
               /// <summary>
