@@ -1062,8 +1062,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                 return true;
             }
 
-            bool valid = double.TryParse(formattedValue, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.CurrentCulture, out _);
-            return valid;
+            return double.TryParse(formattedValue, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.CurrentCulture, out _);
         }
 
         #endregion

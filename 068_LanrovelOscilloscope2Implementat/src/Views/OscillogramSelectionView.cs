@@ -254,8 +254,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                 {
                     return null;
                 }
-                var fileinfo = this.FilesListView.SelectedItems[0].Tag as IGroupedFileInfo;
-                return fileinfo;
+                return this.FilesListView.SelectedItems[0].Tag as IGroupedFileInfo;
             }
         }
 
