@@ -695,7 +695,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
             // source are checked first, so the skipping matches the counting above.
             int tmpPrintedChannels = _printedChannels + 1;
 
-            float tmpCtrl = topMargin + numLines;
+            float lineTop = topMargin + numLines;
             float textHeight = 0;
 
             foreach (IChannel element in GraphView.Oscillogram.Channels)
@@ -731,7 +731,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                 {
                     using (var brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(element.Color)))
                     {
-                        graphics.DrawString(text, _fontSmall, brush, leftMargin, tmpCtrl, format);
+                        graphics.DrawString(text, _fontSmall, brush, leftMargin, lineTop, format);
                         leftMargHelper = leftMargHelper + graphics.MeasureString(text, _fontSmall).Width +
                                          graphics.MeasureString(" ", _fontSmall).Width;
                     }
@@ -740,15 +740,15 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                 text = string.Empty;
                 using (var format = new System.Drawing.StringFormat(System.Drawing.StringFormatFlags.NoClip))
                 {
-                    string abc = element.SignalSource?.Name ?? string.Empty;
+                    string signalSourceName = element.SignalSource?.Name ?? string.Empty;
                     // Long source names are cut to 61 characters plus an ellipsis, so the line
                     // does not run past the page width.
-                    if (abc.Length > 62)
-                        abc = abc.Substring(0, 61) + "…";
-                    graphics.DrawString(abc, _fontSmall, Brushes.Black, leftMargHelper, tmpCtrl, format);
+                    if (signalSourceName.Length > 62)
+                        signalSourceName = signalSourceName.Substring(0, 61) + "…";
+                    graphics.DrawString(signalSourceName, _fontSmall, Brushes.Black, leftMargHelper, lineTop, format);
 
                     leftMargHelper = leftMargin;
-                    tmpCtrl = tmpCtrl + graphics.MeasureString(ViewResources.Channel, _fontSmall).Height;
+                    lineTop = lineTop + graphics.MeasureString(ViewResources.Channel, _fontSmall).Height;
 
                     if (element is IMergedChannel merged)
                     {
@@ -764,40 +764,40 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                                 = string.Format(m_currentCultureInfo, "{0}{1}............ {2}", "   ",
                                       ViewResources.Origin,
                                       referencingChannelFullName);
-                            graphics.DrawString(text, _fontSmall, Brushes.Black, leftMargHelper, tmpCtrl, format);
-                            tmpCtrl = tmpCtrl + graphics.MeasureString(text, _fontSmall).Height;
+                            graphics.DrawString(text, _fontSmall, Brushes.Black, leftMargHelper, lineTop, format);
+                            lineTop = lineTop + graphics.MeasureString(text, _fontSmall).Height;
                         }
                     }
 
                     text = string.Format(m_currentCultureInfo, "{0}{1}{2}", "   ",
                         StringFormatter.FormatLine(ViewResources.Inverted, 35),
                         (element.IsInverted ? ViewResources.Yes : ViewResources.No));
-                    graphics.DrawString(text, _fontSmall, Brushes.Black, leftMargHelper, tmpCtrl, format);
-                    tmpCtrl = tmpCtrl + graphics.MeasureString(text, _fontSmall).Height;
+                    graphics.DrawString(text, _fontSmall, Brushes.Black, leftMargHelper, lineTop, format);
+                    lineTop = lineTop + graphics.MeasureString(text, _fontSmall).Height;
 
                     text = string.Format(m_currentCultureInfo, "{0}{1}{2}{3}",
                         "   ",
                         StringFormatter.FormatLine(ViewResources.YDiv, 35),
                         Converter.ToStringExt(element.Div),
                         element.Unit);
-                    graphics.DrawString(text, _fontSmall, Brushes.Black, leftMargHelper, tmpCtrl, format);
-                    tmpCtrl = tmpCtrl + graphics.MeasureString(text, _fontSmall).Height;
+                    graphics.DrawString(text, _fontSmall, Brushes.Black, leftMargHelper, lineTop, format);
+                    lineTop = lineTop + graphics.MeasureString(text, _fontSmall).Height;
 
                     text = string.Format(m_currentCultureInfo, "{0}{1}{2}{3}",
                         "   ",
                         StringFormatter.FormatLine(ViewResources.YOffset, 35),
                         Converter.ToString(element.Offset),
                         element.Unit);
-                    graphics.DrawString(text, _fontSmall, Brushes.Black, leftMargHelper, tmpCtrl, format);
-                    tmpCtrl = tmpCtrl + graphics.MeasureString(text, _fontSmall).Height;
+                    graphics.DrawString(text, _fontSmall, Brushes.Black, leftMargHelper, lineTop, format);
+                    lineTop = lineTop + graphics.MeasureString(text, _fontSmall).Height;
 
                     text = string.Format(m_currentCultureInfo, "{0}{1}{2:0.###}",
                         "   ",
                         StringFormatter.FormatLine(ViewResources.YPosition, 35),
                         element.Position.ToDouble());
 
-                    graphics.DrawString(text, _fontSmall, Brushes.Black, leftMargHelper, tmpCtrl, format);
-                    tmpCtrl = tmpCtrl + graphics.MeasureString(text, _fontSmall).Height;
+                    graphics.DrawString(text, _fontSmall, Brushes.Black, leftMargHelper, lineTop, format);
+                    lineTop = lineTop + graphics.MeasureString(text, _fontSmall).Height;
 
                     if (element is IPlcChannel plcChannel && plcChannel.LoadedTaskContext != null)
                     {
@@ -806,21 +806,21 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
                             StringFormatter.FormatLine(ViewResources.Context, 35),
                             plcChannel.LoadedTaskContext.Name);
 
-                        graphics.DrawString(text, _fontSmall, Brushes.Black, leftMargHelper, tmpCtrl, format);
-                        tmpCtrl = tmpCtrl + graphics.MeasureString(text, _fontSmall).Height;
+                        graphics.DrawString(text, _fontSmall, Brushes.Black, leftMargHelper, lineTop, format);
+                        lineTop = lineTop + graphics.MeasureString(text, _fontSmall).Height;
                     }
                 }
 
                 // text holds the last detail line drawn, so this adds one spare line after each
                 // channel. The final spare line is removed below.
                 textHeight = graphics.MeasureString(text, _fontSmall).Height;
-                tmpCtrl += textHeight;
+                lineTop += textHeight;
 
                 ++printed_here;
                 ++_printedChannels;
             }
 
-            topMargin = tmpCtrl - textHeight;
+            topMargin = lineTop - textHeight;
 
             // Equality is what marks the section as complete. If countChannels is zero, it is
             // already equal at 0 and the section finishes after drawing only its headline.
