@@ -501,16 +501,16 @@ namespace JalmeNia
             }
             for (int i = 0; i < ordered_EKZs.Count; i++)
             {
-                EKZCondition tmp = (EKZCondition)ordered_EKZs[i];
+                EKZCondition ekzCondition = (EKZCondition)ordered_EKZs[i];
                 mainWriter.WriteStartElement("BaseDeviceSpecific");
                 mainWriter.WriteStartElement("EKZCondition");
-                mainWriter.WriteAttributeString("Mask", tmp.FirstExpression);
-                mainWriter.WriteAttributeString("Operator", tmp.Operator);
-                mainWriter.WriteAttributeString("Key", tmp.SecondExpression);
+                mainWriter.WriteAttributeString("Mask", ekzCondition.FirstExpression);
+                mainWriter.WriteAttributeString("Operator", ekzCondition.Operator);
+                mainWriter.WriteAttributeString("Key", ekzCondition.SecondExpression);
                 mainWriter.WriteEndElement();
                 // A condition may exist in only one of the two tables. The lookup yields null
                 // for the missing side, and that side is skipped.
-                ArrayList thenList = this.findSegmentListFor(baseDeviceSpecificSegmentList, tmp);
+                ArrayList thenList = this.findSegmentListFor(baseDeviceSpecificSegmentList, ekzCondition);
                 if (thenList != null)
                 {
                     foreach (PDBSegment_IF pdbSegmentIf in thenList)
@@ -518,7 +518,7 @@ namespace JalmeNia
                         this.writeChildSegmentsOf(pdbSegmentIf, "_Bds" + i);
                     }
                 }
-                ArrayList redefineThenList = this.findSegmentListFor(baseDeviceSpecificRedefineSegmentList, tmp);
+                ArrayList redefineThenList = this.findSegmentListFor(baseDeviceSpecificRedefineSegmentList, ekzCondition);
                 if (redefineThenList != null)
                 {
                     mainWriter.WriteStartElement("Redefine");
@@ -790,8 +790,8 @@ namespace JalmeNia
                 {
                     // Commas are turned into points and parsed with en-US, so "0,5" and "0.5" give
                     // the same number whatever the machine culture.
-                    string temp = pdbParameter.AfterCommaMax.AsString.Replace(",", ".");
-                    digitsAfterComma = 1 / Math.Pow(10, Convert.ToInt32(temp, this.enCultureInfo));
+                    string afterCommaMax = pdbParameter.AfterCommaMax.AsString.Replace(",", ".");
+                    digitsAfterComma = 1 / Math.Pow(10, Convert.ToInt32(afterCommaMax, this.enCultureInfo));
                 }
                 double stepSize = 1;
                 if (pdbParameter.Step != null)
@@ -852,14 +852,14 @@ namespace JalmeNia
                         {
                             // Limits go through the same trimming as default values, so a limit
                             // with non-zero surplus digits throws as well.
-                            string tmp1 = this.checkValue(pdbParameter,entry.AsString).Replace(",", ".");
+                            string lowLimit = this.checkValue(pdbParameter,entry.AsString).Replace(",", ".");
                             entry = pdbParameter.GetOwnOrReferencedEntry("HiLimit");
                             if (entry != null)
                             {
-                                string tmp2 = this.checkValue(pdbParameter, entry.AsString).Replace(",", ".");
+                                string highLimit = this.checkValue(pdbParameter, entry.AsString).Replace(",", ".");
                                 mainWriter.WriteStartElement("Limits");
-                                mainWriter.WriteAttributeString("LowLimit", tmp1);
-                                mainWriter.WriteAttributeString("HighLimit", tmp2);
+                                mainWriter.WriteAttributeString("LowLimit", lowLimit);
+                                mainWriter.WriteAttributeString("HighLimit", highLimit);
                                 mainWriter.WriteEndElement();
                             }
                         }
