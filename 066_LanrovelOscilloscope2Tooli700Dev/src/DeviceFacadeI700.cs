@@ -186,17 +186,17 @@ namespace Lanrovel.Oscilloscope2.Tool.i700.Device
       {
         var list = new List<ISignalSource>();
 
-        IMathSignalSource temp = _toolBase.ModelFactory.CreateSignalSource<IMathSignalSource>();
-        list.Add(temp);
-        temp = _toolBase.ModelFactory.CreateSignalSource<IMathSignalSource>();
-        temp.Operator = MathOperator.Add;
-        list.Add(temp);
-        temp = _toolBase.ModelFactory.CreateSignalSource<IMathSignalSource>();
-        temp.Operator = MathOperator.Subtract;
-        list.Add(temp);
-        temp = _toolBase.ModelFactory.CreateSignalSource<IMathSignalSource>();
-        temp.Operator = MathOperator.Absolute;
-        list.Add(temp);
+        IMathSignalSource mathSignalSource = _toolBase.ModelFactory.CreateSignalSource<IMathSignalSource>();
+        list.Add(mathSignalSource);
+        mathSignalSource = _toolBase.ModelFactory.CreateSignalSource<IMathSignalSource>();
+        mathSignalSource.Operator = MathOperator.Add;
+        list.Add(mathSignalSource);
+        mathSignalSource = _toolBase.ModelFactory.CreateSignalSource<IMathSignalSource>();
+        mathSignalSource.Operator = MathOperator.Subtract;
+        list.Add(mathSignalSource);
+        mathSignalSource = _toolBase.ModelFactory.CreateSignalSource<IMathSignalSource>();
+        mathSignalSource.Operator = MathOperator.Absolute;
+        list.Add(mathSignalSource);
         return _toolBase.ModelFactory.CreateSignalSourceCollection<ISignalSourceCollection>(name, list);
       }
 
