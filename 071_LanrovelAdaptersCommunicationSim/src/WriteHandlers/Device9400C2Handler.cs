@@ -82,10 +82,10 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
       BitArray bits = new BitArray(System.BitConverter.GetBytes(cValue));
       bits.Set(bitNumber, bitValue);
 
-      byte[] temp;
-      temp = new byte[2];
-      bits.CopyTo(temp, 0);
-      cValue = System.BitConverter.ToUInt16(temp, 0);
+      byte[] statusWordBytes;
+      statusWordBytes = new byte[2];
+      bits.CopyTo(statusWordBytes, 0);
+      cValue = System.BitConverter.ToUInt16(statusWordBytes, 0);
 
       //// next don't update the values
       device.SetParameterValue(statusWord, cValue);
@@ -106,10 +106,10 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
       BitArray bits = new BitArray(System.BitConverter.GetBytes(cValue));
       bits.Set(bitNumber, bitValue);
 
-      byte[] temp;
-      temp = new byte[2];
-      bits.CopyTo(temp, 0);
-      cValue = System.BitConverter.ToUInt16(temp, 0);
+      byte[] statusWordBytes;
+      statusWordBytes = new byte[2];
+      bits.CopyTo(statusWordBytes, 0);
+      cValue = System.BitConverter.ToUInt16(statusWordBytes, 0);
 
       device.SetParameterValue(statusWord2, cValue); //// next don't update the values
     }
