@@ -4301,8 +4301,8 @@ namespace Lanrovel.Datalogger.Core
                                 }
                                 else
                                 {
-                                    var temp = this.dataSetCollection.ActiveDataSet.GetCursorDateTime(channel, false);
-                                    channel.SetCursorValues(temp.VerticalLineValue, temp.VerticalValue);
+                                    var cursorDetails = this.dataSetCollection.ActiveDataSet.GetCursorDateTime(channel, false);
+                                    channel.SetCursorValues(cursorDetails.VerticalLineValue, cursorDetails.VerticalValue);
                                 }
 
                             }

@@ -254,10 +254,10 @@ namespace Lanrovel.Datalogger.Core.HelperClasses
             }
             else if (digits < 1)
             {
-                int tmp = NumberOfAfterCommaDigits(digits);
-                if (tmp > 15)
-                    tmp = 15;
-                return Math.Round(userDivY, tmp, MidpointRounding.AwayFromZero);
+                int afterCommaDigits = NumberOfAfterCommaDigits(digits);
+                if (afterCommaDigits > 15)
+                    afterCommaDigits = 15;
+                return Math.Round(userDivY, afterCommaDigits, MidpointRounding.AwayFromZero);
             }
             else
             {
