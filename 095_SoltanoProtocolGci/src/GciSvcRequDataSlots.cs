@@ -79,30 +79,30 @@ namespace Soltano.Protocol.Gci
                 SlotBytes[3] = size;
                 // The value is first laid out in a 4-byte scratch buffer, so the switch below can
                 // copy a fixed width regardless of the boxed type.
-                var tmp = new byte[4];
+                var valueBytes = new byte[4];
                 {
                     // Only the boxed type is matched; an int passed for a 2-byte type still fills
-                    // tmp and is then cut to its low two bytes. Other types leave tmp zero.
-                    if (value is byte) Buffer.BlockCopy(BitConverter.GetBytes((byte)value), 0, tmp, 0, 1);
-                    if (value is sbyte) Buffer.BlockCopy(BitConverter.GetBytes((sbyte)value), 0, tmp, 0, 1);
-                    if (value is short) Buffer.BlockCopy(BitConverter.GetBytes((short)value), 0, tmp, 0, 2);
-                    if (value is ushort) Buffer.BlockCopy(BitConverter.GetBytes((ushort)value), 0, tmp, 0, 2);
-                    if (value is int) Buffer.BlockCopy(BitConverter.GetBytes((int)value), 0, tmp, 0, 4);
-                    if (value is uint) Buffer.BlockCopy(BitConverter.GetBytes((uint)value), 0, tmp, 0, 4);
-                    if (value is float) Buffer.BlockCopy(BitConverter.GetBytes((float)value), 0, tmp, 0, 4);
-                    if (value is bool) Buffer.BlockCopy(BitConverter.GetBytes((bool)value), 0, tmp, 0, 1);
+                    // valueBytes and is then cut to its low two bytes. Other types leave valueBytes zero.
+                    if (value is byte) Buffer.BlockCopy(BitConverter.GetBytes((byte)value), 0, valueBytes, 0, 1);
+                    if (value is sbyte) Buffer.BlockCopy(BitConverter.GetBytes((sbyte)value), 0, valueBytes, 0, 1);
+                    if (value is short) Buffer.BlockCopy(BitConverter.GetBytes((short)value), 0, valueBytes, 0, 2);
+                    if (value is ushort) Buffer.BlockCopy(BitConverter.GetBytes((ushort)value), 0, valueBytes, 0, 2);
+                    if (value is int) Buffer.BlockCopy(BitConverter.GetBytes((int)value), 0, valueBytes, 0, 4);
+                    if (value is uint) Buffer.BlockCopy(BitConverter.GetBytes((uint)value), 0, valueBytes, 0, 4);
+                    if (value is float) Buffer.BlockCopy(BitConverter.GetBytes((float)value), 0, valueBytes, 0, 4);
+                    if (value is bool) Buffer.BlockCopy(BitConverter.GetBytes((bool)value), 0, valueBytes, 0, 1);
                 }
                 // Copy width follows the parameter's data type, not the value's type; types not
                 // listed set the error while SlotBytes stays allocated.
                 switch ((VTTypes)parameter.DataType)
                 {
-                    case VTTypes.VtBoolean: Buffer.BlockCopy(tmp, 0, SlotBytes, 4, 1); break;
-                    case VTTypes.VtBitString: Buffer.BlockCopy(tmp, 0, SlotBytes, 4, 1); break;
-                    case VTTypes.VtNumeric: Buffer.BlockCopy(tmp, 0, SlotBytes, 4, 2); break;
-                    case VTTypes.VtDynPar: Buffer.BlockCopy(tmp, 0, SlotBytes, 4, 2); break;
-                    case VTTypes.VtNumeric32: Buffer.BlockCopy(tmp, 0, SlotBytes, 4, 4); break;
-                    case VTTypes.VtDynPar32: Buffer.BlockCopy(tmp, 0, SlotBytes, 4, 4); break;
-                    case VTTypes.VtFloatImmediat: Buffer.BlockCopy(tmp, 0, SlotBytes, 4, 4); break;
+                    case VTTypes.VtBoolean: Buffer.BlockCopy(valueBytes, 0, SlotBytes, 4, 1); break;
+                    case VTTypes.VtBitString: Buffer.BlockCopy(valueBytes, 0, SlotBytes, 4, 1); break;
+                    case VTTypes.VtNumeric: Buffer.BlockCopy(valueBytes, 0, SlotBytes, 4, 2); break;
+                    case VTTypes.VtDynPar: Buffer.BlockCopy(valueBytes, 0, SlotBytes, 4, 2); break;
+                    case VTTypes.VtNumeric32: Buffer.BlockCopy(valueBytes, 0, SlotBytes, 4, 4); break;
+                    case VTTypes.VtDynPar32: Buffer.BlockCopy(valueBytes, 0, SlotBytes, 4, 4); break;
+                    case VTTypes.VtFloatImmediat: Buffer.BlockCopy(valueBytes, 0, SlotBytes, 4, 4); break;
                     default:
                         _error = (uint)0x1840B;
                         break;
