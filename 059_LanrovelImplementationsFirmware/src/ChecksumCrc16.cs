@@ -56,11 +56,11 @@ namespace Lanrovel.Implementations.Firmware
                 // stream still runs dataLength steps.
                 byte c = (byte)data.ReadByte();
                 // The index is the byte XOR the high byte of the CRC, which is always below 256.
-                ushort tmp = this.crcTable[c ^ (this.Crc16 >> 8)];
+                ushort tableEntry = this.crcTable[c ^ (this.Crc16 >> 8)];
 
                 // The old low byte moves up, the table entry is mixed in, and the cast drops any
                 // bits above 16.
-                this.Crc16 = (ushort)((tmp & 0xFF00) ^ (this.Crc16 << 8) ^ (tmp & 0xFF));
+                this.Crc16 = (ushort)((tableEntry & 0xFF00) ^ (this.Crc16 << 8) ^ (tableEntry & 0xFF));
             }
         }
     }

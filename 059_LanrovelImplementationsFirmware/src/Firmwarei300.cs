@@ -126,69 +126,69 @@ namespace Lanrovel.Implementations.Firmware
                     // element falls back to it. A value that does not parse throws FormatException,
                     // and the read fails with null.
                     ClearFlashTimeout = 50000;
-                    string temp = cr.GetFirmwareConfigElement("ClearFlashTimeout").Value;
-                    if (!String.IsNullOrEmpty(temp))
+                    string configValue = cr.GetFirmwareConfigElement("ClearFlashTimeout").Value;
+                    if (!String.IsNullOrEmpty(configValue))
                     {
-                        ClearFlashTimeout = Convert.ToUInt32(temp, formatProvider);
+                        ClearFlashTimeout = Convert.ToUInt32(configValue, formatProvider);
                     }
 
                     BootLoaderTimeoutBaseUnit = 4500;
-                    temp = cr.GetFirmwareConfigElement("BootloaderTimeout_BU").Value;
-                    if (!String.IsNullOrEmpty(temp))
+                    configValue = cr.GetFirmwareConfigElement("BootloaderTimeout_BU").Value;
+                    if (!String.IsNullOrEmpty(configValue))
                     {
-                        BootLoaderTimeoutBaseUnit = Convert.ToUInt32(temp, formatProvider);
+                        BootLoaderTimeoutBaseUnit = Convert.ToUInt32(configValue, formatProvider);
                     }
                     BootLoaderTimeoutSecondControlUnit = 4500;
-                    temp = cr.GetFirmwareConfigElement("BootloaderTimeout_CU2").Value;
-                    if (!String.IsNullOrEmpty(temp))
+                    configValue = cr.GetFirmwareConfigElement("BootloaderTimeout_CU2").Value;
+                    if (!String.IsNullOrEmpty(configValue))
                     {
-                        BootLoaderTimeoutSecondControlUnit = Convert.ToUInt32(temp, formatProvider);
+                        BootLoaderTimeoutSecondControlUnit = Convert.ToUInt32(configValue, formatProvider);
                     }
                     BootLoaderTimeoutMci1 = 4500;
-                    temp = cr.GetFirmwareConfigElement("BootloaderTimeout_MCI").Value;
-                    if (!String.IsNullOrEmpty(temp))
+                    configValue = cr.GetFirmwareConfigElement("BootloaderTimeout_MCI").Value;
+                    if (!String.IsNullOrEmpty(configValue))
                     {
-                        BootLoaderTimeoutMci1 = Convert.ToUInt32(temp, formatProvider);
+                        BootLoaderTimeoutMci1 = Convert.ToUInt32(configValue, formatProvider);
                     }
                     FlashWriteEndTimeout = 5000;
-                    temp = cr.GetFirmwareConfigElement("FlashWriteEndTimeout").Value;
-                    if (!String.IsNullOrEmpty(temp))
+                    configValue = cr.GetFirmwareConfigElement("FlashWriteEndTimeout").Value;
+                    if (!String.IsNullOrEmpty(configValue))
                     {
-                        FlashWriteEndTimeout = Convert.ToUInt32(temp, formatProvider);
+                        FlashWriteEndTimeout = Convert.ToUInt32(configValue, formatProvider);
                     }
                     BytesPerBlock = 2048;
-                    temp = cr.GetFirmwareConfigElement("BytesPerBlock").Value;
-                    if (!String.IsNullOrEmpty(temp))
+                    configValue = cr.GetFirmwareConfigElement("BytesPerBlock").Value;
+                    if (!String.IsNullOrEmpty(configValue))
                     {
-                        BytesPerBlock = Convert.ToUInt32(temp, formatProvider);
+                        BytesPerBlock = Convert.ToUInt32(configValue, formatProvider);
                     }
                     // A block size of zero for MCI1 and FPGA is the default when the configuration
                     // does not give one.
                     BytesPerBlockMci1 = 0;
-                    temp = cr.GetFirmwareConfigElement("BytesPerBlock_MCI1").Value;
-                    if (!String.IsNullOrEmpty(temp))
+                    configValue = cr.GetFirmwareConfigElement("BytesPerBlock_MCI1").Value;
+                    if (!String.IsNullOrEmpty(configValue))
                     {
-                        BytesPerBlockMci1 = Convert.ToUInt32(temp, formatProvider);
+                        BytesPerBlockMci1 = Convert.ToUInt32(configValue, formatProvider);
                     }
                     BytesPerBlockFpga = 0;
-                    temp = cr.GetFirmwareConfigElement("BytesPerBlock_FPGA").Value;
-                    if (!String.IsNullOrEmpty(temp))
+                    configValue = cr.GetFirmwareConfigElement("BytesPerBlock_FPGA").Value;
+                    if (!String.IsNullOrEmpty(configValue))
                     {
-                        BytesPerBlockFpga = Convert.ToUInt32(temp, formatProvider);
+                        BytesPerBlockFpga = Convert.ToUInt32(configValue, formatProvider);
                     }
 
                     SupportsEthernetDownload = false;
-                    temp = cr.GetFirmwareConfigElement("SupportsEthernetDownload").Value;
+                    configValue = cr.GetFirmwareConfigElement("SupportsEthernetDownload").Value;
                     // Only the number 1 enables the option. Other numbers disable it, and text
                     // that is not a number throws FormatException, which ends the parsing.
-                    if (!String.IsNullOrEmpty(temp) && (Convert.ToUInt32(temp, formatProvider) == 1))
+                    if (!String.IsNullOrEmpty(configValue) && (Convert.ToUInt32(configValue, formatProvider) == 1))
                     {
                         SupportsEthernetDownload = true;
                     }
 
                     SupportsOnboardUsbDownload = false;
-                    temp = cr.GetFirmwareConfigElement("SupportsOnboardUsbDownload").Value;
-                    if (!String.IsNullOrEmpty(temp) && (Convert.ToUInt32(temp, formatProvider) == 1))
+                    configValue = cr.GetFirmwareConfigElement("SupportsOnboardUsbDownload").Value;
+                    if (!String.IsNullOrEmpty(configValue) && (Convert.ToUInt32(configValue, formatProvider) == 1))
                     {
                         SupportsOnboardUsbDownload = true;
                     }
