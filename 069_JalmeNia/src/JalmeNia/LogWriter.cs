@@ -90,7 +90,7 @@ namespace JalmeNia
 		{
 			// Blank 6-character field keeps this message in the same column as lines from the
 			// overload with a line number.
-			this.currentLogLine = (string)this.logLevels[(int)level] + "      | " + content;
+			this.currentLogLine = (string)this.logLevels[level] + "      | " + content;
 			this.LogHelp(level);
 		}
 
@@ -100,7 +100,7 @@ namespace JalmeNia
 			// Line numbers are padded to 5 characters, so 42 becomes "   42"; longer numbers push
 			// the content right.
 			lineNmbStr = lineNmbStr.PadLeft(5, ' ');
-			this.currentLogLine = (string)this.logLevels[(int)level] + lineNmbStr + " | " + content;
+			this.currentLogLine = (string)this.logLevels[level] + lineNmbStr + " | " + content;
 			this.LogHelp(level);
 		}
 
