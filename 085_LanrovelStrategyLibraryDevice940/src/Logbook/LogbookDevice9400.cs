@@ -15,7 +15,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
         // Builds the column list on first access and reuses it afterwards. The keys here must
         // match the cases in LogbookItemDevice9400.GetValue, and their order must match its Values
         // list.
-        return this.columns == null ? new ReadOnlyCollection<LogbookColumn>((IEnumerable<LogbookColumn>) (this.columns = new List<LogbookColumn>()
+        return this.columns == null ? new ReadOnlyCollection<LogbookColumn>(this.columns = new List<LogbookColumn>()
         {
           new LogbookColumn("Reaction", Properties.Resources.LogbookColumnMessageType),
           new LogbookColumn("Text", Properties.Resources.LogbookColumnEvent),
@@ -23,7 +23,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
           new LogbookColumn("PowerUpTime", Properties.Resources.LogbookColumnPowerOn),
           new LogbookColumn("Time", Properties.Resources.LogbookColumnInternalClock),
           new LogbookColumn("Module", Properties.Resources.LogbookColumnModule)
-        })) : new ReadOnlyCollection<LogbookColumn>((IEnumerable<LogbookColumn>) this.columns);
+        }) : new ReadOnlyCollection<LogbookColumn>(this.columns);
       }
     }
 
@@ -33,7 +33,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
     /// </summary>
     public bool Contains(LogbookItemDevice9400 item)
     {
-      return this.Items.Contains((ILogbookItem) item);
+      return this.Items.Contains(item);
     }
   }
 }

@@ -52,7 +52,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
     {
       get
       {
-        return new ReadOnlyCollection<string>((IEnumerable<string>) new List<string>()
+        return new ReadOnlyCollection<string>(new List<string>()
         {
           this.Reaction,
           this.Text,
