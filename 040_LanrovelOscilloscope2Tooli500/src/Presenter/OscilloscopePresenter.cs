@@ -300,7 +300,7 @@ namespace Lanrovel.Oscilloscope2.Tool.i500.Presenter
 
                 // The uploaded time base replaces the stored one, so later restart decisions use
                 // what the device actually recorded.
-                this.timeBaseInDevice = ((IOscillogram)onlineOscillogram).TimeBase;
+                this.timeBaseInDevice = onlineOscillogram.TimeBase;
 
                 // Only a recording with a long time base is restarted after upload, and never
                 // after the user stopped it.
@@ -632,7 +632,7 @@ namespace Lanrovel.Oscilloscope2.Tool.i500.Presenter
                 if (writeSettings)
                 {
                     this.OscilloscopeView.ToolBase.DeviceFacade.WriteOscillogramSettings(onlineOscillogram);
-                    this.timeBaseInDevice = ((IOscillogram)onlineOscillogram).TimeBase;
+                    this.timeBaseInDevice = onlineOscillogram.TimeBase;
                 }
 
                 this.OscilloscopeView.StatusView.Message = String.Empty;
