@@ -1573,11 +1573,11 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
             {
                 if (os is IOnlineOscillogram)
                 {
-                    al.Add((IOscillogram)os);
+                    al.Add(os);
                 }
                 else if (os is IArchivedOscillogram)
                 {
-                    al.Add((IOscillogram)os);
+                    al.Add(os);
                 }
             }
 
