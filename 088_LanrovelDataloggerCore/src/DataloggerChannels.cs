@@ -1027,7 +1027,7 @@ namespace Lanrovel.Datalogger.Core {
         {
             if (channelCollection.ContainsKey(channelNumber))
             {
-                return (IChannel)channelCollection[channelNumber];
+                return channelCollection[channelNumber];
             }
 
             return null;
@@ -1082,7 +1082,7 @@ namespace Lanrovel.Datalogger.Core {
         {
             if (channelCollection.ContainsKey(channelNumber))
             {
-                return (IChannel)channelCollection[channelNumber];
+                return channelCollection[channelNumber];
             }
 
             return null;
