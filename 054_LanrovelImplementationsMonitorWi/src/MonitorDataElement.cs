@@ -26,7 +26,7 @@ namespace Lanrovel.Implementations.MonitorWindowManager
         /// <returns>The element instance.</returns>
         public static MonitorDataElement GetInstance(IDevice device)
         {
-            return SystemManager.GetService<IProjectManager>().GetDataElement<MonitorDataElement>((IProjectElement)device);
+            return SystemManager.GetService<IProjectManager>().GetDataElement<MonitorDataElement>(device);
         }
 
         /// <inheritdoc/>
