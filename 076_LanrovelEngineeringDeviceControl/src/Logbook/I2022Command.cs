@@ -139,7 +139,7 @@ namespace Lanrovel.Engineering.Device.ControllerPlatform.Logbook
 		/// <returns>True, if successfully; otherwise false.</returns>
 		public bool Execute(IDevice device, ushort command)
 		{
-			IConnection connection = this.ConnectionManager.GetConnection((IConnectableElement)device);
+			IConnection connection = this.ConnectionManager.GetConnection(device);
 			if (connection == null)
 			{
 				this.ErrorObject = Properties.Resources.NoConnection;
@@ -211,7 +211,7 @@ namespace Lanrovel.Engineering.Device.ControllerPlatform.Logbook
 		/// <returns>True, if successfully; otherwise false.</returns>
 		public bool ExecuteWithProgress(IDevice device, ushort command)
 		{
-			IConnection connection = this.ConnectionManager.GetConnection((IConnectableElement)device);
+			IConnection connection = this.ConnectionManager.GetConnection(device);
 			if (connection == null)
 			{
                 this.ErrorObject = Properties.Resources.NoConnection;
