@@ -61,7 +61,7 @@ namespace Lanrovel.Adapters.Communication.Simulation
         {
             // The buffer is 28 bytes, but Size counts 20 of them, so Size is the data length plus
             // 20, not plus 28.
-            this.messageBytes = new byte[28];
+            this.messageBytes = new byte[HEADER_SIZE];
             this.messageBytes[0] = 0x01;
             this.messageBytes[1] = serviceId;
             this.messageBytes[2] = 0;
@@ -75,14 +75,14 @@ namespace Lanrovel.Adapters.Communication.Simulation
         /// <param name="serviceId">ID of the service to call</param>
         public GciService(byte serviceId, byte[] data)
         {
-            this.messageBytes = new byte[28 + data.Length];
+            this.messageBytes = new byte[HEADER_SIZE + data.Length];
             this.messageBytes[0] = 0x01;
             this.messageBytes[1] = serviceId;
             this.messageBytes[2] = 0;
             this.messageBytes[3] = GciService.GetTransactionId();
             // Convert.ToUInt16 throws OverflowException if 20 plus the data length exceeds 65535.
             this.Size = Convert.ToUInt16(20 + data.Length);
-            data.CopyTo(this.messageBytes, 28);
+            data.CopyTo(this.messageBytes, HEADER_SIZE);
         }
 
         /// <summary>
@@ -266,7 +266,7 @@ namespace Lanrovel.Adapters.Communication.Simulation
             {
                 // Never true, because b is sized to dataLength.
                 if (i >= b.Length) break;
-                b[i] = this.messageBytes[28 + i];
+                b[i] = this.messageBytes[HEADER_SIZE + i];
             }
 
             return b;
@@ -276,15 +276,15 @@ namespace Lanrovel.Adapters.Communication.Simulation
         {
             // Builds a new array holding the header plus the data, so earlier GetMessageBytes
             // results keep the old contents.
-            byte[] b = new byte[28 + data.Length];
-            for (int i = 0; i < 28; i++)
+            byte[] b = new byte[HEADER_SIZE + data.Length];
+            for (int i = 0; i < HEADER_SIZE; i++)
             {
                 b[i] = this.messageBytes[i];
             }
             for (int i = 0; i < data.Length; i++)
             {
-                if (i >= data.Length || 28 + i >= b.Length) break;
-                b[28 + i] = data[i];
+                if (i >= data.Length || HEADER_SIZE + i >= b.Length) break;
+                b[HEADER_SIZE + i] = data[i];
             }
 
             this.messageBytes = b;
@@ -312,8 +312,8 @@ namespace Lanrovel.Adapters.Communication.Simulation
         {
             // Copies only the 28-byte header, so the reply carries no data and keeps the request's
             // Size until SetData is called.
-            byte[] data = new byte[28];
-            for (int i = 0; i < 28; i++)
+            byte[] data = new byte[HEADER_SIZE];
+            for (int i = 0; i < HEADER_SIZE; i++)
             {
                 data[i] = this.messageBytes[i];
             }
