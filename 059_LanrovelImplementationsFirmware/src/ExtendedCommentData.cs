@@ -115,7 +115,7 @@ namespace Lanrovel.Implementations.Firmware
                 case TargetType.DriveScEk3:
                    // the comment area contains information about the extended file format.
                     {
-                        Identifier = encoding.GetString(comment, 0, 6);     // 6 = C9400EX-Zaehler.
+                        Identifier = encoding.GetString(comment, 0, C9400EkzSize);     // 6 = C9400EX-Zaehler.
                         var pos = C9400EkzSize;
                         // 11 = 9400 software version.
                         FullVersion = encoding.GetString(comment, pos, C9400VersionSize);
