@@ -1567,21 +1567,21 @@ namespace Lanrovel.Oscilloscope2.Implementations.View.Views
             var view = this.ToolBase.ViewFactory.CreateView<IOscillogramSelectionView>(this.ToolBase);
 
             // Only online and archived recordings are offered as sources.
-            var al = new List<IOscillogram>();
+            var sourceOscillograms = new List<IOscillogram>();
 
             foreach (IOscillogram os in ToolBase.Oscillograms.Oscillograms)
             {
                 if (os is IOnlineOscillogram)
                 {
-                    al.Add(os);
+                    sourceOscillograms.Add(os);
                 }
                 else if (os is IArchivedOscillogram)
                 {
-                    al.Add(os);
+                    sourceOscillograms.Add(os);
                 }
             }
 
-            view.Oscillograms = al;
+            view.Oscillograms = sourceOscillograms;
 
             dialog.View = view;
             dialog.Title = ViewResources.ImportSettings;
