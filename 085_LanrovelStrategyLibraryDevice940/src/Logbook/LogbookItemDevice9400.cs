@@ -159,15 +159,15 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
 
     public string OperatingTime
     {
-      // Formats seconds as h:mm:ss, and hours do not wrap at 24. Example: 3725 s gives num1=62,
-      // num2=2, num3=1, num4=5, which prints as "1:02:05".
+      // Formats seconds as h:mm:ss, and hours do not wrap at 24. Example: 3725 s gives totalMinutes=62,
+      // minutes=2, hours=1, seconds=5, which prints as "1:02:05".
       get
       {
-        uint num1 = this.powerUpTime / 60U;
-        uint num2 = this.powerUpTime % 3600U / 60U;
-        uint num3 = num1 / 60U;
-        uint num4 = this.powerUpTime - (num3 * 3600U + num2 * 60U);
-        return string.Format(CultureSettings.RegionalSettings, "{0}:{1:00}:{2:00}", (object) num3, (object) num2, (object) num4);
+        uint totalMinutes = this.powerUpTime / 60U;
+        uint minutes = this.powerUpTime % 3600U / 60U;
+        uint hours = totalMinutes / 60U;
+        uint seconds = this.powerUpTime - (hours * 3600U + minutes * 60U);
+        return string.Format(CultureSettings.RegionalSettings, "{0}:{1:00}:{2:00}", (object) hours, (object) minutes, (object) seconds);
       }
     }
 
