@@ -153,7 +153,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
         uint timeStampSeconds = 0;
         byte eventTypeCounter = 0;
         string logText = (string) null;
-        IGetLogTextResult logText1;
+        IGetLogTextResult logTextResult;
         // The index is truncated to 16 bits before it is sent.
         IGetLogLineByIndexResult logLineByIndex = GCIManager.GetLogLineByIndex(this.gciConnection, (ushort) line);
         if (logLineByIndex != null) {
@@ -174,10 +174,10 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
             logText = this.errorTexts[errorCode];
             logText = logText.TrimEnd('\0');
           }
-          else if ((logText1 = this.GCIManager.GetLogText(this.gciConnection, errorCode, this.currentLanguage)) == null)
+          else if ((logTextResult = this.GCIManager.GetLogText(this.gciConnection, errorCode, this.currentLanguage)) == null)
             return new LogbookItemDevice9400(line, errorCode, powerUpTime, timeStampSeconds, timeStampMilliSeconds, eventTypeCounter, "Unknown error text");
           else
-            this.errorTexts.Add(errorCode, logText1.LogText.TrimEnd('\0'));
+            this.errorTexts.Add(errorCode, logTextResult.LogText.TrimEnd('\0'));
         }
         // Device identification runs until it succeeds. If it fails, the type stays Unknown and is
         // retried on the next line.
@@ -201,7 +201,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
     }
 
     private void IdentifyDeviceType() {
-      string empty = string.Empty;
+      string code167Value = string.Empty;
       try
       {
         // Code 171 is written before code 167 is read. If the write reports an error, the type is
@@ -215,10 +215,10 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
       }
       try
       {
-        IResult<ParameterId, string> parameterId = this.ParameterCommunication.ReadString(this.Device, (ParameterId) new CodeId((ushort) 167, (ushort) 0));
-        if (((IResult<string>) parameterId).HasError)
+        IResult<ParameterId, string> readResult = this.ParameterCommunication.ReadString(this.Device, (ParameterId) new CodeId((ushort) 167, (ushort) 0));
+        if (((IResult<string>) readResult).HasError)
           return;
-        empty = ((IResult<string>) parameterId).ResultObject;
+        code167Value = ((IResult<string>) readResult).ResultObject;
       }
       catch (Exception ex)
       {
@@ -226,11 +226,11 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
       }
       try
       {
-        if (string.IsNullOrEmpty(empty))
+        if (string.IsNullOrEmpty(code167Value))
           return;
         // A string from code 167 with fewer than six '$'-separated fields means the device has no
         // event counter.
-        this.deviceType = empty.Split('$').Length < 6 ? LogbookReaderDevice9400.DeviceType.WithoutEventTypeCounter : LogbookReaderDevice9400.DeviceType.WithEventTypeCounter;
+        this.deviceType = code167Value.Split('$').Length < 6 ? LogbookReaderDevice9400.DeviceType.WithoutEventTypeCounter : LogbookReaderDevice9400.DeviceType.WithEventTypeCounter;
       }
       catch (Exception ex)
       {
