@@ -296,7 +296,7 @@ namespace Lanrovel.StrategyLibrary.Device8400.Logbook
                             text = "???";
                             break;
                     }
-                    return string.Format(CultureSettings.RegionalSettings, "{0} {1}", (object)text, (object)(j + 1));
+                    return string.Format(CultureSettings.RegionalSettings, "{0} {1}", text, (object)(j + 1));
                 }
                 i += type.Count;
             }
