@@ -33,8 +33,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.View
                 DataObject dataObject = new DataObject();
                 // Semicolons become tabs so a paste into a spreadsheet fills separate cells.
                 string str = GetAsText(graphView, false).Replace(';', '\t');
-                dataObject.SetData(DataFormats.Text, true, (object)str);
-                Clipboard.SetDataObject((object)dataObject, true);
+                dataObject.SetData(DataFormats.Text, true, str);
+                Clipboard.SetDataObject(dataObject, true);
             }
             catch (Exception ex)
             {
@@ -84,8 +84,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.View
                 Clipboard.Clear();
                 DataObject dataObject = new DataObject();
                 Bitmap bitmap = GetAsBitmap(graphView);
-                dataObject.SetData(DataFormats.Bitmap, true, (object)bitmap);
-                Clipboard.SetDataObject((object)dataObject, true);
+                dataObject.SetData(DataFormats.Bitmap, true, bitmap);
+                Clipboard.SetDataObject(dataObject, true);
             }
             catch (Exception ex)
             {
@@ -103,8 +103,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.View
                 Clipboard.Clear();
                 DataObject dataObject = new DataObject();
                 string str = GetAsText(graphView, true).Replace(';', '\t');
-                dataObject.SetData(DataFormats.Text, true, (object)str);
-                Clipboard.SetDataObject((object)dataObject, true);
+                dataObject.SetData(DataFormats.Text, true, str);
+                Clipboard.SetDataObject(dataObject, true);
             }
             catch (Exception ex)
             {
