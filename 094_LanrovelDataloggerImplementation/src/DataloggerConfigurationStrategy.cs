@@ -640,9 +640,9 @@ namespace Lanrovel.Datalogger.Implementation.Strategies
                             // For example, samples from 10 to 30 give 10 + (30 - 10) / 2 = 20. The
                             // boxing through object means ValueX must actually hold a double, or
                             // the unboxing cast throws.
-                            double halfValue = (double)(object)curChannelObj.CurvePointCollection[curChannelObj.CurvePointCollection.Count - 1].ValueX
-                                  - (double)(object)curChannelObj.CurvePointCollection[0].ValueX;
-                            halfValue = (double)(object)curChannelObj.CurvePointCollection[0].ValueX + halfValue / 2;
+                            double halfValue = (double)curChannelObj.CurvePointCollection[curChannelObj.CurvePointCollection.Count - 1].ValueX
+                                  - (double)curChannelObj.CurvePointCollection[0].ValueX;
+                            halfValue = (double)curChannelObj.CurvePointCollection[0].ValueX + halfValue / 2;
 
                             // Set ruler values if they are not found in configuration
                             if (dataSet.DataSetProperties.RulerTimeValue == 0)
