@@ -1361,8 +1361,7 @@ namespace Soltano.Driver.Common
         private static uint IpAddrToUint(IPAddress addr)
         {
             byte[] ipBytes = addr.GetAddressBytes();
-            uint ip = (uint)(ipBytes[0] << 24 | ipBytes[1] << 16 | ipBytes[2] << 8 | ipBytes[3]);
-            return ip;
+            return (uint)(ipBytes[0] << 24 | ipBytes[1] << 16 | ipBytes[2] << 8 | ipBytes[3]);
         }
         // ------------------------------------------------------------------------------------------------
         public bool IsAdressableByRecentIpSetup(IPAddress targetIp,ref IPAddress localIp)
