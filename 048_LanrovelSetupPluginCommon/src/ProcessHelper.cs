@@ -39,8 +39,7 @@ namespace Lanrovel.Setup.Plugin.Common
 
                     // A polite close is tried first; Kill runs only when the close message could
                     // not be sent, not when the app ignores it.
-                    bool result = p.CloseMainWindow();
-                    if (!result)
+                    if (!p.CloseMainWindow())
                         p.Kill();
 
                     p.Close();
