@@ -93,7 +93,7 @@ namespace Soltano.Protocol.Gci
 
         public GciFrame(GciSvcId serviceId)
         {
-            _telegram = new byte[28];
+            _telegram = new byte[GciConstants.CGciStructSize];
             Gmt = 1;
             Gsv = (byte)serviceId;
             Gmq = 0;
@@ -123,14 +123,14 @@ namespace Soltano.Protocol.Gci
         public Byte[] GetData()
         {
             UInt32 size = Size;
-            if (size <= 20 || _telegram.Length <= 28)
+            if (size <= 20 || _telegram.Length <= GciConstants.CGciStructSize)
                 return null;
-            UInt32 dataLen = Math.Min(size - 20, (UInt32)(_telegram.Length - 28));
+            UInt32 dataLen = Math.Min(size - 20, (UInt32)(_telegram.Length - GciConstants.CGciStructSize));
             Byte[] bytes = new Byte[dataLen];
             for (int i = 0; i < dataLen; i++)
             {
                 if (i >= bytes.Length)break;
-                bytes[i] = _telegram[28 + i];
+                bytes[i] = _telegram[GciConstants.CGciStructSize + i];
             }
             return bytes;
         }
@@ -215,16 +215,16 @@ namespace Soltano.Protocol.Gci
         /// </summary>
         public void SetData(byte[] data)
         {
-            byte[] newBytes = new byte[28 + data.Length];
-            for (int i = 0; i < 28; i++)
+            byte[] newBytes = new byte[GciConstants.CGciStructSize + data.Length];
+            for (int i = 0; i < GciConstants.CGciStructSize; i++)
             {
                 newBytes[i] = _telegram[i];
             }
             for (int i = 0; i < data.Length; i++)
             {
                 if (i >= data.Length) break;
-                if (28 + i >= newBytes.Length) break;
-                newBytes[28 + i] = data[i];
+                if (GciConstants.CGciStructSize + i >= newBytes.Length) break;
+                newBytes[GciConstants.CGciStructSize + i] = data[i];
             }
             _telegram = newBytes;
             // Convert.ToUInt16 throws for payloads above 65515 bytes, after the telegram has
