@@ -101,7 +101,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
       LogbookItemDevice9400 logbookItemDevice9400 = value as LogbookItemDevice9400;
       if (logbookItemDevice9400 == null)
         return 1;
-      return (int) this.errorCode == (int) logbookItemDevice9400.errorCode && (int) this.timeStampSeconds == (int) logbookItemDevice9400.timeStampSeconds && (int) this.eventTypeCounter == (int) logbookItemDevice9400.eventTypeCounter ? 0 : 1;
+      return this.errorCode == logbookItemDevice9400.errorCode && this.timeStampSeconds == logbookItemDevice9400.timeStampSeconds && this.eventTypeCounter == logbookItemDevice9400.eventTypeCounter ? 0 : 1;
     }
 
     public override string ToString()

@@ -77,9 +77,8 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
           break;
         }
         uint? errorCode = logbookItem.ErrorCode;
-        uint num = 0;
         // An entry with error code 0 and timestamp 0 marks the end of the stored history.
-        if ((int) errorCode.GetValueOrDefault() == (int) num && errorCode.HasValue && logbookItem.TimeStampSeconds == 0U) {
+        if (errorCode.GetValueOrDefault() == 0U && errorCode.HasValue && logbookItem.TimeStampSeconds == 0U) {
           this.SetState(LogbookReaderState.Completed, subscriber);
           break;
         }
@@ -132,13 +131,13 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
       // keeps the previous language value, which starts at 255.
       switch (Thread.CurrentThread.CurrentUICulture.LCID) {
         case 1031:
-          this.currentLanguage = (byte) 1;
+          this.currentLanguage = 1;
           break;
         case 1033:
-          this.currentLanguage = (byte) 0;
+          this.currentLanguage = 0;
           break;
         case 1036:
-          this.currentLanguage = (byte) 2;
+          this.currentLanguage = 2;
           break;
       }
       this.gciConnection = this.GCIManager.GetGciConnection(this.Device);
@@ -167,7 +166,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
           return (LogbookItemDevice9400) null;
         // Texts are only looked up for non-empty entries. Each code is fetched from the device at
         // most once per reader, and later lines use the cache.
-        if ((int) errorCode != 0 && (int) timeStampSeconds != 0)
+        if (errorCode != 0 && timeStampSeconds != 0)
         {
           if (this.errorTexts.ContainsKey(errorCode))
           {
@@ -185,7 +184,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
           this.IdentifyDeviceType();
         // Devices without their own counter report each entry as occurring once.
         if (this.deviceType == DeviceType.WithoutEventTypeCounter)
-          eventTypeCounter = (byte) 1;
+          eventTypeCounter = 1;
         // Picks up the text just added to the cache; a code that has no cached text ends up as an
         // empty string.
         if (this.errorTexts.ContainsKey(errorCode))
@@ -206,7 +205,7 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
       {
         // Code 171 is written before code 167 is read. If the write reports an error, the type is
         // left unchanged.
-        if (((IResult<bool>) this.ParameterCommunication.WriteUInt(this.Device, (ParameterId) new CodeId((ushort) 171, (ushort) 0), 0U)).HasError)
+        if (this.ParameterCommunication.WriteUInt(this.Device, new CodeId(171, 0), 0U).HasError)
           return;
       }
       catch (Exception ex)
@@ -215,10 +214,10 @@ namespace Lanrovel.StrategyLibrary.Device9400.Logbook
       }
       try
       {
-        IResult<ParameterId, string> readResult = this.ParameterCommunication.ReadString(this.Device, (ParameterId) new CodeId((ushort) 167, (ushort) 0));
-        if (((IResult<string>) readResult).HasError)
+        IResult<ParameterId, string> readResult = this.ParameterCommunication.ReadString(this.Device, new CodeId(167, 0));
+        if (readResult.HasError)
           return;
-        code167Value = ((IResult<string>) readResult).ResultObject;
+        code167Value = readResult.ResultObject;
       }
       catch (Exception ex)
       {
