@@ -4251,12 +4251,12 @@ namespace Lanrovel.Datalogger.Core
                         this.ResetRulers();
                     }
 
-                    var tempDate = DateTime.FromOADate(this.dataSetCollection.ActiveDataSet.DataSetProperties.RulerTimeValue);
-                    var tempLine = DateTime.FromOADate(this.dataSetCollection.ActiveDataSet.DataSetProperties.LineTimeValue);
+                    var rulerTime = DateTime.FromOADate(this.dataSetCollection.ActiveDataSet.DataSetProperties.RulerTimeValue);
+                    var lineTime = DateTime.FromOADate(this.dataSetCollection.ActiveDataSet.DataSetProperties.LineTimeValue);
 
                     // The ruler is hidden rather than clamped when its time is outside the visible
                     // window.
-                    if (tempDate < xScale.Range.ActualMinDateTime || tempDate > xScale.Range.ActualMaxDateTime)
+                    if (rulerTime < xScale.Range.ActualMinDateTime || rulerTime > xScale.Range.ActualMaxDateTime)
                     {
                         this.trendControl.Ruler.Visible = false;
                     }
@@ -4266,7 +4266,7 @@ namespace Lanrovel.Datalogger.Core
                         InvokeReqPostPaint.RulerPosition = true;
                     }
 
-                    if (tempLine < xScale.Range.ActualMinDateTime || tempLine > xScale.Range.ActualMaxDateTime)
+                    if (lineTime < xScale.Range.ActualMinDateTime || lineTime > xScale.Range.ActualMaxDateTime)
                     {
                         this.trendControl.GetExtendedProperties().LineVisible = false;
                     }
@@ -4275,7 +4275,7 @@ namespace Lanrovel.Datalogger.Core
                         this.trendControl.GetExtendedProperties().LineVisible = true;
                     }
 
-                    var tsDiff = tempDate.Subtract(tempLine).Duration();
+                    var tsDiff = rulerTime.Subtract(lineTime).Duration();
                     // Integer division of the milliseconds by 10 gives hundredths of a second. For
                     // example, 456 ms shows as 45.
                     double dbMsec = Math.Round((double)(tsDiff.Milliseconds / 10));
