@@ -222,10 +222,10 @@ namespace Lanrovel.Datalogger.Implementation.Strategies
                 // Record and its DeviceName attribute are required. Every loaded variable is
                 // tagged with this device name.
                 String deviceName = xmlElementGdo[RECORD].Attributes[DEVICENAME].Value;
-                XmlElement tempElement = xmlElementGdo[COMMENT];
-                if (tempElement != null)
+                XmlElement commentElement = xmlElementGdo[COMMENT];
+                if (commentElement != null)
                 {
-                    dataSet.Comment = Convert.ToString(tempElement.InnerText, StandardCulture);
+                    dataSet.Comment = Convert.ToString(commentElement.InnerText, StandardCulture);
                 }
 
                 // Only the presence of the attribute matters, matching the writer, which writes it
