@@ -35,9 +35,7 @@ namespace Soltano.Driver.Common
               [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
         public static IntPtr GetPtrFromString(string data)
         {
-            IntPtr allocatedMemoryPointer;
-            allocatedMemoryPointer = System.Runtime.InteropServices.Marshal.StringToCoTaskMemAnsi(data);
-            return allocatedMemoryPointer;
+            return System.Runtime.InteropServices.Marshal.StringToCoTaskMemAnsi(data);
         }
 
               [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
