@@ -68,7 +68,7 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
       {
         // Its recording opened to be read (GCI file open): the data is no longer new.
         var request = new GciService((byte[])newValue);
-        if (request.Gsv == 0x8e && request.GetStringFromData() == file && Convert.ToInt32(device.GetParameterValue(new CodeId(State, 1))) == ((1 << 2) | (1 << 5)))
+        if (request.Gsv == GciService.GSV_FileOpen && request.GetStringFromData() == file && Convert.ToInt32(device.GetParameterValue(new CodeId(State, 1))) == ((1 << 2) | (1 << 5)))
         {
           SetState(device, 0);
         }
