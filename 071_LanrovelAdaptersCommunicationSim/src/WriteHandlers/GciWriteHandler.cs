@@ -110,23 +110,23 @@ namespace Lanrovel.Adapters.Communication.Simulation.WriteHandlers
 
 			switch (gciRequest.Gsv)
 			{
-				case 0x9a:
+				case GciService.GSV_FileGetSize:
 					this.FileGetSize(gciRequest, gciReply);
 					break;
 
-				case 0x8e:
+				case GciService.GSV_FileOpen:
 					this.FileOpen(gciRequest, gciReply);
 					break;
 
-				case 0x90:
+				case GciService.GSV_FileRead:
 					this.FileRead(gciRequest, gciReply);
 					break;
 
-				case 0x8f:
+				case GciService.GSV_FileClose:
 					this.FileClose(gciRequest, gciReply);
 					break;
 
-				case 0xd1:
+				case GciService.GSV_GetSegmentSize:
 					this.GetSegmentSize(gciRequest, gciReply);
 					break;
 
