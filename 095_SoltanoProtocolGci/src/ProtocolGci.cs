@@ -39,7 +39,7 @@ namespace Soltano.Protocol.Gci
         /// Supported services (in this version default values)
         /// <summary>Gets or sets the no device segmsize.
         /// </summary>
-        public uint SegmSize { get; set; } = 256;
+        public uint SegmSize { get; set; } = GciConstants.CSafeDefaultSegmSize;
 
         /// <summary>Gets or sets the supp svc.
         /// </summary>
