@@ -560,7 +560,7 @@ namespace Lanrovel.Datalogger.Core {
 
                                     if (this.IsScaleTypeTime)
                                     {
-                                        // #818 : timestamps in the future were wrongly shown as past, removed year extression, added new DateTime variable with year //
+                                        // Timestamps in the future were wrongly shown as past, removed year extression, added new DateTime variable with year //
                                         System.DateTime sam = new DateTime(Convert.ToInt16(System.DateTime.Now.Year), Convert.ToInt16(value.Timestamp.Month),
                                                         Convert.ToInt16(value.Timestamp.Day), Convert.ToInt16(value.Timestamp.Hour),
                                                         Convert.ToInt16(value.Timestamp.Minute), Convert.ToInt16(value.Timestamp.Second), Convert.ToInt16(value.Timestamp.Millisecond));
