@@ -142,11 +142,11 @@ namespace Lanrovel.Implementations.Packages
       if (PackageStrategyManager.Strategies.ContainsKey(typeof(T)))
       {
         List<T> list = new List<T>();
-        foreach (object obj2 in PackageStrategyManager.Strategies[typeof(T)])
+        foreach (object strategy in PackageStrategyManager.Strategies[typeof(T)])
         {
-          if (obj2 is T)
+          if (strategy is T)
           {
-            list.Add((T)obj2);
+            list.Add((T)strategy);
           }
         }
         return list;
@@ -200,14 +200,14 @@ namespace Lanrovel.Implementations.Packages
       // three interfaces.
       if (type.GetInterface(interfaceType.FullName) != null)
       {
-        object obj2 = Activator.CreateInstance(type);
+        object strategy = Activator.CreateInstance(type);
         if (PackageStrategyManager.Strategies.ContainsKey(interfaceType))
         {
-          PackageStrategyManager.Strategies[interfaceType].Add(obj2);
+          PackageStrategyManager.Strategies[interfaceType].Add(strategy);
         }
         else
         {
-          List<object> list = new List<object> { obj2 };
+          List<object> list = new List<object> { strategy };
           PackageStrategyManager.Strategies.Add(interfaceType, list);
         }
       }
@@ -240,14 +240,14 @@ namespace Lanrovel.Implementations.Packages
       {
         return;
       }
-      foreach (string str3 in Directory.GetFiles(directoryName, "PackageStrategy.*.dll"))
+      foreach (string pluginPath in Directory.GetFiles(directoryName, "PackageStrategy.*.dll"))
       {
         // GetTypes throws for an assembly whose dependencies are missing; such an assembly is
         // skipped and the remaining plug-ins are still loaded.
         Type[] types;
         try
         {
-          types = Assembly.LoadFrom(str3).GetTypes();
+          types = Assembly.LoadFrom(pluginPath).GetTypes();
         }
         catch (Exception)
         {
