@@ -218,46 +218,46 @@ namespace Lanrovel.Implementations.Packages.Model
                 {
                     // Index into the display-node path, used to pick the same level in each
                     // culture's path.
-                    int num = 0;
-                    foreach (string str in (IEnumerable<string>)displayNodes)
+                    int level = 0;
+                    foreach (string nodeName in (IEnumerable<string>)displayNodes)
                     {
-                        ViewNode viewNode2 = null;
+                        ViewNode childNode = null;
                         
                         if (viewNode.Nodes != null)
                         {
-                            foreach (ViewNode viewNode3 in ((System.Collections.IEnumerable)viewNode.Nodes).OfType<ViewNode>())
+                            foreach (ViewNode existingNode in ((System.Collections.IEnumerable)viewNode.Nodes).OfType<ViewNode>())
                             {
-                                if (viewNode3.Name != str) continue;
+                                if (existingNode.Name != nodeName) continue;
                                 
-                                viewNode2 = viewNode3;
+                                childNode = existingNode;
                                 break;
                             }
                         }
                         
                         // Missing path levels are created on demand and marked as additional;
                         // existing ones are reused by invariant name.
-                        if (viewNode2 == null)
+                        if (childNode == null)
                         {
-                            viewNode2 = new ViewNode()
+                            childNode = new ViewNode()
                             {
-                                Name = str,
+                                Name = nodeName,
                                 AdditionalNode = true
                             };
                             foreach (CultureInfo culture in package.Cultures)
                             {
-                                List<string> list = ((IEnumerable<string>)package.GetDisplayNodes(culture)).ToList();
+                                List<string> culturePath = ((IEnumerable<string>)package.GetDisplayNodes(culture)).ToList();
                                 
                                 // Cultures whose path is shorter than this level get no text for
                                 // the new node.
-                                if (list.Count > num)
-                                    viewNode2.SetText(culture, list[num]);
+                                if (culturePath.Count > level)
+                                    childNode.SetText(culture, culturePath[level]);
                             }
 
-                            viewNode.AddViewNode(viewNode2);
+                            viewNode.AddViewNode(childNode);
                         }
                         
-                        viewNode = viewNode2;
-                        ++num;
+                        viewNode = childNode;
+                        ++level;
                     }
                 }
                 
@@ -412,31 +412,31 @@ namespace Lanrovel.Implementations.Packages.Model
 
             foreach (var node in xmlNodeList)
             {
-                XmlElement element1 = node as XmlElement;
+                XmlElement childElement = node as XmlElement;
 
-                if (element1 == null) continue;
-                ViewNode parentNode1 = this.CreateViewNode(doc, element1, null);
-                parentNode.AddViewNode(parentNode1);
-                var xmlNodeList1 = element1.SelectNodes("Include");
+                if (childElement == null) continue;
+                ViewNode childNode = this.CreateViewNode(doc, childElement, null);
+                parentNode.AddViewNode(childNode);
+                var includeNodes = childElement.SelectNodes("Include");
                 
-                if (xmlNodeList1 != null && xmlNodeList1.Count > 0)
+                if (includeNodes != null && includeNodes.Count > 0)
                 {
-                    foreach (object obj in xmlNodeList1)
+                    foreach (object obj in includeNodes)
                     {
                         string attribute = ((XmlElement)obj).GetAttribute("Module");
 
                         if (string.IsNullOrEmpty(attribute)) continue;
                         
-                        parentNode1.AddIncludePattern(attribute);
+                        childNode.AddIncludePattern(attribute);
 
                         // When two nodes share a pattern, the first one read receives matching
                         // packages.
                         if (!this.includePatterns.ContainsKey(attribute))
-                            this.includePatterns.Add(attribute, parentNode1);
+                            this.includePatterns.Add(attribute, childNode);
                     }
                 }
 
-                this.ReadNodes(doc, element1, parentNode1);
+                this.ReadNodes(doc, childElement, childNode);
             }
         }
 
