@@ -418,18 +418,18 @@ namespace Lanrovel.Datalogger.Core
                                 break;
                             case ChannelOperation.DeleteChannel:
                                 // A delete handles only the first channel in the list.
-                                IChannel c1 = channelsUpdatedEventArgs.ChannelsUpdated[0];
-                                this.AXTrendControl.DeleteData((enumCurveNumber)c1.ChannelNumber);
-                                c1.UserLimitsChanged -= new EventHandler<PropertyChangedEventArgs>(this.OnDataSetPropertyChanged);
+                                IChannel deletedChannel = channelsUpdatedEventArgs.ChannelsUpdated[0];
+                                this.AXTrendControl.DeleteData((enumCurveNumber)deletedChannel.ChannelNumber);
+                                deletedChannel.UserLimitsChanged -= new EventHandler<PropertyChangedEventArgs>(this.OnDataSetPropertyChanged);
 
                                 break;
                             case ChannelOperation.ClearChannel:
                                 // A clear removes the curve data and the handler for every channel
                                 // listed.
-                                foreach (var c2 in channelsUpdatedEventArgs.ChannelsUpdated)
+                                foreach (var clearedChannel in channelsUpdatedEventArgs.ChannelsUpdated)
                                 {
-                                    this.AXTrendControl.DeleteData((enumCurveNumber)c2.ChannelNumber);
-                                    c2.UserLimitsChanged -= new EventHandler<PropertyChangedEventArgs>(this.OnDataSetPropertyChanged);
+                                    this.AXTrendControl.DeleteData((enumCurveNumber)clearedChannel.ChannelNumber);
+                                    clearedChannel.UserLimitsChanged -= new EventHandler<PropertyChangedEventArgs>(this.OnDataSetPropertyChanged);
                                 }
 
                                 break;
