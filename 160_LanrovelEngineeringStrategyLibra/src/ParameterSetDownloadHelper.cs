@@ -32,7 +32,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
         return null;
       }
 
-      List<ParameterId> list = new List<ParameterId>();
+      List<ParameterId> writeFirstIds = new List<ParameterId>();
       LXDDevice lxdDevice = lxdDescriptionManager.GetLxd(Device);
       // Codes named in the description's WriteFirst list go at the front, in that order, and only
       // when the set contains them.
@@ -40,30 +40,30 @@ namespace Lanrovel.Engineering.StrategyLibrary
       {
         foreach (LXDCodeRef codeRef in lxdDevice.WriteFirst.CodeRefs)
         {
-          list.Add(new CodeId(codeRef.Number, codeRef.SubCode));
+          writeFirstIds.Add(new CodeId(codeRef.Number, codeRef.SubCode));
         }
       }
 
       var parameterValues = new Dictionary<ParameterId, IParameterValue>();
 
-      ReadOnlyCollection<IParameterValue> readOnlyCollection;
-      if (!values.TryGetValue(parameterSetNumber, out readOnlyCollection))
+      ReadOnlyCollection<IParameterValue> parameterSetValues;
+      if (!values.TryGetValue(parameterSetNumber, out parameterSetValues))
       {
         return null;
       }
 
-      foreach (IParameterValue parameter in readOnlyCollection)
+      foreach (IParameterValue parameter in parameterSetValues)
       {
         parameterValues.Add(parameter.Parameter.Id, parameter);
       }
 
-      List<IParameterValue> list2 = new List<IParameterValue>();
-      foreach (ParameterId id in list)
+      List<IParameterValue> transferList = new List<IParameterValue>();
+      foreach (ParameterId id in writeFirstIds)
       {
         IParameterValue item;
         if (parameterValues.TryGetValue(id, out item))
         {
-          list2.Add(item);
+          transferList.Add(item);
         }
       }
 
@@ -79,7 +79,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
           {
             break;
           }
-          list2.Add(parameterManager.CreateParameterValue(item.Parameter, (object)0, (object)0));
+          transferList.Add(parameterManager.CreateParameterValue(item.Parameter, 0, 0));
         }
       }
       // Same handling for the subcodes of code 0x1d1.
@@ -93,7 +93,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
           {
             break;
           }
-          list2.Add(parameterManager.CreateParameterValue(item.Parameter, (object)0, (object)0));
+          transferList.Add(parameterManager.CreateParameterValue(item.Parameter, 0, 0));
         }
       }
 
@@ -101,17 +101,17 @@ namespace Lanrovel.Engineering.StrategyLibrary
 
       // The rest of the set follows in its original order. WriteFirst codes are skipped so they
       // are not written twice, and code 0x166 subcode 0 is dropped when HandleC358 is set.
-      foreach (IParameterValue parameterValue in readOnlyCollection)
+      foreach (IParameterValue parameterValue in parameterSetValues)
       {
-        if (!list.Contains(parameterValue.Parameter.Id))
+        if (!writeFirstIds.Contains(parameterValue.Parameter.Id))
         {
-          if (!(HandleC358 && parameterValue.Parameter.Id.Equals((object)filterThisCode)))
+          if (!(HandleC358 && parameterValue.Parameter.Id.Equals(filterThisCode)))
           {
-            list2.Add(parameterValue);
+            transferList.Add(parameterValue);
           }
         }
       }
-      return new ReadOnlyCollection<IParameterValue>((IList<IParameterValue>)list2);
+      return new ReadOnlyCollection<IParameterValue>(transferList);
     }
     #endregion Public Methods
 
