@@ -86,9 +86,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
                 revision = 0;
             }
 
-            var version = new System.Version(major, minor, build, revision);
-
-            return version;
+            return new System.Version(major, minor, build, revision);
         }
 
         /// <summary>
