@@ -154,8 +154,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
       if (actionManager != null)
       {
         // Any execution level other than User forces read-only, even for an Online parameter.
-        ActionManagerExecutionLevel actionManagerExecutionLevel = actionManager.ExecutionLevel;
-        if (actionManagerExecutionLevel != ActionManagerExecutionLevel.User)
+        if (actionManager.ExecutionLevel != ActionManagerExecutionLevel.User)
         {
           IsReadOnly = true;
         }
