@@ -63,38 +63,38 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
 		/// </summary>
 		private void CreateModuleContent(Lanrovel.Model.Device.IDevice device)
 		{
-			int num = this.CountModules(device);
-			if (num == 0)
+			int moduleCount = this.CountModules(device);
+			if (moduleCount == 0)
 			{
 				this.label1.Visible = true;
 				this.label2.Visible = false;
 				this.label1.Text = "0 " + Resources.Modules;
 				return;
 			}
-			int num2;
-			if (num < 11)
+			int firstColumnCount;
+			if (moduleCount < 11)
 			{
-				num2 = num;
-				this.label1.Text = Resources.Modules + string.Format(" {0} - {1} ", 1, num);
+				firstColumnCount = moduleCount;
+				this.label1.Text = Resources.Modules + string.Format(" {0} - {1} ", 1, moduleCount);
 				this.label1.Visible = true;
 				this.label2.Visible = false;
 			}
 			else
 			{
-				if (num % 2 == 0)
+				if (moduleCount % 2 == 0)
 				{
-					num2 = num / 2;
+					firstColumnCount = moduleCount / 2;
 				}
 				else
 				{
-					num2 = num / 2 + 1;
+					firstColumnCount = moduleCount / 2 + 1;
 				}
-				this.label1.Text = Resources.Modules + string.Format(" {0} - {1} ", 1, num2);
-				this.label2.Text = Resources.Modules + string.Format(" {0} - {1} ", num2 + 1, num);
+				this.label1.Text = Resources.Modules + string.Format(" {0} - {1} ", 1, firstColumnCount);
+				this.label2.Text = Resources.Modules + string.Format(" {0} - {1} ", firstColumnCount + 1, moduleCount);
 				this.label1.Visible = true;
 				this.label2.Visible = true;
 			}
-			for (int i = 1; i < num2 + 1; i++)
+			for (int i = 1; i < firstColumnCount + 1; i++)
 			{
 				// Rows are 26 px apart, starting at y = 40. The second column sits at x = 365,
 				// just right of the 350 px wide first column.
@@ -103,15 +103,15 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
 				string parameterId = "I1027:" + i;
 				this.expandablePanel2.Controls.Add(this.CreateParameterControl(5, top, parameterId));
 			}
-			for (int j = num2 + 1; j < num + 1; j++)
+			for (int j = firstColumnCount + 1; j < moduleCount + 1; j++)
 			{
-				int top2 = 40 + (j - 1 - num2) * 26;
+				int top2 = 40 + (j - 1 - firstColumnCount) * 26;
 				string parameterId2 = "I1027:" + j;
 				this.expandablePanel2.Controls.Add(this.CreateParameterControl(365, top2, parameterId2));
 			}
 			// Controls[0] is the first label added in InitializeComponent. The panel grows by 26
 			// px per row of the taller column.
-			this.expandablePanel2.Height = this.expandablePanel2.Controls[0].Height + 24 + num2 * 26;
+			this.expandablePanel2.Height = this.expandablePanel2.Controls[0].Height + 24 + firstColumnCount * 26;
 		}
 
 		private ParameterControl CreateParameterControl(int left, int top, string parameterId)
@@ -141,12 +141,12 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
 				this.tracing.Error("ParameterManager could not be initialized");
 				return 0;
 			}
-			int num = 0;
-			while (service.GetParameter(device, new IndexId(4135, num + 1)) != null)
+			int moduleCount = 0;
+			while (service.GetParameter(device, new IndexId(4135, moduleCount + 1)) != null)
 			{
-				num++;
+				moduleCount++;
 			}
-			return num;
+			return moduleCount;
 		}
 
 		/// <summary>
