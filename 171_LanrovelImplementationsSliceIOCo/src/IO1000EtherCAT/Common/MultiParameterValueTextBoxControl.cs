@@ -377,10 +377,10 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Common
 			}
 			for (int i = 0; i < this.editParameters.Count; i++)
 			{
-				int num = (int)(this.shiftBits * (double)i);
+				int shift = (int)(this.shiftBits * (double)i);
 				// Isolates field i and shifts it down. For example, 801 (0x321) with mask 0xF
 				// gives field 0 = 1, field 1 = 2, field 2 = 3.
-				int value = (inputNumber & this.bitMask << num) >> num;
+				int value = (inputNumber & this.bitMask << shift) >> shift;
 				IParseResult parseResult = this.parameterManager.Parse(this.editParameters[i], value.ToString(), CultureSettings.RegionalSettings);
 				if (!parseResult.Successful || parseResult.Value == null)
 				{
@@ -407,15 +407,15 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Common
 			}
 			else
 			{
-				int num = 0;
+				int combinedValue = 0;
 				for (int i = 0; i < parameterValues.Count; i++)
 				{
-					int num2 = (int)(this.shiftBits * (double)i);
+					int shift = (int)(this.shiftBits * (double)i);
 					// Each value is masked to the field width before it is OR-ed in, so an
 					// oversized value cannot spill into the next field.
-					num |= (Convert.ToUInt16(parameterValues[i].Value) & this.bitMask) << num2;
+					combinedValue |= (Convert.ToUInt16(parameterValues[i].Value) & this.bitMask) << shift;
 				}
-				base.Text = num.ToString();
+				base.Text = combinedValue.ToString();
 			}
 			this.programaticChange = false;
 		}
@@ -514,12 +514,12 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Common
 			{
 				return;
 			}
-			int num = int.Parse(base.Text);
+			int inputNumber = int.Parse(base.Text);
 			// Fields are written from the highest index down to 0, one StartWrite per parameter.
 			for (int i = this.editParameters.Count - 1; i >= 0; i--)
 			{
-				int num2 = (int)(this.shiftBits * (double)i);
-				int value = (num & this.bitMask << num2) >> num2;
+				int shift = (int)(this.shiftBits * (double)i);
+				int value = (inputNumber & this.bitMask << shift) >> shift;
 				IParseResult parseResult = this.parameterManager.Parse(this.editParameters[i], value.ToString(), CultureSettings.RegionalSettings);
 				this.parameterManager.StartWrite(this, parseResult.Value);
 			}
