@@ -768,8 +768,8 @@ namespace Lanrovel.Oscilloscope2.Tool.i900.Device {
                 // Rounds item*10 down to a multiple of the sample rate, then divides by 10.
                 // Example: at rate 62500, item 5000000 gives 50000000 (already a multiple), so
                 // 5000000 is used.
-                var temp1 = item * 10ul % oscillogram.SampleRate;
-                var nano = (item * 10ul - temp1) / 10ul;
+                var remainder = item * 10ul % oscillogram.SampleRate;
+                var nano = (item * 10ul - remainder) / 10ul;
 
                 if (nano >= 200 * 10000 && nano < maxTimebase) {
                     result.Add(nano);
