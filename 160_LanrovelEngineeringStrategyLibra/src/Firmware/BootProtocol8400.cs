@@ -1155,7 +1155,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
 
             if (result.Status == Ftdi.Adapter.Status.Ok)
             {
-                if (result.Value == C8400MsgHeaderSize && result.Data.Count == 3)
+                if (result.Value == C8400MsgHeaderSize && result.Data.Count == C8400MsgHeaderSize)
                 {
                     if (result.Data[(int)MsgHeaderT.C8400MsgStartTag] == 0x5E)
                     {

@@ -307,7 +307,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can.TabPages
             try
             {
                 byte[] valueBytes = new byte[noOfBytes];
-                for (int index = 0; index < 4; index++)
+                for (int index = 0; index < noOfBytes; index++)
                 {
                     if (parameterCounterBytes[index] != null)
                     {
