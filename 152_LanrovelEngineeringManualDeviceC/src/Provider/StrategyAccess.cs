@@ -65,9 +65,9 @@ namespace Lanrovel.Engineering.ManualDeviceControl.Main.Implementations.Engine.P
                 return manAxis.Axes ?? new AxisInfo[0];
             }
 
-            var rotationStram = this.deviceStrategyManager?.GetStrategy<IManualControl>(device);
+            var manualControl = this.deviceStrategyManager?.GetStrategy<IManualControl>(device);
 
-            return rotationStram?.Axes?.Axes ?? new AxisInfo[0];
+            return manualControl?.Axes?.Axes ?? new AxisInfo[0];
         }
 
         /// <summary>
@@ -89,15 +89,15 @@ namespace Lanrovel.Engineering.ManualDeviceControl.Main.Implementations.Engine.P
         public IEnumerable<IDeviceFunction> GetMovements(IDeviceInformation device)
         {
             // Requires a non-null device argument, since its Device is read without a check.
-            var rotationStram = this.deviceStrategyManager?.GetStrategy<IManualControl>(device.Device);
+            var manualControl = this.deviceStrategyManager?.GetStrategy<IManualControl>(device.Device);
 
             // Each strategy the device offers adds one function, in this fixed order: rotation
             // indication, frequency, torque, PID setpoint.
-            if (rotationStram != null)
+            if (manualControl != null)
             {
                 // Yielded lazily, so the strategy manager is queried again each time the sequence
                 // is enumerated; callers materialize it once.
-                yield return new RotationIndicationMovement(device, rotationStram, this.requestCallback);
+                yield return new RotationIndicationMovement(device, manualControl, this.requestCallback);
             }
 
             var setpointFrequency = this.deviceStrategyManager?.GetStrategy<IManualSetFrequency>(device.Device);
