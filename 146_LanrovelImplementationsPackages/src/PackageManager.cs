@@ -158,7 +158,7 @@ namespace Lanrovel.Implementations.Packages
 
             if (archive != null && archive.ZipFile != null)
             {
-                var parentFolder = archive.ZipFile.ParentFolder as AbstractFolder;
+                var parentFolder = archive.ZipFile.ParentFolder;
                 return this.SavePackage(package, new DirectoryInfo(parentFolder.FullName), archive.ZipFile.Name, false);
             }
 

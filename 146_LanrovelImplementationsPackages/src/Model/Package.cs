@@ -13,7 +13,7 @@ namespace Lanrovel.Implementations.Packages.Model
     {
         private readonly PackageManifest manifest = new PackageManifest();
 
-        public IPackageManifest Manifest => (IPackageManifest)this.manifest;
+        public IPackageManifest Manifest => this.manifest;
 
         public IReadOnlyCollection<IPackageModule> Modules => this.manifest.Modules;
 

@@ -45,7 +45,7 @@ namespace Lanrovel.Implementations.Packages.Model
         {
             get
             {
-                return new ReadOnlyCollection<IPackageManifest>((IList<IPackageManifest>)this.packages);
+                return new ReadOnlyCollection<IPackageManifest>(this.packages);
             }
         }
 
@@ -111,7 +111,7 @@ namespace Lanrovel.Implementations.Packages.Model
                 }
             }
 
-            return new ReadOnlyCollection<IPackageManifest>((IList<IPackageManifest>)packageManifestList);
+            return new ReadOnlyCollection<IPackageManifest>(packageManifestList);
         }
 
         /// <summary>
@@ -201,13 +201,13 @@ namespace Lanrovel.Implementations.Packages.Model
                 this.Reset();
                 XmlDocument xmlDocument = new XmlDocument();
                 xmlDocument.Load(dictionaryStream);
-                var xmlNodeList = xmlDocument.SelectNodes(string.Format((IFormatProvider)CultureInfo.InvariantCulture, "{0}/{1}", (object)"PackageDictionary", (object)"PackageInfo"));
+                var xmlNodeList = xmlDocument.SelectNodes(string.Format(CultureInfo.InvariantCulture, "{0}/{1}", "PackageDictionary", "PackageInfo"));
                 if (xmlNodeList != null)
                 {
                     foreach (XmlNode node in xmlNodeList)
                     {
                         PackageManifest packageManifest = this.Read(node);
-                        this.packages.Add((IPackageManifest)packageManifest);
+                        this.packages.Add(packageManifest);
                     }
                 }
 
@@ -252,7 +252,7 @@ namespace Lanrovel.Implementations.Packages.Model
 
             lock (this.packages)
             {
-                var path = string.Format((IFormatProvider)CultureInfo.InvariantCulture, "{0}{1}", (object)dictionaryFile.Name, (object)".chk");
+                var path = string.Format(CultureInfo.InvariantCulture, "{0}{1}", dictionaryFile.Name, ".chk");
                 FileInfo fileInfo = new FileInfo(Path.Combine(dictionaryFile.Directory.FullName, path));
                 // The old checksum is deleted first so a failed save never leaves a checksum that
                 // matches stale content.
@@ -263,14 +263,14 @@ namespace Lanrovel.Implementations.Packages.Model
                 XmlElement element = xmlDocument.CreateElement("PackageDictionary");
                 xmlDocument.AppendChild(element);
                 PackageHelper.SetAttributeValue(element, "SchemaVersion", "1.1");
-                PackageHelper.SetAttributeValue(element, "DateTime", DateTime.Now.ToString((IFormatProvider)CultureInfo.InvariantCulture));
+                PackageHelper.SetAttributeValue(element, "DateTime", DateTime.Now.ToString(CultureInfo.InvariantCulture));
                 // Casts each entry to the concrete PackageManifest; any other IPackageManifest
                 // implementation throws here.
                 foreach (PackageManifest packageManifest in this.packages)
                 {
                     XmlElement child = xmlDocument.CreateElement("PackageInfo");
                     element.AppendChild(child);
-                    this.Write(packageManifest, (XmlNode)child);
+                    this.Write(packageManifest, child);
                 }
 
                 if (!dictionaryFile.Directory.Exists)

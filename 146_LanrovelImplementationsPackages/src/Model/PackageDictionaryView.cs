@@ -57,9 +57,9 @@ namespace Lanrovel.Implementations.Packages.Model
                 foreach (ViewNode contentNode in this.contentNodes)
                 {
                     if (contentNode.ContainsPackages)
-                        viewNodeList.Add((IViewNode)contentNode);
+                        viewNodeList.Add(contentNode);
                 }
-                return new ReadOnlyCollection<IViewNode>((IList<IViewNode>)viewNodeList);
+                return new ReadOnlyCollection<IViewNode>(viewNodeList);
             }
         }
         
@@ -88,7 +88,7 @@ namespace Lanrovel.Implementations.Packages.Model
                 viewNodeList.Insert(0, parent);
             }
 
-            return new ReadOnlyCollection<IViewNode>((IList<IViewNode>)viewNodeList);
+            return new ReadOnlyCollection<IViewNode>(viewNodeList);
         }
 
         public IViewNode GetContentViewNode(string contentType)
@@ -96,7 +96,7 @@ namespace Lanrovel.Implementations.Packages.Model
             foreach (ViewNode contentNode in this.contentNodes)
             {
                 if (contentNode.ContentType == contentType)
-                    return (IViewNode)contentNode;
+                    return contentNode;
             }
 
             return (IViewNode)null;
@@ -106,7 +106,7 @@ namespace Lanrovel.Implementations.Packages.Model
         {
             get
             {
-                return (IEnumerable<CultureInfo>)this.cultures;
+                return this.cultures;
             }
         }
 
@@ -225,7 +225,7 @@ namespace Lanrovel.Implementations.Packages.Model
                         
                         if (viewNode.Nodes != null)
                         {
-                            foreach (ViewNode existingNode in ((System.Collections.IEnumerable)viewNode.Nodes).OfType<ViewNode>())
+                            foreach (ViewNode existingNode in viewNode.Nodes.OfType<ViewNode>())
                             {
                                 if (existingNode.Name != nodeName) continue;
                                 
@@ -245,7 +245,7 @@ namespace Lanrovel.Implementations.Packages.Model
                             };
                             foreach (CultureInfo culture in package.Cultures)
                             {
-                                List<string> culturePath = ((IEnumerable<string>)package.GetDisplayNodes(culture)).ToList();
+                                List<string> culturePath = package.GetDisplayNodes(culture).ToList();
                                 
                                 // Cultures whose path is shorter than this level get no text for
                                 // the new node.
@@ -303,7 +303,7 @@ namespace Lanrovel.Implementations.Packages.Model
                 }
             }
             
-            return (IViewNode)node;
+            return node;
         }
 
         /// <summary>

@@ -68,7 +68,7 @@ namespace Lanrovel.Implementations.Packages.Model
 					{
 						// The cast assumes every installable supplement also implements
 						// IImportFileSupplement; one that does not throws here.
-						files.Add((IImportFileSupplement)fileSupplementBase);
+						files.Add(fileSupplementBase);
 					}
 				}
 				// Builds a new list on each call, so callers get a snapshot that later SetFiles
