@@ -372,7 +372,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       }
 
       // Check ctrl card version
-      if (((IGlobalDriveDeviceCfg)this.fwClass).CheckCtrlCardVersion > 0)
+      if (this.fwClass.CheckCtrlCardVersion > 0)
       {
         this.LastError = this.CheckCtrlCard(this.TheComPort, this.fwClass.CheckCtrlCardTimeout, this.fwClass.SupportedCtrlCardVersion);
         if (this.LastError != 0)
@@ -385,7 +385,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       // CompuWARE and Atmel flash acknowledge
       if (!this.fwClass.CpuType.Contains("165"))
       {
-        this.LastError = this.CheckFlash(this.fwClass.CheckFlashTimeout, ((IGlobalDriveDeviceCfg)this.fwClass).ManufacturerId.ToArray(), ((IGlobalDriveDeviceCfg)this.fwClass).Check1ByteOfManufacturerId, ((IGlobalDriveDeviceCfg)this.fwClass).DeviceId.ToArray(), ((IGlobalDriveDeviceCfg)this.fwClass).Check1ByteOfDeviceId);
+        this.LastError = this.CheckFlash(this.fwClass.CheckFlashTimeout, this.fwClass.ManufacturerId.ToArray(), this.fwClass.Check1ByteOfManufacturerId, this.fwClass.DeviceId.ToArray(), this.fwClass.Check1ByteOfDeviceId);
         if (this.LastError != 0)
         {
           this.Disconnect();
@@ -524,15 +524,15 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
     private bool CheckControllerId(byte cpuIdFromConnect)
     {
       // Check controller ID
-      if (cpuIdFromConnect == ((IGlobalDriveDeviceCfg)this.fwClass).CpuId)
+      if (cpuIdFromConnect == this.fwClass.CpuId)
       {
         // The hex text is formatted invariantly, so the id reads the same on every culture, for
         // example 0x1A gives "1A".
-        this.SetMessage(new MessageHandler(string.Format(CultureInfo.InvariantCulture, "Controller Id: {0:X2}", ((IGlobalDriveDeviceCfg)this.fwClass).CpuId), 2, string.Format(CultureInfo.InvariantCulture, "{0:X2}", ((IGlobalDriveDeviceCfg)this.fwClass).CpuId)));
+        this.SetMessage(new MessageHandler(string.Format(CultureInfo.InvariantCulture, "Controller Id: {0:X2}", this.fwClass.CpuId), 2, string.Format(CultureInfo.InvariantCulture, "{0:X2}", this.fwClass.CpuId)));
         return true;
       }
 
-      this.SetMessage(new MessageHandler(-10, MessageQualityTypes.Error, string.Format(CultureInfo.InvariantCulture, "Controller Id does not match: HW: {0:X2} - FW: {1:X2}", cpuIdFromConnect, ((IGlobalDriveDeviceCfg)this.fwClass).CpuId), 7));
+      this.SetMessage(new MessageHandler(-10, MessageQualityTypes.Error, string.Format(CultureInfo.InvariantCulture, "Controller Id does not match: HW: {0:X2} - FW: {1:X2}", cpuIdFromConnect, this.fwClass.CpuId), 7));
       this.LastError = -10;
 
       //// no match no transmission
@@ -549,10 +549,10 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
     /// </returns>
     private bool SendPreloader(ComPort cpIn, int timeout)
     {
-      this.SetMessage(new MessageHandler(string.Format(CultureInfo.InvariantCulture, "Send Preloader: {0}", ((IGlobalDriveDeviceCfg)this.fwClass).PreLoader), 3, ((IGlobalDriveDeviceCfg)this.fwClass).PreLoader));
+      this.SetMessage(new MessageHandler(string.Format(CultureInfo.InvariantCulture, "Send Preloader: {0}", this.fwClass.PreLoader), 3, this.fwClass.PreLoader));
 
       // Send the pre loader file in Preloader partition (pl.s19)
-      bool sendSuccessfull = this.SendFile(cpIn, ((IGlobalDriveDeviceCfg)this.fwClass).PreLoader, timeout);
+      bool sendSuccessfull = this.SendFile(cpIn, this.fwClass.PreLoader, timeout);
 
       if (sendSuccessfull)
       {
@@ -573,10 +573,10 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
     /// </returns>
     private bool SendExloader(ComPort cpIn, int timeout)
     {
-      this.SetMessage(new MessageHandler(string.Format(CultureInfo.InvariantCulture, "Send Exloader: {0}", ((IGlobalDriveDeviceCfg)this.fwClass).ExLoader), 4, ((IGlobalDriveDeviceCfg)this.fwClass).ExLoader));
+      this.SetMessage(new MessageHandler(string.Format(CultureInfo.InvariantCulture, "Send Exloader: {0}", this.fwClass.ExLoader), 4, this.fwClass.ExLoader));
 
       // Send the ex loader file in Sector 0
-      bool sendSuccessfull = this.SendFile(cpIn, ((IGlobalDriveDeviceCfg)this.fwClass).ExLoader, timeout);
+      bool sendSuccessfull = this.SendFile(cpIn, this.fwClass.ExLoader, timeout);
 
       if (sendSuccessfull)
       {
@@ -641,7 +641,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       // get cpu response
       IComPortResultHandler cprPreLoader = cpIn.ReadByte(timeout);
 
-      if (cprPreLoader.Result && cprPreLoader.Value == ((IGlobalDriveDeviceCfg)this.fwClass).FlashAcknowledge)
+      if (cprPreLoader.Result && cprPreLoader.Value == this.fwClass.FlashAcknowledge)
       {
         return true;
       }
@@ -674,7 +674,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
         return -18;
       }
 
-      if (((IGlobalDriveDeviceCfg)this.fwClass).FlashIdBlock != result.Value)
+      if (this.fwClass.FlashIdBlock != result.Value)
       {
         return -19;
       }
@@ -710,8 +710,8 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
 
       // The image is sent in whole flash blocks, with the last partial block rounded up. For
       // example, 1000 bytes with 256-byte blocks gives 3 full blocks plus 232 bytes, so 4 blocks.
-      int rest = (int)(sizeBin % ((IGlobalDriveDeviceCfg)this.fwClass).FlashBlockSize);
-      ushort numBlocks = (ushort)(sizeBin / ((IGlobalDriveDeviceCfg)this.fwClass).FlashBlockSize);
+      int rest = (int)(sizeBin % this.fwClass.FlashBlockSize);
+      ushort numBlocks = (ushort)(sizeBin / this.fwClass.FlashBlockSize);
 
       // in bin dateien allow only complete blocks
       if (rest != 0)
@@ -747,7 +747,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
 
       // The buffer holds all blocks, so the unused tail of the last block keeps the 0xFE fill
       // value.
-      byte[] bInBuff = new byte[numBlocks * ((IGlobalDriveDeviceCfg)this.fwClass).FlashBlockSize];
+      byte[] bInBuff = new byte[numBlocks * this.fwClass.FlashBlockSize];
       int iRead;
 
       // init array with 0xFE
@@ -897,7 +897,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       if (this.ProgressLimitsChanged != null)
       {
         // The progress range is the padded buffer size, not sizeBin.
-        this.ProgressLimitsChanged(0, (uint)maxBlockNum * ((IGlobalDriveDeviceCfg)this.fwClass).FlashBlockSize, string.Empty);
+        this.ProgressLimitsChanged(0, (uint)maxBlockNum * this.fwClass.FlashBlockSize, string.Empty);
       }
 
       do
@@ -971,21 +971,21 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
 
         // Progress is reported before the block is sent, so it counts only blocks already handed
         // over.
-        this.DownloadProgress = wRxBuffLength * ((IGlobalDriveDeviceCfg)this.fwClass).FlashBlockSize;
+        this.DownloadProgress = wRxBuffLength * this.fwClass.FlashBlockSize;
 
         // Send next Block with header
-        int iWrite = this.TheComPort.SendData(byTx, wRxBuffLength * ((IGlobalDriveDeviceCfg)this.fwClass).FlashBlockSize, (uint)((IGlobalDriveDeviceCfg)this.fwClass).FlashBlockSize);
+        int iWrite = this.TheComPort.SendData(byTx, wRxBuffLength * this.fwClass.FlashBlockSize, (uint)this.fwClass.FlashBlockSize);
 
-        if ((0 > iWrite) || (iWrite != ((IGlobalDriveDeviceCfg)this.fwClass).FlashBlockSize))
+        if ((0 > iWrite) || (iWrite != this.fwClass.FlashBlockSize))
         {
           return -45;
         }
 
         // Calculate Checksum
         ushort wCheckSum = 0;
-        for (int i = 0; i < ((IGlobalDriveDeviceCfg)this.fwClass).FlashBlockSize; i++)
+        for (int i = 0; i < this.fwClass.FlashBlockSize; i++)
         {
-          wCheckSum = CrcCalculate(wCheckSum, byTx[(wRxBuffLength * (int)((IGlobalDriveDeviceCfg)this.fwClass).FlashBlockSize) + i]);
+          wCheckSum = CrcCalculate(wCheckSum, byTx[(wRxBuffLength * (int)this.fwClass.FlashBlockSize) + i]);
         }
 
         // Send Checksum
@@ -1033,7 +1033,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       bool NAK = false;
       bool faulty = false;
 
-      byte value = ((IGlobalDriveDeviceCfg)this.fwClass).FlashAcknowledge;
+      byte value = this.fwClass.FlashAcknowledge;
 
       IComPortResultHandler cpr = cpIn.ReadByte(timeout); 
 
@@ -1057,7 +1057,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       // response acknowledge from controller
       if (faulty)
       {
-        value = ((IGlobalDriveDeviceCfg)this.fwClass).FlashNak;
+        value = this.fwClass.FlashNak;
         NAK = true;
       }
 
@@ -1099,7 +1099,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       ushort usIdentifierReceived;
 
       // Standard Yes response
-      byte value = ((IGlobalDriveDeviceCfg)this.fwClass).ManufacturerIdAcknowledge;
+      byte value = this.fwClass.ManufacturerIdAcknowledge;
 
       byte[] byteBuffer = new byte[2];
 
@@ -1145,7 +1145,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       if (faulty)
       {
         this.SetMessage(new MessageHandler(-40, MessageQualityTypes.Error, "Error check Manufacturer Id", 7));
-        value = ((IGlobalDriveDeviceCfg)this.fwClass).FlashNak;
+        value = this.fwClass.FlashNak;
         NAK = true;
       }
 
@@ -1166,7 +1166,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       /* *************** Begin identifier 2 ************************************* */
 
       // Standard Yes response
-      value = ((IGlobalDriveDeviceCfg)this.fwClass).DeviceIdAcknowledge;
+      value = this.fwClass.DeviceIdAcknowledge;
 
       byte[] asBuffer = new byte[2];
 
@@ -1210,7 +1210,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       if (faulty)
       {
         this.SetMessage(new MessageHandler(-42, MessageQualityTypes.Error, "Error check Device Id", 7));
-        value = ((IGlobalDriveDeviceCfg)this.fwClass).FlashNak;
+        value = this.fwClass.FlashNak;
         NAK = true;
       }
 
@@ -1239,7 +1239,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
     private int ChangeBaudrate(int newBaud)
     {
       // Switch baudrate for communication
-      byte result = ((IGlobalDriveDeviceCfg)this.fwClass).GetBaudRateIndex(newBaud);
+      byte result = this.fwClass.GetBaudRateIndex(newBaud);
       // The controller is told the target rate as an index defined by the device configuration,
       // not as a baud value.
       if (!this.TheComPort.SendByte(result))
@@ -1271,7 +1271,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       }
 
       // Acknowledge change in communication system
-      result = ((IGlobalDriveDeviceCfg)this.fwClass).BaudRateAcknowledge;
+      result = this.fwClass.BaudRateAcknowledge;
       // The acknowledge byte and its reply at the new rate prove both sides agree on the new
       // speed.
       if (!this.TheComPort.SendByte(result))
