@@ -407,7 +407,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
                         // The native code is added to ErrorConnectToDevice so callers can tell
                         // codes apart; for example, con_res 3 gives ErrorConnectToDevice + 3.
                         LastError = (int)ErrorCodes.ErrorConnectToDevice + (int)con_res;
-                        SetMessage(new MessageHandler((int)LastError, MessageQualityTypes.Error, "Error connect device", 7));
+                        SetMessage(new MessageHandler(LastError, MessageQualityTypes.Error, "Error connect device", 7));
                         // Gives the worker time to deliver the error before it is told to stop.
                         Thread.Sleep(TimeLogBeforeExit);
                         EndMessageThread();
@@ -535,7 +535,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
             if (firmware9400 == null)
             {
                 LastError = (int)ErrorCodes.FileError;
-                SetMessage(new MessageHandler((int)LastError, MessageQualityTypes.Error, "Error open firmware file", 7));
+                SetMessage(new MessageHandler(LastError, MessageQualityTypes.Error, "Error open firmware file", 7));
                 Thread.Sleep(TimeLogBeforeExit);
                 return false;
             }
@@ -570,7 +570,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
             if (hwDeviceInformation == HwVersion9400.Undefined)
             {
                 LastError = (int)ErrorCodes.SuitableFirmware;
-                SetMessage(new MessageHandler((int)LastError, MessageQualityTypes.Error,
+                SetMessage(new MessageHandler(LastError, MessageQualityTypes.Error,
                     "Check if the firmware is suitable for the device. Revision 1 / 2", 7));
                 return false;
             }
@@ -601,7 +601,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
                 if (!alternateFwFound)
                 {
                     LastError = (int)ErrorCodes.SuitableFirmware;
-                    SetMessage(new MessageHandler((int)LastError, MessageQualityTypes.Error,
+                    SetMessage(new MessageHandler(LastError, MessageQualityTypes.Error,
                         "Check if the firmware is suitable for the device. Revision 1 / 2", 7));
                     Thread.Sleep(TimeLogBeforeExit);
                     addressOfFunctionToCall = NativeMethods.GetProcAddress(sllDll, "SLL_RestartInFlash");
@@ -633,7 +633,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
                     StringComparison.OrdinalIgnoreCase) != 0)
             {
                 LastError = (int)ErrorCodes.FileError;
-                SetMessage(new MessageHandler((int)LastError, MessageQualityTypes.Error, "Error open firmware file", 7));
+                SetMessage(new MessageHandler(LastError, MessageQualityTypes.Error, "Error open firmware file", 7));
                 Thread.Sleep(TimeLogBeforeExit);
                 return false;
             }
@@ -694,7 +694,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
                 else
                 {
                     LastError = (int)ErrorCodes.ErrorConnectToDevice + (int)hResult;
-                    SetMessage(new MessageHandler((int)LastError, MessageQualityTypes.Error, "Error during download", 8));
+                    SetMessage(new MessageHandler(LastError, MessageQualityTypes.Error, "Error during download", 8));
                     Thread.Sleep(TimeLogBeforeExit);
 
                     addressOfFunctionToCall = NativeMethods.GetProcAddress(sllDll, "SLL_Disconnect");
@@ -764,7 +764,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
                     if (LastError == 0)
                     {
                         LastError = (int)ErrorCodes.ErrorConnectToDevice + (int)hResult;
-                        SetMessage(new MessageHandler((int)LastError, MessageQualityTypes.Error, "Error restart", 8));
+                        SetMessage(new MessageHandler(LastError, MessageQualityTypes.Error, "Error restart", 8));
                         Thread.Sleep(TimeLogBeforeExit);
                     }
                 }
@@ -773,7 +773,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
             {
                 File.Delete(newFileName);
                 LastError = (int)ErrorCodes.ErrorDisconnect;
-                SetMessage(new MessageHandler((int)LastError, MessageQualityTypes.Error, "Error restart", 8));
+                SetMessage(new MessageHandler(LastError, MessageQualityTypes.Error, "Error restart", 8));
                 Thread.Sleep(TimeLogBeforeExit);
                 return false;
             }
