@@ -54,7 +54,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
                 return false;
             }
 
-            IResult<ParameterId, string> code = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)codeDesignation);
+            IResult<ParameterId, string> code = this.OnlineIdentification.ReadString(this.Connection, codeDesignation);
             if (code.HasError)
             {
                 return false;
@@ -136,14 +136,14 @@ namespace Lanrovel.Engineering.StrategyLibrary
             CodeId codeMCI = new CodeId(203, 3);
             // C203/3 only has to be readable; the type match itself is done on the file name in
             // C13900.
-            IResult<ParameterId, string> result203 = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)codeMCI);
+            IResult<ParameterId, string> result203 = this.OnlineIdentification.ReadString(this.Connection, codeMCI);
             if (result203.HasError)
             {
                 return false;
             }
 
             CodeId c13900 = new CodeId(13900, 0);
-            IResult<ParameterId, string> resultC13900 = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)c13900);
+            IResult<ParameterId, string> resultC13900 = this.OnlineIdentification.ReadString(this.Connection, c13900);
             if (resultC13900.HasError || resultC13900.ResultObject == null)
             {
                 return false;
@@ -160,7 +160,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
             }
 
             CodeId c13902 = new CodeId(13902, 0);
-            IResult<ParameterId, string> resultC13902 = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)c13902);
+            IResult<ParameterId, string> resultC13902 = this.OnlineIdentification.ReadString(this.Connection, c13902);
             if (resultC13902.HasError)
             {
                 return false;
@@ -184,7 +184,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
         private bool IsCompatibleMSI(IDeviceModuleDescription deviceModuleDescription)
         {
             CodeId codeMSI = new CodeId(203, 6);
-            IResult<ParameterId, string> resultName = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)codeMSI);
+            IResult<ParameterId, string> resultName = this.OnlineIdentification.ReadString(this.Connection, codeMSI);
             if (resultName.HasError || resultName.ResultObject == null)
             {
                 return false;
@@ -206,7 +206,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
             }
 
             CodeId c15902 = new CodeId(15902, 0);
-            IResult<ParameterId, string> resultC15902 = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)c15902);
+            IResult<ParameterId, string> resultC15902 = this.OnlineIdentification.ReadString(this.Connection, c15902);
             if (resultC15902.HasError)
             {
                 return false;
@@ -245,9 +245,9 @@ namespace Lanrovel.Engineering.StrategyLibrary
                     break;
             }
 
-            if ((ParameterId)slotFirmwareVersion != null)
+            if (slotFirmwareVersion != null)
             {
-                result = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)slotFirmwareVersion);
+                result = this.OnlineIdentification.ReadString(this.Connection, slotFirmwareVersion);
             }
 
             return result;

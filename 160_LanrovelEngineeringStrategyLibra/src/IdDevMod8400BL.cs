@@ -44,7 +44,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
             if (slotDescription.SlotType.Equals("MCI8400"))
             {
                 CodeId codeDesignation = new CodeId(203, 3);
-                IResult<ParameterId, string> code = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)codeDesignation);
+                IResult<ParameterId, string> code = this.OnlineIdentification.ReadString(this.Connection, codeDesignation);
                 if (code.HasError)
                 {
                     return false;
@@ -115,7 +115,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
         private bool IsCompatibleMCI(IDeviceModuleDescription deviceModuleDescription)
         {
             CodeId codeMCI = new CodeId(203, 3);
-            IResult<ParameterId, string> readName = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)codeMCI);
+            IResult<ParameterId, string> readName = this.OnlineIdentification.ReadString(this.Connection, codeMCI);
             if (readName.HasError || readName.ResultObject == null)
             {
                 return false;
@@ -136,7 +136,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
 
             // Read module firmware version from C13902
             CodeId c13902 = new CodeId(13902, 0);
-            IResult<ParameterId, string> resultVersion = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)c13902);
+            IResult<ParameterId, string> resultVersion = this.OnlineIdentification.ReadString(this.Connection, c13902);
             if (resultVersion != null && !resultVersion.HasError)
             {
                 if (resultVersion.ResultObject != null && resultVersion.ResultObject.Trim().Length >= 8 && NumberOfCharacters(resultVersion.ResultObject, '.') >= 2)
@@ -148,7 +148,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
             {
                 // Read module firmware version from C00099
                 CodeId c00099 = new CodeId(99, 0);
-                resultVersion = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)c00099);
+                resultVersion = this.OnlineIdentification.ReadString(this.Connection, c00099);
                 if (resultVersion != null && !resultVersion.HasError && resultVersion.ResultObject != null
                     && resultVersion.ResultObject.Trim().Length >= 8 && NumberOfCharacters(resultVersion.ResultObject, '.') >= 2)
                 {

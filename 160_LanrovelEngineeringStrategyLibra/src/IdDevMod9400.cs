@@ -70,7 +70,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
                 return false;
             }
 
-            IResult<ParameterId, string> code = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)codeDesignation);
+            IResult<ParameterId, string> code = this.OnlineIdentification.ReadString(this.Connection, codeDesignation);
             if (code.HasError)
             {
                 return false;
@@ -157,7 +157,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
                 return false;
             }
 
-            IResult<ParameterId, string> code = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)codeDesignation);
+            IResult<ParameterId, string> code = this.OnlineIdentification.ReadString(this.Connection, codeDesignation);
             if (code.HasError)
             {
                 return false;
@@ -213,7 +213,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
         private bool IsCompatibleMSI(ISlotDescription slotDescription, IDeviceModuleDescription deviceModuleDescription)
         {
             CodeId slotModule = new CodeId(203, 6);
-            IResult<ParameterId, string> readName = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)slotModule);
+            IResult<ParameterId, string> readName = this.OnlineIdentification.ReadString(this.Connection, slotModule);
             if (readName.HasError)
             {
                 return false;
@@ -258,7 +258,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
         private bool IsCompatibleMMI(IDeviceModuleDescription deviceModuleDescription)
         {
             CodeId codeMMI = new CodeId(203, 5);
-            IResult<ParameterId, string> readName = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)codeMMI);
+            IResult<ParameterId, string> readName = this.OnlineIdentification.ReadString(this.Connection, codeMMI);
             if (readName.HasError)
             {
                 return false;
@@ -296,9 +296,9 @@ namespace Lanrovel.Engineering.StrategyLibrary
 
             // The cast makes this a null test of the CodeId reference through ParameterId, so a
             // slot type with no version code skips the read and the result stays null.
-            if ((ParameterId)slotModuleFirmwareVersion != null)
+            if (slotModuleFirmwareVersion != null)
             {
-                result = this.OnlineIdentification.ReadString(this.Connection, (ParameterId)slotModuleFirmwareVersion);
+                result = this.OnlineIdentification.ReadString(this.Connection, slotModuleFirmwareVersion);
             }
 
             return result;
