@@ -81,7 +81,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
             }
 
             return new Result<IDictionary<ParameterId, IResult<object, IParameterValue>>>(
-                (Dictionary<ParameterId, IResult<object, IParameterValue>>)codeParameterParameterValueDictionary);
+                codeParameterParameterValueDictionary);
         }
 
         /// <summary>

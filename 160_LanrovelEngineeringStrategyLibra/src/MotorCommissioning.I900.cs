@@ -689,7 +689,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
             // This is done in a rather clumsy way because the way the interface is made
             try
             {
-                IIndexParameter parameter = (IIndexParameter)indexParameterManager.GetIndexParameter(device, 24691, 0);
+                IIndexParameter parameter = indexParameterManager.GetIndexParameter(device, 24691, 0);
                 // Example: with factor 100 and a value of 1.5, 150 goes in; if the device integer
                 // is 150, the value read back for 149 is divided by 100 and gives 1.49.
                 int intValue = Convert.ToInt32(indexParameterManager.CreateParameterValue(parameter, (newValueFor6073 * factorFor6073), null).DeviceValue);
@@ -710,7 +710,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
         private static double Get6073Factor(IDevice device, int parameterOffset, IIndexParameterManager parameterManager)
         {
             double returnValue = 1;
-            IIndexParameter i900IsMaxFactor = (IIndexParameter)parameterManager.GetIndexParameter(device, 24691 + parameterOffset, 0);
+            IIndexParameter i900IsMaxFactor = parameterManager.GetIndexParameter(device, 24691 + parameterOffset, 0);
             if (i900IsMaxFactor != null)
             {
                 ILinearValue myslope = i900IsMaxFactor.Option as ILinearValue;

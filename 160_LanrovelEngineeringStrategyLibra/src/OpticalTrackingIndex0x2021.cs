@@ -56,7 +56,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
           {
             SystemManager.GetTracing(this).Error("LxdObjectList for " + Device.DisplayName + ": Error in Index 0x2021 ", new object[1]
             {
-              (object) ex
+              ex
             });
             return false;
           }

@@ -518,7 +518,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
             var lInfo = new Boot8400Defines.BootLoaderInfo();
             // The configuration file name is derived from the firmware's config file by replacing
             // ".xml" with "_Config.xml".
-            var fileName = ((ILfwFile)fw).FullConfigFileName.Replace(".xml", "_Config.xml");
+            var fileName = fw.FullConfigFileName.Replace(".xml", "_Config.xml");
 
             var ret = this.bp8400.GetDeviceDataAddresses(this.ftdiAdapter, ref optionUnitType, ref devAdrs, BootProtocol8400.Components8400.C8400Cu);
 

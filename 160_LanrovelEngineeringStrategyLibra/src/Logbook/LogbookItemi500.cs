@@ -79,13 +79,13 @@ namespace Lanrovel.Engineering.StrategyLibrary.Logbook
             UInt32 seconds = Convert.ToUInt32(nanoseconds / 1000 / 1000 / 1000);
 
             /*seconds in day*/
-            UInt32 days = (UInt32)(seconds / (24 * 60 * 60));
+            UInt32 days = seconds / (24 * 60 * 60);
             UInt32 secondsInDay = seconds - (days * 24 * 60 * 60);
             /*seconds in hours*/
-            UInt32 hours = (UInt32)(secondsInDay / (60 * 60));
+            UInt32 hours = secondsInDay / (60 * 60);
             UInt32 secondsInHours = secondsInDay - (hours * 60 * 60);
             /*seconds in minutes*/
-            UInt32 minutes = (UInt32)(secondsInHours / 60);
+            UInt32 minutes = secondsInHours / 60;
             UInt32 secondsInMinutes = secondsInHours - (minutes * 60);
             /*remaining seconds in minute*/
             UInt32 remainingSeconds = secondsInMinutes;
