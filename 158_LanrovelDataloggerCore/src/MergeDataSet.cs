@@ -244,7 +244,7 @@ namespace Lanrovel.Datalogger.Core
 
                         if (mergeChannel.MergeSourceChannel.ChannelNumber == channel.ChannelNumber && mergeChannel.MergeSourceDataSet == dataSet)
                         {
-                            Channels.Remove(((IChannel)mergeChannel).ChannelNumber);
+                            Channels.Remove(mergeChannel.ChannelNumber);
                             break;
                         }
                     }

@@ -1102,7 +1102,7 @@ namespace Lanrovel.Datalogger.Core.Controls
                                 dataSet.Channels.Remove(channelIndex);
 
                                 dataSet.Channels.CreateChannel(channelIndex, dialog.Variable);
-                                dataSet.Channels.GetChannel(channelIndex).CurveColor = this.defaultColor[(short)channelIndex];
+                                dataSet.Channels.GetChannel(channelIndex).CurveColor = this.defaultColor[channelIndex];
                                 UpdateGuiChannel(channelIndex);
 
                                 if (ChannelPropertyChanged != null)
