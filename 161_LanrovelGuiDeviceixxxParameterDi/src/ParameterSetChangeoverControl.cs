@@ -220,7 +220,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
             }
 
             // The limit of 32 matches the 32 positions read and written through 0x4041.
-            parameterSelectionForm.Initialize(this.Device, 32, (IList<IParameter>)parameters, Resources.Title);
+            parameterSelectionForm.Initialize(this.Device, 32, parameters, Resources.Title);
             // If the device read fails, this receives null and the form opens without a preset
             // selection.
             parameterSelectionForm.ParameterConfiguration = this.ReadChangeoverParameter(this.Device);
@@ -410,7 +410,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
 
                 deviceSubNode = xmlDocument.CreateElement("DisplayName");
                 deviceNode.AppendChild(deviceSubNode);
-                deviceSubNode.InnerText = ((IProjectElement)this.Device).DisplayName;
+                deviceSubNode.InnerText = this.Device.DisplayName;
 
                 deviceSubNode = xmlDocument.CreateElement("Version");
                 deviceNode.AppendChild(deviceSubNode);

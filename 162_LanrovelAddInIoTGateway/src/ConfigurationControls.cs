@@ -1302,7 +1302,7 @@ namespace Lanrovel.AddIn.IoTGateway
                 switch (state)
                 {
                     case ConnectionState.Online:
-                        IConnection connection = iConnectionManager.GetConnection((IConnectableElement)Device);
+                        IConnection connection = iConnectionManager.GetConnection(Device);
                         connectionNode.Channel.Value = connection.Channel.Id;
                         connectionNode.Channel.DisplayName = iConnectionManager.GetDisplayChannelName(connection);
                         connectionNode.Connection.Value = connection.Id;

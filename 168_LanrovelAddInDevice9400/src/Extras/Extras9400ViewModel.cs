@@ -25,7 +25,7 @@ namespace Lanrovel.AddIn.Device9400.Extras
         public void UpdateCommunicationPath()
         {
             var connectionManager = SystemManager.GetService<IConnectionManager>();
-            var connection = connectionManager.GetConnection((IConnectableElement)Device);
+            var connection = connectionManager.GetConnection(Device);
             CommunicationPath = connection == null ? string.Empty : connectionManager.GetDisplayAddressPath(connection);
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(CommunicationPath)));
         }
