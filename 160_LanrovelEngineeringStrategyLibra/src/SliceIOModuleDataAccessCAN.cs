@@ -469,14 +469,14 @@ namespace Lanrovel.Engineering.StrategyLibrary
 
         /// <summary>
         /// Gives the 1-based starting subindex of a module's block for the given index. It adds a
-        /// stride (num) for each earlier module counted. Each index is matched in its decimal and
+        /// stride for each earlier module counted. Each index is matched in its decimal and
         /// its hexadecimal form. An index that matches no case counts every module on the device
         /// with a stride of 1.
         /// </summary>
         public int GetCounterIndexOffset(IDeviceModule module, int index)
         {
             int sum = 1;
-            int num = 1;
+            int stride = 1;
             bool moduleFound = false;
             IDevice device = DeviceModuleManager.GetDevice(module);
             foreach (IDeviceModule currentModule in DeviceModuleManager.GetDeviceModules(device))
@@ -488,7 +488,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
                     case 0x5620:
                         if (!IsSpecifiedModule(currentModule, SliceIOModuleType.MovisafeEPMSliceIOModule))
                             continue;
-                        num = 2;
+                        stride = 2;
                         break;
                     case 5440:
                     case 0x5440:
@@ -499,26 +499,26 @@ namespace Lanrovel.Engineering.StrategyLibrary
                     case 0x5640:
                         if (!IsSpecifiedModule(currentModule, SliceIOModuleType.SmartRELAYSliceIOModule))
                             continue;
-                        num = 15;
+                        stride = 15;
                         break;
                     case 5430:
                     case 0x5430:
                         if (!IsSpecifiedModule(currentModule, SliceIOModuleType.SliceIOModule))
                             continue;
-                        num = 15;
+                        stride = 15;
                         break;
                     case 5450:
                     case 0x5450:
                         // RS and RSM modules share this block, so both types are counted.
                         if (!IsSpecifiedModule(currentModule, SliceIOModuleType.RSSliceIOModule) && !IsSpecifiedModule(currentModule, SliceIOModuleType.RSMSliceIOModule))
                             continue;
-                        num = 8;
+                        stride = 8;
                         break;
                     case 5650:
                     case 0x5650:
                         if (!IsSpecifiedModule(currentModule, SliceIOModuleType.RSSliceIOModule) && !IsSpecifiedModule(currentModule, SliceIOModuleType.RSMSliceIOModule))
                             continue;
-                        num = 8;
+                        stride = 8;
                         break;
                 }
                 // The target is compared only after the type filter, so a target that the filter
@@ -528,7 +528,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
                     moduleFound = true;
                     break;
                 }
-                sum += num;
+                sum += stride;
             }
 
             if (!moduleFound)
