@@ -50,7 +50,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
           return false;
         }
 
-        uint num = (uint)file.Length;
+        uint fileSize = (uint)file.Length;
         byte[] buffer;
         BinaryReader reader = new BinaryReader(file);
 
@@ -58,11 +58,11 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
         {
           // Two extra bytes hold the checksum added after the payload. A file of 1000 bytes gives
           // a 1002-byte buffer.
-          buffer = new byte[num + 2];
+          buffer = new byte[fileSize + 2];
 
           // The byte count returned by Read is not checked, so a short read leaves zeros in the
           // rest of the buffer, and those zeros go into the checksum.
-          reader.Read(buffer, 0x00, (int)num);
+          reader.Read(buffer, 0x00, (int)fileSize);
 
           reader.Close();
           file.Close();
@@ -154,7 +154,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
         csc = new CodeId(514, 6);
         // Sends only the payload length, without the two checksum bytes that follow it in the
         // buffer.
-        boolResult = parameterCommunication.WriteUInt(device, csc, num);
+        boolResult = parameterCommunication.WriteUInt(device, csc, fileSize);
         if (boolResult.HasError)
         {
           notification.NotifyError(boolResult.ErrorObject);
@@ -219,7 +219,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
         // A plain byte sum cannot overflow an int for any file a byte array can hold, because 255
         // times int.MaxValue bytes is not reached.
         int chksum = 0;
-        for (int i = 0; i < num; ++i)
+        for (int i = 0; i < fileSize; ++i)
         {
           byte b = buffer[i];
           chksum += b;
@@ -230,8 +230,8 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
         byte lowByte = (byte)(chksum % 256);
         byte highByte = (byte)((chksum / 256) % 256);
 
-        buffer[num] = lowByte;
-        buffer[num + 1] = highByte;
+        buffer[fileSize] = lowByte;
+        buffer[fileSize + 1] = highByte;
 
         notification.NotifyProgress(20, 100, "Checksum calculated");
 
@@ -275,15 +275,15 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
       }
 
 
-      uint num = (uint)file.Length;
+      uint fileSize = (uint)file.Length;
       byte[] buffer;
       BinaryReader reader = new BinaryReader(file);
 
       try
       {
-        buffer = new byte[num + 2];
+        buffer = new byte[fileSize + 2];
 
-        reader.Read(buffer, 0x00, (int)num);
+        reader.Read(buffer, 0x00, (int)fileSize);
 
         reader.Close();
         file.Close();
@@ -380,7 +380,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
         return false;
       }
       csc = new CodeId(514, 35);
-      boolResult = parameterCommunication.WriteUInt(device, csc, num);
+      boolResult = parameterCommunication.WriteUInt(device, csc, fileSize);
       if (boolResult.HasError)
       {
         notification.NotifyError(boolResult.ErrorObject);
@@ -431,7 +431,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
       }
 
       int chksum = 0;
-      for (int i = 0; i < num; ++i)
+      for (int i = 0; i < fileSize; ++i)
       {
         byte b = buffer[i];
         chksum += b;
@@ -441,8 +441,8 @@ namespace Lanrovel.Engineering.StrategyLibrary.Downloads
       byte lowByte = (byte)(chksum % 256);
       byte highByte = (byte)((chksum / 256) % 256);
 
-      buffer[num] = lowByte;
-      buffer[num + 1] = highByte;
+      buffer[fileSize] = lowByte;
+      buffer[fileSize + 1] = highByte;
 
       notification.NotifyProgress(40, 100, "Checksum calculated");
 
