@@ -214,13 +214,13 @@ namespace Lanrovel.Engineering.StrategyLibrary
 
         private static bool IsMotec(IDevice device)
         {
-            object obj = SystemManager.GetService<IDescriptionManager>();
-            if (obj == null)
+            IDescriptionManager descriptionManager = SystemManager.GetService<IDescriptionManager>();
+            if (descriptionManager == null)
             {
                 return false;
             }
 
-            IDeviceDescription deviceDescription = ((IDescriptionManager)obj).GetDescription(device);
+            IDeviceDescription deviceDescription = descriptionManager.GetDescription(device);
             if ((deviceDescription == null) || (deviceDescription.Identity == null))
             {
                 return false;
