@@ -348,13 +348,13 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.Common
 				base.BackColor = Colors.ReadError;
 				return;
 			}
-			bool flag = this.lastParameterResults.Count > 0 && this.lastParameterResults.Values.First<IParameterResult>().DataSource == ParameterValueDataSource.File;
+			bool fromFile = this.lastParameterResults.Count > 0 && this.lastParameterResults.Values.First<IParameterResult>().DataSource == ParameterValueDataSource.File;
 			if (this.isEditable)
 			{
-				base.BackColor = (flag ? Colors.OfflineValue : Colors.DeviceValue);
+				base.BackColor = (fromFile ? Colors.OfflineValue : Colors.DeviceValue);
 				return;
 			}
-			base.BackColor = (flag ? Colors.OfflineReadOnlyValue : Colors.DeviceReadOnlyValue);
+			base.BackColor = (fromFile ? Colors.OfflineReadOnlyValue : Colors.DeviceReadOnlyValue);
 		}
 
 		private void ValidateInput()
