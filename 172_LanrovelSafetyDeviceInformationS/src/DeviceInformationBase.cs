@@ -368,12 +368,12 @@ namespace Lanrovel.Safety.DeviceInformationStrategy
 
 				// Parse 'paramStr':
 				//  separate the 'Address' and the 'Subaddress' from the full string
-				string s1 = paramStr.Substring(1, paramStr.IndexOf(":", StringComparison.Ordinal) - 1);
-				string s2 = paramStr.Substring(paramStr.IndexOf(":", StringComparison.Ordinal) + 1, paramStr.Length - paramStr.IndexOf(":", StringComparison.Ordinal) - 1);
+				string addressText = paramStr.Substring(1, paramStr.IndexOf(":", StringComparison.Ordinal) - 1);
+				string subaddressText = paramStr.Substring(paramStr.IndexOf(":", StringComparison.Ordinal) + 1, paramStr.Length - paramStr.IndexOf(":", StringComparison.Ordinal) - 1);
 
 				int address;
 				int subaddress;
-				if (!int.TryParse(s1, out address) || !int.TryParse(s2, out subaddress))
+				if (!int.TryParse(addressText, out address) || !int.TryParse(subaddressText, out subaddress))
 				{
 					return new ChecksumParameter(false, 0, 0);
 				}
@@ -394,13 +394,13 @@ namespace Lanrovel.Safety.DeviceInformationStrategy
 
 				// Parse 'paramStr':
 				//  separate the 'Address' and the 'Subaddress' from the full string
-				string s1 = paramStr.Substring(3, paramStr.IndexOf(":", StringComparison.Ordinal) - 3);
-				string s2 = paramStr.Substring(paramStr.IndexOf(":", StringComparison.Ordinal) + 1, paramStr.Length - paramStr.IndexOf(":", StringComparison.Ordinal) - 1);
+				string addressText = paramStr.Substring(3, paramStr.IndexOf(":", StringComparison.Ordinal) - 3);
+				string subaddressText = paramStr.Substring(paramStr.IndexOf(":", StringComparison.Ordinal) + 1, paramStr.Length - paramStr.IndexOf(":", StringComparison.Ordinal) - 1);
 
 				int address;
 				int subaddress;
 				// A hex value above 7FFFFFFF parses as a negative int rather than failing.
-				if (!int.TryParse(s1, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out address) || !int.TryParse(s2, out subaddress))
+				if (!int.TryParse(addressText, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out address) || !int.TryParse(subaddressText, out subaddress))
 				{
 					return new ChecksumParameter(false, 0, 0);
 				}
