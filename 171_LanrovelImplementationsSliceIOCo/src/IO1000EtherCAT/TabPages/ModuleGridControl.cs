@@ -1401,12 +1401,12 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000EtherCAT.TabPages
                 // For each row this searches every registered cell list, so the cost grows with
                 // rows times registered cells; result.Contains keeps each parameter once even when
                 // it feeds several cells.
-                var x = from cell in grid.Rows[rowIndex].Cells.Cast<DataGridViewCell>()
-                        from entry in cellsByParameter
-                        from listCell in entry.Value
-                        where listCell == cell && !result.Contains(entry.Key)
-                        select entry;
-                foreach (KeyValuePair<IParameter, List<DataGridViewCell>> keyValuePair in x)
+                var rowEntries = from cell in grid.Rows[rowIndex].Cells.Cast<DataGridViewCell>()
+                                 from entry in cellsByParameter
+                                 from listCell in entry.Value
+                                 where listCell == cell && !result.Contains(entry.Key)
+                                 select entry;
+                foreach (KeyValuePair<IParameter, List<DataGridViewCell>> keyValuePair in rowEntries)
                 {
                     result.Add(keyValuePair.Key);
                 }
