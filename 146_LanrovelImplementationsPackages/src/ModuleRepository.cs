@@ -1138,24 +1138,24 @@ namespace Lanrovel.Implementations.Packages
 
          // The strategy can only narrow the result: it may block, mark as installed, replace the
          // message, or fill a missing installed package.
-         InstallationState r = strategy.GetInstallationState(package);
+         InstallationState strategyState = strategy.GetInstallationState(package);
 
-         if (!r.IsInstallable)
+         if (!strategyState.IsInstallable)
          {
             result.IsInstallable = false;
-            result.PackageCompareType = r.PackageCompareType;
+            result.PackageCompareType = strategyState.PackageCompareType;
          }
-         if (r.IsInstalled)
+         if (strategyState.IsInstalled)
          {
             result.IsInstalled = true;
          }
-         if (!string.IsNullOrEmpty(r.Message))
+         if (!string.IsNullOrEmpty(strategyState.Message))
          {
-            result.Message = r.Message;
+            result.Message = strategyState.Message;
          }
          if (result.InstalledPackage == null)
          {
-            result.InstalledPackage = r.InstalledPackage;
+            result.InstalledPackage = strategyState.InstalledPackage;
          }
 
          tracing.LeaveService(result);
