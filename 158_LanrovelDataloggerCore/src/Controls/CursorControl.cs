@@ -250,14 +250,14 @@ namespace Lanrovel.Datalogger.Core.Controls
 					TimeSpan timespan = new TimeSpan((long)cursorDetails.HorizontalValue * TimeSpan.TicksPerSecond);
 					// Whole seconds go into the TimeSpan and the fraction becomes milliseconds,
 					// e.g. 3725.25 s shows as "1:02:05:250".
-					double d = ((cursorDetails.HorizontalValue % 1) * 1000);
+					double milliseconds = ((cursorDetails.HorizontalValue % 1) * 1000);
 					strTxt = new StringBuilder(timespan.Hours.ToString(CultureSettings.RegionalSettings));
 					strTxt.Append(":");
 					strTxt.Append(timespan.Minutes.ToString("00", CultureSettings.RegionalSettings));
 					strTxt.Append(":");
 					strTxt.Append(timespan.Seconds.ToString("00", CultureSettings.RegionalSettings));
 					strTxt.Append(":");
-					strTxt.Append(d.ToString("000.####", CultureSettings.RegionalSettings));
+					strTxt.Append(milliseconds.ToString("000.####", CultureSettings.RegionalSettings));
 
 					//Label for the cursorControl
 					this.txtCursorValueX.Text = strTxt.ToString();
@@ -265,14 +265,14 @@ namespace Lanrovel.Datalogger.Core.Controls
 					//calc the hh:mm:ss difference
 					timespan = new TimeSpan((long)cursorDetails.HorizontalDelta * TimeSpan.TicksPerSecond);
 					// Hours excludes whole days, so a 26-hour delta shows as 2 hours.
-					d = ((cursorDetails.HorizontalDelta % 1) * 1000);
+					milliseconds = ((cursorDetails.HorizontalDelta % 1) * 1000);
 					strTxt = new StringBuilder(timespan.Hours.ToString(CultureSettings.RegionalSettings));
 					strTxt.Append(":");
 					strTxt.Append(timespan.Minutes.ToString("00", CultureSettings.RegionalSettings));
 					strTxt.Append(":");
 					strTxt.Append(timespan.Seconds.ToString("00", CultureSettings.RegionalSettings));
 					strTxt.Append(":");
-					strTxt.Append(d.ToString("000.####", CultureSettings.RegionalSettings));
+					strTxt.Append(milliseconds.ToString("000.####", CultureSettings.RegionalSettings));
 
 					//Label for the cursorControl
 					this.txtCursorDeltaXValue.Text = strTxt.ToString();
