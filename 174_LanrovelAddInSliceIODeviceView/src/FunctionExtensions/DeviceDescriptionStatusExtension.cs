@@ -34,16 +34,16 @@ namespace Lanrovel.AddIn.SliceIO.DeviceView.FunctionExtensions
 
                 // Each section factory returns null when its warning does not apply; the
                 // outdated-description section is always added before the module-description one.
-                OldDeviceDescriptionSection section1 = OldDeviceDescriptionSection.CreateWarningSection(Device, result);
-                if (section1 != null)
+                OldDeviceDescriptionSection oldDescriptionSection = OldDeviceDescriptionSection.CreateWarningSection(Device, result);
+                if (oldDescriptionSection != null)
                 {
-                    warningSections.Add(section1);
+                    warningSections.Add(oldDescriptionSection);
                 }
 
-                DeviceModuleDescriptionSection section2 = DeviceModuleDescriptionSection.CreateWarningSection(Device, result);
-                if (section2 != null)
+                DeviceModuleDescriptionSection moduleDescriptionSection = DeviceModuleDescriptionSection.CreateWarningSection(Device, result);
+                if (moduleDescriptionSection != null)
                 {
-                    warningSections.Add(section2);
+                    warningSections.Add(moduleDescriptionSection);
                 }
 
                 return warningSections;
