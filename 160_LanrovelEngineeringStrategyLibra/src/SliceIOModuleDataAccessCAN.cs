@@ -371,11 +371,11 @@ namespace Lanrovel.Engineering.StrategyLibrary
             int offset = 0;
             bool moduleFound = false;
             IDevice device = DeviceModuleManager.GetDevice(module);
-            bool isMSpecifiedModule = IsSpecifiedModule(module, SliceIOModuleType.SliceIOModule);
-            bool isMSpecifiedModule1 = IsSpecifiedModule(module, SliceIOModuleType.SmartRELAYSliceIOModule);
-            bool isMSpecifiedModule2 = IsSpecifiedModule(module, SliceIOModuleType.MovisafeEPMSliceIOModule);
-            bool isMSpecifiedModule3 = IsSpecifiedModule(module, SliceIOModuleType.RSSliceIOModule);
-            bool isMSpecifiedModule4 = IsSpecifiedModule(module, SliceIOModuleType.RSMSliceIOModule);
+            bool isSliceIOModule = IsSpecifiedModule(module, SliceIOModuleType.SliceIOModule);
+            bool isSmartRelayModule = IsSpecifiedModule(module, SliceIOModuleType.SmartRELAYSliceIOModule);
+            bool isMovisafeEpmModule = IsSpecifiedModule(module, SliceIOModuleType.MovisafeEPMSliceIOModule);
+            bool isRsModule = IsSpecifiedModule(module, SliceIOModuleType.RSSliceIOModule);
+            bool isRsmModule = IsSpecifiedModule(module, SliceIOModuleType.RSMSliceIOModule);
             bool isOfType1281 = IsOfType(module, 0x0501);
 
             foreach (IDeviceModule currentModule in DeviceModuleManager.GetDeviceModules(device))
@@ -399,7 +399,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
                     {
                         digitalModuleFits = true;
                     }
-                    else if (counterModules || isMSpecifiedModule || isMSpecifiedModule1 || isMSpecifiedModule2 || isMSpecifiedModule3 || isMSpecifiedModule4 || isOfType1281)
+                    else if (counterModules || isSliceIOModule || isSmartRelayModule || isMovisafeEpmModule || isRsModule || isRsmModule || isOfType1281)
                     {
                         if (IsCounter(currentModule) || IsSpecifiedModule(currentModule, SliceIOModuleType.SliceIOModule) || IsSpecifiedModule(currentModule, SliceIOModuleType.SmartRELAYSliceIOModule) || IsSpecifiedModule(currentModule, SliceIOModuleType.MovisafeEPMSliceIOModule) || IsSpecifiedModule(currentModule, SliceIOModuleType.RSSliceIOModule) || IsSpecifiedModule(currentModule, SliceIOModuleType.RSMSliceIOModule) || IsOfType(currentModule, 0x0501))
                         {
