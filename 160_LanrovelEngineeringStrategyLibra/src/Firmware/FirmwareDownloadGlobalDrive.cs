@@ -692,12 +692,12 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
     /// <returns>the error code</returns>
     private int SendFirmware(ComPort cpIn, string fileName, uint sizeBin, int baudrate)
     {
-      FileStream fsIn1;
+      FileStream fsIn;
 
       // Open Firmware file
       try
       {
-        fsIn1 = File.OpenRead(fileName);
+        fsIn = File.OpenRead(fileName);
       }
       catch (ArgumentNullException)
       {
@@ -757,16 +757,16 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       }
 
       // set the file position to begggining of the bin data
-      fsIn1.Seek(fsIn1.Length - sizeBin, SeekOrigin.Begin);
+      fsIn.Seek(fsIn.Length - sizeBin, SeekOrigin.Begin);
 
       // read the complete firmware into the buffer
       try
       {
-        iRead = fsIn1.Read(bInBuff, 0, (int)sizeBin);
+        iRead = fsIn.Read(bInBuff, 0, (int)sizeBin);
       }
       catch (IOException)
       {
-        fsIn1.Close();
+        fsIn.Close();
         return -10;
       }
 
@@ -776,7 +776,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
       }
 
       // Close the firmware file
-      fsIn1.Close();
+      fsIn.Close();
 
       // Insert DownloadInfo
       if (this.fwClass.DownloadInfoOffset > 0)

@@ -983,9 +983,9 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
         private void GetCommSettings() {
             this.commSettings.Clear();
 
-            TextReader file3;
+            TextReader settingsReader;
             try {
-                file3 = new StreamReader(Path.Combine(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments), "Lanrovel\\Logs\\FirmwareLoader"), "CommSettings.txt"));
+                settingsReader = new StreamReader(Path.Combine(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments), "Lanrovel\\Logs\\FirmwareLoader"), "CommSettings.txt"));
             }
             catch (Exception) {
                 return;
@@ -993,7 +993,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
 
             string line;
             do {
-                line = file3.ReadLine();
+                line = settingsReader.ReadLine();
                 if (!string.IsNullOrEmpty(line)) {
                     var parts = line.Split('=');
                     try {
@@ -1006,7 +1006,7 @@ namespace Lanrovel.Engineering.StrategyLibrary.Firmware
             }
             while (line != null);
 
-            file3.Close();
+            settingsReader.Close();
         }
     }
 }
