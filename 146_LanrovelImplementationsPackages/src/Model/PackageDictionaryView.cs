@@ -421,9 +421,9 @@ namespace Lanrovel.Implementations.Packages.Model
                 
                 if (includeNodes != null && includeNodes.Count > 0)
                 {
-                    foreach (object obj in includeNodes)
+                    foreach (object includeNode in includeNodes)
                     {
-                        string attribute = ((XmlElement)obj).GetAttribute("Module");
+                        string attribute = ((XmlElement)includeNode).GetAttribute("Module");
 
                         if (string.IsNullOrEmpty(attribute)) continue;
                         
