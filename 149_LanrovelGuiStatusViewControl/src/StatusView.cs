@@ -599,9 +599,7 @@ namespace Lanrovel.Gui.StatusViewControl
 		/// </summary>
 		private bool CheckDescription(IDevice device)
 		{
-			var descriptionWarnings = DescriptionInformation.HasDescriptionWarnings(device);
-
-			if (descriptionWarnings)
+			if (DescriptionInformation.HasDescriptionWarnings(device))
 				return false;
 
 			return true;
