@@ -334,7 +334,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
                     AddValueStringToResultList(
                         device, parameterOffset, ParameterManager, 0x6075, 0x00, mot_rated_current.ToString(CultureInfo.InvariantCulture), 1.0, resultList);
                 }
-                // according to issue [36422], same value to motor rated current parameter
+                // Same value to motor rated current parameter
                 AddValueStringToResultList(
                     device, parameterOffset, ParameterManager, 0x2B04, 0x00, mot_rated_current.ToString(CultureInfo.InvariantCulture), 0.5, resultList); // C11012
             }
