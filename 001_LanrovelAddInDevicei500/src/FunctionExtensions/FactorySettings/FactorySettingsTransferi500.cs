@@ -468,7 +468,7 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
                 {
                     return false;
                 }
-                int result = (int)Convert.ToInt32(readResult.ParameterValue.Value);
+                int result = Convert.ToInt32(readResult.ParameterValue.Value);
                 int x = 1;
                 // For example, bitIndex 0 gives mask 1, and bitIndex 3 gives mask 8.
                 x = x << bitIndex;
@@ -507,7 +507,7 @@ namespace Lanrovel.AddIn.Devicei500.FunctionExtensions.FactorySettings
                 {
                     return false;
                 }
-                int val = (int)Convert.ToInt32(readResult.ParameterValue.Value);
+                int val = Convert.ToInt32(readResult.ParameterValue.Value);
                 int x = 1;
                 if (((val & (x << bitIndex)) == 1))
                 {
