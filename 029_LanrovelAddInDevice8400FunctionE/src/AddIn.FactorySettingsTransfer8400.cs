@@ -351,7 +351,7 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
                     IResult<IItemDefinition, bool> resultWrite = communicationService.Write(connection.Channel,
                         resultItem.ResultObject, (byte)1);
                     if (resultWrite.HasError)
-                        ((IParameterSetTransferNotification)notification).NotifyError((object)resultWrite);
+                        ((IParameterSetTransferNotification)notification).NotifyError(resultWrite);
                     else
                         result = true;
                 }

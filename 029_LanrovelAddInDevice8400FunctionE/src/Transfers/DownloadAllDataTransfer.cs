@@ -163,7 +163,7 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions.Transfers
         {
             // Throws NullReferenceException if parameterResult is null, unlike the object
             // overload.
-            NotifyError((object)parameterResult.Error);
+            NotifyError(parameterResult.Error);
         }
     }
 }

@@ -305,7 +305,7 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions.Transfers
         {
             // The cast picks the object overload. A null parameterResult throws
             // NullReferenceException.
-            this.NotifyError((object)parameterResult.Error);
+            this.NotifyError(parameterResult.Error);
         }
         #endregion
     }
