@@ -84,12 +84,12 @@ namespace Lanrovel.ApplicationLoader
       {
          if (SystemManager.IsInitialized == false)
          {
-            return new Result<int>((int)Checks.Failed, (object)false);
+            return new Result<int>((int)Checks.Failed, false);
          }
 
          if ((applicationData == null) || (applicationData.Content.Count == 0))
          {
-            return new Result<int>((int)Checks.Failed, (object)false);
+            return new Result<int>((int)Checks.Failed, false);
          }
 
          bool curveDataWithoutBinData = CheckCurveDataWithoutBinData(applicationData.Content);
