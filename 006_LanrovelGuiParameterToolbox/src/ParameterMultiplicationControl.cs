@@ -545,8 +545,7 @@ namespace Lanrovel.Gui.ParameterToolbox
                 return longName;
             }
 
-            var result = longName.Substring(index + 2);
-            return result;
+            return longName.Substring(index + 2);
         }
 
         #endregion
