@@ -44,8 +44,7 @@ namespace Lanrovel.Setup.Frame.Engine.Controller.WiX
         private static string ReadFile(string file)
         {
             var reader = new WiXTextFileReader(file);
-            var text = reader.ReadTranslatedText();
-            return text;
+            return reader.ReadTranslatedText();
         }
     }
 }
