@@ -711,9 +711,7 @@ namespace Lanrovel.Engineering.OEMManagement {
       if (string.IsNullOrEmpty(value))
         return value;
 
-      var result = value.Replace("{OEM_COMPANY}", string.IsNullOrEmpty(OEMSettings.CompanyName) ? "Lanrovel" : OEMSettings.CompanyName);
-
-      return result;
+      return value.Replace("{OEM_COMPANY}", string.IsNullOrEmpty(OEMSettings.CompanyName) ? "Lanrovel" : OEMSettings.CompanyName);
     }
   }
 }
