@@ -741,8 +741,7 @@ namespace Lanrovel.ApplicationLoader
       {
          MD5CryptoServiceProvider CryptoProvider = new MD5CryptoServiceProvider();
          Byte[] pwdBytes = System.Text.Encoding.Unicode.GetBytes(pswd);
-         Byte[] hashPwd = CryptoProvider.ComputeHash(pwdBytes);
-         return hashPwd;
+         return CryptoProvider.ComputeHash(pwdBytes);
       }
 
       /// <summary>
