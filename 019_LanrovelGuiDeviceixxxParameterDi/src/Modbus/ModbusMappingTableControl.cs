@@ -191,8 +191,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Modbus
                         UInt32 val = 0;
                         if (value.Count > i)
                         {
-                            IParameter tmp = value[i + 1];
-                            val = GetValueFromParameter(tmp);
+                            val = GetValueFromParameter(value[i + 1]);
                         }
                         if ((UInt32)originalValue[i].ParameterValue.Value != val)
                             parameterValues.Add(parmamanager.CreateParameterValue(paramerer, val, null));
