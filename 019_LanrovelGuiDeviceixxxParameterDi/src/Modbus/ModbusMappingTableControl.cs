@@ -219,9 +219,9 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Modbus
             {
                 return 0;
             }
-            IndexId tmp = (IndexId)parameter.Id;
-            UInt32 Index = Convert.ToUInt32(tmp.Index & 0xFFFF) << 16;
-            UInt32 SubIndex = Convert.ToUInt32(tmp.SubIndex & 0xFF) << 8;
+            IndexId indexId = (IndexId)parameter.Id;
+            UInt32 Index = Convert.ToUInt32(indexId.Index & 0xFFFF) << 16;
+            UInt32 SubIndex = Convert.ToUInt32(indexId.SubIndex & 0xFF) << 8;
             return Index | SubIndex;
         }
 
