@@ -223,12 +223,12 @@ namespace Lanrovel.Implementations.ApplicationData
       // A null set counts as addable.
       if (applicationDataFiles == null)
         return true;
-      var tmp = new List<IApplicationDataFile>(applicationDataFiles.Content);
-      tmp.Remove(this);
+      var otherFiles = new List<IApplicationDataFile>(applicationDataFiles.Content);
+      otherFiles.Remove(this);
       bool has8400 = false;
       bool hasParameter = false;
       bool hasLxd = false;
-      foreach (var file in tmp)
+      foreach (var file in otherFiles)
       {
         if (file.DataType.Index == ApplicationIndexes.Ssk)
           has8400 = true;
