@@ -335,13 +335,13 @@ namespace Lanrovel.Implementations.DeviceApplicationBuilder
 			if (name == null)
 				throw new ArgumentNullException(nameof(name));
 
-			var tmp = file as FileInformation;
+			var fileInformation = file as FileInformation;
 			if (!(file is FileInformation))
 				throw new ArgumentException(Resources.ArgumentInvalidType, nameof(file));
 
-			var lda = tmp.Lda;
-			var fileName = tmp.FileName;
-			var fileType = tmp.FileType;
+			var lda = fileInformation.Lda;
+			var fileName = fileInformation.FileName;
+			var fileType = fileInformation.FileType;
 			var ldaArchive = lda.LDAArchive;
 			var path = string.Format(CultureInfo.InvariantCulture, @"{0}\{1}", LDAPreview.GetFolderName(GetFileArea(fileType)), fileName);
 
