@@ -384,16 +384,16 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.BacNet
             // Tooltips are tracked on panel2 because disabled buttons receive no mouse messages
             // and show no tooltip by themselves. The parent panel gets the moves, and the hit test
             // finds the button under the cursor.
-            Control temp = BacNetControl.FindControlAtCursor(this);
+            Control controlAtCursor = BacNetControl.FindControlAtCursor(this);
 
-            if (temp == this.buttonResetCurrentValues)
+            if (controlAtCursor == this.buttonResetCurrentValues)
             {
                 // The flag allows Show to be called only once each time the cursor enters the
                 // button. It is cleared once the cursor leaves.
                 if (this.toolTipShown1 == false)
                 {
-                    string text = this.toolTip1.GetToolTip(temp);
-                    this.toolTip1.Show(text, temp, e.Location);
+                    string text = this.toolTip1.GetToolTip(controlAtCursor);
+                    this.toolTip1.Show(text, controlAtCursor, e.Location);
                     this.toolTipShown1 = true;
                 }
             }
@@ -403,12 +403,12 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.BacNet
                 this.toolTipShown1 = false;
             }
 
-            if (temp == this.buttonResetDefaultValues)
+            if (controlAtCursor == this.buttonResetDefaultValues)
             {
                 if (this.toolTipShown2 == false)
                 {
-                    string text = this.toolTip2.GetToolTip(temp);
-                    this.toolTip2.Show(text, temp, e.Location);
+                    string text = this.toolTip2.GetToolTip(controlAtCursor);
+                    this.toolTip2.Show(text, controlAtCursor, e.Location);
                     this.toolTipShown2 = true;
                 }
             }
