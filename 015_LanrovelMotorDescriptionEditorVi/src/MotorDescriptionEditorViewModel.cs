@@ -1180,12 +1180,12 @@ namespace Lanrovel.MotorDescriptionEditor.ViewModel
                                             // rethrows. A stored value that is not in the list
                                             // yields the default struct, whose ActualValue is null
                                             // or blank, so loading stops and false is returned.
-                                            var temp = ((SelectionProperty)data).SelectionList.SingleOrDefault(p => p.ActualValue == item.Value);
-                                            if (!string.IsNullOrWhiteSpace(temp.ActualValue))
+                                            var matchingValue = ((SelectionProperty)data).SelectionList.SingleOrDefault(p => p.ActualValue == item.Value);
+                                            if (!string.IsNullOrWhiteSpace(matchingValue.ActualValue))
                                             {
-                                                if (!temp.Equals(default(StringPropertyType)))
+                                                if (!matchingValue.Equals(default(StringPropertyType)))
                                                 {
-                                                    ((SelectionProperty)data).SelectedPropertyValue = temp;
+                                                    ((SelectionProperty)data).SelectedPropertyValue = matchingValue;
                                                 }
                                             }
                                             else
