@@ -1417,8 +1417,8 @@ namespace Lanrovel.MotorDescriptionEditor.ViewModel
 
             // Reached only when precision is zero, so step is always 1 here.
             decimal step = (decimal)Math.Pow(10, precision);
-            decimal tmp = Math.Truncate(step * value);
-            return tmp / step;
+            decimal truncated = Math.Truncate(step * value);
+            return truncated / step;
         }
 
         /// <summary>
@@ -1429,20 +1429,20 @@ namespace Lanrovel.MotorDescriptionEditor.ViewModel
         /// <returns>resultant string</returns> 
         private string GetTruncatedString(string strValue, int allowedLength)
         {
-            string temp = string.Empty;
+            string result = string.Empty;
             // Null or whitespace input is returned as it is; longer strings are cut to
             // allowedLength characters. For example, a 30-character name with limit 25 keeps the
             // first 25.
             if (!string.IsNullOrWhiteSpace(strValue) && strValue.Length > allowedLength)
             {
-                temp = strValue.Substring(0, allowedLength);
+                result = strValue.Substring(0, allowedLength);
             }
             else
             {
-                temp = strValue;
+                result = strValue;
             }
 
-            return temp;
+            return result;
         }
 
         /// <summary>
