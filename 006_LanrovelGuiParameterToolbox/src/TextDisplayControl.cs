@@ -384,9 +384,9 @@ namespace Lanrovel.Gui.ParameterToolbox {
                 // Chunks of CharsPerParameter per parameter. With 3 parameters, 65 characters give
                 // 30, 30 and 5, while 40 characters give 30 and 10 and the third parameter is
                 // written empty. Empty text clears every parameter.
-                string str1 = pos >= value.Length ? String.Empty : value.Substring(pos, Math.Min(CharsPerParameter, value.Length - pos));
+                string chunk = pos >= value.Length ? String.Empty : value.Substring(pos, Math.Min(CharsPerParameter, value.Length - pos));
                 pos = pos + CharsPerParameter;
-                IParameterValue parameterValue = ParameterManager.CreateParameterValue(parameter, str1, null);
+                IParameterValue parameterValue = ParameterManager.CreateParameterValue(parameter, chunk, null);
                 paramValues.Add(parameterValue);
             }
             // Schreibe die neuen Texte
