@@ -250,9 +250,9 @@ namespace Lanrovel.ApplicationLoader
         /// <returns>0 if successfull otherwise an error code</returns>
         public int Run(String[] args)
         {
-            String s1 = String.Format(CultureInfo.InvariantCulture, "{0} V{1}", Texts.Main_Title, 
+            String title = String.Format(CultureInfo.InvariantCulture, "{0} V{1}", Texts.Main_Title, 
                                                                                 Assembly.GetExecutingAssembly().GetName().Version);
-            String s2 = "Syntax:\t[-batch <command-file> <log-file>]" + Environment.NewLine +
+            String syntax = "Syntax:\t[-batch <command-file> <log-file>]" + Environment.NewLine +
                         Environment.NewLine + Environment.NewLine +
                         "Options:" + Environment.NewLine +
                         "\tcommand-file\tpath and name of the command file (*.cmd)" + Environment.NewLine +
@@ -260,7 +260,7 @@ namespace Lanrovel.ApplicationLoader
             
             String message = String.Empty;
 
-            foreach (String s in s2.Split(new String[] { Environment.NewLine }, StringSplitOptions.None))
+            foreach (String s in syntax.Split(new String[] { Environment.NewLine }, StringSplitOptions.None))
             {
                 message += s;
                 message += Environment.NewLine;
@@ -271,7 +271,7 @@ namespace Lanrovel.ApplicationLoader
             {
                 if (batchLineParserResult.ResultValue == (int)ValidationResult.BatchHelp)
                 {
-                    MessageBox.Show(message, s1);
+                    MessageBox.Show(message, title);
                     return (int)ReturnErrorId.Main_NoError;
                 }
                 return batchLineParserResult.ResultValue;
@@ -294,7 +294,7 @@ namespace Lanrovel.ApplicationLoader
                         return (int)ReturnErrorId.BatchHandler_Run_MissingPermissionForBatchMode;
                     }
                 }
-                MessageBox.Show(String.Format(CultureSettings.RegionalSettings, message2, s1), s1);
+                MessageBox.Show(String.Format(CultureSettings.RegionalSettings, message2, title), title);
                 return (int)ReturnErrorId.BatchHandler_Run_MissingPermissionForBatchMode;
             }
 
@@ -309,7 +309,7 @@ namespace Lanrovel.ApplicationLoader
                 NotifyIcon = new NotifyIcon()
                 {
                     Icon = Texts.L_force_Loader,
-                    Text = s1,
+                    Text = title,
                     Visible = true
                 };
                 // Without a log file argument, a rotating log is created under the user's
@@ -330,7 +330,7 @@ namespace Lanrovel.ApplicationLoader
                         logFile.DebugMessages = Configuration != null && Configuration.GetValue("ApplicationLoader.DisplayInfo.Debug", false);
                     }
                 }
-                logFile.WriteLogLineInternalInfo((int)LogFileGroup.ApplicationLoaderGeneralGroup, s1, 0, String.Empty);
+                logFile.WriteLogLineInternalInfo((int)LogFileGroup.ApplicationLoaderGeneralGroup, title, 0, String.Empty);
                 CmdFile cmdFile = null;
                 String text2 = String.Empty;
                 if (!String.IsNullOrEmpty(batchLineParserResult.CmdFile))
