@@ -806,9 +806,9 @@ namespace Lanrovel.ApplicationLoader
                                 case (uint)MotorCommuncationParameterSelection.WithoutCommunication:
                                 case (uint)MotorCommuncationParameterSelection.WithoutMotor:
                                     {
-                                        IParameterFileDataSet temp = ParameterFileManager.EvaluateParameterFile(parameterFileInfo, device, false);
+                                        IParameterFileDataSet allParametersDataSet = ParameterFileManager.EvaluateParameterFile(parameterFileInfo, device, false);
                                         parameterSetList1 = new Dictionary<int, IList<IParameterValue>>();
-                                        foreach (IParameterSetValues parameterSet1 in temp.ParameterSets)
+                                        foreach (IParameterSetValues parameterSet1 in allParametersDataSet.ParameterSets)
                                         {
                                             List<IParameterValue> newValueList1 = new List<IParameterValue>();
                                             foreach (IParameterValue value in parameterSet1.ValidParameterValues)
