@@ -51,7 +51,7 @@ namespace Lanrovel.PackageManager.LicenseUpload
     {
       sb.Append( "{" );
       bool first = true;
-      foreach( JsonValue tmp in values )
+      foreach( JsonValue value in values )
       {
         if( first == true )
         {
@@ -61,7 +61,7 @@ namespace Lanrovel.PackageManager.LicenseUpload
         {
           sb.Append( "," );
         }
-        tmp.Print( sb );
+        value.Print( sb );
       }
       sb.Append( "}" );
     }
