@@ -34,8 +34,7 @@ namespace Lanrovel.PackageManager.LicenseUpload
 
       sb.AppendLine( "}" );
 
-      string result = sb.ToString();
-      return result;
+      return sb.ToString();
     }
 
     private readonly List<JsonNode> nodes = new List<JsonNode>();
