@@ -128,7 +128,7 @@ namespace Lanrovel.Gui.ParameterToolbox
         /// Gets or sets the parts shown, a combination of <see cref="LanrovelLayoutOptions"/>.
         /// </summary>
         [Category("Appearance")]
-        [DefaultValue(1)]
+        [DefaultValue(LanrovelLayoutOptions.VisualizedParameterName)]
         public int LanrovelLayout
         {
             get => this.lanrovelLayout;
