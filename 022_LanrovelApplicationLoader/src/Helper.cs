@@ -1624,8 +1624,8 @@ namespace Lanrovel.ApplicationLoader
             // The number is zero-padded to four digits to build the resource key, so
             // "TextForProgress_7" and "TextForProgress_0007" both look up "TextForProgress_0007".
             // The prefix keeps the caller's casing in the key.
-            string x = string.Format(CultureInfo.InvariantCulture, "{0}_{1:D04}", split[0], number);
-            string resourceLabela = Texts.ResourceManager.GetString(x, CultureInfo.InvariantCulture);
+            string resourceKey = string.Format(CultureInfo.InvariantCulture, "{0}_{1:D04}", split[0], number);
+            string resourceLabela = Texts.ResourceManager.GetString(resourceKey, CultureInfo.InvariantCulture);
             if (string.IsNullOrEmpty(resourceLabela))
             {
                 return ret;
