@@ -1625,8 +1625,8 @@ namespace Lanrovel.ApplicationLoader
             // "TextForProgress_7" and "TextForProgress_0007" both look up "TextForProgress_0007".
             // The prefix keeps the caller's casing in the key.
             string resourceKey = string.Format(CultureInfo.InvariantCulture, "{0}_{1:D04}", split[0], number);
-            string resourceLabela = Texts.ResourceManager.GetString(resourceKey, CultureInfo.InvariantCulture);
-            if (string.IsNullOrEmpty(resourceLabela))
+            string resourceText = Texts.ResourceManager.GetString(resourceKey, CultureInfo.InvariantCulture);
+            if (string.IsNullOrEmpty(resourceText))
             {
                 return ret;
             }
@@ -1637,11 +1637,11 @@ namespace Lanrovel.ApplicationLoader
             if (split.Length >= 3)
             {
                 int numberEnd = message.IndexOf(split[1], message.IndexOf(split[0], StringComparison.Ordinal) + split[0].Length, StringComparison.Ordinal) + split[1].Length;
-                ret.Text = string.Format(CultureInfo.InvariantCulture, resourceLabela, message.Substring(numberEnd + 1));
+                ret.Text = string.Format(CultureInfo.InvariantCulture, resourceText, message.Substring(numberEnd + 1));
             }
             else
             {
-                ret.Text = resourceLabela;
+                ret.Text = resourceText;
             }
             return ret;
         }
