@@ -181,22 +181,22 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Modbus
             set {
                 try
                 {
-                    IIndexParameterManager parmamanager = Engineering.SystemManager.GetService<IIndexParameterManager>();
+                    IIndexParameterManager parameterManager = Engineering.SystemManager.GetService<IIndexParameterManager>();
                     List<IParameterValue> parameterValues = new List<IParameterValue>(32);
-                    Engineering.ReadOnlyCollection<IParameterResult> originalValue = parmamanager.Read(indexParameter);
+                    Engineering.ReadOnlyCollection<IParameterResult> originalValue = parameterManager.Read(indexParameter);
 
                     for (int i = 0; i < indexParameter.Length; i++)
                     {
-                        IParameter paramerer = indexParameter[i];
+                        IParameter parameter = indexParameter[i];
                         UInt32 val = 0;
                         if (value.Count > i)
                         {
                             val = GetValueFromParameter(value[i + 1]);
                         }
                         if ((UInt32)originalValue[i].ParameterValue.Value != val)
-                            parameterValues.Add(parmamanager.CreateParameterValue(paramerer, val, null));
+                            parameterValues.Add(parameterManager.CreateParameterValue(parameter, val, null));
                     }
-                    parmamanager.Write(parameterValues);
+                    parameterManager.Write(parameterValues);
                 }
                 catch (Exception)
                 {
