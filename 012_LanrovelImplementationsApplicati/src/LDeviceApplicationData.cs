@@ -288,7 +288,7 @@ namespace Lanrovel.Implementations.ApplicationData
 			{
 				applicationData[0] = DataType.Extension;
 				applicationData[1] = FileStateErrorIndex.ToString(CultureInfo.InvariantCulture);
-				return new Result<int>(7,applicationData);
+				return new Result<int>(MessageIndexes.FileStateFails,applicationData);
 			}
 
 			foreach (IApplicationDataFile item in applicationDataFiles.Content)
@@ -315,7 +315,7 @@ namespace Lanrovel.Implementations.ApplicationData
 				{
 					applicationData[0] = item.FullFileName;
 					applicationData[1] = string.Empty;
-					return new Result<int>(1,applicationData);
+					return new Result<int>(MessageIndexes.OAFRestriktionOnlyOneFileOfThisType,applicationData);
 				}
 			}
 			return null;
