@@ -19,9 +19,9 @@ namespace Lanrovel.Implementations.DeviceApplicationBuilder.Model
                 if (this.LDAXml != null &&
                     this.LDAXml.Description != null &&
                     this.LDAXml.Description.Device != null &&
-                    ((LDADescriptionBase)this.LDAXml.Description.Device).LanrovelSoftwareIdentification != null)
+                    this.LDAXml.Description.Device.LanrovelSoftwareIdentification != null)
                 {
-                    return ((LDADescriptionBase)this.LDAXml.Description.Device).LanrovelSoftwareIdentification.EncodedType;
+                    return this.LDAXml.Description.Device.LanrovelSoftwareIdentification.EncodedType;
                 }
                 else
                 {
@@ -37,9 +37,9 @@ namespace Lanrovel.Implementations.DeviceApplicationBuilder.Model
                 if (this.LDAXml != null &&
                     this.LDAXml.Description != null &&
                     this.LDAXml.Description.Device != null &&
-                    ((LDADescriptionBase)this.LDAXml.Description.Device).LanrovelSoftwareIdentification != null)
+                    this.LDAXml.Description.Device.LanrovelSoftwareIdentification != null)
                 {
-                    return ((LDADescriptionBase)this.LDAXml.Description.Device).LanrovelSoftwareIdentification.Version;
+                    return this.LDAXml.Description.Device.LanrovelSoftwareIdentification.Version;
                 }
                 else
                 {
