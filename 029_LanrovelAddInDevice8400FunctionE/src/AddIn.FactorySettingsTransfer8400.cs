@@ -256,7 +256,7 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions
                 messageHandler.NotifyProgress(this, progressValue, 100, Strings.ResetCanNode);
                 progressValue += max;
 
-                if (ResetCanNode(this.Device, (IParameterSetTransferNotification)this))
+                if (ResetCanNode(this.Device, this))
                     State = TransferState.Succeeded;
                 else
                     State = TransferState.Failed;
