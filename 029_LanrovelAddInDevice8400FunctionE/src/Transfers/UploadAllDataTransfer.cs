@@ -303,7 +303,7 @@ namespace Lanrovel.AddIn.Device8400.FunctionExtensions.Transfers
         /// <param name="parameterResult">Error from the transfer</param>
         public void NotifyError(IParameterResult parameterResult)
         {
-            // The cast picks the object overload. A null parameterResult throws
+            // Error is typed object, so the object overload is called. A null parameterResult throws
             // NullReferenceException.
             this.NotifyError(parameterResult.Error);
         }
