@@ -1750,8 +1750,7 @@ namespace Lanrovel.OSLoader
                     return ret;
 
                 case "Controller":
-                    string ethernetSiCtrl = Resources.PreparationControl_Ethernet_To_LanrovelController;
-                    return ethernetSiCtrl;
+                    return Resources.PreparationControl_Ethernet_To_LanrovelController;
 
                 case "FTP":
                     string ethernet = Resources.PreparationControl_Ethernet_Connection;
@@ -1826,12 +1825,10 @@ namespace Lanrovel.OSLoader
                     return ethernet;
 
                 case "SFTP":
-                    string ethernetSFtp = string.Format(Resources.Ethernet_or_to_device, Resources.PreparationControl_Ethernet_Connection);
-                    return ethernetSFtp;
+                    return string.Format(Resources.Ethernet_or_to_device, Resources.PreparationControl_Ethernet_Connection);
 
                 case "RemovableDataMedia":
-                    string removableDataMedia = Resources.PreparationControl_DownloadRemovableDataMedia;
-                    return removableDataMedia;
+                    return Resources.PreparationControl_DownloadRemovableDataMedia;
 
                 case "OnboardUsb":
                     return "Onboard USB";
