@@ -23,7 +23,7 @@ namespace Lanrovel.AddIn.DeviceI700.FunctionExtensions
             get
             {
                 var sections = new List<IWarningSection>();
-                var result = SystemManager.GetService<IConnectionManager>().GetIdentificationResult((IConnectableElement)this.Device);
+                var result = SystemManager.GetService<IConnectionManager>().GetIdentificationResult(this.Device);
                 if (result != null)
                 {
                     sections.Add(OldDeviceDescriptionSection.CreateWarningSection(this.Device, result));
