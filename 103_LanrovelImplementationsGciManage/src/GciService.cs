@@ -220,21 +220,21 @@ namespace Lanrovel.Implementations.GciManager
         {
             // This rebuilds the buffer rather than resizing it, keeping the 28-byte header and
             // slots and dropping any old payload.
-            var tmp = new byte[28 + data.Length];
+            var newMessageBytes = new byte[28 + data.Length];
             for (int i = 0; i < 28; i++)
             {
-                tmp[i] = this.messageBytes[i];
+                newMessageBytes[i] = this.messageBytes[i];
             }
             for (int i = 0; i < data.Length; i++)
             {
-                if (i >= data.Length || 28 + i >= tmp.Length)
+                if (i >= data.Length || 28 + i >= newMessageBytes.Length)
                 {
                     break;
                 }
-                tmp[28 + i] = data[i];
+                newMessageBytes[28 + i] = data[i];
             }
 
-            this.messageBytes = tmp;
+            this.messageBytes = newMessageBytes;
             // Size is set after the buffer swap because the setter writes into the new array.
             Size = Convert.ToUInt16(data.Length + 20);
 
