@@ -253,7 +253,7 @@ namespace Lanrovel.Safety.ParametersetManager.Formatter
 
                     // Offset 8 holds the length of everything after the 16-byte global header. For
                     // a 100-byte file the stored value must be 84.
-                    if (BitConverter.ToUInt32(lenghtBytes, 0) != sizeOfFile - 16)
+                    if (BitConverter.ToUInt32(lenghtBytes, 0) != sizeOfFile - GlobalHeaderLengthInBytes)
                     {
                         return new OperationResult(false, Resource.ErrorCorruptFile);
                     }
@@ -264,7 +264,7 @@ namespace Lanrovel.Safety.ParametersetManager.Formatter
                     // the file, which includes the device header.
                     var checksum = new Checksum(@checksum: BitConverter.ToUInt32(checksumBytes, 0));
 
-                    var dataBytes = readFileBytes.Skip(16).Take(sizeOfFile - 16).ToArray();
+                    var dataBytes = readFileBytes.Skip(GlobalHeaderLengthInBytes).Take(sizeOfFile - GlobalHeaderLengthInBytes).ToArray();
 
                     var calculatedChecksum = this.checksumCalulation.CalculateChecksum(dataBytes, null);
                     isValid = checksum.Equals(calculatedChecksum);
@@ -299,11 +299,11 @@ namespace Lanrovel.Safety.ParametersetManager.Formatter
             var deviceDataLength = reader.ReadUInt32();
             // The stored length must equal the file length minus the 16-byte global header. A
             // truncated or padded file fails here, before any parameter is parsed.
-            if (deviceDataLength != reader.BaseStream.Length - 16)
+            if (deviceDataLength != reader.BaseStream.Length - GlobalHeaderLengthInBytes)
             {
                 if (Logger != null)
                 {
-                    Logger.Trace("BinaryFormatterSM301: ReadHeaderInfo data length(excluding 16 bytes of global header) mismatch length in header{0}, actual file Length{1}", deviceDataLength, reader.BaseStream.Length - 16);
+                    Logger.Trace("BinaryFormatterSM301: ReadHeaderInfo data length(excluding 16 bytes of global header) mismatch length in header{0}, actual file Length{1}", deviceDataLength, reader.BaseStream.Length - GlobalHeaderLengthInBytes);
                 }
                 return new OperationResult<Checksum>(false, null, Resource.ErrorCorruptFile);
             }
@@ -330,7 +330,7 @@ namespace Lanrovel.Safety.ParametersetManager.Formatter
             // Device header layout, 16 bytes: container data length (uint32), location (uint32),
             // creation time (FILETIME int64). The stored length must equal the file length minus
             // 32.
-            if (containerDataLength != reader.BaseStream.Length - 16 - 16)
+            if (containerDataLength != reader.BaseStream.Length - GlobalHeaderLengthInBytes - DeviceHeaderLengthInBytes)
             {
                 if (Logger != null)
                 {
@@ -581,7 +581,7 @@ namespace Lanrovel.Safety.ParametersetManager.Formatter
             var binaryContainerByteList = new List<byte>();
 
             // 1- binary body data length
-            writer.BaseStream.Seek(16, SeekOrigin.Begin);
+            writer.BaseStream.Seek(GlobalHeaderLengthInBytes, SeekOrigin.Begin);
             // The container length is the size of the module data including its own 4-byte
             // checksum. This is the file length minus 32 that the reader expects.
             writer.Write((uint)binaryDataByteList.Count);
@@ -611,7 +611,7 @@ namespace Lanrovel.Safety.ParametersetManager.Formatter
             writer.Write((uint)1);
 
             // 3- following data length
-            writer.Write((uint)(binaryDataByteList.Count + 16));
+            writer.Write((uint)(binaryDataByteList.Count + DeviceHeaderLengthInBytes));
             binaryContainerByteList.AddRange(binaryDataByteList);
 
             // 4- verify
