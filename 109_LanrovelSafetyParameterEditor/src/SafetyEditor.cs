@@ -714,8 +714,7 @@ public class SafetyEditor : IDisposable {
     public OperationResult<MutingState> ReadMutingState() {
         // Throws or fails if called after Close, because the device reference is null by then.
         IMuting? check = this.Bootstrapper.GetExportedValue<IMuting>();
-        var result = check.ReadMutingState(this.engineeringDevice!);
-        return result;
+        return check.ReadMutingState(this.engineeringDevice!);
     }
 
     /// <summary>
