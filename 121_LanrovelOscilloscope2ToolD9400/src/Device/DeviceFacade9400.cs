@@ -2394,7 +2394,7 @@ namespace Lanrovel.Oscilloscope2.Tool.D9400.Device {
                         case 1:
                             for (int i = 0; i < dataLength; i++)
                             {
-                                returnValue.Add(numberSet.CreateNumber((byte)sourceByteArray[offset]));
+                                returnValue.Add(numberSet.CreateNumber(sourceByteArray[offset]));
                                 offset += 1;
                             }
 
