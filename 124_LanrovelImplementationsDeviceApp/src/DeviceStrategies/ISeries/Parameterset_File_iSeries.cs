@@ -310,17 +310,17 @@ namespace Lanrovel.Implementations.DeviceApplication.DeviceStrategies.ISeries
 			Regex productIdfmRegex = new Regex(@"[0-9A-Fa-f]{4}#[0,1]{6}#(\d{1,3}|Neutral)");
 			if (productIdfmRegex.IsMatch(encodedType))
 			{
-				string[] tmp = encodedType.Split('#');
-				uint tmpModelId = 0;
-				if (uint.TryParse(tmp[0], System.Globalization.NumberStyles.HexNumber, CultureInfo.InvariantCulture, out tmpModelId))
+				string[] typeParts = encodedType.Split('#');
+				uint modelId = 0;
+				if (uint.TryParse(typeParts[0], System.Globalization.NumberStyles.HexNumber, CultureInfo.InvariantCulture, out modelId))
 				{
-					uint tmpHardwareRevision = Convert.ToUInt32(tmp[1], 2);
-					uint tmpSoftwareRevisionIndex = 0;
-					if (tmp[2] != "Neutral" && uint.TryParse(tmp[2], System.Globalization.NumberStyles.Integer, CultureInfo.InvariantCulture, out tmpSoftwareRevisionIndex))
+					uint hardwareRevision = Convert.ToUInt32(typeParts[1], 2);
+					uint softwareRevisionIndex = 0;
+					if (typeParts[2] != "Neutral" && uint.TryParse(typeParts[2], System.Globalization.NumberStyles.Integer, CultureInfo.InvariantCulture, out softwareRevisionIndex))
 					{
 						// For example "1A2B#000011#5" gives 0x1A2B0000 + (3 << 10) + 5 =
 						// 0x1A2B0C05.
-						productId = (uint)((tmpModelId << 16) + (tmpHardwareRevision << 10) + tmpSoftwareRevisionIndex);
+						productId = (uint)((modelId << 16) + (hardwareRevision << 10) + softwareRevisionIndex);
 					}
 				}
 			}
