@@ -33,16 +33,16 @@ namespace Lanrovel.Implementations.Device.Description
         {
             get
             {
-                var tmp = "";
+                var slotIndexText = "";
 
                 // With dynamic offset 3 and slot name "Slot%SlotIndex%" the Id is "Slot[3]";
                 // without one the placeholder is removed, giving "Slot".
                 if (dynamicOffset != -1)
                 {
-                    tmp = "[" + dynamicOffset + "]";
+                    slotIndexText = "[" + dynamicOffset + "]";
                 }
 
-                return LxdSlot.SlotName.Replace("%SlotIndex%", tmp);
+                return LxdSlot.SlotName.Replace("%SlotIndex%", slotIndexText);
             }
         }
 
