@@ -1454,12 +1454,12 @@ namespace Lanrovel.Implementations.ApplicationLogic
                 // The device file is pointed at a unique name in the target for the write and then
                 // pointed back. This way the export does not change where the device itself is
                 // saved.
-                var temp = deviceFile.File;
-                deviceFile.File = new FileInfo(Path.Combine(targetDirectory.FullName, this.GetUniqueFilename(targetDirectory, temp.Name)));
+                var originalFile = deviceFile.File;
+                deviceFile.File = new FileInfo(Path.Combine(targetDirectory.FullName, this.GetUniqueFilename(targetDirectory, originalFile.Name)));
                 // Passing false to Write appears to be the export mode, as opposed to the true
                 // used when saving.
                 deviceFile.Write(device, false);
-                deviceFile.File = temp;
+                deviceFile.File = originalFile;
             }
             catch (Exception e)
             {
@@ -1489,10 +1489,10 @@ namespace Lanrovel.Implementations.ApplicationLogic
                     deviceFile = OfflineDeviceDataElement.CreateDeviceFile(new FileInfo(filename));
                 }
 
-                var temp = deviceFile.File;
+                var originalFile = deviceFile.File;
                 deviceFile.File = new FileInfo(filename);
                 deviceFile.Write(device, false);
-                deviceFile.File = temp;
+                deviceFile.File = originalFile;
             }
             catch (Exception e)
             {
