@@ -198,7 +198,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorControl
 			tFilter = 0.0006f;
 			// The slider range is 0..300 in tenths of x, matching xMax=30. This overrides the
 			// designer value of 30.
-			trackBar.Maximum = Convert.ToInt32(30 * xScaleFactor);
+			trackBar.Maximum = Convert.ToInt32(xMax * xScaleFactor);
 
 		}
 
