@@ -208,7 +208,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback
 			wizardReport.ReportNewStep(Resource.StepTextSelectEncoder);
 			// Only valid after the four AddToStepList calls above. The field starts at 0, so the
 			// first set resets and recolours panel 0.
-			ActiveStep = 0;
+			ActiveStep = StepIndexSelectEncoder;
 
 			// GUI contents initialization is postponed:
 			// 
@@ -369,7 +369,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback
 			// Create a panel that will contain the label
 			var panel = new Panel
 			{
-				Location = new Point(3, 5 + stepListPanelList.Count * SingleStepPanelHeight),
+				Location = new Point(StepListPanelHorizontalBorderWidth, StepListPanelVerticalBorderWidth + stepListPanelList.Count * SingleStepPanelHeight),
 				Name = "panel" + stepListPanelList.Count.ToString(),
 				Size = new Size(panelStepList.Width - 2*StepListPanelHorizontalBorderWidth - 1, SingleStepPanelHeight)
 			};
@@ -828,7 +828,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback
 
 			// Next step: Set encoder parameters
 			wizardReport.ReportNewStep(Resource.StepTextSetEncoderParameters);
-			ActiveStep = 1;
+			ActiveStep = StepIndexSetEncoderParameters;
 
 			// Refresh RTF box
 			RefreshRtfBox();
@@ -884,7 +884,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback
 
 			// Next step: Control settings
 			wizardReport.ReportNewStep(Resource.StepTextInitializeControlSettings);
-			ActiveStep = 2;
+			ActiveStep = StepIndexInitializeControlSettings;
 
 			// Refresh RTF box
 			RefreshRtfBox();
@@ -919,7 +919,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback
 
 			// Next step: Finish
 			wizardReport.ReportNewStep(Resource.StepTextFinish);
-			ActiveStep = 3;
+			ActiveStep = StepIndexFinish;
 
 			// Success needs both no errors and no user abort. Otherwise the warning icon and the
 			// reference to the log are shown.
@@ -1069,7 +1069,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback
 
 			// Next step: Finish
 			wizardReport.ReportNewStep(Resource.StepTextFinish);
-			ActiveStep = 3;
+			ActiveStep = StepIndexFinish;
 
 			// Same final evaluation as the No path, reached after the initialization worker ends.
 			if ((wizardReport.OverallErrorsCount == 0) && (!wizardReport.AbortedByUserRequest))
