@@ -94,7 +94,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication
         /// </summary>
         private void parameterValueComponent_0x231FSub2_ParameterResultNotified(object sender, ParameterResultEventArgs e)
         {
-            bool flag = false;
+            bool profinetVisible = false;
             if (((e == null) || (e.ParameterResult == null)) || ((e.ParameterResult.ParameterValue == null) || (e.ParameterResult.ParameterValue.Value == null)))
             {
                 return;
@@ -105,9 +105,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication
                 // unverified one, hides it.
                 if (e.ParameterResult.ParameterValue.IsVerified && (Convert.ToInt32(e.ParameterResult.ParameterValue.DeviceValue) == 0x52))
                 {
-                    flag = true;
+                    profinetVisible = true;
                 }
-                this.panelProfinet.Visible = flag;
+                this.panelProfinet.Visible = profinetVisible;
             }
         }
 
