@@ -272,21 +272,21 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
         private IResult<IParameterValue> WriteParameterValue(IParameter parameter, string valueString)
         {
             if (parameter == null)
-                return (IResult<IParameterValue>)new Result<IParameterValue>((IParameterValue)null,
-                    (object)"Parameter not found.");
+                return new Result<IParameterValue>((IParameterValue)null,
+                    "Parameter not found.");
             // Parsed with the invariant culture so the fixed strings "1", "2" and "5" read the
             // same under any UI culture.
             IParseResult parseResult = this.indexParameterManager.Parse(parameter, valueString,
             (IFormatProvider)CultureInfo.InvariantCulture);
             if (!parseResult.Successful)
-                return (IResult<IParameterValue>)new Result<IParameterValue>((IParameterValue)null,
-                    (object)parseResult.Message);
+                return new Result<IParameterValue>((IParameterValue)null,
+                    parseResult.Message);
             IParameterResult parameterResult = this.indexParameterManager.Write(parseResult.Value);
             return parameterResult.HasError
-                ? (IResult<IParameterValue>)new Result<IParameterValue>((IParameterValue)null,
-                    (object)parameterResult.Error)
-                : (IResult<IParameterValue>)new Result<IParameterValue>(parameterResult.ParameterValue,
-                    (object)parameterResult.Error);
+                ? new Result<IParameterValue>((IParameterValue)null,
+                    parameterResult.Error)
+                : new Result<IParameterValue>(parameterResult.ParameterValue,
+                    parameterResult.Error);
         }
 
         private void buttonRestartCurrentValues_Click(object sender, EventArgs e)
@@ -295,7 +295,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
                 return;
             // Value 1 is the one whose name labels this button in Initialize. Values 2 and 5 pair
             // the same way with the other two buttons.
-            this.WriteParameterValue(parameter:(IIndexParameter)this.indexParameterManager.GetIndexParameter(this.Device,
+            this.WriteParameterValue(parameter: this.indexParameterManager.GetIndexParameter(this.Device,
             (ushort) 9120,
             (byte) 0), valueString: "1");
         }
@@ -304,7 +304,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
         {
             if (this.indexParameterManager == null)
                 return;
-            this.WriteParameterValue(parameter: (IIndexParameter)this.indexParameterManager.GetIndexParameter(this.Device,
+            this.WriteParameterValue(parameter: this.indexParameterManager.GetIndexParameter(this.Device,
             (ushort) 9120,
             (byte) 0), valueString: "2");
         }
@@ -313,7 +313,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
         {
             if (this.indexParameterManager == null)
                 return;
-            this.WriteParameterValue(parameter:(IIndexParameter)this.indexParameterManager.GetIndexParameter(this.Device,
+            this.WriteParameterValue(parameter: this.indexParameterManager.GetIndexParameter(this.Device,
             (ushort) 9120,
             (byte) 0), valueString: "5");
         }
@@ -332,7 +332,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
 
             private void InitializeComponent()
         {
-            this.components = (IContainer) new System.ComponentModel.Container();
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof (EtherNetIpControl));
             this.devicei900VisualizationControl = new Lanrovel.ParameterDialogs.Devicei900.Common.Devicei900VisualizationControl();
             this.label3 = new System.Windows.Forms.Label();
@@ -364,63 +364,63 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
             ((System.ComponentModel.ISupportInitialize) this.pictureBoxEtherNetIp).BeginInit();
             this.panelButtons.SuspendLayout();
             this.SuspendLayout();
-            componentResourceManager.ApplyResources((object) this.devicei900VisualizationControl, "devicei900VisualizationControl");
+            componentResourceManager.ApplyResources(this.devicei900VisualizationControl, "devicei900VisualizationControl");
             this.devicei900VisualizationControl.Name = "devicei900VisualizationControl";
-            componentResourceManager.ApplyResources((object) this.label3, "label3");
+            componentResourceManager.ApplyResources(this.label3, "label3");
             this.label3.Name = "label3";
-            componentResourceManager.ApplyResources((object) this.label1, "label1");
+            componentResourceManager.ApplyResources(this.label1, "label1");
             this.label1.Name = "label1";
             this.parameterControl0x23A1Sub5.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Input;
-            componentResourceManager.ApplyResources((object) this.parameterControl0x23A1Sub5, "parameterControl0x23A1Sub5");
+            componentResourceManager.ApplyResources(this.parameterControl0x23A1Sub5, "parameterControl0x23A1Sub5");
             this.parameterControl0x23A1Sub5.Name = "parameterControl0x23A1Sub5";
             this.parameterControl0x23A1Sub5.ParameterId = "I23A1:5";
             this.parameterControl0x23A1Sub5.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
             this.parameterControl0x23A1Sub1.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Input;
-            componentResourceManager.ApplyResources((object) this.parameterControl0x23A1Sub1, "parameterControl0x23A1Sub1");
+            componentResourceManager.ApplyResources(this.parameterControl0x23A1Sub1, "parameterControl0x23A1Sub1");
             this.parameterControl0x23A1Sub1.Name = "parameterControl0x23A1Sub1";
             this.parameterControl0x23A1Sub1.ParameterId = "I23A1:1";
             this.parameterControl0x23A1Sub1.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
             this.parameterControl0x23A2Sub1.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Output;
-            componentResourceManager.ApplyResources((object) this.parameterControl0x23A2Sub1, "parameterControl0x23A2Sub1");
+            componentResourceManager.ApplyResources(this.parameterControl0x23A2Sub1, "parameterControl0x23A2Sub1");
             this.parameterControl0x23A2Sub1.Name = "parameterControl0x23A2Sub1";
             this.parameterControl0x23A2Sub1.ParameterId = "I23A2:1";
             this.parameterControl0x23A2Sub1.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
             this.parameterControl0x23A1Sub2.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Input;
-            componentResourceManager.ApplyResources((object) this.parameterControl0x23A1Sub2, "parameterControl0x23A1Sub2");
+            componentResourceManager.ApplyResources(this.parameterControl0x23A1Sub2, "parameterControl0x23A1Sub2");
             this.parameterControl0x23A1Sub2.Name = "parameterControl0x23A1Sub2";
             this.parameterControl0x23A1Sub2.ParameterId = "I23A1:2";
             this.parameterControl0x23A1Sub2.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
             this.parameterControl0x23A2Sub2.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Output;
-            componentResourceManager.ApplyResources((object) this.parameterControl0x23A2Sub2, "parameterControl0x23A2Sub2");
+            componentResourceManager.ApplyResources(this.parameterControl0x23A2Sub2, "parameterControl0x23A2Sub2");
             this.parameterControl0x23A2Sub2.Name = "parameterControl0x23A2Sub2";
             this.parameterControl0x23A2Sub2.ParameterId = "I23A2:2";
             this.parameterControl0x23A2Sub2.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
             this.parameterControl0x23A1Sub3.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Input;
-            componentResourceManager.ApplyResources((object) this.parameterControl0x23A1Sub3, "parameterControl0x23A1Sub3");
+            componentResourceManager.ApplyResources(this.parameterControl0x23A1Sub3, "parameterControl0x23A1Sub3");
             this.parameterControl0x23A1Sub3.Name = "parameterControl0x23A1Sub3";
             this.parameterControl0x23A1Sub3.ParameterId = "I23A1:3";
             this.parameterControl0x23A1Sub3.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
             this.parameterControl0x23A2Sub3.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Output;
-            componentResourceManager.ApplyResources((object) this.parameterControl0x23A2Sub3, "parameterControl0x23A2Sub3");
+            componentResourceManager.ApplyResources(this.parameterControl0x23A2Sub3, "parameterControl0x23A2Sub3");
             this.parameterControl0x23A2Sub3.Name = "parameterControl0x23A2Sub3";
             this.parameterControl0x23A2Sub3.ParameterId = "I23A2:3";
             this.parameterControl0x23A2Sub3.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
             this.parameterControl0x23A2Sub5.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Input;
-            componentResourceManager.ApplyResources((object) this.parameterControl0x23A2Sub5, "parameterControl0x23A2Sub5");
+            componentResourceManager.ApplyResources(this.parameterControl0x23A2Sub5, "parameterControl0x23A2Sub5");
             this.parameterControl0x23A2Sub5.Name = "parameterControl0x23A2Sub5";
             this.parameterControl0x23A2Sub5.ParameterId = "I23A2:5";
             this.parameterControl0x23A2Sub5.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
             this.parameterControl0x23A9Sub0.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Input;
-            componentResourceManager.ApplyResources((object) this.parameterControl0x23A9Sub0, "parameterControl0x23A9Sub0");
+            componentResourceManager.ApplyResources(this.parameterControl0x23A9Sub0, "parameterControl0x23A9Sub0");
             this.parameterControl0x23A9Sub0.Name = "parameterControl0x23A9Sub0";
             this.parameterControl0x23A9Sub0.ParameterId = "I23A9:0";
             this.parameterControl0x23A9Sub0.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
             this.pictureBoxRJ45.Image = (System.Drawing.Image) global::Lanrovel.ParameterDialogs.Devicei900.Resource.RJ45_125x125;
-            componentResourceManager.ApplyResources((object) this.pictureBoxRJ45, "pictureBoxRJ45");
+            componentResourceManager.ApplyResources(this.pictureBoxRJ45, "pictureBoxRJ45");
             this.pictureBoxRJ45.Name = "pictureBoxRJ45";
             this.pictureBoxRJ45.TabStop = false;
             this.pictureBoxEtherNetIp.Image = (System.Drawing.Image) global::Lanrovel.ParameterDialogs.Devicei900.Resource.ic_ethernet_ip_logo_150x75;
-            componentResourceManager.ApplyResources((object) this.pictureBoxEtherNetIp, "pictureBoxEtherNetIp");
+            componentResourceManager.ApplyResources(this.pictureBoxEtherNetIp, "pictureBoxEtherNetIp");
             this.pictureBoxEtherNetIp.Name = "pictureBoxEtherNetIp";
             this.pictureBoxEtherNetIp.TabStop = false;
             this.panelButtons.Controls.Add((System.Windows.Forms.Control) this.buttonRestartCurrentValues);
@@ -432,41 +432,41 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
             this.panelButtons.Controls.Add((System.Windows.Forms.Control) this.labelCancelled);
             this.panelButtons.Controls.Add((System.Windows.Forms.Control) this.label5);
             this.panelButtons.Controls.Add((System.Windows.Forms.Control) this.ledControlError);
-            componentResourceManager.ApplyResources((object) this.panelButtons, "panelButtons");
+            componentResourceManager.ApplyResources(this.panelButtons, "panelButtons");
             this.panelButtons.Name = "panelButtons";
             this.panelButtons.MouseMove += new System.Windows.Forms.MouseEventHandler(this.panelButtons_MouseMove);
-            componentResourceManager.ApplyResources((object) this.buttonRestartCurrentValues, "buttonRestartCurrentValues");
+            componentResourceManager.ApplyResources(this.buttonRestartCurrentValues, "buttonRestartCurrentValues");
             this.buttonRestartCurrentValues.Name = "buttonRestartCurrentValues";
             this.buttonRestartCurrentValues.UseVisualStyleBackColor = true;
             this.buttonRestartCurrentValues.Click += new System.EventHandler(this.buttonRestartCurrentValues_Click);
-            componentResourceManager.ApplyResources((object) this.buttonRestartDefaultValues, "buttonRestartDefaultValues");
+            componentResourceManager.ApplyResources(this.buttonRestartDefaultValues, "buttonRestartDefaultValues");
             this.buttonRestartDefaultValues.Name = "buttonRestartDefaultValues";
             this.buttonRestartDefaultValues.UseVisualStyleBackColor = true;
             this.buttonRestartDefaultValues.Click += new System.EventHandler(this.buttonRestartDefaultValues_Click);
-            componentResourceManager.ApplyResources((object) this.buttonStopCommunication, "buttonStopCommunication");
+            componentResourceManager.ApplyResources(this.buttonStopCommunication, "buttonStopCommunication");
             this.buttonStopCommunication.Name = "buttonStopCommunication";
             this.buttonStopCommunication.UseVisualStyleBackColor = true;
             this.buttonStopCommunication.Click += new System.EventHandler(this.buttonStopCommunication_Click);
             this.ledControlInProgress.BitExpression = (string) null;
-            componentResourceManager.ApplyResources((object) this.ledControlInProgress, "ledControlInProgress");
+            componentResourceManager.ApplyResources(this.ledControlInProgress, "ledControlInProgress");
             this.ledControlInProgress.Name = "ledControlInProgress";
             this.ledControlInProgress.ParameterId = (string) null;
             this.ledControlInProgress.TextRequired = false;
-            componentResourceManager.ApplyResources((object) this.labelInProgress, "labelInProgress");
+            componentResourceManager.ApplyResources(this.labelInProgress, "labelInProgress");
             this.labelInProgress.Name = "labelInProgress";
             this.ledControlCanceled.BitExpression = (string) null;
             this.ledControlCanceled.LedColor = Lanrovel.Gui.ParameterToolbox.LedColorStyle.Yellow;
-            componentResourceManager.ApplyResources((object) this.ledControlCanceled, "ledControlCanceled");
+            componentResourceManager.ApplyResources(this.ledControlCanceled, "ledControlCanceled");
             this.ledControlCanceled.Name = "ledControlCanceled";
             this.ledControlCanceled.ParameterId = (string) null;
             this.ledControlCanceled.TextRequired = false;
-            componentResourceManager.ApplyResources((object) this.labelCancelled, "labelCancelled");
+            componentResourceManager.ApplyResources(this.labelCancelled, "labelCancelled");
             this.labelCancelled.Name = "labelCancelled";
-            componentResourceManager.ApplyResources((object) this.label5, "label5");
+            componentResourceManager.ApplyResources(this.label5, "label5");
             this.label5.Name = "label5";
             this.ledControlError.BitExpression = (string) null;
             this.ledControlError.LedColor = Lanrovel.Gui.ParameterToolbox.LedColorStyle.Yellow;
-            componentResourceManager.ApplyResources((object) this.ledControlError, "ledControlError");
+            componentResourceManager.ApplyResources(this.ledControlError, "ledControlError");
             this.ledControlError.Name = "ledControlError";
             this.ledControlError.ParameterId = (string) null;
             this.ledControlError.TextRequired = false;
@@ -474,7 +474,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
             this.parameterValueComponent_0x23A0Sub0.ParameterId = "I23A0:0";
             this.parameterValueComponent_0x23A0Sub0.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
             this.parameterValueComponent_0x23A0Sub0.ParameterResultNotified += new System.EventHandler<Lanrovel.Model.Parameter.ParameterResultEventArgs>(this.parameterValueComponent_0x23A0Sub0_ParameterResultNotified);
-            componentResourceManager.ApplyResources((object) this, "$this");
+            componentResourceManager.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add((System.Windows.Forms.Control) this.panelButtons);
             this.Controls.Add((System.Windows.Forms.Control) this.pictureBoxRJ45);
