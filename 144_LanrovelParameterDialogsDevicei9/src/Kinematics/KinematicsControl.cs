@@ -371,7 +371,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Kinematics
                 // Double division never throws here: a zero 500A:34 gives Infinity or NaN, not an
                 // exception, so the text shows "∞" or "NaN" and the catch only covers formatting
                 // failures.
-                double transmission = (double)parameterValue0x500ASub33 / (double)parameterValue0x500ASub34;
+                double transmission = parameterValue0x500ASub33 / parameterValue0x500ASub34;
                 this.textBoxTransmission.Text = Math.Round(transmission, 3).ToString();
             }
             catch
@@ -382,7 +382,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Kinematics
 
             try
             {
-                double addTransmission = (double)parameterValue0x500ASub25 / (double)parameterValue0x500ASub26;
+                double addTransmission = parameterValue0x500ASub25 / parameterValue0x500ASub26;
                 this.textBoxAddTransmission.Text = Math.Round(addTransmission, 3).ToString();
             }
             catch
@@ -534,7 +534,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Kinematics
         {
             try
             {
-                double transmission2 = (double)parameterValue0x500BSub33 / (double)parameterValue0x500BSub34;
+                double transmission2 = parameterValue0x500BSub33 / parameterValue0x500BSub34;
                 this.textBoxTransmission2.Text = Math.Round(transmission2, 3).ToString();
             }
             catch
@@ -657,7 +657,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Kinematics
 
                 // The operands are widened to double before dividing, so the uint and int values
                 // cannot overflow or truncate here.
-                double res = (double)totalTransmission * (double)parameterValue0x608FSub1 / (double)parameterValue0x500ASub32;
+                double res = totalTransmission * (double)parameterValue0x608FSub1 / (double)parameterValue0x500ASub32;
                 this.textBoxResolutionTraversingRange.Text = Math.Round(res, 3).ToString();
             }
             catch
