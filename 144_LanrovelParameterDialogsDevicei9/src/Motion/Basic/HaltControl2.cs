@@ -281,7 +281,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
             // Every handler below follows this pattern: a result is used only when it is present,
             // error-free and verified, and otherwise the last good value is kept. Each accepted
             // value triggers a full recalculation.
-            this.nN = (double)Convert.ToDouble(e.ParameterResult.ParameterValue.Value);
+            this.nN = Convert.ToDouble(e.ParameterResult.ParameterValue.Value);
 
             this.Calculation();
         }
@@ -413,7 +413,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
 
             #endregion checking consistency
 
-            this.z3 = (double)Convert.ToDouble(e.ParameterResult.ParameterValue.Value);
+            this.z3 = Convert.ToDouble(e.ParameterResult.ParameterValue.Value);
 
             this.Calculation();
         }
@@ -457,7 +457,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
 
             #endregion checking consistency
 
-            this.z4 = (double)Convert.ToDouble(e.ParameterResult.ParameterValue.Value);
+            this.z4 = Convert.ToDouble(e.ParameterResult.ParameterValue.Value);
 
             this.Calculation();
         }
@@ -501,7 +501,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
 
             #endregion checking consistency
 
-            this.cv = (double)Convert.ToDouble(e.ParameterResult.ParameterValue.Value);
+            this.cv = Convert.ToDouble(e.ParameterResult.ParameterValue.Value);
 
             this.Calculation();
         }
@@ -545,7 +545,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
 
             #endregion checking consistency
 
-            this.a = (double)Convert.ToDouble(e.ParameterResult.ParameterValue.Value);
+            this.a = Convert.ToDouble(e.ParameterResult.ParameterValue.Value);
 
             this.Calculation();
         }
@@ -589,7 +589,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
 
             #endregion checking consistency
 
-            this.j = (double)Convert.ToDouble(e.ParameterResult.ParameterValue.Value);
+            this.j = Convert.ToDouble(e.ParameterResult.ParameterValue.Value);
 
             this.Calculation();
         }
@@ -635,7 +635,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
 
             // Online set velocity is kept apart from setVelocityOffline, so a live read never
             // overwrites the value the user entered offline.
-            this.setVelocityOnline = (double)Convert.ToDouble(e.ParameterResult.ParameterValue.Value);
+            this.setVelocityOnline = Convert.ToDouble(e.ParameterResult.ParameterValue.Value);
             this.Calculation();
         }
         #endregion event handling
