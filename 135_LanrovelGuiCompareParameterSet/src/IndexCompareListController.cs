@@ -240,29 +240,29 @@ namespace Lanrovel.Gui.CompareParameterSet
             if (param == null) param = parameterRow.CompareParameterSet.ReferenceValue;
             if (param.Parameter is IIndexParameter)
             {
-                var codeParam = (IIndexParameter)param.Parameter;
+                var indexParam = (IIndexParameter)param.Parameter;
                 // The index is shown as hex with at least four digits, for example 4096 becomes
                 // "0x1000".
-                row.Cells[this.indexColumn.Index].Value = string.Format(CultureInfo.InvariantCulture, @"0x{0:X4}", codeParam.Index); ;
+                row.Cells[this.indexColumn.Index].Value = string.Format(CultureInfo.InvariantCulture, @"0x{0:X4}", indexParam.Index); ;
             }
             // A plain if rather than else if: a parameter that implements both interfaces ends up
             // showing its code and subcode.
             if (param.Parameter is ICodeParameter)
             {
-                var indexParam = (ICodeParameter)param.Parameter;
-                row.Cells[this.indexColumn.Index].Value = indexParam.Code;
+                var codeParam = (ICodeParameter)param.Parameter;
+                row.Cells[this.indexColumn.Index].Value = codeParam.Code;
             }
 
             //SubIndex
             if (param.Parameter is IIndexParameter)
             {
-                var codeParam = (IIndexParameter)param.Parameter;
-                row.Cells[this.subIndexColumn.Index].Value = codeParam.SubIndex;
+                var indexParam = (IIndexParameter)param.Parameter;
+                row.Cells[this.subIndexColumn.Index].Value = indexParam.SubIndex;
             }
             if (param.Parameter is ICodeParameter)
             {
-                var indexParam = (ICodeParameter)param.Parameter;
-                row.Cells[this.subIndexColumn.Index].Value = indexParam.SubCode;
+                var codeParam = (ICodeParameter)param.Parameter;
+                row.Cells[this.subIndexColumn.Index].Value = codeParam.SubCode;
             }
 
             //Name
