@@ -495,9 +495,7 @@ public class SafetyEditor : IDisposable {
             if (safetyParameterManager.HasParameterset) {
                 return this.Bootstrapper.MainControl!;
             }
-            var initializationErrorControl = new InitializationErrorControl(this.initializationError);
-
-            return initializationErrorControl;
+            return new InitializationErrorControl(this.initializationError);
         }
     }
 
