@@ -412,9 +412,7 @@ namespace Lanrovel.Gui.CommonDialogs
             var subindex = Convert.ToUInt32((parameterId.SubIndex & 0xFF) << 8);
             var length = Convert.ToUInt32((((IIndexParameter)parameter).ItemDataType.GetItemDataTypeLength()).HasValue ? ((IIndexParameter)parameter).ItemDataType.GetItemDataTypeLength().Value : 0);
 
-            uint result = index | subindex | length;
-
-            return result;
+            return index | subindex | length;
         }
 
         private static ParameterId GetParameterId(IndexId parameterId, int offset)
