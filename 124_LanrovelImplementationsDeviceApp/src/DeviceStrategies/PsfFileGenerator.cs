@@ -480,53 +480,53 @@ namespace Lanrovel.Implementations.DeviceApplication.DeviceStrategies
 
 		private byte[] GetDataBytes(IParameterValue parameterValue)
 		{
-			var tempDataItem = parameterValue.Parameter;
+			var parameter = parameterValue.Parameter;
 
-			if (tempDataItem.ItemDataType == ItemDataType.Int8)
+			if (parameter.ItemDataType == ItemDataType.Int8)
 			{
 				return new byte[] { (byte)parameterValue.DeviceValue };
 			}
-			else if (tempDataItem.ItemDataType == ItemDataType.UInt16)
+			else if (parameter.ItemDataType == ItemDataType.UInt16)
 			{
 				return BitConverter.GetBytes((UInt16)parameterValue.DeviceValue);
 			}
-			else if (tempDataItem.ItemDataType == ItemDataType.UInt32)
+			else if (parameter.ItemDataType == ItemDataType.UInt32)
 			{
 				return BitConverter.GetBytes((UInt32)parameterValue.DeviceValue);
 			}
-			else if (tempDataItem.ItemDataType == ItemDataType.UInt64)
+			else if (parameter.ItemDataType == ItemDataType.UInt64)
 			{
 				return BitConverter.GetBytes((UInt64)parameterValue.DeviceValue);
 			}
-			else if (tempDataItem.ItemDataType == ItemDataType.SInt8)
+			else if (parameter.ItemDataType == ItemDataType.SInt8)
 			{
-				byte[] temp = BitConverter.GetBytes((sbyte)parameterValue.DeviceValue);
-				return new byte[] { temp[0] };
+				byte[] bytes = BitConverter.GetBytes((sbyte)parameterValue.DeviceValue);
+				return new byte[] { bytes[0] };
 			}
-			else if (tempDataItem.ItemDataType == ItemDataType.SInt16)
+			else if (parameter.ItemDataType == ItemDataType.SInt16)
 			{
 				return BitConverter.GetBytes((Int16)parameterValue.DeviceValue);
 			}
-			else if (tempDataItem.ItemDataType == ItemDataType.SInt32)
+			else if (parameter.ItemDataType == ItemDataType.SInt32)
 			{
 				return BitConverter.GetBytes((int)parameterValue.DeviceValue);
 			}
-			else if (tempDataItem.ItemDataType == ItemDataType.SInt64)
+			else if (parameter.ItemDataType == ItemDataType.SInt64)
 			{
 				return BitConverter.GetBytes((Int64)parameterValue.DeviceValue);
 			}
-			else if (tempDataItem.ItemDataType == ItemDataType.String)
+			else if (parameter.ItemDataType == ItemDataType.String)
 			{
 				return Encoding.Default.GetBytes((string)parameterValue.DeviceValue);
 			}
-			else if (tempDataItem.ItemDataType == ItemDataType.Octet)
+			else if (parameter.ItemDataType == ItemDataType.Octet)
 			{
 				return parameterValue.DeviceValue as byte[];
 			}
 
 			// An unhandled data type throws, which WriteParameter catches so that parameter is
 			// skipped.
-			throw new IOException("No type conversion for " + tempDataItem.ItemDataType.ToString());
+			throw new IOException("No type conversion for " + parameter.ItemDataType.ToString());
 		}
 	}
 }
