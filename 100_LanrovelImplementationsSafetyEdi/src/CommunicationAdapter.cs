@@ -238,21 +238,21 @@ namespace Lanrovel.Implementations.SafetyEditorController.Adapters
 
             var result = this.connectionManager.GetConnectionState(device);
 
-            var r = ConnectionState.Online;
+            var editorState = ConnectionState.Online;
 
             switch (result)
             {
                 case Lanrovel.Model.ConnectionManager.ConnectionState.Offline:
-                    r = ConnectionState.Offline;
+                    editorState = ConnectionState.Offline;
                     break;
 
                 case Lanrovel.Model.ConnectionManager.ConnectionState.Locked:
-                    r = ConnectionState.Busy;
+                    editorState = ConnectionState.Busy;
                     break;
             }
 
-            this.tracing.LeaveMethod(r);
-            return r;
+            this.tracing.LeaveMethod(editorState);
+            return editorState;
         }
 
         /// <summary>
