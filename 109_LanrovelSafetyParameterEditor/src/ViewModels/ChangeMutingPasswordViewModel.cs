@@ -62,8 +62,8 @@ namespace Lanrovel.SafetyParameterEditor.ViewModels
         /// </summary>
         public void Initialize()
         {
-            var r = Muting.GetMutingPasswordHash(false);
-            IsMutingPasswordAlreadySet = !r.Success || r.ResultObject != 0;
+            var hashResult = Muting.GetMutingPasswordHash(false);
+            IsMutingPasswordAlreadySet = !hashResult.Success || hashResult.ResultObject != 0;
         }
 
         public ImageSource MessageImageSource
