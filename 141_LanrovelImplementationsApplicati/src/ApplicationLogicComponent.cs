@@ -1435,9 +1435,9 @@ namespace Lanrovel.Implementations.ApplicationLogic
             IDeviceDescription descriptionOne = this.DescriptionManager.GetDescription(device1);
             IDeviceDescription descriptionTwo = this.DescriptionManager.GetDescription(device2);
 
-            string applicationId = descriptionOne == null ? null : descriptionOne.Identity?.EncodedType;
-            string applicationIdOne = descriptionTwo != null ? descriptionTwo.Identity?.EncodedType : null;
-            if (applicationId != null && applicationIdOne != null)
+            string applicationIdOne = descriptionOne == null ? null : descriptionOne.Identity?.EncodedType;
+            string applicationIdTwo = descriptionTwo != null ? descriptionTwo.Identity?.EncodedType : null;
+            if (applicationIdOne != null && applicationIdTwo != null)
             {
                 // Using general extension information to check the device.
                 IDeviceCompatibilityFunctionExtension extension = SystemManager.FunctionStrategyManager.GetFunctionStrategy<IDeviceCompatibilityFunctionExtension>(device1);
@@ -1445,11 +1445,11 @@ namespace Lanrovel.Implementations.ApplicationLogic
                 //Set the decices as compatible if same type
                 if (extension != null)
                 {
-                    return extension.AreDevicesCompatible(applicationId, applicationIdOne);
+                    return extension.AreDevicesCompatible(applicationIdOne, applicationIdTwo);
                 }
                 else
                 {
-                    return applicationId.Equals(applicationIdOne);
+                    return applicationIdOne.Equals(applicationIdTwo);
                 }
             }
 
