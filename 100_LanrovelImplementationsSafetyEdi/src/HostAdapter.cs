@@ -138,7 +138,7 @@ namespace Lanrovel.Implementations.SafetyEditorController.Adapters
             var device = engineeringDevice as IDevice;
             // The cast assumes every IDevice is also an IProjectElement. If it is not, an
             // InvalidCastException is thrown.
-            return device != null ? ((IProjectElement)device).DisplayName : "-";
+            return device != null ? device.DisplayName : "-";
         }
 
         /// <inheritdoc />
