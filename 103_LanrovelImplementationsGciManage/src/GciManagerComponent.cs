@@ -222,7 +222,7 @@ namespace Lanrovel.Implementations.GciManager
             try
             {
                 GciService request = new GciService(GSV_GetLogLineByIndex);
-                request.SetParameter(3, (UInt16)logLineIndex, (UInt16)0);
+                request.SetParameter(3, logLineIndex, (UInt16)0);
 
                 GciService reply;
                 if (SendGciMessage((GciConnection)gciConnection, request, out reply))
@@ -263,7 +263,7 @@ namespace Lanrovel.Implementations.GciManager
             {
                 GciService request = new GciService(GSV_GetLogText);
                 request.P3 = errorCode;
-                request.SetParameter(4, (byte)language, (byte)0, (byte)0, (byte)0);
+                request.SetParameter(4, language, (byte)0, (byte)0, (byte)0);
 
                 GciService reply;
                 if (SendGciMessage((GciConnection)gciConnection, request, out reply))
@@ -924,7 +924,7 @@ namespace Lanrovel.Implementations.GciManager
                 {
                     array[i] = bytes[i];
                 }
-                request.SetParameter(2, (byte)array[0], (byte)array[1], (byte)array[2], (byte)array[3]);
+                request.SetParameter(2, array[0], array[1], array[2], array[3]);
 
                 GciService reply;
                 if (SendGciMessage((GciConnection)gciConnection, request, out reply))
