@@ -1341,7 +1341,7 @@ namespace Lanrovel.SafetyParameterEditor.ViewModels
 				dlg.AddAddressVerificationSet(CommonSettings.DeviceInformation.EngineeringDevice, CommonSettings.DeviceInformation.DeviceType, deviceName, verificationParameters);
 			}
 
-			var mwindow = dlg.Window as Window;
+			var mwindow = dlg.Window;
 			if (mwindow != null)
 			{
 				mwindow.SetOwner();
@@ -1443,7 +1443,7 @@ namespace Lanrovel.SafetyParameterEditor.ViewModels
 				dlg.AddAddressVerificationSet(CommonSettings.DeviceInformation.EngineeringDevice, CommonSettings.DeviceInformation.DeviceType, deviceName, verificationParameters);
 			}
 
-			var mwindow = dlg.Window as Window;
+			var mwindow = dlg.Window;
 			if (mwindow != null)
 			{
 				mwindow.SetOwner();
