@@ -333,7 +333,7 @@ namespace Lanrovel.Gui.Action
             }
 
             // install action  and button and button event handler
-            ((INotifyPropertyChanged)action).PropertyChanged += Action_PropertyChanged;
+            action.PropertyChanged += Action_PropertyChanged;
         }
 
         /// <summary>
@@ -359,7 +359,7 @@ namespace Lanrovel.Gui.Action
             // The handler is detached before the item lookup, so it is released even when no item
             // belongs to the action.
             actions.Remove(action);
-            ((INotifyPropertyChanged)action).PropertyChanged -= Action_PropertyChanged;
+            action.PropertyChanged -= Action_PropertyChanged;
             var button = FindToolStripItem(action);
             if (button == null)
             {
@@ -423,7 +423,7 @@ namespace Lanrovel.Gui.Action
                 // Remove the notification handlers from all actions
                 foreach (IAction menuAction in toolStripItemOfType.DropDownItems.Cast<ToolStripItem>().Select(menuItem => menuItem.Tag).OfType<IAction>())
                 {
-                    ((INotifyPropertyChanged) menuAction).PropertyChanged -= Action_PropertyChanged;
+                    menuAction.PropertyChanged -= Action_PropertyChanged;
                 }
 
                 // clear the drop down list
@@ -457,7 +457,7 @@ namespace Lanrovel.Gui.Action
                                        };
                     }
                     // Add notification handlers to the action
-                    ((INotifyPropertyChanged)menuAction).PropertyChanged += Action_PropertyChanged;
+                    menuAction.PropertyChanged += Action_PropertyChanged;
                    
                     // Handlers of the previous entries were detached above, so repeated rebuilds
                     // do not stack subscriptions on the same action.
@@ -471,7 +471,7 @@ namespace Lanrovel.Gui.Action
                 // Remove the notification handlers from all actions
                 foreach (IAction menuAction in toolStripDropDownButton.DropDownItems.Cast<ToolStripItem>().Select(menuItem => menuItem.Tag).OfType<IAction>())
                 {
-                    ((INotifyPropertyChanged) menuAction).PropertyChanged -= Action_PropertyChanged;
+                    menuAction.PropertyChanged -= Action_PropertyChanged;
                 }
 
                 // clear the drop down list
@@ -501,7 +501,7 @@ namespace Lanrovel.Gui.Action
                         };
                     }
                     // Add notification handlers to the action
-                    ((INotifyPropertyChanged)menuAction).PropertyChanged += Action_PropertyChanged;
+                    menuAction.PropertyChanged += Action_PropertyChanged;
 
                     toolStripDropDownButton.DropDownItems.Add(menuItem);
                 }

@@ -110,7 +110,7 @@ namespace Lanrovel.Gui.Action
             // from updating a disposed control.
             if (this.action != null)
             {
-                ((INotifyPropertyChanged)action).PropertyChanged -= this.action_PropertyChanged;
+                action.PropertyChanged -= this.action_PropertyChanged;
             }
             this.action = null;
 
@@ -153,7 +153,7 @@ namespace Lanrovel.Gui.Action
             // Otherwise a double invokation would happen.
             if (this.action != null)
             {
-                ((INotifyPropertyChanged)action).PropertyChanged -= this.action_PropertyChanged;
+                action.PropertyChanged -= this.action_PropertyChanged;
             }
             this.action = null;
 
@@ -170,7 +170,7 @@ namespace Lanrovel.Gui.Action
             // If a valid reference to an action is present we can bind our members.
             if (this.action != null)
             {
-                ((INotifyPropertyChanged)action).PropertyChanged += action_PropertyChanged;
+                action.PropertyChanged += action_PropertyChanged;
                 // Enabled is copied now and then kept in step by action_PropertyChanged. Text,
                 // image and description are never taken from the action.
                 this.Enabled = action.Enabled;
