@@ -296,7 +296,7 @@ namespace Lanrovel.Gui.Common
       }
       else
       {
-        builder.AddPageHeader((Image)EngineeringResources.LanrovelPrintoutLogo);
+        builder.AddPageHeader(EngineeringResources.LanrovelPrintoutLogo);
       }
 
       // An empty selection text prints the title alone; a null selection text is not equal to
@@ -323,7 +323,7 @@ namespace Lanrovel.Gui.Common
       }
       else
       {
-        builder.AddPageHeader((Image)EngineeringResources.LanrovelPrintoutLogo);
+        builder.AddPageHeader(EngineeringResources.LanrovelPrintoutLogo);
       }
 
       StringBuilder printHeader = new StringBuilder();
@@ -347,7 +347,7 @@ namespace Lanrovel.Gui.Common
         int threshold = 55;
         // Only portrait pages are split, since a landscape page has room for the full line at this
         // font size.
-        var portrait = !((ReportBuilder)builder).CurrentDocument.DefaultPageSettings.Landscape;
+        var portrait = !builder.CurrentDocument.DefaultPageSettings.Landscape;
         var isTooLong = line2.Length > threshold && portrait;
 
         if (isTooLong)
