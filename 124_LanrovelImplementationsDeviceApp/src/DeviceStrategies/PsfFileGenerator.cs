@@ -346,7 +346,7 @@ namespace Lanrovel.Implementations.DeviceApplication.DeviceStrategies
 
 				// Writing at Length appends the CRC; WriteAtPosition then seeks back to the new
 				// end.
-				WriteAtPosition(writer, writer.BaseStream.Length, (uint)checksum);
+				WriteAtPosition(writer, writer.BaseStream.Length, checksum);
 			}
 			catch (Exception ex)
 			{

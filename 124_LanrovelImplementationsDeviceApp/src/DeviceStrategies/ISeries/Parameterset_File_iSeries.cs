@@ -299,7 +299,7 @@ namespace Lanrovel.Implementations.DeviceApplication.DeviceStrategies.ISeries
 		{
 			// Major goes into the upper 16 bits and minor into the lower, for example 2.5 gives
 			// 0x00020005.
-			return (uint)(Convert.ToUInt32(version.Major) << 16) + Convert.ToUInt32(version.Minor);
+			return (Convert.ToUInt32(version.Major) << 16) + Convert.ToUInt32(version.Minor);
 		}
 
 		private uint GetProductId(string encodedType)
@@ -320,7 +320,7 @@ namespace Lanrovel.Implementations.DeviceApplication.DeviceStrategies.ISeries
 					{
 						// For example "1A2B#000011#5" gives 0x1A2B0000 + (3 << 10) + 5 =
 						// 0x1A2B0C05.
-						productId = (uint)((modelId << 16) + (hardwareRevision << 10) + softwareRevisionIndex);
+						productId = (modelId << 16) + (hardwareRevision << 10) + softwareRevisionIndex;
 					}
 				}
 			}
