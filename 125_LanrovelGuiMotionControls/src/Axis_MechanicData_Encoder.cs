@@ -96,7 +96,7 @@ namespace Lanrovel.Gui.MotionControls
                 // enable
                 this.pcCycleLength.Visible = true;
                 this.pictureBoxRef2_CycleLength.Visible = true;
-                this.pictureBoxTraversingRange.BackgroundImage = (Image)Resources.Modular_150_100;
+                this.pictureBoxTraversingRange.BackgroundImage = Resources.Modular_150_100;
 
                 //
                 // Redraw the sketch
@@ -109,7 +109,7 @@ namespace Lanrovel.Gui.MotionControls
                 // disable
                 this.pcCycleLength.Visible = false;
                 this.pictureBoxRef2_CycleLength.Visible = false;
-                this.pictureBoxTraversingRange.BackgroundImage = (Image)Resources.Limited_150_100;
+                this.pictureBoxTraversingRange.BackgroundImage = Resources.Limited_150_100;
 
                 //
                 // Redraw the sketch
@@ -154,7 +154,7 @@ namespace Lanrovel.Gui.MotionControls
             if ((Num > 0) &&
                 (Den > 0))
             {
-                double d = (double)Num / (double)Den;
+                double d = Num / Den;
 
                 this.Transmission.TextBoxText = d.ToString("0.####");
             }
