@@ -188,7 +188,7 @@ namespace Lanrovel.Implementations.WriteAccessProtection
                     // index 8255, not through the parameter manager. With no connection service or
                     // no open connection, the method returns without writing and without
                     // signalling failure.
-                    this.Communication.Write(connection.Channel, ((IResult<IItemDefinition>)result).ResultObject, pin);
+                    this.Communication.Write(connection.Channel, result.ResultObject, pin);
                 }
             }
             tracing.LeaveService();
