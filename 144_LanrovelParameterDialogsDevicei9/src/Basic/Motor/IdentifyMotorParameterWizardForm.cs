@@ -118,17 +118,17 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
 
       // Every object index is shifted by myOffset; the subindex is not. With an offset of 0x800,
       // for example, 0x6060 becomes 0x6860.
-      driveControlWordParameter      = indexParameterManager.GetIndexParameter(myDevice, (int)(0x6060 + myOffset), 0);        
-      driveStatusWordParameter       = indexParameterManager.GetIndexParameter(myDevice, (int)(0x6061 + myOffset), 0); 
+      driveControlWordParameter      = indexParameterManager.GetIndexParameter(myDevice, 0x6060 + myOffset, 0);        
+      driveStatusWordParameter       = indexParameterManager.GetIndexParameter(myDevice, 0x6061 + myOffset, 0); 
 
-      cyclicControlActivationParameter = indexParameterManager.GetIndexParameter(myDevice, (int)(0x2824 + myOffset), 0);
-      driveModeSelectionParameter      = indexParameterManager.GetIndexParameter(myDevice, (int)(0x2825 + myOffset), 0);
-      identificationStatusWordParameter = indexParameterManager.GetIndexParameter(myDevice, (int)(0x2832 + myOffset), 0);
+      cyclicControlActivationParameter = indexParameterManager.GetIndexParameter(myDevice, 0x2824 + myOffset, 0);
+      driveModeSelectionParameter      = indexParameterManager.GetIndexParameter(myDevice, 0x2825 + myOffset, 0);
+      identificationStatusWordParameter = indexParameterManager.GetIndexParameter(myDevice, 0x2832 + myOffset, 0);
       // Subindices 4 and 1 of the same object are two different parameters: the brake
       // identification status and the brake operation mode.
-      brakeIdentificationStatusParameter = indexParameterManager.GetIndexParameter(myDevice, (int)(0x2820 + myOffset), 4);
-      brakeOperationModeParameter        = indexParameterManager.GetIndexParameter(myDevice, (int)(0x2820 + myOffset), 1);
-      enableInverterCommandParameter     = indexParameterManager.GetIndexParameter(myDevice, (int)(0x2822 + myOffset), 1);
+      brakeIdentificationStatusParameter = indexParameterManager.GetIndexParameter(myDevice, 0x2820 + myOffset, 4);
+      brakeOperationModeParameter        = indexParameterManager.GetIndexParameter(myDevice, 0x2820 + myOffset, 1);
+      enableInverterCommandParameter     = indexParameterManager.GetIndexParameter(myDevice, 0x2822 + myOffset, 1);
 
       
       wizardReport = new WizardReport(Thread.CurrentThread.CurrentCulture, 1000, 1900, 6000, 7000);
