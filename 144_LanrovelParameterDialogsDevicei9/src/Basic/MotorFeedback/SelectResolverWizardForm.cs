@@ -54,8 +54,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.MotorFeedback
         {
             InitializeComponent();
             // set images for info and question
-            this.pbxInteraction3.Image = (Image)CommonResources.ImageQuestion;
-            this.pbxInteraction4.Image = (Image)CommonResources.ImageInfo;
+            this.pbxInteraction3.Image = CommonResources.ImageQuestion;
+            this.pbxInteraction4.Image = CommonResources.ImageInfo;
             tracing = SystemManager.GetTracing(this);
         }
 
