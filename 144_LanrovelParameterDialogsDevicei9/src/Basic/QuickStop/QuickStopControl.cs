@@ -163,9 +163,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop
             IIndexParameter parameter = IndexParameterManager.GetIndexParameter(this.device, 0x2DD3, 1);
             this.offlineParameterControl0x2DD3Sub1.Initialize(this.device, parameter);
             this.offlineParameterControl0x2DD3Sub1.ParameterName = Resource.SpeedSetpoint;
-            this.offlineParameterControl0x2DD3Sub1.ParameterUnit = ((IParameter)parameter).Unit;
+            this.offlineParameterControl0x2DD3Sub1.ParameterUnit = parameter.Unit;
 
-            IParameterResult result = ((IParameterManager)IndexParameterManager).Read(parameter);
+            IParameterResult result = IndexParameterManager.Read(parameter);
             // A failed or missing read leaves the offline control at its designer default of zero.
             if (result != null && !result.HasError)
             {
