@@ -81,7 +81,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
             // Index 9120 is 0x23A0, the same entry the value component "I23A0:0" watches. The
             // buttons write command values to it and the lamps read its state back.
             IParameter parameter = this.indexParameterManager.GetParameter(device,
-            (ParameterId)new IndexId((ushort)9120, (byte)0));
+            new IndexId((ushort)9120, (byte)0));
             if (parameter != null)
             {
                 // Tooltips read "(name) = 10" and so on, tying each lamp to the value that lights
@@ -92,28 +92,28 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
                 this.ledControlError.SetToolTipText(string.Format("({0}) = {1}", (object)parameter.FullName, (object)12));
             }
             this.buttonRestartCurrentValues.Text = Defines.GetParameterValueName(device,
-            (ParameterId)new IndexId((ushort)9120, (byte)0), 1);
+            new IndexId((ushort)9120, (byte)0), 1);
             // When the lookup returns "???", the control is hidden instead of showing that text.
             // The same rule applies to each button and lamp below.
             if (this.buttonRestartCurrentValues.Text == "???")
                 this.buttonRestartCurrentValues.Visible = false;
             this.buttonRestartDefaultValues.Text = Defines.GetParameterValueName(device,
-            (ParameterId)new IndexId((ushort)9120, (byte)0), 2);
+            new IndexId((ushort)9120, (byte)0), 2);
             if (this.buttonRestartDefaultValues.Text == "???")
                 this.buttonRestartDefaultValues.Visible = false;
             this.buttonStopCommunication.Text = Defines.GetParameterValueName(device,
-            (ParameterId)new IndexId((ushort)9120, (byte)0), 5);
+            new IndexId((ushort)9120, (byte)0), 5);
             if (this.buttonStopCommunication.Text == "???")
                 this.buttonStopCommunication.Visible = false;
             this.labelInProgress.Text = Defines.GetParameterValueName(device,
-            (ParameterId)new IndexId((ushort)9120, (byte)0), 10);
+            new IndexId((ushort)9120, (byte)0), 10);
             if (this.labelInProgress.Text == "???")
             {
                 this.ledControlInProgress.Visible = false;
                 this.labelInProgress.Visible = false;
             }
             this.labelCancelled.Text = Defines.GetParameterValueName(device,
-            (ParameterId)new IndexId((ushort)9120, (byte)0), 11);
+            new IndexId((ushort)9120, (byte)0), 11);
             if (this.labelCancelled.Text == "???")
             {
                 this.ledControlCanceled.Visible = false;
@@ -121,7 +121,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
             }
             // Returns early unless the name is "???". Only then are the error lamp and its label
             // hidden.
-            this.label5.Text = Defines.GetParameterValueName(device, (ParameterId)new IndexId((ushort)9120, (byte)0),
+            this.label5.Text = Defines.GetParameterValueName(device, new IndexId((ushort)9120, (byte)0),
                 12);
             if (!(this.label5.Text == "???"))
                 return;
@@ -216,12 +216,12 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
                 if (str == null)
                     return;
                 // Placed 18 pixels below the cursor so the tip does not sit under the pointer.
-                this.toolTipForDisabledButtons.Show(str, (IWin32Window)panel, e.Location.X, e.Location.Y + 18);
+                this.toolTipForDisabledButtons.Show(str, panel, e.Location.X, e.Location.Y + 18);
                 this.isTooltipShown = true;
             }
             else
             {
-                this.toolTipForDisabledButtons.Hide((IWin32Window)panel);
+                this.toolTipForDisabledButtons.Hide(panel);
                 this.isTooltipShown = false;
             }
         }
@@ -277,7 +277,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
             // Parsed with the invariant culture so the fixed strings "1", "2" and "5" read the
             // same under any UI culture.
             IParseResult parseResult = this.indexParameterManager.Parse(parameter, valueString,
-            (IFormatProvider)CultureInfo.InvariantCulture);
+            CultureInfo.InvariantCulture);
             if (!parseResult.Successful)
                 return new Result<IParameterValue>((IParameterValue)null,
                     parseResult.Message);
@@ -374,64 +374,64 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
             componentResourceManager.ApplyResources(this.parameterControl0x23A1Sub5, "parameterControl0x23A1Sub5");
             this.parameterControl0x23A1Sub5.Name = "parameterControl0x23A1Sub5";
             this.parameterControl0x23A1Sub5.ParameterId = "I23A1:5";
-            this.parameterControl0x23A1Sub5.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
+            this.parameterControl0x23A1Sub5.ParameterMonitor = this.parameterMonitorComponent;
             this.parameterControl0x23A1Sub1.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Input;
             componentResourceManager.ApplyResources(this.parameterControl0x23A1Sub1, "parameterControl0x23A1Sub1");
             this.parameterControl0x23A1Sub1.Name = "parameterControl0x23A1Sub1";
             this.parameterControl0x23A1Sub1.ParameterId = "I23A1:1";
-            this.parameterControl0x23A1Sub1.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
+            this.parameterControl0x23A1Sub1.ParameterMonitor = this.parameterMonitorComponent;
             this.parameterControl0x23A2Sub1.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Output;
             componentResourceManager.ApplyResources(this.parameterControl0x23A2Sub1, "parameterControl0x23A2Sub1");
             this.parameterControl0x23A2Sub1.Name = "parameterControl0x23A2Sub1";
             this.parameterControl0x23A2Sub1.ParameterId = "I23A2:1";
-            this.parameterControl0x23A2Sub1.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
+            this.parameterControl0x23A2Sub1.ParameterMonitor = this.parameterMonitorComponent;
             this.parameterControl0x23A1Sub2.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Input;
             componentResourceManager.ApplyResources(this.parameterControl0x23A1Sub2, "parameterControl0x23A1Sub2");
             this.parameterControl0x23A1Sub2.Name = "parameterControl0x23A1Sub2";
             this.parameterControl0x23A1Sub2.ParameterId = "I23A1:2";
-            this.parameterControl0x23A1Sub2.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
+            this.parameterControl0x23A1Sub2.ParameterMonitor = this.parameterMonitorComponent;
             this.parameterControl0x23A2Sub2.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Output;
             componentResourceManager.ApplyResources(this.parameterControl0x23A2Sub2, "parameterControl0x23A2Sub2");
             this.parameterControl0x23A2Sub2.Name = "parameterControl0x23A2Sub2";
             this.parameterControl0x23A2Sub2.ParameterId = "I23A2:2";
-            this.parameterControl0x23A2Sub2.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
+            this.parameterControl0x23A2Sub2.ParameterMonitor = this.parameterMonitorComponent;
             this.parameterControl0x23A1Sub3.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Input;
             componentResourceManager.ApplyResources(this.parameterControl0x23A1Sub3, "parameterControl0x23A1Sub3");
             this.parameterControl0x23A1Sub3.Name = "parameterControl0x23A1Sub3";
             this.parameterControl0x23A1Sub3.ParameterId = "I23A1:3";
-            this.parameterControl0x23A1Sub3.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
+            this.parameterControl0x23A1Sub3.ParameterMonitor = this.parameterMonitorComponent;
             this.parameterControl0x23A2Sub3.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Output;
             componentResourceManager.ApplyResources(this.parameterControl0x23A2Sub3, "parameterControl0x23A2Sub3");
             this.parameterControl0x23A2Sub3.Name = "parameterControl0x23A2Sub3";
             this.parameterControl0x23A2Sub3.ParameterId = "I23A2:3";
-            this.parameterControl0x23A2Sub3.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
+            this.parameterControl0x23A2Sub3.ParameterMonitor = this.parameterMonitorComponent;
             this.parameterControl0x23A2Sub5.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Input;
             componentResourceManager.ApplyResources(this.parameterControl0x23A2Sub5, "parameterControl0x23A2Sub5");
             this.parameterControl0x23A2Sub5.Name = "parameterControl0x23A2Sub5";
             this.parameterControl0x23A2Sub5.ParameterId = "I23A2:5";
-            this.parameterControl0x23A2Sub5.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
+            this.parameterControl0x23A2Sub5.ParameterMonitor = this.parameterMonitorComponent;
             this.parameterControl0x23A9Sub0.LanrovelLayout = Lanrovel.Gui.ParameterToolbox.LanrovelLayoutType.Input;
             componentResourceManager.ApplyResources(this.parameterControl0x23A9Sub0, "parameterControl0x23A9Sub0");
             this.parameterControl0x23A9Sub0.Name = "parameterControl0x23A9Sub0";
             this.parameterControl0x23A9Sub0.ParameterId = "I23A9:0";
-            this.parameterControl0x23A9Sub0.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
-            this.pictureBoxRJ45.Image = (System.Drawing.Image) global::Lanrovel.ParameterDialogs.Devicei900.Resource.RJ45_125x125;
+            this.parameterControl0x23A9Sub0.ParameterMonitor = this.parameterMonitorComponent;
+            this.pictureBoxRJ45.Image = global::Lanrovel.ParameterDialogs.Devicei900.Resource.RJ45_125x125;
             componentResourceManager.ApplyResources(this.pictureBoxRJ45, "pictureBoxRJ45");
             this.pictureBoxRJ45.Name = "pictureBoxRJ45";
             this.pictureBoxRJ45.TabStop = false;
-            this.pictureBoxEtherNetIp.Image = (System.Drawing.Image) global::Lanrovel.ParameterDialogs.Devicei900.Resource.ic_ethernet_ip_logo_150x75;
+            this.pictureBoxEtherNetIp.Image = global::Lanrovel.ParameterDialogs.Devicei900.Resource.ic_ethernet_ip_logo_150x75;
             componentResourceManager.ApplyResources(this.pictureBoxEtherNetIp, "pictureBoxEtherNetIp");
             this.pictureBoxEtherNetIp.Name = "pictureBoxEtherNetIp";
             this.pictureBoxEtherNetIp.TabStop = false;
-            this.panelButtons.Controls.Add((System.Windows.Forms.Control) this.buttonRestartCurrentValues);
-            this.panelButtons.Controls.Add((System.Windows.Forms.Control) this.buttonRestartDefaultValues);
-            this.panelButtons.Controls.Add((System.Windows.Forms.Control) this.buttonStopCommunication);
-            this.panelButtons.Controls.Add((System.Windows.Forms.Control) this.ledControlInProgress);
-            this.panelButtons.Controls.Add((System.Windows.Forms.Control) this.labelInProgress);
-            this.panelButtons.Controls.Add((System.Windows.Forms.Control) this.ledControlCanceled);
-            this.panelButtons.Controls.Add((System.Windows.Forms.Control) this.labelCancelled);
-            this.panelButtons.Controls.Add((System.Windows.Forms.Control) this.label5);
-            this.panelButtons.Controls.Add((System.Windows.Forms.Control) this.ledControlError);
+            this.panelButtons.Controls.Add(this.buttonRestartCurrentValues);
+            this.panelButtons.Controls.Add(this.buttonRestartDefaultValues);
+            this.panelButtons.Controls.Add(this.buttonStopCommunication);
+            this.panelButtons.Controls.Add(this.ledControlInProgress);
+            this.panelButtons.Controls.Add(this.labelInProgress);
+            this.panelButtons.Controls.Add(this.ledControlCanceled);
+            this.panelButtons.Controls.Add(this.labelCancelled);
+            this.panelButtons.Controls.Add(this.label5);
+            this.panelButtons.Controls.Add(this.ledControlError);
             componentResourceManager.ApplyResources(this.panelButtons, "panelButtons");
             this.panelButtons.Name = "panelButtons";
             this.panelButtons.MouseMove += new System.Windows.Forms.MouseEventHandler(this.panelButtons_MouseMove);
@@ -472,41 +472,41 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
             this.ledControlError.TextRequired = false;
             this.toolTipForDisabledButtons.ShowAlways = true;
             this.parameterValueComponent_0x23A0Sub0.ParameterId = "I23A0:0";
-            this.parameterValueComponent_0x23A0Sub0.ParameterMonitor = (Lanrovel.Gui.ParameterToolbox.IParameterMonitor) this.parameterMonitorComponent;
+            this.parameterValueComponent_0x23A0Sub0.ParameterMonitor = this.parameterMonitorComponent;
             this.parameterValueComponent_0x23A0Sub0.ParameterResultNotified += new System.EventHandler<Lanrovel.Model.Parameter.ParameterResultEventArgs>(this.parameterValueComponent_0x23A0Sub0_ParameterResultNotified);
             componentResourceManager.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add((System.Windows.Forms.Control) this.panelButtons);
-            this.Controls.Add((System.Windows.Forms.Control) this.pictureBoxRJ45);
-            this.Controls.Add((System.Windows.Forms.Control) this.pictureBoxEtherNetIp);
-            this.Controls.Add((System.Windows.Forms.Control) this.parameterControl0x23A9Sub0);
-            this.Controls.Add((System.Windows.Forms.Control) this.parameterControl0x23A2Sub5);
-            this.Controls.Add((System.Windows.Forms.Control) this.parameterControl0x23A2Sub3);
-            this.Controls.Add((System.Windows.Forms.Control) this.parameterControl0x23A1Sub3);
-            this.Controls.Add((System.Windows.Forms.Control) this.parameterControl0x23A2Sub2);
-            this.Controls.Add((System.Windows.Forms.Control) this.parameterControl0x23A1Sub2);
-            this.Controls.Add((System.Windows.Forms.Control) this.parameterControl0x23A2Sub1);
-            this.Controls.Add((System.Windows.Forms.Control) this.parameterControl0x23A1Sub1);
-            this.Controls.Add((System.Windows.Forms.Control) this.parameterControl0x23A1Sub5);
-            this.Controls.Add((System.Windows.Forms.Control) this.label1);
-            this.Controls.Add((System.Windows.Forms.Control) this.devicei900VisualizationControl);
-            this.Controls.Add((System.Windows.Forms.Control) this.label3);
+            this.Controls.Add(this.panelButtons);
+            this.Controls.Add(this.pictureBoxRJ45);
+            this.Controls.Add(this.pictureBoxEtherNetIp);
+            this.Controls.Add(this.parameterControl0x23A9Sub0);
+            this.Controls.Add(this.parameterControl0x23A2Sub5);
+            this.Controls.Add(this.parameterControl0x23A2Sub3);
+            this.Controls.Add(this.parameterControl0x23A1Sub3);
+            this.Controls.Add(this.parameterControl0x23A2Sub2);
+            this.Controls.Add(this.parameterControl0x23A1Sub2);
+            this.Controls.Add(this.parameterControl0x23A2Sub1);
+            this.Controls.Add(this.parameterControl0x23A1Sub1);
+            this.Controls.Add(this.parameterControl0x23A1Sub5);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.devicei900VisualizationControl);
+            this.Controls.Add(this.label3);
             this.Name = "EtherNetIpControl";
-            this.Controls.SetChildIndex((System.Windows.Forms.Control) this.label3, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control) this.devicei900VisualizationControl, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control) this.label1, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control) this.parameterControl0x23A1Sub5, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control) this.parameterControl0x23A1Sub1, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control) this.parameterControl0x23A2Sub1, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control) this.parameterControl0x23A1Sub2, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control) this.parameterControl0x23A2Sub2, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control) this.parameterControl0x23A1Sub3, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control) this.parameterControl0x23A2Sub3, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control) this.parameterControl0x23A2Sub5, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control) this.parameterControl0x23A9Sub0, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control) this.pictureBoxEtherNetIp, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control) this.pictureBoxRJ45, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control) this.panelButtons, 0);
+            this.Controls.SetChildIndex(this.label3, 0);
+            this.Controls.SetChildIndex(this.devicei900VisualizationControl, 0);
+            this.Controls.SetChildIndex(this.label1, 0);
+            this.Controls.SetChildIndex(this.parameterControl0x23A1Sub5, 0);
+            this.Controls.SetChildIndex(this.parameterControl0x23A1Sub1, 0);
+            this.Controls.SetChildIndex(this.parameterControl0x23A2Sub1, 0);
+            this.Controls.SetChildIndex(this.parameterControl0x23A1Sub2, 0);
+            this.Controls.SetChildIndex(this.parameterControl0x23A2Sub2, 0);
+            this.Controls.SetChildIndex(this.parameterControl0x23A1Sub3, 0);
+            this.Controls.SetChildIndex(this.parameterControl0x23A2Sub3, 0);
+            this.Controls.SetChildIndex(this.parameterControl0x23A2Sub5, 0);
+            this.Controls.SetChildIndex(this.parameterControl0x23A9Sub0, 0);
+            this.Controls.SetChildIndex(this.pictureBoxEtherNetIp, 0);
+            this.Controls.SetChildIndex(this.pictureBoxRJ45, 0);
+            this.Controls.SetChildIndex(this.panelButtons, 0);
             ((System.ComponentModel.ISupportInitialize) this.pictureBoxRJ45).EndInit();
             ((System.ComponentModel.ISupportInitialize) this.pictureBoxEtherNetIp).EndInit();
             this.panelButtons.ResumeLayout(false);
