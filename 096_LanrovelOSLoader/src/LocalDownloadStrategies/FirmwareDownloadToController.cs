@@ -672,7 +672,7 @@ namespace Lanrovel.OSLoader.LocalDownloadStrategies
                         // The session opened here, on port 47877 with a limit of 600, is kept in
                         // AddressObject. It is used for every transfer and is closed in Dispose.
                         this.AddressObject = CommunicationHelper.ConnectSftp(
-                            ipAddress, 47877, user, authenticationObject, 600, EnvironmentInitialisation.LogFile);
+                            ipAddress, CommunicationHelper.SftpPort, user, authenticationObject, CommunicationHelper.SftpTimeout, EnvironmentInitialisation.LogFile);
 
                         if (this.AddressObject == null)
                         {
