@@ -822,9 +822,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
                 return new Result<IDictionary<ParameterId, IResult<object, IParameterValue>>>(parametersWritten, "Parameter value list is empty.");
             }
 
-            // Despite its name, this flag is set to true whenever an entry fails, and it decides
+            // This flag is set to true whenever an entry fails, and it decides
             // whether the result carries an error.
-            bool allParametersSuccessfullyWritten = false;
+            bool anyParameterWriteFailed = false;
 
             // Count is known to be positive here. Example: 4 entries advance progress by 25 each.
             int percentBullet = Convert.ToInt32(Math.Truncate((double)100 / parameterValueList.Count));
@@ -845,7 +845,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
                         // but no progress report is sent for it.
                         if (null == pair.Value || null == pair.Value.ContextObject)
                         {
-                            allParametersSuccessfullyWritten = true;
+                            anyParameterWriteFailed = true;
                         }
                         else
                         {
@@ -902,7 +902,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
                                     }
                                 }
 
-                                allParametersSuccessfullyWritten = true;
+                                anyParameterWriteFailed = true;
                                 parametersWritten.Add(pair.Key, pair.Value);
                                 workerReport.ReportRtfLine(@"\par\tab\b {0}\tab {1}\tab {2}\tab {3}\b0", pair.Key.IdString, displayName, readValue, unit);
                                 workerReport.ReportRtfLine(@"\par\tab\tab\b {0}\tab {1}\b0", Resource.InvalidParameterValue, pair.Value.ErrorObject);
@@ -918,7 +918,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
                                 IParameterResult writeResult = parameterManager.Write(pair.Value.ResultObject);
                                 if (writeResult.HasError)
                                 {
-                                    allParametersSuccessfullyWritten = true;
+                                    anyParameterWriteFailed = true;
                                     // The failed write is recorded with its context and value, so
                                     // UpdateAlreadyKnownParameterValues skips it by HasError.
                                     parametersWritten.Add(pair.Key, new Result<object, IParameterValue>(pair.Value.ContextObject, pair.Value.ResultObject, "Writing value to device failed"));
@@ -967,7 +967,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.Motor
                 communication.ResumeDataChange(false);
             }
 
-            if (allParametersSuccessfullyWritten)
+            if (anyParameterWriteFailed)
             {
                 return new Result<IDictionary<ParameterId, IResult<object, IParameterValue>>>(parametersWritten, "At least one parameter value could not be set successfully.");
             }
