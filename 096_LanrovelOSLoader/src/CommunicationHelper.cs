@@ -1043,11 +1043,11 @@ namespace Lanrovel.OSLoader
                 }
 
                 StreamReader streamReader = new StreamReader(responseStream);
-                string tmpLine = streamReader.ReadLine();
-                while (tmpLine != null)
+                string fileName = streamReader.ReadLine();
+                while (fileName != null)
                 {
-                    fileNames.Add(tmpLine);
-                    tmpLine = streamReader.ReadLine();
+                    fileNames.Add(fileName);
+                    fileName = streamReader.ReadLine();
                 }
 
                 streamReader.Close();
@@ -1557,11 +1557,11 @@ namespace Lanrovel.OSLoader
                 // The remote file is copied completely into memory, so the caller gets content
                 // that stays valid after the session is closed. A missing file returns null
                 // without any log entry.
-                MemoryFile tmpMemoryFile = new MemoryFile();
+                MemoryFile memoryFile = new MemoryFile();
 
-                if (searchedFile.CopyTo(tmpMemoryFile, true).Exists)
+                if (searchedFile.CopyTo(memoryFile, true).Exists)
                 {
-                    return tmpMemoryFile;
+                    return memoryFile;
                 }
                 else
                 {
