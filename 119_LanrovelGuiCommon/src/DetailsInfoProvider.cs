@@ -27,8 +27,8 @@ namespace Lanrovel.Gui.Common
             Dictionary<string, string> deviceInfos = new Dictionary<string, string>();
 
             // Device connection
-            string tmpNodeAddress;
-            string tmpBusServer;
+            string nodeAddress;
+            string busServer;
 
             var connectionManager = SystemManager.GetService<IConnectionManager>();
             // Without a connection manager no connection is found. The offline branch then runs,
@@ -38,8 +38,8 @@ namespace Lanrovel.Gui.Common
             if (mConnection != null)
             {
                 // Device is online
-                tmpNodeAddress = connectionManager.GetDisplayAddressPath(mConnection);
-                tmpBusServer = connectionManager.GetDisplayChannelName(mConnection);
+                nodeAddress = connectionManager.GetDisplayAddressPath(mConnection);
+                busServer = connectionManager.GetDisplayChannelName(mConnection);
             }
             else
             {
@@ -51,9 +51,9 @@ namespace Lanrovel.Gui.Common
                 {
                     return deviceInfos;
                 }
-                ConnectionInformation tmpConnectionInfo = service.GetConnectionInformation(device);
-                tmpNodeAddress = connectionManager?.GetDisplayAddressPath(tmpConnectionInfo);
-                tmpBusServer = connectionManager?.GetDisplayChannelName(tmpConnectionInfo);
+                ConnectionInformation connectionInfo = service.GetConnectionInformation(device);
+                nodeAddress = connectionManager?.GetDisplayAddressPath(connectionInfo);
+                busServer = connectionManager?.GetDisplayChannelName(connectionInfo);
             }
 
             // Device infos
@@ -65,10 +65,10 @@ namespace Lanrovel.Gui.Common
             // Add throws ArgumentException on a repeated key, so all captions must differ. The
             // address and bus server values may be null.
             deviceInfos.Add(Strings.TypeCaption, deviceDescription?.ProductName);
-            deviceInfos.Add(Strings.AddressPathCaption, tmpNodeAddress);
+            deviceInfos.Add(Strings.AddressPathCaption, nodeAddress);
             deviceInfos.Add(Strings.NameCaption, device.DisplayName);
             deviceInfos.Add(Strings.VersionCaption, GetVersion(deviceDescription, device));
-            deviceInfos.Add(Strings.BusServerCaption, tmpBusServer);
+            deviceInfos.Add(Strings.BusServerCaption, busServer);
             deviceInfos.Add(Strings.DeviceDescriptionCaption, GetPackageName(deviceDescription));
 
             return deviceInfos;
