@@ -21,19 +21,19 @@ namespace Lanrovel.Oscilloscope2.Common
       var unit = new[] {"ns", "µs", "ms", "s"};
 
       var timeValue = new TimeValue();
-      var tmp = nanoSeconds;
+      var timeInUnit = nanoSeconds;
       var i = 0;
       timeValue.Time = 0d;
       timeValue.Unit = "s";
       if (nanoSeconds == 0) return timeValue;
 
-      while ((i < unit.Length) && (tmp % 1000 == 0) && (i < unit.Length))
+      while ((i < unit.Length) && (timeInUnit % 1000 == 0) && (i < unit.Length))
       {
-        tmp /= 1000;
+        timeInUnit /= 1000;
         i++;
       }
 
-      timeValue.Time = tmp;
+      timeValue.Time = timeInUnit;
       while ((i < unit.Length) && (timeValue.Time >= 1000) && (i < unit.Length))
       {
         timeValue.Time /= 1000;
@@ -56,7 +56,7 @@ namespace Lanrovel.Oscilloscope2.Common
     {
       var unit = new[] {"ns", "µs", "ms", "s"};
 
-      var tmp = nanoSeconds;
+      var timeInUnit = nanoSeconds;
       var i = 0;
       var timeValue = new TimeValue();
       if (nanoSeconds == 0)
@@ -66,13 +66,13 @@ namespace Lanrovel.Oscilloscope2.Common
         return timeValue;
       }
 
-      while ((i < unit.Length) && (tmp % 1000 == 0))
+      while ((i < unit.Length) && (timeInUnit % 1000 == 0))
       {
-        tmp /= 1000;
+        timeInUnit /= 1000;
         i++;
       }
 
-      timeValue.Time = tmp;
+      timeValue.Time = timeInUnit;
       // Abs lets negative spans scale the same way: −1 500 000 → −1.5 ms.
       while ((i < unit.Length) && (System.Math.Abs(timeValue.Time) >= 1000))
       {
