@@ -289,7 +289,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
             {
                 // Looks at the fractional digits that fit in the remaining digit budget, so
                 // trailing zeros can be dropped.
-                INumber missing = Math.Abs(Math.Truncate(Math.Mirror(this, (int)digits.ToInt32())));
+                INumber missing = Math.Abs(Math.Truncate(Math.Mirror(this, digits.ToInt32())));
                 // Caps the decimals at the digits those fractional digits actually need, and never
                 // exceeds the earlier budget.
                 digits = Math.Min(missing.IsEqualTo(0) ? NumberSet.CreateNumber(0) : Math.Ceiling(Math.Log(missing,10)).Add(1), digits);

@@ -675,7 +675,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Oscillogram
 
             // The address text must be an unsigned integer; it is cast to int, so values above
             // int.MaxValue become negative.
-            IIndexAddress address = (IIndexAddress)ToolBase.ModelFactory.CreateAddress<IIndexAddress>((int)uint.Parse(addressString, CultureInfo.InvariantCulture));
+            IIndexAddress address = ToolBase.ModelFactory.CreateAddress<IIndexAddress>((int)uint.Parse(addressString, CultureInfo.InvariantCulture));
             ISignalSourceCollection deviceParameters = ToolBase.DeviceFacade.GetSignalSourceCollection("DeviceParameters");
             return deviceParameters[address];
         }
