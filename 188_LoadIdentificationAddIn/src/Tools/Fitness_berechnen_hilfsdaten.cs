@@ -83,7 +83,7 @@ namespace LoadIdentificationAddIn.Tools
             // The steps are 12.5 % wide, from 0 to 187.5 %; the upper index Stuetzstelle+1 reaches
             // 16, which lies within the 17-point curve.
             for (i = 0; i < 16; ++i)
-                if (fluss_Anteil > (double)(i * 12.5))
+                if (fluss_Anteil > i * 12.5)
                     Stuetzstelle = i;
 
             // At 12.5 % or below, the first curve value is used unchanged, with no interpolation.
@@ -120,7 +120,7 @@ namespace LoadIdentificationAddIn.Tools
             // extrapolated.
             for (i = 0; i < 16; ++i)
             {
-                if (AnteilMotoranschlussstrom > (double)(i * 6.25))
+                if (AnteilMotoranschlussstrom > i * 6.25)
                     Stuetzstelle = i;
             }
             if (Stuetzstelle == 0) Lss_anteil = ICtrlData.Motor_GetLssKennlinie((byte)Stuetzstelle);
