@@ -345,8 +345,7 @@ namespace Lanrovel.AddIn.DeviceIPC
                 var parentMenuDescritpion = this.comboTreeBox.SelectedNode.Tag as IMotionMenuDescription;
                 motionControl.Initialize(this, indexList, parentMenuDescritpion);
                 motionControl.StartCommunication();
-                var control = motionControl as UserControl;
-                return control;
+                return motionControl as UserControl;
             }
             return null;
         }

@@ -279,8 +279,7 @@ namespace Lanrovel.AddIn.DeviceIPC
         public IMotionMenuDescription LoadMotionDiagnosisTree()
         {
             diagnosisMode = true;
-            var diagnoseTree = ReadConfigurationFile();
-            return diagnoseTree;
+            return ReadConfigurationFile();
         }
 
         private MotionMenuDescription ReadConfigurationFile()
