@@ -91,9 +91,7 @@ namespace LoadIdentificationAddIn.Communication
 		public IParameterResult GetParam(int address, int subAddress, bool isIndex)
 		{
 			IParameter param = this.InitialiseParam(address, subAddress, isIndex);
-			IParameterResult result = GetParam(param);
-
-			return result;
+			return GetParam(param);
 		}
 
 		/// <summary>
@@ -167,9 +165,7 @@ namespace LoadIdentificationAddIn.Communication
 		public IParameterResult SetParam(int address, int subAddress, bool isIndex, object data)
 		{
 			IParameter param = InitialiseParam(address, subAddress, isIndex);
-			IParameterResult result = SetParam(param, data);
-
-			return result;
+			return SetParam(param, data);
 		}
 
 		/// <summary>

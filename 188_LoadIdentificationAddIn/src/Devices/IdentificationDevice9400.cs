@@ -876,8 +876,7 @@ namespace LoadIdentificationAddIn.Devices
         public double GetSpeedResolution()
         {
             // 2^32 / 960000 ≈ 4473.92 increments per speed unit.
-            double ret = 4294967296.0 / 960000.0;
-            return ret;
+            return 4294967296.0 / 960000.0;
         }
 
         private double RpmToUps(double rpm)
