@@ -483,14 +483,12 @@ namespace Lanrovel.Datalogger.Implementations.Adapters
             {
                 // A code address becomes a parameter flagged true; an index address uses the
                 // module id and element number and is flagged false.
-                DomainModel.Parameter parameter = new DomainModel.Parameter((int)((AddressTypeCodeIndex)variable.VariableAddress).Code, (int)((AddressTypeCodeIndex)variable.VariableAddress).SubCode, true);
-                return parameter;
+                return new DomainModel.Parameter((int)((AddressTypeCodeIndex)variable.VariableAddress).Code, (int)((AddressTypeCodeIndex)variable.VariableAddress).SubCode, true);
             }
 
             if (variable.VariableAddress is AddressTypeIndex)
             {
-                DomainModel.Parameter parameter = new DomainModel.Parameter(((AddressTypeIndex)variable.VariableAddress).ModuleId, (int)((AddressTypeIndex)variable.VariableAddress).ElementNumber, false);
-                return parameter;
+                return new DomainModel.Parameter(((AddressTypeIndex)variable.VariableAddress).ModuleId, (int)((AddressTypeIndex)variable.VariableAddress).ElementNumber, false);
             }
 
             return null;

@@ -353,8 +353,7 @@ namespace Lanrovel.Datalogger.Implementations.Adapters
             get
             {
                 // A new ImageList is built from the resource stream on every read.
-                var imglist = new ImageList() { ImageStream = Properties.Resources.ResourceManager.GetObject("imageList.ImageStream") as ImageListStreamer };
-                return imglist;
+                return new ImageList() { ImageStream = Properties.Resources.ResourceManager.GetObject("imageList.ImageStream") as ImageListStreamer };
             }
         }
 
@@ -463,8 +462,7 @@ namespace Lanrovel.Datalogger.Implementations.Adapters
                 prefix = appName.Substring(0, match.Index - 1);
             }
 
-            PrintUserDialog form = new PrintUserDialog(prefix, printContent);
-            return form;
+            return new PrintUserDialog(prefix, printContent);
         }
 
         /// <summary>
