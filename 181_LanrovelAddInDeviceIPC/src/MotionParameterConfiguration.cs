@@ -562,8 +562,7 @@ namespace Lanrovel.AddIn.DeviceIPC
                         first = false;
                         continue;
                     }
-                    bool b = motCtrInfo.CheckDialog(menuDescription.LibraryName, menuDescription.LibraryVersion);
-                    if (b)
+                    if (motCtrInfo.CheckDialog(menuDescription.LibraryName, menuDescription.LibraryVersion))
                     {
                         AppendDescriptionNode(menuDescription, motCtrInfo);
                     }
