@@ -713,10 +713,10 @@ namespace Lanrovel.AddIn.DeviceIPC
 
         private IMotionControlFactory GetFactory()
         {
-            IMotionControlFactory tempFactory = null;
-            LocalFactory tempFactory2 = new LocalFactory();
-            tempFactory2.MotionDiagnosisTypeTable = new Dictionary<string, IMotionControlInfo>();
-            tempFactory2.MotionSettingsTypeTable = new Dictionary<string, IMotionControlInfo[]>();
+            IMotionControlFactory firstFactory = null;
+            LocalFactory mergedFactory = new LocalFactory();
+            mergedFactory.MotionDiagnosisTypeTable = new Dictionary<string, IMotionControlInfo>();
+            mergedFactory.MotionSettingsTypeTable = new Dictionary<string, IMotionControlInfo[]>();
 
             string path = Application.ExecutablePath;
             path = Path.GetDirectoryName(path);
@@ -760,54 +760,54 @@ namespace Lanrovel.AddIn.DeviceIPC
                         if (type.GetInterface("IMotionControlFactory") == null)
                             continue;
 
-                        IMotionControlFactory temp = Activator.CreateInstance(type) as IMotionControlFactory;
+                        IMotionControlFactory factory = Activator.CreateInstance(type) as IMotionControlFactory;
                         // The first factory found becomes the merge target, and its own
                         // dictionaries receive entries from later factories. For a key that is
                         // already present, the first factory's entry is kept.
-                        if (tempFactory == null)
-                            tempFactory = temp;
-                        else if (temp != null)
+                        if (firstFactory == null)
+                            firstFactory = factory;
+                        else if (factory != null)
                         {
-                            foreach (var templ in temp.MotionDiagnosisTypeTable)
+                            foreach (var entry in factory.MotionDiagnosisTypeTable)
                             {
-                                if (!tempFactory.MotionDiagnosisTypeTable.ContainsKey(templ.Key.ToUpper()))
-                                    tempFactory.MotionDiagnosisTypeTable.Add(templ.Key.ToUpper(), templ.Value);
+                                if (!firstFactory.MotionDiagnosisTypeTable.ContainsKey(entry.Key.ToUpper()))
+                                    firstFactory.MotionDiagnosisTypeTable.Add(entry.Key.ToUpper(), entry.Value);
                             }
 
-                            foreach (var templ in temp.MotionSettingsTypeTable)
+                            foreach (var entry in factory.MotionSettingsTypeTable)
                             {
-                                if (!tempFactory.MotionSettingsTypeTable.ContainsKey(templ.Key.ToUpper()))
-                                    tempFactory.MotionSettingsTypeTable.Add(templ.Key.ToUpper(), templ.Value);
+                                if (!firstFactory.MotionSettingsTypeTable.ContainsKey(entry.Key.ToUpper()))
+                                    firstFactory.MotionSettingsTypeTable.Add(entry.Key.ToUpper(), entry.Value);
                             }
                         }
                     }
 
-                    // This runs after every DLL, so tempFactory2 always holds the tables merged so
+                    // This runs after every DLL, so mergedFactory always holds the tables merged so
                     // far with uppercase keys. The indexer assignment lets a repeated key
                     // overwrite its earlier copy.
-                    if (tempFactory != null)
+                    if (firstFactory != null)
                     {
-                        foreach (var templ in tempFactory.MotionDiagnosisTypeTable)
+                        foreach (var entry in firstFactory.MotionDiagnosisTypeTable)
                         {
-                            tempFactory2.MotionDiagnosisTypeTable[templ.Key.ToUpper()] = templ.Value;
+                            mergedFactory.MotionDiagnosisTypeTable[entry.Key.ToUpper()] = entry.Value;
                         }
 
-                        foreach (var templ in tempFactory.MotionSettingsTypeTable)
+                        foreach (var entry in firstFactory.MotionSettingsTypeTable)
                         {
-                            tempFactory2.MotionSettingsTypeTable[templ.Key.ToUpper()] = templ.Value;
+                            mergedFactory.MotionSettingsTypeTable[entry.Key.ToUpper()] = entry.Value;
                         }
 
                     }
                 }
             }
-            foreach (var key in tempFactory2.MotionSettingsTypeTable.Keys.ToList())
+            foreach (var key in mergedFactory.MotionSettingsTypeTable.Keys.ToList())
             {
-                tempFactory2.MotionSettingsTypeTable[key] = tempFactory2.MotionSettingsTypeTable[key].Concat(pages).ToArray();
+                mergedFactory.MotionSettingsTypeTable[key] = mergedFactory.MotionSettingsTypeTable[key].Concat(pages).ToArray();
             }
 
             // With no plug-ins, this returns a factory with empty tables rather than null. Null is
             // returned only when the executable's directory cannot be determined.
-            return tempFactory2;
+            return mergedFactory;
         }
 
         public IDevice Device
