@@ -429,14 +429,14 @@ namespace LoadIdentificationAddIn.Devices
         {
             Tracer.EnterMethod();
             IParameterResult ratedPower = GetParam(ParRatedPower);
-            float tempreturn = Convert.ToSingle(ratedPower.ParameterValue.Value); // in kW
+            float ratedPowerKw = Convert.ToSingle(ratedPower.ParameterValue.Value); // in kW
 
             IParameterResult speedmotor = GetParam(ParRatedSpeedMotor);
             float speedmotorRPM = Convert.ToSingle(speedmotor.ParameterValue.Value); // in RPM
 
             // P = T·ω with ω = 2π·n/60, with P converted from kW to W. For example, 1 kW at 3000
             // rpm gives 1000·60/(3000·2π) ≈ 3.18 Nm. A rated speed of 0 gives infinity.
-            float returnvar = tempreturn * 1000 * 60 / (speedmotorRPM*2*(float)Math.PI) ; // torque in Nm
+            float returnvar = ratedPowerKw * 1000 * 60 / (speedmotorRPM*2*(float)Math.PI) ; // torque in Nm
 
             Tracer.LeaveMethod(returnvar);
             return returnvar;
@@ -1535,9 +1535,9 @@ namespace LoadIdentificationAddIn.Devices
         public int GetMotorCtrl()
         {
             Tracer.EnterMethod();
-            ushort tmp = Convert.ToUInt16(GetParam(ParMotorCtrl).ParameterValue.Value);
-            Tracer.LeaveMethod(tmp);
-            return tmp;
+            ushort motorCtrl = Convert.ToUInt16(GetParam(ParMotorCtrl).ParameterValue.Value);
+            Tracer.LeaveMethod(motorCtrl);
+            return motorCtrl;
         }
 
         public double GetMotorStaenderwiderstand()
