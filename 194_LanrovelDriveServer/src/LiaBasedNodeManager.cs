@@ -1537,25 +1537,25 @@ namespace Lanrovel.DriveServer
             }
 
             bool firstTimeThrough = false;
-            double tempValue = double.MaxValue;
+            double smallestInterval = double.MaxValue;
 
             foreach (MonitoredItem item in monitoredItems)
             {
                 if (!firstTimeThrough)
                 {
                     firstTimeThrough = true;
-                    tempValue = item.SamplingInterval;
+                    smallestInterval = item.SamplingInterval;
                 }
                 else
                 {
-                    if (tempValue > item.SamplingInterval)
+                    if (smallestInterval > item.SamplingInterval)
                     {
-                        tempValue = item.SamplingInterval;
+                        smallestInterval = item.SamplingInterval;
                     }
                 }
             }
 
-            return tempValue;
+            return smallestInterval;
         }
 
         private void WorkerLoop()
@@ -1920,16 +1920,16 @@ namespace Lanrovel.DriveServer
             double factor = (double)displayFactorNumDenom.Item1 / (double)displayFactorNumDenom.Item2;
             int lengthNumerator = displayFactorNumDenom.Item1.ToString(CultureInfo.InvariantCulture).Length;
             int mLength = displayFactorNumDenom.Item2.ToString(CultureInfo.InvariantCulture).Length - lengthNumerator;
-            double tempValue = factor * sourceValue;
+            double displayValue = factor * sourceValue;
 
-            tempValue = Math.Round(tempValue, Math.Max(0, mLength));
+            displayValue = Math.Round(displayValue, Math.Max(0, mLength));
 
             // A zero Denominator makes the factor infinite, so the unscaled source value is
             // returned instead of an infinity. A zero raw value would give NaN instead, which
             // passes through.
-            if (!double.IsNegativeInfinity(tempValue) && !double.IsPositiveInfinity(tempValue))
+            if (!double.IsNegativeInfinity(displayValue) && !double.IsPositiveInfinity(displayValue))
             {
-                return tempValue;
+                return displayValue;
             }
 
             return sourceValue;
