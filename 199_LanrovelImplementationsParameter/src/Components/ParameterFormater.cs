@@ -57,13 +57,13 @@ namespace Lanrovel.Implementations.Parameter.Components
             if (prm == null)
                 return "???";
 
-            string tmp = prm.DisplayName;
+            string displayName = prm.DisplayName;
 
-            int iPos = tmp.IndexOf(':');
+            int iPos = displayName.IndexOf(':');
 
             // IndexOf returns -1 when there is no colon, so Substring(0) yields the whole trimmed
             // name; with "Speed: Max", iPos = 5 and the result is "Max".
-            return tmp.Substring(iPos + 1).Trim();
+            return displayName.Substring(iPos + 1).Trim();
         }
         /// <summary>
         /// gibt die Parameterbeschreibung vor dem Doppelpunkt zurück
@@ -81,15 +81,15 @@ namespace Lanrovel.Implementations.Parameter.Components
             if (prm == null)
                 return "???";
 
-            string tmp = prm.DisplayName;
+            string displayName = prm.DisplayName;
 
-            int iPos = tmp.IndexOf(':');
+            int iPos = displayName.IndexOf(':');
             // iPos > 0 also skips a colon at position 0, so a name like ":Max" is returned whole
             // rather than as an empty string.
             if(iPos > 0)
-                return tmp.Substring(0, iPos);
+                return displayName.Substring(0, iPos);
 
-            return tmp;
+            return displayName;
 
         }
         /// <summary>
