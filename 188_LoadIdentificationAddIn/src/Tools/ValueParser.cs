@@ -114,15 +114,13 @@ namespace LoadIdentificationAddIn.Tools
 			{
 				int num;
 				ParseTextToInt((sender as TextBox).Text, 0, ratedRPM, out num);
-				int target = num;
-				result = target;
+				result = num;
 			}
 			else if (unitBox.SelectedIndex == 1)
 			{
-				int num3;
-				ParseTextToInt((sender as TextBox).Text, 0, upsMax, out num3);
-				int target2 = num3;
-				result = target2;
+				int num;
+				ParseTextToInt((sender as TextBox).Text, 0, upsMax, out num);
+				result = num;
 			}
 			else
 			{
@@ -150,20 +148,14 @@ namespace LoadIdentificationAddIn.Tools
 		}
 		public static float ReturnTimeBoxValue(object sender)
 		{
-			float result;
 			// The range result is ignored, so out-of-range values are returned as parsed.
-			bool flag = ParseTextToFloat((sender as TextBox).Text, 0.1f, 1000f, out float num);
-			float target = num;
-			result = target;
-			return result;
+			ParseTextToFloat((sender as TextBox).Text, 0.1f, 1000f, out float num);
+			return num;
 		}
 		public static float ReturnTimeBoxValue2(string input)
 		{
-			float result;
-			bool flag = ParseTextToFloat(input, 0.1f, 1000f, out float num);
-			float target = num;
-			result = target;
-			return result;
+			ParseTextToFloat(input, 0.1f, 1000f, out float num);
+			return num;
 		}
 		public static bool UpdateValueBox(object sender, int lowerBoundary, int upperBoundary)
 		{
