@@ -35,35 +35,35 @@ namespace LoadIdentificationAddIn.Tools
 			{
 				if (!float.TryParse(text[0], out result))
 					return false;
-				float num = 0f;
+				float fraction = 0f;
 				if (text.Length > 1 && text[1].ToCharArray().Length > 0)
 				{
 					// The fraction is scaled by 10^-digits, so "3,25" gives 3 + 25 * 0.01 = 3.25.
 					// A leading minus applies only to the integer part, so "-1.5" gives -1 + 0.5 =
 					// -0.5.
 					double exp = Convert.ToDouble(-text[1].Length);
-					double num2 = Math.Pow(10.0, exp);
-					if (!float.TryParse(text[1], out num))
+					double fractionScale = Math.Pow(10.0, exp);
+					if (!float.TryParse(text[1], out fraction))
 						return false;
-					num *= Convert.ToSingle(num2);
+					fraction *= Convert.ToSingle(fractionScale);
 				}
-				result += num;
+				result += fraction;
 			}
 			else
 			{
 				result = boundaryLow;
 			}
-			bool result2;
+			bool inRange;
 			if (result >= boundaryLow && result <= boundaryHigh)
 			{
-				result2 = true;
+				inRange = true;
 			}
 			else
 			{
-				result2 = false;
+				inRange = false;
 			}
 
-            return result2;
+            return inRange;
 		}
 		public static bool UpdateSpeedBox(object sender, ComboBox unitBox, int ratedRPM, int upsMax)
 		{
