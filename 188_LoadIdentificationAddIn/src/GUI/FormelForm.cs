@@ -67,8 +67,7 @@ namespace LoadIdentificationAddIn.GUI
                             // PT1 reads its only time constant from h, not from a. "000e+0" always
                             // prints three integer digits and an exponent, e.g. 0.0123 gives
                             // "123e-4" and 0.01234 also gives "123e-4"; zero prints as "000e+0".
-                            string text3 = string.Format("T1 = {0:000e+0}s", h);
-                            this.label1.Text = text3;
+                            this.label1.Text = string.Format("T1 = {0:000e+0}s", h);
                             this.label1.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -91,8 +90,7 @@ namespace LoadIdentificationAddIn.GUI
                     {
                         if (valid)
                         {
-                            string text2 = string.Format("T1 = {0:000e+0}s", a);
-                            this.label1.Text = text2;
+                            this.label1.Text = string.Format("T1 = {0:000e+0}s", a);
                             this.label1.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -102,8 +100,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text3 = string.Format("T2 = {0:000e+0}s", b);
-                            this.label2.Text = text3;
+                            this.label2.Text = string.Format("T2 = {0:000e+0}s", b);
                             this.label2.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -123,8 +120,7 @@ namespace LoadIdentificationAddIn.GUI
                     {
                         if (valid)
                         {
-                            string text1 = string.Format("T1 = {0:000e+0}s", a);
-                            this.label1.Text = text1;
+                            this.label1.Text = string.Format("T1 = {0:000e+0}s", a);
                             this.label1.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -134,8 +130,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text2 = string.Format("T2 = {0:000e+0}s", b);
-                            this.label2.Text = text2;
+                            this.label2.Text = string.Format("T2 = {0:000e+0}s", b);
                             this.label2.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -146,8 +141,7 @@ namespace LoadIdentificationAddIn.GUI
                         if (valid)
                         {
                             // PT3 takes T3 from h, while T1 and T2 come from a and b as in PT2.
-                            string text3 = string.Format("T3 = {0:000e+0}s", h);
-                            this.label3.Text = text3;
+                            this.label3.Text = string.Format("T3 = {0:000e+0}s", h);
                             this.label3.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -166,8 +160,7 @@ namespace LoadIdentificationAddIn.GUI
                     {
                         if (valid)
                         {
-                            string text1 = string.Format("T1 = {0:000e+0}s", a);
-                            this.label1.Text = text1;
+                            this.label1.Text = string.Format("T1 = {0:000e+0}s", a);
                             this.label1.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -177,8 +170,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text2 = string.Format("T2 = {0:000e+0}s", b);
-                            this.label2.Text = text2;
+                            this.label2.Text = string.Format("T2 = {0:000e+0}s", b);
                             this.label2.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -190,8 +182,7 @@ namespace LoadIdentificationAddIn.GUI
                         // the last label, so hiding it leaves no gap.
                         if ((h != 0.0) && valid)
                         {
-                            string text3 = string.Format("Ttot = {0:000e+0}s", h);
-                            this.label3.Text = text3;
+                            this.label3.Text = string.Format("Ttot = {0:000e+0}s", h);
                             this.label3.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -210,8 +201,7 @@ namespace LoadIdentificationAddIn.GUI
                     {
                         if (valid)
                         {
-                            string text1 = string.Format("T1 = {0:000e+0}s", a);
-                            this.label1.Text = text1;
+                            this.label1.Text = string.Format("T1 = {0:000e+0}s", a);
                             this.label1.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -221,8 +211,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text2 = string.Format("T2 = {0:000e+0}s", b);
-                            this.label2.Text = text2;
+                            this.label2.Text = string.Format("T2 = {0:000e+0}s", b);
                             this.label2.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -232,8 +221,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text3 = string.Format("Th = {0:000e+0}s", c);
-                            this.label3.Text = text3;
+                            this.label3.Text = string.Format("Th = {0:000e+0}s", c);
                             this.label3.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -252,8 +240,7 @@ namespace LoadIdentificationAddIn.GUI
                     {
                         if (valid)
                         {
-                            string text1 = string.Format("T1 = {0:000e+0}s", a);
-                            this.label1.Text = text1;
+                            this.label1.Text = string.Format("T1 = {0:000e+0}s", a);
                             this.label1.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -263,8 +250,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text2 = string.Format("T2 = {0:000e+0}s", b);
-                            this.label2.Text = text2;
+                            this.label2.Text = string.Format("T2 = {0:000e+0}s", b);
                             this.label2.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -276,8 +262,7 @@ namespace LoadIdentificationAddIn.GUI
                         // third slot stays empty between T2 and Th.
                         if ((h != 0.0) && valid)
                         {
-                            string text3 = string.Format("Ttot = {0:000e+0}s", h);
-                            this.label3.Text = text3;
+                            this.label3.Text = string.Format("Ttot = {0:000e+0}s", h);
                             this.label3.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -287,8 +272,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text4 = string.Format("Th = {0:000e+0}s", c);
-                            this.label4.Text = text4;
+                            this.label4.Text = string.Format("Th = {0:000e+0}s", c);
                             this.label4.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -308,8 +292,7 @@ namespace LoadIdentificationAddIn.GUI
                     {
                         if (valid)
                         {
-                            string text1 = string.Format("T1 = {0:000e+0}s", a);
-                            this.label1.Text = text1;
+                            this.label1.Text = string.Format("T1 = {0:000e+0}s", a);
                             this.label1.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -319,8 +302,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text2 = string.Format("T2 = {0:000e+0}s", b);
-                            this.label2.Text = text2;
+                            this.label2.Text = string.Format("T2 = {0:000e+0}s", b);
                             this.label2.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -330,8 +312,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text3 = string.Format("Th = {0:000e+0}s", c);
-                            this.label3.Text = text3;
+                            this.label3.Text = string.Format("Th = {0:000e+0}s", c);
                             this.label3.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -341,8 +322,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text4 = string.Format("Tm = {0:000e+0}s", d);
-                            this.label4.Text = text4;
+                            this.label4.Text = string.Format("Tm = {0:000e+0}s", d);
                             this.label4.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -352,8 +332,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text5 = string.Format("Tex = {0:000e+0}s", e);
-                            this.label5.Text = text5;
+                            this.label5.Text = string.Format("Tex = {0:000e+0}s", e);
                             this.label5.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -363,8 +342,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text6 = string.Format("Tc = {0:000e+0}s", f);
-                            this.label6.Text = text6;
+                            this.label6.Text = string.Format("Tc = {0:000e+0}s", f);
                             this.label6.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -374,8 +352,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text7 = string.Format("d = {0:000e+0}", g);
-                            this.label7.Text = text7;
+                            this.label7.Text = string.Format("d = {0:000e+0}", g);
                             this.label7.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -393,8 +370,7 @@ namespace LoadIdentificationAddIn.GUI
                     {
                         if (valid)
                         {
-                            string text1 = string.Format("T1 = {0:000e+0}s", a);
-                            this.label1.Text = text1;
+                            this.label1.Text = string.Format("T1 = {0:000e+0}s", a);
                             this.label1.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -404,8 +380,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text2 = string.Format("T2 = {0:000e+0}s", b);
-                            this.label2.Text = text2;
+                            this.label2.Text = string.Format("T2 = {0:000e+0}s", b);
                             this.label2.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -415,8 +390,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if ((h != 0.0) && valid)
                         {
-                            string text3 = string.Format("Ttot = {0:000e+0}s", h);
-                            this.label3.Text = text3;
+                            this.label3.Text = string.Format("Ttot = {0:000e+0}s", h);
                             this.label3.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -426,8 +400,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text4 = string.Format("Th = {0:000e+0}s", c);
-                            this.label4.Text = text4;
+                            this.label4.Text = string.Format("Th = {0:000e+0}s", c);
                             this.label4.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -437,8 +410,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text5 = string.Format("Tm = {0:000e+0}s", d);
-                            this.label5.Text = text5;
+                            this.label5.Text = string.Format("Tm = {0:000e+0}s", d);
                             this.label5.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -448,8 +420,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text6 = string.Format("Tex = {0:000e+0}s", e);
-                            this.label6.Text = text6;
+                            this.label6.Text = string.Format("Tex = {0:000e+0}s", e);
                             this.label6.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -459,8 +430,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text7 = string.Format("Tc = {0:000e+0}s", f);
-                            this.label7.Text = text7;
+                            this.label7.Text = string.Format("Tc = {0:000e+0}s", f);
                             this.label7.Visible = true;
                             this.lbNoValidValues.Visible = false;
                         }
@@ -470,8 +440,7 @@ namespace LoadIdentificationAddIn.GUI
                         }
                         if (valid)
                         {
-                            string text8 = string.Format("d = {0:000e+0}", g);
-                            this.label8.Text = text8;
+                            this.label8.Text = string.Format("d = {0:000e+0}", g);
                             this.label8.Visible = true;
                             this.lbNoValidValues.Visible = false;
                             // This break only skips the hide below; both paths leave the switch.
