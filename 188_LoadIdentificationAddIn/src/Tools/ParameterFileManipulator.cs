@@ -232,7 +232,7 @@ namespace LoadIdentificationAddIn.Tools {
         if ((entry.Index > _ApplicationDataEnd)
           && (applicationEndAddress == 0))
           applicationEndAddress = idx - entry.DataLength - 6;
-      } while (idx < fileLength - 4);
+      } while (idx < fileLength - _CrcSize);
 
       // Befülle Ausgabebytearray
       ret = new byte[applicationEndAddress - applicationStartAddress];
