@@ -84,7 +84,7 @@ namespace LoadIdentificationAddIn.Strecke
 
 			// The simulation runs at 10 steps per scope sample. Indices 320..1599 cover scope
 			// samples 32..159, which stays within the 160 samples used for the region split.
-			for (int currentIndex = 320; currentIndex < 1600; currentIndex++)
+			for (int currentIndex = Constants.STARTSAMPLE; currentIndex < 1600; currentIndex++)
 			{
 				// The controller output is recomputed only every 10th step, which models one
 				// controller period of 10 integration steps.
@@ -126,7 +126,7 @@ namespace LoadIdentificationAddIn.Strecke
 				// saves time on poor individuals.
 				if (fitness_sum > max_Fitness)
 				{
-					fitness_sum = 10000000;
+					fitness_sum = Constants.FITNESS_MAX_STRECKE;
 					break;//Abbruch der Schleife
 				}
 
@@ -165,7 +165,7 @@ namespace LoadIdentificationAddIn.Strecke
 		/// <summary>
 		/// Array aus Individuen, lebenswichtig für den Evolutionären Algorithmus, der die Werte bestimmt
 		/// </summary>
-		private CIndividuum[] Population = new CIndividuum[2040];
+		private CIndividuum[] Population = new CIndividuum[Constants.ANZ_GESAMTIND_STRECKE];
 		/// <summary>
 		/// Minima und Maxima für die Streckenparameter
 		/// </summary>
@@ -197,9 +197,9 @@ namespace LoadIdentificationAddIn.Strecke
 			Tracer = SystemManager.GetTracing(this);
 			Tracer.EnterMethod();
 
-			Tracer.Debug("Call CIndividuum..ctor: Anzahl der Aufrufe: " + 2040.ToString());
+			Tracer.Debug("Call CIndividuum..ctor: Anzahl der Aufrufe: " + Constants.ANZ_GESAMTIND_STRECKE.ToString());
 			
-			for (int schleifenzaehler = 0; schleifenzaehler < 2040; schleifenzaehler++)
+			for (int schleifenzaehler = 0; schleifenzaehler < Constants.ANZ_GESAMTIND_STRECKE; schleifenzaehler++)
 				// Instanzierung des Population-Arrays
 				Population[schleifenzaehler] = new CIndividuum();
 			for (int schleifenzaehler = 0; schleifenzaehler < 2; schleifenzaehler++)
@@ -266,9 +266,9 @@ namespace LoadIdentificationAddIn.Strecke
 				// These lines record fixed descriptive values and not the rates actually set in
 				// the constructor (60 and 300).
 				sw.WriteLine("Selektionswahrscheinlichkeit;" + 0.2.ToString());
-				sw.WriteLine("Startindividuen;" + 600.ToString());
-				sw.WriteLine("Kreuzungsrate;" + 0.1.ToString());
-				sw.WriteLine("Mutationsrate;" + 0.5.ToString());
+				sw.WriteLine("Startindividuen;" + Constants.ANZ_STARTIND_STRECKE.ToString());
+				sw.WriteLine("Kreuzungsrate;" + Constants.P_KREUZUNG_STRECKE.ToString());
+				sw.WriteLine("Mutationsrate;" + Constants.P_MUTATION_STRECKE.ToString());
 				for (int i = 0; i < 6; i++) sw.WriteLine("Streubereich;" + Streubereich[i].ToString());
 				for (schleifenzaehler = 0; schleifenzaehler < 12; schleifenzaehler++)
 					sw.WriteLine("Grenzen_par[{0}] ; {1:F6}", schleifenzaehler, Parameter_Minima_Maxima[schleifenzaehler]);
@@ -277,7 +277,7 @@ namespace LoadIdentificationAddIn.Strecke
 
 			// Stromverlauf in drei Bereiche einteilen, da je nach Phase verschiedene Formeln gelten (aufschwingen, Schwingungsbereich und einschwingen)
 			Tracer.Debug("Sprung in drei Bereiche einteilen");
-			for (schleifenzaehler = 0; schleifenzaehler < 160; schleifenzaehler++)
+			for (schleifenzaehler = 0; schleifenzaehler < Constants.ANZ_MESSWERTE_I_SPRUNG; schleifenzaehler++)
 			{
 				// t_Aufschwingen is the first sample above 75 % of the target current, and 0 if
 				// none is. t_Einschwingen is the last sample deviating by more than 5 %. A target
@@ -300,39 +300,39 @@ namespace LoadIdentificationAddIn.Strecke
 			Tracer.Debug("Call CIndividuum.Initialisieren and Fitness_berechnen " + 6.ToString() + " times");
 			// All 2040 individuals are initialised and scored. Only the best 600 survive
 			// selection.
-			for (schleifenzaehler = 0; schleifenzaehler < 2040; schleifenzaehler++)
+			for (schleifenzaehler = 0; schleifenzaehler < Constants.ANZ_GESAMTIND_STRECKE; schleifenzaehler++)
 			{
-				Population[schleifenzaehler].Initialisieren(6, ref Parameter_Minima_Maxima);
-				Fitness_berechnen(ref Population[schleifenzaehler], false, t_Aufschwingen, t_Einschwingen, 10000000, scopedata);
+				Population[schleifenzaehler].Initialisieren(Constants.ANZ_PARAMETER_STRECKE, ref Parameter_Minima_Maxima);
+				Fitness_berechnen(ref Population[schleifenzaehler], false, t_Aufschwingen, t_Einschwingen, Constants.FITNESS_MAX_STRECKE, scopedata);
 			}
 			OnProgressChanged(Stages.CurrentController, 20);
 
 			Tracer.Debug("evolutionäre Algorithmen initialisieren");
-			evolutionaerer_Algorithmus.Init(2040, 600, 6, ref Parameter_Minima_Maxima);
+			evolutionaerer_Algorithmus.Init(Constants.ANZ_GESAMTIND_STRECKE, Constants.ANZ_STARTIND_STRECKE, Constants.ANZ_PARAMETER_STRECKE, ref Parameter_Minima_Maxima);
 
 			Tracer.Debug("Starte Individuen selektieren");
-			evolutionaerer_Algorithmus.Rang_Selektion(ref Population, 2040, 600);
+			evolutionaerer_Algorithmus.Rang_Selektion(ref Population, Constants.ANZ_GESAMTIND_STRECKE, Constants.ANZ_STARTIND_STRECKE);
 
 			Tracer.Debug("Generationen durchlaufen");
-			for (generationszaehler = 1; generationszaehler <= 15; generationszaehler++)
+			for (generationszaehler = 1; generationszaehler <= Constants.GENERATIONEN_STRECKE; generationszaehler++)
 			{
 				Tracer.Debug("Individuen kreuzen");
-				evolutionaerer_Algorithmus.Kreuzung(ref Population, 600, ref Kreuzungsraten);
+				evolutionaerer_Algorithmus.Kreuzung(ref Population, Constants.ANZ_STARTIND_STRECKE, ref Kreuzungsraten);
 
 				Tracer.Debug("Individuen mutieren");
-				evolutionaerer_Algorithmus.Mutation(ref Population, 600, ref Mutationsraten, ref Parameter_Minima_Maxima, generationszaehler, 15, ref Streubereich);
+				evolutionaerer_Algorithmus.Mutation(ref Population, Constants.ANZ_STARTIND_STRECKE, ref Mutationsraten, ref Parameter_Minima_Maxima, generationszaehler, Constants.GENERATIONEN_STRECKE, ref Streubereich);
 
 				Tracer.Debug("Fitnesswerte der neuen Individuen berechnen");
 				// Only slots 600..2039, which hold the offspring created by crossover and
 				// mutation, are re-scored. The first 600 keep their fitness.
-				for (schleifenzaehler = 600; schleifenzaehler < 2040; schleifenzaehler++)
+				for (schleifenzaehler = Constants.ANZ_STARTIND_STRECKE; schleifenzaehler < Constants.ANZ_GESAMTIND_STRECKE; schleifenzaehler++)
 				{
-					Fitness_berechnen(ref Population[schleifenzaehler], false, t_Aufschwingen, t_Einschwingen, 10000000, scopedata);
+					Fitness_berechnen(ref Population[schleifenzaehler], false, t_Aufschwingen, t_Einschwingen, Constants.FITNESS_MAX_STRECKE, scopedata);
 				}
 
 				// After ranking, Population[0] holds the best individual, which the final
 				// evaluation and the acceptance check rely on.
-				evolutionaerer_Algorithmus.Rang_Selektion(ref Population, 2040, 600);
+				evolutionaerer_Algorithmus.Rang_Selektion(ref Population, Constants.ANZ_GESAMTIND_STRECKE, Constants.ANZ_STARTIND_STRECKE);
 
 				string ausgabe = string.Format("Generation[{0}]: {1:F6}\n", generationszaehler, Population[0].GetFitness());
 				Tracer.Debug(ausgabe);
@@ -348,7 +348,7 @@ namespace LoadIdentificationAddIn.Strecke
 
 			Tracer.Debug("Streckenparameter (Methode: Fitness_berechnen) speichern");
 
-			Fitness_berechnen(ref Population[0], true, t_Aufschwingen, t_Einschwingen, 10000000, scopedata);
+			Fitness_berechnen(ref Population[0], true, t_Aufschwingen, t_Einschwingen, Constants.FITNESS_MAX_STRECKE, scopedata);
 
 			Tracer.Debug("Rs = " + ICtrlData.Strecke_Staenderwiderstand.ToString());
 			Tracer.Debug("Lss = " + ICtrlData.Strecke_Streuinduktivitaet.ToString());
