@@ -625,7 +625,7 @@ namespace LoadIdentificationAddIn.Tools
                     // mue. Up to ten trial steps are tried with mue growing by a factor of 10 each
                     // time. After the tenth failure the last step is taken anyway, so the
                     // parameters always move.
-                    while ((ident_loop == true) && (i < 10))
+                    while ((ident_loop == true) && (i < Constants.Fitting_MaxIter_Lambda))
                     {
                         for (k = 0; k < aop; k++)
                         {
@@ -671,7 +671,7 @@ namespace LoadIdentificationAddIn.Tools
                         {
                             ident_mue_basis = ident_mue_basis * 10;
                             i = i + 1;
-                            if (i == 10) //falls nichts konvergiert
+                            if (i == Constants.Fitting_MaxIter_Lambda) //falls nichts konvergiert
                             {
                                 ident_b = ident_b_neu; //Kopie der Schätzwerte
                                 tsi2 = tsi2_neu; //Kopie der Schätzwerte
@@ -701,9 +701,9 @@ namespace LoadIdentificationAddIn.Tools
                         // The run stops when the error changes by at most 1e-9 between iterations,
                         // or after 300 iterations. The iteration cap counts as failure and zeroes
                         // the result.
-                        if ((delchi2 <= 0.000000001) || (iter == 300))
+                        if ((delchi2 <= 0.000000001) || (iter == Constants.Fitting_MaxIter))
                         {
-                            if (iter == 300)    // Keine Konvergenz: Ergebnisse sind wertlos
+                            if (iter == Constants.Fitting_MaxIter)    // Keine Konvergenz: Ergebnisse sind wertlos
                             {
                                 rvTsi = 0;
                                 converged = false;
@@ -882,7 +882,7 @@ namespace LoadIdentificationAddIn.Tools
                     ident_loop = true;
                     i = 0;
 
-                    while ((ident_loop == true) && (i < 10))
+                    while ((ident_loop == true) && (i < Constants.Fitting_MaxIter_Lambda))
                     {
                         for (k = 0; k < aop; k++)
                         {
@@ -927,7 +927,7 @@ namespace LoadIdentificationAddIn.Tools
                         {
                             ident_mue_basis = ident_mue_basis * 10;
                             i = i + 1;
-                            if (i == 10)
+                            if (i == Constants.Fitting_MaxIter_Lambda)
                             {
                                 ident_b = ident_b_neu; // Kopie der Schätzwerte
                                 ident_e = ident_e_neu; // Kopie der Schätzwerte
@@ -954,9 +954,9 @@ namespace LoadIdentificationAddIn.Tools
                     {
                         // This stop tolerance of 1e-12 is tighter than the 1e-9 used in
                         // fitCTRL_PT1.
-                        if ((delchi2 <= 0.000000000001) || (iter == 300))
+                        if ((delchi2 <= 0.000000000001) || (iter == Constants.Fitting_MaxIter))
                         {
-                            if (iter == 300)
+                            if (iter == Constants.Fitting_MaxIter)
                             {   // Keine Konvergenz: Ergebnisse sind wertlos
                                 rv_a = 0;
                                 rv_b = 0;
@@ -1140,7 +1140,7 @@ namespace LoadIdentificationAddIn.Tools
                     ident_loop = true;
                     i = 0;
 
-                    while ((ident_loop == true) && (i < 10))
+                    while ((ident_loop == true) && (i < Constants.Fitting_MaxIter_Lambda))
                     {
                         for (k = 0; k < aop; k++)
                         {
@@ -1188,7 +1188,7 @@ namespace LoadIdentificationAddIn.Tools
                         {
                             ident_mue_basis *= 10;
                             i = i + 1;
-                            if (i == 10)
+                            if (i == Constants.Fitting_MaxIter_Lambda)
                             {
                                 ident_b = ident_b_neu; // Kopie der Schätzwerte
                                 ident_e = ident_e_neu; // Kopie der Schätzwerte
@@ -1215,9 +1215,9 @@ namespace LoadIdentificationAddIn.Tools
 
                     if (iter > 0)
                     {
-                        if ((delchi2 <= 0.000000000001) || (iter == 300))
+                        if ((delchi2 <= 0.000000000001) || (iter == Constants.Fitting_MaxIter))
                         {
-                            if (iter == 300)
+                            if (iter == Constants.Fitting_MaxIter)
                             {
                                 // Keine Konvergenz: Ergebnisse sind wertlos
                                 rvT1 = 0;
@@ -1401,7 +1401,7 @@ namespace LoadIdentificationAddIn.Tools
                     ident_loop = true;
                     i = 0;
 
-                    while ((ident_loop != false) && (i < 10))
+                    while ((ident_loop != false) && (i < Constants.Fitting_MaxIter_Lambda))
                     {
                         for (k = 0; k < aop; k++)
                         {
@@ -1449,7 +1449,7 @@ namespace LoadIdentificationAddIn.Tools
                         {
                             ident_mue_basis *= 10;
                             i = i + 1;
-                            if (i == 10)
+                            if (i == Constants.Fitting_MaxIter_Lambda)
                             {
                                 ident_b = ident_b_neu; // Kopie der Schätzwerte
                                 ident_e = ident_e_neu; // Kopie der Schätzwerte
@@ -1479,9 +1479,9 @@ namespace LoadIdentificationAddIn.Tools
                         // The 1e-22 tolerance is in the same units as the squared error, so on
                         // most data only the 300-iteration cap or an exactly repeated error ends
                         // the run.
-                        if ((delchi2 <= 1e-22) || (iter == 300))
+                        if ((delchi2 <= 1e-22) || (iter == Constants.Fitting_MaxIter))
                         {
-                            if (iter == 300)
+                            if (iter == Constants.Fitting_MaxIter)
                             {
                                 // Keine Konvergenz: Ergebnisse sind wertlos
                                 rvT1 = 0;
@@ -1737,7 +1737,7 @@ namespace LoadIdentificationAddIn.Tools
                     ident_loop = true;
                     i = 0;
 
-                    while ((ident_loop == true) && (i < 10))
+                    while ((ident_loop == true) && (i < Constants.Fitting_MaxIter_Lambda))
                     {
                         for (k = 0; k < aop; k++)
                         {
@@ -1786,7 +1786,7 @@ namespace LoadIdentificationAddIn.Tools
                         {
                             ident_mue_basis *= 10;
                             i = i + 1;
-                            if (i == 10)
+                            if (i == Constants.Fitting_MaxIter_Lambda)
                             {
                                 ident_e = ident_e_neu; // Kopie der Schätzwerte
                                 ident_b = ident_b_neu; // Kopie der Schätzwerte
@@ -1813,9 +1813,9 @@ namespace LoadIdentificationAddIn.Tools
 
                     if (iter > 0)
                     {
-                        if ((delchi2 <= 1e-22 || (iter == 300)))
+                        if ((delchi2 <= 1e-22 || (iter == Constants.Fitting_MaxIter)))
                         {
-                            if (iter == 300)
+                            if (iter == Constants.Fitting_MaxIter)
                             {
                                 // Keine Konvergenz: Ergebnisse sind wertlos
                                 rvT = 0;
@@ -2029,7 +2029,7 @@ namespace LoadIdentificationAddIn.Tools
                     ident_loop = true;
                     i = 0;
 
-                    while ((ident_loop == true) && (i < 10))
+                    while ((ident_loop == true) && (i < Constants.Fitting_MaxIter_Lambda))
                     {
                         for (k = 0; k < aop; k++)
                         {
@@ -2080,7 +2080,7 @@ namespace LoadIdentificationAddIn.Tools
                         {
                             ident_mue_basis *= 10;
                             i = i + 1;
-                            if (i == 10)
+                            if (i == Constants.Fitting_MaxIter_Lambda)
                             {
                                 ident_b = ident_b_neu; // Kopie der Schätzwerte
                                 ident_c = ident_c_neu; // Kopie der Schätzwerte
@@ -2110,9 +2110,9 @@ namespace LoadIdentificationAddIn.Tools
 
                     if (iter > 0)
                     {
-                        if ((delchi2 <= 1e-22 || (iter == 300)))
+                        if ((delchi2 <= 1e-22 || (iter == Constants.Fitting_MaxIter)))
                         {
-                            if (iter == 300)
+                            if (iter == Constants.Fitting_MaxIter)
                             {   // Keine Konvergenz: Ergebnisse sind wertlos
                                 rvT = 0;
                                 rvT2 = 0;
@@ -2401,7 +2401,7 @@ namespace LoadIdentificationAddIn.Tools
                         ident_loop = true;
                         i = 0;
 
-                        while ((ident_loop == true) && (i < 10))
+                        while ((ident_loop == true) && (i < Constants.Fitting_MaxIter_Lambda))
                         {
                             for (k = 0; k < aop; ++k)
                             {
@@ -2449,7 +2449,7 @@ namespace LoadIdentificationAddIn.Tools
                             {
                                 ident_mue_basis *= 10;
                                 i = i + 1;
-                                if (i == 10)
+                                if (i == Constants.Fitting_MaxIter_Lambda)
                                 {
                                     ident_b = ident_b_neu; // Kopie der Schätzwerte
                                     ident_e = ident_e_neu; // Kopie der Schätzwerte
@@ -2476,9 +2476,9 @@ namespace LoadIdentificationAddIn.Tools
 
                         if (iter > 0)
                         {
-                            if ((delchi2 <= 0.000000001) || (iter == 300))
+                            if ((delchi2 <= 0.000000001) || (iter == Constants.Fitting_MaxIter))
                             {
-                                if (iter == 300)
+                                if (iter == Constants.Fitting_MaxIter)
                                 {
                                     // Keine Konvergenz: Ergebnisse sind wertlos
                                     rvTs = 0;
@@ -2734,7 +2734,7 @@ namespace LoadIdentificationAddIn.Tools
                     ident_loop = true;
                     i = 0;
 
-                    while ((ident_loop == true) && (i < 10))
+                    while ((ident_loop == true) && (i < Constants.Fitting_MaxIter_Lambda))
                     {
                         for (k = 0; k < aop; k++)
                         {
@@ -2788,7 +2788,7 @@ namespace LoadIdentificationAddIn.Tools
                             ident_mue_basis *= 10;
                             i = i + 1;
 
-                            if (i == 10)
+                            if (i == Constants.Fitting_MaxIter_Lambda)
                             {
                                 ident_a = ident_a_neu; // Kopie der Schätzwerte
                                 ident_b = ident_b_neu; // Kopie der Schätzwerte
@@ -3140,7 +3140,7 @@ namespace LoadIdentificationAddIn.Tools
                         ident_loop = true;
                         i = 0;
 
-                        while ((ident_loop == true) && (i < 10))
+                        while ((ident_loop == true) && (i < Constants.Fitting_MaxIter_Lambda))
                         {
                             for (k = 0; k < aop; k++)
                             {
@@ -3194,7 +3194,7 @@ namespace LoadIdentificationAddIn.Tools
                             {
                                 ident_mue_basis = ident_mue_basis * 10;
                                 i = i + 1;
-                                if (i == 10)
+                                if (i == Constants.Fitting_MaxIter_Lambda)
                                 {
                                     ident_A1 = A1_neu; // Kopie der Schätzwerte
                                     ident_A2 = A2_neu;
@@ -3229,9 +3229,9 @@ namespace LoadIdentificationAddIn.Tools
 
                         if (iter > 0)
                         {
-                            if ((delchi2 <= 0.000000001) || (iter == 300))
+                            if ((delchi2 <= 0.000000001) || (iter == Constants.Fitting_MaxIter))
                             {
-                                if (iter == 300)
+                                if (iter == Constants.Fitting_MaxIter)
                                 {
                                     // Keine Konvergenz: Ergebnisse sind wertlos
                                     converged = false;
@@ -3747,7 +3747,7 @@ namespace LoadIdentificationAddIn.Tools
                         ident_loop = true;
                         i = 0;
 
-                        while ((ident_loop == true) && (i < 10))
+                        while ((ident_loop == true) && (i < Constants.Fitting_MaxIter_Lambda))
                         {
                             for (k = 0; k < aop; k++)
                             {
@@ -3795,7 +3795,7 @@ namespace LoadIdentificationAddIn.Tools
                             {
                                 ident_mue_basis = ident_mue_basis * 10;
                                 i = i + 1;
-                                if (i == 10)
+                                if (i == Constants.Fitting_MaxIter_Lambda)
                                 {
                                     ident_b = ident_b_neu; // Kopie der Schätzwerte
                                     ident_e = ident_e_neu; // Kopie der Schätzwerte
@@ -3822,9 +3822,9 @@ namespace LoadIdentificationAddIn.Tools
 
                         if (iter > 0)
                         {
-                            if ((delchi2 <= 0.000000001) || (iter == 300))
+                            if ((delchi2 <= 0.000000001) || (iter == Constants.Fitting_MaxIter))
                             {
-                                if (iter == 300)
+                                if (iter == Constants.Fitting_MaxIter)
                                 {   // Keine Konvergenz: Ergebnisse sind wertlos
                                     rvTsi = 0;
                                     rvD = 0;
