@@ -1279,17 +1279,17 @@ namespace LoadIdentificationAddIn.Devices
 
             // The extraction offsets assume a 32768-byte image. A shorter image cannot be
             // unpacked, and extra bytes are dropped.
-            if (dlFile.Length != 32768)
+            if (dlFile.Length != Constants.ScopeDataSize9400)
             {
-                Tracer.Warn("Decompressed scope file has wrong size! Is {0} and should be {1}.", dlFile.Length, 32768);
-                if (dlFile.Length < 32768)
+                Tracer.Warn("Decompressed scope file has wrong size! Is {0} and should be {1}.", dlFile.Length, Constants.ScopeDataSize9400);
+                if (dlFile.Length < Constants.ScopeDataSize9400)
                 {
                     throw new FileReadException("Decompressed scope file is too short and cannot be saved.");
                 }
                 else
                 {
                     Tracer.Warn("Decompressed scope file contains additional bytes. Truncating...");
-                    Array.Resize(ref dlFile, 32768);
+                    Array.Resize(ref dlFile, Constants.ScopeDataSize9400);
                 }
 
             }
