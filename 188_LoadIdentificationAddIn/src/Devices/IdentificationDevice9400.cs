@@ -1838,10 +1838,10 @@ namespace LoadIdentificationAddIn.Devices
         {
             Tracer.EnterMethod();
             var lstreu = GetMotorStreuinduktivitaet();
-            var t = GetMotorStaenderwiderstand();
+            var rs = GetMotorStaenderwiderstand();
             // Vp = L/0.00034 and Tn = L/R·1000. For example, L = 0.01 H and R = 2 Ω give Vp ≈ 29.4
             // and Tn = 5. A resistance of 0 gives infinity.
-            SetICtrlParams(lstreu / 0.00034, lstreu / t * 1000);
+            SetICtrlParams(lstreu / 0.00034, lstreu / rs * 1000);
         }
 
         /// <summary>
