@@ -21,8 +21,7 @@ namespace LoadIdentificationAddIn.Tools
             for (int i = 0; i < len; i++)
             {
                 sbyte sb = (sbyte)theSByteArray[i];
-                byte b = (byte)sb;
-                theByteArray[i] = b;
+                theByteArray[i] = (byte)sb;
             }
             return (theByteArray);
         }
