@@ -169,16 +169,16 @@ namespace Lanrovel.Implementations.Parameter.Components
 
             // The first matching entry wins; if several keys parse to the same int, later names
             // are never returned.
-            foreach (var value2 in valuelist.AllowedValues)  
+            foreach (var allowedValue in valuelist.AllowedValues)  
             {
-                int iString;
+                int deviceValue;
 
                 // Keys are compared via their text form, so only device values whose ToString
                 // parses as an int can match; anything else is skipped, not treated as an error.
-                bool bConverted = int.TryParse(value2.Key.DeviceValue.ToString(), out iString);
-                if (bConverted && iString == value)
+                bool bConverted = int.TryParse(allowedValue.Key.DeviceValue.ToString(), out deviceValue);
+                if (bConverted && deviceValue == value)
                 {
-                    sRet = value2.Value;
+                    sRet = allowedValue.Value;
                     break;
                 }
             }
@@ -208,14 +208,14 @@ namespace Lanrovel.Implementations.Parameter.Components
 
 
 
-            foreach (var value2 in valuelist.AllowedValues)
+            foreach (var allowedValue in valuelist.AllowedValues)
             {
-                int iString;
+                int deviceValue;
 
                 // Uses the same text-to-int matching as GetParameterValueName, so both methods
                 // agree on which values exist.
-                bool bConverted = int.TryParse(value2.Key.DeviceValue.ToString(), out iString);
-                if (bConverted && iString == value)
+                bool bConverted = int.TryParse(allowedValue.Key.DeviceValue.ToString(), out deviceValue);
+                if (bConverted && deviceValue == value)
                 {
                     bRet = true;
                     break;
