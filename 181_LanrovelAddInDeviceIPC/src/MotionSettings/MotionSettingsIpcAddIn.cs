@@ -164,10 +164,10 @@ namespace Lanrovel.AddIn.DeviceIPC.MotionSettings
         public void ReleaseAddInControl(IAddInControl addInControl)
         {
             // Only controls of this add-in are disposed; any other IAddInControl is ignored.
-            var addInControl1 = addInControl as MotionSettingsAddInControl;
-            if (addInControl1 != null)
+            var motionSettingsControl = addInControl as MotionSettingsAddInControl;
+            if (motionSettingsControl != null)
             {
-                addInControl1.Dispose();
+                motionSettingsControl.Dispose();
             }
         }
 
