@@ -25,7 +25,7 @@ namespace Lanrovel.Implementations.CustomTabs.ConfigurationProcessing
         // information
         public ReadOnlyCollection<ConfigurationFileInfo> GetConfigurationFileInfo(ReadOnlyCollection<string> filePathCollection)
         {
-            var mParameterInfo = new List<ConfigurationFileInfo>();
+            var configurationFileInfos = new List<ConfigurationFileInfo>();
 
             // Only files that passed schema validation are read; the others were already traced
             // and dropped.
@@ -33,7 +33,7 @@ namespace Lanrovel.Implementations.CustomTabs.ConfigurationProcessing
             {
                 try
                 {
-                    ConfigurationFileInfo tempConfigurationFileInfo = new ConfigurationFileInfo();
+                    ConfigurationFileInfo configurationFileInfo = new ConfigurationFileInfo();
                     using (XmlReader reader = XmlReader.Create(fullFileName))
                     {
                         reader.Read();
@@ -44,33 +44,33 @@ namespace Lanrovel.Implementations.CustomTabs.ConfigurationProcessing
                         reader.ReadStartElement(Constants.FileInfoSection);
 
                         reader.ReadStartElement(Constants.EncodedType);
-                        tempConfigurationFileInfo.DeviceType = reader.ReadContentAsString();
+                        configurationFileInfo.DeviceType = reader.ReadContentAsString();
                         reader.ReadEndElement();
 
                         reader.ReadStartElement(Constants.HardwareVersion);
                         var deviceVersion = CustomVersion.Parse(reader.ReadContentAsString());
-                        tempConfigurationFileInfo.DeviceVersion = deviceVersion;
+                        configurationFileInfo.DeviceVersion = deviceVersion;
                         reader.ReadEndElement();
 
                         reader.ReadStartElement(Constants.NameOfTab);
-                        tempConfigurationFileInfo.TabName = reader.ReadContentAsString();
+                        configurationFileInfo.TabName = reader.ReadContentAsString();
                         reader.ReadEndElement();
 
                         reader.ReadStartElement(Constants.TabSequence);
                         // A non-integer tab or file version raises an XmlException, which skips
                         // only this file.
-                        tempConfigurationFileInfo.TabNumber = reader.ReadContentAsInt();
+                        configurationFileInfo.TabNumber = reader.ReadContentAsInt();
                         reader.ReadEndElement();
 
                         reader.ReadStartElement(Constants.VersionOfXmlFile);
-                        tempConfigurationFileInfo.FileVersion = reader.ReadContentAsInt();
+                        configurationFileInfo.FileVersion = reader.ReadContentAsInt();
                         reader.ReadEndElement();
 
-                        tempConfigurationFileInfo.FilePath = fullFileName;
+                        configurationFileInfo.FilePath = fullFileName;
                         reader.Close();
                     }
 
-                    mParameterInfo.Add(tempConfigurationFileInfo);
+                    configurationFileInfos.Add(configurationFileInfo);
                 }
                 catch (VersionFormatException ex)
                 {
@@ -83,7 +83,7 @@ namespace Lanrovel.Implementations.CustomTabs.ConfigurationProcessing
                 }
             }
 
-            return new ReadOnlyCollection<ConfigurationFileInfo>(mParameterInfo);
+            return new ReadOnlyCollection<ConfigurationFileInfo>(configurationFileInfos);
         }
 
         // Performs Schema validation of all xml files passed
