@@ -34,7 +34,7 @@ namespace Lanrovel.Tests.ApplicationLoader
         private static Tuple<int, string[]> RunBatch(bool trial, params string[] commandLines)
         {
             var folder = Path.GetDirectoryName(typeof(ApplicationLoaderBatchTests).Assembly.Location);
-            var program = Path.Combine(folder, "..", "..", "..", "022_LanrovelApplicationLoader", "bin", Path.GetFileName(folder), "Lanrovel.ApplicationLoader.exe");
+            var program = Path.Combine(folder, "..", "..", "..", "Lanrovel.ApplicationLoader", "bin", Path.GetFileName(folder), "Lanrovel.ApplicationLoader.exe");
             var commandFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cmd");
             var logFile = Path.ChangeExtension(commandFile, ".log");
             File.WriteAllLines(commandFile, commandLines);

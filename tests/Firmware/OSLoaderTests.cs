@@ -28,7 +28,7 @@ namespace Lanrovel.Tests.Firmware
 
             // The download as the README starts it: the program in a process of its own from the folder the build leaves it in.
             var folder = Path.GetDirectoryName(typeof(OSLoaderTests).Assembly.Location);
-            var program = Path.Combine(folder, "..", "..", "..", "096_LanrovelOSLoader", "bin", Path.GetFileName(folder), "OSLoader.exe");
+            var program = Path.Combine(folder, "..", "..", "..", "Lanrovel.OSLoader", "bin", Path.GetFileName(folder), "OSLoader.exe");
             var downloadLog = Path.Combine(root, "Download.log");
             var start = new ProcessStartInfo("mono", $"\"{program}\" \"/log:{downloadLog}\" \"{firmware}\" RemovableDataMedia \"{medium.FullName}\"") { UseShellExecute = false, RedirectStandardOutput = true };
             start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(root, "Registry");

@@ -53,7 +53,7 @@ namespace Lanrovel.Tests.PackageManager
         /// </summary>
         private static int RunFromProgramFolder(string workingFolder, params string[] args)
         {
-            var program = Path.Combine(Folder, "..", "..", "..", "107_LanrovelPackageManagerCmd", "bin", Path.GetFileName(Folder), "PackageManagerCmd.exe");
+            var program = Path.Combine(Folder, "..", "..", "..", "Lanrovel.PackageManagerCmd", "bin", Path.GetFileName(Folder), "PackageManagerCmd.exe");
             var start = new ProcessStartInfo("mono", "\"" + program + "\" " + string.Join(" ", args))
             {
                 WorkingDirectory = workingFolder,
