@@ -154,7 +154,7 @@ namespace Lanrovel.Gui.MotionControls
             if ((Num > 0) &&
                 (Den > 0))
             {
-                double d = Num / Den;
+                double d = (double)Num / (double)Den;
 
                 this.Transmission.TextBoxText = d.ToString("0.####");
             }
