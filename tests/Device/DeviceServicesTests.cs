@@ -145,6 +145,20 @@ namespace Lanrovel.Tests.Device
         }
 
         [Fact]
+        public void IdentificationChecksumIsTheCrcOfTheIdentificationXmlAlone()
+        {
+            var description = Description("SIMDRV");
+            var identification = SystemManager.GetService<ILxdDescriptionManager>().GetLxd(description).Device.Identity.LanrovelSoftwareIdentification;
+            var stream = new MemoryStream();
+            var writer = new System.Xml.XmlTextWriter(stream, System.Text.Encoding.ASCII);
+            new LXDWriter().Write(identification, writer);
+            writer.Flush();
+
+            var checksum = description.GetType().GetProperty("IdentificationChecksum").GetValue(description);
+            Assert.Equal(Checksum.GetCRCChecksum(stream.ToArray()), checksum);
+        }
+
+        [Fact]
         public void DataFilesAreExportedFromTheDevicesPackage()
         {
             // A package of the simulated drive with two data files beside its main document.

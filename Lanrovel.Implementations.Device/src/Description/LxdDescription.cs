@@ -95,9 +95,7 @@ namespace Lanrovel.Implementations.Device.Description
             textwriter.Flush();
             memoryStream.Flush();
 
-            // GetBuffer returns the whole internal buffer, which can include unused trailing bytes
-            // beyond the written length.
-            var checksum = Checksum.GetCRCChecksum(memoryStream.GetBuffer());
+            var checksum = Checksum.GetCRCChecksum(memoryStream.ToArray());
 
             memoryStream.Close();
             return checksum;
