@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Globalization;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Xml;
 using Unity;
 
@@ -380,7 +382,7 @@ namespace Lanrovel.Implementations.ConnectionManager
                     if (connectionWithAuthentication != null && connectionWithAuthentication.UseAuthentication)
                     {
                         this.Configuration.SetValue(StorageOption.Instance, string.Format(CultureInfo.InvariantCulture, "UserName{0}", connections.Count), connectionWithAuthentication.UserName);
-                        this.Configuration.SetValue(StorageOption.Instance, string.Format(CultureInfo.InvariantCulture, "Password{0}", connections.Count), connectionWithAuthentication.Password);
+                        this.Configuration.SetValue(StorageOption.Instance, string.Format(CultureInfo.InvariantCulture, "Password{0}", connections.Count), ProtectPassword(connectionWithAuthentication.Password));
                     }
 
                     channelIds.Add(connection.Channel.Id);
@@ -426,7 +428,7 @@ namespace Lanrovel.Implementations.ConnectionManager
                     if (connectionWithAuthentication != null && connectionWithAuthentication.UseAuthentication)
                     {
                         this.AppendChild(xmlDocument, deviceElement, UserElementName, connectionWithAuthentication.UserName);
-                        this.AppendChild(xmlDocument, deviceElement, PasswordElementName, connectionWithAuthentication.Password);
+                        this.AppendChild(xmlDocument, deviceElement, PasswordElementName, ProtectPassword(connectionWithAuthentication.Password));
                     }
                 }
             }
@@ -454,7 +456,7 @@ namespace Lanrovel.Implementations.ConnectionManager
                 for (int index = 0; index < channelIds.Count; index++)
                 {
                     string userName = this.Configuration.GetValue(string.Format(CultureInfo.InvariantCulture, "UserName{0}", index), string.Empty);
-                    string password = this.Configuration.GetValue(string.Format(CultureInfo.InvariantCulture, "Password{0}", index), string.Empty);
+                    string password = UnprotectPassword(this.Configuration.GetValue(string.Format(CultureInfo.InvariantCulture, "Password{0}", index), string.Empty));
 
                     ConnectionInformation connectionInformation = new ConnectionInformation(connectionIds[index], channelIds[index], userName, password);
                     connectionInformations.Add(connectionInformation);
@@ -504,7 +506,7 @@ namespace Lanrovel.Implementations.ConnectionManager
                         string channelId = this.GetInnerText(deviceNode, ChannelElementName);
                         string connectionId = this.GetInnerText(deviceNode, ConnectionElementName);
                         string userName = this.GetInnerText(deviceNode, UserElementName);
-                        string password = this.GetInnerText(deviceNode, PasswordElementName);
+                        string password = UnprotectPassword(this.GetInnerText(deviceNode, PasswordElementName));
 
                         if (!string.IsNullOrEmpty(channelId) && !string.IsNullOrEmpty(connectionId))
                         {
@@ -766,6 +768,43 @@ namespace Lanrovel.Implementations.ConnectionManager
             }
 
             return child.InnerText;
+        }
+
+        /// <summary>
+        /// Protects a connection's password for the current user, as the connections are stored with it.
+        /// </summary>
+        /// <param name="password">The password.</param>
+        /// <returns>The protected password.</returns>
+        internal static string ProtectPassword(string password)
+        {
+            if (string.IsNullOrEmpty(password))
+            {
+                return password;
+            }
+
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// Returns the password that <see cref="ProtectPassword"/> protected; one stored in plain text is returned as it is.
+        /// </summary>
+        /// <param name="password">The stored password.</param>
+        /// <returns>The password.</returns>
+        private static string UnprotectPassword(string password)
+        {
+            if (string.IsNullOrEmpty(password))
+            {
+                return password;
+            }
+
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(password), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception ex) when (ex is FormatException || ex is CryptographicException)
+            {
+                return password;
+            }
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Lanrovel.Adapters.Communication.Opc;
 using Lanrovel.Adapters.Communication.Simulation;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Communication;
@@ -139,6 +140,25 @@ namespace Lanrovel.Tests.Communication
             Assert.Equal("Device 1", connection.Id);
             Assert.Same(channel, connection.Channel);
             Assert.Equal("Simulation", connectionManager.GetDisplayChannelName(connection));
+            file.Delete();
+        }
+
+        [Fact]
+        public void ServerPasswordIsSavedToTheConnectionsFileProtectedAndReadBack()
+        {
+            var connectionManager = SystemManager.GetService<IConnectionManager>();
+            var device = new TestDevice("Drive B");
+            var channel = new OpcChannel(null, Guid.Empty, "Ads", "Lanrovel OPC ADS Ethercat Server");
+            connectionManager.StoreConnection(device, new OpcConnection(channel, "IPC:192_168_0_1.DM.Drives.Axis1") { UserName = "admin", Password = "Secret12" });
+            var file = new FileInfo(Path.GetTempFileName());
+
+            connectionManager.StoreConnections(new IDevice[] { device }, file);
+
+            Assert.DoesNotContain("Secret12", File.ReadAllText(file.FullName));
+            Assert.Equal("Secret12", connectionManager.LoadConnections(file).ResultObject.Single().Password);
+            // A file saved with the password in plain text is still read.
+            File.WriteAllText(file.FullName, "<Connections><Connection><Channel>c</Channel><Connection>d</Connection><Password>Secret12</Password></Connection></Connections>");
+            Assert.Equal("Secret12", connectionManager.LoadConnections(file).ResultObject.Single().Password);
             file.Delete();
         }
 
