@@ -14,6 +14,7 @@ namespace Lanrovel.Implementations.ApplicationLogic
     using Lanrovel.Gui.Common;
     using Lanrovel.Implementations.ApplicationLogic.DataElements;
     using Lanrovel.Implementations.ApplicationLogic.Properties;
+    using Lanrovel.Implementations.ConnectionManager;
     using Lanrovel.Model.Communication;
     using Lanrovel.Model.ConnectionManager;
     using Lanrovel.Model.Configuration;
@@ -1024,7 +1025,7 @@ namespace Lanrovel.Implementations.ApplicationLogic
                         this.Configuration.SetValue(
                             StorageOption.UserDependentData,
                             string.Format(CultureInfo.InvariantCulture, "Password{0}", reconnectConnection.Count),
-                            connectionOPC.Password);
+                            ConnectionManagerComponent.ProtectPassword(connectionOPC.Password));
                     }
 
                     reconnectChannel.Add(connection.Channel.Id);

@@ -8,10 +8,13 @@ using Lanrovel.Model.Communication;
 using Lanrovel.Model.ConnectionManager;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
+using Lanrovel.Services.ApplicationController;
+using Lanrovel.Services.ApplicationLogic;
 using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
 using Lanrovel.Services.Device;
 using Lanrovel.Services.GciManager;
+using Lanrovel.Services.ProjectManager;
 using Lanrovel.SystemFacade.Communication;
 using Xunit;
 
@@ -160,6 +163,29 @@ namespace Lanrovel.Tests.Communication
             File.WriteAllText(file.FullName, "<Connections><Connection><Channel>c</Channel><Connection>d</Connection><Password>Secret12</Password></Connection></Connections>");
             Assert.Equal("Secret12", connectionManager.LoadConnections(file).ResultObject.Single().Password);
             file.Delete();
+        }
+
+        [Fact]
+        public void ServerPasswordIsStoredForTheNextStartProtectedAndReadBack()
+        {
+            var device = new TestDevice("Drive C");
+            var channel = new OpcChannel(null, Guid.Empty, "Ads", "Lanrovel OPC ADS Ethercat Server");
+            var projectManager = SystemManager.GetService<IProjectManager>();
+            projectManager.Insert(projectManager.CurrentProject, device);
+            SystemManager.GetService<IConnectionManager>().StoreConnection(device, new OpcConnection(channel, "IPC:192_168_0_1.DM.Drives.Axis2") { UserName = "admin", Password = "Secret12" });
+            var controller = SystemManager.GetService<IApplicationController>();
+            var switches = controller.Switches;
+
+            SystemManager.GetService<IApplicationLogic>().StoreConnections();
+            controller.Switches |= ApplicationSwitches.FixOnlineDevices;
+            var stored = SystemManager.GetService<IConnectionManager>().LoadConnections().Single(c => c.ConnectionId == "IPC:192_168_0_1.DM.Drives.Axis2");
+            controller.Switches = switches;
+            projectManager.Remove(device);
+
+            Assert.Equal("Secret12", stored.Password);
+            var configuration = SystemManager.GetService<Lanrovel.Services.Configuration.IConfiguration>();
+            var index = configuration.GetList("ReconnectConnection").IndexOf(stored.ConnectionId);
+            Assert.NotEqual("Secret12", configuration.GetValue("Password" + index, string.Empty));
         }
 
         [Fact]
