@@ -29,6 +29,17 @@ namespace Lanrovel.Engineering
         }
 
         /// <summary>
+        /// The position of the last argument equal to the given one, ignoring case; -1 if none is.
+        /// </summary>
+        public static int LastIndexOf(string argument)
+        {
+            lock (Arguments)
+            {
+                return Arguments.FindLastIndex(a => string.Equals(a, argument, System.StringComparison.OrdinalIgnoreCase));
+            }
+        }
+
+        /// <summary>
         /// The argument at the position; null past the end.
         /// </summary>
         public static string GetArgument(int index)

@@ -108,5 +108,21 @@ namespace Lanrovel.Tests.TCI
             // The handover file is deleted whatever the outcome.
             Assert.False(File.Exists(file.FullName));
         }
+
+        [Fact]
+        public void TpfFileThatALaterStartHandsOnIsReadAndDeleted()
+        {
+            var first = WriteTpf();
+            StartArguments.Add(new[] { "/tci", first.FullName });
+            var manager = SystemManager.GetService<ITCIManager>();
+            ((Lanrovel.Implementations.TCI.TCIManager)manager).DialogsService = new TestDialogsService();
+            manager.OnMainFormShown();
+            var second = WriteTpf();
+
+            // The later start hands its arguments on to the running program, after the first start's.
+            new SingleApplicationManager().OnActivateApplication(new[] { "/tci", second.FullName });
+
+            Assert.False(File.Exists(second.FullName));
+        }
     }
 }

@@ -389,14 +389,16 @@ namespace Lanrovel.Implementations.TCI
         {
             this.tracing.EnterMethod();
 
-            // "/tci-profinet" takes precedence; "/tci" is looked up only when it is absent, and
-            // the file path must be the very next argument.
-            int index = StartArguments.IndexOf("/tci-profinet");
-            this.useProfinetConnection = index >= 0;
+            // A later start's arguments follow the earlier ones, so the last switch counts:
+            // "/tci-profinet" or "/tci", whichever comes later, and the file path must be the
+            // very next argument.
+            int index = StartArguments.LastIndexOf("/tci-profinet");
+            int tciIndex = StartArguments.LastIndexOf("/tci");
+            this.useProfinetConnection = index > tciIndex;
 
-            if (index < 0)
+            if (tciIndex > index)
             {
-                index = StartArguments.IndexOf("/tci");
+                index = tciIndex;
             }
 
             if (index >= 0)
