@@ -131,10 +131,6 @@ namespace Lanrovel.SafetyParameterEditor.Controller
           var unknownParameterValuesImportAbort = VerifyImporting(dumpResult?.ResultObject, ImportWindowType.Upload);
           if (!unknownParameterValuesImportAbort)
           {
-            // The old set is cleared before encryption, so an encryption failure below leaves it
-            // empty rather than restored.
-            SafetyParameterManager.ResetParameterset();
-
             foreach (var unknownParameterValue in unknownParameterValues)
             {
               var encryptResult = ParameterCoder.EncryptValue(unknownParameterValue.Parameter, unknownParameterValue.Value);
@@ -154,6 +150,9 @@ namespace Lanrovel.SafetyParameterEditor.Controller
 
           if (!unknownParameterValuesImportAbort)
           {
+            // The old set is cleared only once every value has encrypted, so an encryption failure
+            // above leaves it as it was.
+            SafetyParameterManager.ResetParameterset();
             SafetyParameterManager.SetParameterValues(encryptedParameterValues);
             EventAggregator.GetEvent<DeviceParametersetChangedEvent>()?.Publish(new DeviceParametersetChangedEvent());
           }

@@ -463,8 +463,6 @@ namespace Lanrovel.SafetyParameterEditor.ViewModels
 								// Ask the user to confirm overwriting existing values
 								if (!failed && DialogService.ShowMessage(Resources.ParametersetLoadConfirmMessage, Resources.Title, MessageBoxButton.YesNo, MessageBoxImage.Information) == MessageBoxResult.Yes)
 								{
-									safetyParameterManager.ResetParameterset();
-
 									var parameters = new List<IParameterValue>();
 
 									// The loop goes on after a failed encryption, so one error
@@ -483,8 +481,11 @@ namespace Lanrovel.SafetyParameterEditor.ViewModels
 										}
 									}
 
+									// The old set is cleared only once every value has
+									// encrypted, so a failed one leaves it as it was.
 									if (!failed)
 									{
+										safetyParameterManager.ResetParameterset();
 										safetyParameterManager.SetParameterValues(parameters);
 										return true;
 									}
