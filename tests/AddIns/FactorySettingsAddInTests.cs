@@ -76,6 +76,19 @@ namespace Lanrovel.Tests.AddIns
         }
 
         [Fact]
+        public void I700OnlineResetOptionsLockTheLogbookWhileTheParameterSetIsReset()
+        {
+            var addIn = DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.DeviceI700");
+            var type = addIn.GetType().Assembly.GetType("Lanrovel.AddIn.DeviceI700.FunctionExtensions.ResetOptionsControl");
+            using (var control = (Control)System.Activator.CreateInstance(type, Device("69070001")))
+            {
+                var logbook = (CheckBox)control.Controls.Find("checkBoxDeleteLogbook", true).Single();
+                Assert.True(logbook.Checked);
+                Assert.False(logbook.Enabled);
+            }
+        }
+
+        [Fact]
         public void Device8400AddInGivesEachLineItsFactorySettings()
         {
             DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.Device8400.FunctionExtensions");

@@ -57,6 +57,10 @@ namespace Lanrovel.AddIn.DeviceI700.FunctionExtensions
         }
       }
 
+      // A parameter-set choice equal to the designer default raises no CheckedChanged, so the
+      // logbook lock is applied here for the choice in effect.
+      checkBoxResetParameterSet_CheckedChanged(checkBoxResetParameterSet, System.EventArgs.Empty);
+
       // The info icon sits right next to the logbook checkbox. It is shown only while that
       // checkbox is locked.
       pictureBoxDeleteLogbookInfo.Left = checkBoxDeleteLogbook.Right;
