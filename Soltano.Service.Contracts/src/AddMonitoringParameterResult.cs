@@ -40,14 +40,17 @@ namespace Soltano.Service.Contracts
             this.Handle = handle;
             this.Error = Error.Empty();
             this.Success = true;
+            this.Failed = false;
         }
 
         /// <summary>
-        /// Leaves Success unchanged; callers must keep Success consistent with the new error.
+        /// Success and Failed follow the new error as on construction: empty and info codes succeed.
         /// </summary>
         public void SetError(Error err)
         {
             this.Error = err;
+            this.Success = err.IsEmpty() || err.IsInfo();
+            this.Failed = !this.Success;
         }
     }
 }

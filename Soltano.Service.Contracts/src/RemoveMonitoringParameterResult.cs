@@ -41,11 +41,13 @@ namespace Soltano.Service.Contracts
         }
 
         /// <summary>
-        /// Only Error changes; Success keeps the value from construction.
+        /// Success and Failed follow the new error as on construction: empty and info codes succeed.
         /// </summary>
         public void SetError(Error err)
         {
             this.Error = err;
+            this.Success = err.IsEmpty() || err.IsInfo();
+            this.Failed = !this.Success;
         }
     }
 }

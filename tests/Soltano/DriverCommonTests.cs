@@ -6,6 +6,7 @@ using Soltano.Driver.Common;
 using Soltano.Driver.Contracts;
 using Soltano.Logger;
 using Xunit;
+using Service = Soltano.Service.Contracts;
 
 namespace Lanrovel.Tests.Soltano
 {
@@ -100,6 +101,15 @@ namespace Lanrovel.Tests.Soltano
             {
                 driver.Shutdown();
             }
+        }
+
+        [Fact]
+        public void ARemovalWhoseErrorIsClearedIsReportedAsSucceeded()
+        {
+            var removal = new Service.RemoveMonitoringParameterResult(7);
+            removal.SetError(Service.Error.Empty());
+            Assert.True(removal.Success);
+            Assert.False(removal.Failed);
         }
     }
 }
