@@ -141,6 +141,23 @@ namespace Lanrovel.Tests.ParameterDialogs
         }
 
         /// <summary>
+        /// The basic motion page's halt with the encoder's drive revolutions 0x500A/33 still 0: the rated
+        /// velocity (rated speed 0x2C01:4 = 3000) is 0, not a division by zero.
+        /// </summary>
+        [Fact]
+        public void BasicMotionHaltShowsARatedVelocityOf0ForAZeroRevolutionValue()
+        {
+            var device = FieldbusDrive.Create(FieldbusDrive.Record(0x2C01, "Motor", FieldbusDrive.Entry(4, "Rated speed", "UNSIGNED_32", 3000))
+                + FieldbusDrive.Record(0x500A, "Motion", string.Concat(new[] { 15, 25, 26, 30, 32, 33, 34 }.Select(
+                    sub => FieldbusDrive.Entry(sub, "Motion " + sub, "UNSIGNED_32", sub == 26 ? 10 : sub == 30 || sub == 33 ? 0 : 1)))));
+            OnPage(device, Defines.PdIdBasicMotion, page =>
+            {
+                var halt = FieldbusDrive.Find<Control>(page, "haltControl1");
+                FieldbusDrive.WaitFor(() => FieldbusDrive.Find<TextBox>(halt, "textBoxRatedVelocity").Text == string.Format("{0:0.000}", 0.0));
+            });
+        }
+
+        /// <summary>
         /// The kinematics page (0x500A/30 describes it) shows the gearbox ratio 0x500A/33 : 34 and
         /// still shows it after the travel mode 0x500A/29 has been changed.
         /// </summary>

@@ -23,7 +23,9 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Motion.Basic
             }
 
             // Example nN 3000, cv 1, z1 1, z2 1, z3 10, z4 1: quotient 0.1, result 3000 / 6 = 500.
-            return nN * cv / (quotient * 60);
+            // A quotient of 0 (any revolution value 0) gives a rated velocity of 0, not a
+            // division by zero.
+            return quotient != 0 ? nN * cv / (quotient * 60) : 0;
         }
 
         private static double GetV(bool ratedVelocity, bool setVelocity, double setVelocityOnline, double vN, double setVelocityOffline,

@@ -453,10 +453,10 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.StandardTAs
         private void CalculateRatedVelocity()
         {
             // Every handler calls Calculate on its own, so until all the gear and feed values have
-            // arrived this uses zeros for the rest and can yield infinity or NaN.
+            // arrived this uses zeros for the rest, where a zero revolution value gives a rated
+            // velocity of 0.
             this.vN = StandardTAsCalculations.GetRatedVelocity(this.nN, this.cv, this.z1, this.z2, this.z3, this.z4);
-            // The format gives three decimals, for example 1.23456 is shown as "1.235"; NaN and
-            // infinity are shown with their symbols.
+            // The format gives three decimals, for example 1.23456 is shown as "1.235".
             this.textBoxRatedVelocity.Text = string.Format("{0:0.000}", this.vN);
         }
 

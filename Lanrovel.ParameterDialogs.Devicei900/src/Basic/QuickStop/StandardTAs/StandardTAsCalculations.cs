@@ -21,8 +21,8 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.StandardTAs
         /// <returns>Returns RatedVelocity</returns>
         public static double GetRatedVelocity(double nN, double cv, double z1, double z2, double z3, double z4)
         {
-            // If z1 or z3 is zero, u stays 0 and the division below yields infinity or NaN instead
-            // of throwing, because all the operands are doubles.
+            // If z1 or z3 is zero, u stays 0; a u of 0 (also from a zero z2 or z4) gives a rated
+            // velocity of 0 rather than a division by zero.
             double u = 0;
 
             if (z1 != 0 && z3 != 0)
@@ -34,7 +34,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.QuickStop.StandardTAs
 
             // With nN=3000, cv=10 and u=15 the result is 3000*10/(15*60) = 33.33; the 60 turns a
             // value per minute into one per second.
-            return nN * cv / (u * 60);
+            return u != 0 ? nN * cv / (u * 60) : 0;
         }
 
         /// <summary>
