@@ -61,6 +61,12 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.IoTerminals
 			// Uses the same Tag-based navigation, with a key that depends on the device.
 			this.parameterControl0x5020Sub30.Tag = Defines.PdIdTechnologyApplication(device);
 
+			// show the extended I/O section only if the device provides its index parameter
+			IIndexParameter exist2245M = IndexParameterManager.GetIndexParameter(device, 22546, 1);
+			// A null lookup result hides the whole extended section. Everything gated on its
+			// Visible flag is then skipped, including the second visualization control.
+			this.expandablePanel_IO_Ext.Visible = exist2245M != null;
+
 			// 0x263B, 0x263C, 0x263D:
 			// only if offline
 			if (SystemManager.GetService<Lanrovel.Services.ConnectionManager.IConnectionManager>().GetConnectionState(device)
@@ -191,12 +197,6 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Basic.IoTerminals
 			{
 				this.buttonAin1.Visible = false;
 			}
-
-			// show the extended I/O section only if the device provides its index parameter
-			IIndexParameter exist2245M = IndexParameterManager.GetIndexParameter(device, 22546, 1);
-			// A null lookup result hides the whole extended section. Everything gated on its
-			// Visible flag is then skipped, including the second visualization control.
-			this.expandablePanel_IO_Ext.Visible = exist2245M != null;
 
 			if(this.expandablePanel_IO_Ext.Visible)
 			{
