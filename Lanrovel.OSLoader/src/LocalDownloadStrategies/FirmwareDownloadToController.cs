@@ -415,12 +415,8 @@ namespace Lanrovel.OSLoader.LocalDownloadStrategies
                     }
                     else //a pure PLC compatible file
                     {
-                        // IpcPath is changed in place here. Every later transfer in this call,
-                        // including the config file, builds its target path from the new value.
-                        IpcPath = Path.Combine(IpcPath, externalFileItem.File.Name);
-
                         var ftpUrlPath = string.Format(CultureInfo.InvariantCulture, "ftp://{0}{1}", destinationIpAddress,
-                                                       IpcPath);
+                                                       Path.Combine(IpcPath, externalFileItem.File.Name));
 
                         isTransferSuccessfully = CommunicationHelper.WriteFiletoFtpServer(
                             new Uri(ftpUrlPath),
