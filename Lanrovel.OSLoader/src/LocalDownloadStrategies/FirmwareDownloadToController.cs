@@ -318,8 +318,8 @@ namespace Lanrovel.OSLoader.LocalDownloadStrategies
                 }
             }
 
-            // The FTP URL needs a host only for socket transfer. For SFTP the host stays empty,
-            // because the session in AddressObject already carries it.
+            // The FTP URL needs a host only for socket transfer. SFTP sends the files through the
+            // session in AddressObject instead, and there the URL only names the file in messages.
             string destinationIpAddress = string.Empty;
 
             switch (this.TransferType)
@@ -343,7 +343,9 @@ namespace Lanrovel.OSLoader.LocalDownloadStrategies
             {
                 var ftpUrlPath = string.Format(CultureInfo.InvariantCulture, "ftp://{0}{1}{2}", destinationIpAddress, this.IpcPath, fileName);
 
-                isTransferSuccessfully = CommunicationHelper.WriteFiletoFtpServer(
+                isTransferSuccessfully = this.TransferType == DataTransferType.DataTransferFile
+                    ? this.TransferFile(fullFileName, fileName)
+                    : CommunicationHelper.WriteFiletoFtpServer(
                             new Uri(ftpUrlPath),
                             fullFileName,
                             this.User,
@@ -418,7 +420,9 @@ namespace Lanrovel.OSLoader.LocalDownloadStrategies
                         var ftpUrlPath = string.Format(CultureInfo.InvariantCulture, "ftp://{0}{1}", destinationIpAddress,
                                                        Path.Combine(IpcPath, externalFileItem.File.Name));
 
-                        isTransferSuccessfully = CommunicationHelper.WriteFiletoFtpServer(
+                        isTransferSuccessfully = this.TransferType == DataTransferType.DataTransferFile
+                            ? this.TransferFile(externalFileItem.File.FullName, externalFileItem.File.Name)
+                            : CommunicationHelper.WriteFiletoFtpServer(
                             new Uri(ftpUrlPath),
                             externalFileItem.File.FullName,
                             this.User,
@@ -560,6 +564,17 @@ namespace Lanrovel.OSLoader.LocalDownloadStrategies
             }
 
             return transmissionStatus;
+        }
+
+        /// <summary>
+        /// Sends a file from disk through TransferData into IpcPath, as the config file is sent.
+        /// </summary>
+        private bool TransferFile(string fullFileName, string fileName)
+        {
+            using (var data = File.OpenRead(fullFileName))
+            {
+                return this.TransferData(this.TransferType, this.AddressObject, data, string.Empty, fileName);
+            }
         }
 
         /// <summary>
