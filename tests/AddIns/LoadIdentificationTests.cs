@@ -26,6 +26,12 @@ namespace Lanrovel.Tests.AddIns
         }
 
         [Fact]
+        public void ACommandTheDriveNeverConfirmsEndsInAWriteErrorInsteadOfWaitingForever()
+        {
+            Assert.Equal("ParamWriteException", ProgramSession.Current.InhibitSimulated9400ThroughLoadIdentification());
+        }
+
+        [Fact]
         public void FourierAnalysisOfARecordedMultiSineFitsTheLagsTimeConstant()
         {
             // A first-order lag with T = 10 ms, recorded for 0.1 s at 10 kHz while a multi-sine of

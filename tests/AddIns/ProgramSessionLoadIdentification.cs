@@ -1,10 +1,13 @@
+using System;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Lanrovel.Engineering;
 using Lanrovel.Model.AddInManagement;
 using Lanrovel.Services.AddInManagement;
 using Lanrovel.Services.Navigator;
+using LoadIdentificationAddIn.Devices;
 
 namespace Lanrovel.Tests.MainProgram
 {
@@ -32,6 +35,28 @@ namespace Lanrovel.Tests.MainProgram
                 page.OnHideAddInControl();
                 return new[] { tabs.Any(tab => tab.StartsWith("Load identification")).ToString(), page.GetType().Name, identificationDevice.GetType().Name };
             }
+        }
+
+        /// <summary>
+        /// Inhibits the simulation's 9400 ("Device 9400", which takes a command but never echoes it in its check
+        /// parameter) through the add-in's identification device.
+        /// </summary>
+        /// <returns>The type of the exception the inhibit ends with, or "hangs" when it has not ended after 30 s.</returns>
+        public string InhibitSimulated9400ThroughLoadIdentification()
+        {
+            AddOnlineDeviceAndListTabs("Device 9400");
+            return WithSelectedDevice(device =>
+            {
+                var inhibit = Task.Run(() => new IdentificationDevice9400(device).SetControllerInhibit(true));
+                try
+                {
+                    return inhibit.Wait(30000) ? "confirmed" : "hangs";
+                }
+                catch (AggregateException e)
+                {
+                    return e.InnerException.GetType().Name;
+                }
+            });
         }
     }
 }

@@ -2001,16 +2001,22 @@ namespace LoadIdentificationAddIn.Devices
         {
             // Writes a command and then polls the check parameter until it echoes the command
             // shifted into the upper 16 bits. For example, 730 is confirmed by 730 << 16 =
-            // 0x02DA0000. There is no timeout, so the loop only ends once the device confirms.
+            // 0x02DA0000. A command the device has not confirmed after 10 s, as ScopeStart waits,
+            // ends in a ParamWriteException.
             Tracer.EnterMethod(command);
             IParameterResult returnStructPar278; // Struct for control of writing act. param
 
             returnStructPar278 = SetParam(ParCommand, command); // Set device state via SDO Write
+            DateTime startTime = DateTime.Now;
             IParameterResult scopeCommand = GetParam(ParCommandCheck);
             UInt32 replyCommand = Convert.ToUInt32(scopeCommand.ParameterValue.Value);
             UInt32 challengeCommand = (UInt32)(command << 16);
             while (!(replyCommand == challengeCommand))
             {
+                if ((DateTime.Now - startTime).TotalSeconds > 10)
+                {
+                    throw new ParamWriteException(string.Format("The device did not confirm command {0}.", command));
+                }
                 scopeCommand = GetParam(ParCommandCheck);
                 replyCommand = Convert.ToUInt32(scopeCommand.ParameterValue.Value);
                 System.Threading.Thread.Sleep(100);
