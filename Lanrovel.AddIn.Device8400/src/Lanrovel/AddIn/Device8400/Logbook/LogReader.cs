@@ -297,7 +297,7 @@ namespace Lanrovel.AddIn.Device8400.Logbook
         /// <param name="actDeviceLanrovel"></param>
         public void Init(IDevice actDeviceLanrovel)
         {
-            // Called once before StartLogbook. It subscribes the parameters and fetches the four
+            // Called before each StartLogbook. It subscribes the parameters and fetches the four
             // device parameters only if the device is online at this moment. It then loads the
             // logbook settings and error list from the LXD description.
             this.tracing = SystemManager.GetTracing(typeof(IParameter));
@@ -309,6 +309,7 @@ namespace Lanrovel.AddIn.Device8400.Logbook
             // detaches it.
             if (ConnectionManager.GetConnectionState(deviceLanrovel) == ConnectionState.Online)
             {
+                ConnectionManager.ConnectionStateChanged -= this.DeviceLanrovel_ConnectionStateChanged;
                 ConnectionManager.ConnectionStateChanged += this.DeviceLanrovel_ConnectionStateChanged;
 
                 // Register ParameterSet-Parameters:
@@ -367,7 +368,9 @@ namespace Lanrovel.AddIn.Device8400.Logbook
 
             #endregion
 
-            // The handler is attached here, but the timer only starts in StartLogbook.
+            // The handler is attached here, once however often Init is called, but the timer only
+            // starts in StartLogbook.
+            this.timer.Elapsed -= this.timer_Tick;
             this.timer.Elapsed += this.timer_Tick;
         }
 
