@@ -105,7 +105,7 @@ namespace Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader
             // field is read.
             if (logbookFileVersion > 0x00001001)
             {
-                string message = string.Format(this.regionalSettings, Properties.Resources.InvalidLogbookVersion, logbookFileVersion);
+                string message = string.Format(this.regionalSettings, Properties.Resources.InvalidLogbookVersion, logbookFileVersion, 0x00001001);
                 return new Result(false, Properties.Resources.LogbookWrongFormat, message);
             }
 

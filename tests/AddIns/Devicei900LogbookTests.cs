@@ -85,6 +85,15 @@ namespace Lanrovel.Tests.AddIns
         }
 
         [Fact]
+        public void ALogbookFileOfANewerVersionIsRefusedWithItsVersion()
+        {
+            var result = new Reader(CultureInfo.InvariantCulture).ReadLogFile(new MemoryStream(System.BitConverter.GetBytes(0x00001002u)));
+
+            Assert.False(result.Success);
+            Assert.Equal("Invalid logbook version! Got: 4098, expected: 4097", result.PopupMessage);
+        }
+
+        [Fact]
         public void TheLogbookFilterShowsTheEntriesOfTheLayerAndSeveritiesChosen()
         {
             var device = SimulatedI900.Online();
