@@ -129,6 +129,12 @@ namespace Lanrovel.Tests.AddIns
         }
 
         [Fact]
+        public void ASeverityWithoutATextIsShownByItsNumber()
+        {
+            Assert.Equal("Unknown event sevirity: 3", new LogbookItemParser(Mock.Of<IErrorDescriptionProvider>(), CultureInfo.InvariantCulture).GetSeverityText(3));
+        }
+
+        [Fact]
         public void ErrorDetailsShowTheTextOfTheCurrentError()
         {
             var device = SimulatedI900.Online();

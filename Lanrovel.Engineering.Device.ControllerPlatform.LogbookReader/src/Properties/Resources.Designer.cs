@@ -201,7 +201,7 @@ namespace Lanrovel.Engineering.Device.ControllerPlatform.LogbookReader.Propertie
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Unknown event sevirity: {0}, got format type: {1}.
+        ///   Looks up a localized string similar to Unknown event sevirity: {0}.
         /// </summary>
         public static string UnknownSeverity {
             get {
