@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Lanrovel.Engineering;
@@ -9,6 +11,8 @@ using Lanrovel.Engineering.ManualDeviceControl.Main.Services.Contracts;
 using Lanrovel.Engineering.ManualDeviceControl.Main.Services.EventArguments;
 using Lanrovel.Engineering.ManualDeviceControl.Strategies.Contracts;
 using Lanrovel.Engineering.ManualDeviceControl.Strategies.Contracts.Setpoint;
+using Lanrovel.Engineering.ManualDeviceControl.StrategyLibrary;
+using Lanrovel.Engineering.ManualDeviceControl.StrategyLibrary.Device8400;
 using Lanrovel.Engineering.ManualDeviceControl.StrategyLibrary.DeviceI500;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
@@ -18,6 +22,7 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Tests.Communication;
 using LanrovelDocumentPackage;
+using Moq;
 using Xunit;
 
 namespace Lanrovel.Tests.ManualDeviceControl
@@ -110,6 +115,28 @@ namespace Lanrovel.Tests.ManualDeviceControl
             Assert.Equal((byte)0, this.drive.GetParameterValue(MovementControlWord));
             strategy.ReleaseControl();
             Assert.Equal((byte)0, this.drive.GetParameterValue(KeypadControl));
+        }
+
+        [Fact]
+        public void An8400RampsDownToZeroSpeedBeforeItsControllerIsInhibited()
+        {
+            var written = new List<string>();
+            var manager = new Mock<IParameterManager> { DefaultValue = DefaultValue.Mock };
+            manager.Setup(m => m.GetParameter(It.IsAny<IDevice>(), It.IsAny<ParameterId>())).Returns((IDevice d, ParameterId id) => Mock.Of<IParameter>(p => p.Id == id));
+            manager.Setup(m => m.CreateParameterValue(It.IsAny<IParameter>(), It.IsAny<object>(), It.IsAny<object>())).Returns((IParameter p, object value, object raw) =>
+            {
+                written.Add(p.Id.IdString);
+                return Mock.Of<IParameterValue>(v => v.Parameter == p);
+            });
+            // A ramp time of 0.1 s: one keep-alive cycle.
+            manager.Setup(m => m.Read(It.IsAny<IParameter>())).Returns(Mock.Of<IParameterResult>(r => r.ParameterValue.Value == (object)0.1));
+            var strategy = new ManualControl8400();
+            typeof(RemoteBaseStrategy).GetField("ParameterManager", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(strategy, manager.Object);
+
+            strategy.Stop(0);
+
+            // Speed 0, a keep-alive through the ramp, then the controller inhibit, a last keep-alive and manual control off.
+            Assert.Equal(new[] { "C729:2", "C462:2", "C2:16", "C462:2", "C462:1" }, written);
         }
 
         [Fact]

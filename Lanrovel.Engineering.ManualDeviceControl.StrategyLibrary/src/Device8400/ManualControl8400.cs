@@ -269,8 +269,6 @@ namespace Lanrovel.Engineering.ManualDeviceControl.StrategyLibrary.Device8400
                 rampSeconds = FallbackRampSeconds;
             }
 
-            // runtime write (cannot be checked with result)
-            Write(ParameterManager.GetParameter(Device, Parameters.ControllerInhibit), (byte)0);
             // Zero speed is always written, even if a run was cancelled, so the wait below covers
             // the drive slowing down.
             SetSpeedAction(axisNumber, 0, CancellationToken.None);
@@ -286,6 +284,9 @@ namespace Lanrovel.Engineering.ManualDeviceControl.StrategyLibrary.Device8400
                 Thread.Sleep(keepAliveCycle);
             }
 
+            // The controller is inhibited only once the drive has ramped down.
+            // runtime write (cannot be checked with result)
+            Write(ParameterManager.GetParameter(Device, Parameters.ControllerInhibit), (byte)0);
             // A final keep-alive so control does not time out before manual mode is switched off.
             KeepAliveAction(axisNumber);
             Write(ParameterManager.GetParameter(Device, Parameters.ManualControlOnOff), (ushort)0);
