@@ -28,8 +28,8 @@ namespace Lanrovel.Engineering.StrategyLibrary
         {
             //Digital input menu
             int channel = 1;
-            // Here the slot counter advances only for entries that have an encoded type; entries
-            // without one do not take a slot number.
+            // The slot counter advances for every entry, including those without an encoded type,
+            // so positions in the array map directly to slot numbers.
             int slot = 0;
            
             foreach (var deviceModuleDescription in deviceModuleDescriptions)
@@ -37,12 +37,12 @@ namespace Lanrovel.Engineering.StrategyLibrary
                 // Subindices are walked from 1 upward until the first one the description lacks,
                 // so a gap ends the walk.
                 int nbDIC = 1;
+                slot++;
                 if ((deviceModuleDescription != null) && (deviceModuleDescription.Identity != null) && (deviceModuleDescription.Identity.EncodedType != null))
                 {
                     // EncodedType must be decimal text; a non-numeric value makes int.Parse throw
                     // a FormatException.
                     var typeNb = int.Parse(deviceModuleDescription.Identity.EncodedType, CultureInfo.InvariantCulture);
-                    slot++;
                     // All subindices of one digital input module share one channel number, which
                     // advances once per matching module.
                     if (IsDigital(typeNb)) { if (IsInput(typeNb)) { while (deviceDescription.HasIndexParameter(InputIndexBase + slot - 1, nbDIC)) { deviceDescription.CreateMenuEntry(Resources.DigitalInput, (int)TableMenuEntryGroupEnum.DigitalInput, string.Format(CultureSettings.RegionalSettings, Resources.DigitalInputChannel, channel), channel, InputIndexBase + slot - 1, nbDIC); nbDIC++; } channel++; } }
@@ -59,10 +59,10 @@ namespace Lanrovel.Engineering.StrategyLibrary
             foreach (var deviceModuleDescription in deviceModuleDescriptions)
             {
                 int nbDOC = 1;
+                slot++;
                 if ((deviceModuleDescription != null) && (deviceModuleDescription.Identity != null) && (deviceModuleDescription.Identity.EncodedType != null))
                 {
                     var typeNb = int.Parse(deviceModuleDescription.Identity.EncodedType, CultureInfo.InvariantCulture);
-                    slot++;
                     // As with inputs, one channel number covers every subindex of a digital output
                     // module.
                     if (IsDigital(typeNb)) { if (IsOutput(typeNb)) { while (deviceDescription.HasIndexParameter(OutputIndexBase + slot - 1, nbDOC)) { deviceDescription.CreateMenuEntry(Resources.DigitalOutput, (int)TableMenuEntryGroupEnum.DigitalOutput, string.Format(CultureSettings.RegionalSettings, Resources.DigitalOutputChannel, channel), channel, OutputIndexBase + slot - 1, nbDOC); nbDOC++; } channel++; } }
@@ -74,7 +74,7 @@ namespace Lanrovel.Engineering.StrategyLibrary
         {
             int channelAIC = 1;
             int nbAIC = 1;
-            // The slot counter advances only for entries that have an encoded type.
+            // The slot counter advances for every entry, as in the digital menus.
             int slot = 0;
 
             foreach (var deviceModuleDescription in deviceModuleDescriptions)
@@ -82,10 +82,10 @@ namespace Lanrovel.Engineering.StrategyLibrary
                 // The subindex restarts at 1 for every module, while the channel number keeps
                 // counting across modules.
                 nbAIC = 1;
+                slot++;
                 if ((deviceModuleDescription != null) && (deviceModuleDescription.Identity != null) && (deviceModuleDescription.Identity.EncodedType != null))
                 {
                     var typeNb = int.Parse(deviceModuleDescription.Identity.EncodedType, CultureInfo.InvariantCulture);
-                    slot++;
                     // Unlike the digital menus, analog channels advance once per subindex. For
                     // example, a 2-channel module followed by another gives channels 1 and 2, then
                     // 3 and 4.
@@ -103,10 +103,10 @@ namespace Lanrovel.Engineering.StrategyLibrary
             foreach (var deviceModuleDescription in deviceModuleDescriptions)
             {
                 nbAOC = 1;
+                slot++;
                 if ((deviceModuleDescription != null) && (deviceModuleDescription.Identity != null) && (deviceModuleDescription.Identity.EncodedType != null))
                 {
                     var typeNb = int.Parse(deviceModuleDescription.Identity.EncodedType, CultureInfo.InvariantCulture);
-                    slot++;
                     // As with analog inputs, each existing subindex gets its own channel number.
                     if (IsAnalog(typeNb) && IsOutput(typeNb)) { while (deviceDescription.HasIndexParameter(OutputIndexBase + slot - 1, nbAOC)) { deviceDescription.CreateMenuEntry(Resources.AnalogOutput, (int)TableMenuEntryGroupEnum.AnalogOutput, string.Format(CultureSettings.RegionalSettings, Resources.AnalogOutputChannel, channelAOC), channelAOC, OutputIndexBase + slot - 1, nbAOC); channelAOC++; nbAOC++; } }
                 }

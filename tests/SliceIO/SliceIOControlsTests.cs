@@ -89,6 +89,19 @@ namespace Lanrovel.Tests.SliceIO
         }
 
         [Fact]
+        public void AnEtherCATStationsInputsMenuTakesTheObjectOfTheModulesSlotAfterAnUnidentifiedModule()
+        {
+            var description = new Mock<IMergeableDeviceDescription>();
+            description.Setup(d => d.HasIndexParameter(0x6001, 1)).Returns(true);
+            // Slot 1 holds a module that was not identified, slot 2 an EPM-S200 (digital input, type 0x19F82).
+            var modules = new[] { null, Mock.Of<IDeviceModuleDescription>(m => m.Identity.EncodedType == "106370") };
+
+            new Lanrovel.Engineering.StrategyLibrary.IdExtSliceIOEtherCAT().CreateDescriptionExtensions(description.Object, modules);
+
+            description.Verify(d => d.CreateMenuEntry(It.IsAny<string>(), It.IsAny<int>(), It.IsAny<string>(), 1, 0x6001, 1));
+        }
+
+        [Fact]
         public void DeviceViewListsAnEtherCATStationsModuleWithTheSimulatedStationsValue()
         {
             var addIn = DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.SliceIO.DeviceView");
