@@ -33,7 +33,7 @@ namespace Lanrovel.Implementations.ApplicationData
             this.DataType.Index = ApplicationIndexes.DeviceConfigurationFile;
             this.DataType.InternalIndex = ApplicationIndexes.DeviceConfigurationFile;
 
-            this.DataType.Extension = "lc97";
+            this.DataType.Extension = "lc9";
 
             this.SetFileData(fileName);
         }

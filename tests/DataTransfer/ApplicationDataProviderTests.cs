@@ -51,5 +51,18 @@ namespace Lanrovel.Tests.DataTransfer
             Assert.Equal("5", data.FileInfo.Single(info => info.DataIndex == (int)ApplicationDataIndex.LforceLoaderApplicationCredit).DataText);
             Assert.Equal(new[] { "program.bin" }, data.ApplicationDataFiles.ToArray());
         }
+
+        [Fact]
+        public void CurveFileIsReadAsAnLc9CurveWithItsOwnExtension()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".lc9");
+            File.WriteAllBytes(file, new byte[2]);
+
+            var data = SystemManager.GetService<IApplicationDataProvider>().DetermineApplicationDataType(file);
+
+            Assert.Equal(ApplicationIndexes.LC9Curve, data.DataType.Index);
+            Assert.Equal(ApplicationDataType.GetExtensionForIndex(ApplicationIndexes.LC9Curve), data.DataType.Extension);
+            File.Delete(file);
+        }
     }
 }
