@@ -157,6 +157,14 @@ namespace Lanrovel.Tests.Datalogger
         }
 
         [Fact]
+        public void ChannelTriggerValueBeyondTheDataTypeIsRefused()
+        {
+            var trigger = session.GetSystemService<IDeviceOperations>().GetTriggerSource(TriggerType.ChannelTrigger, online.Channels.GetChannel(1));
+
+            Assert.Throws<StrategyException>(() => trigger.TriggerValueIntern = int.MaxValue + 1.0);
+        }
+
+        [Fact]
         public void MergedChannelShowsItsSourceCurveAndGoesWithIt()
         {
             Record(2);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Lanrovel.Datalogger.Contracts.Model;
 using Lanrovel.Datalogger.Contracts.Model.DomainModel;
 using Lanrovel.Datalogger.Contracts.Model.Specification;
@@ -86,11 +87,20 @@ namespace Lanrovel.Datalogger.Implementation.Strategies.TriggerSource
 			get { return triggerValueIntern; }
 			set
 			{
-				// An unchanged value is ignored so listeners get no redundant notification; no
-				// range check is done here.
+				// An unchanged value is ignored so listeners get no redundant notification.
 				if (triggerValueIntern == value)
 				{
 					return;
+				}
+
+				// Make sure that the trigger value entered by the user is within the range
+				if ((value > Variable.DataTypeMaxValue) ||
+				    (value < Variable.DataTypeMinValue))
+				{
+					throw new StrategyException(string.Format(CultureInfo.InvariantCulture,
+						Strings.TrigValLimits,
+						Variable.UserMinValue.ToString(CultureInfo.InvariantCulture),
+						Variable.UserMaxValue.ToString(CultureInfo.InvariantCulture)));
 				}
 
 				triggerValueIntern = value;
