@@ -145,5 +145,14 @@ namespace Lanrovel.Tests.Oscilloscope
             Assert.Equal(TriggerEdge.Rising, uploaded.TriggerEdge);
             Assert.Equal(150.0, uploaded.TriggerValue.ToDouble());
         }
+
+        [Fact]
+        public void UnsignedNumbersWithinTheToleranceAreEqual()
+        {
+            var numbers = LoadTool("i500").GetNumberSet("ULINT");
+
+            Assert.True(numbers.CreateNumber(12).IsEqualTo(numbers.CreateNumber(10), numbers.CreateNumber(2)));
+            Assert.False(numbers.CreateNumber(10).IsEqualTo(numbers.CreateNumber(13), numbers.CreateNumber(2)));
+        }
     }
 }

@@ -524,7 +524,7 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
         }
 
         /// <summary>
-        /// This method is used to compare the int32bit values of 2 INumber values. The tolerance is ignored.
+        /// This method is used to compare the int32bit values of 2 INumber values within the tolerance.
         /// </summary>
         /// <param name="a">
         /// The new  INumber to compare.
@@ -537,8 +537,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
         /// </returns>
         public bool IsEqualTo(INumber a, INumber tolerance)
         {
-            // The tolerance is never read.
-            return this.IsEqualTo(a);
+            // The difference is taken as an int, so it cannot overflow.
+            return tolerance.IsGreaterOrEqualThan(System.Math.Abs(this._number - a.ToInt32()));
         }
 
         /// <summary>

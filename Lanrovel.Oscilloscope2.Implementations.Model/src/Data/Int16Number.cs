@@ -230,8 +230,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
       if (a == null)
         throw new ArgumentNullException("a");
 
-      // Equality is exact. The tolerance argument is not read at all.
-      return IsEqualTo(a);
+      // The difference is taken as an int, so it cannot overflow.
+      return tolerance.IsGreaterOrEqualThan(System.Math.Abs(_number - a.ToInt32()));
     }
 
     public bool IsEqualTo(float a)

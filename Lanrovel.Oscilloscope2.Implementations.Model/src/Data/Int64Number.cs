@@ -182,10 +182,14 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
     }
 
     /// <summary>
-    /// The tolerance is ignored, so this is an exact comparison.
+    /// Equal when the smaller value taken from the larger one is within the tolerance. A
+    /// difference beyond Int64.MaxValue wraps around to a negative value and is never equal.
     /// </summary>
     public Boolean IsEqualTo(INumber a, INumber tolerance)
-    { return ((INumber)this).IsEqualTo(a); }
+    {
+      INumber difference = IsGreaterOrEqualThan(a) ? Sub(a) : a.Sub(this);
+      return difference.IsGreaterOrEqualThan(0) && difference.IsLessOrEqualThan(tolerance);
+    }
 
     public Boolean IsEqualTo(Single a)
     { return _number == a; }

@@ -242,8 +242,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
       if (tolerance == null)
         throw new ArgumentNullException("tolerance");
 
-      // Equality stays exact. The tolerance is only checked for null.
-      return IsEqualTo(a);
+      // The difference is taken as an int, so it cannot overflow.
+      return tolerance.IsGreaterOrEqualThan(System.Math.Abs(_number - a.ToInt32()));
     }
 
     public bool IsEqualTo(float a)

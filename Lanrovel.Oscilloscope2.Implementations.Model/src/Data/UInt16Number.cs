@@ -184,10 +184,9 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
     {
       if (a == null) { throw new ArgumentNullException("a"); }
       if (tolerance == null) { throw new ArgumentNullException("tolerance"); }
-      // The difference a - this is computed in a's type before the absolute value is taken.
-      // Example: a = 10, this = 12, tolerance = 2 gives |-2| <= 2, so the result is true. With a
-      // UInt16Number as a, a negative difference throws OverflowException.
-      return Lanrovel.Oscilloscope2.Common.Math.Abs(a.Sub(this)).IsLessOrEqualThan(tolerance);
+      // The difference is taken as an int, so it cannot overflow. Example: a = 10, this = 12,
+      // tolerance = 2 gives |-2| <= 2, so the result is true.
+      return tolerance.IsGreaterOrEqualThan(System.Math.Abs(_number - a.ToInt32()));
     }
 
     public Boolean IsEqualTo(Single a)

@@ -230,8 +230,8 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
 
         public bool IsEqualTo(INumber a, INumber tolerance)
         {
-            // The tolerance is ignored, and the comparison is exact.
-            return this.IsEqualTo(a);
+            // The difference is taken as a long, so it neither wraps nor overflows.
+            return tolerance.IsGreaterOrEqualThan(System.Math.Abs(this._number - a.ToInt64()));
         }
 
         public bool IsEqualTo(float a)

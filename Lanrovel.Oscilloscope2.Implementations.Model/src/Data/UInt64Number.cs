@@ -245,8 +245,9 @@ namespace Lanrovel.Oscilloscope2.Implementations.Model.Data
 
         public bool IsEqualTo(INumber a, INumber tolerance)
         {
-            // The tolerance argument is ignored, and only exact equality is tested.
-            return IsEqualTo(a);
+            // The smaller value is taken from the larger one, so the difference cannot wrap
+            // around below zero; a difference equal to the tolerance counts as equal.
+            return (IsGreaterOrEqualThan(a) ? Sub(a) : a.Sub(this)).IsLessOrEqualThan(tolerance);
         }
 
         public bool IsEqualTo(float a)
