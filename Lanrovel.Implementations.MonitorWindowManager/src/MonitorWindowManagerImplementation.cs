@@ -223,12 +223,13 @@ namespace Lanrovel.Implementations.MonitorWindowManager
             }
             catch (UnauthorizedAccessException)
             {
-                // Only access errors reach the caller; every other exception below is swallowed
-                // and the export silently ends.
+                // Access errors reach the caller under a message of their own; every other
+                // exception reaches it as thrown, so a failed export is never taken for success.
                 throw new UnauthorizedAccessException("Unauthorized exception.");
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

@@ -53,6 +53,14 @@ namespace Lanrovel.Tests.Parameters
         }
 
         [Fact]
+        public void MonitorConfigurationExportThatCannotBeSavedFails()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Monitor.xml");
+
+            Assert.Throws<DirectoryNotFoundException>(() => SystemManager.GetService<IMonitorWindowManager>().ExportMonitorConfiguration(file, this.device));
+        }
+
+        [Fact]
         public void MonitorParametersSetBeforeAnyReadAreKept()
         {
             var monitor = SystemManager.GetService<IMonitorWindowManager>();
