@@ -39,8 +39,7 @@ namespace Lanrovel.Implementations.PackageBuilder
             {
                 if (this.Lpk != null)
                 {
-                    // Builds a new wrapper on every read, so setting ContentForView on one
-                    // returned manifest is not seen by the next read.
+                    // Builds a new wrapper on every read; each writes through to the LPK's manifest.
                     return new PackageManifest(this.Lpk.PackageManifest);
                 }
                 return null;

@@ -30,11 +30,6 @@ namespace Lanrovel.Implementations.PackageBuilder
         /// </summary>
         readonly LanrovelPackage.Manifest.PackageManifest lpkPackageManifest;
 
-        /// <summary>
-        /// contains content for view
-        /// </summary>
-        string contentForView;
-
         #region IPackageManifest Members
 
         /// <summary>
@@ -126,18 +121,16 @@ namespace Lanrovel.Implementations.PackageBuilder
             {
                 // An unset or empty override falls back to Content, so ContentForView never
                 // returns empty while Content has a value.
-                if (string.IsNullOrEmpty(this.contentForView))
+                if (string.IsNullOrEmpty(this.lpkPackageManifest.ContentForView))
                 {
                     return this.Content;
                 }
 
-                return this.contentForView;
+                return this.lpkPackageManifest.ContentForView;
             }
             set
             {
-                // Stored only in this wrapper and not written to the LPK manifest, so it is lost
-                // with the wrapper and is not saved.
-                this.contentForView = value;
+                this.lpkPackageManifest.ContentForView = value;
             }
         }
 

@@ -85,6 +85,18 @@ namespace Lanrovel.Tests.PackageManager
         }
 
         [Fact]
+        public void ContentForViewIsSavedWithThePackage()
+        {
+            var builder = SystemManager.GetService<IPackageBuilder>();
+            var package = builder.CreatePackage(DescriptionFile, builder.GetStrategy(DescriptionFile)).ResultObject;
+            var file = new FileInfo(Path.Combine(work.FullName, "View.lpk"));
+            package.PackageManifest.ContentForView = "MotorDescription";
+            builder.Save(package, file);
+
+            Assert.Equal("MotorDescription", builder.OpenPackage(file).ResultObject.PackageManifest.ContentForView);
+        }
+
+        [Fact]
         public void FileThatIsNoPackageGivesAnOpenError()
         {
             var file = new FileInfo(Path.Combine(work.FullName, "Broken.lpk"));
