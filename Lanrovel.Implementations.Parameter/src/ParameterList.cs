@@ -42,6 +42,7 @@ namespace Lanrovel.Implementations.Parameter
     private const byte T_FLOAT = 12;
     private const byte T_DATE_UTC = 13;
     private const byte T_BOOL = 14;
+    private const byte T_BYTE_ARR_LONG = 15;
     private List<int> redefinedCodes;
     private readonly Dictionary<ParameterId, IParameter> parameters = new Dictionary<ParameterId, IParameter>();
 
@@ -256,10 +257,19 @@ namespace Lanrovel.Implementations.Parameter
       if (obj is byte[])
       {
         var data = obj as byte[];
-        writer.Write(T_BYTE_ARR);
-        // The length goes out as a single byte, so the reader gets back the length modulo 256; an
-        // array of 300 bytes is read back as 44 bytes and the following entries shift.
-        writer.Write((byte)data.Length);
+        // An array of up to 255 bytes keeps its one-byte length, as earlier files have it; a longer
+        // one gets its own tag and a 32-bit length.
+        if (data.Length > byte.MaxValue)
+        {
+          writer.Write(T_BYTE_ARR_LONG);
+          writer.Write(data.Length);
+        }
+        else
+        {
+          writer.Write(T_BYTE_ARR);
+          writer.Write((byte)data.Length);
+        }
+
         writer.Write(data);
         return;
       }
@@ -363,6 +373,10 @@ namespace Lanrovel.Implementations.Parameter
         case T_BYTE_ARR:
           byte length = reader.ReadByte();
           value = reader.ReadBytes(length);
+          break;
+
+        case T_BYTE_ARR_LONG:
+          value = reader.ReadBytes(reader.ReadInt32());
           break;
 
         case T_FLOAT:

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using Lanrovel.Engineering;
 using Lanrovel.Model.Communication;
@@ -87,6 +88,22 @@ namespace Lanrovel.Tests.Parameters
             var read = this.manager.Read(acceleration);
             Assert.Equal(ParameterValueDataSource.OfflineValue, read.DataSource);
             Assert.Equal(12500u, read.ParameterValue.DeviceValue);
+        }
+
+        [Fact]
+        public void OfflineBytesLongerThan255AreSavedAndLoadedBackWhole()
+        {
+            var key = this.manager.GetParameter(SimulatedDrive.CreateOfTestDescription("SimulatedDriveWithRecords"), new CodeId(22, 1));
+            var list = key.GetType().GetProperty("ParameterList").GetValue(key);
+            var bytes = Enumerable.Range(0, 300).Select(i => (byte)i).ToArray();
+            list.GetType().GetMethod("StoreValue").Invoke(list, new object[] { key.Id, bytes });
+            var stream = new MemoryStream();
+            var version = list.GetType().GetMethod("WriteData").Invoke(list, new object[] { new BinaryWriter(stream) });
+
+            stream.Position = 0;
+            list.GetType().GetMethod("ReadData").Invoke(list, new object[] { version, new BinaryReader(stream) });
+            Assert.Equal(bytes, list.GetType().GetMethod("GetValue").Invoke(list, new object[] { key.Id }));
+            Assert.Equal(stream.Length, stream.Position);
         }
 
         [Fact]
