@@ -197,6 +197,10 @@ namespace Lanrovel.Gui.MotorAndEncoder {
 		}
 
 		private void bgwFinish_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+			// A write that threw ended the worker and skipped the remaining writes; it counts as an error.
+			if (null != e.Error) {
+				wizardReport.ReportError(Resource.ErrorWhileWritingParameter, e.Error.Message);
+			}
 			// The step counts as failed if any write in this step reported an error, while the
 			// final message below looks at errors from every step of the wizard.
 			wizardReport.FinishStep(wizardReport.RecentStepErrorsCount == 0 ? WizardReportResult.Finished : WizardReportResult.AbortedAfterErrors);

@@ -102,6 +102,8 @@ namespace Lanrovel.Tests.Motor
                 var device = SimulatedDrive.Create();
                 var parameterManager = SystemManager.GetService<IParameterManager>();
 
+                var events = SystemManager.GetService<IParameterManagerEvents>();
+                EventHandler<ParameterResultEventArgs> failing = (sender, args) => { throw new IOException("The device does not answer."); };
                 // Mono's own UI context posts to the thread that first made one, which a test thread
                 // need not be; the wizard's workers report to this one instead.
                 var testContext = SynchronizationContext.Current;
@@ -110,28 +112,40 @@ namespace Lanrovel.Tests.Motor
                 WindowsFormsSynchronizationContext.AutoInstall = false;
                 try
                 {
-                    using (var wizard = new WizardWithPresetValuesForm())
+                    // A write that throws on the worker, as one to a device that stops answering does,
+                    // ends the writes: the wizard then tells of errors, not of success.
+                    foreach (var fails in new[] { false, true })
                     {
-                        wizard.Initialize(device);
-                        wizard.Show();
-                        var motors = Find<DataGridView>(wizard, "dgvMotors");
-                        ui.WaitFor(() => Find<Panel>(wizard, "panelStepSelectMotor").Visible);
-                        var row = motors.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "Test motor 0.75 kW");
-                        Assert.Equal(4711, row.Cells[0].Value);
-                        motors.ClearSelection();
-                        row.Selected = true;
+                        if (fails)
+                        {
+                            events.ParameterOfflineValueChanged += failing;
+                        }
 
-                        Find<Button>(wizard, "btnSelectMotorNext").PerformClick();
-                        var values = Find<DataGridView>(wizard, "dgvMotorParameters").Rows.Cast<DataGridViewRow>().ToList();
-                        Assert.Equal(new object[] { 11, 12 }, values.Select(r => r.Cells[0].Value));
+                        using (var wizard = new WizardWithPresetValuesForm())
+                        {
+                            wizard.Initialize(device);
+                            wizard.Show();
+                            var motors = Find<DataGridView>(wizard, "dgvMotors");
+                            ui.WaitFor(() => Find<Panel>(wizard, "panelStepSelectMotor").Visible);
+                            var row = motors.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "Test motor 0.75 kW");
+                            Assert.Equal(4711, row.Cells[0].Value);
+                            motors.ClearSelection();
+                            row.Selected = true;
 
-                        Find<Button>(wizard, "btnPresetValuesNext").PerformClick();
-                        ui.WaitFor(() => Find<Panel>(wizard, "panelCompleted").Visible);
-                        Assert.Contains("Acceleration time", Find<RichTextBox>(wizard, "rtbxProtocol").Text);
+                            Find<Button>(wizard, "btnSelectMotorNext").PerformClick();
+                            var values = Find<DataGridView>(wizard, "dgvMotorParameters").Rows.Cast<DataGridViewRow>().ToList();
+                            Assert.Equal(new object[] { 11, 12 }, values.Select(r => r.Cells[0].Value));
+
+                            Find<Button>(wizard, "btnPresetValuesNext").PerformClick();
+                            ui.WaitFor(() => Find<Panel>(wizard, "panelCompleted").Visible);
+                            Assert.Contains("Acceleration time", Find<RichTextBox>(wizard, "rtbxProtocol").Text);
+                            Assert.Equal(fails ? "The operation has finished with errors." : "The operation has been completed successfully.", Find<Label>(wizard, "lblCompleted").Text);
+                        }
                     }
                 }
                 finally
                 {
+                    events.ParameterOfflineValueChanged -= failing;
                     WindowsFormsSynchronizationContext.AutoInstall = true;
                     SynchronizationContext.SetSynchronizationContext(testContext);
                 }
