@@ -232,8 +232,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.DualRating
             }
 
             // Invariant culture keeps "0"/"1" consistent with the invariant Parse in
-            // WriteParameterValue.
-            WriteParameterValue(this.par_0x2D43_001, value.ToString(CultureInfo.InvariantCulture));
+            // WriteParameterValue. A failed write is shown to the user.
+            if (WriteParameterValue(this.par_0x2D43_001, value.ToString(CultureInfo.InvariantCulture)).HasError)
+            {
+                MessageBox.Show(Resource.WriteOperationErrorMessage + "\n" + this.parValComp_0x2D43_1.ParameterId, Resource.ParameterError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
         }
 
         /// <summary>
