@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Lanrovel.Engineering;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs;
 using Lanrovel.Gui.Deviceixxx.ParameterDialogs.EtherCat;
+using Lanrovel.Gui.Deviceixxx.ParameterDialogs.Modbus;
 using Lanrovel.Gui.ParameterDialogs;
 using Lanrovel.Gui.ParameterToolbox;
 using Lanrovel.Model.Parameter;
@@ -57,6 +58,41 @@ namespace Lanrovel.Tests.ParameterDialogs
                 FieldbusDrive.WaitFor(() => 7.Equals(System.Convert.ToInt32(this.manager.Read(parameter).ParameterValue.Value)));
                 container.OnHideAddInControl();
             }
+        }
+
+        /// <summary>
+        /// The Modbus mapping table on a drive whose mapping object 0x232B describes 23 of its 24
+        /// entries: saving a mapping cannot read the last entry, which the user is told.
+        /// </summary>
+        [Fact]
+        public void ModbusMappingTableTellsAMappingItCannotWrite()
+        {
+            var device = FieldbusDrive.Create(
+                FieldbusDrive.Record(0x232C, "Modbus registers", string.Concat(Enumerable.Range(1, 24).Select(sub => FieldbusDrive.Entry(sub, "Register " + sub, "UNSIGNED_16", sub))))
+                + FieldbusDrive.Record(0x232B, "Modbus mapping", string.Concat(Enumerable.Range(1, 23).Select(sub => FieldbusDrive.Entry(sub, "Mapping " + sub, "UNSIGNED_32", 0u)))));
+            var shown = false;
+            using (FieldbusDrive.OnTestThread())
+            using (var table = new ModbusMappingTableControl())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                table.Initialize(device);
+                var mapping = table.MappedParameters;
+                mapping[1] = this.manager.GetParameter(device, new IndexId(0x6041, 0));
+                timer.Tick += (sender, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Visible && form.Text == "Parameter error");
+                    if (box != null)
+                    {
+                        timer.Stop();
+                        shown = true;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                table.MappedParameters = mapping;
+            }
+
+            Assert.True(shown);
         }
     }
 }

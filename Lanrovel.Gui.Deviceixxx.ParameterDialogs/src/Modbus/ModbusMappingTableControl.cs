@@ -177,7 +177,8 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Modbus
             // Entry i of the incoming dictionary is looked up under key i + 1, matching the
             // getter. Registers beyond value.Count are written as 0. A null parameter also packs
             // to 0. Only values that differ from what is currently read from the device are
-            // collected, and they are sent in one Write call.
+            // collected, and they are sent in one Write call. A failed read or write is shown to
+            // the user.
             set {
                 try
                 {
@@ -196,10 +197,15 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Modbus
                         if ((UInt32)originalValue[i].ParameterValue.Value != val)
                             parameterValues.Add(parameterManager.CreateParameterValue(parameter, val, null));
                     }
-                    parameterManager.Write(parameterValues);
+                    IList<string> failed = parameterManager.Write(parameterValues).Where(result => result.HasError).Select(result => result.Parameter.Id.IdString).ToList();
+                    if (failed.Any())
+                    {
+                        ShowWriteErrorMessage(string.Join(", ", failed));
+                    }
                 }
-                catch (Exception)
+                catch (Exception exception)
                 {
+                    ShowWriteErrorMessage(exception.Message);
                 }
             }
         }
@@ -207,6 +213,11 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Modbus
         #endregion
 
         #region Private methods
+
+        private static void ShowWriteErrorMessage(string detail)
+        {
+            MessageBox.Show(Resource.WriteOperationErrorMessage + "\n" + detail, Resource.ParameterError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        }
 
         /// <summary>
         /// Packs a parameter id into the 32-bit mapping value. The index goes in bits 16 to 31, the
