@@ -308,7 +308,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EngineeringPort
             }
             
             IIndexParameter parameter = this.indexParameterManager.GetIndexParameter(this.Device, 0x2450, 0);
-            this.WriteParameterValue(parameter, "1");
+            this.ShowWriteError(this.WriteParameterValue(parameter, "1"));
         }
 
         /// <summary>
@@ -322,7 +322,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EngineeringPort
             }
             
             IIndexParameter parameter = this.indexParameterManager.GetIndexParameter(this.Device, 0x2450, 0);
-            this.WriteParameterValue(parameter, "2");
+            this.ShowWriteError(this.WriteParameterValue(parameter, "2"));
         }
 
         /// <summary>
@@ -336,9 +336,20 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EngineeringPort
             }
             
             IIndexParameter parameter = this.indexParameterManager.GetIndexParameter(this.Device, 0x2450, 0);
-            this.WriteParameterValue(parameter, "5");
+            this.ShowWriteError(this.WriteParameterValue(parameter, "5"));
         }
         
+        /// <summary>
+        /// Tells the user of a failed write, with its message.
+        /// </summary>
+        private void ShowWriteError(IResult<IParameterValue> result)
+        {
+            if (result.HasError)
+            {
+                MessageBox.Show(this, Resource.ErrorWhileWritingParameter + "\n" + result.ErrorObject, Resource.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
         /// <summary>
         /// Parses valueString with the invariant culture, then writes it. A missing parameter, a
         /// parse failure or a write error returns a result with a null value and the message.
