@@ -678,8 +678,8 @@ namespace Lanrovel.Oscilloscope2.Tool.D9400.Presenter
         private void StartActiveStatusRequest()
         {
             // Applies the current state at once, before the first timer tick.
-            _lastOscilloscopeStatus = OscilloscopeView.ToolBase.DeviceFacade.ReadOscilloscopeStatus();
-            OnOscilloscopeStatusChanged(_lastOscilloscopeStatus);
+            var oscilloscopeState = OscilloscopeView.ToolBase.DeviceFacade.ReadOscilloscopeStatus();
+            OnOscilloscopeStatusChanged(oscilloscopeState);
             OscilloscopeView.StartTimer(1000);
         }
 
