@@ -307,7 +307,7 @@ namespace Lanrovel.Oscilloscope2.Tool.D8400
       {
         // An unknown context counts as false.
         bool returnValue = false;
-        int key = ContextObject.GetHashCode();
+        int key = ContextObject?.GetHashCode() ?? 0;
         if (IsOscillogramAutoLoadActiveTable.ContainsKey(key))
           returnValue = IsOscillogramAutoLoadActiveTable[key];
 
@@ -316,7 +316,7 @@ namespace Lanrovel.Oscilloscope2.Tool.D8400
       set
       {
         bool oldValue = false;
-        int key = ContextObject.GetHashCode();
+        int key = ContextObject?.GetHashCode() ?? 0;
         if (IsOscillogramAutoLoadActiveTable.ContainsKey(key))
           oldValue = IsOscillogramAutoLoadActiveTable[key];
 

@@ -358,10 +358,10 @@ namespace Lanrovel.Oscilloscope2.Tool.D9400
             get
             {
                 bool bVal = false;
-                // Needs a live ContextObject: the flag is keyed by its hash code in a static
+                // The flag is keyed by the context object's hash code (0 without one) in a static
                 // table. It is therefore shared by every tool instance whose context object has
                 // the same hash and outlives this instance.
-                int contextObjectHash = ContextObject.GetHashCode();
+                int contextObjectHash = ContextObject?.GetHashCode() ?? 0;
                 if (IsOscillogramAutoLoadActiveTable.ContainsKey(contextObjectHash))
                 {
                     bVal = IsOscillogramAutoLoadActiveTable[contextObjectHash];
@@ -371,7 +371,7 @@ namespace Lanrovel.Oscilloscope2.Tool.D9400
             set
             {
                 bool bVal = false;
-                int contextObjectHash = this.ContextObject.GetHashCode();
+                int contextObjectHash = this.ContextObject?.GetHashCode() ?? 0;
                 if (IsOscillogramAutoLoadActiveTable.ContainsKey(contextObjectHash))
                 {
                     bVal = IsOscillogramAutoLoadActiveTable[contextObjectHash];

@@ -56,6 +56,8 @@ namespace Lanrovel.Tests.Oscilloscope
             Assert.Same(window, ((Lanrovel.Oscilloscope2.Contracts.Presenter.IToolBarPresenter)window.ToolBarView.Presenter).OscilloscopeView);
             // The offline device's state cannot be read; the tool says so quietly.
             Assert.Equal("Error while reading oscilloscope state.", _frame.LastError);
+            // The tool settings' auto-load box of a tool without a context object starts unticked.
+            Assert.False(_tool.IsOscillogramAutoLoadActive);
         }
 
         [Fact]
