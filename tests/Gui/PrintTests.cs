@@ -48,6 +48,23 @@ namespace Lanrovel.Tests.Gui
             }
         }
 
+        [Fact]
+        public void PageFooterTellsTheNumberOfPages()
+        {
+            using (var document = new ReportDocument())
+            {
+                var builder = new ReportBuilder(document);
+                builder.StartLinearLayout();
+                builder.AddPageFooter("Report", string.Empty, "Page %p of %t");
+                builder.AddText("First");
+                builder.AddPageBreak();
+                builder.AddText("Second");
+                builder.FinishLinearLayout();
+                Assert.Equal(2, Preview(document));
+                Assert.Equal("Page %p of 2", document.PageFooterSections.OfType<TextSection>().Single().Texts[2]);
+            }
+        }
+
         /// <summary>
         /// Draws the document's pages onto letter-sized bitmaps, as a print preview does. Under
         /// Mono the preview controller and the page settings want an installed printer, which this

@@ -148,12 +148,9 @@ namespace Lanrovel.Datalogger.Implementations.Adapters.Print
 
                 FormLayout.AddPageHeader(this.title, this.builder, string.Empty);
                 this.builder.AddPageFooterLine();
-                // MaximumPage is read before the layout is built, so the footer shows the printer
-                // setting rather than the real page count; "%p" is left for the builder to fill in
-                // per page.
-                int totalNumberOfPages = reportDocument.PrinterSettings.MaximumPage;
-
-                this.builder.AddPageFooter(Datalogger.Implementations.Adapters.Strings.Datalogger, DateTime.Now.ToLongDateString(), string.Format(CultureInfo.InvariantCulture, Datalogger.Implementations.Adapters.Strings.Page, "%p", totalNumberOfPages));
+                // The pages are counted only when they are printed, so "%p" and "%t" are left for
+                // the document to fill in with the page number and the number of pages.
+                this.builder.AddPageFooter(Datalogger.Implementations.Adapters.Strings.Datalogger, DateTime.Now.ToLongDateString(), string.Format(CultureInfo.InvariantCulture, Datalogger.Implementations.Adapters.Strings.Page, "%p", "%t"));
 
                 // Part-I : Time configuration
                 this.AddTimeConfiguration(this.builder);

@@ -63,7 +63,8 @@ namespace Lanrovel.Gui.CustomPrintDialog
         }
 
         /// <summary>
-        /// Adds a footer line of three texts, left, centred and right; "%p" becomes the page number.
+        /// Adds a footer line of three texts, left, centred and right; "%p" becomes the page number,
+        /// "%t" the number of pages.
         /// </summary>
         public void AddPageFooter(string leftText, string centerText, string rightText)
         {

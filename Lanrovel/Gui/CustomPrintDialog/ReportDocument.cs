@@ -79,6 +79,11 @@ namespace Lanrovel.Gui.CustomPrintDialog
             var graphics = e.Graphics;
             var bounds = e.MarginBounds;
             this.pageNumber++;
+            if (this.blocks == null)
+            {
+                this.CountPages(graphics, bounds);
+            }
+
             var top = (float)bounds.Top;
             foreach (var block in this.PageHeaderSections.SelectMany(section => section.Layout(graphics, bounds.Width)))
             {
@@ -131,6 +136,54 @@ namespace Lanrovel.Gui.CustomPrintDialog
             }
 
             e.HasMorePages = this.nextBlock < this.blocks.Count;
+        }
+
+        /// <summary>
+        /// Counts the pages the body takes, laid out and broken as the pages are printed, each page
+        /// of the first page's size; "%t" in the header and footer texts becomes that number.
+        /// </summary>
+        private void CountPages(Graphics graphics, Rectangle bounds)
+        {
+            var top = bounds.Top + this.PageHeaderSections.SelectMany(section => section.Layout(graphics, bounds.Width)).Sum(block => block.Height);
+            var bottom = bounds.Bottom - this.PageFooterSections.SelectMany(section => section.Layout(graphics, bounds.Width)).Sum(block => block.Height);
+            var blocks = this.Sections.SelectMany(section => section.Layout(graphics, bounds.Width, bottom - top)).ToList();
+            var pages = 1;
+            var y = top;
+            var first = true;
+            for (var i = 0; i < blocks.Count; i++)
+            {
+                var block = blocks[i];
+                if (block == ReportBlock.PageBreak || (!first && y + block.Height > bottom))
+                {
+                    if (!first && (block != ReportBlock.PageBreak || i + 1 < blocks.Count))
+                    {
+                        pages++;
+                        y = top;
+                        first = true;
+                    }
+
+                    if (block == ReportBlock.PageBreak)
+                    {
+                        continue;
+                    }
+                }
+
+                if (first && i > 0 && block.RepeatedHeader != null && blocks[i - 1] != block.RepeatedHeader)
+                {
+                    y += block.RepeatedHeader.Height;
+                }
+
+                y += block.Height;
+                first = false;
+            }
+
+            foreach (var section in this.PageHeaderSections.Concat(this.PageFooterSections).OfType<TextSection>())
+            {
+                for (var i = 0; i < section.Texts.Length; i++)
+                {
+                    section.Texts[i] = section.Texts[i]?.Replace("%t", pages.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                }
+            }
         }
     }
 }
