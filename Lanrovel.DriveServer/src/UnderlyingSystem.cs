@@ -1162,6 +1162,12 @@ namespace Lanrovel.DriveServer
 
             var device = CreateDevice(result);
 
+            if (device == null)
+            {
+                Identificated?.Invoke(connection, false);
+                return;
+            }
+
             // The device is published before the channel is marked as used and before the event is
             // raised. This ensures RemoveUnidentifiedDevices, triggered by the final event, sees
             // the channel as used.
