@@ -89,5 +89,16 @@ namespace Lanrovel.Tests.JalmeNia
             Assert.False(parser.LastParsingSuccessful);
             Assert.Contains("FATAL   |       | Unexpected line 'Code x' in PDB line 3", Log(parser));
         }
+
+        [Fact]
+        public void ClosesTheLogOfAFileThatCannotBeOpened()
+        {
+            var parser = new PDBParser();
+
+            parser.Read(new FileInfo(Path.Combine(directory, "missing.pdb")), directory);
+
+            Assert.False(parser.LastParsingSuccessful);
+            Assert.Contains(" 1 FATAL error(s)", Log(parser));
+        }
     }
 }

@@ -225,15 +225,15 @@ namespace JalmeNia
 
 
 
-			// The log writer is only closed when the input stream was opened; if opening the file
-			// throws, the error is logged but the log file stays open.
+			// The input stream is only closed when it was opened; the log writer is closed either way,
+			// also when opening the file threw and only its error was logged.
 			if(streamIsOpened)
 			{
 				fileStream.Close();
 				logWriter.EmptyLine();
 				logWriter.Log(3, "PDB stream for " + pdbFileInfo.FullName + " closed");
-				logWriter.Close();
 			}
+			logWriter.Close();
 			
 			if(label!=null)
 			{
