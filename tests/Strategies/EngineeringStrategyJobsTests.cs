@@ -3,11 +3,16 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Xml;
 using DorsaVo;
 using Lanrovel.Adapters.Communication.Simulation.WriteHandlers;
 using Lanrovel.Engineering;
 using Lanrovel.Engineering.StrategyLibrary;
+using Lanrovel.Engineering.StrategyLibrary.Common;
 using Lanrovel.Engineering.StrategyLibrary.DeviceName;
 using Lanrovel.Engineering.StrategyLibrary.Logbook;
 using Lanrovel.Model.Communication;
@@ -215,6 +220,60 @@ namespace Lanrovel.Tests.Strategies
             Assert.True(handler.ProcessFinished.WaitOne(30000));
             Assert.Equal(TransferState.Failed, transfer.State);
             Assert.Empty(handler.Errors);
+        }
+
+        /// <summary>
+        /// A file read over FTP into a result file that cannot be written is refused, and its session is ended, so the
+        /// next read (the server serves one session at a time) gets the file.
+        /// </summary>
+        [Fact]
+        public void AnFtpFileReadIntoAResultFileThatCannotBeWrittenIsRefusedAndEndsItsSession()
+        {
+            var control = new TcpListener(IPAddress.Loopback, 0);
+            var data = new TcpListener(IPAddress.Loopback, 0);
+            control.Start();
+            data.Start();
+            var port = ((IPEndPoint)data.LocalEndpoint).Port;
+            var answers = new Dictionary<string, string>
+            {
+                { "USER", "331 Password" }, { "PASS", "230 Logged in" }, { "PWD", "257 \"/\"" },
+                { "PASV", string.Format(CultureInfo.InvariantCulture, "227 Passive (127,0,0,1,{0},{1})", port / 256, port % 256) }, { "RETR", "226 Done" }
+            };
+            new Thread(() =>
+            {
+                for (var session = 0; session < 2; session++)
+                {
+                    using (var client = control.AcceptTcpClient())
+                    {
+                        var reader = new StreamReader(client.GetStream());
+                        var writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
+                        writer.WriteLine("220 Ready");
+                        for (var command = reader.ReadLine(); command != null && command != "QUIT"; command = reader.ReadLine())
+                        {
+                            if (command.StartsWith("RETR", StringComparison.Ordinal))
+                            {
+                                writer.WriteLine("150 Opening");
+                                using (var transfer = data.AcceptTcpClient())
+                                {
+                                    transfer.GetStream().Write(Encoding.ASCII.GetBytes("content"), 0, 7);
+                                }
+                            }
+
+                            writer.WriteLine(answers.TryGetValue(command.Split(' ')[0], out var answer) ? answer : "200 OK");
+                        }
+                    }
+                }
+            }) { IsBackground = true }.Start();
+            var handler = new FtpHandler("user", "password");
+            var uri = new Uri("ftp://127.0.0.1:" + ((IPEndPoint)control.LocalEndpoint).Port + "/file.txt");
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+
+            Assert.False(handler.ReadFileOnServer(uri, Path.Combine(folder, "missing", "file.txt")));
+            Assert.True(handler.ReadFileOnServer(uri, Path.Combine(folder, "file.txt")));
+            Assert.Equal("content", File.ReadAllText(Path.Combine(folder, "file.txt")));
+            control.Stop();
+            data.Stop();
+            Directory.Delete(folder, true);
         }
 
         /// <summary>The object 0x1018 (identity) of a device, read at identification.</summary>

@@ -490,7 +490,19 @@ namespace Lanrovel.Engineering.StrategyLibrary.Common
 
                 // save result in file "resultFile"
                 var readStream = new StreamReader(stream);
-                var writeStream = new StreamWriter(resultFile);
+                StreamWriter writeStream;
+                try
+                {
+                    writeStream = new StreamWriter(resultFile);
+                }
+                catch (Exception exception) when (exception is IOException || exception is UnauthorizedAccessException || exception is ArgumentException || exception is NotSupportedException)
+                {
+                    // The result file's path is invalid, or the file is locked or not writable.
+                    readStream.Close();
+                    response.Close();
+                    request.Abort();
+                    return false;
+                }
 
                 writeStream.Write(readStream.ReadToEnd());
 
