@@ -329,8 +329,7 @@ namespace Lanrovel.Gui.CommonDialogs
                 var parameter = row.Tag as IParameter;
                 if (parameter != null)
                 {
-                    var indexParameter = (IIndexParameter)parameter;
-                    usedLength = usedLength + Convert.ToUInt32(indexParameter.ItemDataType.GetItemDataTypeLength().HasValue ? indexParameter.ItemDataType.GetItemDataTypeLength().Value : 0);
+                    usedLength = usedLength + Convert.ToUInt32(parameter.ItemDataType.GetItemDataTypeLength().HasValue ? parameter.ItemDataType.GetItemDataTypeLength().Value : 0);
                 }
             }
             return usedLength;
@@ -438,11 +437,10 @@ namespace Lanrovel.Gui.CommonDialogs
                             MessageBoxIcon.Warning);
                         return;
                     }
-                    var indexParam = (IIndexParameter)p;
                     // Running total including this parameter. Example: cap 64, 48 bits used, a
                     // 32-bit parameter gives 80 > 64. It is rejected, and so is the rest of the
                     // batch.
-                    usedLength = usedLength + Convert.ToUInt32(indexParam.ItemDataType.GetItemDataTypeLength().HasValue ? indexParam.ItemDataType.GetItemDataTypeLength().Value : 0);
+                    usedLength = usedLength + Convert.ToUInt32(p.ItemDataType.GetItemDataTypeLength().HasValue ? p.ItemDataType.GetItemDataTypeLength().Value : 0);
                     if(this.MaxBitLength > 0 && usedLength > this.MaxBitLength)
                     {
                         MessageBox.Show(this, string.Format(Strings.ErrorPdo64bit, this.MaxBitLength), Strings.Error,

@@ -52,5 +52,26 @@ namespace Lanrovel.Tests.GuiCommon
                 Assert.Equal(new[] { "C11:0", "C12:0" }, chosen.Values.Select(p => p.Id.IdString));
             }
         }
+
+        [Fact]
+        public void FixedSelectionTakesTheParametersOfADeviceDescribedByCodes()
+        {
+            var device = SimulatedDrive.Create();
+            using (var form = new ParameterSelectionForm())
+            {
+                // Four fixed positions, as a mapping opens it.
+                form.Initialize(device, 4, null, "Mapping");
+                form.Show();
+                var offered = Find<ParameterSelectionControl>(form, "parameterSelection").Controls.OfType<DataGridView>().Single();
+                foreach (var code in new[] { "C11:0", "C12:0" })
+                {
+                    offered.ClearSelection();
+                    offered.Rows.Cast<DataGridViewRow>().First(row => (string)row.Cells[0].Value == code).Selected = true;
+                    Find<Button>(form, "buttonRight").PerformClick();
+                }
+
+                Assert.Equal(new[] { "C11:0", "C12:0" }, form.ParameterConfiguration.Values.Select(p => p.Id.IdString));
+            }
+        }
     }
 }
