@@ -314,7 +314,7 @@ namespace Lanrovel.Gui.CommonDialogs
                     // entries.
                     var mappingObjectCountParameter = parameterService.GetIndexParameter(this.Device, this.MappingParameter.Index, 0);
                     var mappingObjectCountValue = parameterService.Parse(mappingObjectCountParameter, 0.ToString());
-                    parameterService.Write(mappingObjectCountValue.Value);
+                    var results = new List<IParameterResult> { parameterService.Write(mappingObjectCountValue.Value) };
 
                     int activeCount = 0;
                     for (int i = 0; i < this.indexParameter.Length; i++)
@@ -355,14 +355,20 @@ namespace Lanrovel.Gui.CommonDialogs
                         values.Add(parameterService.CreateParameterValue(count, (uint)value.Count, null));
                     }
 
-                    parameterService.Write(values);
+                    results.AddRange(parameterService.Write(values));
 
                     // count check for restore;
                     var activeCountValue = parameterService.Parse(mappingObjectCountParameter, activeCount.ToString(System.Globalization.CultureInfo.InvariantCulture));
-                    parameterService.Write(activeCountValue.Value);
+                    results.Add(parameterService.Write(activeCountValue.Value));
+                    var failed = results.FirstOrDefault(result => result.HasError);
+                    if (failed != null)
+                    {
+                        MessageBox.Show(this, failed.Error.ToString(), Strings.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
-                catch (Exception)
+                catch (Exception exception)
                 {
+                    MessageBox.Show(this, exception.Message, Strings.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }

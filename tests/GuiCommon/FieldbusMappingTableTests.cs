@@ -60,5 +60,45 @@ namespace Lanrovel.Tests.GuiCommon
                 Assert.Equal(0x60410010u, manager.Read(manager.GetParameter(device, new IndexId(0x1600, 2))).ParameterValue.Value);
             }
         }
+
+        [Fact]
+        public void MappingTableTellsTheUserWhenTheEditedMappingCannotBeWritten()
+        {
+            // A mapping object whose entries read back as signed numbers, not as the unsigned ones written.
+            var device = FieldbusDrive.Create(FieldbusDrive.Record(0x1601, "RPDO2 mapping", string.Concat(Enumerable.Range(1, 4).Select(sub => FieldbusDrive.Entry(sub, "Mapping entry " + sub, "INTEGER_32", 0)))));
+            using (FieldbusDrive.OnTestThread())
+            using (var form = new Form())
+            using (var table = new FieldbusMappingTableControl { Dock = DockStyle.Fill, Title = "RPDO2" })
+            using (var timer = new Timer { Interval = 100 })
+            {
+                form.Controls.Add(table);
+                form.Show();
+                table.Initialize(device, new IndexId(0x1601, 0), 4, 64, PdoType.Receive);
+                var edit = FieldbusDrive.Find<Button>(table, "buttonEdit");
+                FieldbusDrive.WaitFor(() => edit.Enabled);
+                string shown = null;
+                timer.Tick += (sender, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open.Visible && open.Text == "Error");
+                    if (box != null)
+                    {
+                        timer.Stop();
+                        shown = box.Text;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                FieldbusDrive.AnswerDialog<ParameterSelectionForm>(() => edit.PerformClick(), dialog =>
+                {
+                    var offered = FieldbusDrive.Find<ParameterSelectionControl>(dialog, "parameterSelection").Controls.OfType<DataGridView>().Single();
+                    offered.ClearSelection();
+                    offered.Rows.Cast<DataGridViewRow>().Single(row => (string)row.Cells[0].Value == "I60FF:0").Selected = true;
+                    FieldbusDrive.Find<Button>(dialog, "buttonRight").PerformClick();
+                    FieldbusDrive.Find<Button>(dialog, "buttonOK").PerformClick();
+                });
+
+                Assert.Equal("Error", shown);
+            }
+        }
     }
 }
