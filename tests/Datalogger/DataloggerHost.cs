@@ -179,8 +179,8 @@ namespace Lanrovel.Tests.Datalogger
         public Form ParentForm => null;
         public Font BigFont => SystemFonts.DefaultFont;
         public Font SmallFont => SystemFonts.DefaultFont;
-        public XmlDocument GetComponentHierarchy => throw new NotSupportedException();
-        public ImageList GetVariableImageList => throw new NotSupportedException();
+        public XmlDocument GetComponentHierarchy { get; set; }
+        public ImageList GetVariableImageList => new ImageList();
         public bool IsProjectFeatureSupported => false;
         public bool ParameterListViewShowTreeView { get; set; }
         public bool IsDefaultVariablesExist => false;
@@ -198,7 +198,7 @@ namespace Lanrovel.Tests.Datalogger
         public string GetDataloggerFileFromProject(string fileDisplayName, string groupName, string temporaryFileName) => throw new NotSupportedException();
         public RectangleF PrintDocumentFrame(RectangleF rectF, Graphics graphics, string pages, string footerName) => throw new NotSupportedException();
         public Bitmap GetGraphBitmap(Control graphControl, bool client, bool under) => throw new NotSupportedException();
-        public Image GetComponentImage(IDeviceIdentity deviceIdentity, string componentName) => throw new NotSupportedException();
+        public Image GetComponentImage(IDeviceIdentity deviceIdentity, string componentName) => new Bitmap(16, 16);
         public Form GetPrintDialog(IPrintData printContent) => throw new NotSupportedException();
         public bool IsDeviceSelected() => true;
         public bool ContainsAnyDevice() => true;

@@ -1,13 +1,17 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using AxTrView20Lib;
 using Lanrovel.Datalogger.Contracts.Model;
 using Lanrovel.Datalogger.Contracts.Model.DomainModel;
 using Lanrovel.Datalogger.Contracts.Services;
 using Lanrovel.Datalogger.Core;
+using Lanrovel.Datalogger.Core.Controls;
+using Lanrovel.Datalogger.Core.Dialogs;
 using Lanrovel.Datalogger.Implementation.Services;
 using Lanrovel.Datalogger.Implementation.Strategies;
 using Xunit;
@@ -22,6 +26,7 @@ namespace Lanrovel.Tests.Datalogger
     {
         private readonly AxTrend trend = new AxTrend();
         private readonly ControllerHost controller = new ControllerHost();
+        private readonly ToolHost host = new ToolHost();
         private readonly SimulatedDevice device = new SimulatedDevice();
         private readonly DataloggerSession session;
         private readonly DataSets dataSets;
@@ -30,7 +35,7 @@ namespace Lanrovel.Tests.Datalogger
 
         public DataloggerTests()
         {
-            session = new DataloggerSession(null, controller, new ToolHost(), device);
+            session = new DataloggerSession(null, controller, host, device);
             dataSets = new DataSets(trend);
             online = dataSets.CreateOnlineDataSet(session);
             dataSets.ActiveDataSet = online;
@@ -193,6 +198,25 @@ namespace Lanrovel.Tests.Datalogger
 
             online.Channels.Remove(1);
             Assert.Null(merge.Channels.GetChannel(2, false));
+        }
+
+        [Fact]
+        public void ChannelDialogRefusesAnotherComponentWhileTheVariablesLoad()
+        {
+            host.GetComponentHierarchy = new XmlDocument();
+            host.GetComponentHierarchy.LoadXml("<Component displayname='All Devices' systemname='' deviceidentity='' isdevice='False'>"
+                + "<Component displayname='Drive' systemname='Drive' deviceidentity='' isdevice='False'/>"
+                + "<Component displayname='Axis' systemname='Axis' deviceidentity='' isdevice='False'/></Component>");
+            using (var dialog = new InsertChannelDialog(session, true))
+            {
+                dialog.Show();
+                // As while a list of more than 10000 variables is filled on its worker thread.
+                ((ParameterList)typeof(InsertChannelDialog).GetField("parameterListVariables", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).IsLoadingVariables = true;
+
+                dialog.treeComponent.SelectedNode = dialog.treeComponent.Nodes[0].Nodes[1];
+
+                Assert.Null(dialog.treeComponent.SelectedNode);
+            }
         }
     }
 }

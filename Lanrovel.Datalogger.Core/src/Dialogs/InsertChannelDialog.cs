@@ -423,6 +423,7 @@ namespace Lanrovel.Datalogger.Core.Dialogs
             resources.ApplyResources(this.treeComponent, "treeComponent");
             this.treeComponent.HideSelection = false;
             this.treeComponent.Name = "treeComponent";
+            this.treeComponent.BeforeSelect += new System.Windows.Forms.TreeViewCancelEventHandler(this.treeComponent_BeforeSelect);
             this.treeComponent.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeComponent_AfterSelect);
             // 
             // parameterListVariables
