@@ -132,5 +132,18 @@ namespace Lanrovel.Tests.SliceIO
             Assert.Equal("False", grid.Rows[6].Cells[1].Value);
             addIn.ReleaseAddInControl(control);
         }
+
+        [Fact]
+        public void CanStationControlsWithoutInjectedServicesAreDisposed()
+        {
+            // As created while the system manager is not initialized: no connection manager was injected.
+            var modules = new Lanrovel.Implementations.SliceIO.Controls.IO1000Can.ModulesConfiguration { ConnectionManager = null };
+            var module = new Lanrovel.Implementations.SliceIO.Controls.IO1000Can.ModuleConfiguration { ConnectionManager = null };
+
+            modules.Dispose();
+            module.Dispose();
+
+            Assert.True(modules.IsDisposed && module.IsDisposed);
+        }
     }
 }

@@ -352,7 +352,10 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
     {
       // Unsubscribe before going offline so a state change during disposal cannot switch the grid
       // back online.
-      this.ConnectionManager.ConnectionStateChanged -= ConnectionManager_ConnectionStateChanged;
+      if (this.ConnectionManager != null)
+      {
+        this.ConnectionManager.ConnectionStateChanged -= ConnectionManager_ConnectionStateChanged;
+      }
 
       this.SetCurrentViewOffline();
 
