@@ -72,10 +72,6 @@ namespace Lanrovel.Adapters.Communication.SOLTANO
 			if (IsOpen == true)
 				return;
 
-            // IsOpen is set before the service calls, so a failed open still leaves the channel
-            // marked open. A second Open call then returns early.
-            IsOpen = true;
-
 			OpenChannelRequest request = new OpenChannelRequest {HandleClient = ClientHandle, IdDriver = Id};
 			HandleResult result;
 			CreateMonitoringGroupRequest monitorRequest;
@@ -114,7 +110,9 @@ namespace Lanrovel.Adapters.Communication.SOLTANO
             HandleGroup = monitorResult.Handle;
 
             // The update thread starts only after HandleGroup is set, because every poll uses that
-            // group handle.
+            // group handle. IsOpen is set only now, so a failed open leaves the channel closed and
+            // the update loop sees it open.
+            IsOpen = true;
             updateThread = new Thread(UpdateItemsThread);
             updateThread.Start();
         }

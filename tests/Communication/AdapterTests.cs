@@ -115,5 +115,16 @@ namespace Lanrovel.Tests.Communication
             Assert.DoesNotContain(communication.GetAvailableChannels(), c => c.CommunicationAdapter == adapter);
             Assert.Contains(communication.GetAvailableChannels(), c => c.CommunicationAdapter == simulation);
         }
+
+        [Fact]
+        public void SoltanoChannelThatFailsToOpenStaysClosed()
+        {
+            var channel = new ChannelSoltano(new CommunicationAdapterSoltano(), "{BEFE7F49-8639-4348-9156-5BD41CA3ED25}");
+
+            Assert.ThrowsAny<System.Exception>(() => channel.Open());
+
+            Assert.False(channel.IsOpen);
+            channel.Close();
+        }
     }
 }
