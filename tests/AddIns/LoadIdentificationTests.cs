@@ -2,12 +2,15 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Numerics;
+using System.Reflection;
 using System.Windows.Forms;
 using LoadIdentificationAddIn.ContainerClasses;
+using LoadIdentificationAddIn.GUI;
 using LoadIdentificationAddIn.Manager;
 using LoadIdentificationAddIn.Tools;
 using Lanrovel.Tests.MainProgram;
 using Xunit;
+using ZedGraph;
 
 namespace Lanrovel.Tests.AddIns
 {
@@ -198,6 +201,54 @@ namespace Lanrovel.Tests.AddIns
             Assert.Equal(J, result.InertiaTotal, 4);
             Assert.Equal(314.2, result.AccMax, 1);
             Assert.Equal(0.3, result.FrictionTorque[250], 2);
+        }
+
+        [Fact]
+        public void SelectingAMeasurementOfThreePassesChecksOnlyTheirBoxes()
+        {
+            using (var page = new IdentificationControl())
+            {
+                Field<AnalysisResultPrbs[]>(page, "CurvesPrbsData")[0] = Measurement(3);
+                Field<RadioButton>(page, "radioSelBode1").Checked = true;
+
+                Assert.True(Field<CheckBox>(page, "cBBodeDrzPartHide3").Checked);
+                var fourth = Field<CheckBox>(page, "cBBodeDrzPartHide4");
+                Assert.False(fourth.Checked);
+                // Checked by hand or as a stored measurement's activation checks all five: no pass to draw.
+                fourth.Checked = true;
+            }
+        }
+
+        [Fact]
+        public void APassShownAgainDrawsItsTorqueOverTheTorqueTimes()
+        {
+            using (var page = new IdentificationControl())
+            {
+                Field<AnalysisResultPrbs[]>(page, "CurvesPrbsData")[0] = Measurement(5);
+                Field<RadioButton>(page, "radioSelBode1").Checked = true;
+                var pass = Field<CheckBox>(page, "cBBodeDrzPartHide1");
+                pass.Checked = false;
+                pass.Checked = true;
+
+                LineItem torque = Field<LineItem[]>(page, "CurvesBodeTrq")[0];
+                Assert.Equal(new[] { 0, 0.001, 0.002 }, Enumerable.Range(0, torque.Points.Count).Select(i => torque.Points[i].X));
+            }
+        }
+
+        /// <summary>A measurement of that many passes, the torque sampled every 1 ms, the speed every 2 ms.</summary>
+        private static AnalysisResultPrbs Measurement(int passes)
+        {
+            Func<double, PrbsScopeData> data = step => new PrbsScopeData { Passes = Enumerable.Range(0, passes).Select(p => new PrbsPassScopeData
+            {
+                TorqueSetpoint = new[] { 0, step, 2 * step },
+                MotorSpeedActual = new[] { 0, 2 * step, 4 * step },
+            }).ToArray() };
+            return new AnalysisResultPrbs { ScopeDataTime = data(0.001), ScopeDataValue = data(1) };
+        }
+
+        private static T Field<T>(IdentificationControl page, string name)
+        {
+            return (T)typeof(IdentificationControl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
         }
     }
 }

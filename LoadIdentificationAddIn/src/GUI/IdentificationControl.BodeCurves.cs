@@ -573,7 +573,7 @@ namespace LoadIdentificationAddIn.GUI
         /// <summary>
         /// Shows or hides pass position (0..4) of measurement cnt, which comes from the selected
         /// radio button. The Contains check keeps a pass that is already drawn from being added
-        /// twice.
+        /// twice. A pass the measurement does not have, or one without torque, is left empty.
         /// </summary>
         private void cBBodeDrzPartHide(object sender, EventArgs e, int position, bool check, int cnt) {
             var masterPane = chartBodeDrz.MasterPane;
@@ -581,14 +581,15 @@ namespace LoadIdentificationAddIn.GUI
 
             if (check) {
                 if (!masterPane[0].CurveList.Contains(CurvesBodeTrq[position])) {
-                    if (v[cnt].ScopeDataTime.Passes[position].TorqueSetpoint != null) {
-                        // When a pass is re-shown, both curves use the speed sample times as their
-                        // X values.
+                    if (position < v[cnt].ScopeDataTime.Passes.Length && v[cnt].ScopeDataTime.Passes[position].TorqueSetpoint != null) {
+                        // When a pass is re-shown, each curve uses its own sample times as its X
+                        // values, as DrawBodeDrzChart draws them.
+                        var tT = v[cnt].ScopeDataTime.Passes[position].TorqueSetpoint;
                         var t = v[cnt].ScopeDataTime.Passes[position].MotorSpeedActual;
                         var n = v[cnt].ScopeDataValue.Passes[position].MotorSpeedActual;
                         var tSet = v[cnt].ScopeDataValue.Passes[position].TorqueSetpoint;
 
-                        CurvesBodeTrq[position] = masterPane[0].AddCurve("Drehmoment " + (position + 1), t, tSet, ChartColours[position % 10], SymbolType.None);
+                        CurvesBodeTrq[position] = masterPane[0].AddCurve("Drehmoment " + (position + 1), tT, tSet, ChartColours[position % 10], SymbolType.None);
                         CurvesBodeTrq[position].Symbol.Size /= 3;
                         CurvesBodeDrz[position] = masterPane[1].AddCurve("Drehzahl " + (position + 1), t, n, ChartColours[position % 10], SymbolType.None);
                         CurvesBodeDrz[position].Symbol.Size /= 3;
@@ -675,19 +676,19 @@ namespace LoadIdentificationAddIn.GUI
             cBBodeDrzPartHide1.Enabled = true;
             // After the loop, i holds the pass count. For example, with 3 passes the checkboxes
             // for passes 2 and 3 are set as well, and those for passes 4 and 5 are left unchanged.
-            if (i > 0) {
+            if (i > 1) {
                 cBBodeDrzPartHide2.Checked = true;
                 cBBodeDrzPartHide2.Enabled = true;
             }
-            if (i > 1) {
+            if (i > 2) {
                 cBBodeDrzPartHide3.Checked = true;
                 cBBodeDrzPartHide3.Enabled = true;
             }
-            if (i > 2) {
+            if (i > 3) {
                 cBBodeDrzPartHide4.Checked = true;
                 cBBodeDrzPartHide4.Enabled = true;
             }
-            if (i > 3) {
+            if (i > 4) {
                 cBBodeDrzPartHide5.Checked = true;
                 cBBodeDrzPartHide5.Enabled = true;
             }
