@@ -263,6 +263,17 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherCat
         #endregion
 
         /// <summary>
+        /// Tells the user of a failed write, with its message.
+        /// </summary>
+        private void ShowWriteError(IResult<IParameterValue> result)
+        {
+            if (result.HasError)
+            {
+                MessageBox.Show(this, Resource.ErrorWhileWritingParameter + "\n" + result.ErrorObject, Resource.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
         /// Write a value for a parameter.
         /// </summary>
         /// <returns>Result of writing the value.</returns>
@@ -302,7 +313,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherCat
 
             // Writes 1 to 0x2360 sub 0. The button's caption is the name of this same value 1.
             IIndexParameter indexParameter = indexParameterManager.GetIndexParameter(Device, 0x2360, 0);
-            WriteParameterValue(indexParameter, "1");
+            ShowWriteError(WriteParameterValue(indexParameter, "1"));
         }
         #endregion
 

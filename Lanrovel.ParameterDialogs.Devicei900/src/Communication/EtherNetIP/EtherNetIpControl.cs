@@ -265,6 +265,17 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
         }
 
         /// <summary>
+        /// Tells the user of a failed write, with its message.
+        /// </summary>
+        private void ShowWriteError(IResult<IParameterValue> result)
+        {
+            if (result.HasError)
+            {
+                MessageBox.Show(this, Resource.ErrorWhileWritingParameter + "\n" + result.ErrorObject, Resource.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
         /// Writes a text value to a parameter. A null parameter, a failed parse or a write error
         /// each give a result with a null value and the message. Nothing is written in the first
         /// two cases.
@@ -295,27 +306,27 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.EtherNetIP
                 return;
             // Value 1 is the one whose name labels this button in Initialize. Values 2 and 5 pair
             // the same way with the other two buttons.
-            this.WriteParameterValue(parameter: this.indexParameterManager.GetIndexParameter(this.Device,
+            this.ShowWriteError(this.WriteParameterValue(parameter: this.indexParameterManager.GetIndexParameter(this.Device,
             (ushort) 9120,
-            (byte) 0), valueString: "1");
+            (byte) 0), valueString: "1"));
         }
 
         private void buttonRestartDefaultValues_Click(object sender, EventArgs e)
         {
             if (this.indexParameterManager == null)
                 return;
-            this.WriteParameterValue(parameter: this.indexParameterManager.GetIndexParameter(this.Device,
+            this.ShowWriteError(this.WriteParameterValue(parameter: this.indexParameterManager.GetIndexParameter(this.Device,
             (ushort) 9120,
-            (byte) 0), valueString: "2");
+            (byte) 0), valueString: "2"));
         }
 
         private void buttonStopCommunication_Click(object sender, EventArgs e)
         {
             if (this.indexParameterManager == null)
                 return;
-            this.WriteParameterValue(parameter: this.indexParameterManager.GetIndexParameter(this.Device,
+            this.ShowWriteError(this.WriteParameterValue(parameter: this.indexParameterManager.GetIndexParameter(this.Device,
             (ushort) 9120,
-            (byte) 0), valueString: "5");
+            (byte) 0), valueString: "5"));
         }
 
         /// <summary>

@@ -235,6 +235,17 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.OnboardEtherCAT
         }
 
         /// <summary>
+        /// Tells the user of a failed write, with its message.
+        /// </summary>
+        private void ShowWriteError(IResult<Lanrovel.Model.Parameter.IParameterValue> result)
+        {
+            if (result.HasError)
+            {
+                MessageBox.Show(this, Resource.ErrorWhileWritingParameter + "\n" + result.ErrorObject, Resource.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
         /// Parses valueString and writes it to the device. Any failure (no parameter, parse error,
         /// write error) comes back as a result holding null and the message instead of an
         /// exception.
@@ -267,7 +278,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.OnboardEtherCAT
                 return;
 
             IIndexParameter oParameter = indexParameterManager.GetIndexParameter(Device, 0x5850, 1);
-            WriteParameterValue(oParameter, "1");
+            ShowWriteError(WriteParameterValue(oParameter, "1"));
         }
 
         /// <summary>
@@ -279,7 +290,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.OnboardEtherCAT
                 return;
 
             IIndexParameter oParameter = indexParameterManager.GetIndexParameter(Device, 0x5850, 1);
-            WriteParameterValue(oParameter, "2");
+            ShowWriteError(WriteParameterValue(oParameter, "2"));
         }
 
         /// <summary>
@@ -291,7 +302,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.OnboardEtherCAT
                 return;
 
             IIndexParameter oParameter = indexParameterManager.GetIndexParameter(Device, 0x5850, 1);
-            WriteParameterValue(oParameter, "5");
+            ShowWriteError(WriteParameterValue(oParameter, "5"));
         }
 
         #endregion

@@ -329,6 +329,17 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.Profinet
         }
 
         /// <summary>
+        /// Tells the user of a failed write, with its message.
+        /// </summary>
+        private void ShowWriteError(Engineering.IResult<IParameterValue> result)
+        {
+            if (result.HasError)
+            {
+                MessageBox.Show(this, Resource.ErrorWhileWritingParameter + "\n" + result.ErrorObject, Resource.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
         /// Returns a result with a null value and a message at the first failing step: a missing
         /// parameter, a parse failure or a write error.
         /// </summary>
@@ -370,7 +381,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.Profinet
             IIndexParameter parameterCommunicationState = this.indexParameterManager.GetIndexParameter(Device, Defines.INDEX_9088, 0);
             // The values written here must stay in step with the command values whose names become
             // the button texts in Initialize: 1, 2 and 5.
-            WriteParameterValue(parameterCommunicationState, "1");  // value for restart with current values
+            ShowWriteError(WriteParameterValue(parameterCommunicationState, "1"));  // value for restart with current values
         }
 
         private void buttonRestartDefaultValues_Click(object sender, EventArgs e)
@@ -381,7 +392,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.Profinet
             }
 
             IIndexParameter parameterCommunicationState = this.indexParameterManager.GetIndexParameter(Device, Defines.INDEX_9088, 0);
-            WriteParameterValue(parameterCommunicationState, "2");  // value for restart with defaults
+            ShowWriteError(WriteParameterValue(parameterCommunicationState, "2"));  // value for restart with defaults
         }
 
         private void buttonStopCommunication_Click(object sender, EventArgs e)
@@ -392,7 +403,7 @@ namespace Lanrovel.ParameterDialogs.Devicei900.Communication.Profinet
             }
 
             IIndexParameter parameterCommunicationState = this.indexParameterManager.GetIndexParameter(Device, Defines.INDEX_9088, 0);
-            WriteParameterValue(parameterCommunicationState, "5");  // value for stop communication
+            ShowWriteError(WriteParameterValue(parameterCommunicationState, "5"));  // value for stop communication
         }
 
         /// <summary>
