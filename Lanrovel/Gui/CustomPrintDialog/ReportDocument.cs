@@ -98,11 +98,6 @@ namespace Lanrovel.Gui.CustomPrintDialog
                 block.Draw(graphics, new RectangleF(bounds.Left, bottom, bounds.Width, block.Height), this.pageNumber);
             }
 
-            if (this.blocks == null)
-            {
-                this.blocks = this.Sections.SelectMany(section => section.Layout(graphics, bounds.Width, bottom - top)).ToList();
-            }
-
             var first = true;
             while (this.nextBlock < this.blocks.Count)
             {
@@ -139,14 +134,14 @@ namespace Lanrovel.Gui.CustomPrintDialog
         }
 
         /// <summary>
-        /// Counts the pages the body takes, laid out and broken as the pages are printed, each page
-        /// of the first page's size; "%t" in the header and footer texts becomes that number.
+        /// Lays the body out for the first page's size and counts the pages it takes, broken as the
+        /// pages are printed; "%t" in the header and footer texts becomes that number.
         /// </summary>
         private void CountPages(Graphics graphics, Rectangle bounds)
         {
             var top = bounds.Top + this.PageHeaderSections.SelectMany(section => section.Layout(graphics, bounds.Width)).Sum(block => block.Height);
             var bottom = bounds.Bottom - this.PageFooterSections.SelectMany(section => section.Layout(graphics, bounds.Width)).Sum(block => block.Height);
-            var blocks = this.Sections.SelectMany(section => section.Layout(graphics, bounds.Width, bottom - top)).ToList();
+            var blocks = this.blocks = this.Sections.SelectMany(section => section.Layout(graphics, bounds.Width, bottom - top)).ToList();
             var pages = 1;
             var y = top;
             var first = true;
