@@ -159,9 +159,9 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
 
     private bool CanIndicateWarning ()
     {
-      // Throws if no good result for 0x2630:2 has arrived yet; the calls run only after Notify has
-      // set the flag.
-      var digitalInput0x2630_2Value = Convert.ToInt32(this.parameterResult0x2630_2.ParameterValue.Value);
+      // Until a good result for 0x2630:2 has arrived the mode counts as 0, which clashes with no
+      // value; its result sets the flag again, so the check then runs with it.
+      var digitalInput0x2630_2Value = Convert.ToInt32(this.parameterResult0x2630_2?.ParameterValue.Value);
       // Only values 11 to 15 are checked; a second input with the same value is a warning at once.
       for( int i = 11; i <= 15; i++)
       {
@@ -211,7 +211,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs
     {
       ParameterId firstParameterId = null;
       var parameterIds = new List<ParameterId>();
-      var digitalInput0x2630_2Value = Convert.ToInt32(this.parameterResult0x2630_2.ParameterValue.Value);
+      var digitalInput0x2630_2Value = Convert.ToInt32(this.parameterResult0x2630_2?.ParameterValue.Value);
       for (int i = 11; i <= 15; i++)
       {
         var isValueSelected = false;

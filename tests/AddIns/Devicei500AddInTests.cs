@@ -20,10 +20,12 @@ using Lanrovel.Services.Device;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Services.Communication;
 using Lanrovel.Services.ConnectionManager;
+using Lanrovel.SystemFacade.Parameter;
 using Lanrovel.Tests.Communication;
 using Lanrovel.Tests.GuiCommon;
 using Lanrovel.Tests.MainProgram;
 using LanrovelDocumentPackage;
+using Moq;
 using Xunit;
 
 namespace Lanrovel.Tests.AddIns
@@ -173,6 +175,37 @@ namespace Lanrovel.Tests.AddIns
                 Assert.Contains(new IndexId(0x2823, 1).ToString(), message);
                 Assert.DoesNotContain(new IndexId(0x282B, 1).ToString(), message);
                 container.OnHideAddInControl();
+            }
+        }
+
+        [Fact]
+        public void CalibrationWizardStartsTheAxisItIsOpenedFor()
+        {
+            var communication = new Mock<IParameterCommunication>();
+            using (var wizard = new IdentifyMotorParameterWizardForm())
+            {
+                // The second axis, whose objects lie 0x800 above the first's.
+                var device = I500();
+                wizard.Initialize(device, 0x800, CalibrationType.Energized, false);
+                typeof(IdentifyMotorParameterWizardForm).GetField("parameterCommunication", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(wizard, communication.Object);
+                var start = (Button)wizard.Controls.Find("btnStart", true).Single();
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(start, new object[] { System.EventArgs.Empty });
+
+                communication.Verify(c => c.WriteByte(device, new IndexId(0x3022, 31), 1));
+                communication.Verify(c => c.WriteByte(It.IsAny<IDevice>(), new IndexId(0x2822, 31), It.IsAny<byte>()), Times.Never());
+            }
+        }
+
+        [Fact]
+        public void DigitalInputsWithTheSameFunctionAreAWarningOnADeviceWithoutTheInputMode()
+        {
+            // Two inputs set to the same function; the device lacks the mode 0x2630:2.
+            var device = FieldbusDrive.Create(FieldbusDrive.Record(0x2631, "Function list", FieldbusDrive.Entry(1, "Input 1", "UNSIGNED_8", 13) + FieldbusDrive.Entry(2, "Input 2", "UNSIGNED_8", 13)));
+            var warned = false;
+            using (var indicator = new MultipleDigitalInputWarningIndicator(device))
+            {
+                indicator.IndicateWarning += (sender, e) => warned = e.CanIndicateWarning;
+                Assert.True(SpinWait.SpinUntil(() => warned, 5000));
             }
         }
 

@@ -208,7 +208,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup
                 // Any readable value of 2822.31 counts as available; the value itself is not
                 // examined. Without the communication service the Start button path is never
                 // offered.
-                var word = parameterCommunication.ReadByte(myDevice, new IndexId(10274, 31));
+                var word = parameterCommunication.ReadByte(myDevice, new IndexId(10274 + myOffset, 31));
                 if (word != null && !word.HasError)
                 {
                     parameter2822Sub31IsAvailable = true;
@@ -1023,7 +1023,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup
             }
             // The write result is not checked; success is seen only through the polled state in
             // the waiting worker.
-            parameterCommunication.WriteByte(myDevice, new IndexId(10274, 31), 1);
+            parameterCommunication.WriteByte(myDevice, new IndexId(10274 + myOffset, 31), 1);
             calibrationStartedVia2822Sub31 = true;
         }
 
@@ -1191,7 +1191,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.AdvMotSetup
             // success, failure or cancel of the running step.
             if (calibrationStartedVia2822Sub31)
             {
-                parameterCommunication.WriteByte(myDevice, new IndexId(10274, 31), 0);
+                parameterCommunication.WriteByte(myDevice, new IndexId(10274 + myOffset, 31), 0);
             }
 
             if (WizardReportResult.Finished != wizardReport.RecentStepResult)
