@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using Lanrovel.Common.Resources;
@@ -498,8 +499,7 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
         private void WriteChangeoverParameter(IDevice device, Dictionary<int, IParameter> config)
         {
             // Compares the requested selection against the 32 stored positions and writes only the
-            // differences. All exceptions are swallowed, so the caller cannot tell a failed write
-            // from a successful one.
+            // differences. A failed read, conversion or write is shown to the user.
             try
             {
                 var parameterManager = SystemManager.GetService<IIndexParameterManager>();
@@ -516,6 +516,10 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
                 }
 
                 var results = parameterManager.Read(paramList);
+                if (this.ShowError(results))
+                {
+                    return;
+                }
 
                 for (int position = 0; position < paramList.Count; position++)
                 {
@@ -554,8 +558,8 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
                                 IIndexParameter indexParameter = parameterManager.GetIndexParameter(device, 0x4042 + i, position + 1);
                                 // Convert.ChangeType fits the device value to the storage type of
                                 // the set parameter. A value that does not fit throws, and the
-                                // whole batch is then dropped by the catch below, so nothing is
-                                // written.
+                                // whole batch is then dropped by the catch below, which shows the
+                                // error, so nothing is written.
                                 object data = Convert.ChangeType(parameterValue, indexParameter.ValueDataType, CultureInfo.InvariantCulture);
                                 changedParameters.Add(parameterManager.CreateParameterValue(indexParameter, null, data));
                             }
@@ -564,12 +568,27 @@ namespace Lanrovel.Gui.Deviceixxx.ParameterDialogs.Psco
                 }
 
                 // write new configuration to device
-                parameterManager.Write(changedParameters);
+                this.ShowError(parameterManager.Write(changedParameters));
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(this, ex.Message, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
+        }
+
+        /// <summary>
+        /// Shows the first failed read or write among the results, with its error.
+        /// </summary>
+        /// <returns><c>true</c> if one failed.</returns>
+        private bool ShowError(IEnumerable<IParameterResult> results)
+        {
+            var failed = results.FirstOrDefault(result => result.HasError);
+            if (failed != null)
+            {
+                MessageBox.Show(this, string.Format(CultureInfo.InvariantCulture, "{0}: {1}", failed.Parameter.Id, failed.Error), Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+
+            return failed != null;
         }
 
         /// <summary>

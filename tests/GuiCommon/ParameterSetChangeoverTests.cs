@@ -95,6 +95,47 @@ namespace Lanrovel.Tests.GuiCommon
         }
 
         [Fact]
+        public void ChangeoverTellsTheUserWhenTheChosenParameterCannotBeSaved()
+        {
+            // Offline, the sets take the parameter's value, which does not fit their signed 32 bits.
+            var device = FieldbusDrive.Create(FieldbusDrive.Record(0x2000, "Counter", FieldbusDrive.Entry(1, "Count", "UNSIGNED_32", uint.MaxValue)));
+            using (FieldbusDrive.OnTestThread())
+            using (var form = new Form())
+            using (var container = Open(device, form))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                Loaded(container);
+                string shown = null;
+                timer.Tick += (sender, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open.Visible && open.Text == "ERROR");
+                    if (box != null)
+                    {
+                        timer.Stop();
+                        shown = box.Text;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                var edit = container.CurrentDialog.ToolStripItems.First();
+                FieldbusDrive.AnswerDialog<ParameterSelectionForm>(() => edit.PerformClick(), dialog =>
+                {
+                    var offered = FieldbusDrive.Find<ParameterSelectionControl>(dialog, "parameterSelection").Controls.OfType<DataGridView>().Single();
+                    offered.ClearSelection();
+                    offered.Rows.Cast<DataGridViewRow>().Single(row => (string)row.Cells[0].Value == "I2000:1").Selected = true;
+                    var selected = FieldbusDrive.Find<DataGridView>(dialog, "grid");
+                    selected.FirstDisplayedCell = selected.Rows[0].Cells[0];
+                    FieldbusDrive.Find<Button>(dialog, "buttonRight").PerformClick();
+                    FieldbusDrive.Find<Button>(dialog, "buttonOK").PerformClick();
+                });
+
+                Loaded(container);
+                Assert.Equal("ERROR", shown);
+                Assert.Equal(0u, this.Value(device, 0x4041, 3));
+            }
+        }
+
+        [Fact]
         public void CopyTakesTheValuesOfOneSetIntoAnother()
         {
             var device = FieldbusDrive.Create();
