@@ -276,6 +276,15 @@ namespace Lanrovel.Tests.Strategies
         }
 
         [Fact]
+        public void TheControllerPlatformsLogbookColumnsAreGivenBeforeAnyLogbookIsRead()
+        {
+            RegisterStrategyLibraries();
+            var strategy = SystemManager.GetStrategy<ILogbookStrategy>("LogbookStrategyControllerPlatform");
+
+            Assert.Equal(new[] { "Number", "Time", "Counter", "Severity", "Id", "Event", "Layer" }, strategy.LogbookColumns.Select(column => column.Name));
+        }
+
+        [Fact]
         public void A9400LogbookIsReadOverGciWithTheDevicesTextsAndAnAbortStopsIt()
         {
             var device = SimulatedDrive.Create();

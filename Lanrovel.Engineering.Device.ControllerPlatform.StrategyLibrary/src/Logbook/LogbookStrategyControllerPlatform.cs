@@ -144,7 +144,7 @@ namespace Lanrovel.Engineering.Device.ControllerPlatform.StrategyLibrary.Logbook
 
         #region IServiceDataUploadStrategy implementation
 
-        public ReadOnlyCollection<LogbookColumn> LogbookColumns => new ReadOnlyCollection<LogbookColumn>(StrategyLogbook.ColumnList);
+        public ReadOnlyCollection<LogbookColumn> LogbookColumns => new StrategyLogbook().Columns;
 
         public void Abort()
         {
