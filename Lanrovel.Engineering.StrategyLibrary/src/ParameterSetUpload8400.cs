@@ -257,10 +257,9 @@ namespace Lanrovel.Engineering.StrategyLibrary
                     continue;
                 }
 
-                // Convert.ToInt32 rounds to the nearest value and does not truncate. Example:
-                // 12.345 gives code 12 and subcode round(345.0...) = 345; a fraction of .5 or more
-                // would round the code up.
-                int code = Convert.ToInt32(userParameter);
+                // The code is the whole part and the subcode the rounded fraction in thousandths.
+                // Example: 12.345 gives code 12 and subcode round(345.0...) = 345.
+                int code = (int)userParameter;
                 int subCode = Convert.ToInt32((userParameter - code) * 1000);
 
                 result.Add(new CodeId(code, subCode));

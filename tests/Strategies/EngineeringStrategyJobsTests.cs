@@ -142,6 +142,27 @@ namespace Lanrovel.Tests.Strategies
         }
 
         [Fact]
+        public void AUserMenuEntryOfASubcodeFrom500OnKeepsItsCode()
+        {
+            var device = Online(Device());
+            var parameterManager = SystemManager.GetService<IParameterManager>();
+            var slot = parameterManager.GetParameter(device, new CodeId(517, 4));
+            try
+            {
+                // C12/600 in the drive's fourth user menu slot.
+                Assert.False(parameterManager.Write(parameterManager.CreateParameterValue(slot, 12.6)).HasError);
+
+                var userMenu = this.strategyManager.GetStrategy<Lanrovel.Strategies.UserMenu.IUserMenu>(device).ReadUserMenu();
+
+                Assert.Equal(new CodeId(12, 600), userMenu.Last());
+            }
+            finally
+            {
+                parameterManager.Write(parameterManager.CreateParameterValue(slot, 0.0));
+            }
+        }
+
+        [Fact]
         public void AnI900IsIdentifiedByItsProductCodeAndVersionInObject1018()
         {
             var description = DeviceServicesTests.Description("1030#000001#02", "IIdentification:IdDevI900");

@@ -91,9 +91,8 @@ namespace Lanrovel.Engineering.StrategyLibrary.UserMenu
                 return null;
             }
 
-            // Convert.ToInt32 rounds to the nearest value rather than truncating, so a fraction of
-            // 0.5 or more raises the code by one.
-            int code = System.Convert.ToInt32(value);
+            // The code is the whole part; the subcode, the fraction in thousandths, is rounded.
+            int code = (int)value;
             int subcode = System.Convert.ToInt32((value - code) * 1000);
             return new List<ParameterId>() { new CodeId(code, subcode) };
         }
