@@ -35,7 +35,7 @@ namespace Lanrovel.Tests.AddIns
             Assert.False(extension.DeviceSupportsThermalSensor(device, "KTY83-110"));
             var scenario = extension.GetThermalSensorScenarioData(device, 0, new MotorThermalSensorDescriptionData());
             Assert.True(scenario.InverterProvidesSpecificCharacteristic);
-            Assert.Equal("0x11593/1", scenario.GetIndexIdTextForSensorCharacteristicParameter("Standard"));
+            Assert.Equal("0x2D49/1", scenario.GetIndexIdTextForSensorCharacteristicParameter("Standard"));
 
             // The chosen PT1000 with its specific characteristic replaces the sensor values given; other values stay.
             var parameters = SystemManager.GetService<IIndexParameterManager>();

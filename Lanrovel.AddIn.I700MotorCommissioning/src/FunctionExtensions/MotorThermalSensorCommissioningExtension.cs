@@ -99,11 +99,8 @@ namespace Lanrovel.AddIn.I700MotorCommissioning.FunctionExtensions
             // Add information for proper value parameter pre-allocation here, because this details are not available elsewhere
             thermalSensorData.SetIndexIdTextForSensorCharacteristicParameter(
                 SensorCharacteristicQualifier,
-                "0x" + Convert.ToString(SensorCharacteristicParameterIndex + parameterOffset, CultureInfo.InvariantCulture) + "/" + SensorCharacteristicParameterSubIndex);
+                "0x" + (SensorCharacteristicParameterIndex + parameterOffset).ToString("X4", CultureInfo.InvariantCulture) + "/" + SensorCharacteristicParameterSubIndex);
 
-            // The index text is written as "0x" followed by the decimal result of index plus
-            // offset, for example 11593 + 0 gives "0x11593/1". No hex conversion is done, so the
-            // prefix does not match the digits.
             return thermalSensorData;
         }
 
