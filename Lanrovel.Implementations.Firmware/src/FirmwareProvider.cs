@@ -26,7 +26,7 @@ namespace Lanrovel.Implementations.Firmware
         private readonly IDictionary<string, int[]> commandCodes = new Dictionary<string, int[]>();
 
         private static ITracing _tracing;
-        private static List<string> errors;
+        private static List<string> errors = new List<string>();
 
         /// <summary>
         /// Returns true when the package version is lower than or equal to the tool version.
@@ -103,8 +103,7 @@ namespace Lanrovel.Implementations.Firmware
         {
             if (string.IsNullOrEmpty(ToolVersion))
             {
-                // errors is static and created lazily, so the messages collect across calls and
-                // across instances until something replaces the list.
+                // errors is static, so the messages collect across calls and across instances.
                 if (errors == null)
                 {
                     errors = new List<string>();
@@ -321,8 +320,7 @@ namespace Lanrovel.Implementations.Firmware
         }
 
         /// <summary>
-        /// LastErrors wraps the static list. If no method has created the list yet, the
-        /// ReadOnlyCollection constructor throws on null.
+        /// LastErrors wraps the static list, which is empty until a method records an error.
         /// </summary>
         public ReadOnlyCollection<string> LastErrors => new ReadOnlyCollection<string>(errors);
 

@@ -62,5 +62,26 @@ namespace Lanrovel.Tests.Firmware
             // A file too short for its header gives no firmware.
             Assert.Contains(null, firmware);
         }
+
+        [Fact]
+        public void TheLastErrorsAreEmptyBeforeAnyScan()
+        {
+            // A domain of its own, as a program starts, where no scan has recorded an error yet.
+            var folder = Path.GetDirectoryName(typeof(FirmwareTests).Assembly.Location);
+            var domain = AppDomain.CreateDomain("Firmware", null, new AppDomainSetup { ApplicationBase = folder });
+            try
+            {
+                domain.DoCallBack(ReadLastErrors);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void ReadLastErrors()
+        {
+            Assert.Empty(new Lanrovel.Implementations.Firmware.FirmwareProvider().LastErrors);
+        }
     }
 }
