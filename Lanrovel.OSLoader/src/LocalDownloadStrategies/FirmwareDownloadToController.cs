@@ -363,7 +363,7 @@ namespace Lanrovel.OSLoader.LocalDownloadStrategies
 
                     // Archive entries are sent from memory through TransferData. Only entries that
                     // have an archive path and are marked as firmware files are sent. The first
-                    // failed entry stops the rest of that archive.
+                    // failed entry stops the rest of that archive and the files after it.
                     if (externalFileItem.IsArchive && (externalFileItem.ArchiveFiles.Any()))
                         //a compressed file (pkg or some other type)
                     {
@@ -434,6 +434,11 @@ namespace Lanrovel.OSLoader.LocalDownloadStrategies
                                                            string.Format(CultureInfo.InvariantCulture,
                                                                          "Write file: {0}", ftpUrlPath),
                                                            99, ftpUrlPath));
+                    }
+
+                    if (isTransferSuccessfully == false)
+                    {
+                        break;
                     }
                 }
 
