@@ -145,6 +145,29 @@ namespace Lanrovel.Tests.Device
         }
 
         [Fact]
+        public void PreviewWhosePackageCannotBeReadStaysAPreviewAndResolvesOnceItCan()
+        {
+            var shipped = Path.Combine(Folder, "LDP", "SimulatedDrive.ldp");
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".ldp");
+            var ldp = new LDP();
+            ldp.Open(shipped, FileAccess.Read);
+            var lxd = ldp.GetPreviewList().Single(l => l.Device != null);
+            ldp.Close();
+            lxd.FileInfo = new FileInfo(file);
+            var description = SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
+            var descriptionManager = SystemManager.GetService<IDescriptionManager>();
+
+            // The package is not in its place, so reading it fails.
+            descriptionManager.ResolvePreview(description);
+            Assert.True(description.IsPreview);
+
+            File.Copy(shipped, file);
+            descriptionManager.ResolvePreview(description);
+            Assert.False(description.IsPreview);
+            File.Delete(file);
+        }
+
+        [Fact]
         public void IdentificationChecksumIsTheCrcOfTheIdentificationXmlAlone()
         {
             var description = Description("SIMDRV");

@@ -19,8 +19,8 @@ namespace Lanrovel.Implementations.Device.Description
         {
             base.ResolvePreview();
             // Replaces the preview element with the one from the fully loaded file. If loading
-            // fails, Lxd is null and so is the module, which Merge then skips.
-            LxdDeviceModule = Lxd?.DeviceModule;
+            // fails, Lxd stays the preview and the module is null, which Merge then skips.
+            LxdDeviceModule = IsPreview ? null : Lxd.DeviceModule;
         }
 
         public LXDDeviceModule LxdDeviceModule { get; private set; }

@@ -46,11 +46,11 @@ namespace Lanrovel.Implementations.Device.Description
         public LXD Lxd { get; private set; }
 
         /// <summary>
-        /// Reloads the full document from the package. Lxd becomes null if reading fails.
+        /// Reloads the full document from the package. Lxd stays the preview if reading fails.
         /// </summary>
         public virtual void ResolvePreview()
         {
-            Lxd = LoadLxdFromFile(EnclosingDocumentPackageFile.FullName);
+            Lxd = LoadLxdFromFile(EnclosingDocumentPackageFile.FullName) ?? Lxd;
         }
 
         public abstract LXDElement RootElement { get; }
