@@ -225,9 +225,9 @@ namespace Lanrovel.AddIn.IoTGateway
             else
             {
                 bool Loaded = false;
-                // Every entry is checked, so a later answer can override an earlier one, and more
-                // than one question may be shown.
-                foreach (GatewayDeviceNode node in IoTConfiguration.Devices)
+                // Every entry is checked, so a later accepted entry replaces an earlier one, a declined
+                // one leaves it, and more than one question may be shown.
+                foreach (GatewayDeviceNode node in IoTConfiguration.Devices.ToList())
                 {
                     IDeviceConfiguration deviceConfiguration = IoTConfiguration.GetConfig(node.Id);
                     if(deviceConfiguration.Device.Description.Device.LanrovelSoftwareIdentification.EncodedType == deviceLanrovelSoftwareIdentification.EncodedType)
@@ -249,11 +249,7 @@ namespace Lanrovel.AddIn.IoTGateway
                             else
                             {
                                 var dr = MessageBox.Show(this, Resources.DifferentDeviceWarningText, Resources.DifferentDeviceWarningHeadline, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                                if (dr == DialogResult.No)
-                                {
-                                    Loaded = false;
-                                }
-                                else if (dr == DialogResult.Yes)
+                                if (dr == DialogResult.Yes)
                                 {
                                     DeviceConfiguration = deviceConfiguration;
                                     Loaded = true;
@@ -265,11 +261,7 @@ namespace Lanrovel.AddIn.IoTGateway
                     else
                     {
                         var dr = MessageBox.Show(this, Resources.DifferentDeviceWarningText, Resources.DifferentDeviceWarningHeadline, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                        if(dr == DialogResult.No)
-                        {
-                            Loaded = false;
-                        }
-                        else if(dr == DialogResult.Yes)
+                        if(dr == DialogResult.Yes)
                         {
                             DeviceConfiguration = deviceConfiguration;
                             Loaded = true;

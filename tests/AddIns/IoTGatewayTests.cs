@@ -23,6 +23,13 @@ namespace Lanrovel.Tests.AddIns
         }
 
         [Fact]
+        public void ConfigurationOfAnotherDeviceTakenLastStaysWhenALaterOneIsDeclined()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "IoTGatewayOtherDevices.lia");
+            Assert.Equal(new[] { "Topics", "Topic1" }, ProgramSession.Current.OpenIoTConfigurationOfOtherDevices(file, "Yes", "Yes", "No").Skip(1));
+        }
+
+        [Fact]
         public void EscapeInTheClientIdBoxKeepsTheId()
         {
             Assert.Equal(new[] { "Drive1", "Drive1" }, ProgramSession.Current.EscapeIoTClientIdEdit("Drive1"));

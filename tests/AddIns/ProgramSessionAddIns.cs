@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Lanrovel.Implementations.IoTGateway;
+using Lanrovel.Model.AddInManagement;
 using Lanrovel.IoTGateway.Contracts.ConfigurationModel;
 using Lanrovel.Model.Device;
 using Lanrovel.Tests.Parameters;
@@ -53,6 +54,37 @@ namespace Lanrovel.Tests.MainProgram
             configuration.Clear();
             configuration.Load(file);
             return modified && !configuration.IsModified();
+        }
+
+        /// <summary>
+        /// On the IoT-gateway page, opens a file of one topic each for devices of another type, as Open does, and answers
+        /// the question for each in turn; gives the texts of the page's tree.
+        /// </summary>
+        public string[] OpenIoTConfigurationOfOtherDevices(string file, params string[] answers)
+        {
+            OpenTabTree("IoT gateway");
+            var other = new IoTConfiguration();
+            for (var i = 0; i < answers.Length; i++)
+            {
+                var device = other.GetConfig("Other" + i);
+                device.Device.Description.Device.LanrovelSoftwareIdentification.EncodedType = "Other";
+                device.AddTopic(new GatewayTopicNode { Name = "Topic" + i });
+            }
+
+            other.Save(file);
+            var page = mainForm.AddInTabs.SelectedTab.Controls.Find("treeViewConfiguration", true).Single().Parent;
+            while (!(page is IAddInControl))
+            {
+                page = page.Parent;
+            }
+
+            IoTConfigurationData.GetInstance(SimulatedDrive).IoTConfiguration.Load(file);
+            Answer(() => page.GetType().GetMethod("LoadConfig", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { SimulatedDrive }),
+                answers.Select(answer => (Func<Form, bool>)(form => AnswerQuestion(form, answer, title => { }))).ToArray());
+            var tree = Find<TreeView>(mainForm.AddInTabs.SelectedTab);
+            var texts = tree.Nodes.Cast<TreeNode>().SelectMany(Flatten).Select(node => node.Text).ToArray();
+            IoTConfigurationData.GetInstance(SimulatedDrive).IoTConfiguration.Clear();
+            return texts;
         }
 
         /// <summary>
