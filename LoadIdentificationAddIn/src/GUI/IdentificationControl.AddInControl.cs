@@ -263,9 +263,8 @@ namespace LoadIdentificationAddIn.GUI
 						radioBtnRa_LowMFE.Checked = false;
 
 
-						// Parameter 4106 holds the application string; values[3] needs at least
-						// four dot-separated parts, or the else branch below throws
-						// IndexOutOfRangeException.
+						// Parameter 4106 holds the application string; one without four
+						// dot-separated parts is read as a string without digits below.
 						String Application = Convert.ToString(IdentManager.GetParam(4106, 0, true).ParameterValue.Value);   //Applikation auslesen 
 						String[] values = Application.Split(new Char[] { '.' }, 4);  //Applikation nach Trennzeichen '.' zerteilen. Sollte die Struktur xx.xx.xxxxx.xxx haben  
 																					 //[3] sollte die gesamte Versionsnummer enthalten.
@@ -283,10 +282,11 @@ namespace LoadIdentificationAddIn.GUI
 								Versonsnummer_str = Versonsnummer_str + c.ToString();
 						}
 
-						if (Versonsnummer_str == "")
+						if (Versonsnummer_str == "" || values.Length < 4)
 						{
-							// With no digits at all the version is forced to 100000, which lies
-							// below every threshold, so only the older feature set is enabled.
+							// With no digits at all, or fewer than four parts, the version is forced
+							// to 100000, which lies below every threshold, so only the older feature
+							// set is enabled.
 							Versonsnummer = 100000;
 						}
 						else
@@ -302,14 +302,22 @@ namespace LoadIdentificationAddIn.GUI
 								if (Convert.ToInt32(c) >= 48 && Convert.ToInt32(c) <= 57)
 									Versonsnummer_str = Versonsnummer_str + c.ToString();
 							}
-							Versonsnummer = Convert.ToDouble(Versonsnummer_str);
-							// Parts are weighted so major.minor.build.patch fold into one
-							// comparable number: "2.1.30000.5" gives 5 + 30000*100000 + 1*10000000
-							// + 2*1000000000 = 5010000005, so thresholds below compare whole
-							// versions.
-							Versonsnummer = Versonsnummer + 100000 * Convert.ToDouble(values[2]);
-							Versonsnummer = Versonsnummer + 10000000 * Convert.ToDouble(values[1]);
-							Versonsnummer = Versonsnummer + 1000000000 * Convert.ToDouble(values[0]);
+							try
+							{
+								Versonsnummer = Convert.ToDouble(Versonsnummer_str);
+								// Parts are weighted so major.minor.build.patch fold into one
+								// comparable number: "2.1.30000.5" gives 5 + 30000*100000 + 1*10000000
+								// + 2*1000000000 = 5010000005, so thresholds below compare whole
+								// versions.
+								Versonsnummer = Versonsnummer + 100000 * Convert.ToDouble(values[2]);
+								Versonsnummer = Versonsnummer + 10000000 * Convert.ToDouble(values[1]);
+								Versonsnummer = Versonsnummer + 1000000000 * Convert.ToDouble(values[0]);
+							}
+							catch (FormatException)
+							{
+								// A part that is no number is read as a string without digits.
+								Versonsnummer = 100000;
+							}
 						}
 
 						byte SW_Version = 1;
@@ -471,7 +479,7 @@ namespace LoadIdentificationAddIn.GUI
 						}
 
 
-						if (Versonsnummer_str == "")
+						if (Versonsnummer_str == "" || values.Length < 4)
 						{
 							Versonsnummer = 100000;
 						}
@@ -486,10 +494,17 @@ namespace LoadIdentificationAddIn.GUI
 								if (Convert.ToInt32(c) >= 48 && Convert.ToInt32(c) <= 57)
 									Versonsnummer_str = Versonsnummer_str + c.ToString();
 							}
-							Versonsnummer = Convert.ToDouble(Versonsnummer_str);
-							Versonsnummer = Versonsnummer + 100000 * Convert.ToDouble(values[2]);
-							Versonsnummer = Versonsnummer + 10000000 * Convert.ToDouble(values[1]);
-							Versonsnummer = Versonsnummer + 1000000000 * Convert.ToDouble(values[0]);
+							try
+							{
+								Versonsnummer = Convert.ToDouble(Versonsnummer_str);
+								Versonsnummer = Versonsnummer + 100000 * Convert.ToDouble(values[2]);
+								Versonsnummer = Versonsnummer + 10000000 * Convert.ToDouble(values[1]);
+								Versonsnummer = Versonsnummer + 1000000000 * Convert.ToDouble(values[0]);
+							}
+							catch (FormatException)
+							{
+								Versonsnummer = 100000;
+							}
 
 						}
 
