@@ -1,15 +1,45 @@
+using System;
 using System.IO;
 using System.Linq;
+using DorsaVo;
+using Engineering.ComponentModel.FunctionStrategies;
 using Lanrovel.Engineering;
+using Lanrovel.FunctionExtensions.ParameterMenu;
 using Lanrovel.Model.Device;
 using Lanrovel.Model.Parameter;
+using Lanrovel.Services.Device;
 using Lanrovel.Services.MonitorWindowManager;
 using Lanrovel.Services.Parameter;
 using Lanrovel.Services.ParameterMenu;
+using LanrovelDocumentPackage;
 using Xunit;
 
 namespace Lanrovel.Tests.Parameters
 {
+    /// <summary>The add-in of a device whose parameter menu keeps the nested layout.</summary>
+    public class NestedMenuDeviceAddIn : IFunctionStrategyFactory, IParameterMenuExtension
+    {
+        private readonly IDevice device;
+
+        public NestedMenuDeviceAddIn(IDevice device)
+        {
+            this.device = device;
+        }
+
+        public object Context { get; set; }
+
+        public bool IsIpsDevice => false;
+
+        public bool RootNodeRequired => false;
+
+        public bool SubMenuJalousieOptimized => false;
+
+        public T GetFunctionStrategy<T>(object context) where T : class, IFunctionStrategy
+        {
+            return context == this.device ? this as T : null;
+        }
+    }
+
     [Collection("SystemManager")]
     public class ParameterMenuTests
     {
@@ -30,6 +60,34 @@ namespace Lanrovel.Tests.Parameters
                 parameterMenu.GetParameters(this.device, allParameters).Select(p => p.Id.IdString));
             Assert.Equal(new[] { "C3:0", "C4:0", "C13:0" }, parameterMenu.GetParameters(this.device, root.SubMenus[1]).Select(p => p.Id.IdString));
             Assert.Equal(17, parameterMenu.GetParameters(this.device, root).Count);
+        }
+
+        [Fact]
+        public void NestedMenuOfAModuleTakesTheCodesOfItsSlotAtEveryLevel()
+        {
+            var ldp = new LDP();
+            ldp.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LDP", "SimulatedDrive.ldp"), FileAccess.Read);
+            var lxd = ldp.GetMainDocument("SimulatedDrive.lxd");
+            ldp.Close();
+            new LXDSlot(new LXDSlotList(lxd.Device)) { SlotName = "Fieldbus", SlotType = "Fieldbus", Offset = 2 };
+            var lxdModule = new LXDPassiveDeviceModule(new LXDPassiveDeviceModuleList(lxd.Device)) { SlotType = "Fieldbus" };
+            new LXDLanrovelSoftwareIdentification(new LXDIdentity(lxdModule)) { EncodedType = "SIMBUS", Version = "01.00.00.00" };
+            // The module's menu and its submenu list code 11, which is code 13 in the slot.
+            var lxdMenu = new LXDSubMenu(new LXDMenu(lxdModule));
+            new LXDCodeRef(lxdMenu) { Number = 11 };
+            new LXDCodeRef(new LXDSubMenu(lxdMenu)) { Number = 11 };
+            var descriptionManager = SystemManager.GetService<IDescriptionManager>();
+            descriptionManager.LoadDescriptionIndex();
+            var description = (IDeviceDescription)SystemManager.GetService<ILxdDescriptionManager>().CreateDescription(lxd);
+            var drive = SystemManager.GetService<IDeviceManager>().CreateDevice(description);
+            var moduleManager = SystemManager.GetService<IDeviceModuleManager>();
+            moduleManager.InsertDeviceModule(descriptionManager.GetDeviceModuleDescriptions(description).Single(), moduleManager.GetSlots(drive)[0]);
+            SystemManager.FunctionStrategyManager.RegisterFunctionStrategyFactory(new NestedMenuDeviceAddIn(drive));
+            var parameterMenu = SystemManager.GetService<IParameterMenu>();
+
+            var menu = parameterMenu.GetParameterMenu(drive).SubMenus.Last().SubMenus.Single();
+            Assert.Equal("C13:0", parameterMenu.GetParameters(drive, menu).Single().Id.IdString);
+            Assert.Equal("C13:0", parameterMenu.GetParameters(drive, menu.SubMenus.Single()).Single().Id.IdString);
         }
 
         [Fact]

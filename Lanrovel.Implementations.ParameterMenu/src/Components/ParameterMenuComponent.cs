@@ -312,11 +312,10 @@ namespace Lanrovel.Implementations.ParameterMenu.Components
 
         private static void CollectSubMenu(LXDSubMenu lxdSubMenu, LxdMenuDescription subMenuDescription, int index)
         {
-            // Nested submenus are built with offset 0, so codes below the first level of a module
-            // are not shifted by the slot offset.
+            // Nested submenus take the slot offset of their parent, as in the flattened layout.
             if (HasParameterReferences(lxdSubMenu) || ((lxdSubMenu.SubMenus != null) && 0 < lxdSubMenu.SubMenus.Count))
             {
-                var menuDescription = new LxdMenuDescription(lxdSubMenu, new ReadOnlyCollection<IMenuDescription>(Array.Empty<IMenuDescription>()), 0);
+                var menuDescription = new LxdMenuDescription(lxdSubMenu, new ReadOnlyCollection<IMenuDescription>(Array.Empty<IMenuDescription>()), subMenuDescription.Offset);
 
                 if (lxdSubMenu.SubMenus != null && 0 < lxdSubMenu.SubMenus.Count)
                 {
