@@ -63,7 +63,7 @@ namespace Lanrovel.Tests.Parameters
         }
 
         [Fact]
-        public void NestedMenuOfAModuleTakesTheCodesOfItsSlotAtEveryLevel()
+        public void NestedMenuOfAModuleSkipsAnEmptySubmenuAndTakesTheCodesOfItsSlotAtEveryLevel()
         {
             var ldp = new LDP();
             ldp.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LDP", "SimulatedDrive.ldp"), FileAccess.Read);
@@ -72,9 +72,10 @@ namespace Lanrovel.Tests.Parameters
             new LXDSlot(new LXDSlotList(lxd.Device)) { SlotName = "Fieldbus", SlotType = "Fieldbus", Offset = 2 };
             var lxdModule = new LXDPassiveDeviceModule(new LXDPassiveDeviceModuleList(lxd.Device)) { SlotType = "Fieldbus" };
             new LXDLanrovelSoftwareIdentification(new LXDIdentity(lxdModule)) { EncodedType = "SIMBUS", Version = "01.00.00.00" };
-            // The module's menu and its submenu list code 11, which is code 13 in the slot.
+            // The module's menu and its submenu after an empty one list code 11, which is code 13 in the slot.
             var lxdMenu = new LXDSubMenu(new LXDMenu(lxdModule));
             new LXDCodeRef(lxdMenu) { Number = 11 };
+            new LXDSubMenu(lxdMenu);
             new LXDCodeRef(new LXDSubMenu(lxdMenu)) { Number = 11 };
             var descriptionManager = SystemManager.GetService<IDescriptionManager>();
             descriptionManager.LoadDescriptionIndex();

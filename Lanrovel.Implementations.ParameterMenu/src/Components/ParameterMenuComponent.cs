@@ -327,9 +327,8 @@ namespace Lanrovel.Implementations.ParameterMenu.Components
                     }
                 }
 
-                // Children are inserted at their position in the file, which equals appending
-                // while the loop counts up from 0; skipped submenus still use up an index.
-                subMenuDescription.InsertSubMenu(index, menuDescription);
+                // Children are appended in file order; skipped submenus leave no gap.
+                subMenuDescription.AddSubMenu(menuDescription);
             }
         }
 
