@@ -101,10 +101,8 @@ namespace Lanrovel.Tests.SliceIO
             description.Verify(d => d.CreateMenuEntry(It.IsAny<string>(), It.IsAny<int>(), It.IsAny<string>(), 1, 0x6001, 1));
         }
 
-        [Fact]
-        public void DeviceViewListsAnEtherCATStationsModuleWithTheSimulatedStationsValue()
+        private static IDevice OnlineEtherCATStation()
         {
-            var addIn = DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.SliceIO.DeviceView");
             LogbookStrategyTests.RegisterStrategyLibraries();
             if (CultureManager.Language == null)
             {
@@ -122,6 +120,14 @@ namespace Lanrovel.Tests.SliceIO
             var connection = SystemManager.GetService<ICommunication>().CreateConnection(channel, "Device X130S").ResultObject;
             var station = SystemManager.GetService<IApplicationLogic>().CreateDevice(SystemManager.GetService<IIdentification>().Identify(connection));
             SystemManager.GetService<IConnectionManager>().Connect(station, connection);
+            return station;
+        }
+
+        [Fact]
+        public void DeviceViewListsAnEtherCATStationsModuleWithTheSimulatedStationsValue()
+        {
+            var addIn = DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.SliceIO.DeviceView");
+            var station = OnlineEtherCATStation();
 
             var control = addIn.GetControl(addIn.GetControlDescriptions(station).Single(), station);
             Assert.Equal(new[] { "Slot 01:  EPM-S200", "Slot 02:  EPM-S300" }, Find<ListBox>(control.AddInControl).Items.Cast<object>().Select(item => item.ToString()));
@@ -131,6 +137,29 @@ namespace Lanrovel.Tests.SliceIO
             Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return Equals(grid.Rows[3].Cells[1].Value, "True"); }, 5000));
             Assert.Equal("False", grid.Rows[6].Cells[1].Value);
             addIn.ReleaseAddInControl(control);
+        }
+
+        [Fact]
+        public void AStationsModuleGridsStayOnlineWhileAnotherDeviceGoesOnlineAndOffline()
+        {
+            var deviceView = DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.SliceIO.DeviceView");
+            var moduleView = DeviceAddInTests.LoadAddIn("Lanrovel.AddIn.SliceIO.ModuleView");
+            var station = OnlineEtherCATStation();
+            var module = SystemManager.GetService<IDeviceModuleManager>().GetDeviceModules(station).First();
+            var controls = new[] { deviceView.GetControl(deviceView.GetControlDescriptions(station).Single(), station), moduleView.GetControl(moduleView.GetControlDescriptions(module).Single(), module) };
+            var cells = controls.Select(control => Find<DataGridView>(control.AddInControl).Rows[3].Cells[1]).ToArray();
+            Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return cells.All(cell => Equals(cell.Value, "True")); }, 5000));
+            var onlineColors = cells.Select(cell => cell.Style.BackColor).ToArray();
+
+            // The simulated drive is connected and disconnected again; the station's grids keep their online state.
+            var drive = Parameters.SimulatedDrive.Create();
+            var connectionManager = SystemManager.GetService<IConnectionManager>();
+            connectionManager.Connect(drive, SystemManager.GetService<ICommunication>().CreateConnection(ProgramDevice.OpenChannel(), "Device 1").ResultObject);
+            connectionManager.Disconnect(drive);
+
+            Assert.Equal(onlineColors, cells.Select(cell => cell.Style.BackColor));
+            deviceView.ReleaseAddInControl(controls[0]);
+            moduleView.ReleaseAddInControl(controls[1]);
         }
 
         [Fact]

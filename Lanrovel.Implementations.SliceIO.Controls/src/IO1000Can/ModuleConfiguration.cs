@@ -27,6 +27,15 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
   [HelpContextType(HelpTargetContext.Module), HelpDialogReferenceName("HI_00000021")]
   public partial class ModuleConfiguration : GUI.HelpManager.BasicDialogHelpControl, ISliceIOModuleAddInControl
   {
+    #region Fields
+
+    /// <summary>
+    /// The module's device, whose connection alone switches the grid online or offline.
+    /// </summary>
+    private IDevice moduleDevice;
+
+    #endregion  //Fields
+
     #region Construction
 
     /// <summary>
@@ -74,6 +83,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
       var helpProviderService = SystemManager.GetService<IHelpProviderFactory>();
       HelpProvider = helpProviderService.GetDeviceModuleHelpProvider(device);
       this.AddInControlDescription = controlDescription;
+      this.moduleDevice = SystemManager.GetService<IDeviceModuleManager>().GetDevice(device);
 
       // A new grid is built on every Initialize; clearing the panel below makes it replace the
       // previous content rather than stack next to it.
@@ -173,11 +183,16 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
     }
 
     /// <summary>
-    /// A missing connection and a closed one both count as offline. The new state comes from the
-    /// connection of the device that raised the event.
+    /// A missing connection and a closed one both count as offline. Another device's connection
+    /// leaves the grid as it is.
     /// </summary>
     private void ConnectionManager_ConnectionStateChanged(object sender, DeviceEventArgs e)
     {
+      if (e.Device != this.moduleDevice)
+      {
+        return;
+      }
+
       var connection = this.ConnectionManager.GetConnection(e.Device);
 
       if (connection == null || connection.IsOpen == false)

@@ -36,6 +36,11 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
     /// </summary>
     private ModuleListEntry lastSelectedEntry;
 
+    /// <summary>
+    /// The station, whose connection alone switches the grid online or offline.
+    /// </summary>
+    private IDevice station;
+
     #endregion  //Fields
 
     #region Private subclasses
@@ -145,6 +150,7 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
       var helpProviderService = SystemManager.GetService<IHelpProviderFactory>();
       HelpProvider = helpProviderService.GetDeviceHelpProvider(device);
       this.AddInControlDescription = controlDescription;
+      this.station = device;
 
       // Selecting the first entry inside LoadModuleList raises SelectedIndexChanged at once, so
       // the first grid is built before the subscription below.
@@ -326,10 +332,15 @@ namespace Lanrovel.Implementations.SliceIO.Controls.IO1000Can
 
     /// <summary>
     /// A missing connection and a closed one both count as offline. This affects only the grid
-    /// currently in the panel.
+    /// currently in the panel; another device's connection leaves it as it is.
     /// </summary>
     private void ConnectionManager_ConnectionStateChanged(object sender, DeviceEventArgs e)
     {
+      if (e.Device != this.station)
+      {
+        return;
+      }
+
       var connection = this.ConnectionManager.GetConnection(e.Device);
 
       if (connection == null || connection.IsOpen == false)
