@@ -957,8 +957,7 @@ namespace Lanrovel.DriveServer
                 return;
             }
 
-            // This flag is declared outside the loops and is never reset. Once one configured
-            // entry sets it, every later matching channel is also scanned instead of connected
+            // Set per configured entry: its matching channel is scanned instead of connected
             // directly.
             var injectSerialAddress = false;
 
@@ -985,6 +984,7 @@ namespace Lanrovel.DriveServer
             {
                 LogFile.WriteLogLineInternalInfo(1,
                     string.Format(CultureSettings.RegionalSettings, "Configured channel: {0}) ", channels[i]), 0, "");
+                injectSerialAddress = false;
 
                 foreach (var channel in applicableChannels)
                 {
@@ -1690,7 +1690,7 @@ namespace Lanrovel.DriveServer
                                 continue;
                             }
 
-                            variable.Value = parameterResult.ParameterValue;
+                            variable.Value = parameterResult.ParameterValue.Value;
                             variable.StatusCode = StatusCodes.Good;
 
                             LogFile.WriteLogLineInternalInfo(1,

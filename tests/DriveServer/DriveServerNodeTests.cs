@@ -33,6 +33,8 @@ namespace Lanrovel.Tests.DriveServer
                 }, session.StartAndListParameterNodes());
                 // The operating mode is "Off" (0) on the device; written through its node, the device holds 1.
                 Assert.Equal(new[] { "0", "Good", "1", "1" }, session.ReadAndWriteThroughNode("[C00012:000] - Operating mode", 12, 1));
+                // Monitored, the node holds the device's value, as its client is told.
+                Assert.Equal(new[] { "1", "1" }, session.MonitorThroughNode("[C00012:000] - Operating mode"));
                 // The device's download node for parameter sets, called with a file whose acceleration time is 20 s: the
                 // device holds it in thousandths (its display factor).
                 Assert.Equal(new[] { "Good", "20000" }, session.DownloadThroughNode("Parameter set download", file, 11, "20000"));

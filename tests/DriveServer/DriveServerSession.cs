@@ -176,6 +176,20 @@ namespace Lanrovel.Tests.DriveServer
             return new[] { before, written, after, Simulation.GetDevice("Device 1").GetParameterValue(new CodeId(code)) }.Select(Convert.ToString).ToArray();
         }
 
+        /// <summary>
+        /// Monitors the parameter's node, as a client's subscription does (the server subscribes the parameter and is
+        /// told its value), and deletes the monitored item again.
+        /// </summary>
+        /// <returns>The value the node holds afterwards and the value queued for the client.</returns>
+        public string[] MonitorThroughNode(string displayName)
+        {
+            var node = Find<BaseVariableState>(Root, displayName);
+            var context = new OperationContext(new RequestHeader(), RequestType.CreateMonitoredItems, null);
+            var item = server.CurrentInstance.NodeManager.CreateMonitoredItem(context, node.NodeId, 100);
+            server.CurrentInstance.NodeManager.DeleteMonitoredItem(context, item);
+            return new[] { node.Value, item.Publish().Last().Value }.Select(Convert.ToString).ToArray();
+        }
+
         private static CommunicationAdapterSimulation Simulation => (CommunicationAdapterSimulation)SystemManager.GetService<ICommunication>().GetAvailableChannels()
             .Single(channel => channel.CommunicationAdapter is CommunicationAdapterSimulation).CommunicationAdapter;
 
