@@ -104,10 +104,6 @@ namespace Lanrovel.Implementations.Firmware
             if (string.IsNullOrEmpty(ToolVersion))
             {
                 // errors is static, so the messages collect across calls and across instances.
-                if (errors == null)
-                {
-                    errors = new List<string>();
-                }
                 errors.Add("Tool version is not set.");
                 return false;
             }
@@ -117,10 +113,6 @@ namespace Lanrovel.Implementations.Firmware
             }
             if (!CompareVersions(ToolVersion, manifestToolVersion))
             {
-                if (errors == null)
-                {
-                    errors = new List<string>();
-                }
                 errors.Add(string.Format(CultureSettings.RegionalSettings, "Package '{0}' requires tool version: {1}", packageName, manifestToolVersion));
                 return false;
             }
@@ -132,11 +124,6 @@ namespace Lanrovel.Implementations.Firmware
 
         public ReadOnlyCollection<IFirmware> GetFirmwareFiles(IEnumerable<string> searchPaths, string configPath, string overrideDescriptionsFolder)
         {
-
-            if (errors == null)
-            {
-                errors = new List<string>();
-            }
 
             //create new association fw name to manifest 
             FirmwareFilePackageManifestIdManagement = new Dictionary<string, IPackageManifest>();
@@ -469,11 +456,8 @@ namespace Lanrovel.Implementations.Firmware
                         {
                             evaluatedFirmware.DisplayText = evaluatedFirmware.ReadConfigXml(descriptionText, Path.Combine(configPath, "FirmwareDescription"));
                             evaluatedFirmware.FullConfigFileName = descriptionText;
-                            if (errors != null)
-                            {
-                                if(evaluatedFirmware.Errors != null) 
-                                    errors.AddRange(evaluatedFirmware.Errors);
-                            }
+                            if(evaluatedFirmware.Errors != null) 
+                                errors.AddRange(evaluatedFirmware.Errors);
                         }
 
                         // Error 1 marks firmware with no display text. GetInterfaceForFirmwareFile
@@ -562,10 +546,6 @@ namespace Lanrovel.Implementations.Firmware
                                     }
                                     else
                                     {
-                                        if (errors == null)
-                                        {
-                                            errors = new List<string>();
-                                        }
                                         errors.Add(string.Format(CultureInfo.InvariantCulture, "{0}: {1}", section, "An item with the same key has already been added."));
                                         // _tracing is static and set by the public entry points
                                         // before this is called; called on its own, it could still
@@ -576,10 +556,6 @@ namespace Lanrovel.Implementations.Firmware
                                 }
                                 catch (ArgumentException ex)
                                 {
-                                    if (errors == null)
-                                    {
-                                        errors = new List<string>();
-                                    }
                                     errors.Add(string.Format(CultureInfo.InvariantCulture, "{0}: {1}", section, ex.Message));
 
                                     _tracing.Debug("FirmwareProvider - GetOverrideDescriptions - ArgumentException: {0}", ex);

@@ -297,11 +297,9 @@ namespace Lanrovel.Implementations.ParameterMenu.Components
 
                     if (lxdSubMenu.SubMenus != null && 0 < lxdSubMenu.SubMenus.Count)
                     {
-                        var index = 0;
                         foreach (var subMenu in lxdSubMenu.SubMenus)
                         {
-                            CollectSubMenu(subMenu, menuDescription, index);
-                            ++index;
+                            CollectSubMenu(subMenu, menuDescription);
                         }
                     }
 
@@ -310,7 +308,7 @@ namespace Lanrovel.Implementations.ParameterMenu.Components
             }
         }
 
-        private static void CollectSubMenu(LXDSubMenu lxdSubMenu, LxdMenuDescription subMenuDescription, int index)
+        private static void CollectSubMenu(LXDSubMenu lxdSubMenu, LxdMenuDescription subMenuDescription)
         {
             // Nested submenus take the slot offset of their parent, as in the flattened layout.
             if (HasParameterReferences(lxdSubMenu) || ((lxdSubMenu.SubMenus != null) && 0 < lxdSubMenu.SubMenus.Count))
@@ -319,11 +317,9 @@ namespace Lanrovel.Implementations.ParameterMenu.Components
 
                 if (lxdSubMenu.SubMenus != null && 0 < lxdSubMenu.SubMenus.Count)
                 {
-                    var idx = 0;
                     foreach(var subMenu in lxdSubMenu.SubMenus)
                     {
-                        CollectSubMenu(subMenu, menuDescription, idx);
-                        ++idx;
+                        CollectSubMenu(subMenu, menuDescription);
                     }
                 }
 
